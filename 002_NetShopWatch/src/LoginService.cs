@@ -1,0 +1,33 @@
+using System.Text;
+using System.Data.OleDb;
+using System.Data;
+using NetShop.Common;
+using CommonUtil;
+using DataUtil;
+using NetShopEngine;
+using NetShop.OperateUtil;
+
+namespace NetShop.Watch
+{
+    public class LoginService:BaseService
+    {
+        public bool Login()
+        {
+
+            //获取当前用户列表，是否有默认登陆用户
+            Entity user = new Entity("sys_user");
+            Entity userDefault = user.GetFirstByWhere("1=1 order by abs(datediff(ss, getdate(), latestLoginTime))");
+            if (userDefault == null) return false;
+
+            string userName = userDefault.GetString("username");
+            string value = UserConfig.GetUserConfig("AppConfig", "Login", "RememberPwd", "false", userName);
+            if (value == "true")
+            {
+                string password = System.Text.Encoding.UTF8.GetString(Base16.Hex2Byte(userDefault["password"].ToString()));
+                return LoginOnLine.Login(userName, password, 0);
+            }
+            return false;
+        }
+
+    }
+}

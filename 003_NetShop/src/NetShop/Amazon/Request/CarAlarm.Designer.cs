@@ -1,0 +1,26 @@
+namespace NetShop.Amazon.Request {
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class CarAlarm {
+        
+        private string numberOfSpeakersField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(DataType="positiveInteger")]
+        public string NumberOfSpeakers {
+            get {
+                return this.numberOfSpeakersField;
+            }
+            set {
+                this.numberOfSpeakersField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,373 @@
+namespace NetShop.OrderCommon
+{
+    partial class OrderListGridUCL
+    {
+        /// <summary> 
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 组件设计器生成的代码
+
+        /// <summary> 
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle4 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle5 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle6 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle7 = new System.Windows.Forms.DataGridViewCellStyle();
+            this.dgBillList = new NetShop.Controls.MyDataGridViewWithCheckBox();
+            this.operateTypes = new System.Windows.Forms.DataGridViewImageColumn();
+            this.isPrinted = new System.Windows.Forms.DataGridViewImageColumn();
+            this.remarkFlag = new System.Windows.Forms.DataGridViewImageColumn();
+            this.handle = new System.Windows.Forms.DataGridViewLinkColumn();
+            this.code = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.saleTag = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.buyerNick = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.buyerTag = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.shopId = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.shopName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.receiverName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.isLogisticsPrinted = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.isDeliveryPrinted = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.receiverDistrict = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.payAcountType = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.shippingType = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.deliveryPrintNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.logisticsNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.shipCompanyName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.shipCompanyId = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.product = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.newPayment = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.state = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.tradeTime = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.detailUrl = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.billId = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            ((System.ComponentModel.ISupportInitialize)(this.dgBillList)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // dgBillList
+            // 
+            this.dgBillList.AllowUserToAddRows = false;
+            this.dgBillList.AllowUserToDeleteRows = false;
+            dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Info;
+            this.dgBillList.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle1;
+            this.dgBillList.BackgroundColor = System.Drawing.SystemColors.Window;
+            this.dgBillList.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.dgBillList.CheckBoxColumnVisible = false;
+            dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Control;
+            dataGridViewCellStyle2.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle2.ForeColor = System.Drawing.SystemColors.WindowText;
+            dataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+            dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            dataGridViewCellStyle2.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
+            this.dgBillList.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle2;
+            this.dgBillList.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+            this.dgBillList.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.operateTypes,
+            this.isPrinted,
+            this.remarkFlag,
+            this.handle,
+            this.code,
+            this.saleTag,
+            this.buyerNick,
+            this.buyerTag,
+            this.shopId,
+            this.shopName,
+            this.receiverName,
+            this.isLogisticsPrinted,
+            this.isDeliveryPrinted,
+            this.receiverDistrict,
+            this.payAcountType,
+            this.shippingType,
+            this.deliveryPrintNo,
+            this.logisticsNo,
+            this.shipCompanyName,
+            this.shipCompanyId,
+            this.product,
+            this.newPayment,
+            this.state,
+            this.tradeTime,
+            this.detailUrl,
+            this.billId});
+            this.dgBillList.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dgBillList.Location = new System.Drawing.Point(0, 0);
+            this.dgBillList.Name = "dgBillList";
+            this.dgBillList.ReadOnly = true;
+            this.dgBillList.RowHeadersWidth = 65;
+            this.dgBillList.RowTemplate.Height = 18;
+            this.dgBillList.RowTemplate.Resizable = System.Windows.Forms.DataGridViewTriState.False;
+            this.dgBillList.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dgBillList.Size = new System.Drawing.Size(803, 142);
+            this.dgBillList.TabIndex = 2;
+            this.dgBillList.TabStop = false;
+            this.dgBillList.SelectionChanged += new System.EventHandler(this.dgBillList_SelectionChanged);
+            // 
+            // operateTypes
+            // 
+            this.operateTypes.Frozen = true;
+            this.operateTypes.HeaderText = "";
+            this.operateTypes.Name = "operateTypes";
+            this.operateTypes.ReadOnly = true;
+            this.operateTypes.Resizable = System.Windows.Forms.DataGridViewTriState.False;
+            this.operateTypes.Width = 30;
+            // 
+            // isPrinted
+            // 
+            this.isPrinted.Frozen = true;
+            this.isPrinted.HeaderText = "";
+            this.isPrinted.Name = "isPrinted";
+            this.isPrinted.ReadOnly = true;
+            this.isPrinted.Visible = false;
+            this.isPrinted.Width = 30;
+            // 
+            // remarkFlag
+            // 
+            this.remarkFlag.DataPropertyName = "orderRemarkFlag";
+            this.remarkFlag.Frozen = true;
+            this.remarkFlag.HeaderText = "备注";
+            this.remarkFlag.Name = "remarkFlag";
+            this.remarkFlag.ReadOnly = true;
+            this.remarkFlag.Resizable = System.Windows.Forms.DataGridViewTriState.False;
+            this.remarkFlag.Width = 40;
+            // 
+            // handle
+            // 
+            dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            this.handle.DefaultCellStyle = dataGridViewCellStyle3;
+            this.handle.Frozen = true;
+            this.handle.HeaderText = "处理";
+            this.handle.Name = "handle";
+            this.handle.ReadOnly = true;
+            this.handle.Resizable = System.Windows.Forms.DataGridViewTriState.False;
+            this.handle.Width = 80;
+            // 
+            // code
+            // 
+            this.code.Frozen = true;
+            this.code.HeaderText = "订单编号";
+            this.code.Name = "code";
+            this.code.ReadOnly = true;
+            // 
+            // saleTag
+            // 
+            this.saleTag.HeaderText = "卖家留言";
+            this.saleTag.Name = "saleTag";
+            this.saleTag.ReadOnly = true;
+            // 
+            // buyerNick
+            // 
+            this.buyerNick.DataPropertyName = "buyerNick";
+            dataGridViewCellStyle4.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            this.buyerNick.DefaultCellStyle = dataGridViewCellStyle4;
+            this.buyerNick.HeaderText = "买家昵称";
+            this.buyerNick.Name = "buyerNick";
+            this.buyerNick.ReadOnly = true;
+            this.buyerNick.Width = 80;
+            // 
+            // buyerTag
+            // 
+            this.buyerTag.HeaderText = "买家留言";
+            this.buyerTag.Name = "buyerTag";
+            this.buyerTag.ReadOnly = true;
+            // 
+            // shopId
+            // 
+            this.shopId.DataPropertyName = "shopId";
+            this.shopId.HeaderText = "网店ID（不可见）";
+            this.shopId.Name = "shopId";
+            this.shopId.ReadOnly = true;
+            this.shopId.Visible = false;
+            // 
+            // shopName
+            // 
+            this.shopName.HeaderText = "网店";
+            this.shopName.Name = "shopName";
+            this.shopName.ReadOnly = true;
+            // 
+            // receiverName
+            // 
+            this.receiverName.HeaderText = "收货人姓名";
+            this.receiverName.Name = "receiverName";
+            this.receiverName.ReadOnly = true;
+            this.receiverName.Width = 80;
+            // 
+            // isLogisticsPrinted
+            // 
+            this.isLogisticsPrinted.HeaderText = "快递单";
+            this.isLogisticsPrinted.Name = "isLogisticsPrinted";
+            this.isLogisticsPrinted.ReadOnly = true;
+            this.isLogisticsPrinted.Width = 50;
+            // 
+            // isDeliveryPrinted
+            // 
+            this.isDeliveryPrinted.HeaderText = "发货单";
+            this.isDeliveryPrinted.Name = "isDeliveryPrinted";
+            this.isDeliveryPrinted.ReadOnly = true;
+            this.isDeliveryPrinted.Width = 50;
+            // 
+            // receiverDistrict
+            // 
+            this.receiverDistrict.HeaderText = "收货人所在地区";
+            this.receiverDistrict.Name = "receiverDistrict";
+            this.receiverDistrict.ReadOnly = true;
+            // 
+            // payAcountType
+            // 
+            this.payAcountType.HeaderText = "支付方式";
+            this.payAcountType.Name = "payAcountType";
+            this.payAcountType.ReadOnly = true;
+            this.payAcountType.Width = 80;
+            // 
+            // shippingType
+            // 
+            this.shippingType.HeaderText = "运输方式";
+            this.shippingType.Name = "shippingType";
+            this.shippingType.ReadOnly = true;
+            this.shippingType.Width = 70;
+            // 
+            // deliveryPrintNo
+            // 
+            this.deliveryPrintNo.HeaderText = "打印编号";
+            this.deliveryPrintNo.Name = "deliveryPrintNo";
+            this.deliveryPrintNo.ReadOnly = true;
+            // 
+            // logisticsNo
+            // 
+            this.logisticsNo.HeaderText = "运单号";
+            this.logisticsNo.Name = "logisticsNo";
+            this.logisticsNo.ReadOnly = true;
+            // 
+            // shipCompanyName
+            // 
+            this.shipCompanyName.HeaderText = "快递公司";
+            this.shipCompanyName.Name = "shipCompanyName";
+            this.shipCompanyName.ReadOnly = true;
+            this.shipCompanyName.Width = 80;
+            // 
+            // shipCompanyId
+            // 
+            this.shipCompanyId.HeaderText = "shipCompanyId";
+            this.shipCompanyId.Name = "shipCompanyId";
+            this.shipCompanyId.ReadOnly = true;
+            this.shipCompanyId.Visible = false;
+            // 
+            // product
+            // 
+            this.product.DataPropertyName = "productName";
+            this.product.HeaderText = "订单商品";
+            this.product.Name = "product";
+            this.product.ReadOnly = true;
+            this.product.Width = 384;
+            // 
+            // newPayment
+            // 
+            this.newPayment.DataPropertyName = "payment";
+            dataGridViewCellStyle5.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            this.newPayment.DefaultCellStyle = dataGridViewCellStyle5;
+            this.newPayment.HeaderText = "实付金额(元)";
+            this.newPayment.Name = "newPayment";
+            this.newPayment.ReadOnly = true;
+            this.newPayment.Width = 120;
+            // 
+            // state
+            // 
+            this.state.DataPropertyName = "state";
+            dataGridViewCellStyle6.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            this.state.DefaultCellStyle = dataGridViewCellStyle6;
+            this.state.HeaderText = "交易状态";
+            this.state.Name = "state";
+            this.state.ReadOnly = true;
+            this.state.Width = 80;
+            // 
+            // tradeTime
+            // 
+            this.tradeTime.DataPropertyName = "tradeTime";
+            dataGridViewCellStyle7.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            this.tradeTime.DefaultCellStyle = dataGridViewCellStyle7;
+            this.tradeTime.HeaderText = "下单时间";
+            this.tradeTime.Name = "tradeTime";
+            this.tradeTime.ReadOnly = true;
+            this.tradeTime.Width = 120;
+            // 
+            // detailUrl
+            // 
+            this.detailUrl.HeaderText = "地址";
+            this.detailUrl.Name = "detailUrl";
+            this.detailUrl.ReadOnly = true;
+            this.detailUrl.Visible = false;
+            // 
+            // billId
+            // 
+            this.billId.HeaderText = "billId";
+            this.billId.Name = "billId";
+            this.billId.ReadOnly = true;
+            this.billId.Visible = false;
+            // 
+            // OrderListGridUCL
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.dgBillList);
+            this.Name = "OrderListGridUCL";
+            this.Size = new System.Drawing.Size(803, 142);
+            ((System.ComponentModel.ISupportInitialize)(this.dgBillList)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        public NetShop.Controls.MyDataGridViewWithCheckBox dgBillList;
+
+        private System.Windows.Forms.DataGridViewImageColumn operateTypes;
+        private System.Windows.Forms.DataGridViewImageColumn isPrinted;
+        private System.Windows.Forms.DataGridViewImageColumn remarkFlag;
+        private System.Windows.Forms.DataGridViewLinkColumn handle;
+        private System.Windows.Forms.DataGridViewTextBoxColumn code;
+        private System.Windows.Forms.DataGridViewTextBoxColumn saleTag;
+        private System.Windows.Forms.DataGridViewTextBoxColumn buyerNick;
+        private System.Windows.Forms.DataGridViewTextBoxColumn buyerTag;
+        private System.Windows.Forms.DataGridViewTextBoxColumn shopId;
+        private System.Windows.Forms.DataGridViewTextBoxColumn shopName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn receiverName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn isLogisticsPrinted;
+        private System.Windows.Forms.DataGridViewTextBoxColumn isDeliveryPrinted;
+        private System.Windows.Forms.DataGridViewTextBoxColumn receiverDistrict;
+        private System.Windows.Forms.DataGridViewTextBoxColumn payAcountType;
+        private System.Windows.Forms.DataGridViewTextBoxColumn shippingType;
+        private System.Windows.Forms.DataGridViewTextBoxColumn deliveryPrintNo;
+        private System.Windows.Forms.DataGridViewTextBoxColumn logisticsNo;
+        private System.Windows.Forms.DataGridViewTextBoxColumn shipCompanyName;
+
+        private System.Windows.Forms.DataGridViewTextBoxColumn shipCompanyId;
+        private System.Windows.Forms.DataGridViewTextBoxColumn product;
+        private System.Windows.Forms.DataGridViewTextBoxColumn newPayment;
+        private System.Windows.Forms.DataGridViewTextBoxColumn state;
+        private System.Windows.Forms.DataGridViewTextBoxColumn tradeTime;
+        private System.Windows.Forms.DataGridViewTextBoxColumn detailUrl;
+        private System.Windows.Forms.DataGridViewTextBoxColumn billId;
+
+
+    }
+}

@@ -1,0 +1,18 @@
+using DataUtil;
+
+using NetShopEngine;
+using System.Data.SqlServerCe;
+using NetShopSynchBusiness.DTO;
+using NetShop.Client.DTO;
+using CommonUtil;
+
+namespace NetShop.Client.Service
+{
+    /// <summary>
+    /// 售后下载服务
+    /// </summary>
+    public class DownloadAfterSaleTemplateService : BaseService
+    {
+    }
+
+}

@@ -1,0 +1,17 @@
+using System.ComponentModel.Composition;
+using CommonUtil;
+using NetShopDTO;
+using NetShopEngine;
+using DataUtil;
+using NetShop.OperateUtil;
+using NetShop.Client.Service;
+
+namespace NetShop.Client.Service
+{
+    /// <summary>
+    /// Contains no members. It only inherits from BaseService.
+    /// </summary>
+    public class DownloadCategoryService : BaseService
+    {
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Windows.Forms;
+using NetShop.Controller;
+using NetShopCommon;
+using NetShop.Client.Controller;
+using NetShopClientPresenter.Product;
+using NetShop.Business;
+
+namespace NetShop.Client
+{
+    public partial class AfterSaleCondition : BaseConditionUCL 
+    {
+        DownLoadAfterSaleTemplateController presenter;
+        public AfterSaleCondition()
+        {
+            InitializeComponent();
+            presenter = new  DownLoadAfterSaleTemplateController();
+        }
+
+        /// <summary>
+        /// Every after-sale template is downloaded, so the task needs no address. The disabled text
+        /// box is not read, Address stays empty, and only the content type selects what to fetch.
+        /// </summary>
+        public override NetShop.Client.DTO.DownloadTaskDTO GetConditions()
+        {
+            NetShop.Client.DTO.DownloadTaskDTO dy = new NetShop.Client.DTO.DownloadTaskDTO();
+
+            dy.Address = "";
+            dy.DownloadType = NetShopEngine.ContentTypeEnum.AfterSaleTemplate;
+
+            return dy;
+        }
+
+        private void AfterSaleConditionUCL_Load(object sender, EventArgs e)
+        {
+
+        }
+        public override void DisplayCondition(NetShop.Client.DTO.DownloadTaskDTO taskDTO, bool enabled)
+        {
+            NetShop.Client.DTO.DownLoadAfterSaleTemplateDTO AfterSaleTemplateDTO = new NetShop.Client.DTO.DownLoadAfterSaleTemplateDTO();
+            AfterSaleTemplateDTO.AfterSaleTemplate = taskDTO.AfterSaleTemplate;
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System.Windows.Forms;
+
+using NetShopEngine;
+using NetShop.Engine;
+using NetShop.CommonView;
+using CommExpandView;
+using DataUtil;
+using CommonUtil;
+using NetShop.Model;
+using NetShop.Controls;
+using NetShop.Common;
+using NetShop.DAO;
+using System.Data.SqlClient;
+using System.Data.OleDb;
+using NetShop.Business;
+using NetShop.Amazon;
+using ExpandableGridView;
+
+
+namespace NetShop.Client
+{
+    public partial class EditProductCode2 : BaseUC
+    {
+        public EditProductCode2()
+        {
+            // Must run first, or Tag would hold null controls.
+            InitializeComponent();
+            // Tag passes search text, replacement, ignore-case and variant-update controls to the
+            // host by position; keep this order.
+            this.Tag = new Control[] { txtSearchContent, txtReplaceContent, chxUpperLower,chkUpdateSell2 };
+             
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System.Windows.Forms;
+using CommonUtil;
+
+namespace NetShop.Common
+{
+    /// <summary>
+    /// Stored as short with Item = 1 and each later member one higher, so inserting or reordering
+    /// members changes persisted numbers.
+    /// </summary>
+    public enum CodeRuleEnum : short
+    {
+        Item = 1,
+        ItemSku,
+        Brand,
+        BaseInfo,
+        Warehouse,
+        StockLocation,
+        Provider,
+        Customer,
+        Role,
+        Empolyee,
+        Purchase,
+        PurchaseCheckIn,
+        PurchaseCheckOut,
+        SaleCheckOut,
+        SaleCheckIn,
+        StockTake,
+        StockAdjust,
+        WarehouseType,
+        DelivertPrintNo
+    }
+}

@@ -1,0 +1,7 @@
+namespace NetShop.Synch
+{
+    public class DownLoadShipAddressDTO
+    {
+        public string Address{get;set;}
+    }
+}

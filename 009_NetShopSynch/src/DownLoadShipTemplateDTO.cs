@@ -1,0 +1,17 @@
+using NetShop.OperateUtil.Amazon;
+using MarketplaceWebService.Samples;
+using NetShopEngine;
+using CommonUtil;
+using NetShop.OperateUtil;
+using DataUtil;
+
+namespace NetShop.Synch
+{
+    /// <summary>
+    /// Carries the shipping template value for Amazon profile template downloads.
+    /// </summary>
+    public class DownLoadShipTemplateDTO
+    {
+        public string ShipTemplate { get; set; }
+    }
+}

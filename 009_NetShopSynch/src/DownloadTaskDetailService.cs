@@ -1,0 +1,7 @@
+using DataUtil;
+using NetShop.OperateUtil;
+
+
+namespace NetShop.Synch
+{
+}

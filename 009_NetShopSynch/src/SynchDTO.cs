@@ -1,0 +1,7 @@
+namespace NetShop.Synch
+{
+    public class SynchDTO
+    {
+        public string Location { get; set; }
+    }
+}

@@ -1,0 +1,218 @@
+using System;
+using System.Text;
+using NetShopEngine;
+using DataUtil;
+using CommonUtil;
+using System.Data;
+
+namespace NetShop.OperateUtil
+{
+    /// <summary>
+    /// 【批量编辑】单量里批量编辑的操作
+    /// </summary>
+    public enum BatchBillEditTypeEnum
+    {
+        /// <summary>
+        /// 无法识别的操作，要经常对组态，首个枚举为none有利于操作
+        /// </summary>
+        None = 0,
+        /// <summary>
+        /// 卖家包邮
+        /// </summary>
+        ShippingStateSellPack = 1,
+        /// <summary>
+        /// 卖家加邮
+        /// </summary>
+        ShippingStateSellAdd = 2,
+        /// <summary>
+        /// 卖家减邮
+        /// </summary>
+        ShippingStateSellMinus = 3,
+        /// <summary>
+        /// 买家包邮
+        /// </summary>
+        ShippingStateBuyPack = 4,
+        /// <summary>
+        /// 清空旺旺备注
+        /// </summary>
+        WangWangRmkClear = 5,
+        /// <summary>
+        /// 添加旺旺备注
+        /// </summary>
+        WangWangRmkAdd = 6,
+        /// <summary>
+        /// 删除旺旺备注
+        /// </summary>
+        WangWangRmkDel = 7,
+        /// <summary>
+        /// 添加卖家备注
+        /// </summary>
+        SellerRemarkAdd = 8,
+        /// <summary>
+        /// 替换卖家备注
+        /// </summary>
+        SellerRemarkReplace = 9,
+        /// <summary>
+        /// 清除卖家备注
+        /// </summary>
+        SellerRemarkClear = 10,
+        /// <summary>
+        /// 添加一组物流上注明的宝贝名称和数量
+        /// </summary>
+        LGTItemAdd = 11,
+        /// <summary>
+        /// 修改买家地址
+        /// </summary>
+        EditBuyerLGTAddr = 12,
+    }
+
+    /// <summary>
+    /// 计算一笔账单加的状态的批量编辑类型
+    /// </summary>
+    public class BatchBillEditTypeGetter
+    {
+        /// <summary>
+        /// 根据id获取枚举
+        /// </summary>
+        public static BatchBillEditTypeEnum GetBatchBillEditType(int stateId)
+        {
+            // Linear scan over the defined values: 5 gives WangWangRmkClear, and any undefined id
+            // such as 13 gives None.
+            Array ary = Enum.GetValues(typeof(BatchBillEditTypeEnum));
+            foreach (BatchBillEditTypeEnum editType in ary)
+            {
+                if (stateId == (int)editType)
+                {
+                    return editType;
+                }
+            }
+            return BatchBillEditTypeEnum.None;
+        }
+
+        /// <summary>
+        /// 根据实体属性获取类型，内部自动转换为int再获取枚举
+        /// </summary>
+        public static BatchBillEditTypeEnum GetBatchBillEditType(object stateId)
+        {
+            // Null or an empty string gives None without any conversion.
+            if (stateId == null || stateId.ToString() == "")
+            {
+                return BatchBillEditTypeEnum.None;
+            }
+            return BatchBillEditTypeGetter.GetBatchBillEditType(DataConvert.ToInt(stateId));
+        }
+    }
+
+    /// <summary>
+    /// 【快捷搜单】节点中的订单状态
+    /// </summary>
+    //节点共用一个枚举的方式主要是为了简化线上生产过程中方便，但主要
+    //还是为了方便，因为目前节点中中订单的状态定义非常统一。
+    public enum NodeOrderTypeEnum
+    {
+        /// <summary>
+        /// 等待买家付款
+        /// </summary>
+        WaitPayMoney = 0,
+        /// <summary>
+        /// 等待卖家发货
+        /// </summary>
+        WaitSendGoods = 1,
+        /// <summary>
+        /// 已发货
+        /// </summary>
+        AlreadySentGoods = 2,
+        /// <summary>
+        /// 退款中
+        /// </summary>
+        InRefundment = 3,
+        /// <summary>
+        /// 交易成功
+        /// </summary>
+        Finished = 4,
+        /// <summary>
+        /// 交易关闭
+        /// </summary>
+        Canceled = 5,
+        /// <summary>
+        /// 需要评价
+        /// </summary>
+        NeedAppraise = 6,
+    }
+
+    /// <summary>
+    /// NodeOrderTypeEnum的帮助类
+    /// </summary>
+    public class NodeOrderTypeGetter
+    {
+        /// <summary>
+        /// 获取名称
+        /// </summary>
+        public static string GetNodeOrderTypeName(NodeOrderTypeEnum type)
+        {
+            // A value with no case returns an empty string.
+            string name = string.Empty;
+            switch (type)
+            {
+                case NodeOrderTypeEnum.WaitPayMoney: name = "等待买家付款"; break;
+                case NodeOrderTypeEnum.WaitSendGoods: name = "等待卖家发货"; break;
+                // AlreadySentGoods is shown here as waiting for the buyer to receive. The Amazon
+                // variant shows it as shipped.
+                case NodeOrderTypeEnum.AlreadySentGoods: name = "等待买家收货"; break;
+                case NodeOrderTypeEnum.InRefundment: name = "退款中"; break;
+                case NodeOrderTypeEnum.Finished: name = "交易成功"; break;
+                case NodeOrderTypeEnum.Canceled: name = "交易关闭"; break;
+                case NodeOrderTypeEnum.NeedAppraise: name = "需要评价"; break;
+            }
+            return name;
+        }
+
+        /// <summary>
+        /// Amazon display names. InRefundment and NeedAppraise have no case here, so they return an
+        /// empty string.
+        /// </summary>
+        public static string GetNodeOrderTypeNameAmazon(NodeOrderTypeEnum type)
+        {
+            string name = string.Empty;
+            switch (type)
+            {
+                case NodeOrderTypeEnum.WaitPayMoney: name = "等待买家付款"; break;
+                case NodeOrderTypeEnum.WaitSendGoods: name = "等待卖家发货"; break;
+                case NodeOrderTypeEnum.AlreadySentGoods: name = "已发货"; break;
+                case NodeOrderTypeEnum.Finished: name = "交易成功"; break;
+                case NodeOrderTypeEnum.Canceled: name = "交易关闭"; break;
+            }
+            return name;
+        }
+    }
+
+    /// <summary>
+    /// 网店管理首页的数据操作
+    /// </summary>
+    public class ShopManageIndex : BaseDataOperate
+    {
+        public override string MainTableName
+        {
+            get
+            {
+                return "sys_shop";
+            }
+        }
+
+        public override Entity SaveGatherData(EntityCustom gatherData, Entity shop, string key, OperateContent keyContent)
+        {
+            base.FillEntityFromCus(gatherData, shop);
+            // When either the shop or the gathered data is null, nothing is saved and shop is
+            // returned unchanged.
+            if (shop != null && gatherData != null)
+            {
+                // The gathered value is read by a "table:column" key with a lowercase column name.
+                // Only this field and modifyDate are set explicitly before saving by key.
+                shop["shopShowUrl"] = gatherData.GetString("sys_shop:shopshowurl");
+                shop["modifyDate"] = DateTime.Now;
+                shop.UpdateByKey();
+            }
+            return shop;
+        }
+    }
+}

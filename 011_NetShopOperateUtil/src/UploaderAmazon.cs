@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+using CommonUtil;
+using DataUtil;
+using NetShopEngine;
+
+namespace NetShop.OperateUtil
+{
+	public class UploaderAmazon : BaseUploader
+	{
+		public UploaderAmazon()
+			: base(SysInfoEnum.Amazon) { }
+	}
+}

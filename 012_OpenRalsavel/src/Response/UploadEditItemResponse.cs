@@ -1,0 +1,10 @@
+namespace Open.Ralsavel.Response
+{
+    /// <summary>
+    /// Has no members of its own; only the base response fields are read.
+    /// </summary>
+    public class UploadEditItemResponse : RalsaVelResponse
+    {
+
+    }
+}
