@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Collections;
 using System.Data.Common;
 using System.Threading;

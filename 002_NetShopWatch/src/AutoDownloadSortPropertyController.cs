@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Common;
 using NetShopEngine;

@@ -5,7 +5,7 @@ using System.Data;
 using DataUtil;
 using System.Diagnostics;
 using NetShop.Common;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Windows.Forms;
 using NetShop.OperateUtil;
 

@@ -2,7 +2,7 @@ using System.Text;
 using System.Data.OleDb;
 using System.Data;
 using NetShop.Common;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShopEngine;
 using NetShop.OperateUtil;

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using NetShop.Common;
 using NetShop.OperateUtil;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 
 namespace NetShop.Watch

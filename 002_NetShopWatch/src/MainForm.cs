@@ -42,7 +42,7 @@ namespace NetShop.Watch
             }
             catch (Exception ex)
             {
-                CommonUtil.Log.WriteLog(ex);
+                Renrafen.CommonUtil.Log.WriteLog(ex);
                 MessageBox.Show("甩手掌柜监控服务启动时出现意外错误，即将关闭，请联系客服予以解决");
 
                 // Any failure while initialising or subscribing ends the monitor after logging and
@@ -106,7 +106,7 @@ namespace NetShop.Watch
                 }
                 catch (Exception ex)
                 {
-                    CommonUtil.Log.WriteLog("退出甩手掌柜时出现异常，" + ex.Message);
+                    Renrafen.CommonUtil.Log.WriteLog("退出甩手掌柜时出现异常，" + ex.Message);
                     //ignore
                 }
 

@@ -9,7 +9,7 @@ using NetShopCommon;
 using NetShop.OperateUtil;
 using NetShop.Controls;
 using System.Threading;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Windows.Forms;
 
 
@@ -94,7 +94,7 @@ namespace NetShop.Watch
             }
             catch (Exception ex)
             {
-                CommonUtil.Log.WriteLog(ex);
+                Renrafen.CommonUtil.Log.WriteLog(ex);
             }
             finally
             {

@@ -1,6 +1,6 @@
 using System.Data.OleDb;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Common;
 using System.Windows.Forms;
 

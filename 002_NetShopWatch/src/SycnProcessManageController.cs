@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Watch
 {

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Common;
 using DataUtil;
 

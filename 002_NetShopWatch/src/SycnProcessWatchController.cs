@@ -4,7 +4,7 @@ using System.Data;
 using System.Diagnostics;
 using System.Threading;
 using NetShop.Common;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShopEngine;
 

@@ -4,7 +4,7 @@ using System;
 using NetShopEngine;
 using NetShopCommon;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Common;
 using System.Diagnostics;
 

@@ -4,7 +4,7 @@ using DataUtil;
 using System.Data;
 
 using NetShop.Common;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 
 namespace NetShop.Watch

@@ -7,7 +7,7 @@ using System.IO;
 using System.Windows.Forms;
 using NetShop.Client.Controller;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Text.RegularExpressions;
 using NetShop.Common;
 using NetShop.Client.DTO;

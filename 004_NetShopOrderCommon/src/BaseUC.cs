@@ -8,7 +8,7 @@ using DataUtil;
 using NetShop.Controls;
 using System.Drawing;
 using NetShop.Client.Controller;
-using CommonUtil;
+using Renrafen.CommonUtil;
 #endregion
 
 namespace NetShop.OrderCommon

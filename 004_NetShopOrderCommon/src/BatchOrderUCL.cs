@@ -7,7 +7,7 @@ using NetShop.Client.Controller;
 using DataUtil;
 using System.IO;
 using NetShop.Common;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Controls;
 using NetShop.OperateUtil;
 
@@ -254,7 +254,7 @@ namespace NetShop.OrderCommon
             // The column is matched by its header text, so renaming "商品名称" turns off the links.
             if (this.dgvOrder.Columns[e.ColumnIndex].HeaderText == "商品名称")
             {
-                if (CommonUtil.DataConvert.ToInt(sysid) == 5)
+                if (Renrafen.CommonUtil.DataConvert.ToInt(sysid) == 5)
                 {
                     string productId = this.dgvOrder.Rows[e.RowIndex].Cells["ColumnProductGUID"].Value.ToString();
                     // For system 5 the configured URL is a string.Format pattern with {0} for the

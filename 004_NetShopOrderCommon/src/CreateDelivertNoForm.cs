@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
 using NetShop.Common;
@@ -65,7 +65,7 @@ namespace NetShop.OrderCommon
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     DataRow row = dt.Rows[i];
-                    string text = CommonUtil.DataConvert.ToString(row["name"]);
+                    string text = Renrafen.CommonUtil.DataConvert.ToString(row["name"]);
                     // Lower-casing makes the "ems" match ignore case.
                     if (text.ToLower().Contains("ems"))
                     {
@@ -109,7 +109,7 @@ namespace NetShop.OrderCommon
         private bool CheckLogisticsNo()
         {
             bool check = true;
-            int value = CommonUtil.DataConvert.ToInt(this.cmbShipCompany.SelectedValue);
+            int value = Renrafen.CommonUtil.DataConvert.ToInt(this.cmbShipCompany.SelectedValue);
             string rule = this.controller.GetLogisticsNoRule(value);
             // A carrier with no stored rule, including the blank row with id 0, always passes the
             // check.
@@ -147,13 +147,13 @@ namespace NetShop.OrderCommon
             foreach (DataRow dr in this.rowList)
             {
                 OrderSaveMessageDTO orderInfo = new OrderSaveMessageDTO();
-                orderInfo.id = CommonUtil.DataConvert.ToString(dr["id"]);
-                orderInfo.orderCode = CommonUtil.DataConvert.ToString(dr["ordercode"]);
-                orderInfo.logisticsNo = CommonUtil.DataConvert.ToString(dr["logisticsNo"]);
-                orderInfo.deliveryPrintNo = CommonUtil.DataConvert.ToString(dr["deliveryPrintNo"]);
+                orderInfo.id = Renrafen.CommonUtil.DataConvert.ToString(dr["id"]);
+                orderInfo.orderCode = Renrafen.CommonUtil.DataConvert.ToString(dr["ordercode"]);
+                orderInfo.logisticsNo = Renrafen.CommonUtil.DataConvert.ToString(dr["logisticsNo"]);
+                orderInfo.deliveryPrintNo = Renrafen.CommonUtil.DataConvert.ToString(dr["deliveryPrintNo"]);
                 // Every order gets the same carrier, taken from the combo box.
-                orderInfo.logisticsCompany = CommonUtil.DataConvert.ToString(this.cmbShipCompany.Text);
-                orderInfo.logisticsCompanyId = CommonUtil.DataConvert.ToInt(this.cmbShipCompany.SelectedValue);
+                orderInfo.logisticsCompany = Renrafen.CommonUtil.DataConvert.ToString(this.cmbShipCompany.Text);
+                orderInfo.logisticsCompanyId = Renrafen.CommonUtil.DataConvert.ToInt(this.cmbShipCompany.SelectedValue);
                 orderList.Add(orderInfo);
             }
 
@@ -175,7 +175,7 @@ namespace NetShop.OrderCommon
                     // Any other order gets the entered number unchanged.
                     if (!string.IsNullOrEmpty(thisOrder.deliveryPrintNo)
                         && thisOrder.deliveryPrintNo != "0"
-                        && CommonUtil.DataConvert.ToLong(this.currentDeliveryPrintNo) != CommonUtil.DataConvert.ToLong(thisOrder.deliveryPrintNo))
+                        && Renrafen.CommonUtil.DataConvert.ToLong(this.currentDeliveryPrintNo) != Renrafen.CommonUtil.DataConvert.ToLong(thisOrder.deliveryPrintNo))
                     {
                         if (mailNos == "EMS")
                         {
@@ -183,7 +183,7 @@ namespace NetShop.OrderCommon
                             // the long difference.
                             string nextMailno = DlyNoHelper.EMSAdd(
                                 this.txtLgstNum.Text,
-                                (int)(CommonUtil.DataConvert.ToLong(thisOrder.deliveryPrintNo) - CommonUtil.DataConvert.ToLong(this.currentDeliveryPrintNo)));
+                                (int)(Renrafen.CommonUtil.DataConvert.ToLong(thisOrder.deliveryPrintNo) - Renrafen.CommonUtil.DataConvert.ToLong(this.currentDeliveryPrintNo)));
                             // When the helper returns empty, the order keeps the tracking number
                             // it already had in its row.
                             if (!string.IsNullOrEmpty(nextMailno))
@@ -195,7 +195,7 @@ namespace NetShop.OrderCommon
                         {
                             string nextMailno = DlyNoHelper.ZJSAdd(
                                 this.txtLgstNum.Text,
-                                CommonUtil.DataConvert.ToLong(thisOrder.deliveryPrintNo) - CommonUtil.DataConvert.ToLong(this.currentDeliveryPrintNo));
+                                Renrafen.CommonUtil.DataConvert.ToLong(thisOrder.deliveryPrintNo) - Renrafen.CommonUtil.DataConvert.ToLong(this.currentDeliveryPrintNo));
                             if (!string.IsNullOrEmpty(nextMailno))
                             {
                                 thisOrder.logisticsNo = nextMailno;
@@ -205,7 +205,7 @@ namespace NetShop.OrderCommon
                         {
                             string nextMailno = DlyNoHelper.GetSFWorkNo(
                                 this.txtLgstNum.Text,
-                                CommonUtil.DataConvert.ToLong(thisOrder.deliveryPrintNo) - CommonUtil.DataConvert.ToLong(this.currentDeliveryPrintNo));
+                                Renrafen.CommonUtil.DataConvert.ToLong(thisOrder.deliveryPrintNo) - Renrafen.CommonUtil.DataConvert.ToLong(this.currentDeliveryPrintNo));
                             if (!string.IsNullOrEmpty(nextMailno))
                             {
                                 thisOrder.logisticsNo = nextMailno;
@@ -217,7 +217,7 @@ namespace NetShop.OrderCommon
                             // argument along with the offset.
                             string no = TextHelper.StrNoAdd(
                                 this.txtLgstNum.Text,
-                                CommonUtil.DataConvert.ToLong(thisOrder.deliveryPrintNo) - CommonUtil.DataConvert.ToLong(this.currentDeliveryPrintNo),
+                                Renrafen.CommonUtil.DataConvert.ToLong(thisOrder.deliveryPrintNo) - Renrafen.CommonUtil.DataConvert.ToLong(this.currentDeliveryPrintNo),
                                 this.cobRude.SelectedItem.ToString());
                             if (!string.IsNullOrEmpty(no))
                             {
@@ -234,21 +234,21 @@ namespace NetShop.OrderCommon
                     // Tracks the order with the highest print sequence. It starts from the current
                     // sequence and the entered number, so if no order is higher, the entered
                     // number is what gets saved as the last one used.
-                    if (CommonUtil.DataConvert.ToLong(thisOrder.deliveryPrintNo) > CommonUtil.DataConvert.ToLong(lastOrder.deliveryPrintNo))
+                    if (Renrafen.CommonUtil.DataConvert.ToLong(thisOrder.deliveryPrintNo) > Renrafen.CommonUtil.DataConvert.ToLong(lastOrder.deliveryPrintNo))
                     {
                         lastOrder.deliveryPrintNo = thisOrder.deliveryPrintNo;
                         lastOrder.logisticsNo = thisOrder.logisticsNo;
                     }
                 }
                 //保存最新的已打运单号
-                this.controller.SaveLastMailNo(lastOrder.logisticsNo, CommonUtil.DataConvert.ToInt(this.cmbShipCompany.SelectedValue));
+                this.controller.SaveLastMailNo(lastOrder.logisticsNo, Renrafen.CommonUtil.DataConvert.ToInt(this.cmbShipCompany.SelectedValue));
                 this.controller.SaveLogisticsNo(orderList);
                 // Setting DialogResult closes the dialog when it is shown modally.
                 this.DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {
-                CommonUtil.Log.WriteLog(ex.Message);
+                Renrafen.CommonUtil.Log.WriteLog(ex.Message);
                 MessageBox.Show("生成运单号失败,请确保运单号填写正确", "提示", MessageBoxButtons.OK);
                 this.DialogResult = DialogResult.No;
             }
@@ -301,13 +301,13 @@ namespace NetShop.OrderCommon
                     DataTable dt = this.cmbShipCompany.DataSource as DataTable;
                     foreach (DataRow dr in dt.Rows)
                     {
-                        string text = CommonUtil.DataConvert.ToString(dr["name"]);
+                        string text = Renrafen.CommonUtil.DataConvert.ToString(dr["name"]);
                         if (this.cobTradeTime.SelectedItem == "EMS")
                         {
                             // The EMS method also accepts carriers whose name contains 邮政.
                             if (text.ToLower().Contains("ems") || text.Contains("邮政"))
                             {
-                                this.cmbShipCompany.SelectedValue = CommonUtil.DataConvert.ToString(dr["id"]);
+                                this.cmbShipCompany.SelectedValue = Renrafen.CommonUtil.DataConvert.ToString(dr["id"]);
                                 break;
                             }
                         }
@@ -315,7 +315,7 @@ namespace NetShop.OrderCommon
                         {
                             if (text.Contains("宅急送"))
                             {
-                                this.cmbShipCompany.SelectedValue = CommonUtil.DataConvert.ToString(dr["id"]);
+                                this.cmbShipCompany.SelectedValue = Renrafen.CommonUtil.DataConvert.ToString(dr["id"]);
                                 break;
                             }
                         }
@@ -323,7 +323,7 @@ namespace NetShop.OrderCommon
                         {
                             if (text.Contains("顺丰"))
                             {
-                                this.cmbShipCompany.SelectedValue = CommonUtil.DataConvert.ToString(dr["id"]);
+                                this.cmbShipCompany.SelectedValue = Renrafen.CommonUtil.DataConvert.ToString(dr["id"]);
                                 break;
                             }
                         }
@@ -353,8 +353,8 @@ namespace NetShop.OrderCommon
                     DataTable dt = this.cmbShipCompany.DataSource as DataTable;
                     foreach (DataRow dr in dt.Rows)
                     {
-                        string text = CommonUtil.DataConvert.ToString(dr["name"]);
-                        int id = CommonUtil.DataConvert.ToInt(dr["id"]);
+                        string text = Renrafen.CommonUtil.DataConvert.ToString(dr["name"]);
+                        int id = Renrafen.CommonUtil.DataConvert.ToInt(dr["id"]);
                         if (this.shipCompanyId == id)
                         {
                             if (text.ToLower().Contains("ems") || text.Contains("邮政"))

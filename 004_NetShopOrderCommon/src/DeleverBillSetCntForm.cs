@@ -13,7 +13,7 @@ using NetShop.Client.Controller;
 using NetShop.Client.DTO;
 using NetShop.Common;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using grproLib;
 
 namespace NetShop.OrderCommon

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using AxgrdesLib;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using grproLib;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
@@ -129,7 +129,7 @@ namespace NetShop.OrderCommon
             {
                 // Setting Checked here raises CheckedChanged, which builds the grouping for the
                 // chosen mode. So _orderEntities must be set before the form loads.
-                if (CommonUtil.DataConvert.ToBoolean(CombinePrint))
+                if (Renrafen.CommonUtil.DataConvert.ToBoolean(CombinePrint))
                     robPrintCombine.Checked = true;
                 else
                     robPrintSeparate.Checked = true;
@@ -440,16 +440,16 @@ namespace NetShop.OrderCommon
 
             // Copies the template's design paper size, name, orientation and margins onto the
             // printer, so the output follows the template and not the printer's defaults.
-            Report.Printer.PaperSize = CommonUtil.DataConvert.ToShort(Report.DesignPaperSize.ToString());
+            Report.Printer.PaperSize = Renrafen.CommonUtil.DataConvert.ToShort(Report.DesignPaperSize.ToString());
             Report.Printer.PaperName = Report.DesignPaperName;
             Report.Printer.PaperOrientation = Report.DesignPaperOrientation;
-            Report.Printer.PaperLength = CommonUtil.DataConvert.ToDouble(Report.DesignPaperLength.ToString());
-            Report.Printer.PaperWidth = CommonUtil.DataConvert.ToDouble(Report.DesignPaperWidth.ToString());
+            Report.Printer.PaperLength = Renrafen.CommonUtil.DataConvert.ToDouble(Report.DesignPaperLength.ToString());
+            Report.Printer.PaperWidth = Renrafen.CommonUtil.DataConvert.ToDouble(Report.DesignPaperWidth.ToString());
 
-            Report.Printer.RightMargin = CommonUtil.DataConvert.ToDouble(Report.DesignRightMargin.ToString());
-            Report.Printer.TopMargin = CommonUtil.DataConvert.ToDouble(Report.DesignTopMargin.ToString());
-            Report.Printer.LeftMargin = CommonUtil.DataConvert.ToDouble(Report.DesignLeftMargin.ToString());
-            Report.Printer.BottomMargin = CommonUtil.DataConvert.ToDouble(Report.DesignBottomMargin.ToString());
+            Report.Printer.RightMargin = Renrafen.CommonUtil.DataConvert.ToDouble(Report.DesignRightMargin.ToString());
+            Report.Printer.TopMargin = Renrafen.CommonUtil.DataConvert.ToDouble(Report.DesignTopMargin.ToString());
+            Report.Printer.LeftMargin = Renrafen.CommonUtil.DataConvert.ToDouble(Report.DesignLeftMargin.ToString());
+            Report.Printer.BottomMargin = Renrafen.CommonUtil.DataConvert.ToDouble(Report.DesignBottomMargin.ToString());
 
             // false prints without showing a print dialog.
             Report.Print(false);

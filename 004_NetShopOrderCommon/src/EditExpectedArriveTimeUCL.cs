@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using NetShop.Common;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 
 namespace NetShop.OrderCommon

@@ -9,7 +9,7 @@ using DataUtil;
 using System.Data;
 using NetShop.Controls;
 using NetShop.Client.DTO;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.Controller;
 using NetShop.OperateUtil;
 

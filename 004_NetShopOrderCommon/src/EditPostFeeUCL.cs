@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.OrderCommon
 {

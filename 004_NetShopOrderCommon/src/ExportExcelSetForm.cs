@@ -42,46 +42,46 @@ namespace NetShop.OrderCommon
         private void ChangeControlsEnabled()
         {
             //订单项
-            chkOrderCode.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "orderCode", "true"));
+            chkOrderCode.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "orderCode", "true"));
             // Each key read here must be spelled exactly like the key written in btnOK_Click.
             // Otherwise a saved choice is never found, and the box always shows its default.
-            chkProductName.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "productName", "true"));
-            chkState.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "state", "true "));
-            chkTradeTime.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "tradeTime", "true"));
-            chkBuyerNick.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "buyerNick", "true"));
-            chkBuyerPhone.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "buyerPhone", "true"));
-            chkBuyerEmail.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "buyerEmail", "true"));
-            chkBuyerMessage.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "buyerMessage", "true"));
-            chkPostFee.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "postFee", "true"));
-            chkNums.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "nums", "true"));
-            chkPrice.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "price", "true"));
-            chkTotalPrice.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "totalPrice", "true"));
-            chkSkuOuterCode.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "skuOuterCode", "true"));
-            chkTradeCode.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "tradeCode", "true"));
-            chkReceiverName.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "receiverName", "true"));
+            chkProductName.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "productName", "true"));
+            chkState.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "state", "true "));
+            chkTradeTime.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "tradeTime", "true"));
+            chkBuyerNick.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "buyerNick", "true"));
+            chkBuyerPhone.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "buyerPhone", "true"));
+            chkBuyerEmail.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "buyerEmail", "true"));
+            chkBuyerMessage.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "buyerMessage", "true"));
+            chkPostFee.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "postFee", "true"));
+            chkNums.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "nums", "true"));
+            chkPrice.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "price", "true"));
+            chkTotalPrice.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "totalPrice", "true"));
+            chkSkuOuterCode.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "skuOuterCode", "true"));
+            chkTradeCode.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "tradeCode", "true"));
+            chkReceiverName.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "receiverName", "true"));
             // Unlike the other keys, this one starts with a capital letter. Keep the same spelling
             // in btnOK_Click so the stored value is found on the next load.
-            chkAddress.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "Address", "true"));
-            chkReceiverZip.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "receiverZip", "true"));
-            chkLogisticsCompany.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "logisticsCompany", "true"));
-            chkLogisticsNo.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "logisticsNo", "true"));
-            chkReceiverTel.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "receiverTel", "true"));
-            chkSellerMessage.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "sellerMessage", "true"));
+            chkAddress.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "Address", "true"));
+            chkReceiverZip.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "receiverZip", "true"));
+            chkLogisticsCompany.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "logisticsCompany", "true"));
+            chkLogisticsNo.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "logisticsNo", "true"));
+            chkReceiverTel.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "receiverTel", "true"));
+            chkSellerMessage.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "sellerMessage", "true"));
 
             // The keys from here on are written in a different order in btnOK_Click. The order
             // does not matter, but each key must still appear in both places.
-            chkShippingType.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "shippingType", "true"));
-            chkAdjustFee.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "adjustFee", "true"));
-            chkIvcRequirement.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "ivcRequirement", "true"));
-            chkIvcCategory.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "ivcCategory", "true"));
-            chkIvcTitle.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "ivcTitle", "true"));
-            chkIvcInformation.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "ivcInformation", "true"));
-            chkRerDistrict.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "rerDistrict", "true"));            
-            bool bReceiver_District_ID = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "rerDistrictID", "true"));
-            chkShipingService.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "shipingService", "true"));
-            chkPrdSellProperty.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "prdSellProperty", "true"));
-            chkItemShortName.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "itemShortName", "true"));
-            chkPayment.Checked = CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "payment", "true"));        
+            chkShippingType.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "shippingType", "true"));
+            chkAdjustFee.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "adjustFee", "true"));
+            chkIvcRequirement.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "ivcRequirement", "true"));
+            chkIvcCategory.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "ivcCategory", "true"));
+            chkIvcTitle.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "ivcTitle", "true"));
+            chkIvcInformation.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "ivcInformation", "true"));
+            chkRerDistrict.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "rerDistrict", "true"));            
+            bool bReceiver_District_ID = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "rerDistrictID", "true"));
+            chkShipingService.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "shipingService", "true"));
+            chkPrdSellProperty.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "prdSellProperty", "true"));
+            chkItemShortName.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "itemShortName", "true"));
+            chkPayment.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(orderListController.GetUserConfig("NetShopClient", "SetExportOrders", "payment", "true"));        
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 #region
 
 using System.Collections.Generic;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.OperateUtil;
 using NetShopEngine;

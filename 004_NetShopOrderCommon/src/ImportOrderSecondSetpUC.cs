@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.Common;
@@ -225,8 +225,8 @@ namespace NetShop.OrderCommon
         {
             try
             {
-                string Url = CommonUtil.AppConfig.GetConfig("AppConfig", "FormBrowser", "HowToUpload");
-                Url = CommonUtil.UrlUtil.AddParmToUrl(Url, "secId", LoginOnLine.CurLoginUser.Sequence);
+                string Url = Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "FormBrowser", "HowToUpload");
+                Url = Renrafen.CommonUtil.UrlUtil.AddParmToUrl(Url, "secId", LoginOnLine.CurLoginUser.Sequence);
                 CommonMethod.OpenUrlUseDefaultBrowser(Url);
             }
             catch (Exception ex)

@@ -5,7 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using grproLib;
 using NetShop.Common;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.DTO;
 using NetShop.Client.Controller;
 using NetShop.OperateUtil;

@@ -15,7 +15,7 @@ namespace NetShop.OrderCommon
     using System.Windows.Forms;
     using grproLib;
     using NetShop.Shop.Presenter;
-    using CommonUtil;
+    using Renrafen.CommonUtil;
 
     /// <summary>
     /// 快递及发货单打印窗体类

@@ -65,7 +65,7 @@ namespace NetShop.OrderCommon
 
                 // The flag number picks the image resource, so flag 3 gives "备注_3". A name with no
                 // matching resource makes GetObject return null and leaves the cell empty.
-                resourceImageString = string.Format("备注_{0}", CommonUtil.DataConvert.ToInt(r["orderRemarkFlag"]));
+                resourceImageString = string.Format("备注_{0}", Renrafen.CommonUtil.DataConvert.ToInt(r["orderRemarkFlag"]));
                 row.Cells["remarkFlag"].Value = (Bitmap)Properties.Resources.ResourceManager.GetObject(resourceImageString);
                 row.Cells["remarkFlag"].ToolTipText = r["orderRemark"].ToString();
 
@@ -85,7 +85,7 @@ namespace NetShop.OrderCommon
                 orderId = (int)r["id"];
                 // After the loop, currOrderCode and orderId hold the last row's values.
                 currOrderCode = r["orderCode"].ToString();
-                this.orderId = CommonUtil.DataConvert.ToString(r["id"]);
+                this.orderId = Renrafen.CommonUtil.DataConvert.ToString(r["id"]);
                 //记录详细信息
                 row.Tag = orderId;
 
@@ -161,7 +161,7 @@ namespace NetShop.OrderCommon
                 List<int> upLoadingOrderIds= result.ResultList[0] as List<int>;
                 // The dialog closes with OK only when a list comes back and it is empty. A null
                 // result or a non-empty list keeps the form open.
-                if (!string.IsNullOrEmpty(CommonUtil.DataConvert.ToString(upLoadingOrderIds)))
+                if (!string.IsNullOrEmpty(Renrafen.CommonUtil.DataConvert.ToString(upLoadingOrderIds)))
                 {
                     if (upLoadingOrderIds.Count != 0)
                     {
@@ -172,7 +172,7 @@ namespace NetShop.OrderCommon
                         // their headers from 1.
                         foreach (DataGridViewRow row in this.dgBillList.Rows)
                         {
-                            var rowOrderId = CommonUtil.DataConvert.ToInt(row.Tag);
+                            var rowOrderId = Renrafen.CommonUtil.DataConvert.ToInt(row.Tag);
                             if (!upLoadingOrderIds.Contains(rowOrderId))
                             {
                                 this.dgBillList.Rows.Remove(row);

@@ -7,7 +7,7 @@ using System.Drawing;
 using NetShop.Client.Controller;
 using NetShop.Client.Controller.UtilController;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Controls;
 using NetShop.Client.View.Remind;
 using NetShopClientPresenter.Controller.Remind;

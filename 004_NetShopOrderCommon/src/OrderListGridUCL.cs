@@ -5,7 +5,7 @@ using NetShop.Client.DTO;
 using NetShop.Client.Controller;
 using System.Data;
 using System.Drawing;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 namespace NetShop.OrderCommon
 {
@@ -268,14 +268,14 @@ namespace NetShop.OrderCommon
                     {
                         dgr.Cells["payAcountType"].Value = "便利店支付";
                     }
-                    dgr.Cells["saleTag"].Value = CommonUtil.DataConvert.ToString(dr["sellerMessage"]);
-                    dgr.Cells["buyerTag"].Value = CommonUtil.DataConvert.ToString(dr["buyerMessage"]);
-                    dgr.Cells["shopName"].Value = CommonUtil.DataConvert.ToString(dr["shopName"]);
-                    dgr.Cells["deliveryPrintNo"].Value = CommonUtil.DataConvert.ToString(dr["deliveryPrintNo"]);
-                    dgr.Cells["logisticsNo"].Value = CommonUtil.DataConvert.ToString(dr["logisticsNo"]);
-                    dgr.Cells["shipCompanyId"].Value = CommonUtil.DataConvert.ToInt(dr["logisticsCompanyId"]);
-                    dgr.Cells["shipCompanyName"].Value = CommonUtil.DataConvert.ToString(dr["logisticsCompany"]);
-                    dgr.Cells["receiverDistrict"].Value = CommonUtil.DataConvert.ToString(dr["receiverDistrict"]);
+                    dgr.Cells["saleTag"].Value = Renrafen.CommonUtil.DataConvert.ToString(dr["sellerMessage"]);
+                    dgr.Cells["buyerTag"].Value = Renrafen.CommonUtil.DataConvert.ToString(dr["buyerMessage"]);
+                    dgr.Cells["shopName"].Value = Renrafen.CommonUtil.DataConvert.ToString(dr["shopName"]);
+                    dgr.Cells["deliveryPrintNo"].Value = Renrafen.CommonUtil.DataConvert.ToString(dr["deliveryPrintNo"]);
+                    dgr.Cells["logisticsNo"].Value = Renrafen.CommonUtil.DataConvert.ToString(dr["logisticsNo"]);
+                    dgr.Cells["shipCompanyId"].Value = Renrafen.CommonUtil.DataConvert.ToInt(dr["logisticsCompanyId"]);
+                    dgr.Cells["shipCompanyName"].Value = Renrafen.CommonUtil.DataConvert.ToString(dr["logisticsCompany"]);
+                    dgr.Cells["receiverDistrict"].Value = Renrafen.CommonUtil.DataConvert.ToString(dr["receiverDistrict"]);
 
                     // Keeps the source DataRow on the grid row. AfterRefresh finds rows by it and
                     // GetSelectRow returns it.
@@ -425,15 +425,15 @@ namespace NetShop.OrderCommon
                         }
 
 
-                        dgvr.Cells["saleTag"].Value = CommonUtil.DataConvert.ToString(row["sellerMessage"]);
-                        dgvr.Cells["buyerTag"].Value = CommonUtil.DataConvert.ToString(row["buyerMessage"]);
-                        dgvr.Cells["deliveryPrintNo"].Value = CommonUtil.DataConvert.ToString(row["deliveryPrintNo"]);
+                        dgvr.Cells["saleTag"].Value = Renrafen.CommonUtil.DataConvert.ToString(row["sellerMessage"]);
+                        dgvr.Cells["buyerTag"].Value = Renrafen.CommonUtil.DataConvert.ToString(row["buyerMessage"]);
+                        dgvr.Cells["deliveryPrintNo"].Value = Renrafen.CommonUtil.DataConvert.ToString(row["deliveryPrintNo"]);
                         oldRow["deliveryPrintNo"] = row["deliveryPrintNo"];
-                        dgvr.Cells["logisticsNo"].Value = CommonUtil.DataConvert.ToString(row["logisticsNo"]);
+                        dgvr.Cells["logisticsNo"].Value = Renrafen.CommonUtil.DataConvert.ToString(row["logisticsNo"]);
                         oldRow["logisticsNo"] = row["logisticsNo"];
-                        dgvr.Cells["shipCompanyId"].Value = CommonUtil.DataConvert.ToInt(row["logisticsCompanyId"]);
+                        dgvr.Cells["shipCompanyId"].Value = Renrafen.CommonUtil.DataConvert.ToInt(row["logisticsCompanyId"]);
                         oldRow["logisticsCompanyId"] = row["logisticsCompanyId"];
-                        dgvr.Cells["shipCompanyName"].Value = CommonUtil.DataConvert.ToString(row["logisticsCompany"]);
+                        dgvr.Cells["shipCompanyName"].Value = Renrafen.CommonUtil.DataConvert.ToString(row["logisticsCompany"]);
                         oldRow["logisticsCompany"] = row["logisticsCompany"];
 
 

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
 using NetShop.Controls;

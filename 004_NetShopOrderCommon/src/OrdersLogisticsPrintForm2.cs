@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.Controller;
 using NetShop.Common;
 using NetShop.Controls;
@@ -437,7 +437,7 @@ namespace NetShop.OrderCommon
                 return;
             }
             //加载模板文件
-            string tmpPath = CommonUtil.AppConfig.CurrentDomainDirectory + "Report" +
+            string tmpPath = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + "Report" +
                              "\\\\" + _selectedLogisticsTemplateDTO.LogisticsCode + ".grf";
             // The template file is named after the template's LogisticsCode under the Report
             // folder.
@@ -488,7 +488,7 @@ namespace NetShop.OrderCommon
                 return;
             }
             //加载模板文件
-            string tmpPath = CommonUtil.AppConfig.CurrentDomainDirectory + "Report" +
+            string tmpPath = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + "Report" +
                              "\\\\" + _selectedLogisticsTemplateDTO.LogisticsCode + ".grf";
             if (System.IO.File.Exists(tmpPath))
             {

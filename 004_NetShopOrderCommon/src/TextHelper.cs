@@ -1,6 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.OrderCommon
 {

@@ -4,7 +4,7 @@ using System.Text;
 using DataUtil;
 using NetShop.Client.DTO;
 using NetShop.OperateUtil.Top;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client.Service
 {

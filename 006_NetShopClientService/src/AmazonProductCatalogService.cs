@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client.Service
 {

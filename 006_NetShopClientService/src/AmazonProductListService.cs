@@ -8,7 +8,7 @@ using System.Text;
 using DataUtil;
 using NetShop.OperateUtil.Top;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 
 namespace NetShop.Client.Service

@@ -6,7 +6,7 @@ using NetShop.OperateUtil;
 using DataUtil;
 using System.Data;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client.Service
 {
@@ -38,7 +38,7 @@ namespace NetShop.Client.Service
                 // Overwrites the date in place as a "yyyy-MM-dd" string. For example, a stored
                 // value at 14:30 becomes just the day. This relies on the column accepting string
                 // values.
-                row["modifyDate"] = CommonUtil.DataConvert.ToDateTime(row["modifyDate"]).ToString("yyyy-MM-dd");
+                row["modifyDate"] = Renrafen.CommonUtil.DataConvert.ToDateTime(row["modifyDate"]).ToString("yyyy-MM-dd");
 
             }
             return dtTpl;

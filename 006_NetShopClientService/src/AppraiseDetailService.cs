@@ -1,6 +1,6 @@
 using System.Text;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Data;
 using NetShopEngine;
 using NetShop.OperateUtil;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.DTO;
 using NetShopEngine;
 using DataUtil;

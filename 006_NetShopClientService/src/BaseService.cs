@@ -4,7 +4,7 @@ using System.Text;
 using System.Data;
 
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 
 namespace NetShop.Client.Service
@@ -634,7 +634,7 @@ namespace NetShop.Client.Service
             DataRow[] dr = dt.Select("price=Min(price)");
             if (dr.Length > 0)
             {
-                double minValue = CommonUtil.DataConvert.ToDouble(dr[0]["price"]);
+                double minValue = Renrafen.CommonUtil.DataConvert.ToDouble(dr[0]["price"]);
                 // Each bound is inclusive. For options priced 10 to 30, a price of 10 or 30 passes
                 // and 9.99 fails. The message gives the bound as it converted to a double.
                 if (Convert.ToDouble(prdPrice) < minValue)
@@ -647,7 +647,7 @@ namespace NetShop.Client.Service
                     dr = dt.Select("price=Max(price)");
                     if (dr.Length > 0)
                     {
-                        double maxValue = CommonUtil.DataConvert.ToDouble(dr[0]["price"]);
+                        double maxValue = Renrafen.CommonUtil.DataConvert.ToDouble(dr[0]["price"]);
                         if (Convert.ToDouble(prdPrice) > maxValue)
                         {
                             result = "价格不能大于淘宝销售属性中的最大价格" + maxValue;
@@ -681,23 +681,23 @@ namespace NetShop.Client.Service
                 // A new map is made on every row but is used only when this itemId is seen for the
                 // first time.
                 Dictionary<int, string> dicPicPathAndOrder = new Dictionary<int, string>();
-                int itemId = CommonUtil.DataConvert.ToInt(drPic["itemId"]);
+                int itemId = Renrafen.CommonUtil.DataConvert.ToInt(drPic["itemId"]);
                 if (!dicProdItempic.ContainsKey(itemId))
                 {
                     // The path is the app's base directory joined with the stored relative
                     // LocalPath.
-                    dicPicPathAndOrder.Add(CommonUtil.DataConvert.ToInt(drPic["picIndex"]), CommonUtil.AppConfig.CurrentDomainDirectory + @"\" + CommonUtil.DataConvert.ToString(drPic["LocalPath"]));
+                    dicPicPathAndOrder.Add(Renrafen.CommonUtil.DataConvert.ToInt(drPic["picIndex"]), Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + @"\" + Renrafen.CommonUtil.DataConvert.ToString(drPic["LocalPath"]));
                     dicProdItempic.Add(itemId, dicPicPathAndOrder);
                 }
                 else
                 {
                     dicPicPathAndOrder = dicProdItempic[itemId];
-                    int picIndex = CommonUtil.DataConvert.ToInt(drPic["picIndex"]);
+                    int picIndex = Renrafen.CommonUtil.DataConvert.ToInt(drPic["picIndex"]);
                     // When an item has a repeated picIndex, the first row read wins and later ones
                     // are dropped.
                     if (!dicPicPathAndOrder.ContainsKey(picIndex))
                     {
-                        dicPicPathAndOrder.Add(picIndex, CommonUtil.AppConfig.CurrentDomainDirectory + @"\" + CommonUtil.DataConvert.ToString(drPic["LocalPath"]));
+                        dicPicPathAndOrder.Add(picIndex, Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + @"\" + Renrafen.CommonUtil.DataConvert.ToString(drPic["LocalPath"]));
                     }
                     dicProdItempic[itemId] = dicPicPathAndOrder;
                 }

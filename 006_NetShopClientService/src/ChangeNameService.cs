@@ -5,7 +5,7 @@ using DataUtil;
 using NetShopEngine;
 using NetShop.OperateUtil;
 using NetShop.Client.DTO;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client.Service
 {

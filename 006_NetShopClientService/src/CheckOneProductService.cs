@@ -4,7 +4,7 @@ using System.Globalization;
 using NetShop.OperateUtil;
 using NetShop.Client.DTO;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 
 namespace NetShop.Client.Service

@@ -36,7 +36,7 @@ namespace NetShop.Client.Service
             int sysSortId = 0;
             foreach (System.Data.DataRow dr1 in dt1.Rows)
             {
-                sysSortId = CommonUtil.DataConvert.ToInt(dr1["sortId"]);
+                sysSortId = Renrafen.CommonUtil.DataConvert.ToInt(dr1["sortId"]);
                 // A row is kept only when no live category has its sortId; a sortId that does not
                 // convert is matched as the value ToInt gives.
                 if (dt2.Select("sysSortId=" + sysSortId).Length < 1)

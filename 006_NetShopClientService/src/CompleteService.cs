@@ -1,4 +1,4 @@
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using DataUtil.sql;
 using NetShop.Client.DTO;

@@ -5,7 +5,7 @@ using NetShop.Client.DTO;
 using System.Collections;
 using System.Data;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 
 namespace NetShop.Client.Service

@@ -4,7 +4,7 @@ using NetShopEngine;
 using System.Data.SqlServerCe;
 using NetShopSynchBusiness.DTO;
 using NetShop.Client.DTO;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client.Service
 {

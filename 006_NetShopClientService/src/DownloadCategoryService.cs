@@ -1,5 +1,5 @@
 using System.ComponentModel.Composition;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopDTO;
 using NetShopEngine;
 using DataUtil;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Client.DTO;
 using NetShop.OperateUtil;
@@ -335,7 +335,7 @@ namespace NetShop.Client.Service
             }
             bool isAllOk = false;
             // The remark is stored as success count over total, for example "8/10".
-            entTask["remark"] = GetDownloadStatus(CommonUtil.DataConvert.ToInt(downloadDetailDTO.CurrentDownloadTaskId), ref isAllOk);
+            entTask["remark"] = GetDownloadStatus(Renrafen.CommonUtil.DataConvert.ToInt(downloadDetailDTO.CurrentDownloadTaskId), ref isAllOk);
             entTask["modifyTime"] = DateTime.Now;
             entTask.UpdateByKey();
 
@@ -364,7 +364,7 @@ namespace NetShop.Client.Service
         public bool SelectData(string downloadTaskId)
         {
             
-            IList<Entity> iList = new Entity("sys_downloadTaskDetail").FindByWhere("downloadTaskId =" + CommonUtil.DataConvert.ToInt(downloadTaskId));
+            IList<Entity> iList = new Entity("sys_downloadTaskDetail").FindByWhere("downloadTaskId =" + Renrafen.CommonUtil.DataConvert.ToInt(downloadTaskId));
             if (iList.Count == 0)
             { new Entity("sys_downloadTask").DeleteByKey(downloadTaskId);
               return true;
@@ -382,7 +382,7 @@ namespace NetShop.Client.Service
         {
 
             GetItemIdBySkuIdRequest qqRequest = new GetItemIdBySkuIdRequest();
-            qqRequest.SkuId = CommonUtil.DataConvert.ToLong(skuid);
+            qqRequest.SkuId = Renrafen.CommonUtil.DataConvert.ToLong(skuid);
             GetItemIdBySkuIdResponse qqResponse = qqAPIService.GetItemIdBySkuId(qqRequest, shopid);
             if (qqResponse != null && !qqResponse.IsError)
             {

@@ -4,7 +4,7 @@ using Renrafen.ApiClient.Service;
 using Renrafen.ApiClient;
 using NetShop.OperateUtil;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 namespace NetShop.Client.Service
 {
     public class DownloadShipTemplateService:BaseService

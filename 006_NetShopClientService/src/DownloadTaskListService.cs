@@ -7,7 +7,7 @@ using System.Data;
 using NetShop.Client.DTO;
 using NetShop.OperateUtil;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client.Service
 {

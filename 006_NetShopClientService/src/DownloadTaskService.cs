@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 using NetShop.Client.DTO;
 namespace NetShop.Client.Service

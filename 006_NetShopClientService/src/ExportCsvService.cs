@@ -6,7 +6,7 @@ using System.Globalization;
 using DataUtil;
 using System.Data.SqlServerCe;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Text;
 namespace NetShop.Client.Service
 {

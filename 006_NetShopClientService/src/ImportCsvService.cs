@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using DataUtil;
 using System.Collections;
 using DataUtil.Filter;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 using System.IO;
 using System.Data.Odbc;
@@ -59,7 +59,7 @@ namespace NetShop.Client.Service
                 int prdsortId = DbUtil.GetIntBySql(sqlprodctsort);
                 #region 属性下载。
                 new NetShop.OperateUtil.PropertyAndValueDownload();
-                prodpertyDownloader.DonloadPropertyInfoAndRelationBySortId(CommonUtil.DataConvert.ToInt(drs[0]["id"]), prdsortId);
+                prodpertyDownloader.DonloadPropertyInfoAndRelationBySortId(Renrafen.CommonUtil.DataConvert.ToInt(drs[0]["id"]), prdsortId);
                 #endregion
                 return drs[0]["id"].ToString();
             }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using DataUtil;
 using System.Data;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 using NetShopEngine;
 using System.IO;

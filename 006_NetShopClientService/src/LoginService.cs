@@ -4,7 +4,7 @@ using System.Text;
 using DataUtil;
 using NetShop.OperateUtil;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.DTO;
 using Renrafen.ApiClient.Service;
 using Renrafen.ApiClient;
@@ -148,8 +148,8 @@ namespace NetShop.Client.Service
 
             public bool IsPellevoUser()
             {
-                string name1 = CommonUtil.AppConfig.GetConfig("AppConfig", "Login", "UserName");
-                string name2 = CommonUtil.AppConfig.GetConfig("AppConfig", "Login", "UserName1");
+                string name1 = Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "Login", "UserName");
+                string name2 = Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "Login", "UserName1");
                 if (name1 == this.GetLoginUserName() || name2 == this.GetLoginUserName())
                     return true;
                 else

@@ -7,7 +7,7 @@ using System.Data;
 using NetShopEngine;
 using NetShop.Client.DTO;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client.Service
 {

@@ -3,10 +3,10 @@ using System.Data;
 using System.Runtime.CompilerServices;
 using System.Data.SqlServerCe;
 using System.Linq;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.OperateUtil;
-using DataConvert = CommonUtil.DataConvert;
+using DataConvert = Renrafen.CommonUtil.DataConvert;
 
 using NetShop.Client.DTO;
 namespace NetShop.Client.Service
@@ -172,16 +172,16 @@ namespace NetShop.Client.Service
             this.baseService.SetUserConfig("AppConfig", "Logistics", "ShowSellerMessage", dto.showSellerMessage.ToString());
             this.baseService.SetUserConfig("AppConfig", "Logistics", "TitleSize", dto.titleSize.ToString());
             this.baseService.SetUserConfig("AppConfig", "Logistics", "ContentSize", dto.contentSize.ToString());
-            this.baseService.SetUserConfig("AppConfig", "Logistics", "ShowSalerAddress", CommonUtil.DataConvert.ToString(dto.showSalerAddress));
-            this.baseService.SetUserConfig("AppConfig", "Logistics", "ShowShipCompany", CommonUtil.DataConvert.ToString(dto.showShipCompany));
-            this.baseService.SetUserConfig("AppConfig", "Logistics", "ShowLogisticsNo", CommonUtil.DataConvert.ToString(dto.showLogisticsNo));
-            this.baseService.SetUserConfig("AppConfig", "Logistics", "ShowMemo", CommonUtil.DataConvert.ToString(dto.showMemo));
+            this.baseService.SetUserConfig("AppConfig", "Logistics", "ShowSalerAddress", Renrafen.CommonUtil.DataConvert.ToString(dto.showSalerAddress));
+            this.baseService.SetUserConfig("AppConfig", "Logistics", "ShowShipCompany", Renrafen.CommonUtil.DataConvert.ToString(dto.showShipCompany));
+            this.baseService.SetUserConfig("AppConfig", "Logistics", "ShowLogisticsNo", Renrafen.CommonUtil.DataConvert.ToString(dto.showLogisticsNo));
+            this.baseService.SetUserConfig("AppConfig", "Logistics", "ShowMemo", Renrafen.CommonUtil.DataConvert.ToString(dto.showMemo));
             // Throws when memo is null, because ToString is called on it.
             this.baseService.SetUserConfig("AppConfig", "Logistics", "Memo", dto.memo.ToString());
             this.baseService.SetUserConfig("AppConfig", "Logistics", "PaperSize", dto.paperSize);
             this.baseService.SetUserConfig("AppConfig", "Logistics", "CopiesPerPerper", dto.copiesPerPerper);
             this.baseService.SetUserConfig("AppConfig", "Logistics", "PrintCopies", dto.printCopies);
-            this.baseService.SetUserConfig("AppConfig", "Logistics", "ShowCopyTitle", CommonUtil.DataConvert.ToString(dto.showCopyTitle));
+            this.baseService.SetUserConfig("AppConfig", "Logistics", "ShowCopyTitle", Renrafen.CommonUtil.DataConvert.ToString(dto.showCopyTitle));
             this.baseService.SetUserConfig("AppConfig", "Logistics", "CopyTitle1", dto.copyTitle1);
             this.baseService.SetUserConfig("AppConfig", "Logistics", "CopyTitle2", dto.copyTitle2);
             this.baseService.SetUserConfig("AppConfig", "Logistics", "CopyTitle3", dto.copyTitle3);
@@ -210,7 +210,7 @@ namespace NetShop.Client.Service
                 "                                sys_d.district as d";
             // A positive address id looks up that one address; otherwise every address of the shop
             // is returned.
-            if (CommonUtil.DataConvert.ToInt(deliveryAddressId) > 0)
+            if (Renrafen.CommonUtil.DataConvert.ToInt(deliveryAddressId) > 0)
             {
                 // province joins on sys_sysDistrict.id while city and district join on
                 // districtCode; changing either join key breaks the place names.

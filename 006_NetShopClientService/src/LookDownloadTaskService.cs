@@ -3,7 +3,7 @@ using System.Text;
 using DataUtil;
 using System.Data;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.DTO;
 using NetShop.OperateUtil;
 
@@ -114,7 +114,7 @@ namespace NetShop.Client.Service
                 }
                 else if (key == "downloadHistory")
                 {
-                    downloadProductDTO.IsDownloadHistory = CommonUtil.DataConvert.ToBoolean(row["conditionValue"]);
+                    downloadProductDTO.IsDownloadHistory = Renrafen.CommonUtil.DataConvert.ToBoolean(row["conditionValue"]);
                 }
                 else if (key == "productName")
                 {

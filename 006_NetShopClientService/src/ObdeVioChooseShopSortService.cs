@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 
 namespace NetShop.Client.Service

@@ -6,7 +6,7 @@ using NetShop.Client.DTO;
 using DataUtil;
 using NetShopEngine;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using Renrafen.ApiClient.Service;
 using Renrafen.ApiClient;
 

@@ -1,4 +1,4 @@
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Client.DTO;
 using NetShop.Client.DTO.ObdeVio;
@@ -666,8 +666,8 @@ namespace NetShop.Client.Service
                         if (drProperty[0]["valueType"].ToString().Equals("2"))
                         {
                             Entity property = new Entity("qq_itemProperty");
-                            property["Propertyid"] = CommonUtil.DataConvert.ToInt(drProperty[0]["id"]);
-                            property["Propertykeys"] = CommonUtil.DataConvert.ToInt(keys);
+                            property["Propertyid"] = Renrafen.CommonUtil.DataConvert.ToInt(drProperty[0]["id"]);
+                            property["Propertykeys"] = Renrafen.CommonUtil.DataConvert.ToInt(keys);
                             property["Name"] = value;
                             property["Value"] = value;
                             property["Iskeyproperty"] = 1;
@@ -682,12 +682,12 @@ namespace NetShop.Client.Service
                             string name = string.Empty;
                             // Sale properties are left out here. They are stored per child through
                             // qq_sellProperty.
-                            if (!CommonUtil.DataConvert.ToBoolean(drProperty[0]["isSellPro"].ToString()))
+                            if (!Renrafen.CommonUtil.DataConvert.ToBoolean(drProperty[0]["isSellPro"].ToString()))
                             {
-                                DataRow[] drPropertyValue = dtPropertyValue.Select(string.Format("value='{0}' and propertyId ={1}", value.Replace("'", "''"), CommonUtil.DataConvert.ToInt(drProperty[0]["id"])));
+                                DataRow[] drPropertyValue = dtPropertyValue.Select(string.Format("value='{0}' and propertyId ={1}", value.Replace("'", "''"), Renrafen.CommonUtil.DataConvert.ToInt(drProperty[0]["id"])));
                                 Entity property = new Entity("qq_itemProperty");
-                                property["Propertyid"] = CommonUtil.DataConvert.ToInt(drProperty[0]["id"]);
-                                property["Propertykeys"] = CommonUtil.DataConvert.ToInt(keys);
+                                property["Propertyid"] = Renrafen.CommonUtil.DataConvert.ToInt(drProperty[0]["id"]);
+                                property["Propertykeys"] = Renrafen.CommonUtil.DataConvert.ToInt(keys);
                                 // When the value is not in the value table, the raw value is used
                                 // as the display name as well.
                                 if (drPropertyValue.Length > 0)

@@ -61,13 +61,13 @@ namespace NetShop.Client.Service {
                 // If the given item is a child, the search uses its parent instead, so the whole
                 // family (the parent and all its children) is returned. A parentid of 0 or less
                 // means the item is itself top level.
-                int parentId = GetItemParentid(CommonUtil.DataConvert.ToInt(productListQuery.ItemId));
+                int parentId = GetItemParentid(Renrafen.CommonUtil.DataConvert.ToInt(productListQuery.ItemId));
                 if (parentId > 0) {
                     // This matches the parent row and every row that points to it.
                     condition.Append(" and (sp.id=" + parentId + " or sp.parentid=" + parentId + ")");
                 }
                 else {
-                    int itemId = CommonUtil.DataConvert.ToInt(productListQuery.ItemId);
+                    int itemId = Renrafen.CommonUtil.DataConvert.ToInt(productListQuery.ItemId);
                     condition.Append(" and (sp.id=" + itemId + " or sp.parentid=" + itemId + ")");
                 }
             }
@@ -125,7 +125,7 @@ namespace NetShop.Client.Service {
                         }
                         else {
                             foreach (DataRow dr in dtTmp.Rows) {
-                                int childSortId = CommonUtil.DataConvert.ToInt(dr["id"]);
+                                int childSortId = Renrafen.CommonUtil.DataConvert.ToInt(dr["id"]);
                                 string currentShopSortId = string.Empty;
                                 Entity entShopSort = new Entity("sys_shopSort").FindByKey(childSortId);
                                 if (entShopSort != null) {
@@ -159,37 +159,37 @@ namespace NetShop.Client.Service {
             if (!string.IsNullOrEmpty(productListQuery.MinPrice)) {
                 // Prices are compared after scaling by 100. For example, a MinPrice of "12.5"
                 // becomes marketPrice>=1250.0.
-                condition.Append(" and sp.marketPrice>=" + (CommonUtil.DataConvert.ToDecimal(productListQuery.MinPrice) * 100));
+                condition.Append(" and sp.marketPrice>=" + (Renrafen.CommonUtil.DataConvert.ToDecimal(productListQuery.MinPrice) * 100));
             }
 
             if (!string.IsNullOrEmpty(productListQuery.MaxPrice)) {
-                condition.Append(" and sp.marketPrice<=" + (CommonUtil.DataConvert.ToDecimal(productListQuery.MaxPrice) * 100));
+                condition.Append(" and sp.marketPrice<=" + (Renrafen.CommonUtil.DataConvert.ToDecimal(productListQuery.MaxPrice) * 100));
             }
 
             if (!string.IsNullOrEmpty(productListQuery.MinNum)) {
                 // MinNum and MaxNum filter on buyLimit and are not scaled.
-                condition.Append(" and sp.buyLimit>=" + CommonUtil.DataConvert.ToDecimal(productListQuery.MinNum));
+                condition.Append(" and sp.buyLimit>=" + Renrafen.CommonUtil.DataConvert.ToDecimal(productListQuery.MinNum));
             }
 
             if (!string.IsNullOrEmpty(productListQuery.MaxNum)) {
-                condition.Append(" and sp.buyLimit<=" + CommonUtil.DataConvert.ToDecimal(productListQuery.MaxNum));
+                condition.Append(" and sp.buyLimit<=" + Renrafen.CommonUtil.DataConvert.ToDecimal(productListQuery.MaxNum));
             }
 
             if (!string.IsNullOrEmpty(productListQuery.StartTime)) {
-                condition.Append(" and sp.modifytime>='" + CommonUtil.DataConvert.ToDateTime(productListQuery.StartTime).ToString() + "'");
+                condition.Append(" and sp.modifytime>='" + Renrafen.CommonUtil.DataConvert.ToDateTime(productListQuery.StartTime).ToString() + "'");
             }
 
             if (!string.IsNullOrEmpty(productListQuery.EndTime)) {
                 // One day is added so the whole of the chosen end day is included. Picking a day
                 // lets through anything up to midnight at the start of the next day.
-                condition.Append(" and sp.modifytime<='" + CommonUtil.DataConvert.ToDateTime(productListQuery.EndTime).AddDays(1).ToString() + "'");
+                condition.Append(" and sp.modifytime<='" + Renrafen.CommonUtil.DataConvert.ToDateTime(productListQuery.EndTime).AddDays(1).ToString() + "'");
             }
 
             if (!string.IsNullOrEmpty(productListQuery.ItemSort)) {
                 // The ss alias exists only in the joined query, so this flag must be set whenever
                 // a condition refers to ss.
                 needJoinSortTable = true;
-                condition.Append(" and ss.sysSortId=" + CommonUtil.DataConvert.ToInt(productListQuery.ItemSort));
+                condition.Append(" and ss.sysSortId=" + Renrafen.CommonUtil.DataConvert.ToInt(productListQuery.ItemSort));
             }
 
             dt = GetPrdDataBySql(condition.ToString(), productListQuery, needJoinSortTable);

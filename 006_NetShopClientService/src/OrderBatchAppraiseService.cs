@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Data;
 using NetShopEngine;
 using NetShop.OperateUtil;

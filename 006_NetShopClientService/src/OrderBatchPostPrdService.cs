@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using DataUtil;
 using System.Data;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 using NetShop.Client.DTO;
 using NetShop.OperateUtil;

@@ -510,8 +510,8 @@ namespace NetShop.Client.Service
                 Entity entity_order = new Entity("bill_order");
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    entity_orderProduct.DeleteByWhere("bill_order_id = " + CommonUtil.DataConvert.ToInt(dt.Rows[i][0].ToString()));
-                    entity_order.DeleteByWhere("id = " + CommonUtil.DataConvert.ToInt(dt.Rows[i][0].ToString()));
+                    entity_orderProduct.DeleteByWhere("bill_order_id = " + Renrafen.CommonUtil.DataConvert.ToInt(dt.Rows[i][0].ToString()));
+                    entity_order.DeleteByWhere("id = " + Renrafen.CommonUtil.DataConvert.ToInt(dt.Rows[i][0].ToString()));
                 }
             }
             return 0;

@@ -2,7 +2,7 @@ using System;
 using NetShop.Client.DTO;
 using DataUtil;
 using System.Data;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 
 namespace NetShop.Client.Service

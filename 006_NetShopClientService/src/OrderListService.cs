@@ -5,7 +5,7 @@ using System.Data;
 
 using DataUtil;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.DTO;
 using NetShopEngine;
 using System.Collections.Generic;

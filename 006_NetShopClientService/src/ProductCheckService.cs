@@ -5,7 +5,7 @@ using System.Data;
 using DataUtil;
 using NetShop.OperateUtil;
 using NetShop.Client.DTO;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 
 namespace NetShop.Client.Service
@@ -316,7 +316,7 @@ namespace NetShop.Client.Service
                             samEn["productId"] = dt.Rows[i]["id"];
                             // The detail row's modifyTime is taken from the item's creation date,
                             // not from the current time.
-                            samEn["modifyTime"] =CommonUtil.DataConvert.ToDateTime(dt.Rows[i]["crtDate"]).ToString("yyyy-MM-dd HH:mm:ss");
+                            samEn["modifyTime"] =Renrafen.CommonUtil.DataConvert.ToDateTime(dt.Rows[i]["crtDate"]).ToString("yyyy-MM-dd HH:mm:ss");
                             samEn["state"] = dt.Rows[i]["state"];
                             if (checkType == 0)
                             {

@@ -5,7 +5,7 @@ using System.Text;
 using System.Data;
 using System.Data.SqlServerCe;
 using NetShop.Client.DTO;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.IO;
 using NetShop.OperateUtil;
 using NetShopEngine;
@@ -1147,7 +1147,7 @@ namespace NetShop.Client.Service
             // This path is built after the commit, so a failed transaction never reaches it. prdId
             // stays 0 when the product row was only marked del=2, so in that case the folder ends
             // in \0.
-            string picDirPath = CommonUtil.AppConfig.CurrentDomainDirectory + "pic\\" + LoginOnLine.CurLoginUser.UserName.Trim() + "\\" + shopId + "\\productMainPic\\" + prdId;
+            string picDirPath = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + "pic\\" + LoginOnLine.CurLoginUser.UserName.Trim() + "\\" + shopId + "\\productMainPic\\" + prdId;
 
             if (Directory.Exists(picDirPath))
             {

@@ -7,7 +7,7 @@ using NetShop.Client;
 using DataUtil;
 using NetShopEngine;
 using System.IO;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.DTO;
 using NetShop.OperateUtil;
 

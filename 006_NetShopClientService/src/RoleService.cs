@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using System.Data;
 using NetShopEngine;
@@ -16,7 +16,7 @@ namespace NetShop.Client.Service
             string rolePws=string.Empty;
             if (!string.IsNullOrEmpty(pwd))
             {
-                rolePws = CommonUtil.RijndaelCrypt.EncryptTo(pwd);
+                rolePws = Renrafen.CommonUtil.RijndaelCrypt.EncryptTo(pwd);
             }
 
             Entity role = new Entity("sys_role").GetFirstByWhere("roleName = {0}",userName);
@@ -68,7 +68,7 @@ namespace NetShop.Client.Service
                 return false;
             }
             else {
-                string rolePws = CommonUtil.RijndaelCrypt.DecryptTo(role.GetString("rolePwd"));
+                string rolePws = Renrafen.CommonUtil.RijndaelCrypt.DecryptTo(role.GetString("rolePwd"));
                 if (rolePws != pwd)
                 {
                     return false;
@@ -82,8 +82,8 @@ namespace NetShop.Client.Service
         /// <returns></returns>
         public bool SaveData()
         {
-            CommonUtil.RijndaelCrypt.Key = "REPLACE_WITH_32_CHAR_SECRET_KEY!";
-            CommonUtil.RijndaelCrypt.IV = "REPLACE_16CH_IV!";
+            Renrafen.CommonUtil.RijndaelCrypt.Key = "REPLACE_WITH_32_CHAR_SECRET_KEY!";
+            Renrafen.CommonUtil.RijndaelCrypt.IV = "REPLACE_16CH_IV!";
 
             IList<Entity> roles = new Entity("sys_role").FindByWhere("del=0");
             if (roles != null && roles.Count > 0)
@@ -92,10 +92,10 @@ namespace NetShop.Client.Service
                 {
                     if (!string.IsNullOrEmpty(role.GetString("rolePwd")))
                     {
-                        string strDecrypt = CommonUtil.RijndaelCrypt.DecryptTo(role.GetString("rolePwd"));
+                        string strDecrypt = Renrafen.CommonUtil.RijndaelCrypt.DecryptTo(role.GetString("rolePwd"));
                         if (string.IsNullOrEmpty(strDecrypt))
                         {
-                            role["rolePwd"] = CommonUtil.RijndaelCrypt.EncryptTo("123456");
+                            role["rolePwd"] = Renrafen.CommonUtil.RijndaelCrypt.EncryptTo("123456");
                             role["modifyTime"] = System.DateTime.Now;
                             role.UpdateByKey();
                         }
@@ -194,7 +194,7 @@ namespace NetShop.Client.Service
                     erole["roleType"] = 1;
                     erole["roleName"] = "网店管理";
                     erole["roleCode"] = "NetShop";
-                    erole["rolePwd"] = CommonUtil.RijndaelCrypt.EncryptTo("123456");
+                    erole["rolePwd"] = Renrafen.CommonUtil.RijndaelCrypt.EncryptTo("123456");
                     erole["functionsIds"] = wdFuncIds + "," + jxcFcnIds;
                     erole["remark"] = "";
                     erole["modifyTime"] = System.DateTime.Now;
@@ -204,7 +204,7 @@ namespace NetShop.Client.Service
 
                     erole["roleName"] = "进销存";
                     erole["roleCode"] = "NetStock";
-                    erole["rolePwd"] = CommonUtil.RijndaelCrypt.EncryptTo("123456");
+                    erole["rolePwd"] = Renrafen.CommonUtil.RijndaelCrypt.EncryptTo("123456");
                     erole["functionsIds"] = jxcFcnIds + "," + wdFuncIds;
                     erole["modifyTime"] = System.DateTime.Now;
                     erole.Insert();
@@ -212,7 +212,7 @@ namespace NetShop.Client.Service
 
                     erole["roleName"] = "主题设置";
                     erole["roleCode"] = "NetRole";
-                    erole["rolePwd"] = CommonUtil.RijndaelCrypt.EncryptTo("123456");
+                    erole["rolePwd"] = Renrafen.CommonUtil.RijndaelCrypt.EncryptTo("123456");
                     erole["functionsIds"] = zttzFcnIds;
                     erole["modifyTime"] = System.DateTime.Now;
                     erole.Insert();

@@ -5,7 +5,7 @@ using System.Text;
 using DataUtil;
 using System.Data;
 using NetShop.Client.DTO;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 
 namespace NetShop.Client.Service

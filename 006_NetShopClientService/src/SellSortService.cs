@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using System;
 

@@ -7,7 +7,7 @@ using DataUtil;
 using NetShopEngine;
 using NetShop.OperateUtil;
 using System.Data;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client.Service
 {

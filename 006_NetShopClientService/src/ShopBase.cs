@@ -1,6 +1,6 @@
 using System.Data;
 
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Client.DTO;
 using NetShop.OperateUtil;

@@ -7,7 +7,7 @@ using System.Data;
 using NetShop.OperateUtil;
 using NetShop.Client.DTO;
 using System.Data.SqlServerCe;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.ShopSoft;
 
 namespace NetShop.Client.Service

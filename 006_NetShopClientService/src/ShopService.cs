@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text;
 using DataUtil;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Data;
 using NetShopEngine;
 using NetShop.Client.DTO;

@@ -6,7 +6,7 @@ using DataUtil;
 using NetShop.OperateUtil;
 using NetShop.Client.DTO;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using Renrafen.ApiClient;
 using Renrafen.ApiClient.Service;
 

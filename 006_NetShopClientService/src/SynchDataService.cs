@@ -6,7 +6,7 @@ using System.Data;
 using NetShop.OperateUtil;
 using DataUtil;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client.Service
 {

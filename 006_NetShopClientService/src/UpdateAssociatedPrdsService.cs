@@ -12,7 +12,7 @@ using NetShop.OperateUtil;
 using NetShop.OperateUtil.Top;
 using NetShop.OperateUtil.CommonService;
 
-using CommonUtil;
+using Renrafen.CommonUtil;
 using OperateUtil;
 
 using System.Collections;
@@ -203,7 +203,7 @@ namespace NetShop.Client.Service
 
                                     foreach (DataRow dr in sellPros.Rows)
                                     {
-                                        string sku = CommonUtil.DataConvert.ToString(dr["sellProInfos"]);
+                                        string sku = Renrafen.CommonUtil.DataConvert.ToString(dr["sellProInfos"]);
 
                                         string[] skuList = sku.Split('|');
                                         string sell_proInfos = "";
@@ -229,7 +229,7 @@ namespace NetShop.Client.Service
                                     {
                                         // The listing's price becomes the lowest variant price,
                                         // and its stock becomes the sum of variant stock.
-                                        decimal decMinPrice = CommonUtil.DataConvert.ToDecimal(sellPros.Rows[0]["Price"]);
+                                        decimal decMinPrice = Renrafen.CommonUtil.DataConvert.ToDecimal(sellPros.Rows[0]["Price"]);
 
                                         int stocks = 0;
 
@@ -243,7 +243,7 @@ namespace NetShop.Client.Service
                                             // than combinations. An extra row would index past the
                                             // end of proModelAttrList.
                                             string[] propVals = proModelAttrList[attrIdCount++].Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
-                                            string[] propInfos = CommonUtil.DataConvert.ToString(row["SellProInfos"]).Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+                                            string[] propInfos = Renrafen.CommonUtil.DataConvert.ToString(row["SellProInfos"]).Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                                             string sellProInfos = "";
                                             if (propInfos.Length > 0)
                                             {
@@ -264,11 +264,11 @@ namespace NetShop.Client.Service
                                             eiSellProperty["code"] = row["Code"];
                                             eiSellProperty["remark"] = row["Remark"];
                                             eiSellProperty["modifyTime"] = DateTime.Now;
-                                            if (CommonUtil.DataConvert.ToDecimal(row["Price"]) < decMinPrice)
+                                            if (Renrafen.CommonUtil.DataConvert.ToDecimal(row["Price"]) < decMinPrice)
                                             {
-                                                decMinPrice = CommonUtil.DataConvert.ToDecimal(row["Price"]);
+                                                decMinPrice = Renrafen.CommonUtil.DataConvert.ToDecimal(row["Price"]);
                                             }
-                                            stocks += CommonUtil.DataConvert.ToInt(row["Nums"]);
+                                            stocks += Renrafen.CommonUtil.DataConvert.ToInt(row["Nums"]);
 
                                             eiSellProperty.Insert();
                                         }
@@ -291,7 +291,7 @@ namespace NetShop.Client.Service
                             // remapped.
                             if (sellPros != null && sellPros.Rows.Count > 0)
                             {
-                                decimal decMinPrice = CommonUtil.DataConvert.ToDecimal(sellPros.Rows[0]["Price"]);
+                                decimal decMinPrice = Renrafen.CommonUtil.DataConvert.ToDecimal(sellPros.Rows[0]["Price"]);
 
                                 int stocks = 0;
 
@@ -310,11 +310,11 @@ namespace NetShop.Client.Service
 
                                     eiSellProperty.Insert();
 
-                                    if (CommonUtil.DataConvert.ToDecimal(row["Price"]) < decMinPrice)
+                                    if (Renrafen.CommonUtil.DataConvert.ToDecimal(row["Price"]) < decMinPrice)
                                     {
-                                        decMinPrice = CommonUtil.DataConvert.ToDecimal(row["Price"]);
+                                        decMinPrice = Renrafen.CommonUtil.DataConvert.ToDecimal(row["Price"]);
                                     }
-                                    stocks += CommonUtil.DataConvert.ToInt(row["Nums"]);
+                                    stocks += Renrafen.CommonUtil.DataConvert.ToInt(row["Nums"]);
                                 }
 
                                 eiItem["price"] = decMinPrice;

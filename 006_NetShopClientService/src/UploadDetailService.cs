@@ -6,7 +6,7 @@ using NetShop.Client.DTO;
 using DataUtil;
 using System.Data;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 
 namespace NetShop.Client.Service

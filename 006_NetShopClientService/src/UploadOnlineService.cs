@@ -1,6 +1,6 @@
 using System;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 using NetShop.Client.DTO;
 using NetShop.OperateUtil;

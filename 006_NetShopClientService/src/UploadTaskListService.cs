@@ -9,7 +9,7 @@ using NetShopSynchBusiness;
 using OperateUtil;
 using NetShop.Client.DTO.ExtendedProperty;
 using System.Data;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.Service.Utility;
 using OperateUtil.ExtendedProperty;
 using NetShop.OperateUtil;

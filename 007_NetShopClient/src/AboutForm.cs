@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Common;
 
 namespace NetShop.Client {

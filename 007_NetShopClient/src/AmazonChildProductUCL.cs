@@ -18,7 +18,7 @@ using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 using System.IO;
 using IfacesEnumsStructsClasses;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopCommon;
 using System.Web;
 using NetShop.OperateUtil.LoginOnLine;

@@ -12,7 +12,7 @@ using NetShopEngine;
 using OperateUtil;
 using NetShop.Common;
 using NetShop.Controls;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopCommon.Web;
 using NetShopEngine.GlobalSetting;
 using NetShopCommon.DTO;
@@ -100,7 +100,7 @@ namespace NetShop.Client
         /// </summary>
         private void NewMethod(ref string price, ref string result, EntityCustom entPrd)
         {
-            decimal salePrice = CommonUtil.DataConvert.ToDecimal(entPrd.GetString("saleprice"));//拿到当前实体的特卖价
+            decimal salePrice = Renrafen.CommonUtil.DataConvert.ToDecimal(entPrd.GetString("saleprice"));//拿到当前实体的特卖价
             if (rdoNewPrice.Checked)//如果选中新特卖价
             {
                 // In fixed-price mode every item receives the same text, whatever its current sale
@@ -129,7 +129,7 @@ namespace NetShop.Client
                     return;
                 }
 
-                decimal rand = CommonUtil.DataConvert.ToDecimal(txtOpeRand.Text.Trim());
+                decimal rand = Renrafen.CommonUtil.DataConvert.ToDecimal(txtOpeRand.Text.Trim());
                 string sign = cbxSign.SelectedItem.ToString();
                 // A zero operand is rejected for every operator when it is typed with more than
                 // one character, such as "0.0", but "0" alone is rejected only for * and /. So "+
@@ -167,7 +167,7 @@ namespace NetShop.Client
                         // The divisor cannot be zero here because zero operands were rejected
                         // above. The division runs in double, so 10 / 4 yields "2.5", which is
                         // then checked by CheckIsNum.
-                        double p = CommonUtil.DataConvert.ToDouble(salePrice) / CommonUtil.DataConvert.ToDouble(rand);
+                        double p = Renrafen.CommonUtil.DataConvert.ToDouble(salePrice) / Renrafen.CommonUtil.DataConvert.ToDouble(rand);
                         price = p.ToString();//新特价
                     }
                     result = checkProduct.CheckIsNum(price, 18, "特价");
@@ -204,7 +204,7 @@ namespace NetShop.Client
                     }
                     else//运算符为/时
                     {
-                        double p = CommonUtil.DataConvert.ToDouble(salePrice) / CommonUtil.DataConvert.ToDouble(rand);
+                        double p = Renrafen.CommonUtil.DataConvert.ToDouble(salePrice) / Renrafen.CommonUtil.DataConvert.ToDouble(rand);
                         price = p.ToString();//新特价
                     }
                     result = checkProduct.CheckIsNum(price, 18, "特价");

@@ -6,7 +6,7 @@ using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.Common;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Drawing;
 using System.Collections;
 using System.Text;

@@ -7,7 +7,7 @@ using NetShop.Controls;
 using NetShopEngine;
 
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client
 {

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using DataUtil;
 using OperateUtil;
 using NetShop.Common;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 
 namespace NetShop.Client

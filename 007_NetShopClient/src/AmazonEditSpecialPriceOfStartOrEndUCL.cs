@@ -8,7 +8,7 @@ using System.Text;
 using NetShopCommon;
 using NetShopClientPresenter;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using OperateUtil;
 using NetShop.Common;

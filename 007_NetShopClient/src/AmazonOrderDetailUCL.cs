@@ -7,7 +7,7 @@ using System.Drawing;
 using NetShop.Common;
 using NetShopEngine;
 using NetShop.Controls;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Data.SqlClient;
 using NetShopCommon;
 using NetShop.OperateUtil;
@@ -101,14 +101,14 @@ namespace NetShop.Client
             }
             DataRow drOrder = orderSet.Tables["order"].Rows[0];
 
-            orderId = CommonUtil.DataConvert.ToInt(drOrder["id"]);
+            orderId = Renrafen.CommonUtil.DataConvert.ToInt(drOrder["id"]);
             this.txtOrderCode.Text = drOrder["OrderCode"].ToString();
             this.txtTradeTime.Text = drOrder["TradeTime"].ToString();
             this.txtState.Text = drOrder["orderStateName"].ToString();
             this.txtNickName.Text = drOrder["buyerNick"].ToString();
             this.txtEmail.Text = drOrder["buyerEmail"].ToString();
-            this.txtTag.Text = CommonUtil.DataConvert.ToString(drOrder["buyerMemo"]);//购买备忘
-            this.txtShippintType.Text = CommonUtil.DataConvert.ToString(drOrder["buyerIMAccount"]);
+            this.txtTag.Text = Renrafen.CommonUtil.DataConvert.ToString(drOrder["buyerMemo"]);//购买备忘
+            this.txtShippintType.Text = Renrafen.CommonUtil.DataConvert.ToString(drOrder["buyerIMAccount"]);
             // An empty shippingType leaves the previous order's text in place. "0" maps to the
             // seller text, and any other value maps to the other text.
             if (!string.IsNullOrEmpty(drOrder["shippingType"].ToString()))
@@ -180,7 +180,7 @@ namespace NetShop.Client
                 // failed shop lookup leaves sysid that way. The DTO, short-name saves and address
                 // editors all read these fields.
                 shopId = (int)drOrder["shopId"];
-                sysid = controller.GetShopEntityByShopId(CommonUtil.DataConvert.ToInt(shopId)).GetInt("sysid");
+                sysid = controller.GetShopEntityByShopId(Renrafen.CommonUtil.DataConvert.ToInt(shopId)).GetInt("sysid");
             }
             catch
             {
@@ -201,7 +201,7 @@ namespace NetShop.Client
             this.txtLeaveWord.Text = drOrder["buyerMessage"].ToString();
             this.txtSellerMessage.Text = drOrder["sellerMessage"].ToString();
             //卖家发货物流公司
-            if (CommonUtil.DataConvert.ToInt(drOrder["logisticstype"]) == 0)
+            if (Renrafen.CommonUtil.DataConvert.ToInt(drOrder["logisticstype"]) == 0)
             {
                 // Setting index 1 raises cmbShipWay_SelectedValueChanged, which clears the carrier
                 // selection. The carrier is restored only further down, so moving the carrier
@@ -215,12 +215,12 @@ namespace NetShop.Client
 
             if (cmbShipCompany.DataSource != null)
             {
-                if (!string.IsNullOrEmpty(CommonUtil.DataConvert.ToString(drOrder["logisticsCompanyId"])))
+                if (!string.IsNullOrEmpty(Renrafen.CommonUtil.DataConvert.ToString(drOrder["logisticsCompanyId"])))
                 {
 
                     // The carrier id is preferred. Without one, the stored name is matched against
                     // the list and also written to Text.
-                    FormUtil.SelectCobItem(cmbShipCompany, CommonUtil.DataConvert.ToString(drOrder["logisticsCompanyId"]));
+                    FormUtil.SelectCobItem(cmbShipCompany, Renrafen.CommonUtil.DataConvert.ToString(drOrder["logisticsCompanyId"]));
                 }
                 else
                 {
@@ -231,9 +231,9 @@ namespace NetShop.Client
                 // Selecting the carrier above raises cmbShipCompany_SelectedIndexChanged, which
                 // empties txtOtherCompany. The free-text name is written afterwards, so this check
                 // has to stay below the selection.
-                if (CommonUtil.DataConvert.ToString(cmbShipCompany.Text).Contains("其他"))
+                if (Renrafen.CommonUtil.DataConvert.ToString(cmbShipCompany.Text).Contains("其他"))
                 {
-                    this.txtOtherCompany.Text = CommonUtil.DataConvert.ToString(drOrder["logisticsCompany"]);
+                    this.txtOtherCompany.Text = Renrafen.CommonUtil.DataConvert.ToString(drOrder["logisticsCompany"]);
                 }
                 else
                 {
@@ -246,7 +246,7 @@ namespace NetShop.Client
             {
                 // The time is shown in 24-hour yyyy-MM-dd HH:mm:ss form; an empty value clears the
                 // box.
-                this.txtSendTime.Text = CommonUtil.DataConvert.ToDateTime(drOrder["deliveryTime"]).ToString("yyyy-MM-dd HH:mm:ss");
+                this.txtSendTime.Text = Renrafen.CommonUtil.DataConvert.ToDateTime(drOrder["deliveryTime"]).ToString("yyyy-MM-dd HH:mm:ss");
             }
             else
             {
@@ -254,11 +254,11 @@ namespace NetShop.Client
             }
 
             //预计到货时间
-            if (CommonUtil.DataConvert.ToInt(drOrder["deliveryDays"]) > 0)
+            if (Renrafen.CommonUtil.DataConvert.ToInt(drOrder["deliveryDays"]) > 0)
             {
                 // A positive deliveryDays is matched to an item such as "5天". Zero or less falls
                 // back to index 2, "3天".
-                this.cmbArriveTime.SelectedItem = CommonUtil.DataConvert.ToString(drOrder["deliveryDays"]) + "天";
+                this.cmbArriveTime.SelectedItem = Renrafen.CommonUtil.DataConvert.ToString(drOrder["deliveryDays"]) + "天";
             }
             else
             {
@@ -267,48 +267,48 @@ namespace NetShop.Client
             //付款时间
             if (!string.IsNullOrEmpty(drOrder["payTime"].ToString()))
             {
-                this.txtPayTime.Text = CommonUtil.DataConvert.ToDateTime(drOrder["payTime"]).ToString("yyyy-MM-dd HH:mm:ss");
+                this.txtPayTime.Text = Renrafen.CommonUtil.DataConvert.ToDateTime(drOrder["payTime"]).ToString("yyyy-MM-dd HH:mm:ss");
             }
             else
             {
                 txtPayTime.Text = "";
             }
-            deliveryPrdDTO.receiverDistrict = CommonUtil.DataConvert.ToString(drOrder["receiverDistrict"]); //详细地址
-            deliveryPrdDTO.receiverDistrictID = CommonUtil.DataConvert.ToInt(drOrder["receiverDistrictID"]); //收件地区ID
-            deliveryPrdDTO.receiverAddress = CommonUtil.DataConvert.ToString(drOrder["receiverStreetAddress"]);
-            deliveryPrdDTO.receiverName = CommonUtil.DataConvert.ToString(drOrder["receiverName"]);
-            deliveryPrdDTO.receiverPhone = CommonUtil.DataConvert.ToString(drOrder["receiverPhone"]);
-            deliveryPrdDTO.receiverZip = CommonUtil.DataConvert.ToString(drOrder["receiverZip"]);
-            deliveryPrdDTO.ShopID = CommonUtil.DataConvert.ToInt(shopId);
-            deliveryPrdDTO.OrderID = CommonUtil.DataConvert.ToInt(drOrder["id"]);
-            deliveryPrdDTO.receiverMobile = CommonUtil.DataConvert.ToString(drOrder["receiverMobile"]);
+            deliveryPrdDTO.receiverDistrict = Renrafen.CommonUtil.DataConvert.ToString(drOrder["receiverDistrict"]); //详细地址
+            deliveryPrdDTO.receiverDistrictID = Renrafen.CommonUtil.DataConvert.ToInt(drOrder["receiverDistrictID"]); //收件地区ID
+            deliveryPrdDTO.receiverAddress = Renrafen.CommonUtil.DataConvert.ToString(drOrder["receiverStreetAddress"]);
+            deliveryPrdDTO.receiverName = Renrafen.CommonUtil.DataConvert.ToString(drOrder["receiverName"]);
+            deliveryPrdDTO.receiverPhone = Renrafen.CommonUtil.DataConvert.ToString(drOrder["receiverPhone"]);
+            deliveryPrdDTO.receiverZip = Renrafen.CommonUtil.DataConvert.ToString(drOrder["receiverZip"]);
+            deliveryPrdDTO.ShopID = Renrafen.CommonUtil.DataConvert.ToInt(shopId);
+            deliveryPrdDTO.OrderID = Renrafen.CommonUtil.DataConvert.ToInt(drOrder["id"]);
+            deliveryPrdDTO.receiverMobile = Renrafen.CommonUtil.DataConvert.ToString(drOrder["receiverMobile"]);
 
 
             //买家收货地址
             string receiverDistrict = null;
             // A positive district ID is resolved to a region name; otherwise the stored district
             // text is used.
-            if (CommonUtil.DataConvert.ToInt(drOrder["receiverDistrictID"]) > 0)
+            if (Renrafen.CommonUtil.DataConvert.ToInt(drOrder["receiverDistrictID"]) > 0)
             {
                 OrderBatchPostPrdController batchCtrl = new OrderBatchPostPrdController();
                 batchCtrl.GetAddressInfo(deliveryPrdDTO.receiverDistrictID, ref receiverDistrict);  // 区域ID,
             }
             else
             {
-                receiverDistrict = CommonUtil.DataConvert.ToString(drOrder["receiverDistrict"]);
+                receiverDistrict = Renrafen.CommonUtil.DataConvert.ToString(drOrder["receiverDistrict"]);
             }
             // Shown as "district street，zip，name，phone", separated by full-width commas.
             this.txtBuyerAddress.Text = receiverDistrict + " "
-                + CommonUtil.DataConvert.ToString(drOrder["receiverStreetAddress"]) + "，"
-                + CommonUtil.DataConvert.ToString(drOrder["receiverZip"]) + "，"
-                + CommonUtil.DataConvert.ToString(drOrder["receiverName"]) + "，"
-                + CommonUtil.DataConvert.ToString(drOrder["receiverPhone"]);
+                + Renrafen.CommonUtil.DataConvert.ToString(drOrder["receiverStreetAddress"]) + "，"
+                + Renrafen.CommonUtil.DataConvert.ToString(drOrder["receiverZip"]) + "，"
+                + Renrafen.CommonUtil.DataConvert.ToString(drOrder["receiverName"]) + "，"
+                + Renrafen.CommonUtil.DataConvert.ToString(drOrder["receiverPhone"]);
             // The district ID is kept here as a string, but the buyer-address editor stores it as
             // an int, so readers of Tag must accept both.
-            this.txtBuyerAddress.Tag = CommonUtil.DataConvert.ToString(drOrder["receiverDistrictID"]);
+            this.txtBuyerAddress.Tag = Renrafen.CommonUtil.DataConvert.ToString(drOrder["receiverDistrictID"]);
 
-            deliveryPrdDTO.deliveryAddressId = CommonUtil.DataConvert.ToInt(drOrder["deliveryAddressId"]);
-            deliveryPrdDTO.deliveryAddress = CommonUtil.DataConvert.ToString(drOrder["deliveryAddress"]);
+            deliveryPrdDTO.deliveryAddressId = Renrafen.CommonUtil.DataConvert.ToInt(drOrder["deliveryAddressId"]);
+            deliveryPrdDTO.deliveryAddress = Renrafen.CommonUtil.DataConvert.ToString(drOrder["deliveryAddress"]);
 
             this.txtConsignerAddress.Text = drOrder["deliveryAddress"].ToString(); //发货地址 str
 
@@ -503,7 +503,7 @@ namespace NetShop.Client
             {
                 // The current login sequence is passed as a query parameter. A failure to open is
                 // logged and reported to the user.
-                string url = CommonUtil.AppConfig.GetConfig("AppConfig", "NetToolUrl", "Ems")
+                string url = Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "NetToolUrl", "Ems")
                   + "?loginSequence=" + LoginOnLine.CurLoginUser.Sequence;
                 if (!string.IsNullOrEmpty(url))
                 {
@@ -526,7 +526,7 @@ namespace NetShop.Client
         private void myLinkLabel1_Click(object sender, EventArgs e)
         {
             MainUCL frmMain = MainUCL.GetMainUCL();
-            string url = CommonUtil.AppConfig.GetConfig("AppConfig", "FormBrowser", "ToBuyer");
+            string url = Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "FormBrowser", "ToBuyer");
             // The order code is appended with "&", so the configured URL must already carry a
             // query string.
             url = url + "&orderID=" + this.txtOrderCode.Text.Trim();
@@ -555,12 +555,12 @@ namespace NetShop.Client
             {
                 // The typed text is copied into the cell so the DTO below reads the edited value
                 // rather than the value from before editing.
-                view[e.ColumnIndex, e.RowIndex].Value = CommonUtil.DataConvert.ToString(view[e.ColumnIndex, e.RowIndex].EditedFormattedValue);
+                view[e.ColumnIndex, e.RowIndex].Value = Renrafen.CommonUtil.DataConvert.ToString(view[e.ColumnIndex, e.RowIndex].EditedFormattedValue);
                 OrderItemShortNameDTO dto = new OrderItemShortNameDTO();
-                dto.ItemShortName = CommonUtil.DataConvert.ToString(view[e.ColumnIndex, e.RowIndex].Value);
-                dto.OnlineKey = CommonUtil.DataConvert.ToString(view["productOnlineKey", e.RowIndex].Value);
-                dto.Code = CommonUtil.DataConvert.ToString(view["proCode", e.RowIndex].Value);
-                dto.ItemName = CommonUtil.DataConvert.ToString(view["productName", e.RowIndex].Value);
+                dto.ItemShortName = Renrafen.CommonUtil.DataConvert.ToString(view[e.ColumnIndex, e.RowIndex].Value);
+                dto.OnlineKey = Renrafen.CommonUtil.DataConvert.ToString(view["productOnlineKey", e.RowIndex].Value);
+                dto.Code = Renrafen.CommonUtil.DataConvert.ToString(view["proCode", e.RowIndex].Value);
+                dto.ItemName = Renrafen.CommonUtil.DataConvert.ToString(view["productName", e.RowIndex].Value);
                 dto.shopId = shopId; //保存在外层控件给的值
                 try
                 {
@@ -579,12 +579,12 @@ namespace NetShop.Client
             }
             else if (view.Columns[e.ColumnIndex].HeaderText == "发票抬头")//对订单发票抬头进行保存
             {
-                view[e.ColumnIndex, e.RowIndex].Value = CommonUtil.DataConvert.ToString(view[e.ColumnIndex, e.RowIndex].EditedFormattedValue);
+                view[e.ColumnIndex, e.RowIndex].Value = Renrafen.CommonUtil.DataConvert.ToString(view[e.ColumnIndex, e.RowIndex].EditedFormattedValue);
                 LoginsiticsBillProDTO dto = new LoginsiticsBillProDTO();
-                dto.id = CommonUtil.DataConvert.ToString(view["id", e.RowIndex].Value);
-                dto.billId = CommonUtil.DataConvert.ToString(view["bill_order_id", e.RowIndex].Value); //订单商品ID
-                dto.proShortName = CommonUtil.DataConvert.ToString(view["proShortName", e.RowIndex].Value);
-                dto.invoiceTitle = CommonUtil.DataConvert.ToString(view["invoiceTitle", e.RowIndex].Value);
+                dto.id = Renrafen.CommonUtil.DataConvert.ToString(view["id", e.RowIndex].Value);
+                dto.billId = Renrafen.CommonUtil.DataConvert.ToString(view["bill_order_id", e.RowIndex].Value); //订单商品ID
+                dto.proShortName = Renrafen.CommonUtil.DataConvert.ToString(view["proShortName", e.RowIndex].Value);
+                dto.invoiceTitle = Renrafen.CommonUtil.DataConvert.ToString(view["invoiceTitle", e.RowIndex].Value);
                 try
                 {
                     // Only the row id is checked, so an emptied invoice title is still saved.
@@ -622,7 +622,7 @@ namespace NetShop.Client
             // The day count is the item text up to its last "天". For example, "10天" gives "10" and
             // then 10. An item must be selected here; BindOrder picks index 2 ("3天") when
             // deliveryDays is 0 or less.
-            dto.deliveryDays = CommonUtil.DataConvert.ToInt(cmbArriveTime.SelectedItem.ToString().Substring(0, cmbArriveTime.SelectedItem.ToString().LastIndexOf("天")));
+            dto.deliveryDays = Renrafen.CommonUtil.DataConvert.ToInt(cmbArriveTime.SelectedItem.ToString().Substring(0, cmbArriveTime.SelectedItem.ToString().LastIndexOf("天")));
             dto.logisticsType = cmbShipWay.SelectedIndex == 0 ? 0 : 1;
             dto.tag = this.txtTag.Text.Trim();
             dto.sellerMsg = this.txtSellerMessage.Text.Trim();
@@ -661,8 +661,8 @@ namespace NetShop.Client
             // a null name and id 0.
             if (this.cmbShipCompany.SelectedIndex > -1)
             {
-                dto.logisticsCompanyId = CommonUtil.DataConvert.ToInt(this.cmbShipCompany.SelectedValue);
-                if (CommonUtil.DataConvert.ToString(cmbShipCompany.Text).Contains("其他"))
+                dto.logisticsCompanyId = Renrafen.CommonUtil.DataConvert.ToInt(this.cmbShipCompany.SelectedValue);
+                if (Renrafen.CommonUtil.DataConvert.ToString(cmbShipCompany.Text).Contains("其他"))
                 {
                     // For a "其他" carrier the typed name is saved in place of the list text, while
                     // the list id is kept.
@@ -734,7 +734,7 @@ namespace NetShop.Client
                 return;
             }
             // sysid is passed to the dialog as text.
-            EditDeliveryAddressFrom sellerView = new EditDeliveryAddressFrom(deliveryPrdDTO.deliveryAddressId, shopId, CommonUtil.DataConvert.ToString(sysid));
+            EditDeliveryAddressFrom sellerView = new EditDeliveryAddressFrom(deliveryPrdDTO.deliveryAddressId, shopId, Renrafen.CommonUtil.DataConvert.ToString(sysid));
             if (sellerView.ShowDialog() == DialogResult.OK)
             {
                 DeliveryAddressDTO dto = new DeliveryAddressDTO();
@@ -795,7 +795,7 @@ namespace NetShop.Client
         /// <param name="e"></param>
         private void cmbShipCompany_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (CommonUtil.DataConvert.ToString(cmbShipCompany.Text).Contains("其他"))
+            if (Renrafen.CommonUtil.DataConvert.ToString(cmbShipCompany.Text).Contains("其他"))
             {
                 this.txtOtherCompany.ReadOnly = false;
             }

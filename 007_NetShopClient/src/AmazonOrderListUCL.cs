@@ -7,7 +7,7 @@ using NetShop.Client.Controller;
 using System.Collections;
 using NetShop.Common;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Drawing;
 using NetShop.Controls;
 using DataUtil;
@@ -1948,7 +1948,7 @@ namespace NetShop.Client
             // and a search an hour later still ends at 10:00. "0" leaves both ends at
             // DateTime.MinValue, the same value SearchTrade uses for the date kinds that are not
             // chosen.
-            switch (CommonUtil.DataConvert.ToInt(this.cobTimeSelect.SelectedValue))
+            switch (Renrafen.CommonUtil.DataConvert.ToInt(this.cobTimeSelect.SelectedValue))
             {
                 case 0:
                     this.StartTime = DateTime.MinValue;

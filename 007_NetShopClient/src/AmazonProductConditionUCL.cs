@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using NetShop.Common;
 using NetShopEngine;
 using NetShop.Client.Controller;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client
 {

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Controls;
 
 namespace NetShop.Client

@@ -8,7 +8,7 @@ using NetShop.Controls;
 using NetShop.Client.DTO;
 using NetShop.Client.Controller;
 using System.Drawing;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Client.Presenter;
 using System.Data;
@@ -896,7 +896,7 @@ namespace NetShop.Client
         private void txtSalePrice_TextChanged(object sender, EventArgs e)
         {
             // A sale price of zero or below is cleared, so GetDataByEntity stores null for it.
-            if (CommonUtil.DataConvert.ToDecimal(txtSalePrice.Text) <= 0)
+            if (Renrafen.CommonUtil.DataConvert.ToDecimal(txtSalePrice.Text) <= 0)
                 this.txtSalePrice.Text = "";
         }
 

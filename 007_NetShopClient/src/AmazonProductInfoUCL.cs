@@ -1,4 +1,4 @@
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using IfacesEnumsStructsClasses;
 using NetShop.Client.Controller;
@@ -778,7 +778,7 @@ namespace NetShop.Client
                                     string[] strArr = dataPart.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                                     foreach (string dp in strArr)
                                     {
-                                        if (CommonUtil.DataConvert.ToInt(dp) == 1)
+                                        if (Renrafen.CommonUtil.DataConvert.ToInt(dp) == 1)
                                         {
                                             hasOPToParent = true;
                                         }

@@ -12,7 +12,7 @@ using NetShopClientPresenter;
 using NetShop.OperateUtil;
 using NetShopClientPresenter.Common;
 using NetShop.Client.Controller;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Common;
 using NetShop.Client.DTO;
 using System.Collections;

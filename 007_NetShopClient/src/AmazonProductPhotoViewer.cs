@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.Properties;
 using NetShop.OperateUtil;
 
@@ -81,7 +81,7 @@ namespace NetShop.Client
                 string[] arr = paths.Split('|');
                 foreach (string path in arr)
                 {
-                    listPhotoPath.Add(CommonUtil.AppConfig.CurrentDomainDirectory + path);
+                    listPhotoPath.Add(Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + path);
                 }
             }
         }
@@ -788,7 +788,7 @@ namespace NetShop.Client
                     {
                         outputFilePath = (conArr[0] as MyPictureBox).ImageLocation;
                         listPhotoPath.Add(outputFilePath);
-                        imgPath += outputFilePath.Replace(CommonUtil.AppConfig.CurrentDomainDirectory, "") + "|";
+                        imgPath += outputFilePath.Replace(Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory, "") + "|";
                     }
                 }
                 imgPath = imgPath.TrimEnd('|');
@@ -1012,7 +1012,7 @@ namespace NetShop.Client
                 {
                     string outputFilePath = (conArr[0] as MyPictureBox).ImageLocation;
                     listPhotoPath.Add(outputFilePath);
-                    imgPath += outputFilePath.Replace(CommonUtil.AppConfig.CurrentDomainDirectory, "") + "|";
+                    imgPath += outputFilePath.Replace(Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory, "") + "|";
                 }
             }
             imgPath = imgPath.TrimEnd('|');

@@ -6,7 +6,7 @@ using NetShop.Client.DTO;
 using NetShop.Controls;
 using NetShop.OperateUtil;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Data;
 
 namespace NetShop.Client
@@ -297,11 +297,11 @@ namespace NetShop.Client
             // With no enum table the box is left empty. InitialForm checks Items.Count before
             // selecting, and the search sees SelectedIndex -1, so no filter is set.
             if (dt == null) return;
-            IList<CommonUtil.Bean> list = new List<CommonUtil.Bean>();
-            list.Add(new CommonUtil.Bean("不限", "-1"));
+            IList<Renrafen.CommonUtil.Bean> list = new List<Renrafen.CommonUtil.Bean>();
+            list.Add(new Renrafen.CommonUtil.Bean("不限", "-1"));
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                list.Add(new CommonUtil.Bean(dt.Rows[i]["enumItemName"].ToString(),
+                list.Add(new Renrafen.CommonUtil.Bean(dt.Rows[i]["enumItemName"].ToString(),
                     dt.Rows[i]["value"].ToString()));
             }
             // The "不限" entry carries "-1", so setting SelectedValue to "-1" selects it.
@@ -322,13 +322,13 @@ namespace NetShop.Client
             InitComboBox(cobDeleverType, "psfs");
             InitComboBox(cobProductArea, "ycd");
             
-            IList<CommonUtil.Bean> typeitems = new List<CommonUtil.Bean>();
+            IList<Renrafen.CommonUtil.Bean> typeitems = new List<Renrafen.CommonUtil.Bean>();
             // Index 0 means no state filter. btnSearch only reads cobState when SelectedIndex > 0,
             // so the "0" value itself is never sent.
-            typeitems.Add(new CommonUtil.Bean("不限", ((int)0).ToString()));
-            typeitems.Add(new CommonUtil.Bean(NodeProductStateGetter.GetNodeProductStateName(NodeProductStateEnum.出售中), ((int)NodeProductStateEnum.出售中).ToString()));
-            typeitems.Add(new CommonUtil.Bean(NodeProductStateGetter.GetNodeProductStateName(NodeProductStateEnum.仓库), ((int)NodeProductStateEnum.仓库).ToString()));
-            typeitems.Add(new CommonUtil.Bean(NodeProductStateGetter.GetNodeProductStateName(NodeProductStateEnum.已删除), ((int)NodeProductStateEnum.已删除).ToString()));
+            typeitems.Add(new Renrafen.CommonUtil.Bean("不限", ((int)0).ToString()));
+            typeitems.Add(new Renrafen.CommonUtil.Bean(NodeProductStateGetter.GetNodeProductStateName(NodeProductStateEnum.出售中), ((int)NodeProductStateEnum.出售中).ToString()));
+            typeitems.Add(new Renrafen.CommonUtil.Bean(NodeProductStateGetter.GetNodeProductStateName(NodeProductStateEnum.仓库), ((int)NodeProductStateEnum.仓库).ToString()));
+            typeitems.Add(new Renrafen.CommonUtil.Bean(NodeProductStateGetter.GetNodeProductStateName(NodeProductStateEnum.已删除), ((int)NodeProductStateEnum.已删除).ToString()));
             cobState.DataSource = typeitems;
             cobState.DisplayMember = "Name";
             cobState.ValueMember = "Value";

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Controls;
 

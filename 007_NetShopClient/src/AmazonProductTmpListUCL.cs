@@ -12,7 +12,7 @@ namespace NetShop.Client {
     using NetShop.Client.DTO;
     using NetShopEngine;
     using NetShop.Common;
-    using CommonUtil;
+    using Renrafen.CommonUtil;
     using AdvancedDataGridView;
 
     /// <summary>

@@ -9,7 +9,7 @@ using NetShop.Client.Controller;
 using NetShop.Common;
 using NetShop.Controls;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client
 {

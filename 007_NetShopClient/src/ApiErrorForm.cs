@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using NetShop.OperateUtil;
 using NetShop.Common;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client
 {
@@ -47,7 +47,7 @@ namespace NetShop.Client
             string howtoConnectZYApiUrl = NetShop.OperateUtil.SysConfig.GetSysConfig("AppConfig", "FormBrowser", "ApiError");
             // Adds the current user's Sequence as secId to the configured help address before it
             // opens in the default browser.
-            howtoConnectZYApiUrl=CommonUtil.UrlUtil.AddParmToUrl(howtoConnectZYApiUrl, "secId", LoginOnLine.CurLoginUser.Sequence);
+            howtoConnectZYApiUrl=Renrafen.CommonUtil.UrlUtil.AddParmToUrl(howtoConnectZYApiUrl, "secId", LoginOnLine.CurLoginUser.Sequence);
             CommonMethod.OpenUrlUseDefaultBrowser(howtoConnectZYApiUrl);
         }
 
@@ -56,7 +56,7 @@ namespace NetShop.Client
         {
             MainUCL.GetMainUCL();
             string howtoShopNumUrl = NetShop.OperateUtil.SysConfig.GetSysConfig("AppConfig", "FormBrowser", "HowToShopNum");
-            howtoShopNumUrl=CommonUtil.UrlUtil.AddParmToUrl(howtoShopNumUrl, "secId", LoginOnLine.CurLoginUser.Sequence);
+            howtoShopNumUrl=Renrafen.CommonUtil.UrlUtil.AddParmToUrl(howtoShopNumUrl, "secId", LoginOnLine.CurLoginUser.Sequence);
             CommonMethod.OpenUrlUseDefaultBrowser(howtoShopNumUrl);
         }
     }

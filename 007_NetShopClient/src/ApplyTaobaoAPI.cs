@@ -1,4 +1,4 @@
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Common;
 using NetShop.OperateUtil;
 using NetShopEngine;
@@ -293,7 +293,7 @@ namespace NetShop.Client
             MainUCL ucl = MainUCL.GetMainUCL();
             string url = SysConfig.GetSysConfig("AppConfig", "FormBrowser", "TaoBaoApi");
             // The help link carries the logged-in user's Sequence as the secId query parameter.
-            url = CommonUtil.UrlUtil.AddParmToUrl(url, "secId", LoginOnLine.CurLoginUser.Sequence);
+            url = Renrafen.CommonUtil.UrlUtil.AddParmToUrl(url, "secId", LoginOnLine.CurLoginUser.Sequence);
             CommonMethod.OpenUrlUseDefaultBrowser(url);
         }
 

@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using NetShop.Client.DTO;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.Controller;
 using NetShop.OperateUtil;
 

@@ -6,7 +6,7 @@ using DataUtil;
 using NetShop.OperateUtil;
 using NetShopEngine;
 using System.Data;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.Controller;
 
 namespace NetShop.Client

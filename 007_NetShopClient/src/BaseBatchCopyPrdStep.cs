@@ -6,7 +6,7 @@ using NetShop.Controls;
 using NetShop.Common;
 using NetShop.Client.DTO;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client
 {

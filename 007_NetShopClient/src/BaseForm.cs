@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using NetShop.Client;
 using NetShop.BLL;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using Renrafen.CommonUtils;
 using NetShop.Client.Client;
 using System.Drawing.Imaging;

@@ -48,8 +48,8 @@ namespace NetShop.Client
             this.dgvMoveProductView.Rows.Clear();
             // LastStepSetInfo from the previous step: [0] source sysId, [1] target shop id, [2]
             // the grid of selected products.
-            int fromSysId = CommonUtil.DataConvert.ToInt( this.LastStepSetInfo[0]);
-            this.toShopId = CommonUtil.DataConvert.ToInt(this.LastStepSetInfo[1]);
+            int fromSysId = Renrafen.CommonUtil.DataConvert.ToInt( this.LastStepSetInfo[0]);
+            this.toShopId = Renrafen.CommonUtil.DataConvert.ToInt(this.LastStepSetInfo[1]);
 
             //根据店铺编号查询此店铺对应的标准版本系统id
             Entity en = new Entity("sys_shop").FindByKey(toShopId);
@@ -69,7 +69,7 @@ namespace NetShop.Client
             Dictionary<int, DataGridViewRow> dicPrdRow = new Dictionary<int, DataGridViewRow>();
             foreach (DataGridViewRow dr in dgvSelectPrd.Rows)
             {
-                prdId = CommonUtil.DataConvert.ToInt(dr.Cells["MoveProductId"].Value);
+                prdId = Renrafen.CommonUtil.DataConvert.ToInt(dr.Cells["MoveProductId"].Value);
                 prdIdList.Add(prdId);
                 // Keyed by id, so duplicate ids collapse into one row here, while prdIdList still
                 // holds every id.
@@ -151,7 +151,7 @@ namespace NetShop.Client
             this.dgvMoveProductView.Rows[e.RowIndex].Selected = true;
             if (this.dgvMoveProductView.Columns[e.ColumnIndex].Name == "edit")
             {
-                string shopCategoryIds = CommonUtil.DataConvert.ToString(this.dgvMoveProductView.Rows[e.RowIndex].Cells["ShopCategoryIds"].Value);
+                string shopCategoryIds = Renrafen.CommonUtil.DataConvert.ToString(this.dgvMoveProductView.Rows[e.RowIndex].Cells["ShopCategoryIds"].Value);
                 Entity en = new Entity("sys_shop").FindByKey(this.LastStepSetInfo[1]);
                 ChooseShopSortForm csort = new ChooseShopSortForm(this.toShopId, shopCategoryIds);
                 csort.Text = "选择需要移动到的自定义分类";
@@ -192,7 +192,7 @@ namespace NetShop.Client
                     this.dgvMoveProductView.Rows[e.RowIndex].Cells["SortId"].Value = catalog.SortId;
                     this.dgvMoveProductView.Rows[e.RowIndex].Cells["SortName"].Value = catalog.SortName;
 
-                    int prdId = CommonUtil.DataConvert.ToInt(this.dgvMoveProductView.Rows[e.RowIndex].Cells["ProductId"].Value);
+                    int prdId = Renrafen.CommonUtil.DataConvert.ToInt(this.dgvMoveProductView.Rows[e.RowIndex].Cells["ProductId"].Value);
                     // Sort changes are written to the dictionaries as well as the grid, because
                     // the next step receives both. Shop category edits live only in the grid.
                     this.dicPrdIdAndToSysSortId[prdId] = catalog.SortId;

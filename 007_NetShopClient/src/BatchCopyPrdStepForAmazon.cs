@@ -12,7 +12,7 @@ using NetShop.Client.DTO;
 using NetShop.Client.Controller;
 
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client
 {

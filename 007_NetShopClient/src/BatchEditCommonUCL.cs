@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using NetShop.Controls;
 using DataUtil;
 using NetShop.Client.Controller;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 using NetShopCommon;
 using NetShopEngine;

@@ -245,7 +245,7 @@ namespace NetShop.Client
         private void BindLogisticsCompanyChd()
         {
             OrderBatchPostPrdController controller = new OrderBatchPostPrdController();
-            DataTable dt = controller.GetShipCompany(CommonUtil.DataConvert.ToInt(SysId));
+            DataTable dt = controller.GetShipCompany(Renrafen.CommonUtil.DataConvert.ToInt(SysId));
             cmbLogisticsCompanyChd.DataSource = dt;
             cmbLogisticsCompanyChd.DisplayMember = "name";
             cmbLogisticsCompanyChd.ValueMember = "id";
@@ -326,7 +326,7 @@ namespace NetShop.Client
                     string str = null;
                     OrderBatchPostPrdController controller = new OrderBatchPostPrdController();
                     controller.GetAddressInfo(addrDto.receiverDistrictID, ref str);
-                    int sysID = CommonUtil.DataConvert.ToInt(SysId);
+                    int sysID = Renrafen.CommonUtil.DataConvert.ToInt(SysId);
                     // For system 5 the text uses receiverDistrict and omits the mobile, and the
                     // Tag keeps the previous district id. Other systems use the looked-up district
                     // name and update the Tag.

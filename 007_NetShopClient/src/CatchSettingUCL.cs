@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using NetShop.Client.Controller;
 using NetShopEngine;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client
 {

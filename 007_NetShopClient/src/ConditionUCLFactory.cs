@@ -4,7 +4,7 @@ using NetShop.Client.Controller;
 using NetShop.Controls;
 using NetShopEngine;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client
 {

@@ -1,4 +1,4 @@
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using NetShop.Common;

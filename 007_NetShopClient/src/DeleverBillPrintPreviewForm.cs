@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client
 {

@@ -109,7 +109,7 @@ namespace NetShop.Client
             }
             //复制次数打印
             bool showCopyTitle = logisiticsBillPrintSettingDTO.showCopyTitle;
-            int printCopies = CommonUtil.DataConvert.ToInt(logisiticsBillPrintSettingDTO.printCopies);
+            int printCopies = Renrafen.CommonUtil.DataConvert.ToInt(logisiticsBillPrintSettingDTO.printCopies);
             //复制源数据包
             DataTable copyDataSource = DataSource.Copy();
             //读第一联数据
@@ -174,7 +174,7 @@ namespace NetShop.Client
             {
                 // Failures while filling the report are only logged, so the report goes on with
                 // whatever records were filled.
-                CommonUtil.Log.WriteLog(ex);
+                Renrafen.CommonUtil.Log.WriteLog(ex);
             }
         }
         #endregion
@@ -207,7 +207,7 @@ namespace NetShop.Client
             string printMode = NetShop.OperateUtil.UserConfig.GetUserConfig("NetShopStock", "SaleCheckOut", "MergePrint", "true", NetShop.OperateUtil.LoginOnLine.CurLoginUser.UserName.Trim());
             if (!string.IsNullOrEmpty(printMode))
             {
-                if (CommonUtil.DataConvert.ToBoolean(printMode))
+                if (Renrafen.CommonUtil.DataConvert.ToBoolean(printMode))
                 { robPrintCombine.Checked = true; }
                 else
                 { robPrintSeparate.Checked = true; }
@@ -248,7 +248,7 @@ namespace NetShop.Client
             for (int i = 0; i < rows.Count; i++)
             {
                 LogisiticsBillDetailDTO billDetailDTO = new LogisiticsBillDetailDTO();
-                int orderId = CommonUtil.DataConvert.ToInt(rows[i]["id"]);
+                int orderId = Renrafen.CommonUtil.DataConvert.ToInt(rows[i]["id"]);
                 Entity order = new Entity("bill_order").FindByKey(orderId);
 
                 // One order that was printed before is enough to make the combine option ask
@@ -363,18 +363,18 @@ namespace NetShop.Client
                     {
                         // The row flagged as default is preferred; without one, the first row is
                         // used.
-                        if (CommonUtil.DataConvert.ToBoolean(dr["isDefault"]))
+                        if (Renrafen.CommonUtil.DataConvert.ToBoolean(dr["isDefault"]))
                         {
                             addAddressDTO = new DeliveryAddressDTO();
-                            addAddressDTO.StreetAddress = CommonUtil.DataConvert.ToString(dr["streetAddress"]);
-                            addAddressDTO.DeliveryName = CommonUtil.DataConvert.ToString(dr["deliveryName"]);
-                            addAddressDTO.Zip = CommonUtil.DataConvert.ToString(dr["zip"]);
-                            addAddressDTO.Telephone = CommonUtil.DataConvert.ToString(dr["telephone"]);
-                            addAddressDTO.Mobile = CommonUtil.DataConvert.ToString(dr["mobile"]);
-                            addAddressDTO.CompanyName = CommonUtil.DataConvert.ToString(dr["companyName"]);
+                            addAddressDTO.StreetAddress = Renrafen.CommonUtil.DataConvert.ToString(dr["streetAddress"]);
+                            addAddressDTO.DeliveryName = Renrafen.CommonUtil.DataConvert.ToString(dr["deliveryName"]);
+                            addAddressDTO.Zip = Renrafen.CommonUtil.DataConvert.ToString(dr["zip"]);
+                            addAddressDTO.Telephone = Renrafen.CommonUtil.DataConvert.ToString(dr["telephone"]);
+                            addAddressDTO.Mobile = Renrafen.CommonUtil.DataConvert.ToString(dr["mobile"]);
+                            addAddressDTO.CompanyName = Renrafen.CommonUtil.DataConvert.ToString(dr["companyName"]);
                             // Province, city and district are joined with two spaces: "P  C  D".
-                            addAddressDTO.Address = CommonUtil.DataConvert.ToString(dr["p"]) + "  " + CommonUtil.DataConvert.ToString(dr["c"]) + "  " + CommonUtil.DataConvert.ToString(dr["d"]);
-                            addAddressDTO.ID = CommonUtil.DataConvert.ToInt(dr["id"]);
+                            addAddressDTO.Address = Renrafen.CommonUtil.DataConvert.ToString(dr["p"]) + "  " + Renrafen.CommonUtil.DataConvert.ToString(dr["c"]) + "  " + Renrafen.CommonUtil.DataConvert.ToString(dr["d"]);
+                            addAddressDTO.ID = Renrafen.CommonUtil.DataConvert.ToInt(dr["id"]);
                             break;
                         }
                     }
@@ -382,14 +382,14 @@ namespace NetShop.Client
                     {
                         DataRow dr = dtAddress.Rows[0];
                         addAddressDTO = new DeliveryAddressDTO();
-                        addAddressDTO.StreetAddress = CommonUtil.DataConvert.ToString(dr["streetAddress"]);
-                        addAddressDTO.DeliveryName = CommonUtil.DataConvert.ToString(dr["deliveryName"]);
-                        addAddressDTO.Zip = CommonUtil.DataConvert.ToString(dr["zip"]);
-                        addAddressDTO.Telephone = CommonUtil.DataConvert.ToString(dr["telephone"]);
-                        addAddressDTO.Mobile = CommonUtil.DataConvert.ToString(dr["mobile"]);
-                        addAddressDTO.CompanyName = CommonUtil.DataConvert.ToString(dr["companyName"]);
-                        addAddressDTO.Address = CommonUtil.DataConvert.ToString(dr["p"]) + "  " + CommonUtil.DataConvert.ToString(dr["c"]) + "  " + CommonUtil.DataConvert.ToString(dr["d"]);
-                        addAddressDTO.ID = CommonUtil.DataConvert.ToInt(dr["id"]);
+                        addAddressDTO.StreetAddress = Renrafen.CommonUtil.DataConvert.ToString(dr["streetAddress"]);
+                        addAddressDTO.DeliveryName = Renrafen.CommonUtil.DataConvert.ToString(dr["deliveryName"]);
+                        addAddressDTO.Zip = Renrafen.CommonUtil.DataConvert.ToString(dr["zip"]);
+                        addAddressDTO.Telephone = Renrafen.CommonUtil.DataConvert.ToString(dr["telephone"]);
+                        addAddressDTO.Mobile = Renrafen.CommonUtil.DataConvert.ToString(dr["mobile"]);
+                        addAddressDTO.CompanyName = Renrafen.CommonUtil.DataConvert.ToString(dr["companyName"]);
+                        addAddressDTO.Address = Renrafen.CommonUtil.DataConvert.ToString(dr["p"]) + "  " + Renrafen.CommonUtil.DataConvert.ToString(dr["c"]) + "  " + Renrafen.CommonUtil.DataConvert.ToString(dr["d"]);
+                        addAddressDTO.ID = Renrafen.CommonUtil.DataConvert.ToInt(dr["id"]);
                     }
                 }
             }
@@ -655,7 +655,7 @@ namespace NetShop.Client
                     }
                     if (!string.IsNullOrEmpty(dto.deliveryTime))
                     {
-                        newRow["createTime"] = CommonUtil.DataConvert.ToDateTime(dto.deliveryTime).ToShortDateString();
+                        newRow["createTime"] = Renrafen.CommonUtil.DataConvert.ToDateTime(dto.deliveryTime).ToShortDateString();
                     }
                     else
                     {
@@ -684,9 +684,9 @@ namespace NetShop.Client
             // once per line.
             foreach (DataRow row in DataSource.Rows)
             {
-                int orderId = CommonUtil.DataConvert.ToInt(row["orderId"]);
+                int orderId = Renrafen.CommonUtil.DataConvert.ToInt(row["orderId"]);
                 //新的编号
-                string newSaleCheckCode = CommonUtil.DataConvert.ToString(row["saleCheckCode"]);
+                string newSaleCheckCode = Renrafen.CommonUtil.DataConvert.ToString(row["saleCheckCode"]);
                 Entity order = new Entity("bill_order").FindByKey(orderId);
                 if (order != null)
                 {
@@ -899,7 +899,7 @@ namespace NetShop.Client
         private void btnChoose_Click(object sender, EventArgs e)
         {
             string type = SysId.ToString();
-            EditDeliveryAddressFrom fromDialog = new EditDeliveryAddressFrom(CommonUtil.DataConvert.ToInt(deliveryAddressId), CommonUtil.DataConvert.ToInt(shopId), type);
+            EditDeliveryAddressFrom fromDialog = new EditDeliveryAddressFrom(Renrafen.CommonUtil.DataConvert.ToInt(deliveryAddressId), Renrafen.CommonUtil.DataConvert.ToInt(shopId), type);
             if (fromDialog.ShowDialog() == DialogResult.OK)
             {
                 addAddressDTO = fromDialog.Tag as DeliveryAddressDTO;
@@ -913,12 +913,12 @@ namespace NetShop.Client
                     tbBatchPost.Text = "姓名：" + addAddressDTO.DeliveryName + "        所在地区：" + addAddressDTO.Address
                         + "\r\n电话：" + addAddressDTO.Telephone + "        手机：" + addAddressDTO.Mobile + "      邮编：" + addAddressDTO.Zip + "\r\n详细地址：" + addAddressDTO.StreetAddress;
                     LogisiticsBillDetailDTO newDto = new LogisiticsBillDetailDTO();
-                    newDto.deliveryAddressId = CommonUtil.DataConvert.ToInt(deliveryAddressId);
+                    newDto.deliveryAddressId = Renrafen.CommonUtil.DataConvert.ToInt(deliveryAddressId);
                     // Needs BindGrid to have run with at least one row, because ids stays null
                     // otherwise. One DTO is reused and only its id changes per order.
                     foreach (string id in ids.Split(','))
                     {
-                        newDto.id = CommonUtil.DataConvert.ToInt(id);
+                        newDto.id = Renrafen.CommonUtil.DataConvert.ToInt(id);
                         Exception ex = null;
                         deleverBillPrintController.OnEditLogisticsDetail(newDto, ref ex);
                     }

@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using NetShop.OperateUtil;
 using System.Web;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 
 namespace NetShop.Client

@@ -113,7 +113,7 @@ namespace NetShop.Client
 
         private void lblHelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string linkUrl = CommonUtil.AppConfig.GetConfig("AppConfig", "FormBrowser", "DontKnowMean");
+            string linkUrl = Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "FormBrowser", "DontKnowMean");
             CommonMethod.OpenUrlUseDefaultBrowser(linkUrl);
         }
 

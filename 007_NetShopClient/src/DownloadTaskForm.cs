@@ -3,7 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Collections;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using System.Linq;
 using NetShop.Client.DTO;

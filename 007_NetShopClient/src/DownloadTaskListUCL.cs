@@ -4,7 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Common;
 using NetShop.Controls;
 using NetShop.Client.Controller;
@@ -114,7 +114,7 @@ namespace NetShop.Client
         private void BindShopList()
         {
             IList<Entity> shopList;
-            IList<CommonUtil.Bean> beans;
+            IList<Renrafen.CommonUtil.Bean> beans;
             string displayMember;
             string valueMember;
             ImageList imageList;
@@ -142,16 +142,16 @@ namespace NetShop.Client
         /// </summary>
         private void BindContentType()
         {
-            IList<CommonUtil.Bean> beans = new List<CommonUtil.Bean>();
+            IList<Renrafen.CommonUtil.Bean> beans = new List<Renrafen.CommonUtil.Bean>();
             // The 全部 entry must stay at index 0, because ClearQueryCondition resets the filter by
             // SelectedIndex = 0.
-            beans.Add(new CommonUtil.Bean("全部", ""));
-            beans.Add(new CommonUtil.Bean(ContentTypeGetter.GetContentNameByEnum(ContentTypeEnum.分类), Convert.ToString((int)ContentTypeEnum.分类)));
-            beans.Add(new CommonUtil.Bean(ContentTypeGetter.GetContentNameByEnum(ContentTypeEnum.品牌), Convert.ToString((int)ContentTypeEnum.品牌)));
-            beans.Add(new CommonUtil.Bean(ContentTypeGetter.GetContentNameByEnum(ContentTypeEnum.属性), Convert.ToString((int)ContentTypeEnum.属性)));
-            beans.Add(new CommonUtil.Bean(ContentTypeGetter.GetContentNameByEnum(ContentTypeEnum.产地), Convert.ToString((int)ContentTypeEnum.产地)));
-            beans.Add(new CommonUtil.Bean(ContentTypeGetter.GetContentNameByEnum(ContentTypeEnum.尺寸), Convert.ToString((int)ContentTypeEnum.尺寸)));
-            beans.Add(new CommonUtil.Bean(ContentTypeGetter.GetContentNameByEnum(ContentTypeEnum.商品), Convert.ToString((int)ContentTypeEnum.商品)));
+            beans.Add(new Renrafen.CommonUtil.Bean("全部", ""));
+            beans.Add(new Renrafen.CommonUtil.Bean(ContentTypeGetter.GetContentNameByEnum(ContentTypeEnum.分类), Convert.ToString((int)ContentTypeEnum.分类)));
+            beans.Add(new Renrafen.CommonUtil.Bean(ContentTypeGetter.GetContentNameByEnum(ContentTypeEnum.品牌), Convert.ToString((int)ContentTypeEnum.品牌)));
+            beans.Add(new Renrafen.CommonUtil.Bean(ContentTypeGetter.GetContentNameByEnum(ContentTypeEnum.属性), Convert.ToString((int)ContentTypeEnum.属性)));
+            beans.Add(new Renrafen.CommonUtil.Bean(ContentTypeGetter.GetContentNameByEnum(ContentTypeEnum.产地), Convert.ToString((int)ContentTypeEnum.产地)));
+            beans.Add(new Renrafen.CommonUtil.Bean(ContentTypeGetter.GetContentNameByEnum(ContentTypeEnum.尺寸), Convert.ToString((int)ContentTypeEnum.尺寸)));
+            beans.Add(new Renrafen.CommonUtil.Bean(ContentTypeGetter.GetContentNameByEnum(ContentTypeEnum.商品), Convert.ToString((int)ContentTypeEnum.商品)));
             cmbContentType.DataSource = beans;
             cmbContentType.DisplayMember = "Name";
             cmbContentType.ValueMember = "Value";

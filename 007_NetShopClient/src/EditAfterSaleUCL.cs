@@ -4,7 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using DataUtil;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using OperateUtil;
 using NetShop.OperateUtil;
 

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using NetShop.Client.Controller;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Data;
 using DataUtil;
 using NetShop.OperateUtil;
@@ -190,7 +190,7 @@ namespace NetShop.Client
                 int selectRow = 0;
                 ShopController shopController = new ShopController();
                 DataTable districtTable = new DataTable();
-                DataTable dt = shopController.GetDeliveryAddress(shopID, CommonUtil.DataConvert.ToInt(SysId), out districtTable);
+                DataTable dt = shopController.GetDeliveryAddress(shopID, Renrafen.CommonUtil.DataConvert.ToInt(SysId), out districtTable);
                 string province = null;
                 string city = null;
                 string district = null;
@@ -282,9 +282,9 @@ namespace NetShop.Client
                         rowData.Cells["province"].Value = province;
                         rowData.Cells["city"].Value = city;
                         rowData.Cells["district"].Value = district;
-                        rowData.Cells["delivery"].Value = CommonUtil.DataConvert.ToString(dr["deliveryName"]);
+                        rowData.Cells["delivery"].Value = Renrafen.CommonUtil.DataConvert.ToString(dr["deliveryName"]);
                         #endregion
-                        if (CommonUtil.DataConvert.ToBoolean(dr["isDefault"]))
+                        if (Renrafen.CommonUtil.DataConvert.ToBoolean(dr["isDefault"]))
                         {
                             rowData.Cells["isdefault"].Value = "默认地址";
                         }
@@ -298,8 +298,8 @@ namespace NetShop.Client
                         // AddAddressForm.BindGrid.
                         rowData.Tag = dr;
                         dataGridView1.Rows[row].Tag = dr;
-                        int tempID = CommonUtil.DataConvert.ToInt(dr["id"]);
-                        bool isDefault = CommonUtil.DataConvert.ToBoolean(dr["isDefault"]);
+                        int tempID = Renrafen.CommonUtil.DataConvert.ToInt(dr["id"]);
+                        bool isDefault = Renrafen.CommonUtil.DataConvert.ToBoolean(dr["isDefault"]);
                         // 0 means the caller passed no prior choice, so the row flagged isDefault
                         // is checked instead.
                         if (deliveryAddress_ID != 0) //显示用户选定的地址
@@ -343,7 +343,7 @@ namespace NetShop.Client
             Databind();
             // SysId 5 or 6 hides the download button and message label; every other value shows
             // them.
-            if (CommonUtil.DataConvert.ToInt(SysId) == 5 || CommonUtil.DataConvert.ToInt(SysId) == 6)
+            if (Renrafen.CommonUtil.DataConvert.ToInt(SysId) == 5 || Renrafen.CommonUtil.DataConvert.ToInt(SysId) == 6)
             {
                 btnDownload.Visible = false;
                 lblMessage.Visible = false;
@@ -383,11 +383,11 @@ namespace NetShop.Client
                         DataRow row = dataGridView1.Rows[i].Tag as DataRow;
                         if (row != null)
                         {
-                            dto.CompanyName = CommonUtil.DataConvert.ToString(row["companyname"]);
-                            dto.DeliveryName = CommonUtil.DataConvert.ToString(row["deliveryname"]);
-                            dto.Custom1 = CommonUtil.DataConvert.ToString(row["custom1"]);
-                            dto.Custom2 = CommonUtil.DataConvert.ToString(row["custom2"]);
-                            dto.Custom3 = CommonUtil.DataConvert.ToString(row["custom3"]);
+                            dto.CompanyName = Renrafen.CommonUtil.DataConvert.ToString(row["companyname"]);
+                            dto.DeliveryName = Renrafen.CommonUtil.DataConvert.ToString(row["deliveryname"]);
+                            dto.Custom1 = Renrafen.CommonUtil.DataConvert.ToString(row["custom1"]);
+                            dto.Custom2 = Renrafen.CommonUtil.DataConvert.ToString(row["custom2"]);
+                            dto.Custom3 = Renrafen.CommonUtil.DataConvert.ToString(row["custom3"]);
                         }
                     }
                     #endregion
@@ -487,11 +487,11 @@ namespace NetShop.Client
                     DataRow row = dataGridView1.Rows[0].Tag as DataRow;
                     if (row != null)
                     {
-                        dto.CompanyName = CommonUtil.DataConvert.ToString(row["companyname"]);
-                        dto.DeliveryName = CommonUtil.DataConvert.ToString(row["deliveryname"]);
-                        dto.Custom1 = CommonUtil.DataConvert.ToString(row["custom1"]);
-                        dto.Custom2 = CommonUtil.DataConvert.ToString(row["custom2"]);
-                        dto.Custom3 = CommonUtil.DataConvert.ToString(row["custom3"]);
+                        dto.CompanyName = Renrafen.CommonUtil.DataConvert.ToString(row["companyname"]);
+                        dto.DeliveryName = Renrafen.CommonUtil.DataConvert.ToString(row["deliveryname"]);
+                        dto.Custom1 = Renrafen.CommonUtil.DataConvert.ToString(row["custom1"]);
+                        dto.Custom2 = Renrafen.CommonUtil.DataConvert.ToString(row["custom2"]);
+                        dto.Custom3 = Renrafen.CommonUtil.DataConvert.ToString(row["custom3"]);
                     }
                 }
                 #endregion
@@ -601,11 +601,11 @@ namespace NetShop.Client
                         DataRow row = dataGridView1.Rows[i].Tag as DataRow;
                         if (row != null)
                         {
-                            dto.CompanyName = CommonUtil.DataConvert.ToString(row["companyname"]);
-                            dto.DeliveryName = CommonUtil.DataConvert.ToString(row["deliveryname"]);
-                            dto.Custom1 = CommonUtil.DataConvert.ToString(row["custom1"]);
-                            dto.Custom2 = CommonUtil.DataConvert.ToString(row["custom2"]);
-                            dto.Custom3 = CommonUtil.DataConvert.ToString(row["custom3"]);
+                            dto.CompanyName = Renrafen.CommonUtil.DataConvert.ToString(row["companyname"]);
+                            dto.DeliveryName = Renrafen.CommonUtil.DataConvert.ToString(row["deliveryname"]);
+                            dto.Custom1 = Renrafen.CommonUtil.DataConvert.ToString(row["custom1"]);
+                            dto.Custom2 = Renrafen.CommonUtil.DataConvert.ToString(row["custom2"]);
+                            dto.Custom3 = Renrafen.CommonUtil.DataConvert.ToString(row["custom3"]);
                         }
                     }
                 #endregion
@@ -685,7 +685,7 @@ namespace NetShop.Client
 
                     // Passing rows through BindGrid opens AddAddressForm for editing; btnNewAddr
                     // opens it without rows to create an address.
-                    AddAddressForm ae = new AddAddressForm(shopID,CommonUtil.DataConvert.ToInt(SysId));
+                    AddAddressForm ae = new AddAddressForm(shopID,Renrafen.CommonUtil.DataConvert.ToInt(SysId));
                     ae.BindGrid(list);
                     if (ae.ShowDialog() == DialogResult.OK)
                     {
@@ -745,7 +745,7 @@ namespace NetShop.Client
         #region 新建地址
         private void btnNewAddr_Click(object sender, EventArgs e)
         {
-            AddAddressForm ae = new AddAddressForm(shopID,CommonUtil.DataConvert.ToInt(SysId));
+            AddAddressForm ae = new AddAddressForm(shopID,Renrafen.CommonUtil.DataConvert.ToInt(SysId));
             if (ae.ShowDialog() == DialogResult.OK)
             {
                 ae.Close();
@@ -779,7 +779,7 @@ namespace NetShop.Client
                 return;
             }
 
-            AddAddressForm ae = new AddAddressForm(shopID,CommonUtil.DataConvert.ToInt(SysId));
+            AddAddressForm ae = new AddAddressForm(shopID,Renrafen.CommonUtil.DataConvert.ToInt(SysId));
             ae.BindGrid(list);
             if (ae.ShowDialog() == DialogResult.OK)
             {

@@ -3,7 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 using NetShop.Controls;
 using NetShop.Client.Controller;
@@ -53,7 +53,7 @@ namespace NetShop.Client
                 // The display text is saved to enumItemName and the selected value to newOrOld, so
                 // both come from the same selection.
                 newOrOld = this.cbxNewOrOld.Text;
-                newOrOldValue = CommonUtil.DataConvert.ToString(this.cbxNewOrOld.SelectedValue);
+                newOrOldValue = Renrafen.CommonUtil.DataConvert.ToString(this.cbxNewOrOld.SelectedValue);
                 newOrOldValues = string.Empty;
                 if (checkProductOfAmazon != null)
                 {

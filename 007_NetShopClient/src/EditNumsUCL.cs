@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using NetShop.Controls;
 using System.Collections;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using CommonUI;
 

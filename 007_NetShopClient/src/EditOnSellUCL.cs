@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.Common;
@@ -67,7 +67,7 @@ namespace NetShop.Client
                     DataTable ss2 = ss.Clone();
                     foreach (DataRow dr in ss.Rows)
                     {
-                        if (CommonUtil.DataConvert.ToString(dr["enumItemName"]).IndexOf("定时") < 0)
+                        if (Renrafen.CommonUtil.DataConvert.ToString(dr["enumItemName"]).IndexOf("定时") < 0)
                         {
                             DataRow newDr = ss2.NewRow();
                             newDr.ItemArray = dr.ItemArray;
@@ -276,14 +276,14 @@ namespace NetShop.Client
                     {
                         // When chkTime is unchecked, the picker date is used but each listing
                         // keeps its own stored hour and minute.
-                        olddt = CommonUtil.DataConvert.ToDateTime(dtPickerDate.Value);
+                        olddt = Renrafen.CommonUtil.DataConvert.ToDateTime(dtPickerDate.Value);
                         if (chkTime.Checked)
                         {
                             if (chkWhen.Checked)
                             {
                                 if (thisdt == default(DateTime))
                                 {
-                                    thisdt = new DateTime(olddt.Year, olddt.Month, olddt.Day, CommonUtil.DataConvert.ToInt(cbxHour.SelectedValue), CommonUtil.DataConvert.ToInt(cbxMin.SelectedValue), 0);
+                                    thisdt = new DateTime(olddt.Year, olddt.Month, olddt.Day, Renrafen.CommonUtil.DataConvert.ToInt(cbxHour.SelectedValue), Renrafen.CommonUtil.DataConvert.ToInt(cbxMin.SelectedValue), 0);
                                 }
                                 else
                                 {
@@ -308,7 +308,7 @@ namespace NetShop.Client
                             {
                                 if (thisdt == default(DateTime))
                                 {
-                                    thisdt = new DateTime(olddt.Year, olddt.Month, olddt.Day, CommonUtil.DataConvert.ToInt(cbxHour.SelectedValue), CommonUtil.DataConvert.ToInt(cbxMin.SelectedValue), 0);
+                                    thisdt = new DateTime(olddt.Year, olddt.Month, olddt.Day, Renrafen.CommonUtil.DataConvert.ToInt(cbxHour.SelectedValue), Renrafen.CommonUtil.DataConvert.ToInt(cbxMin.SelectedValue), 0);
                                 }
                             }
                             // The date is taken from thisdt so that a rollover past midnight moves
@@ -334,7 +334,7 @@ namespace NetShop.Client
                         oldmin = ec.GetInt("onSellMin");
                         if (rdoExpression.Checked)
                         {
-                            day = CommonUtil.DataConvert.ToDouble(txtDay.Text);
+                            day = Renrafen.CommonUtil.DataConvert.ToDouble(txtDay.Text);
                             if (cbxOperSign.Text == "+")
                             {
                                 olddt = olddt.AddDays(day);

@@ -5,7 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using NetShop.Common;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 using NetShop.Controls;
 namespace NetShop.Client

@@ -47,7 +47,7 @@ namespace NetShop.Client
             try
             {
                 string setUrl = OperateUtil.SysConfig.GetSysConfig("AppConfig", "FormBrowser", "HowToSetCode");
-                setUrl = CommonUtil.UrlUtil.AddParmToUrl(setUrl, "secId", OperateUtil.LoginOnLine.CurLoginUser.Sequence);
+                setUrl = Renrafen.CommonUtil.UrlUtil.AddParmToUrl(setUrl, "secId", OperateUtil.LoginOnLine.CurLoginUser.Sequence);
 
                 if (!string.IsNullOrEmpty(setUrl))
                 {

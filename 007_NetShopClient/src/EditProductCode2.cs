@@ -5,7 +5,7 @@ using NetShop.Engine;
 using NetShop.CommonView;
 using CommExpandView;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Model;
 using NetShop.Controls;
 using NetShop.Common;

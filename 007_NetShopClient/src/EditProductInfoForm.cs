@@ -7,7 +7,7 @@ using NetShop.Common;
 using NetShop.OperateUtil;
 using NetShopEngine;
 using NetShop.Client.Controller;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 
 namespace NetShop.Client

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Drawing;
 using System.Collections.Generic;
 using NetShop.Client.Controller;

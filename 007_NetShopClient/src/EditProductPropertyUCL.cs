@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using DataUtil;
 using System.Data;
 using System.Drawing;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 using System.Data.OleDb;
 using NetShop.Controls;

@@ -5,7 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using NetShop.Controls;
 using System.Collections;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using CommonUI;
 

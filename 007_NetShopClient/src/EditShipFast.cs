@@ -141,7 +141,7 @@ namespace NetShop.Client
                                     // Division goes through double and is rounded by the format,
                                     // so a fee of 10 with "/ 3" gives "3.33". A zero divisor has
                                     // already been rejected above.
-                                    divide = CommonUtil.DataConvert.ToDouble(originalStartPrice) / CommonUtil.DataConvert.ToDouble(decOperand);
+                                    divide = Renrafen.CommonUtil.DataConvert.ToDouble(originalStartPrice) / Renrafen.CommonUtil.DataConvert.ToDouble(decOperand);
                                     startPrice = string.Format("{0:f2}", divide);
                                 }
                                 checkErrorMsg = checkProduct.CheckSpShipFast(startPrice);
@@ -180,7 +180,7 @@ namespace NetShop.Client
                                         }
                                         else
                                         {
-                                            divide = CommonUtil.DataConvert.ToDouble(originalStartPrice) / CommonUtil.DataConvert.ToDouble(decOperand);
+                                            divide = Renrafen.CommonUtil.DataConvert.ToDouble(originalStartPrice) / Renrafen.CommonUtil.DataConvert.ToDouble(decOperand);
                                             startPrice = string.Format("{0:f2}", divide);
                                         }
                                     }

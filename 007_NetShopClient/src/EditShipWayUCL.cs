@@ -2,7 +2,7 @@
 
 using System.Windows.Forms;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Collections.Generic;
 using NetShop.Popup;
 using System.Data;
@@ -401,7 +401,7 @@ namespace NetShop.Client
         {
             // The secId parameter adds the current login's Sequence to the help page address.
             string url = OperateUtil.SysConfig.GetSysConfig("AppConfig", "FormBrowser", "CannotFindTpl");
-            url = CommonUtil.UrlUtil.AddParmToUrl(url, "secId", OperateUtil.LoginOnLine.CurLoginUser.Sequence);
+            url = Renrafen.CommonUtil.UrlUtil.AddParmToUrl(url, "secId", OperateUtil.LoginOnLine.CurLoginUser.Sequence);
 
             System.Windows.Forms.Control topCtl = this.GetTopParentControl(this.lblHelp);
             // Inside the main window the page opens in an in-app browser tab; hosted anywhere else
@@ -761,7 +761,7 @@ namespace NetShop.Client
         //电子商务平台物流模板校验
         public string CheckShipTemplate(string spVolume, string spWeight, string shipTemplateId)
         {
-            Entity shipTpl = new Entity("sys_shopship").GetFirstByWhere("id = '" + CommonUtil.DataConvert.ToInt(shipTemplateId) + "'");
+            Entity shipTpl = new Entity("sys_shopship").GetFirstByWhere("id = '" + Renrafen.CommonUtil.DataConvert.ToInt(shipTemplateId) + "'");
             if (shipTpl != null)
             {
                 int valuation = shipTpl.GetInt("valuation");
@@ -771,7 +771,7 @@ namespace NetShop.Client
                 if (!string.IsNullOrEmpty(volumeStr))
                 {
                     // Parsed before the valuation test, so it is ready whichever branch needs it.
-                    volumeValue = CommonUtil.DataConvert.ToDecimal(volumeStr.Substring(volumeStr.IndexOf(":") + 1));
+                    volumeValue = Renrafen.CommonUtil.DataConvert.ToDecimal(volumeStr.Substring(volumeStr.IndexOf(":") + 1));
                 }
                 if (valuation == 0)
                 {
@@ -779,7 +779,7 @@ namespace NetShop.Client
                 }
                 if (valuation == 1)
                 {
-                    if (!string.IsNullOrEmpty(weightStr) && !"0".Equals(weightStr) && CommonUtil.DataConvert.ToDecimal(weightStr) > 0M)
+                    if (!string.IsNullOrEmpty(weightStr) && !"0".Equals(weightStr) && Renrafen.CommonUtil.DataConvert.ToDecimal(weightStr) > 0M)
                     {
                         return "";
                     }

@@ -7,7 +7,7 @@ using NetShop.Client.Controller;
 using NetShop.Common;
 using NetShop.Controls;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client
 {

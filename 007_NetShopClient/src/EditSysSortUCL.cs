@@ -7,7 +7,7 @@ using NetShop.Common;
 using NetShop.Controls;
 using System.Data.SqlClient;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 namespace NetShop.Client
 {
     /// <summary>
@@ -132,7 +132,7 @@ namespace NetShop.Client
                     ec["sysSortPath"] = path;
                     // The id comes from the Tag that btnSelect_Click sets together with the
                     // displayed name.
-                    ec["sysSortId"] = CommonUtil.DataConvert.ToInt( this.txtNewSort.Tag);
+                    ec["sysSortId"] = Renrafen.CommonUtil.DataConvert.ToInt( this.txtNewSort.Tag);
                 }
             }
         }

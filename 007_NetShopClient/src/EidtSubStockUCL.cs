@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Client.DTO;
 using NetShop.Common;
@@ -82,7 +82,7 @@ namespace NetShop.Client
             lstCheckFailIds = new List<int>();
             foreach (var ent in lstNewBatchEditInfo)
             {
-                subStock = CommonUtil.DataConvert.ToString(this.cmbSubStock.SelectedValue);
+                subStock = Renrafen.CommonUtil.DataConvert.ToString(this.cmbSubStock.SelectedValue);
                 string message = string.Empty;
                 if (!string.IsNullOrEmpty(message))
                 {

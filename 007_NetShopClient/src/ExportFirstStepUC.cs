@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using NetShop.Client.Controller;
 using NetShop.Common;
 using NetShop.Controls;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client
 {

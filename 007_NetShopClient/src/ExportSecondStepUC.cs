@@ -359,7 +359,7 @@ namespace NetShop.Client
             bool isHaveChildNote = false;
             foreach (DataRowView drv in cmbSourceShopCategory.Items)
             {
-                if (CommonUtil.DataConvert.ToInt(drv["parentId"].ToString()) == currentId)
+                if (Renrafen.CommonUtil.DataConvert.ToInt(drv["parentId"].ToString()) == currentId)
                 {
                     isHaveChildNote = true;
                     break;

@@ -15,7 +15,7 @@ using NetShopEngine;
 using System.Runtime.InteropServices;
 using NetShop.Market;
 using NetShop.Client.Properties;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 
 namespace NetShop.Client

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using DataUtil;
 using NetShop.Common;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client
 {

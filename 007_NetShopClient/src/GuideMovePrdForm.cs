@@ -72,7 +72,7 @@ namespace NetShop.Client
         /// </summary>
         private void ShowOrHideCtl(BaseMovePrdStep stepCtl)
         {
-            if (stepCtl != null&&stepCtl.Tag is int&& CommonUtil.DataConvert.ToInt(stepCtl.Tag)==this.curStepIndex)
+            if (stepCtl != null&&stepCtl.Tag is int&& Renrafen.CommonUtil.DataConvert.ToInt(stepCtl.Tag)==this.curStepIndex)
             {
                 stepCtl.Show();
                 // The size is set on every call, so the Resize handler is what keeps the visible
@@ -97,7 +97,7 @@ namespace NetShop.Client
 
         private void ChangeStepColor(Label lbl)
         {
-            if (lbl != null && lbl.Tag is int && CommonUtil.DataConvert.ToInt(lbl.Tag)==this.curStepIndex)
+            if (lbl != null && lbl.Tag is int && Renrafen.CommonUtil.DataConvert.ToInt(lbl.Tag)==this.curStepIndex)
             {
                 lbl.ForeColor = System.Drawing.Color.Blue;
                 return;
@@ -110,16 +110,16 @@ namespace NetShop.Client
         /// Returns null when no Tag matches the index, e.g. at 5.
         /// </summary>
         private BaseMovePrdStep GetCurStep() {
-            if (CommonUtil.DataConvert.ToInt(step1.Tag) == this.curStepIndex) {
+            if (Renrafen.CommonUtil.DataConvert.ToInt(step1.Tag) == this.curStepIndex) {
                 return step1;
             }
-            else if (CommonUtil.DataConvert.ToInt(step2.Tag) == this.curStepIndex) {
+            else if (Renrafen.CommonUtil.DataConvert.ToInt(step2.Tag) == this.curStepIndex) {
                 return step2;
             }
-            else if (CommonUtil.DataConvert.ToInt(step3.Tag) == this.curStepIndex) {
+            else if (Renrafen.CommonUtil.DataConvert.ToInt(step3.Tag) == this.curStepIndex) {
                 return step3;
             }
-            else if (CommonUtil.DataConvert.ToInt(step4.Tag) == this.curStepIndex) {
+            else if (Renrafen.CommonUtil.DataConvert.ToInt(step4.Tag) == this.curStepIndex) {
                 return step4;
             }
             return null;
@@ -130,16 +130,16 @@ namespace NetShop.Client
         /// </summary>
         private BaseMovePrdStep GetNextStep() { 
             int nextIndex = this.curStepIndex + 1;
-            if (CommonUtil.DataConvert.ToInt(step1.Tag) == nextIndex) {
+            if (Renrafen.CommonUtil.DataConvert.ToInt(step1.Tag) == nextIndex) {
                 return step1;
             }
-            else if (CommonUtil.DataConvert.ToInt(step2.Tag) == nextIndex) {
+            else if (Renrafen.CommonUtil.DataConvert.ToInt(step2.Tag) == nextIndex) {
                 return step2;
             }
-            else if (CommonUtil.DataConvert.ToInt(step3.Tag) == nextIndex) {
+            else if (Renrafen.CommonUtil.DataConvert.ToInt(step3.Tag) == nextIndex) {
                 return step3;
             }
-            else if (CommonUtil.DataConvert.ToInt(step4.Tag) == nextIndex) {
+            else if (Renrafen.CommonUtil.DataConvert.ToInt(step4.Tag) == nextIndex) {
                 return step4;
             }
             return null;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
@@ -255,7 +255,7 @@ namespace NetShop.Client
                     EditDetail(e.RowIndex, 2);
                 }
                 else if (dgv_itemPic.Columns[e.ColumnIndex].Name == "Viewer"
-                    && CommonUtil.DataConvert.ToString(dgv_itemPic[e.ColumnIndex, e.RowIndex].Value) == "查看")
+                    && Renrafen.CommonUtil.DataConvert.ToString(dgv_itemPic[e.ColumnIndex, e.RowIndex].Value) == "查看")
                 {
                     DataGridViewRow dgvIndex = this.dgv_itemPic.Rows[e.RowIndex];
 

@@ -5,7 +5,7 @@ using DataUtil;
 using NetShop.Common;
 using NetShop.OperateUtil;
 using NetShop.Client;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.DTO;
 
 namespace NetShop.Client

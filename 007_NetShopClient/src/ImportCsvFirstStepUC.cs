@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using NetShopEngine;
 using NetShop.Client.Controller;
 using NetShopClientDTO;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.DTO;
 using NetShop.Common;
 using NetShop.Controls;

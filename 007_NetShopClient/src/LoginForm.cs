@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.Controller;
 using NetShop.Common;
 using NetShop.Client.DTO;
@@ -285,39 +285,39 @@ namespace NetShop.Client
         //快速注册
         private void lnkRegist_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string regUrl = CommonUtil.AppConfig.GetConfig("AppConfig", "Login", "Register");
+            string regUrl = Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "Login", "Register");
             CommonMethod.OpenUrlUseDefaultBrowser(regUrl);
         }
 
         //忘记密码
         private void lnkForgetPwd_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string pwdFindUrl = CommonUtil.AppConfig.GetConfig("AppConfig", "Login", "FindPwd");
+            string pwdFindUrl = Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "Login", "FindPwd");
             CommonMethod.OpenUrlUseDefaultBrowser(pwdFindUrl);
         }
 
         private void lnkGotoSite_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string siteUrl = CommonUtil.AppConfig.GetConfig("AppConfig", "Login", "Site");
+            string siteUrl = Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "Login", "Site");
             CommonMethod.OpenUrlUseDefaultBrowser(siteUrl);
         }
 
         private void lblHelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string helpUrl = CommonUtil.AppConfig.GetConfig("AppConfig", "Login", "LoginFail");
+            string helpUrl = Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "Login", "LoginFail");
             CommonMethod.OpenUrlUseDefaultBrowser(helpUrl);
         }
 
         private void lnkHelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string helpUrl = CommonUtil.AppConfig.GetConfig("AppConfig", "Login", "LoginFail");
+            string helpUrl = Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "Login", "LoginFail");
             CommonMethod.OpenUrlUseDefaultBrowser(helpUrl);
         }
 
         private void linkBtnSafe_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             //安全说明
-            string safeUrl = CommonUtil.AppConfig.GetConfig("AppConfig", "Login", "Safe");
+            string safeUrl = Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "Login", "Safe");
             CommonMethod.OpenUrlUseDefaultBrowser(safeUrl);
         }
 

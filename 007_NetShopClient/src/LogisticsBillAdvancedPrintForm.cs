@@ -8,7 +8,7 @@ using NetShop.Client.Controller;
 using NetShop.Client.DTO;
 using DataUtil;
 using System.Data;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Collections;
 using NetShop.Controls;
 using System.Collections.Generic;
@@ -1381,7 +1381,7 @@ namespace NetShop.Client
                 // Table 0 is the template header, read from its first row: background, size, id
                 // and courier. Table 1 holds one row per printable field.
                 if(ds.Tables.Count==0)return;
-                imgPath =CommonUtil.AppConfig.CurrentDomainDirectory + ds.Tables[0].Rows[0]["backgroundImage"].ToString();
+                imgPath =Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + ds.Tables[0].Rows[0]["backgroundImage"].ToString();
                 imgWidth = int.Parse(ds.Tables[0].Rows[0]["width"].ToString());
                 imgHeight = int.Parse(ds.Tables[0].Rows[0]["height"].ToString());
                 tmpId = int.Parse(ds.Tables[0].Rows[0]["id"].ToString());

@@ -1,6 +1,6 @@
 namespace NetShop.Client
 {
-    using CommonUtil;
+    using Renrafen.CommonUtil;
     using DataUtil;
     using NetShop.Client;
     using NetShop.Client.Controller;

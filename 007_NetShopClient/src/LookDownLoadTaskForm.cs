@@ -7,7 +7,7 @@ using NetShop.Common;
 using NetShop.OperateUtil;
 using NetShop.Client.DTO;
 using NetShop.DTO;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.Protocol;
 using NetShop.Client.Controller;
 

@@ -8,7 +8,7 @@ using Renrafen.ApiClient.Service;
 using NetShop.Client.Controller;
 using NetShop.OperateUtil;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 using System.Diagnostics;
 using Microsoft.Win32;
@@ -239,10 +239,10 @@ namespace NetShop.Client
                 // A positive shop id stored under Login/Start opens that shop's on-sale product
                 // node once. The setting is then reset to "0" so later starts do not repeat it.
                 string addSource = this.controller.GetUserConfig("NetShopClient", "Login", "Start", "");
-                if (!string.IsNullOrEmpty(addSource) && CommonUtil.DataConvert.ToInt(addSource) > 0)
+                if (!string.IsNullOrEmpty(addSource) && Renrafen.CommonUtil.DataConvert.ToInt(addSource) > 0)
                 {
                     NodeInfoDTO nodeInfo = new NodeInfoDTO();
-                    nodeInfo.ShopId = CommonUtil.DataConvert.ToInt(addSource);
+                    nodeInfo.ShopId = Renrafen.CommonUtil.DataConvert.ToInt(addSource);
                     nodeInfo.ShopOptType = NodeShopOptTypeEnum.ProductStandState;
                     nodeInfo.ProductState = NodeProductStateEnum.SaleingState;
                     nodeInfo.SysInfo = SysInfoEnum.TaoBaoSysInfo;

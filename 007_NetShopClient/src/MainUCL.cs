@@ -12,7 +12,7 @@ using NetShop.Controls;
 using NetShop.OperateUtil;
 using NetShop.OrderCommon;
 using NetShop.Stock.Client;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 
 namespace NetShop.Client
@@ -815,12 +815,12 @@ namespace NetShop.Client
                 // secId always comes first, taken from the logged-in user's Sequence. The caller's
                 // parameters follow in the dictionary's enumeration order, and a null dictionary
                 // adds none.
-                toUrl = CommonUtil.UrlUtil.AddParmToUrl(toUrl, "secId", LoginOnLine.CurLoginUser.Sequence);
+                toUrl = Renrafen.CommonUtil.UrlUtil.AddParmToUrl(toUrl, "secId", LoginOnLine.CurLoginUser.Sequence);
                 if (dicParameters != null)
                 {
                     foreach (var item in dicParameters)
                     {
-                        toUrl = CommonUtil.UrlUtil.AddParmToUrl(toUrl, item.Key, item.Value);
+                        toUrl = Renrafen.CommonUtil.UrlUtil.AddParmToUrl(toUrl, item.Key, item.Value);
                     }
                 }
 
@@ -842,12 +842,12 @@ namespace NetShop.Client
             try
             {
                 string toUrl = SysConfig.GetSysConfig(sectionGroup, section, configKey);
-                toUrl = CommonUtil.UrlUtil.AddParmToUrl(toUrl, "secId", LoginOnLine.CurLoginUser.Sequence);
+                toUrl = Renrafen.CommonUtil.UrlUtil.AddParmToUrl(toUrl, "secId", LoginOnLine.CurLoginUser.Sequence);
                 if (dicParameters != null)
                 {
                     foreach (var item in dicParameters)
                     {
-                        toUrl = CommonUtil.UrlUtil.AddParmToUrl(toUrl, item.Key, item.Value);
+                        toUrl = Renrafen.CommonUtil.UrlUtil.AddParmToUrl(toUrl, item.Key, item.Value);
                     }
                 }
 
@@ -1397,7 +1397,7 @@ namespace NetShop.Client
             DataUtil.Entity entity = FormUtil.GetShopInforById(nodeInfoDTO.ShopId);
             // The platform is read again from the stored shop record by ShopId. It overrides
             // whatever SysInfo the tree node supplied for this tab.
-            int sysId = CommonUtil.DataConvert.ToInt(entity["sysId"]);
+            int sysId = Renrafen.CommonUtil.DataConvert.ToInt(entity["sysId"]);
             nodeInfoDTO.SysInfo = (SysInfoEnum)sysId;
 
             ShopIndexUC shopIndexUC = new ShopIndexUC();

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Text;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShopEngine;
 using NetShop.Controls;

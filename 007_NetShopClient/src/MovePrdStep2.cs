@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Collections;
 using NetShop.Client.Controller;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using RenrafenCommonUtil.ExceptionAndLog;
 namespace NetShop.Client

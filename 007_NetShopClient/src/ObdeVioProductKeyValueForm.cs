@@ -9,7 +9,7 @@ using System.Text.RegularExpressions;
 using NetShop.Client.DTO;
 using System.Data;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using SelneNo.Domain;
 

@@ -7,7 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
 using NetShop.OperateUtil;

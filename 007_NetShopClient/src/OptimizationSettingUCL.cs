@@ -6,7 +6,7 @@ using NetShopCommon;
 using NetShop.Client.Controller;
 using System.Web;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Controls;
 
 namespace NetShop.Client

@@ -5,7 +5,7 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using NetShop.Client.Controller;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Client.DTO;
 using NetShop.Controls;

@@ -9,7 +9,7 @@ using NetShop.Client.Controller;
 using NetShop.Client.DTO;
 using NetShop.OperateUtil;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 using NetShop.Common;
 

@@ -12,7 +12,7 @@ using NetShop.OperateUtil;
 using NetShopCommon;
 using NetShopEngine;
 using NetShop.Stock.Client;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 
 namespace NetShop.Client

@@ -4,7 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop;
 using NetShop.Common;
 using NetShop.Controls;
@@ -545,7 +545,7 @@ namespace NetShop.Client
                 // are not integer text.
                 if (ds.Tables.Count != 0)
                 {
-                    this.strImagePath = CommonUtil.AppConfig.CurrentDomainDirectory + ds.Tables[0].Rows[0]["backgroundImage"].ToString();//模板图片
+                    this.strImagePath = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + ds.Tables[0].Rows[0]["backgroundImage"].ToString();//模板图片
                     this.imgWidth = int.Parse(ds.Tables[0].Rows[0]["width"].ToString());
                     this.imgHeight = int.Parse(ds.Tables[0].Rows[0]["height"].ToString());
                     this.tmpId = int.Parse(ds.Tables[0].Rows[0]["id"].ToString());
@@ -1155,7 +1155,7 @@ namespace NetShop.Client
                     delegate(LogisticsTemplateDTO dto1) { return dto1.LogisticsId == DataConvert.ToInt(this.cobTmpList.SelectedValue); });
                 if (dto != null)
                 {
-                    strImagePath = CommonUtil.AppConfig.CurrentDomainDirectory + dto.BackgroundImg;
+                    strImagePath = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + dto.BackgroundImg;
                     imgWidth = dto.Pwidth;
                     imgHeight = dto.PHeight;
                     marginLeft = dto.MarginLeft;

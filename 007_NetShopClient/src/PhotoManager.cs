@@ -8,7 +8,7 @@ using System.IO;
 using System.Drawing;
 using System.Drawing.Imaging;
 using NetShop.LocalDTO;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Common;
 
 
@@ -234,7 +234,7 @@ namespace NetShop.Client
             catch (Exception ex)
             {
                 // A compression failure is only logged, and the picture is still added.
-                CommonUtil.Log.WriteLog(ex);
+                Renrafen.CommonUtil.Log.WriteLog(ex);
             }
             return fullPath;
         }

@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 using Newtonsoft.Json;
 using NetShopEngine;
 
-using CommonUtil;
+using Renrafen.CommonUtil;
 using IfacesEnumsStructsClasses;
 using csExWB;
 using NetShop.Client.Product.Bll;

@@ -3,7 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using NetShop.Client.Controller;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client
 {

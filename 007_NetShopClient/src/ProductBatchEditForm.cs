@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using NetShop.OperateUtil;
 using DataUtil;
 using NetShop.Controls;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using ExpandableGridView;
 using System.Web;
 using NetShopEngine;

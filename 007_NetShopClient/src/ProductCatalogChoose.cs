@@ -6,7 +6,7 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShopEngine;
 

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 using DataUtil;
 
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
@@ -419,8 +419,8 @@ namespace NetShop.Client
         /// </summary>
         private void lblHelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string url = CommonUtil.AppConfig.GetConfig("AppConfig", "FormBrowser", "CannotFindTpl");
-            url = CommonUtil.UrlUtil.AddParmToUrl(url, "secId", LoginOnLine.CurLoginUser.Sequence);
+            string url = Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "FormBrowser", "CannotFindTpl");
+            url = Renrafen.CommonUtil.UrlUtil.AddParmToUrl(url, "secId", LoginOnLine.CurLoginUser.Sequence);
 
             Control topParent = GetTopParentControl(lblHelp);
             // Inside the main form the page opens in an application tab. Otherwise the system

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using NetShop.Client.Controller;
 using NetShop.Controls;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 
 namespace NetShop.Client

@@ -11,7 +11,7 @@ using NetShop.Client.DTO;
 using NetShop.Client.Service;
 using RENRAFEN.ApiClient.Util.Log;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client
 {

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.Controls;
@@ -1041,7 +1041,7 @@ namespace NetShop.Client
             foreach (DataRow row in properties.Rows)
             {
                 ProductProItem item = new ProductProItem();
-                item.PropertyId = CommonUtil.DataConvert.ToInt(row["propertyId"]);
+                item.PropertyId = Renrafen.CommonUtil.DataConvert.ToInt(row["propertyId"]);
                 item.Name = row["name"].ToString();
                 item.Value = row["value"].ToString();
                 list.Add(item);
@@ -1055,11 +1055,11 @@ namespace NetShop.Client
             {
                 item1 = new ProductSellProItem();
                 item1.SellProInfos = row["sellProInfos"].ToString();
-                item1.Price = CommonUtil.DataConvert.ToDecimal(row["price"]);
-                item1.Nums = CommonUtil.DataConvert.ToInt(row["nums"]);
+                item1.Price = Renrafen.CommonUtil.DataConvert.ToDecimal(row["price"]);
+                item1.Nums = Renrafen.CommonUtil.DataConvert.ToInt(row["nums"]);
                 item1.Code = row["code"].ToString();
                 item1.Remark = row["remark"].ToString();
-                item1.SkuOnlineKey = CommonUtil.DataConvert.ToString(row["skuOnlineKey"]);
+                item1.SkuOnlineKey = Renrafen.CommonUtil.DataConvert.ToString(row["skuOnlineKey"]);
 
                 lstPrdSellProItem.Add(item1);
             }
@@ -1097,7 +1097,7 @@ namespace NetShop.Client
             foreach (DataRow row in properties.Rows)
             {
                 ProductProItem item = new ProductProItem();
-                item.PropertyId = CommonUtil.DataConvert.ToInt(row["propertyId"]);
+                item.PropertyId = Renrafen.CommonUtil.DataConvert.ToInt(row["propertyId"]);
                 item.Name = row["name"].ToString();
                 item.Value = row["value"].ToString();
                 if (row["aliasName"] != null && !string.IsNullOrEmpty(row["aliasName"].ToString()))
@@ -1117,7 +1117,7 @@ namespace NetShop.Client
             {
                 ProductProItem item = new ProductProItem();
                 item.Name = row["customPropertyName"].ToString();
-                if (!string.IsNullOrEmpty(CommonUtil.DataConvert.ToString(row["customPropertyAliasName"])))
+                if (!string.IsNullOrEmpty(Renrafen.CommonUtil.DataConvert.ToString(row["customPropertyAliasName"])))
                 {
                     item.Value = row["customPropertyAliasName"].ToString();
                 }
@@ -1137,8 +1137,8 @@ namespace NetShop.Client
             {
                 item1 = new ProductSellProItem();
                 item1.SellProInfos = row["sellProInfos"].ToString();
-                item1.Price = CommonUtil.DataConvert.ToDecimal(row["price"]);
-                item1.Nums = CommonUtil.DataConvert.ToInt(row["nums"]);
+                item1.Price = Renrafen.CommonUtil.DataConvert.ToDecimal(row["price"]);
+                item1.Nums = Renrafen.CommonUtil.DataConvert.ToInt(row["nums"]);
                 item1.Code = row["code"].ToString();
                 item1.Remark = row["remark"].ToString();
                 item1.SaleAttr = row["saleAttr"].ToString();

@@ -10,7 +10,7 @@ using DataUtil;
 using NetShop.Client.DTO;
 using NetShop.OperateUtil;
 using NetShop.Client.Controller;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Collections;
 using NetShopEngine;
 
@@ -649,7 +649,7 @@ namespace NetShop.Client
                 item.Text = row["columnHeaderText"].ToString();
                 item.Name = row["columnName"].ToString();
                 // Columns marked mustShow cannot be switched off from the chooser.
-                if (CommonUtil.DataConvert.ToBoolean(row["mustShow"]))
+                if (Renrafen.CommonUtil.DataConvert.ToBoolean(row["mustShow"]))
                 {
                     item.Enabled = false;
                 }
@@ -659,7 +659,7 @@ namespace NetShop.Client
                     // has to equal the designer HeaderText exactly.
                     if (item.Text == col.HeaderText)
                     {
-                        col.Visible = CommonUtil.DataConvert.ToBoolean(row["visible"]);
+                        col.Visible = Renrafen.CommonUtil.DataConvert.ToBoolean(row["visible"]);
                     }
                 }
                 item.Click += new EventHandler(tsItemOrder_Click);
@@ -680,7 +680,7 @@ namespace NetShop.Client
             {
                 if (row["columnHeaderText"].ToString() == item.Text)
                 {
-                    row["visible"] = CommonUtil.DataConvert.ToBoolean(item.Checked);
+                    row["visible"] = Renrafen.CommonUtil.DataConvert.ToBoolean(item.Checked);
                 }
             }
 
@@ -903,7 +903,7 @@ namespace NetShop.Client
             // two rows share an id, the later one is kept.
             foreach (DataGridViewRow row in this.dgvPrd.SelectedRows)
             {
-                prdId = CommonUtil.DataConvert.ToInt(row.Cells["id"].Value);
+                prdId = Renrafen.CommonUtil.DataConvert.ToInt(row.Cells["id"].Value);
                 dictSelectRows[prdId] = row;
             }
 
@@ -1454,7 +1454,7 @@ namespace NetShop.Client
                     productCopyInfoDTO = new ProductCopyInfoDTO();
                     productCopyInfoDTO.isTmp = false;
                     productCopyInfoDTO.FromShopId = this.nodeInfoDTO.ShopId;
-                    productCopyInfoDTO.SpItemId = CommonUtil.DataConvert.ToInt(row.Cells["id"].Value);
+                    productCopyInfoDTO.SpItemId = Renrafen.CommonUtil.DataConvert.ToInt(row.Cells["id"].Value);
                     productCopyInfoDTOList.Add(productCopyInfoDTO);
                    
                 }
@@ -1474,7 +1474,7 @@ namespace NetShop.Client
                 {
                     return;
                 }
-                int failuresCount = CommonUtil.DataConvert.ToInt(result.ResultList[0]);
+                int failuresCount = Renrafen.CommonUtil.DataConvert.ToInt(result.ResultList[0]);
                 if (failuresCount > 0)
                 {
                     MessageBox.Show("共有" + failuresCount + "个商品另存为模板失败");
@@ -1559,7 +1559,7 @@ namespace NetShop.Client
                 {
                     return;
                 }
-                int failuresCount = CommonUtil.DataConvert.ToInt(result.ResultList[0]);
+                int failuresCount = Renrafen.CommonUtil.DataConvert.ToInt(result.ResultList[0]);
                 if (failuresCount > 0)
                 {
                     MessageBox.Show("共有" + failuresCount + "个商品粘贴失败");
@@ -1606,7 +1606,7 @@ namespace NetShop.Client
                         downloadTaskDetailDto = new DownloadTaskDetailDTO();
                         downloadTaskDetailDto.DetailUrl = this.dgvPrd.SelectedRows[i].Cells["detailUrl"].Value.ToString();
                         downloadTaskDetailDto.DataName = this.dgvPrd.SelectedRows[i].Cells["name"].Value.ToString();
-                        downloadTaskDetailDto.SpItemId = CommonUtil.DataConvert.ToInt(this.dgvPrd.SelectedRows[i].Cells["id"].Value.ToString());
+                        downloadTaskDetailDto.SpItemId = Renrafen.CommonUtil.DataConvert.ToInt(this.dgvPrd.SelectedRows[i].Cells["id"].Value.ToString());
                         // The remark carries "重新下载|" plus the product id of the row being
                         // re-downloaded.
                         downloadTaskDetailDto.Remark = "重新下载|" + this.dgvPrd.SelectedRows[i].Cells["id"].Value.ToString().Trim();
@@ -1645,7 +1645,7 @@ namespace NetShop.Client
                 {
                     // Only the first selected row is opened. ChangeDisplayMenu disables this item
                     // when more than one row is selected.
-                    string url = CommonUtil.DataConvert.ToString(this.dgvPrd.SelectedRows[0].Cells["showUrl"].Value);
+                    string url = Renrafen.CommonUtil.DataConvert.ToString(this.dgvPrd.SelectedRows[0].Cells["showUrl"].Value);
                     MainUCL mainUCL = MainUCL.GetMainUCL();
                     mainUCL.CreateNewTabOfWebBrowser(url);
                 }
@@ -1674,7 +1674,7 @@ namespace NetShop.Client
                 if (this.dgvPrd.SelectedRows.Count > 0)
                 {
                     // As with viewing, only the first selected row's address is copied.
-                    string productUrl = CommonUtil.DataConvert.ToString(this.dgvPrd.SelectedRows[0].Cells["showUrl"].Value);
+                    string productUrl = Renrafen.CommonUtil.DataConvert.ToString(this.dgvPrd.SelectedRows[0].Cells["showUrl"].Value);
 
                     Clipboard.SetDataObject(productUrl);
                 }
@@ -1705,7 +1705,7 @@ namespace NetShop.Client
          
                 for (int i = 0; i < this.dgvPrd.SelectedRows.Count; i++)
                 {
-                    ids.Add(CommonUtil.DataConvert.ToInt(this.dgvPrd.SelectedRows[i].Cells["id"].Value));
+                    ids.Add(Renrafen.CommonUtil.DataConvert.ToInt(this.dgvPrd.SelectedRows[i].Cells["id"].Value));
                 }
            
                 this.productListController.ExcCode = "RecItemList";
@@ -1721,7 +1721,7 @@ namespace NetShop.Client
                 {
                     return;
                 }
-                int failuresCount = CommonUtil.DataConvert.ToInt(result.ResultList[0]);
+                int failuresCount = Renrafen.CommonUtil.DataConvert.ToInt(result.ResultList[0]);
                 if (failuresCount > 0)
                 {
                     MessageBox.Show("共有" + failuresCount + "个商品删除失败", "失败提示",
@@ -1825,15 +1825,15 @@ namespace NetShop.Client
             string operateTypesStr = string.Empty;
             foreach (DataGridViewRow dr in this.dgvPrd.Rows)
             {
-                itemId = CommonUtil.DataConvert.ToInt(dr.Cells["id"].Value);
+                itemId = Renrafen.CommonUtil.DataConvert.ToInt(dr.Cells["id"].Value);
                 if (dictEditPrdInfo.ContainsKey(itemId))
                 {
                     prdInfo = dictEditPrdInfo[itemId];
                     dr.Cells["kcItemId"].Value = prdInfo.GetString("kcItemId").Trim();
                     dr.Cells["showUrl"].Value = prdInfo.GetString("showUrl").Trim();
                     dr.Cells["name"].Value = prdInfo.GetString("name").Trim();
-                    dr.Cells["price"].Value = CommonUtil.DataConvert.ToDecimal(prdInfo["price"]);
-                    dr.Cells["nums"].Value = CommonUtil.DataConvert.ToDecimal(prdInfo["nums"]);
+                    dr.Cells["price"].Value = Renrafen.CommonUtil.DataConvert.ToDecimal(prdInfo["price"]);
+                    dr.Cells["nums"].Value = Renrafen.CommonUtil.DataConvert.ToDecimal(prdInfo["nums"]);
                     dr.Cells["shopSortNames"].Value = prdInfo.GetString("shopSortNames").Trim();
                     dr.Cells["code"].Value = prdInfo.GetString("code").Trim();
                     var time = prdInfo.GetDate("modifyDate");
@@ -1854,15 +1854,15 @@ namespace NetShop.Client
                     //如果是买家承担，运费不变，否则设为0
                     if (shipWayName.IndexOf("买家承担")>=0)
                     {
-                        dr.Cells["shipSlow"].Value = CommonUtil.DataConvert.ToDecimal(prdInfo["shipSlow"]);
-                        dr.Cells["shipFast"].Value = CommonUtil.DataConvert.ToDecimal(prdInfo["shipFast"]);
-                        dr.Cells["shipEMS"].Value = CommonUtil.DataConvert.ToDecimal(prdInfo["shipEMS"]);
+                        dr.Cells["shipSlow"].Value = Renrafen.CommonUtil.DataConvert.ToDecimal(prdInfo["shipSlow"]);
+                        dr.Cells["shipFast"].Value = Renrafen.CommonUtil.DataConvert.ToDecimal(prdInfo["shipFast"]);
+                        dr.Cells["shipEMS"].Value = Renrafen.CommonUtil.DataConvert.ToDecimal(prdInfo["shipEMS"]);
                     }
                     else
                     {
-                        dr.Cells["shipSlow"].Value = CommonUtil.DataConvert.ToDecimal(0.0);
-                        dr.Cells["shipFast"].Value = CommonUtil.DataConvert.ToDecimal(0.0);
-                        dr.Cells["shipEMS"].Value = CommonUtil.DataConvert.ToDecimal(0.0);
+                        dr.Cells["shipSlow"].Value = Renrafen.CommonUtil.DataConvert.ToDecimal(0.0);
+                        dr.Cells["shipFast"].Value = Renrafen.CommonUtil.DataConvert.ToDecimal(0.0);
+                        dr.Cells["shipEMS"].Value = Renrafen.CommonUtil.DataConvert.ToDecimal(0.0);
                     }
                     dr.Cells["provinceName"].Value = prdInfo.GetString("provinceName").Trim();
                     dr.Cells["cityName"].Value = prdInfo.GetString("cityName").Trim();
@@ -2044,7 +2044,7 @@ namespace NetShop.Client
             }
             // After failures the rows stay in place. After full success the selected rows are
             // removed locally, without reloading.
-            int failuresCount = CommonUtil.DataConvert.ToInt(result.ResultList[0]);
+            int failuresCount = Renrafen.CommonUtil.DataConvert.ToInt(result.ResultList[0]);
             if (failuresCount > 0)
             {
                 MessageBox.Show("共有" + failuresCount + "个商品删除失败", "失败提示",
@@ -2199,7 +2199,7 @@ namespace NetShop.Client
                 {
                     return;
                 }
-                int failuresCount = CommonUtil.DataConvert.ToInt(result.ResultList[0]);
+                int failuresCount = Renrafen.CommonUtil.DataConvert.ToInt(result.ResultList[0]);
                 if (failuresCount > 0)
                 {
                     string title = null;
@@ -2635,7 +2635,7 @@ namespace NetShop.Client
 
                 if (this.dgvPrd.Rows[i].Selected)
                 {
-                    productId = CommonUtil.DataConvert.ToInt(this.dgvPrd.Rows[i].Cells["id"].Value);
+                    productId = Renrafen.CommonUtil.DataConvert.ToInt(this.dgvPrd.Rows[i].Cells["id"].Value);
                     lstPrdIds.Add(productId);
                 }
 
@@ -2665,7 +2665,7 @@ namespace NetShop.Client
             // selected row.
             foreach (DataGridViewRow row in this.dgvPrd.SelectedRows)
             {
-                productId = CommonUtil.DataConvert.ToInt(row.Cells["id"].Value);
+                productId = Renrafen.CommonUtil.DataConvert.ToInt(row.Cells["id"].Value);
                 itemState = row.Cells["state"].Value.ToString();
                 if (!itemIds.ContainsKey(productId))
                 {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using NetShop.Common;
 using DataUtil;
 using System.Collections;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 using NetShop.Client.Controller;
 

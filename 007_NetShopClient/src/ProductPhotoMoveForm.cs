@@ -9,7 +9,7 @@ using NetShop.Client.Controller;
 using NetShop.Controls;
 using NetShop.OperateUtil;
 using NetShop.Common;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client;
 
 namespace NetShop.Client

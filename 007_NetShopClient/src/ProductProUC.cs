@@ -5,7 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Common;
 using NetShop.Controls;
@@ -1019,8 +1019,8 @@ namespace NetShop.Client
         }
         private void btn_Search_Click(object sender, EventArgs e)
         {
-            SearchProductOfTmallForm form = new SearchProductOfTmallForm(CommonUtil.DataConvert.ToInt(this.cobSort.SelectedValue),ShopId);
-            form.InitSort(CommonUtil.DataConvert.ToInt(this.cobSort.SelectedValue));
+            SearchProductOfTmallForm form = new SearchProductOfTmallForm(Renrafen.CommonUtil.DataConvert.ToInt(this.cobSort.SelectedValue),ShopId);
+            form.InitSort(Renrafen.CommonUtil.DataConvert.ToInt(this.cobSort.SelectedValue));
             DialogResult dr=form.ShowDialog();
             // Proceeds only on OK with both a category and a product code chosen.
             if (dr==DialogResult.OK&&form.sortId!=0&&!string.IsNullOrEmpty(form.productNum))

@@ -9,7 +9,7 @@ using NetShopEngine;
 using NetShop.OperateUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Common;
 

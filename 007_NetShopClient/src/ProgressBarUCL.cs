@@ -509,7 +509,7 @@ namespace NetShop.Client{
         /// </summary>
         public void CheckProduct()
         {
-            type = CommonUtil.DataConvert.ToInt(Tag);
+            type = Renrafen.CommonUtil.DataConvert.ToInt(Tag);
             CheckPrd(type,false, checkType, PublicList, PublicListDTO);
             // Raised after both starting and stopping, using the CheckType of the last report
             // received.

@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
 using NetShop.OperateUtil;
@@ -347,8 +347,8 @@ namespace NetShop.Client
             this.cmbShop.SelectedIndexChanged -= new EventHandler(cmbShop_SelectedIndexChanged);
 
             IList<Entity> listEntity = null;
-            IList<CommonUtil.Bean> listBean = null;
-            IList<CommonUtil.Bean> beanComm = new List<CommonUtil.Bean>();
+            IList<Renrafen.CommonUtil.Bean> listBean = null;
+            IList<Renrafen.CommonUtil.Bean> beanComm = new List<Renrafen.CommonUtil.Bean>();
 
             String displayMember = null;
             String valueMember = null;

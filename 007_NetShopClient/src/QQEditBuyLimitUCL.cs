@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using NetShop.Common;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Controls;
 using DataUtil;
 

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using NetShop.Common;
 using NetShop.Controls;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopSynchBusiness;
 
 namespace NetShop.Client

@@ -1,6 +1,6 @@
 namespace NetShop.Client
 {
-    using CommonUtil;
+    using Renrafen.CommonUtil;
     using DataUtil;
     using NetShop.Common;
     using NetShop.Controls;

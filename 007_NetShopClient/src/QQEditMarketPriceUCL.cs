@@ -40,13 +40,13 @@ namespace NetShop.Client
             }
             foreach (EntityCustom batchEditInfo in lstNewBatchEditInfo)
             {
-                decimal memPrice = CommonUtil.DataConvert.ToDecimal((Convert.ToDouble(batchEditInfo.GetString("marketPrice"))/100).ToString("N2"));//老的分
+                decimal memPrice = Renrafen.CommonUtil.DataConvert.ToDecimal((Convert.ToDouble(batchEditInfo.GetString("marketPrice"))/100).ToString("N2"));//老的分
                 if (rdoNewPrice.Checked)
                 {                                                            
                     price = this.txtNewPrice.Text.Trim();
                     if (string.IsNullOrEmpty(price))
-                        price = CommonUtil.DataConvert.ToDecimal(0).ToString();
-                    result = checkProduct.CheckMarketprice(CommonUtil.DataConvert.ToInt(CommonUtil.DataConvert.ToDecimal(price) * 100));
+                        price = Renrafen.CommonUtil.DataConvert.ToDecimal(0).ToString();
+                    result = checkProduct.CheckMarketprice(Renrafen.CommonUtil.DataConvert.ToInt(Renrafen.CommonUtil.DataConvert.ToDecimal(price) * 100));
                 }
                 else if (this.rdoExpressions.Checked && this.cbxSign.SelectedIndex >= 0)
                 {
@@ -89,7 +89,7 @@ namespace NetShop.Client
                                 }
                                 else//除法
                                 {
-                                    double rightTerm = CommonUtil.DataConvert.ToDouble(memPrice) / CommonUtil.DataConvert.ToDouble(operand);
+                                    double rightTerm = Renrafen.CommonUtil.DataConvert.ToDouble(memPrice) / Renrafen.CommonUtil.DataConvert.ToDouble(operand);
                                     price = string.Format(formatter, rightTerm);
                                 }
                             }
@@ -119,12 +119,12 @@ namespace NetShop.Client
                             }
                             else
                             {
-                                double rightTerm = CommonUtil.DataConvert.ToDouble(memPrice) / CommonUtil.DataConvert.ToDouble(operand);
+                                double rightTerm = Renrafen.CommonUtil.DataConvert.ToDouble(memPrice) / Renrafen.CommonUtil.DataConvert.ToDouble(operand);
                                 price = string.Format(formatter, rightTerm);
                             }
                         }
                     }
-                    result = checkProduct.CheckMarketprice(CommonUtil.DataConvert.ToInt(CommonUtil.DataConvert.ToDecimal(price) * 100));
+                    result = checkProduct.CheckMarketprice(Renrafen.CommonUtil.DataConvert.ToInt(Renrafen.CommonUtil.DataConvert.ToDecimal(price) * 100));
                 }
                 else
                 {
@@ -139,7 +139,7 @@ namespace NetShop.Client
                 }
                 else
                 {
-                    batchEditInfo["marketPrice"] = CommonUtil.DataConvert.ToInt(CommonUtil.DataConvert.ToDecimal(price) * 100);
+                    batchEditInfo["marketPrice"] = Renrafen.CommonUtil.DataConvert.ToInt(Renrafen.CommonUtil.DataConvert.ToDecimal(price) * 100);
                 }
             }
         }

@@ -6,7 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 
 using NetShop.Client.Controller;

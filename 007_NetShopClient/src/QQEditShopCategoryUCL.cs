@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using NetShop.Controls;
 using NetShop.Client.Controller;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Common;
 using DataUtil;
 

@@ -1,4 +1,4 @@
-using CommonUtil;
+using Renrafen.CommonUtil;
 namespace NetShop.Client
 {
     partial class QQEditStockSaleStateUCL

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using NetShop.Client.DTO;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 using NetShop.Common;
 namespace NetShop.Client

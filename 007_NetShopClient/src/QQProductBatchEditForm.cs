@@ -6,7 +6,7 @@ using NetShop.Client.Controller;
 using DataUtil;
 using NetShop.OperateUtil;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client
 {

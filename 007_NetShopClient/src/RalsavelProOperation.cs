@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client
 {

@@ -4,7 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using NetShopClientPresenter;
 using NetShop.Client.Controller;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Common;
 using DataUtil;
 using NetShop.Controls;

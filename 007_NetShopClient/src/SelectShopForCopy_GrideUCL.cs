@@ -157,7 +157,7 @@ namespace NetShop.Client
                         chk = item as MyCheckBox;
                         if (chk != null && chk.Checked)
                         {
-                            dic.Add(CommonUtil.DataConvert.ToInt(chk.Tag), chk.Text);
+                            dic.Add(Renrafen.CommonUtil.DataConvert.ToInt(chk.Tag), chk.Text);
                         }
                     }
                 }

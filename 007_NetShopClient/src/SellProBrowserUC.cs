@@ -365,13 +365,13 @@ namespace NetShop.Client
                 bool isPicFile = System.Text.RegularExpressions.Regex.IsMatch(val, @"[a-zA-Z]\:\\.*");
                 // When the value looks like a path but is not an image, isPicFile stays true and
                 // picFile stays "", so name and value are stored as empty strings.
-                if (isPicFile && CommonUtil.FileUtil.IsImage(val))
+                if (isPicFile && Renrafen.CommonUtil.FileUtil.IsImage(val))
                 {
-                    string oldPath = CommonUtil.AppConfig.CurrentDomainDirectory;
+                    string oldPath = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory;
                     string newPath = @"pic\" + DateTime.Today.ToString("yyyy") +
                         "\\" + DateTime.Today.ToString("MM") + "\\" + DateTime.Today.ToString("dd") + "\\";
-                    CommonUtil.FileUtil.CreatDir(oldPath + newPath);
-                    newPath = newPath + CommonUtil.FileUtil.GetNewFileName() + "." + CommonUtil.FileUtil.GetFileExt(val);
+                    Renrafen.CommonUtil.FileUtil.CreatDir(oldPath + newPath);
+                    newPath = newPath + Renrafen.CommonUtil.FileUtil.GetNewFileName() + "." + Renrafen.CommonUtil.FileUtil.GetFileExt(val);
                     string newFile = oldPath + newPath;
                     picFile = newPath;
                     File.Copy(val, newFile);
@@ -486,7 +486,7 @@ namespace NetShop.Client
                         dic[i.Name].Add(i.Value + "|" + i.picFile);
                     }
                 }
-                string oldPath = CommonUtil.AppConfig.CurrentDomainDirectory;
+                string oldPath = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory;
                 //dic 变成只有 key为name,value为（value|picfile）的对象
                 List<ProductProItem> newlist = new List<ProductProItem>();
                 foreach (KeyValuePair<string, List<string>> item in dic)
@@ -826,10 +826,10 @@ namespace NetShop.Client
                         {
                             string realValue = "";
                             bool isPic = System.Text.RegularExpressions.Regex.IsMatch(HttpUtility.UrlDecode(ppItem.picFile), @"[a-zA-Z]\:\\.*");
-                            if (isPic && CommonUtil.FileUtil.IsImage(HttpUtility.UrlDecode(ppItem.picFile)))
+                            if (isPic && Renrafen.CommonUtil.FileUtil.IsImage(HttpUtility.UrlDecode(ppItem.picFile)))
                             {
                                 string sysPath;
-                                sysPath = CommonUtil.AppConfig.CurrentDomainDirectory;
+                                sysPath = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory;
                                 // A picture outside the application directory is passed to
                                 // TransPicture. One already under it is stored relative to it,
                                 // with the directory and the following backslash removed.
@@ -906,7 +906,7 @@ namespace NetShop.Client
                                 // A 'c' part is turned into a number by adding 752 to the digits
                                 // after the 'c', then compared as text with valueId. For example,
                                 // "c3" gives 755 and matches only when valueId is "755".
-                                int id = 752 + CommonUtil.DataConvert.ToInt(temp[nameIndex].Substring(temp[nameIndex].IndexOf('c') + 1));
+                                int id = 752 + Renrafen.CommonUtil.DataConvert.ToInt(temp[nameIndex].Substring(temp[nameIndex].IndexOf('c') + 1));
                                 return id.ToString() == valueId;
                             }
                             return false;
@@ -1113,13 +1113,13 @@ namespace NetShop.Client
                 // pic\yyyy\MM\dd\ and stored relative, and a non-image path stores empty name and
                 // value.
                 bool isPicFile = System.Text.RegularExpressions.Regex.IsMatch(val, @"[a-zA-Z]\:\\.*");
-                if (isPicFile && CommonUtil.FileUtil.IsImage(val))
+                if (isPicFile && Renrafen.CommonUtil.FileUtil.IsImage(val))
                 {
-                    string oldPath = CommonUtil.AppConfig.CurrentDomainDirectory;
+                    string oldPath = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory;
                     string newPath = @"pic\" + DateTime.Today.ToString("yyyy") +
                         "\\" + DateTime.Today.ToString("MM") + "\\" + DateTime.Today.ToString("dd") + "\\";
-                    CommonUtil.FileUtil.CreatDir(oldPath + newPath);
-                    newPath = newPath + CommonUtil.FileUtil.GetNewFileName() + "." + CommonUtil.FileUtil.GetFileExt(val);
+                    Renrafen.CommonUtil.FileUtil.CreatDir(oldPath + newPath);
+                    newPath = newPath + Renrafen.CommonUtil.FileUtil.GetNewFileName() + "." + Renrafen.CommonUtil.FileUtil.GetFileExt(val);
                     string newFile = oldPath + newPath;
                     picFile = newPath;
                     File.Copy(val, newFile);
@@ -1140,7 +1140,7 @@ namespace NetShop.Client
             // sell values are rewritten. The row for itemId must exist, because its result is used
             // without a null check.
             DataUtil.Entity spItemEnt = new DataUtil.Entity("sp_item").FindByKey(itemId);
-            if (CommonUtil.DataConvert.ToInt(spItemEnt["isRalsavelNewStock"]) == 0)
+            if (Renrafen.CommonUtil.DataConvert.ToInt(spItemEnt["isRalsavelNewStock"]) == 0)
             {
                 spItemEnt["isRalsavelNewStock"] = 1;
                 spItemEnt.UpdateByKey();
@@ -1432,9 +1432,9 @@ namespace NetShop.Client
 
             foreach (DataRow dr in ddt)
             {
-                pId = CommonUtil.DataConvert.ToInt(dr["id"]);
+                pId = Renrafen.CommonUtil.DataConvert.ToInt(dr["id"]);
                 pName = dr["name"].ToString();
-                allowNull = CommonUtil.DataConvert.ToBoolean(dr["allowNull"]);
+                allowNull = Renrafen.CommonUtil.DataConvert.ToBoolean(dr["allowNull"]);
                 isKeyProp = true;
                 drArrPP = dt.Select("propertyId=" + pId, "name asc");
 
@@ -1453,7 +1453,7 @@ namespace NetShop.Client
                     textBoxCss = "class='textBox notAllowNull'";
                 }
                 sb.Append("<tr class='childProp");
-                valueType = CommonUtil.DataConvert.ToInt(dr["valueType"]);
+                valueType = Renrafen.CommonUtil.DataConvert.ToInt(dr["valueType"]);
                 // Checkbox groups get the chkBoxGroup class on the row. Each checkbox id is
                 // prop_{pId}_{value}, so labels can point to it.
                 if (valueType == (int)ValuePattern.CheckBox) sb.Append(" chkBoxGroup");

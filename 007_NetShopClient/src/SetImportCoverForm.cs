@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 using NetShop.OperateUtil;
 

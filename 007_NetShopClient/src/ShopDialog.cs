@@ -4,7 +4,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using MarketplaceWebService;
 using MarketplaceWebService.Model;
@@ -638,7 +638,7 @@ namespace NetShop.Client
                         error = "输入的卖家编号有误";
                     else
                     {
-                        CommonUtil.Log.WriteLog(ex.Message);
+                        Renrafen.CommonUtil.Log.WriteLog(ex.Message);
                         result = true;
                     }
                 }

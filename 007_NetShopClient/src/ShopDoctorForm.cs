@@ -13,7 +13,7 @@ using NetShop.Client.Controller;
 using NetShop.OperateUtil;
 using Timer = System.Timers.Timer;
 using csExWB;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 using NetShop.Client.DTO;
 

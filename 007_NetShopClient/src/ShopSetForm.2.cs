@@ -25,7 +25,7 @@ namespace NetShop.Client
                   string visitor_nick, string ralsavelToken,string ralsavelUserName)
         {
             lblInfo.ForeColor = Color.Brown;
-            int sysShopTypeId = CommonUtil.DataConvert.ToInt(cobtShopType.SelectedValue);
+            int sysShopTypeId = Renrafen.CommonUtil.DataConvert.ToInt(cobtShopType.SelectedValue);
 
             // count is the number of shops already stored for the selected platform. When it is
             // zero, the duplicate-name and duplicate-account queries are skipped entirely.
@@ -183,8 +183,8 @@ namespace NetShop.Client
                     string shopNum = txtSellerNum.Text.Trim();
                     // The key and secret are encrypted before being passed to CheckAmazon, which
                     // places them into the shop entity used to build the token.
-                    string txtAWSkey = CommonUtil.RijndaelCrypt.EncryptTo(this.txtAWSkey.Text.Trim());
-                    string txtAWSerct = CommonUtil.RijndaelCrypt.EncryptTo(this.txtAWSerct.Text.Trim());
+                    string txtAWSkey = Renrafen.CommonUtil.RijndaelCrypt.EncryptTo(this.txtAWSkey.Text.Trim());
+                    string txtAWSerct = Renrafen.CommonUtil.RijndaelCrypt.EncryptTo(this.txtAWSerct.Text.Trim());
                     string error = string.Empty;
                     bool isRight = CheckAmazon(shopNum, txtAWSkey, txtAWSerct, ref error);
                     if (!isRight)
@@ -439,7 +439,7 @@ namespace NetShop.Client
         private void myLinkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             MainUCL mainUCL = MainUCL.GetMainUCL();
-            string url = CommonUtil.AppConfig.GetConfig("AppConfig", "FormBrowser", "TaoBaoApi");
+            string url = Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "FormBrowser", "TaoBaoApi");
             mainUCL.CreateNewTabOfWebBrowser(url);
         }
 
@@ -449,7 +449,7 @@ namespace NetShop.Client
             string url = OperateUtil.SysConfig.GetSysConfig("AppConfig", "FormBrowser", "HowToShopNum");
             // The logged-in user's Sequence is appended as the secId query parameter before the
             // page opens in the default browser.
-            url = CommonUtil.UrlUtil.AddParmToUrl(url, "secId",OperateUtil.LoginOnLine.CurLoginUser.Sequence);
+            url = Renrafen.CommonUtil.UrlUtil.AddParmToUrl(url, "secId",OperateUtil.LoginOnLine.CurLoginUser.Sequence);
             Common.CommonMethod.OpenUrlUseDefaultBrowser(url);
         }
 
@@ -465,7 +465,7 @@ namespace NetShop.Client
         {
             try
             {
-                int sysShopTypeId = CommonUtil.DataConvert.ToInt(cobtShopType.SelectedValue);
+                int sysShopTypeId = Renrafen.CommonUtil.DataConvert.ToInt(cobtShopType.SelectedValue);
                 NetShopEngine.SysInfoEnum sysInfo = NetShopEngine.SysInfoGetter.GetSysInfo(sysShopTypeId);
                 switch (sysInfo)
                 {
@@ -587,7 +587,7 @@ namespace NetShop.Client
             foreach (DataRow row in drs)
             {
                 newNode = new MyStateTreeNode();
-                id = CommonUtil.DataConvert.ToInt(row["id"]);
+                id = Renrafen.CommonUtil.DataConvert.ToInt(row["id"]);
                 Name = row["sortName"].ToString();
                 newNode.Text = Name;
                 newNode.Tag = id;
@@ -726,8 +726,8 @@ namespace NetShop.Client
                 {
                     rowindex = this.dgvFreightTemplate.Rows.Add();
                     dr = dgvFreightTemplate.Rows[rowindex];
-                    dr.Cells["templateId"].Value = CommonUtil.DataConvert.ToString(row["id"]);
-                    dr.Cells["template"].Value = CommonUtil.DataConvert.ToString(row["name"]);
+                    dr.Cells["templateId"].Value = Renrafen.CommonUtil.DataConvert.ToString(row["id"]);
+                    dr.Cells["template"].Value = Renrafen.CommonUtil.DataConvert.ToString(row["name"]);
                     dr.Tag = row;
                     dgvFreightTemplate.Rows[rowindex].Tag = row;
                 }
@@ -829,8 +829,8 @@ namespace NetShop.Client
                 {
                     rowindex = this.dgvAfterSaleTemplate.Rows.Add();
                     dr = dgvAfterSaleTemplate.Rows[rowindex];
-                    dr.Cells["afterSaleTemplateId"].Value = CommonUtil.DataConvert.ToString(row["id"]);
-                    dr.Cells["afterSaleTemplate"].Value = CommonUtil.DataConvert.ToString(row["name"]);
+                    dr.Cells["afterSaleTemplateId"].Value = Renrafen.CommonUtil.DataConvert.ToString(row["id"]);
+                    dr.Cells["afterSaleTemplate"].Value = Renrafen.CommonUtil.DataConvert.ToString(row["name"]);
                     dr.Tag = row;
                     dgvAfterSaleTemplate.Rows[rowindex].Tag = row;
                 }
@@ -859,9 +859,9 @@ namespace NetShop.Client
                 {
                     rowindex = this.dgvBrand.Rows.Add();
                     dr = dgvBrand.Rows[rowindex];
-                    dr.Cells["brandId"].Value = CommonUtil.DataConvert.ToString(row["id"]);
-                    dr.Cells["brandName"].Value = CommonUtil.DataConvert.ToString(row["vName"]);
-                    dr.Cells["brandPropName"].Value = CommonUtil.DataConvert.ToString(row["pName"]);
+                    dr.Cells["brandId"].Value = Renrafen.CommonUtil.DataConvert.ToString(row["id"]);
+                    dr.Cells["brandName"].Value = Renrafen.CommonUtil.DataConvert.ToString(row["vName"]);
+                    dr.Cells["brandPropName"].Value = Renrafen.CommonUtil.DataConvert.ToString(row["pName"]);
                 }
                 this.dgvBrand.ClearSelection();
                 this.dgvBrand.SortRowHeaderIndex();
@@ -887,13 +887,13 @@ namespace NetShop.Client
                 {
                     rowindex = this.dgvProduct.Rows.Add();
                     dr = dgvProduct.Rows[rowindex];
-                    dr.Cells["productId"].Value = CommonUtil.DataConvert.ToString(row["id"]);
-                    dr.Cells["productName"].Value = CommonUtil.DataConvert.ToString(row["name"]);
-                    dr.Cells["productPrice"].Value = CommonUtil.DataConvert.ToString(row["price"]);
-                    dr.Cells["productDesc"].Value = CommonUtil.DataConvert.ToString(row["desc"]);
-                    dr.Cells["productStatus"].Value = CommonUtil.DataConvert.ToString(row["status"]);
-                    dr.Cells["productCode"].Value = CommonUtil.DataConvert.ToString(row["code"]);
-                    dr.Cells["createdTime"].Value = CommonUtil.DataConvert.ToString(row["createdDate"]);
+                    dr.Cells["productId"].Value = Renrafen.CommonUtil.DataConvert.ToString(row["id"]);
+                    dr.Cells["productName"].Value = Renrafen.CommonUtil.DataConvert.ToString(row["name"]);
+                    dr.Cells["productPrice"].Value = Renrafen.CommonUtil.DataConvert.ToString(row["price"]);
+                    dr.Cells["productDesc"].Value = Renrafen.CommonUtil.DataConvert.ToString(row["desc"]);
+                    dr.Cells["productStatus"].Value = Renrafen.CommonUtil.DataConvert.ToString(row["status"]);
+                    dr.Cells["productCode"].Value = Renrafen.CommonUtil.DataConvert.ToString(row["code"]);
+                    dr.Cells["createdTime"].Value = Renrafen.CommonUtil.DataConvert.ToString(row["createdDate"]);
                 }
                 this.dgvProduct.ClearSelection();
                 this.dgvProduct.SortRowHeaderIndex();

@@ -15,7 +15,7 @@ using QuaroVo.Erp.Enums;
 using NetShop.Common;
 using NetShop.Client.DTO;
 
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Client.Controller;
 using RenrafenCommon.Enums;

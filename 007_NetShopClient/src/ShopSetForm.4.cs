@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using NetShop.Common.ClientCommon.Gui;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.Controller;
 using NetShop.CommonTool;
 using NetShop.Common;

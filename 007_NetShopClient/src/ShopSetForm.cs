@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using NetShop.Common;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
 using NetShop.Controls;
@@ -108,7 +108,7 @@ namespace NetShop.Client
                     item.Tag = dataRow;
                     // The platform id picks the icon from imageList1: 1 gives 0, 2 gives 1, 8
                     // gives 2 and 5 gives 3. Any other id keeps the default image index.
-                    int sysId = CommonUtil.DataConvert.ToInt(dataRow["sysId"]);
+                    int sysId = Renrafen.CommonUtil.DataConvert.ToInt(dataRow["sysId"]);
                     if (sysId == 1)
                     {
                         item.ImageIndex = 0;
@@ -128,7 +128,7 @@ namespace NetShop.Client
                     this.myListView1.Items.Add(item);
                     // Selecting an item here raises SelectedIndexChanged, which loads that shop
                     // through Initialize.
-                    if (this.shopId == CommonUtil.DataConvert.ToInt(dataRow["id"]))
+                    if (this.shopId == Renrafen.CommonUtil.DataConvert.ToInt(dataRow["id"]))
                     {
                         item.Selected = true;
                         isFound = true;
@@ -170,8 +170,8 @@ namespace NetShop.Client
                     {
                         // The column is read as "sysid" here but as "sysId" in AfterOnLoad. This
                         // works because DataRow column lookup by name ignores case.
-                        this.sysId = CommonUtil.DataConvert.ToInt(drShop["sysid"]);
-                        this.shopId = CommonUtil.DataConvert.ToInt(drShop["id"]);
+                        this.sysId = Renrafen.CommonUtil.DataConvert.ToInt(drShop["sysid"]);
+                        this.shopId = Renrafen.CommonUtil.DataConvert.ToInt(drShop["id"]);
                         this.Initialize();
                     }
                 }
@@ -496,10 +496,10 @@ namespace NetShop.Client
                 ShopDTO shopDTO = new ShopDTO();
                 shopDTO.ShopId = this.shopId;
                 shopDTO.SysId = this.sysId;
-                shopDTO.UserName = CommonUtil.DataConvert.ToString(txtUsername.Text.Trim());
-                shopDTO.Name = CommonUtil.DataConvert.ToString(txtShopName.Text.Trim());
+                shopDTO.UserName = Renrafen.CommonUtil.DataConvert.ToString(txtUsername.Text.Trim());
+                shopDTO.Name = Renrafen.CommonUtil.DataConvert.ToString(txtShopName.Text.Trim());
                 shopDTO.Password = "";
-                shopDTO.Remark = CommonUtil.DataConvert.ToString(this.txtRemark.Text);
+                shopDTO.Remark = Renrafen.CommonUtil.DataConvert.ToString(this.txtRemark.Text);
                 // IsTmall is computed from the parsed code whatever the platform, so for non-sysId
                 // 1 shops it is computed from an empty code.
                 shopDTO.IsTmall = tmDown.IsTianmao (code);
@@ -519,14 +519,14 @@ namespace NetShop.Client
                     // The expiry times are now plus the token's lifetime in seconds. For example,
                     // an expiresIn of "86400" gives a time one day later and stores ExpiresIn as
                     // 86400.
-                    shopDTO.expiresDate = DateTime.Now.AddSeconds(CommonUtil.DataConvert.ToDouble(expiresIn));
-                    shopDTO.R2expiresDate = DateTime.Now.AddSeconds(CommonUtil.DataConvert.ToDouble(w2_expiresIn));
-                    shopDTO.ExpiresIn = CommonUtil.DataConvert.ToInt(expiresIn);
+                    shopDTO.expiresDate = DateTime.Now.AddSeconds(Renrafen.CommonUtil.DataConvert.ToDouble(expiresIn));
+                    shopDTO.R2expiresDate = DateTime.Now.AddSeconds(Renrafen.CommonUtil.DataConvert.ToDouble(w2_expiresIn));
+                    shopDTO.ExpiresIn = Renrafen.CommonUtil.DataConvert.ToInt(expiresIn);
                 }
                 else if (this.sysId == 5)//亚马逊
                 {
-                    shopDTO.AppKey = CommonUtil.DataConvert.ToString(this.txtSellerNum.Text.Trim());//工号
-                    shopDTO.ShopShowUrl = "http://www.amazon.cn/shops/" + CommonUtil.DataConvert.ToString(this.txtSellerNum.Text.Trim());//工号
+                    shopDTO.AppKey = Renrafen.CommonUtil.DataConvert.ToString(this.txtSellerNum.Text.Trim());//工号
+                    shopDTO.ShopShowUrl = "http://www.amazon.cn/shops/" + Renrafen.CommonUtil.DataConvert.ToString(this.txtSellerNum.Text.Trim());//工号
                     // The text boxes are saved into AwsSecret and AppSecret in the same crossed
                     // pairing used when loading.
                     shopDTO.AwsSecret = RijndaelCrypt.EncryptTo(this.txtAWSkey.Text.Trim());

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 using NetShop.Common;
 using NetShopEngine;

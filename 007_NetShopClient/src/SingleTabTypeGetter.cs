@@ -90,9 +90,9 @@ namespace NetShop.Client
             }
             else
             {
-                // Other values go through CommonUtil.DataConvert.ToInt first, so the result for
+                // Other values go through Renrafen.CommonUtil.DataConvert.ToInt first, so the result for
                 // text that is not a number depends on that helper.
-                return GetSingleTab(CommonUtil.DataConvert.ToInt(singleTabTypeId));
+                return GetSingleTab(Renrafen.CommonUtil.DataConvert.ToInt(singleTabTypeId));
             }
         }
     }

@@ -39,7 +39,7 @@ namespace NetShop.Client
             //绑定网店
             string setDefault = UserConfig.GetUserConfig("NetShopClient", "Snatch", "UseShopDefaultValue", "false");
             // The stored text is "true" or "false", and "false" is used when nothing is stored.
-            ckbSet.Checked = CommonUtil.DataConvert.ToBoolean(setDefault);
+            ckbSet.Checked = Renrafen.CommonUtil.DataConvert.ToBoolean(setDefault);
             btnSet.Enabled = ckbSet.Checked;
             BindShopList();
 
@@ -59,7 +59,7 @@ namespace NetShop.Client
         private void BindShopList()
         {
             System.Collections.Generic.IList<DataUtil.Entity> entityData;
-            IList<CommonUtil.Bean> dataSource;
+            IList<Renrafen.CommonUtil.Bean> dataSource;
             string DisplayMember;
             string ValueMember;
             ImageList lstImage;
@@ -90,15 +90,15 @@ namespace NetShop.Client
         /// <param name="displayMember"></param>
         /// <param name="ValueMember"></param>
         /// <param name="listImage"></param>
-        public void GetShopListData(bool addAllShopsItem, out System.Collections.Generic.IList<DataUtil.Entity> listShop, out IList<CommonUtil.Bean> dataSource, out string displayMember, out string ValueMember, out ImageList listImage)
+        public void GetShopListData(bool addAllShopsItem, out System.Collections.Generic.IList<DataUtil.Entity> listShop, out IList<Renrafen.CommonUtil.Bean> dataSource, out string displayMember, out string ValueMember, out ImageList listImage)
         {
             BaseController controller = new BaseController();
             listShop = controller.GetShopList();
-            dataSource = new List<CommonUtil.Bean>();
+            dataSource = new List<Renrafen.CommonUtil.Bean>();
             listImage = new ImageList();
             if (addAllShopsItem)
             {
-                dataSource.Add(new CommonUtil.Bean("全部", "0"));
+                dataSource.Add(new Renrafen.CommonUtil.Bean("全部", "0"));
                 listImage.Images.Add(Properties.Resources.全部任务);
             }
             foreach (DataUtil.Entity ShopEntity in listShop)
@@ -121,7 +121,7 @@ namespace NetShop.Client
                 listImage.ImageSize = new Size(14, 14);
                 // The combo's value is the shop "id" string, not its sysid; every handler that
                 // reads SelectedValue gets this id.
-                CommonUtil.Bean shopItem = new CommonUtil.Bean(ShopEntity.GetString("name"), ShopEntity.GetString("id"));
+                Renrafen.CommonUtil.Bean shopItem = new Renrafen.CommonUtil.Bean(ShopEntity.GetString("name"), ShopEntity.GetString("id"));
                 dataSource.Add(shopItem);
             }
             displayMember = "Name";
@@ -161,7 +161,7 @@ namespace NetShop.Client
             // through dgvDownloadData_SelectionChanged.
             if (dgvDownloadData.SelectedRows.Count == 1)
             {
-                this.pbPrd.ImageLocation = CommonUtil.DataConvert.ToString(this.dgvDownloadData.SelectedRows[0].Cells["imgUrl"].Value);
+                this.pbPrd.ImageLocation = Renrafen.CommonUtil.DataConvert.ToString(this.dgvDownloadData.SelectedRows[0].Cells["imgUrl"].Value);
             }
             //更新行号
             dgvDownloadData.SortRowHeaderIndex();
@@ -171,7 +171,7 @@ namespace NetShop.Client
         {
             // A zero value opens no default-value form. Once the form closes, the label is
             // refreshed because the defaults may have changed.
-            int sysId = CommonUtil.DataConvert.ToInt(this.coblDownloadShop.SelectedValue);
+            int sysId = Renrafen.CommonUtil.DataConvert.ToInt(this.coblDownloadShop.SelectedValue);
             if (sysId != 0)
             {
                 DefaultValueForm defaultValueForm = new DefaultValueForm(sysId);
@@ -257,7 +257,7 @@ namespace NetShop.Client
             // With no shop selected, 0 is still passed to the lookup.
             if (coblDownloadShop.SelectedValue != null)
             {
-                sysId = CommonUtil.DataConvert.ToInt(this.coblDownloadShop.SelectedValue.ToString());
+                sysId = Renrafen.CommonUtil.DataConvert.ToInt(this.coblDownloadShop.SelectedValue.ToString());
             }
 
             ShopDefaultValueDTO dto = this.shopController.OnLoadShopDefaultValue(sysId);
@@ -305,7 +305,7 @@ namespace NetShop.Client
             }
             else if (dgvDownloadData.Columns[e.ColumnIndex].Name == "view")//查看
             {
-                string url = CommonUtil.DataConvert.ToString(this.dgvDownloadData.Rows[e.RowIndex].Cells["address"].Value);
+                string url = Renrafen.CommonUtil.DataConvert.ToString(this.dgvDownloadData.Rows[e.RowIndex].Cells["address"].Value);
                 // Rows with an empty address open nothing.
                 if (!string.IsNullOrEmpty(url))
                 {
@@ -319,7 +319,7 @@ namespace NetShop.Client
             if (this.dgvDownloadData.SelectedRows.Count > 0)
             {
                 DataGridViewRow row = this.dgvDownloadData.SelectedRows[0];
-                this.pbPrd.ImageLocation = CommonUtil.DataConvert.ToString(row.Cells["imgUrl"].Value);
+                this.pbPrd.ImageLocation = Renrafen.CommonUtil.DataConvert.ToString(row.Cells["imgUrl"].Value);
             }
             else
             {

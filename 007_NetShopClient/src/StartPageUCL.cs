@@ -128,7 +128,7 @@ namespace NetShop.Client
                     // The measured width is rounded up, and 10 pixels are added as a margin so the
                     // underlined text is not clipped.
                     double linkLaelTextWidth = Math.Ceiling(gg.MeasureString(linkLael.Text, linkLaelFlont).Width);
-                    int linkLaelWidth = CommonUtil.DataConvert.ToInt(linkLaelTextWidth) + 10;
+                    int linkLaelWidth = Renrafen.CommonUtil.DataConvert.ToInt(linkLaelTextWidth) + 10;
 
                     switch (type)
                     {
@@ -301,8 +301,8 @@ namespace NetShop.Client
         {
             try
             {
-                string url = CommonUtil.AppConfig.GetConfig("AppConfig", "FormBrowser", "StartPage");
-                url = CommonUtil.UrlUtil.AddParmToUrl(url, "secId", LoginOnLine.CurLoginUser.Sequence);                
+                string url = Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "FormBrowser", "StartPage");
+                url = Renrafen.CommonUtil.UrlUtil.AddParmToUrl(url, "secId", LoginOnLine.CurLoginUser.Sequence);                
             }
             catch (Exception ee)
             {
@@ -431,8 +431,8 @@ namespace NetShop.Client
 
             if (shopInfo.Length >= 2)
             {
-                shopId = CommonUtil.DataConvert.ToInt(shopInfo[0]);
-                type = CommonUtil.DataConvert.ToInt(shopInfo[1]);
+                shopId = Renrafen.CommonUtil.DataConvert.ToInt(shopInfo[0]);
+                type = Renrafen.CommonUtil.DataConvert.ToInt(shopInfo[1]);
             }
 
             if (shopId != 0)

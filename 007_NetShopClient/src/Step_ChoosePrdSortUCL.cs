@@ -8,7 +8,7 @@ using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
 using NetShop.Client.Tool.ShopCopy.IntelFace;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 
 namespace NetShop.Client

@@ -2,7 +2,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.BLL;
 using NetShop.BLL.DTO;
@@ -138,7 +138,7 @@ namespace NetShop.Client
             
                 foreach (DataGridViewRow dgvrow in this.dgvCheckCompleteInfo.SelectedRows)
                 {
-                    prdId = CommonUtil.DataConvert.ToInt(dgvrow.Cells["itemid"].Value);
+                    prdId = Renrafen.CommonUtil.DataConvert.ToInt(dgvrow.Cells["itemid"].Value);
                     lstPrdId.Add(prdId);
                 }
 
@@ -555,7 +555,7 @@ namespace NetShop.Client
             if (this.dgvCheckCompleteInfo.Columns[e.ColumnIndex].Name.Equals("edit"))
             {
                 DataGridViewRow dgvrow = this.dgvCheckCompleteInfo.Rows[e.RowIndex];
-                int prdId = CommonUtil.DataConvert.ToInt(dgvrow.Cells["itemid"].Value);
+                int prdId = Renrafen.CommonUtil.DataConvert.ToInt(dgvrow.Cells["itemid"].Value);
 
                 #region 修改
 
@@ -576,7 +576,7 @@ namespace NetShop.Client
             else if (this.dgvCheckCompleteInfo.Columns[e.ColumnIndex].Name.Equals("del"))
             {
                 DataGridViewRow dgvrow = this.dgvCheckCompleteInfo.Rows[e.RowIndex];
-                int prdId = CommonUtil.DataConvert.ToInt(dgvrow.Cells["itemid"].Value);
+                int prdId = Renrafen.CommonUtil.DataConvert.ToInt(dgvrow.Cells["itemid"].Value);
 
                 #region 删除
                 // The product is removed from the controller and from the copy dictionary, so
@@ -794,7 +794,7 @@ namespace NetShop.Client
 
             foreach (DataGridViewRow dgvr in this.dgvCheckCompleteInfo.SelectedRows)
             {
-                lstPrdIds.Add(CommonUtil.DataConvert.ToInt(dgvr.Cells["itemid"].Value));
+                lstPrdIds.Add(Renrafen.CommonUtil.DataConvert.ToInt(dgvr.Cells["itemid"].Value));
             }
             return true;
         }

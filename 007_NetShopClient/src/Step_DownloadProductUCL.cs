@@ -10,7 +10,7 @@ using NetShop.Client.Controller;
 using NetShop.Client.Tool.ShopCopy.IntelFace;
 using NetShopEngine;
 using NetShop.Client.DTO;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client
 {

@@ -7,7 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client
 {

@@ -8,7 +8,7 @@ using NetShopApi.Common;
 using System.IO;
 using NetShopEngine;
 using NetShopApi.BusinessRule;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.Service;
 using NetShop.Common;
 using NetShop.OperateUtil;

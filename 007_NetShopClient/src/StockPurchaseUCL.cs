@@ -31,7 +31,7 @@ namespace NetShop.Client
             // An unset PurchaseSetting falls back to "false", so the purchase-order step starts
             // hidden. This must run after InitializeComponent because it touches the designer's
             // controls.
-            if (CommonUtil.DataConvert.ToBoolean(starPageController.GetUserConfig("NetShopStock", "SysSetting", "PurchaseSetting", "false")))
+            if (Renrafen.CommonUtil.DataConvert.ToBoolean(starPageController.GetUserConfig("NetShopStock", "SysSetting", "PurchaseSetting", "false")))
             {
                 // The purchase-order icon, its down arrow and its caption change visibility
                 // together. Keep all three in step here and in the toggle handler.

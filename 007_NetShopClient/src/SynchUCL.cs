@@ -7,7 +7,7 @@ using NetShop.Control;
 using NetShop.Controls;
 using NetShop.OperateUtil;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Common;
 using NetShop.Client.Controller;
@@ -578,7 +578,7 @@ namespace NetShop.Client
                     if (DialogResult.OK == MessageBox.Show("您确定要删除选中的数据吗？", "删除提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question))
                     {
                         List<int> idlist = new List<int>();
-                        int id = CommonUtil.DataConvert.ToInt(dgvDeleteData.Rows[e.RowIndex].Cells["Id"].Value);
+                        int id = Renrafen.CommonUtil.DataConvert.ToInt(dgvDeleteData.Rows[e.RowIndex].Cells["Id"].Value);
                         idlist.Add(id);
                         this.synchDataController.DeleteExpiredData(idlist, shopId, contentType);
                         dgvDeleteData.Rows.Remove(dgvDeleteData.Rows[e.RowIndex]);

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Common;
 using NetShop.OperateUtil;
 using NetShop.Stock.Controller;

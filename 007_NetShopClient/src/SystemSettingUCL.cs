@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using NetShop.Client.Controller;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 namespace NetShop.Client
 {
     /// <summary>

@@ -47,7 +47,7 @@ namespace NetShop.Client
             string defaultUrl = NetShop.OperateUtil.SysConfig.GetSysConfig("AppConfig", "FormBrowser", "TaoBaoUserApi");
             // Adds the current login's Sequence as the secId parameter of the configured help
             // address.
-            defaultUrl = CommonUtil.UrlUtil.AddParmToUrl(defaultUrl, "secId", NetShop.OperateUtil.LoginOnLine.CurLoginUser.Sequence);
+            defaultUrl = Renrafen.CommonUtil.UrlUtil.AddParmToUrl(defaultUrl, "secId", NetShop.OperateUtil.LoginOnLine.CurLoginUser.Sequence);
             NetShop.Common.CommonMethod.OpenUrlUseDefaultBrowser(defaultUrl);
         }
 

@@ -6,7 +6,7 @@ using NetShop.Client.Controller;
 using DataUtil;
 using NetShop.Controls;
 using NetShopCommon;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Drawing;
 
 namespace NetShop.Client

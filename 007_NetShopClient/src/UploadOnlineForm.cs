@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Web;
 
-using CommonUtil;
+using Renrafen.CommonUtil;
 using PlatformRENRAFEN;
 using NetShop;
 using NetShop.Controls;

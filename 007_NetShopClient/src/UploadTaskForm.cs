@@ -7,7 +7,7 @@ using NetShop.Controls;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 using NetShopClientPresenter;
 using DataUtil;
@@ -40,7 +40,7 @@ namespace NetShop.Client
             // The stored setting is the inverse of the box: "false" checks it. chkRemind's handler
             // is already wired in InitializeComponent, so checking the box here writes "false"
             // back. The default "true" leaves the box unchecked and writes nothing.
-            if (!CommonUtil.DataConvert.ToBoolean(uploadTaskController.GetUserConfig("NetShopClient", "Upload", "ReminderUpload", "true")))
+            if (!Renrafen.CommonUtil.DataConvert.ToBoolean(uploadTaskController.GetUserConfig("NetShopClient", "Upload", "ReminderUpload", "true")))
             {
                 this.chkRemind.Checked = true;
             }
@@ -132,7 +132,7 @@ namespace NetShop.Client
             SelectUploadData();
 
             // Shop id 0 covers all shops, so all order boxes are shown.
-            int shopId = CommonUtil.DataConvert.ToInt(this.cmbShopName.SelectedValue);
+            int shopId = Renrafen.CommonUtil.DataConvert.ToInt(this.cmbShopName.SelectedValue);
             int sysId = 0;
             if (shopId != 0)
             {
@@ -569,7 +569,7 @@ namespace NetShop.Client
                 for (int i = 0; i < lstWaitUploadDataDTO.Count; i++)
                 {
                     WaitUploadDataDTO waitUploadDataDTO = lstWaitUploadDataDTO[i];
-                    if (waitUploadDataDTO.ContentType == 1 && waitUploadDataDTO.DataOperateCode != "product_delete" && lstDelId.Contains(CommonUtil.DataConvert.ToInt(waitUploadDataDTO.UploadEntityId)))
+                    if (waitUploadDataDTO.ContentType == 1 && waitUploadDataDTO.DataOperateCode != "product_delete" && lstDelId.Contains(Renrafen.CommonUtil.DataConvert.ToInt(waitUploadDataDTO.UploadEntityId)))
                     {
                         lstWaitUploadDataDTO.Remove(waitUploadDataDTO);
                         i--;

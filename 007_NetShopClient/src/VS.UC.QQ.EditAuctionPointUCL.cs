@@ -44,7 +44,7 @@ namespace NetShop.Client
                 else
                 {
                     // Stored as ten times the entered percentage. For example, "2.5" becomes 25.
-                    beanData["auctionPoint"] = CommonUtil.DataConvert.ToDecimal(auctionPoint) * 10;
+                    beanData["auctionPoint"] = Renrafen.CommonUtil.DataConvert.ToDecimal(auctionPoint) * 10;
                 }
             }
         }

@@ -6,7 +6,7 @@ using System.Diagnostics;
 using System.Collections.Generic;
 using System.Threading;
 
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 using NetShop.OperateUtil;
 using NetShop.OperateUtil.Top;
@@ -190,7 +190,7 @@ namespace NetShop.Common
                 }
 
                 //尝试注册
-                CommonUtil.RegisterCom.Register(comFileFullName, "Daltetec", "甩手掌柜", "http://www.lantevex.example");
+                Renrafen.CommonUtil.RegisterCom.Register(comFileFullName, "Daltetec", "甩手掌柜", "http://www.lantevex.example");
                 Thread.Sleep(500);
 
                 //再次判断是否被注册
@@ -762,7 +762,7 @@ namespace NetShop.Common
                     break;
                 default:
                     {
-                        return CommonUtil.AppConfig.GetConfig("AppConfig", "TooltipUrl", "IE8");
+                        return Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "TooltipUrl", "IE8");
                     }
             }
 
@@ -775,7 +775,7 @@ namespace NetShop.Common
             catch (Exception ex)
             {
                 ExceptionLog.WriteLog(ex);
-                return CommonUtil.AppConfig.GetConfig("AppConfig", "TooltipUrl", "IE8");
+                return Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "TooltipUrl", "IE8");
             }
         }
     }

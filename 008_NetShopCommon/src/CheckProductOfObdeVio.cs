@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using DataUtil;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Drawing;

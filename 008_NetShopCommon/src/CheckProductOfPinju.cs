@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Text.RegularExpressions;
 using System.IO;
 using NetShopEngine;
@@ -713,7 +713,7 @@ namespace NetShop.Common
                     bool isNotSelect = true;
                     foreach (DataRow drIp in dtItemPro.Rows)
                     {
-                        if (CommonUtil.DataConvert.ToInt(drPm["id"]) == CommonUtil.DataConvert.ToInt(drIp["propertyid"]))
+                        if (Renrafen.CommonUtil.DataConvert.ToInt(drPm["id"]) == Renrafen.CommonUtil.DataConvert.ToInt(drIp["propertyid"]))
                         {
                             isNotSelect = false;
                             break;
@@ -721,13 +721,13 @@ namespace NetShop.Common
                     }
                     if (isNotSelect)
                     {
-                        if (CommonUtil.DataConvert.ToBoolean(drPm["isSellPro"]))
+                        if (Renrafen.CommonUtil.DataConvert.ToBoolean(drPm["isSellPro"]))
                         {
-                            errorSell += "‘" + CommonUtil.DataConvert.ToString(drPm["name"]) + "’";
+                            errorSell += "‘" + Renrafen.CommonUtil.DataConvert.ToString(drPm["name"]) + "’";
                         }
                         else
                         {
-                            otherCase += "‘" + CommonUtil.DataConvert.ToString(drPm["name"]) + "’";
+                            otherCase += "‘" + Renrafen.CommonUtil.DataConvert.ToString(drPm["name"]) + "’";
                         }
                     }
                 }
@@ -746,7 +746,7 @@ namespace NetShop.Common
                 // properties.
                 foreach (DataRow dr in dtItemPro.Rows)
                 {
-                    proId = CommonUtil.DataConvert.ToString(dr["propertyId"]);
+                    proId = Renrafen.CommonUtil.DataConvert.ToString(dr["propertyId"]);
                     if (!string.IsNullOrEmpty(proId))
                     {
                         proIdWhere = string.Format("parentId={0}", proId);
@@ -756,13 +756,13 @@ namespace NetShop.Common
                             foreach (DataRow dr1 in childProperty)
                             {
                                 //判断子属性中的父属性值是否与选择的属性值相等
-                                if (CommonUtil.DataConvert.ToString(dr1["parentPropertyValue"]) == CommonUtil.DataConvert.ToString(dr["value"]) && !CommonUtil.DataConvert.ToBoolean(dr1["allowNull"]) && !string.IsNullOrEmpty(CommonUtil.DataConvert.ToString(dr1["id"])))
+                                if (Renrafen.CommonUtil.DataConvert.ToString(dr1["parentPropertyValue"]) == Renrafen.CommonUtil.DataConvert.ToString(dr["value"]) && !Renrafen.CommonUtil.DataConvert.ToBoolean(dr1["allowNull"]) && !string.IsNullOrEmpty(Renrafen.CommonUtil.DataConvert.ToString(dr1["id"])))
                                 {
-                                    proIdWhere = string.Format("propertyId={0}", CommonUtil.DataConvert.ToString(dr1["id"]));
+                                    proIdWhere = string.Format("propertyId={0}", Renrafen.CommonUtil.DataConvert.ToString(dr1["id"]));
                                     DataRow[] ips = dtItemPro.Select(proIdWhere);
                                     if (ips.Length == 0)
                                     {
-                                        otherCase += "‘" + CommonUtil.DataConvert.ToString(dr1["name"]) + "’";
+                                        otherCase += "‘" + Renrafen.CommonUtil.DataConvert.ToString(dr1["name"]) + "’";
                                     }
                                 }
                             }
@@ -797,7 +797,7 @@ namespace NetShop.Common
                                 pmRows = dtAllProperty.Select("id=" + proId);
                                 if (pmRows.Length > 0)
                                 {
-                                    xjcd = CommonUtil.DataConvert.ToString(pmRows[0]["name"]);
+                                    xjcd = Renrafen.CommonUtil.DataConvert.ToString(pmRows[0]["name"]);
                                     if (xjcd == "成色" || xjcd == "宝贝成色")
                                     {
                                         if (product.GetInt("newOrOld") == 6)
@@ -830,11 +830,11 @@ namespace NetShop.Common
                     {
                         if (names == null)
                         {
-                            names = CommonUtil.DataConvert.ToString(drSaleProp["name"]);
+                            names = Renrafen.CommonUtil.DataConvert.ToString(drSaleProp["name"]);
                         }
                         else
                         {
-                            names = names + "+" + CommonUtil.DataConvert.ToString(drSaleProp["name"]);
+                            names = names + "+" + Renrafen.CommonUtil.DataConvert.ToString(drSaleProp["name"]);
                         }
                     }
                     int selectedSellProCount = 0;
@@ -842,7 +842,7 @@ namespace NetShop.Common
                     {
                         foreach (DataRow drItem in dtItemPro.Rows)
                         {
-                            if (CommonUtil.DataConvert.ToInt(drSaleProp["id"]) == CommonUtil.DataConvert.ToInt(drItem["propertyid"]))
+                            if (Renrafen.CommonUtil.DataConvert.ToInt(drSaleProp["id"]) == Renrafen.CommonUtil.DataConvert.ToInt(drItem["propertyid"]))
                             {
                                 selectedSellProCount++;
                                 break;
@@ -883,7 +883,7 @@ namespace NetShop.Common
                                 pmRows = dtSellProp.Select("price=Min(price)");
                                 if (pmRows.Length > 0)
                                 {
-                                    double minPrice = CommonUtil.DataConvert.ToDouble(pmRows[0]["price"]);
+                                    double minPrice = Renrafen.CommonUtil.DataConvert.ToDouble(pmRows[0]["price"]);
                                     if (product.GetDouble("price") < minPrice)
                                     {
                                         temp = "价格不能小于" + tableName + "销售属性中的最小价格" + minPrice;
@@ -894,7 +894,7 @@ namespace NetShop.Common
                                         pmRows = dtSellProp.Select("price=Max(price)");
                                         if (pmRows.Length > 0)
                                         {
-                                            double maxPrice = CommonUtil.DataConvert.ToDouble(pmRows[0]["price"]);
+                                            double maxPrice = Renrafen.CommonUtil.DataConvert.ToDouble(pmRows[0]["price"]);
                                             if (product.GetDouble("price") > maxPrice)
                                             {
                                                 temp = "价格不能大于" + tableName + "销售属性中的最大价格" + maxPrice;
@@ -909,7 +909,7 @@ namespace NetShop.Common
                                 // Example: rows of 3 and 5 require a product quantity of 8.
                                 for (int i = 0; i < dtSellProp.Rows.Count; i++)
                                 {
-                                    rushNums += CommonUtil.DataConvert.ToInt(dtSellProp.Rows[i]["nums"]);
+                                    rushNums += Renrafen.CommonUtil.DataConvert.ToInt(dtSellProp.Rows[i]["nums"]);
                                 }
                                 if (nums != rushNums)
                                 {

@@ -3,7 +3,7 @@ using System.Text;
 using NetShop.OperateUtil;
 using System.Data;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Common
 {

@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Common
 {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using NetShopEngine;
 using System.Diagnostics;
 using ICSharpCode.SharpZipLib.Zip;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using Microsoft.Win32;
 

@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using Microsoft.Win32;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.OperateUtil;
 namespace NetShop.Common
@@ -25,7 +25,7 @@ namespace NetShop.Common
         public static void ExcDbUpdateSql()
         {
             // The embedded database file must already exist; nothing is created here.
-            if (File.Exists(CommonUtil.AppConfig.SqlServerCeDataSource))
+            if (File.Exists(Renrafen.CommonUtil.AppConfig.SqlServerCeDataSource))
             {
                 UpdateDbSql();
             }
@@ -106,7 +106,7 @@ namespace NetShop.Common
                 {
                     dh.Rollback();
                 }
-                CommonUtil.Log.WriteLog("执行数据库升级脚本时出现意外错误," + ex.Message);
+                Renrafen.CommonUtil.Log.WriteLog("执行数据库升级脚本时出现意外错误," + ex.Message);
             }
             return isCommit;
         }

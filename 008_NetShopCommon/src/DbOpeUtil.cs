@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using Microsoft.Win32;
 using NetShop.Control;

@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using DataUtil;
 
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace  NetShop.Common
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 namespace NetShop.Common
 {
     /// <summary>

@@ -1,5 +1,5 @@
 using System;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using NPOI.HSSF.UserModel;

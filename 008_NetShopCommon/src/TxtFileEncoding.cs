@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Common
 {

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using NetShop.OperateUtil;
 using System.Windows.Forms;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.OperateUtil.NetShopService;
 using NetShop.Controls;
 using System.Drawing;
@@ -449,7 +449,7 @@ namespace NetShop.Common
                 }
                 catch (Exception ex)
                 { 
-                    CommonUtil.Log.WriteLog("删除表“"+sortProTables[i]+"”的数据时出现异常,"+ex.Message);
+                    Renrafen.CommonUtil.Log.WriteLog("删除表“"+sortProTables[i]+"”的数据时出现异常,"+ex.Message);
                 }
             }
         }
@@ -498,7 +498,7 @@ namespace NetShop.Common
                     }
                     catch (Exception ex)
                     {
-                        CommonUtil.Log.WriteLog("删除表“" + tableName + "”的数据时出现异常," + ex.Message);
+                        Renrafen.CommonUtil.Log.WriteLog("删除表“" + tableName + "”的数据时出现异常," + ex.Message);
                     }
                 }
  
@@ -667,7 +667,7 @@ namespace NetShop.Common
         /// </summary>
         private void UpdateDataForm_Load(object sender, EventArgs e)
         {
-            string UrlStr = CommonUtil.AppConfig.GetConfig("AppConfig", "FormBrowser", "doyouknow");
+            string UrlStr = Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "FormBrowser", "doyouknow");
             if (!string.IsNullOrEmpty(UrlStr))
             {
                 this.webBrowser1.Url = new Uri(UrlStr);

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 
 using UpdateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 using NetShopEngine;
 

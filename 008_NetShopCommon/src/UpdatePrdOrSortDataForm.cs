@@ -5,7 +5,7 @@ using DataUtil;
 using NetShopEngine;
 using NetShop.OperateUtil;
 using System.Xml;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Drawing;
 using NetShop.OperateUtil.NetShopService;
 

@@ -6,7 +6,7 @@ using DataUtil;
 using NetShopEngine;
 using NetShop.OperateUtil;
 using NetShop.Common;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Synch
 {
@@ -528,7 +528,7 @@ namespace NetShop.Synch
                 {
                     Entity skuPropertyEnt=new Entity("kc_skuProperty",dbhelper);
                     skuPropertyEnt["skuId"] = skuEnt["id"];
-                    string skuPropertyName = CommonUtil.DataConvert.ToString(customPropertyRow["customPropertyName"]);
+                    string skuPropertyName = Renrafen.CommonUtil.DataConvert.ToString(customPropertyRow["customPropertyName"]);
                     skuPropertyEnt["name"] = skuPropertyName;
                     skuPropertyEnt["pyszm"] = NetShop.Common.Hz2Py.GetShouZhiMu(skuPropertyName);
                     skuPropertyEnt["remark"] = "网店商品导入";
@@ -545,7 +545,7 @@ namespace NetShop.Synch
                             Entity skuPropertyValueEnt=new Entity("kc_skuPropertyValue",dbhelper);
                             skuPropertyValueEnt["skuId"] = skuEnt["id"];
                             skuPropertyValueEnt["skuPropertyId"] = skuPropertyEnt["id"];
-                            string skuPropertyValueName = CommonUtil.DataConvert.ToString(customPropertyValueRow["customPropertyValue"]);
+                            string skuPropertyValueName = Renrafen.CommonUtil.DataConvert.ToString(customPropertyValueRow["customPropertyValue"]);
                             skuPropertyValueEnt["name"]=skuPropertyValueName;
                             skuPropertyValueEnt["pyszm"]=NetShop.Common.Hz2Py.GetShouZhiMu(skuPropertyValueName);
                             skuPropertyValueEnt["remark"] = "网店商品导入";

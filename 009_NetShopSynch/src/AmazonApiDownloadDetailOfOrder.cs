@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using NetShop.Common;
 using NetShop.OperateUtil;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using MarketplaceWebService;
 using MarketplaceWebServiceOrders.Model;
 using MarketplaceWebServiceProducts;
@@ -116,10 +116,10 @@ namespace NetShop.Synch
                                 //更新相关数据
                                 oldOrder.SetValue("productName", newProduct.GetString("productName"));
                                 oldOrder.SetValue("productSellProperty", newProduct.GetString("productSellProperty"));
-                                oldOrder.SetValue("price", CommonUtil.DataConvert.ToDecimal(newProduct.GetString("price")));
+                                oldOrder.SetValue("price", Renrafen.CommonUtil.DataConvert.ToDecimal(newProduct.GetString("price")));
                                 oldOrder.SetValue("nums", newProduct.GetString("nums"));
-                                oldOrder.SetValue("adjustFee", CommonUtil.DataConvert.ToDecimal(newProduct.GetString("adjustFee")));
-                                oldOrder.SetValue("totalPrice", CommonUtil.DataConvert.ToDecimal(newProduct.GetString("totalPrice")));
+                                oldOrder.SetValue("adjustFee", Renrafen.CommonUtil.DataConvert.ToDecimal(newProduct.GetString("adjustFee")));
+                                oldOrder.SetValue("totalPrice", Renrafen.CommonUtil.DataConvert.ToDecimal(newProduct.GetString("totalPrice")));
                                 //发票
                                 oldOrder.SetValue("invoiceRequirement", newProduct.GetString("invoiceRequirement"));
                                 oldOrder.SetValue("buyerSelectedInvoiceCategory", newProduct.GetString("buyerSelectedInvoiceCategory"));
@@ -311,7 +311,7 @@ namespace NetShop.Synch
                         list.Add(item.ASIN);
                     GetPublishAndPriceData(list, ref publish, ref Pricing);
                     entity.SetValue("publish", publish);
-                    entity.SetValue("Pricing", CommonUtil.DataConvert.ToDecimal(Pricing));
+                    entity.SetValue("Pricing", Renrafen.CommonUtil.DataConvert.ToDecimal(Pricing));
                 }
 
                 if (item.IsSetOrderItemId())
@@ -324,7 +324,7 @@ namespace NetShop.Synch
                 if (item.IsSetItemPrice() && item.ItemPrice.IsSetAmount() && item.IsSetQuantityOrdered() && item.QuantityOrdered > 0)
                 {
                     //用于计算erp表中price字段的值
-                    entity.SetValue("price", CommonUtil.DataConvert.ToDecimal(item.ItemPrice.Amount) / item.QuantityOrdered);
+                    entity.SetValue("price", Renrafen.CommonUtil.DataConvert.ToDecimal(item.ItemPrice.Amount) / item.QuantityOrdered);
                 }
 
                 if (item.IsSetQuantityOrdered())
@@ -337,7 +337,7 @@ namespace NetShop.Synch
                 if (item.IsSetQuantityShipped() && item.ShippingPrice != null && item.ShippingPrice.IsSetAmount())
                 {
                     entity.SetValue("adjustFee", item.ShippingPrice.Amount);
-                    postFee = postFee + CommonUtil.DataConvert.ToDouble(item.ShippingPrice.Amount);
+                    postFee = postFee + Renrafen.CommonUtil.DataConvert.ToDouble(item.ShippingPrice.Amount);
                 }
 
                 decimal Total = 0;

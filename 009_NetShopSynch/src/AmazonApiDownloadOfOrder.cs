@@ -6,7 +6,7 @@ using MarketplaceWebServiceOrders;
 using MarketplaceWebServiceOrders.Model;
 using NetShop.Synch;
 using NetShop.Common;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using System.Web;
 using NetShop.OperateUtil.Amazon;

@@ -1,6 +1,6 @@
 namespace NetShop.Synch
 {
-    using CommonUtil;
+    using Renrafen.CommonUtil;
     using DataUtil;
     using MarketplaceWebService.Model;
     using NetShop.Amazon;

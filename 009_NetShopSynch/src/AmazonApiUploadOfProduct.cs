@@ -6,7 +6,7 @@ using System.Xml.Serialization;
 using System.Data;
 
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Common;
 using NetShopEngine;
 
@@ -549,14 +549,14 @@ namespace NetShop.Synch
                     entityDetail["modifyTime"] = DateTime.Now;
                     entityDetail.UpdateByKey();
                 }
-                CommonUtil.Log.WriteLog("feed1:" + feedSubmissionId + " feed2:" + feedSubmissionId2 + " feed3:" + feedSubmissionId3 + " feed4:" + feedSubmissionId4 + " feed5" + feedSubmissionId5);
-                CommonUtil.Log.WriteLog(strMsg[0]);
+                Renrafen.CommonUtil.Log.WriteLog("feed1:" + feedSubmissionId + " feed2:" + feedSubmissionId2 + " feed3:" + feedSubmissionId3 + " feed4:" + feedSubmissionId4 + " feed5" + feedSubmissionId5);
+                Renrafen.CommonUtil.Log.WriteLog(strMsg[0]);
                 throw new Exception("上传拼接的xml有误:" + strMsg[0]);
             }
 
             if (dicSkuAndFailMsg != null && dicSkuAndFailMsg.Count > 0)
             {
-                CommonUtil.Log.WriteLog("feed1:" + feedSubmissionId + " feed2:" + feedSubmissionId2 + " feed3:" + feedSubmissionId3 + " feed4:" + feedSubmissionId4 + " feed5" + feedSubmissionId5);
+                Renrafen.CommonUtil.Log.WriteLog("feed1:" + feedSubmissionId + " feed2:" + feedSubmissionId2 + " feed3:" + feedSubmissionId3 + " feed4:" + feedSubmissionId4 + " feed5" + feedSubmissionId5);
                 DataOpeType dataOpeType = null;
                 string contentType = string.Empty;
                 foreach (string fSku in dicSkuAndFailMsg.Keys)

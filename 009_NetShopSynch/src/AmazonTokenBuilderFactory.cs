@@ -1,7 +1,7 @@
 using DataUtil;
 using NetShop.Amazon;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Synch
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 using NetShop.OperateUtil;
 

@@ -5,7 +5,7 @@ using System.Data;
 
 using System.Diagnostics;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Synch
 {

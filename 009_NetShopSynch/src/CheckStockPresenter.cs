@@ -6,12 +6,12 @@ using DataUtil;
 using NetShop.OperateUtil;
 using System.Data;
 using NetShop.Common;
-using CommonUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
+using Renrafen.CommonUtil;
 using System.Web;
 using System.Text;
 using System.Web.UI;
-using CommonUtil;
+using Renrafen.CommonUtil;
 namespace NetShop.Synch
 {
     public class CheckStockPresenter
@@ -64,11 +64,11 @@ namespace NetShop.Synch
                 return;
             BaseController baseController = new BaseController();
             // With auto update off, which is the default, nothing is reduced at all.
-            bool autoUpdateStockCount = CommonUtil.DataConvert.ToBoolean(baseController.GetUserConfig("NetShopStock", "Basic", "autoUpdateStockCount", "false")); //是否自动下载
+            bool autoUpdateStockCount = Renrafen.CommonUtil.DataConvert.ToBoolean(baseController.GetUserConfig("NetShopStock", "Basic", "autoUpdateStockCount", "false")); //是否自动下载
             string updateOrderStockDays = baseController.GetUserConfig("NetShopStock", "Basic", "updateOrderStockDays", "0"); //下载最近天数
             if (!autoUpdateStockCount)
                 return;
-            int updateOrderStockState = CommonUtil.DataConvert.ToInt(baseController.GetUserConfig("NetShopStock", "Basic", "autoOrderState", "1"));  //同步订单状态
+            int updateOrderStockState = Renrafen.CommonUtil.DataConvert.ToInt(baseController.GetUserConfig("NetShopStock", "Basic", "autoOrderState", "1"));  //同步订单状态
             int curOrderState = orderEnt.GetInt("state");
             // Order states are compared as numbers, so every state below the configured threshold
             // (default 1) is skipped. Refunded and other-sent orders never reduce stock here,
@@ -78,12 +78,12 @@ namespace NetShop.Synch
             // The order date is the pay time, or the trade time when the order has no pay time.
             // This is the date checked against the day limit or the start/end window.
             DateTime orderDate = string.IsNullOrEmpty(orderEnt.GetString("payTime")) ? orderEnt.GetDate("TradeTime") : orderEnt.GetDate("payTime");
-            if (CommonUtil.DataConvert.ToInt(updateOrderStockDays) != 0)
+            if (Renrafen.CommonUtil.DataConvert.ToInt(updateOrderStockDays) != 0)
             {
                 // With a day limit set, only paid or delivered orders older than the limit are
                 // skipped. For example, with 7 days, an order paid 10 days ago is skipped if it is
                 // paid or delivered but still handled in any higher state.
-                if (orderDate < DateTime.Now.AddDays(-CommonUtil.DataConvert.ToInt(updateOrderStockDays)) && (curOrderState == (int)OrderStateEnum.DELIVERED || curOrderState == (int)OrderStateEnum.PAID))
+                if (orderDate < DateTime.Now.AddDays(-Renrafen.CommonUtil.DataConvert.ToInt(updateOrderStockDays)) && (curOrderState == (int)OrderStateEnum.DELIVERED || curOrderState == (int)OrderStateEnum.PAID))
                     return;
             }
             else
@@ -92,7 +92,7 @@ namespace NetShop.Synch
                 // the window is a single instant and almost every order falls outside it.
                 string updateOrderStockStartDate = baseController.GetUserConfig("NetShopStock", "Basic", "updateOrderStockStartDate", DateTime.Now.ToString());  //下载开始时间
                 string updateOrderStockEndDate = baseController.GetUserConfig("NetShopStock", "Basic", "updateOrderStockEndDate", DateTime.Now.ToString()); //下载结束时间
-                if (orderDate < CommonUtil.DataConvert.ToDateTime(updateOrderStockStartDate) || orderDate > CommonUtil.DataConvert.ToDateTime(updateOrderStockEndDate))
+                if (orderDate < Renrafen.CommonUtil.DataConvert.ToDateTime(updateOrderStockStartDate) || orderDate > Renrafen.CommonUtil.DataConvert.ToDateTime(updateOrderStockEndDate))
                     return;
             }
             int orderId = orderEnt.GetInt("id");
@@ -215,9 +215,9 @@ namespace NetShop.Synch
                 if (dicSaleCheckItemDTO.ContainsKey(entItem.GetInt("Id")))
                 {
                     SaleCheckItemDTO saleCheckItem = dicSaleCheckItemDTO[entItem.GetInt("Id")];
-                    saleCheckItem.Nums += CommonUtil.DataConvert.ToDouble(itemNums);
-                    saleCheckItem.Amount += CommonUtil.DataConvert.ToDecimal(productEnt["totalprice"]);
-                    saleCheckDTO.Nums += CommonUtil.DataConvert.ToDouble(itemNums);
+                    saleCheckItem.Nums += Renrafen.CommonUtil.DataConvert.ToDouble(itemNums);
+                    saleCheckItem.Amount += Renrafen.CommonUtil.DataConvert.ToDecimal(productEnt["totalprice"]);
+                    saleCheckDTO.Nums += Renrafen.CommonUtil.DataConvert.ToDouble(itemNums);
                 }
                 else
                 {
@@ -225,33 +225,33 @@ namespace NetShop.Synch
                     saleCheckItemDTO.Id = 0;
                     saleCheckItemDTO.ItemId = entItem.GetInt("Id");
                     saleCheckItemDTO.UnitName = string.Empty;
-                    saleCheckItemDTO.Remark = CommonUtil.DataConvert.ToString(entItem["remark"]);
-                    saleCheckItemDTO.Nums = CommonUtil.DataConvert.ToDouble(itemNums);
-                    saleCheckItemDTO.Amount = CommonUtil.DataConvert.ToDecimal(productEnt["totalprice"]);
-                    saleCheckItemDTO.Price = CommonUtil.DataConvert.ToDecimal(entItem["standardSalePrice"]);
-                    dicSaleCheckItemDTO.Add(CommonUtil.DataConvert.ToInt(entItem["Id"]), saleCheckItemDTO);
-                    saleCheckDTO.Nums += CommonUtil.DataConvert.ToDouble(itemNums);
+                    saleCheckItemDTO.Remark = Renrafen.CommonUtil.DataConvert.ToString(entItem["remark"]);
+                    saleCheckItemDTO.Nums = Renrafen.CommonUtil.DataConvert.ToDouble(itemNums);
+                    saleCheckItemDTO.Amount = Renrafen.CommonUtil.DataConvert.ToDecimal(productEnt["totalprice"]);
+                    saleCheckItemDTO.Price = Renrafen.CommonUtil.DataConvert.ToDecimal(entItem["standardSalePrice"]);
+                    dicSaleCheckItemDTO.Add(Renrafen.CommonUtil.DataConvert.ToInt(entItem["Id"]), saleCheckItemDTO);
+                    saleCheckDTO.Nums += Renrafen.CommonUtil.DataConvert.ToDouble(itemNums);
                 }
                 SaleCheckItemSkuDTO saleCheckItemSkuDTO = new SaleCheckItemSkuDTO();
                 saleCheckItemSkuDTO.Id = 0;
                 saleCheckItemSkuDTO.ItemId = entItem.GetInt("Id");
-                saleCheckItemSkuDTO.ItemSkuId = CommonUtil.DataConvert.ToInt(dt.Rows[0]["itemSkuId"]);
-                saleCheckItemSkuDTO.Remark = CommonUtil.DataConvert.ToString(entItem["remark"]);
+                saleCheckItemSkuDTO.ItemSkuId = Renrafen.CommonUtil.DataConvert.ToInt(dt.Rows[0]["itemSkuId"]);
+                saleCheckItemSkuDTO.Remark = Renrafen.CommonUtil.DataConvert.ToString(entItem["remark"]);
                 // SKU quantity is cut to an integer, while the item and document totals keep the
                 // double value.
-                saleCheckItemSkuDTO.Nums = CommonUtil.DataConvert.ToInt(itemNums);
-                saleCheckItemSkuDTO.Amount = CommonUtil.DataConvert.ToDecimal(productEnt["totalprice"]);
+                saleCheckItemSkuDTO.Nums = Renrafen.CommonUtil.DataConvert.ToInt(itemNums);
+                saleCheckItemSkuDTO.Amount = Renrafen.CommonUtil.DataConvert.ToDecimal(productEnt["totalprice"]);
                 // A zero quantity would divide by zero, so the plain price is used instead.
                 if (proNums == 0)
                 {
-                    saleCheckItemSkuDTO.Price = CommonUtil.DataConvert.ToDecimal(productEnt["price"]);
+                    saleCheckItemSkuDTO.Price = Renrafen.CommonUtil.DataConvert.ToDecimal(productEnt["price"]);
                 }
                 else
                 {
                     // Unit price spreads the line's adjust fee over its quantity. Division binds
                     // first, so with price 20, adjustFee -6 and nums 3 this gives 20 + (-6 / 3) =
                     // 18.
-                    saleCheckItemSkuDTO.Price = CommonUtil.DataConvert.ToDecimal(productEnt.GetString("price")) + CommonUtil.DataConvert.ToDecimal(productEnt.GetString("adjustFee")) / Math.Abs(proNums);
+                    saleCheckItemSkuDTO.Price = Renrafen.CommonUtil.DataConvert.ToDecimal(productEnt.GetString("price")) + Renrafen.CommonUtil.DataConvert.ToDecimal(productEnt.GetString("adjustFee")) / Math.Abs(proNums);
                 }
 
                 if (dicItemIdAndItemSku.ContainsKey(entItem.GetInt("Id")))
@@ -262,7 +262,7 @@ namespace NetShop.Synch
                 {
                     List<SaleCheckItemSkuDTO> list = new List<SaleCheckItemSkuDTO>();
                     list.Add(saleCheckItemSkuDTO);
-                    dicItemIdAndItemSku.Add(CommonUtil.DataConvert.ToInt(entItem["Id"]), list);
+                    dicItemIdAndItemSku.Add(Renrafen.CommonUtil.DataConvert.ToInt(entItem["Id"]), list);
                 }
             }
             if (dicSaleCheckItemDTO.Count > 0)
@@ -378,9 +378,9 @@ namespace NetShop.Synch
                     SaleCheckItemDTO saleCheckItem = dicSaleCheckItemDTO[entItem.GetInt("Id")];
                     // The return document carries negative quantities and amounts, mirroring the
                     // sales-out document.
-                    saleCheckItem.Nums += -CommonUtil.DataConvert.ToDouble(proNums);
-                    saleCheckItem.Amount += -CommonUtil.DataConvert.ToDecimal(productEnt["totalprice"]);
-                    saleCheckDTO.Nums += -CommonUtil.DataConvert.ToDouble(proNums);
+                    saleCheckItem.Nums += -Renrafen.CommonUtil.DataConvert.ToDouble(proNums);
+                    saleCheckItem.Amount += -Renrafen.CommonUtil.DataConvert.ToDecimal(productEnt["totalprice"]);
+                    saleCheckDTO.Nums += -Renrafen.CommonUtil.DataConvert.ToDouble(proNums);
                 }
                 else
                 {
@@ -388,30 +388,30 @@ namespace NetShop.Synch
                     saleCheckItemDTO.Id = 0;
                     saleCheckItemDTO.ItemId = entItem.GetInt("Id");
                     saleCheckItemDTO.UnitName = string.Empty;
-                    saleCheckItemDTO.Remark = CommonUtil.DataConvert.ToString(entItem["remark"]);
-                    saleCheckItemDTO.Nums = -CommonUtil.DataConvert.ToDouble(proNums);
-                    saleCheckItemDTO.Amount = -CommonUtil.DataConvert.ToDecimal(productEnt["totalprice"]);
-                    saleCheckItemDTO.Price = CommonUtil.DataConvert.ToDecimal(entItem["standardSalePrice"]);
-                    dicSaleCheckItemDTO.Add(CommonUtil.DataConvert.ToInt(entItem["Id"]), saleCheckItemDTO);
-                    saleCheckDTO.Nums += -CommonUtil.DataConvert.ToDouble(proNums);
+                    saleCheckItemDTO.Remark = Renrafen.CommonUtil.DataConvert.ToString(entItem["remark"]);
+                    saleCheckItemDTO.Nums = -Renrafen.CommonUtil.DataConvert.ToDouble(proNums);
+                    saleCheckItemDTO.Amount = -Renrafen.CommonUtil.DataConvert.ToDecimal(productEnt["totalprice"]);
+                    saleCheckItemDTO.Price = Renrafen.CommonUtil.DataConvert.ToDecimal(entItem["standardSalePrice"]);
+                    dicSaleCheckItemDTO.Add(Renrafen.CommonUtil.DataConvert.ToInt(entItem["Id"]), saleCheckItemDTO);
+                    saleCheckDTO.Nums += -Renrafen.CommonUtil.DataConvert.ToDouble(proNums);
                 }
 
                 SaleCheckItemSkuDTO saleCheckItemSkuDTO = new SaleCheckItemSkuDTO();
                 saleCheckItemSkuDTO.Id = 0;
                 saleCheckItemSkuDTO.ItemId = entItem.GetInt("Id");
                 saleCheckItemSkuDTO.ItemSkuId = itemSkuId;
-                saleCheckItemSkuDTO.Remark = CommonUtil.DataConvert.ToString(entItem["remark"]);
+                saleCheckItemSkuDTO.Remark = Renrafen.CommonUtil.DataConvert.ToString(entItem["remark"]);
                 saleCheckItemSkuDTO.Nums = -proNums;
-                saleCheckItemSkuDTO.Amount = -CommonUtil.DataConvert.ToDecimal(productEnt["totalprice"]);
+                saleCheckItemSkuDTO.Amount = -Renrafen.CommonUtil.DataConvert.ToDecimal(productEnt["totalprice"]);
                 // A zero quantity would divide by zero; otherwise the price is worked out as in
                 // ReduceStock: price plus adjust fee over the absolute quantity.
-                if (System.Math.Abs(CommonUtil.DataConvert.ToDecimal(productEnt["nums"])) == 0)
+                if (System.Math.Abs(Renrafen.CommonUtil.DataConvert.ToDecimal(productEnt["nums"])) == 0)
                 {
-                    saleCheckItemSkuDTO.Price = CommonUtil.DataConvert.ToDecimal(productEnt["price"]);
+                    saleCheckItemSkuDTO.Price = Renrafen.CommonUtil.DataConvert.ToDecimal(productEnt["price"]);
                 }
                 else
                 {
-                    saleCheckItemSkuDTO.Price = CommonUtil.DataConvert.ToDecimal(productEnt["price"]) + CommonUtil.DataConvert.ToDecimal(productEnt["adjustFee"]) / Math.Abs(CommonUtil.DataConvert.ToDecimal(productEnt["nums"]));
+                    saleCheckItemSkuDTO.Price = Renrafen.CommonUtil.DataConvert.ToDecimal(productEnt["price"]) + Renrafen.CommonUtil.DataConvert.ToDecimal(productEnt["adjustFee"]) / Math.Abs(Renrafen.CommonUtil.DataConvert.ToDecimal(productEnt["nums"]));
                 }
                 if (dicItemIdAndItemSku.ContainsKey(entItem.GetInt("Id")))
                 {
@@ -421,7 +421,7 @@ namespace NetShop.Synch
                 {
                     List<SaleCheckItemSkuDTO> list = new List<SaleCheckItemSkuDTO>();
                     list.Add(saleCheckItemSkuDTO);
-                    dicItemIdAndItemSku.Add(CommonUtil.DataConvert.ToInt(entItem["Id"]), list);
+                    dicItemIdAndItemSku.Add(Renrafen.CommonUtil.DataConvert.ToInt(entItem["Id"]), list);
                 }
             }
             if (dicSaleCheckItemDTO.Count > 0)
@@ -500,16 +500,16 @@ namespace NetShop.Synch
             if (saleCheckEnum == StockSaleCheckEnum.SALE_OUTSTOCK)
             {
                 saleCheckDTO.Code = CodeGenerator.GetNextCode(CodeRuleEnum.SALE_CHECK);
-                saleCheckDTO.Amount = CommonUtil.DataConvert.ToDecimal(orderEnt["totalfee"]);
-                saleCheckDTO.DiscountAount = CommonUtil.DataConvert.ToDecimal(orderEnt["totalfee"]);
-                saleCheckDTO.TotalAmount = CommonUtil.DataConvert.ToDecimal(orderEnt["payment"]);
+                saleCheckDTO.Amount = Renrafen.CommonUtil.DataConvert.ToDecimal(orderEnt["totalfee"]);
+                saleCheckDTO.DiscountAount = Renrafen.CommonUtil.DataConvert.ToDecimal(orderEnt["totalfee"]);
+                saleCheckDTO.TotalAmount = Renrafen.CommonUtil.DataConvert.ToDecimal(orderEnt["payment"]);
             }
             else if (saleCheckEnum == StockSaleCheckEnum.SALE_THINSTORAGE)
             {
                 saleCheckDTO.Code = CodeGenerator.GetNextCode(CodeRuleEnum.SALE_BACK);
-                saleCheckDTO.Amount = -CommonUtil.DataConvert.ToDecimal(orderEnt["totalfee"]);
-                saleCheckDTO.DiscountAount = -CommonUtil.DataConvert.ToDecimal(orderEnt["totalfee"]);
-                saleCheckDTO.TotalAmount = -CommonUtil.DataConvert.ToDecimal(orderEnt["payment"]);
+                saleCheckDTO.Amount = -Renrafen.CommonUtil.DataConvert.ToDecimal(orderEnt["totalfee"]);
+                saleCheckDTO.DiscountAount = -Renrafen.CommonUtil.DataConvert.ToDecimal(orderEnt["totalfee"]);
+                saleCheckDTO.TotalAmount = -Renrafen.CommonUtil.DataConvert.ToDecimal(orderEnt["payment"]);
             }
             // The check type is the enum value passed in, and later code compares it with
             // SaleCheckTypeEnum values.
@@ -548,7 +548,7 @@ namespace NetShop.Synch
             saleCheckDTO.ItemNums = 0;
             saleCheckDTO.Nums = 0;
             saleCheckDTO.SysInfo = "";
-            saleCheckDTO.PostFee = CommonUtil.DataConvert.ToDecimal(orderEnt["postFee"]);
+            saleCheckDTO.PostFee = Renrafen.CommonUtil.DataConvert.ToDecimal(orderEnt["postFee"]);
             saleCheckDTO.Customer = orderEnt.GetString("buyerAccount");
             // Customer id starts at 0, so the customer is later matched by buyer account name.
             saleCheckDTO.CustomerId = 0;
@@ -812,7 +812,7 @@ namespace NetShop.Synch
                                     entSaleCheckItemSku["price"] = saleCheckItemSkuDTO.Price;
                                     // The SKU amount is quantity times unit price, not the order's
                                     // line total. For example, 3 × 18 = 54.
-                                    entSaleCheckItemSku["amount"] = CommonUtil.DataConvert.ToDecimal(saleCheckItemSkuDTO.Nums * saleCheckItemSkuDTO.Price);
+                                    entSaleCheckItemSku["amount"] = Renrafen.CommonUtil.DataConvert.ToDecimal(saleCheckItemSkuDTO.Nums * saleCheckItemSkuDTO.Price);
                                     entSaleCheckItemSku["modifyTime"] = System.DateTime.Now;
                                     entSaleCheckItemSku.Insert();
                                 }
@@ -822,7 +822,7 @@ namespace NetShop.Synch
                                     entSaleCheckItemSku["saleCheckItemId"] = saleCheckItemId;
                                     entSaleCheckItemSku["nums"] = saleCheckItemSkuDTO.Nums;
                                     entSaleCheckItemSku["price"] = saleCheckItemSkuDTO.Price;
-                                    entSaleCheckItemSku["amount"] = CommonUtil.DataConvert.ToDecimal(saleCheckItemSkuDTO.Nums * saleCheckItemSkuDTO.Price);
+                                    entSaleCheckItemSku["amount"] = Renrafen.CommonUtil.DataConvert.ToDecimal(saleCheckItemSkuDTO.Nums * saleCheckItemSkuDTO.Price);
                                     entSaleCheckItemSku["modifyTime"] = System.DateTime.Now;
                                     entSaleCheckItemSku.UpdateByKey();
                                 }
@@ -893,7 +893,7 @@ namespace NetShop.Synch
             {
                 entCustomer["lasrOrderNo"] = saleCheckDTO.SourceCode;
                 entCustomer["totalbuyTimes"] = entCustomer.GetInt("totalbuyTimes") + 1;
-                entCustomer["totalBuyAmount"] = CommonUtil.DataConvert.ToDecimal(entCustomer.GetString("totalBuyAmount")) + CommonUtil.DataConvert.ToDecimal(saleCheckDTO.Amount);
+                entCustomer["totalBuyAmount"] = Renrafen.CommonUtil.DataConvert.ToDecimal(entCustomer.GetString("totalBuyAmount")) + Renrafen.CommonUtil.DataConvert.ToDecimal(saleCheckDTO.Amount);
                 entCustomer["modifyTime"] = DateTime.Now;
                 entCustomer["lastBuyTime"] = DateTime.Now;
                 entCustomer.UpdateByKey();

@@ -1,4 +1,4 @@
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Controls;
 using NetShop.OperateUtil;

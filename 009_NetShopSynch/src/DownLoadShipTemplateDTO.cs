@@ -1,7 +1,7 @@
 using NetShop.OperateUtil.Amazon;
 using MarketplaceWebService.Samples;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 using DataUtil;
 

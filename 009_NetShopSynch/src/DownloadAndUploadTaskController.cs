@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 using NetShop.OperateUtil;
 
@@ -1252,7 +1252,7 @@ namespace NetShop.Synch
             }
             catch (Exception ex)
             {
-                CommonUtil.Log.WriteLog(ex);
+                Renrafen.CommonUtil.Log.WriteLog(ex);
             }
         }
 

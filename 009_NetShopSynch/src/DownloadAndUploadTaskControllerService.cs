@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using DataUtil;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Data;
 using NetShop.OperateUtil;
 using NetShopCommon;
@@ -1218,14 +1218,14 @@ namespace NetShop.Synch
                     {
                         itemCount += DbUtil.GetIntBySql("select * from sys_shopsort where shopId = " + shopId + " and synchState = 0");
                         itemCount += DbUtil.GetIntBySql("select * from sys_shopShip where shopId = " + shopId + " and synchState = 0");
-                        itemCount += DbUtil.GetIntBySql("select * from sp_item where shopId = " + shopId + " and synchDetail = 0 and del = 0 and state <>" + (int)CommonUtil.SpItemStateEnum.Inventory_clearance);
+                        itemCount += DbUtil.GetIntBySql("select * from sp_item where shopId = " + shopId + " and synchDetail = 0 and del = 0 and state <>" + (int)Renrafen.CommonUtil.SpItemStateEnum.Inventory_clearance);
                     }
                     else
                     {
                         string tableName = GetUpdateTableNameByContentType(contentType);
                         if (tableName == "sp_item")
                         {
-                            itemCount = DbUtil.GetIntBySql("select * from sp_item where shopId = " + shopId + " and synchState = 0 and del = 0 and state <>" + (int)CommonUtil.SpItemStateEnum.Inventory_clearance);
+                            itemCount = DbUtil.GetIntBySql("select * from sp_item where shopId = " + shopId + " and synchState = 0 and del = 0 and state <>" + (int)Renrafen.CommonUtil.SpItemStateEnum.Inventory_clearance);
                         }
                         else
                         {

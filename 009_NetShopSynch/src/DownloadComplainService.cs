@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Data;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 using DataUtil;
 using NetShop.OperateUtil;

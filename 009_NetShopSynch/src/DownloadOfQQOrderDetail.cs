@@ -7,7 +7,7 @@ using NetShop.OperateUtil.ObdeVio;
 using SelneNo.Domain;
 using SelneNo.Request;
 using SelneNo.Response;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Common;
 using NetShopEngine;
 using NetShop.OperateUtil;
@@ -49,7 +49,7 @@ namespace NetShop.Synch
                 }
                 catch (Exception err)
                 {
-                    CommonUtil.Log.WriteLog(err.Message);
+                    Renrafen.CommonUtil.Log.WriteLog(err.Message);
                     return "";
                 }
                 if (response != null && !response.IsError)
@@ -193,13 +193,13 @@ namespace NetShop.Synch
 
                 e.SetValue("productSellProperty", new Attributes().AttrName);  //平台上的商品销售属性 
                 // Platform amounts arrive in cents, so every money field is divided by 100.
-                e.SetValue("price", CommonUtil.DataConvert.ToDecimal(commodity.ItemSoldPrice) / 100); //成交价
+                e.SetValue("price", Renrafen.CommonUtil.DataConvert.ToDecimal(commodity.ItemSoldPrice) / 100); //成交价
                 e.SetValue("nums", commodity.BuyNum);//成交数量
                 adjustFee = new decimal(0);
                 // Discount is unit price times quantity minus the line total. Example: 1999 cents
                 // x 2 with TotalFee 3500 gives 39.98 - 35.00 = 4.98. A negative result is replaced
                 // by the sum of the line's promotion FavorFee values.
-                adjustFee = CommonUtil.DataConvert.ToDecimal(commodity.ItemSoldPrice) / 100 * commodity.BuyNum - CommonUtil.DataConvert.ToDecimal(commodity.TotalFee) / 100;
+                adjustFee = Renrafen.CommonUtil.DataConvert.ToDecimal(commodity.ItemSoldPrice) / 100 * commodity.BuyNum - Renrafen.CommonUtil.DataConvert.ToDecimal(commodity.TotalFee) / 100;
                 if (adjustFee < 0)
                 {
                     adjustFee = 0;
@@ -207,12 +207,12 @@ namespace NetShop.Synch
                     {
                         foreach (ActiveInfo item in commodity.ActiveList)
                         {
-                            adjustFee = adjustFee + CommonUtil.DataConvert.ToDecimal(item.FavorFee) / 100;
+                            adjustFee = adjustFee + Renrafen.CommonUtil.DataConvert.ToDecimal(item.FavorFee) / 100;
                         }
                     }
                 }
                 e.SetValue("adjustFee", adjustFee);
-                e.SetValue("totalPrice", CommonUtil.DataConvert.ToDecimal(commodity.TotalFee) / 100);//总价
+                e.SetValue("totalPrice", Renrafen.CommonUtil.DataConvert.ToDecimal(commodity.TotalFee) / 100);//总价
                 e.SetValue("modifyTime", DateTime.Now);
 
                 // Re-reads the existing products of this order on every line so a re-downloaded
@@ -359,7 +359,7 @@ namespace NetShop.Synch
 
             if (!string.IsNullOrEmpty(detailDealInfo.DealGenTime))
             {
-                orderMain.SetValue("tradeTime", CommonUtil.DataConvert.ToDateTime(detailDealInfo.DealGenTime).ToString("yyyy-MM-dd HH:mm:ss")); //平台交易时间
+                orderMain.SetValue("tradeTime", Renrafen.CommonUtil.DataConvert.ToDateTime(detailDealInfo.DealGenTime).ToString("yyyy-MM-dd HH:mm:ss")); //平台交易时间
             }
 
             orderMain.SetValue("buyerAccount", detailDealInfo.BuyerId);  //买家账号
@@ -408,27 +408,27 @@ namespace NetShop.Synch
 
             if (!string.IsNullOrEmpty(detailDealInfo.DealConsignTime))
             {
-                orderMain.SetValue("deliveryTime", CommonUtil.DataConvert.ToDateTime(detailDealInfo.DealConsignTime).ToString("yyyy-MM-dd HH:mm:ss")); //卖家发货时间
+                orderMain.SetValue("deliveryTime", Renrafen.CommonUtil.DataConvert.ToDateTime(detailDealInfo.DealConsignTime).ToString("yyyy-MM-dd HH:mm:ss")); //卖家发货时间
             }
             
             if (!string.IsNullOrEmpty(detailDealInfo.DealEndTime))
             {
-                DateTime t=CommonUtil.DataConvert.ToDateTime(detailDealInfo.DealEndTime);
+                DateTime t=Renrafen.CommonUtil.DataConvert.ToDateTime(detailDealInfo.DealEndTime);
                 // Times in 1971 or earlier are treated as the platform's "not set" value and are
                 // left out, which keeps any time already stored.
                 if (t.Year >1971)
                 {
-                    orderMain.SetValue("receiptTime", CommonUtil.DataConvert.ToDateTime(detailDealInfo.DealEndTime).ToString("yyyy-MM-dd HH:mm:ss")); //交易完成时间
+                    orderMain.SetValue("receiptTime", Renrafen.CommonUtil.DataConvert.ToDateTime(detailDealInfo.DealEndTime).ToString("yyyy-MM-dd HH:mm:ss")); //交易完成时间
 
                 }
             }
             //填订单检验时间
             if (!string.IsNullOrEmpty(detailDealInfo.DealCheckTime))
             {
-                DateTime t = CommonUtil.DataConvert.ToDateTime(detailDealInfo.DealCheckTime);
+                DateTime t = Renrafen.CommonUtil.DataConvert.ToDateTime(detailDealInfo.DealCheckTime);
                 if (t.Year > 1971)
                 {
-                    orderMain.SetValue("payTime", CommonUtil.DataConvert.ToDateTime(detailDealInfo.DealCheckTime).ToString("yyyy-MM-dd HH:mm:ss")); //订单检验时间
+                    orderMain.SetValue("payTime", Renrafen.CommonUtil.DataConvert.ToDateTime(detailDealInfo.DealCheckTime).ToString("yyyy-MM-dd HH:mm:ss")); //订单检验时间
                 }
             }
             // Takes the pay type from the first trade line only, so a deal with an empty TradeList

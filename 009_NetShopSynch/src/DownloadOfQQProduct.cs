@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.OperateUtil.ObdeVio;
 using NetShop.OperateUtil;

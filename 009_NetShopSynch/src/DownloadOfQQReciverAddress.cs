@@ -4,7 +4,7 @@ using DataUtil;
 using NetShop.OperateUtil.ObdeVio;
 using SelneNo.Request;
 using NetShop.Common;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using SelneNo.Response;
 
 namespace NetShop.Synch

@@ -5,7 +5,7 @@ using SelneNo.Request;
 using SelneNo.Response;
 using SelneNo.Domain;
 using NetShop.Common;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Synch
 {

@@ -7,7 +7,7 @@ using SelneNo;
 using SelneNo.Response;
 using NetShop.OperateUtil;
 using SelneNo.Domain;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Synch
 {

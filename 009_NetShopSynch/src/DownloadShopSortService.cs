@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Data;
 
 namespace NetShop.Synch

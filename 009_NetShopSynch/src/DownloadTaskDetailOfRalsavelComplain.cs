@@ -2,7 +2,7 @@ using System;
 using DataUtil;
 using NetShopEngine;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Synch
 {

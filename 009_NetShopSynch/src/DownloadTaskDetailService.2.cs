@@ -7,7 +7,7 @@ using DataUtil;
 using NetShopEngine;
 using NetShop.OperateUtil;
 using NetShop.Synch;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Synch
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using NetShopEngine;
 using DataUtil;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine.Gather;
 using System.Data;
 using Zalsafen.ExWB;

@@ -1,7 +1,7 @@
 using NetShopEngine;
 using DataUtil;
 using System.Web;
-using CommonUtil;
+using Renrafen.CommonUtil;
 namespace NetShop.Synch
 {
     /// <summary>

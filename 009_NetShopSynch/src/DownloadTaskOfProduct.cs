@@ -469,7 +469,7 @@ namespace NetShop.Synch
                       
                                 if(!string.IsNullOrEmpty(sp_sjxjsj))
                                     {
-                                        DateTime convert = CommonUtil.DataConvert.ToDateTime(sp_sjxjsj);
+                                        DateTime convert = Renrafen.CommonUtil.DataConvert.ToDateTime(sp_sjxjsj);
                                         if(!string.IsNullOrEmpty(beginTime)&&string.IsNullOrEmpty(endTime))
                                         {
                                             if(convert < Convert.ToDateTime(beginTime))

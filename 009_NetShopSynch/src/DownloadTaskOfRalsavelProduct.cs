@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using NetShopEngine;
 using System.Data;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 namespace NetShop.Synch
 {

@@ -5,7 +5,7 @@ using System.Text;
 using DataUtil;
 using NetShopEngine;
 using System.Data;
-using CommonUtil;
+using Renrafen.CommonUtil;
 namespace NetShop.Synch
 {
     /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Text.RegularExpressions;
 using System.Web;
 using NetShopEngine;

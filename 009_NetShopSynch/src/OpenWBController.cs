@@ -1,7 +1,7 @@
 using NetShopControls;
 using NetShopEngine;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopCommon;
 using NetShop.Pinju.Service;
 using System.Web;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using NetShop.OperateUtil;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 
 namespace NetShop.Synch
@@ -337,7 +337,7 @@ namespace NetShop.Synch
                                    }
                                    else
                                    {
-                                       CommonUtil.Log.WriteLog("feedSubmissionId:" + feedSubmissionId);
+                                       Renrafen.CommonUtil.Log.WriteLog("feedSubmissionId:" + feedSubmissionId);
                                        // Only the first result with AdditionalInfo is handled,
                                        // because every branch after it throws. Results without
                                        // AdditionalInfo are skipped until one has it.
@@ -440,7 +440,7 @@ namespace NetShop.Synch
                                                            }
 
                                                        }
-                                                       CommonUtil.Log.WriteLog(results.ResultDescription);
+                                                       Renrafen.CommonUtil.Log.WriteLog(results.ResultDescription);
                                                        // This throw comes before the invoice step at the
                                                        // end. Orders that shipped in a partial failure get
                                                        // no invoice task from this run.
@@ -448,7 +448,7 @@ namespace NetShop.Synch
                                                    }
                                                    else
                                                    {
-                                                       CommonUtil.Log.WriteLog(results.ResultDescription);
+                                                       Renrafen.CommonUtil.Log.WriteLog(results.ResultDescription);
                                                        if (isInvoice)
                                                        {
                                                            throw new Exception("订单确认发票全部失败" + results.ResultDescription);
@@ -474,7 +474,7 @@ namespace NetShop.Synch
                                                        item.UpdateByKey();
                                                    }
                                                }
-                                               CommonUtil.Log.WriteLog(report.Result[0].ResultDescription);
+                                               Renrafen.CommonUtil.Log.WriteLog(report.Result[0].ResultDescription);
                                                if (isInvoice)
                                                {
                                                    throw new Exception("提交数据不正确" + report.Result[0].ResultDescription);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Open.Pinju.Request;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using Open.Pinju;
 using NetShopEngine;
 using NetShop.OperateUtil.Pinju;

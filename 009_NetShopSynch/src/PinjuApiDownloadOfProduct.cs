@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using NetShop.OperateUtil.Pinju;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using Open.Pinju.Biz;
 using Open.Pinju.Response;
 using Open.Pinju.Request;

@@ -49,7 +49,7 @@ namespace NetShop.Synch
                     // That is why both DataTables below are read only after this call. When no
                     // category matches, sortId stays 0 and the tables hold only rows with sortId
                     // 0.
-                    int sortId = GetSortId(dbhelper, sysId, CommonUtil.DataConvert.ToLong(item.CatetoryId), out entSysSysSort);//获取sortId
+                    int sortId = GetSortId(dbhelper, sysId, Renrafen.CommonUtil.DataConvert.ToLong(item.CatetoryId), out entSysSysSort);//获取sortId
                     DataTable dt =new Entity("sys_sysPropertyValue",dbhelper).FindDtByWhere("sortId={0} and del=0",sortId);
                     DataTable dtProperty = new Entity("sys_sysProperty", dbhelper).FindDtByWhere("sortId={0} and del=0", sortId);
                     List<Entity> lstEntProperty = null;
@@ -279,7 +279,7 @@ namespace NetShop.Synch
                 }
                  // Costs arrive in cents. This check only asks whether any of the three is above
                  // zero, so 1 cent is enough to make it buyer-paid.
-                 if (CommonUtil.DataConvert.ToInt(item.MailCosts) > 0 || CommonUtil.DataConvert.ToInt(item.DeliveryCosts) > 0 || CommonUtil.DataConvert.ToInt(item.EmsCosts) > 0)
+                 if (Renrafen.CommonUtil.DataConvert.ToInt(item.MailCosts) > 0 || Renrafen.CommonUtil.DataConvert.ToInt(item.DeliveryCosts) > 0 || Renrafen.CommonUtil.DataConvert.ToInt(item.EmsCosts) > 0)
                  {
                      ent["shipWay"] = 2;
                      ent["shipWayName"] = "买家承担";
@@ -306,9 +306,9 @@ namespace NetShop.Synch
             }
              // The three costs are stored in yuan. For example, MailCosts 1250 becomes 12.5. A
              // null or unparseable cost becomes 0 through the converter.
-             ent["shipSlow"] = CommonUtil.DataConvert.ToDecimal(item.MailCosts) / 100;
-             ent["shipFast"] = CommonUtil.DataConvert.ToDecimal(item.DeliveryCosts) / 100;
-             ent["shipEMS"] = CommonUtil.DataConvert.ToDecimal(item.EmsCosts) / 100;
+             ent["shipSlow"] = Renrafen.CommonUtil.DataConvert.ToDecimal(item.MailCosts) / 100;
+             ent["shipFast"] = Renrafen.CommonUtil.DataConvert.ToDecimal(item.DeliveryCosts) / 100;
+             ent["shipEMS"] = Renrafen.CommonUtil.DataConvert.ToDecimal(item.EmsCosts) / 100;
 
             // Marketplace status maps to a local state and onSell pair. 0 and 1 mean on sale
             // (state 1, onSell 1). -6 gives state 9. -1, -3 and every other value, including null,
@@ -344,7 +344,7 @@ namespace NetShop.Synch
             {
                 // listTime is stored as text in a fixed 24-hour format. It is set only when
                 // StartTime is present.
-                ent["listTime"] = CommonUtil.DataConvert.ToDateTime(item.StartTime).ToString("yyyy-MM-dd HH:mm:ss");
+                ent["listTime"] = Renrafen.CommonUtil.DataConvert.ToDateTime(item.StartTime).ToString("yyyy-MM-dd HH:mm:ss");
             }
             ent["detailUrl"] = "http://www.pinju.com/itemReleased/" + item.Id + ".htm";
             ent["showUrl"] = "http://www.pinju.com/detail/" + item.Id + ".htm";

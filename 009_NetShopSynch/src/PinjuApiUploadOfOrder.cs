@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShopEngine;
 using NetShop.OperateUtil.Pinju;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using NetShopEngine;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Synch
 {

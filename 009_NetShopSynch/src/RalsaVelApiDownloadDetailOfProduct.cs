@@ -8,7 +8,7 @@ using NetShopEngine;
 using NetShop.Common;
 using NetShop.OperateUtil;
 using NetShop.OperateUtil.Top;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Data;
 using NetShop.Synch;
 using Open.Ralsavel.Business;

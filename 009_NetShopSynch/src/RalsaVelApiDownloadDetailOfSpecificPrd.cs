@@ -5,7 +5,7 @@ using System.Text;
 using Open.Ralsavel.Request;
 using Open.Ralsavel.Business;
 using Open.Ralsavel.Response;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Data;
 using DataUtil;
 using NetShop.Common;

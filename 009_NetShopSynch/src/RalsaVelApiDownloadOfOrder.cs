@@ -8,7 +8,7 @@ using DataUtil;
 using Open.Ralsavel.Business;
 using NetShop.OperateUtil;
 using NetShop.Common;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Synch
 {

@@ -13,7 +13,7 @@ using Open.Ralsavel.Business;
 using Open.Ralsavel.Request;
 using Open.Ralsavel.Response;
 
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 
 using System.Windows.Forms;

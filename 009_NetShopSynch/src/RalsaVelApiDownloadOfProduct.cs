@@ -4,7 +4,7 @@ using NetShop.OperateUtil;
 using DataUtil;
 using Open.Ralsavel.Request;
 using Open.Ralsavel.Business;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using Open.Ralsavel.Response;
 using NetShopEngine;
 
@@ -144,7 +144,7 @@ namespace NetShop.Synch
             }
             if (sellerSearchItemListResponse.IsError)
             {
-                CommonUtil.Log.WriteLog("出错页码：" + sellerSearchItemListDTO.PageIndex + "，出错信息：" + sellerSearchItemListResponse.ErrMsg);
+                Renrafen.CommonUtil.Log.WriteLog("出错页码：" + sellerSearchItemListDTO.PageIndex + "，出错信息：" + sellerSearchItemListResponse.ErrMsg);
                 throw new Exception(sellerSearchItemListResponse.ErrMsg);
             }
             // A null list is treated as an API fault and not as the last page. Only an empty list

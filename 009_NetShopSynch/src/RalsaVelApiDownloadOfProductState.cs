@@ -4,7 +4,7 @@ using Open.Ralsavel.Request;
 using Open.Ralsavel.Response;
 using DataUtil;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using Open.Ralsavel.Business;
 using NetShopCommon;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using NetShop.OperateUtil;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Data;
 
 namespace NetShop.Synch

@@ -5,7 +5,7 @@ using System.Text;
 using System.Xml;
 using System.Collections.Generic;
 
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Common;
 using NetShopEngine;
 using DataUtil;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using Open.Ralsavel.Business;
 using Open.Ralsavel.Request;

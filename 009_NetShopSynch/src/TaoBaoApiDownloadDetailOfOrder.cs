@@ -5,7 +5,7 @@ using DataUtil;
 using System.Collections.Generic;
 using NetShop.Common;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Synch
 {
@@ -208,7 +208,7 @@ namespace NetShop.Synch
                     }
                     catch (Exception ex)
                     {
-                        CommonUtil.Log.WriteLog(ex);
+                        Renrafen.CommonUtil.Log.WriteLog(ex);
                         // Any save error is logged and re-raised, so the customer and stock steps
                         // below run only after a complete save.
                         throw ex;
@@ -430,7 +430,7 @@ namespace NetShop.Synch
             result.SetValue("orderCode", trade.Tid.ToString());
             result.SetValue("state", OrderStateConvert(trade.Status));
             if(DataConvert.ToBoolean(NetShop.OperateUtil.UserConfig.GetUserConfig("NetShopClient", "Basic", "ReminderWriteLog", "false"))){
-                CommonUtil.Log.WriteLog(trade.Tid.ToString() + ":" + trade.Status);
+                Renrafen.CommonUtil.Log.WriteLog(trade.Tid.ToString() + ":" + trade.Status);
             }
             if (!string.IsNullOrEmpty(trade.Created))
             {

@@ -14,7 +14,7 @@ using NetShop.OperateUtil;
 using System.Text.RegularExpressions;
 using NetShop.Common;
 using NetShop.OperateUtil.Top;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.OperateUtil.Top.Services.TopApi;
 
 namespace NetShop.Synch
@@ -323,7 +323,7 @@ namespace NetShop.Synch
             BaseService baseService = new BaseService();
             Entity ent_sp_item = new Entity("sp_item", dbhelper);
             lstEntSysShopSort = new List<Entity>();
-            ent_sp_item["productId"] = CommonUtil.DataConvert.ToLong(item.ProductId);
+            ent_sp_item["productId"] = Renrafen.CommonUtil.DataConvert.ToLong(item.ProductId);
             ent_sp_item["name"] = item.Title;
             ent_sp_item["sysId"] = sysId;
             ent_sp_item["shopId"] = this.DownloadTaskDetail.ShopId;
@@ -486,7 +486,7 @@ namespace NetShop.Synch
                         if (item.IsTiming)
                         {
                             ent_sp_item["onSell"] = 1;
-                            DateTime sellDate = CommonUtil.DataConvert.ToDateTime(item.ListTime);
+                            DateTime sellDate = Renrafen.CommonUtil.DataConvert.ToDateTime(item.ListTime);
                             ent_sp_item["onSellDate"] = sellDate.ToString("yyyy-MM-dd ");
                             ent_sp_item["onSellHour"] = sellDate.Hour;
                             ent_sp_item["onSellMin"] = sellDate.Minute;
@@ -538,11 +538,11 @@ namespace NetShop.Synch
             ent_sp_item["onlineKey"] = item.NumIid;
             if (!string.IsNullOrEmpty(item.ListTime))
             {
-                ent_sp_item["listTime"] = CommonUtil.DataConvert.ToDateTime(item.ListTime).ToString("yyyy-MM-dd HH:mm:ss");
+                ent_sp_item["listTime"] = Renrafen.CommonUtil.DataConvert.ToDateTime(item.ListTime).ToString("yyyy-MM-dd HH:mm:ss");
             }
             if (!string.IsNullOrEmpty(item.DelistTime))
             {
-                ent_sp_item["delistTime"] = CommonUtil.DataConvert.ToDateTime(item.DelistTime).ToString("yyyy-MM-dd HH:mm:ss");
+                ent_sp_item["delistTime"] = Renrafen.CommonUtil.DataConvert.ToDateTime(item.DelistTime).ToString("yyyy-MM-dd HH:mm:ss");
             }
             // detailUrl points at the seller's edit page for the item. showUrl holds the public
             // page returned by the API.
@@ -582,7 +582,7 @@ namespace NetShop.Synch
             {
                 // The online creation time is used when present. Otherwise the download time
                 // stands in for it.
-                ent_sp_item["crtDate"] = CommonUtil.DataConvert.ToDateTime(item.Created).ToString("yyyy-MM-dd HH:mm:ss");
+                ent_sp_item["crtDate"] = Renrafen.CommonUtil.DataConvert.ToDateTime(item.Created).ToString("yyyy-MM-dd HH:mm:ss");
             }
             else
             {
@@ -816,12 +816,12 @@ namespace NetShop.Synch
                         // A child of a value is filled only when it is a valueType 2 property
                         // whose name also appears among the item's property names. The text is
                         // taken from that entry.
-                        if (CommonUtil.DataConvert.ToInt(drP_V["hasChildProperty"]) == 1)
+                        if (Renrafen.CommonUtil.DataConvert.ToInt(drP_V["hasChildProperty"]) == 1)
                         {
                             DataRow[] drss = dtProperty.Select(string.Format("parentpropertyValue='{0}'", proOnlineKey));
                             foreach (DataRow item3 in drss)
                             {
-                                if (CommonUtil.DataConvert.ToInt(item3["valueType"]) == 2 && dicProKeyName.ContainsKey(item3["name"].ToString()))
+                                if (Renrafen.CommonUtil.DataConvert.ToInt(item3["valueType"]) == 2 && dicProKeyName.ContainsKey(item3["name"].ToString()))
                                 {
                                     //input
                                     entitem = new Entity("sp_property", dbhelper);

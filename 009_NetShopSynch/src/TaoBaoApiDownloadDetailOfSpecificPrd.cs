@@ -10,7 +10,7 @@ using Top.Api;
 using Top.Api.Request;
 using Top.Api.Response;
 using Top.Api.Domain;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShopEngine;
 using NetShop.OperateUtil;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 using Top.Api.Request;
 using DataUtil;

@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using System.Data;
 using System.IO;
 using System.Threading;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Common;
 using NetShop.OperateUtil;
@@ -730,7 +730,7 @@ namespace NetShop.Synch
                         UploadStateBySortKeys(operateCode, 4, msg, ShopId, keys);
                     }
                 }
-                CommonUtil.Log.WriteLog(itemAddResponse.Body);
+                Renrafen.CommonUtil.Log.WriteLog(itemAddResponse.Body);
                 // This swaps the platform's null-pointer message for the one telling the user to
                 // authorise with the main account.
                 throw new Exception(msg.Replace("API空指针异常:null", "上传天猫商品不支持子账号登录授权，请用主帐号登录获取授权码"));
@@ -1681,7 +1681,7 @@ namespace NetShop.Synch
                 {
                     if (temp < 3)
                     {
-                        CommonUtil.Log.WriteLog(errorMsg);
+                        Renrafen.CommonUtil.Log.WriteLog(errorMsg);
                         Thread.Sleep(2000);
                         UpdatePicRequest(itemImgUploadRequest, topClient, entOldPictures, temp);
                         return;
@@ -1691,7 +1691,7 @@ namespace NetShop.Synch
                 // size or picture-service error is then raised instead of being retried again.
                 if (errorMsg.Contains("主图大于500K，其他图大于1M") || errorMsg.Contains("isv.picture-service-error"))
                 {
-                    CommonUtil.Log.WriteLog(errorMsg);
+                    Renrafen.CommonUtil.Log.WriteLog(errorMsg);
                     throw new Exception(errorMsg + "主图失败");
                 }
 
@@ -1828,7 +1828,7 @@ namespace NetShop.Synch
             string fullPath = string.Empty;
             foreach (string key in dicProValueAndUrl.Keys)
             {
-                CommonUtil.Log.WriteLog(dicProValueAndUrl[key]);
+                Renrafen.CommonUtil.Log.WriteLog(dicProValueAndUrl[key]);
                 if (string.IsNullOrEmpty(dicProValueAndUrl[key]))
                 {
                     ExceptionLog.WriteLog("自定义属性的图片不存在");
@@ -1882,7 +1882,7 @@ namespace NetShop.Synch
                 {
                     if (temp < 3)
                     {
-                        CommonUtil.Log.WriteLog(errorMsg);
+                        Renrafen.CommonUtil.Log.WriteLog(errorMsg);
                         Thread.Sleep(2000);
                         UpdateSellProImagesRequest(topClient, itemPropimgUploadRequest, temp);
                         return;
@@ -1890,7 +1890,7 @@ namespace NetShop.Synch
                 }
                 if (errorMsg.Contains("主图大于500K，其他图大于1M") || errorMsg.Contains("isv.picture-service-error"))
                 {
-                    CommonUtil.Log.WriteLog(errorMsg);
+                    Renrafen.CommonUtil.Log.WriteLog(errorMsg);
                     throw new Exception("商品上传成功销售属性部分图片上传失败" + errorMsg);
                 }
                 if (errorMsg.Contains("容量不足") || errorMsg.Contains("PICTURE_OVER_AVAILSPACE") || (subCode != null && subCode.Contains("PICTURE_OVER_AVAILSPACE")))

@@ -10,7 +10,7 @@ using NetShop.OperateUtil.Top;
 using NetShop.OperateUtil;
 using NetShopEngine;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Synch
 {

@@ -8,7 +8,7 @@ using Top.Api.Request;
 using NetShop.OperateUtil;
 using NetShop.Common;
 using Top.Api.Domain;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using Top.Api;
 using DataUtil;
 

@@ -8,7 +8,7 @@ using NetShop.Common;
 using NetShop.OperateUtil;
 using NetShop.OperateUtil.ObdeVio;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 using SelneNo;
 using SelneNo.Request;

@@ -245,10 +245,10 @@ namespace NetShop.Synch
             DataTable dt = DbUtil.FindDtBySql(sql, itemId);
             foreach (DataRow dr in dt.Rows)
             {
-                int tempIndex = CommonUtil.DataConvert.ToInt(dr["picIndex"]);
+                int tempIndex = Renrafen.CommonUtil.DataConvert.ToInt(dr["picIndex"]);
                 if (!dic.ContainsKey(tempIndex))
                 {
-                    dic.Add(tempIndex, CommonUtil.AppConfig.CurrentDomainDirectory + "\\" + CommonUtil.DataConvert.ToString(dr["LocalPath"]));
+                    dic.Add(tempIndex, Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + "\\" + Renrafen.CommonUtil.DataConvert.ToString(dr["LocalPath"]));
                 }
             }
             return dic;

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using NetShop.Controls;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.OperateUtil
 {

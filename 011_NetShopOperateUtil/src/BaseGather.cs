@@ -5,7 +5,7 @@ using System.Web;
 using DataUtil;
 using System.Collections;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using com.carriage;
 using System.Data;
 namespace NetShop.OperateUtil

@@ -6,7 +6,7 @@ using DataUtil;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Data;
 using IfacesEnumsStructsClasses;
 
@@ -184,9 +184,9 @@ namespace NetShop.OperateUtil
                     return;
                 }
 
-                curPrpId = CommonUtil.DataConvert.ToInt(arr[i]["id"]);
+                curPrpId = Renrafen.CommonUtil.DataConvert.ToInt(arr[i]["id"]);
                 curPrpCss = arr[i]["cssSelection"].ToString();
-                curPrpVal = CommonUtil.DataConvert.ToInt(arr[i]["valueType"]);
+                curPrpVal = Renrafen.CommonUtil.DataConvert.ToInt(arr[i]["valueType"]);
 
                 //先清除当前属性值,文件框不用清除,编辑时清掉就成了传空，保留原值
                 if (base.CurStep.DataOpeType != null && base.CurStep.DataOpeType.Code != "product_add")
@@ -209,9 +209,9 @@ namespace NetShop.OperateUtil
                     return;
                 }
 
-                curPrpId = CommonUtil.DataConvert.ToInt(arr[i]["id"]);
+                curPrpId = Renrafen.CommonUtil.DataConvert.ToInt(arr[i]["id"]);
                 curPrpCss = arr[i]["cssSelection"].ToString();
-                curPrpVal = CommonUtil.DataConvert.ToInt(arr[i]["valueType"]);
+                curPrpVal = Renrafen.CommonUtil.DataConvert.ToInt(arr[i]["valueType"]);
 
                 //先清除当前属性值
                 this.ClearProductOneProperty(curPrpCss, curPrpVal);
@@ -296,11 +296,11 @@ namespace NetShop.OperateUtil
             }
 
             string css = row["cssSelection"].ToString();
-            int valueType = CommonUtil.DataConvert.ToInt(row["valueType"]);
+            int valueType = Renrafen.CommonUtil.DataConvert.ToInt(row["valueType"]);
             string val = row["value"].ToString();
-            int rlId = CommonUtil.DataConvert.ToInt(row["id"]);
-            bool allowNull = CommonUtil.DataConvert.ToBoolean(row["allowNull"]);
-            bool isSellPro = CommonUtil.DataConvert.ToBoolean(row["isSellPro"]);
+            int rlId = Renrafen.CommonUtil.DataConvert.ToInt(row["id"]);
+            bool allowNull = Renrafen.CommonUtil.DataConvert.ToBoolean(row["allowNull"]);
+            bool isSellPro = Renrafen.CommonUtil.DataConvert.ToBoolean(row["isSellPro"]);
 
             bool hasChildProperty = false;
             // Child properties are those whose parent is this property and whose

@@ -1,6 +1,6 @@
 using System;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.OperateUtil.CommonService;
 namespace NetShop.OperateUtil
 {

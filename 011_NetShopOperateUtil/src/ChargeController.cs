@@ -4,7 +4,7 @@ using System.Text;
 using System.Net;
 using DataUtil;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Web.Services.Protocols;
 using Top.Api.Request;
 using Top.Api.Response;

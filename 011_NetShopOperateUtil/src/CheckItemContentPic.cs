@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 using System.Windows.Forms;
 using System.Web;

@@ -152,7 +152,7 @@ namespace NetShop.OperateUtil
                 // On an exception, its message is shown to the user and logged, and the code is
                 // treated as invalid.
                 errMsg = ex.Message;
-                CommonUtil.Log.WriteLog(ex);
+                Renrafen.CommonUtil.Log.WriteLog(ex);
                 rs = false;
             }
             return rs;
@@ -168,7 +168,7 @@ namespace NetShop.OperateUtil
             req.AppOAuthID = LoginOnLine.PpSpid;
             req.AppOAuthkey = LoginOnLine.PpSecretKey;
             req.Token = token;
-            req.Uin = CommonUtil.DataConvert.ToLong(qq);
+            req.Uin = Renrafen.CommonUtil.DataConvert.ToLong(qq);
 
             return req;
         }
@@ -197,22 +197,22 @@ namespace NetShop.OperateUtil
             }
             // Removing the parameter before adding it leaves exactly one appOAuthID, set to the
             // configured value.
-            url = CommonUtil.UrlUtil.RemoveParmFromUrl(url, "appOAuthID");
-            url = CommonUtil.UrlUtil.AddParmToUrl(url, "appOAuthID", LoginOnLine.QQAppOAuthID);
-            CommonUtil.UrlUtil.OpenUrlUseDefaultBrowser(url);
+            url = Renrafen.CommonUtil.UrlUtil.RemoveParmFromUrl(url, "appOAuthID");
+            url = Renrafen.CommonUtil.UrlUtil.AddParmToUrl(url, "appOAuthID", LoginOnLine.QQAppOAuthID);
+            Renrafen.CommonUtil.UrlUtil.OpenUrlUseDefaultBrowser(url);
         }
 
         private void lnkManualGetAuthCodeHelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string url = CommonUtil.AppConfig.GetConfig("AppConfig", "FormBrowser", "ManualGetRalsavelToken");
+            string url = Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "FormBrowser", "ManualGetRalsavelToken");
             if (string.IsNullOrEmpty(url))
             {
                 url = "http://www.shophelp.example/Help.aspx";
             }
             // Same remove-then-add so secId appears once, carrying the current user's sequence.
-            url = CommonUtil.UrlUtil.RemoveParmFromUrl(url, "secId");
-            url = CommonUtil.UrlUtil.AddParmToUrl(url, "secId", LoginOnLine.CurLoginUser.Sequence);
-            CommonUtil.UrlUtil.OpenUrlUseDefaultBrowser(url);
+            url = Renrafen.CommonUtil.UrlUtil.RemoveParmFromUrl(url, "secId");
+            url = Renrafen.CommonUtil.UrlUtil.AddParmToUrl(url, "secId", LoginOnLine.CurLoginUser.Sequence);
+            Renrafen.CommonUtil.UrlUtil.OpenUrlUseDefaultBrowser(url);
         }
 
         private void btnPaste_Click(object sender, EventArgs e)

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Collections;
 using DataUtil;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 using NetShop.OperateUtil.Top;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using DataUtil;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Data;
 
 namespace NetShop.OperateUtil

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using DataUtil;
 using NetShopEngine;
 using System.Windows.Forms;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.OperateUtil
 {

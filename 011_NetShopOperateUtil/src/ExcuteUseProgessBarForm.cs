@@ -208,7 +208,7 @@ namespace NetShop.OperateUtil
             }
             else
             {
-                CommonUtil.Log.WriteLog(error);
+                Renrafen.CommonUtil.Log.WriteLog(error);
                 MessageBox.Show(this.Text + "失败，", error.Message);
                 this.DialogResult = DialogResult.Cancel;
             }

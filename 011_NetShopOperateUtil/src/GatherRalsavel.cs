@@ -4,7 +4,7 @@ using NetShopEngine;
 using DataUtil;
 using System.Data;
 using System.Windows.Forms;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Collections.Generic;
 using System.Xml.XPath;
 using System.Text.RegularExpressions;

@@ -5,7 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Threading;
 
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShopEngine;
 using IfacesEnumsStructsClasses;
@@ -284,7 +284,7 @@ namespace NetShop.OperateUtil
                 {
                     // A plain date keeps only its date part, in the short date format of the
                     // current culture.
-                    afterTranValue = CommonUtil.DataConvert.ToDateTime(drStrValue1)
+                    afterTranValue = Renrafen.CommonUtil.DataConvert.ToDateTime(drStrValue1)
                         .ToShortDateString();
                 }
 

@@ -4,7 +4,7 @@ using System.Data;
 using System.Data.OleDb;
 using System.IO;
 
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.OperateUtil
 {
@@ -48,7 +48,7 @@ namespace NetShop.OperateUtil
             }
             catch (Exception ex)
             {
-                CommonUtil.Log.WriteLog(ex.Message);
+                Renrafen.CommonUtil.Log.WriteLog(ex.Message);
 
                 return false;
             }

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Controls;
 
 namespace NetShop.OperateUtil

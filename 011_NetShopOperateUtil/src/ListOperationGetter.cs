@@ -18,7 +18,7 @@ namespace NetShop.OperateUtil
        {
            if (Id == null || Id.ToString() == "")
                return ListOperationEnum.None;            
-           return GetListOperation(CommonUtil.DataConvert.ToInt(Id));
+           return GetListOperation(Renrafen.CommonUtil.DataConvert.ToInt(Id));
        }
 
        public static string GetListOperationCode(object Id)

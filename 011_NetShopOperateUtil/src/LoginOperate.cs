@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using DataUtil;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.OperateUtil
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShopEngine;
 

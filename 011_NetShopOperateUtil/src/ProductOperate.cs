@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Data;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 using NetShop.OperateUtil.Top;
 using NetShopEngine.WebServiceClient;
@@ -182,7 +182,7 @@ namespace NetShop.OperateUtil
                 return;
             }
 
-            CommonUtil.Log.WriteLog(uploadEntity == null ? "true" : "false");
+            Renrafen.CommonUtil.Log.WriteLog(uploadEntity == null ? "true" : "false");
             #region 检查参数
             CheckUploadEntity(uploadEntity);
 

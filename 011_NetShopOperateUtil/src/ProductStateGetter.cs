@@ -1,6 +1,6 @@
 using System;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.OperateUtil
 {

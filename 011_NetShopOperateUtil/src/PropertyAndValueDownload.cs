@@ -866,7 +866,7 @@ namespace NetShop.OperateUtil
                 xmlDoc.XmlResolver = null;
                 System.Xml.XmlNode node = null;
                 xmlDoc.LoadXml(rs);
-                CommonUtil.XmlGetter xmlGetter = new CommonUtil.XmlGetter(xmlDoc);
+                Renrafen.CommonUtil.XmlGetter xmlGetter = new Renrafen.CommonUtil.XmlGetter(xmlDoc);
                 System.Xml.XmlNode[] tableNodeChildren = xmlGetter.GetSelectedNodeChildren("root");
                 if ((tableNodeChildren == null) || (tableNodeChildren.Length <= 0))
                 {

@@ -27,7 +27,7 @@ namespace NetShop.OperateUtil
             {
                 return QQBatchEditTypeEnum.BatchEdit_None;
             }
-            return GetBatchEditType(NetShop.CommonUtil.DataConvert.ToInt(stateId));
+            return GetBatchEditType(Renrafen.CommonUtil.DataConvert.ToInt(stateId));
         }
 
     }

@@ -5,7 +5,7 @@ using Open.Ralsavel.Business;
 using Open.Ralsavel.Request;
 using Open.Ralsavel.Response;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 namespace NetShop.OperateUtil
 {
     public class RalsavelGetPictureCategory

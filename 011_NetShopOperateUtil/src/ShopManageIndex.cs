@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using NetShopEngine;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Data;
 
 namespace NetShop.OperateUtil

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using DataUtil;
 using System.Data;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.OperateUtil
 {

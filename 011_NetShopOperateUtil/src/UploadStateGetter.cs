@@ -25,7 +25,7 @@ namespace NetShop.OperateUtil
             // numeric conversion is attempted.
             if (stateId == null || stateId.ToString() == "")
                 return UploadStateEnum.None;
-            return GetUploadState(CommonUtil.DataConvert.ToInt(stateId));
+            return GetUploadState(Renrafen.CommonUtil.DataConvert.ToInt(stateId));
         }
     }
 }

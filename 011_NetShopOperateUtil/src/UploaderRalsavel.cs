@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShopEngine;
 using IfacesEnumsStructsClasses;
@@ -735,7 +735,7 @@ namespace NetShop.OperateUtil
 
             foreach (DataRow dr in dtSellProperty.Rows)
             {
-                string[] temp = CommonUtil.DataConvert.ToString(dr["sellProInfos"]).Split('|');
+                string[] temp = Renrafen.CommonUtil.DataConvert.ToString(dr["sellProInfos"]).Split('|');
                 bool isMatch = true;
                 if (temp.Length != arr.Length)
                 {

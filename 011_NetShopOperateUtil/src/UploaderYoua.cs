@@ -1,4 +1,4 @@
-using CommonUtil;
+using Renrafen.CommonUtil;
 using csExWB;
 using NetShop;
 using IfacesEnumsStructsClasses;

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Text;
 using DataUtil;
 using NetShop.SysHandler;
-using CommonUtil;
-using CommonUtil.Windows.Forms;
+using Renrafen.CommonUtil;
+using Renrafen.CommonUtil.Windows.Forms;
 using System.Windows.Forms;
 
 namespace NetShop.OperateUtil

@@ -5,7 +5,7 @@ using System.Data;
 using System.Data.SqlClient;
 
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 
 namespace NetShop.OperateUtil

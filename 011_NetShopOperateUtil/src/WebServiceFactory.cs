@@ -1,5 +1,5 @@
 using NetShop.OperateUtil.NetShopService;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.OperateUtil.PhotoSpaceService;
 namespace NetShop.OperateUtil
 {
@@ -38,14 +38,14 @@ namespace NetShop.OperateUtil
             if (string.IsNullOrEmpty(svrUrl))
             {
                 string conSvrUrl = AppConfig.SvrUrl;
-                if (CommonUtil.DataDetect.IsValidUrl(conSvrUrl, true))
+                if (Renrafen.CommonUtil.DataDetect.IsValidUrl(conSvrUrl, true))
                 {
                     svrUrl = conSvrUrl;
                 }
                 if (string.IsNullOrEmpty(svrUrl))
                 {
                     conSvrUrl = AppConfig.GetConfig("AppConfig", "SvrUrl", "UrlBak");
-                    if (CommonUtil.DataDetect.IsValidUrl(conSvrUrl, true))
+                    if (Renrafen.CommonUtil.DataDetect.IsValidUrl(conSvrUrl, true))
                     {
                         svrUrl = conSvrUrl;
                     }
@@ -68,14 +68,14 @@ namespace NetShop.OperateUtil
                 if (string.IsNullOrEmpty(photoSvrUrl))
                 {
                     string conSvrUrl = AppConfig.GetConfig("AppConfig", "SvrUrl", "PhotoService");
-                    if (CommonUtil.DataDetect.IsValidUrl(conSvrUrl, true))
+                    if (Renrafen.CommonUtil.DataDetect.IsValidUrl(conSvrUrl, true))
                     {
                         photoSvrUrl = conSvrUrl;
                     }
                     if (string.IsNullOrEmpty(photoSvrUrl))
                     {
                         conSvrUrl = AppConfig.GetConfig("AppConfig", "SvrUrl", "PhotoServiceBak");
-                        if (CommonUtil.DataDetect.IsValidUrl(conSvrUrl, true))
+                        if (Renrafen.CommonUtil.DataDetect.IsValidUrl(conSvrUrl, true))
                         {
                             photoSvrUrl = conSvrUrl;
                         }
@@ -101,14 +101,14 @@ namespace NetShop.OperateUtil
                 if (string.IsNullOrEmpty(photoSpaceUrl))
                 {
                     string conSvrUrl = AppConfig.GetConfig("AppConfig", "SvrUrl", "PhotoSpace");
-                    if (CommonUtil.DataDetect.IsValidUrl(conSvrUrl, true))
+                    if (Renrafen.CommonUtil.DataDetect.IsValidUrl(conSvrUrl, true))
                     {
                         photoSpaceUrl = conSvrUrl;
                     }
                     if (string.IsNullOrEmpty(photoSpaceUrl))
                     {
                         conSvrUrl = AppConfig.GetConfig("AppConfig", "SvrUrl", "PhotoSpaceBak");
-                        if (CommonUtil.DataDetect.IsValidUrl(conSvrUrl, true))
+                        if (Renrafen.CommonUtil.DataDetect.IsValidUrl(conSvrUrl, true))
                         {
                             photoSpaceUrl = conSvrUrl;
                         }
@@ -132,14 +132,14 @@ namespace NetShop.OperateUtil
                 if (string.IsNullOrEmpty(photoSpaceManagerUrl))
                 {
                     string conSvrUrl = AppConfig.GetConfig("AppConfig", "SvrUrl", "PhotoSpaceManager");
-                    if (CommonUtil.DataDetect.IsValidUrl(conSvrUrl, true))
+                    if (Renrafen.CommonUtil.DataDetect.IsValidUrl(conSvrUrl, true))
                     {
                         photoSpaceManagerUrl = conSvrUrl;
                     }
                     if (string.IsNullOrEmpty(photoSpaceManagerUrl))
                     {
                         conSvrUrl = AppConfig.GetConfig("AppConfig", "SvrUrl", "PhotoSpaceManagerBak");
-                        if (CommonUtil.DataDetect.IsValidUrl(conSvrUrl, true))
+                        if (Renrafen.CommonUtil.DataDetect.IsValidUrl(conSvrUrl, true))
                         {
                             photoSpaceManagerUrl = conSvrUrl;
                         }
@@ -170,14 +170,14 @@ namespace NetShop.OperateUtil
                 if (string.IsNullOrEmpty(propertyServiceUrl))
                 {
                     string conSvrUrl = AppConfig.GetConfig("AppConfig", "SvrUrl", "PropertyService");
-                    if (CommonUtil.DataDetect.IsValidUrl(conSvrUrl, true))
+                    if (Renrafen.CommonUtil.DataDetect.IsValidUrl(conSvrUrl, true))
                     {
                         propertyServiceUrl = conSvrUrl;
                     }
                     if (string.IsNullOrEmpty(propertyServiceUrl))
                     {
                         conSvrUrl = AppConfig.GetConfig("AppConfig", "SvrUrl", "PropertyServiceBak");
-                        if (CommonUtil.DataDetect.IsValidUrl(conSvrUrl, true)) {
+                        if (Renrafen.CommonUtil.DataDetect.IsValidUrl(conSvrUrl, true)) {
                             propertyServiceUrl = conSvrUrl;
                         }
                     }
@@ -200,7 +200,7 @@ namespace NetShop.OperateUtil
                 if (string.IsNullOrEmpty(uploadUserCreditServiceUrl))
                 {
                     string conSvrUrl = AppConfig.GetConfig("AppConfig", "SvrUrl", "UserServices");
-                    if (CommonUtil.DataDetect.IsValidUrl(conSvrUrl, false))
+                    if (Renrafen.CommonUtil.DataDetect.IsValidUrl(conSvrUrl, false))
                     {
                         uploadUserCreditServiceUrl = conSvrUrl;
                     }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections ;
 using System.Reflection;
-using CommonUtil ;
+using Renrafen.CommonUtil;
 
 
 namespace UpdateUtil

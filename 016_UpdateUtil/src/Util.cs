@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Xml.XPath;
 using System.Security.Cryptography;
-using CommonUtil ;
+using Renrafen.CommonUtil;
 
 
 namespace UpdateUtil 

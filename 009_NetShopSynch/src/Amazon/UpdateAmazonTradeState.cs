@@ -4,7 +4,7 @@ using System.Linq;
 using DataUtil;
 using MarketplaceWebServiceOrders.Model;
 using NetShop.Amazon;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 
 namespace NetShop.Synch.Amazon

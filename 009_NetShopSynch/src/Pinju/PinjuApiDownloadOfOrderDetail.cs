@@ -8,7 +8,7 @@ using Open.Pinju.Response;
 using Open.Pinju.Request;
 using Open.Pinju;
 using Open.Pinju.Biz;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.OperateUtil.Pinju;
 using System.Windows.Forms;
 using NetShop.OperateUtil.Top;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShopEngine;
 using NetShop.OperateUtil.Pinju;

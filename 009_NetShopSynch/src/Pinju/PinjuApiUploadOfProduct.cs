@@ -22,7 +22,7 @@ using NetShop.OperateUtil.Pinju;
 
 using NetShop.OperateUtil;
 
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 using DataUtil;
 
@@ -134,11 +134,11 @@ namespace NetShop.Synch.Pinju
             ItemUpdateRequest req = new ItemUpdateRequest();
             req.Id = numIid;
             req.Title = entPrd.GetString("name");
-            req.ItemDegree = CommonUtil.DataConvert.ToLong(entPrd.GetString("newOrOld").Trim());
+            req.ItemDegree = Renrafen.CommonUtil.DataConvert.ToLong(entPrd.GetString("newOrOld").Trim());
             req.Price = entPrd.GetString("price").Trim();
             req.Number = entPrd.GetString("nums");
-            req.FreightType = CommonUtil.DataConvert.ToInt(entPrd.GetString("shipWay").Trim());
-            if (CommonUtil.DataConvert.ToBoolean(entPrd.GetString("useShipTpl").Trim()))
+            req.FreightType = Renrafen.CommonUtil.DataConvert.ToInt(entPrd.GetString("shipWay").Trim());
+            if (Renrafen.CommonUtil.DataConvert.ToBoolean(entPrd.GetString("useShipTpl").Trim()))
             {
                 req.BuyFreightType = 1;
                 // This assumes the template row exists. FindByKey returning null would throw here,
@@ -153,7 +153,7 @@ namespace NetShop.Synch.Pinju
             req.MailCosts = entPrd.GetString("shipSlow").Trim();
             req.DeliveryCosts = entPrd.GetString("shipFast").Trim();
             req.EmsCosts = entPrd.GetString("shipEMS").Trim();
-            req.ReleasedType = CommonUtil.DataConvert.ToInt(entPrd.GetString("onSell").Trim());
+            req.ReleasedType = Renrafen.CommonUtil.DataConvert.ToInt(entPrd.GetString("onSell").Trim());
             req.Code = entPrd.GetString("code").Trim();
             req.Provinces = entPrd.GetString("province").Trim();
             req.City = entPrd.GetString("city").Trim();
@@ -216,7 +216,7 @@ namespace NetShop.Synch.Pinju
             // Takes the first category key linked to the item. No linked row gives a null, which
             // is converted to catId 0.
             object objCatId = DbUtil.GetObjectBySql(sql, this.UploadTask.UploadEntityId);
-            long catId = CommonUtil.DataConvert.ToLong(objCatId);
+            long catId = Renrafen.CommonUtil.DataConvert.ToLong(objCatId);
             req.CatetoryId = catId;
 
             //获取类目属性及属性值
@@ -271,12 +271,12 @@ namespace NetShop.Synch.Pinju
             ItemAddRequest req = new ItemAddRequest();
             ItemRespDatas respItem = null;
             req.Title = entPrd.GetString("name");
-            req.ItemDegree = CommonUtil.DataConvert.ToLong(entPrd.GetString("newOrOld").Trim());
+            req.ItemDegree = Renrafen.CommonUtil.DataConvert.ToLong(entPrd.GetString("newOrOld").Trim());
             req.Price = entPrd.GetString("price").Trim();
             req.Number = entPrd.GetString("nums");
 
-            req.FreightType = CommonUtil.DataConvert.ToInt(entPrd.GetString("shipWay").Trim());
-            if (CommonUtil.DataConvert.ToBoolean(entPrd.GetString("useShipTpl").Trim()))
+            req.FreightType = Renrafen.CommonUtil.DataConvert.ToInt(entPrd.GetString("shipWay").Trim());
+            if (Renrafen.CommonUtil.DataConvert.ToBoolean(entPrd.GetString("useShipTpl").Trim()))
             {
                 req.BuyFreightType = 1;
                 string key = new Entity("sys_shopShip").FindByKey(entPrd.GetString("shipTplId")).GetString("keys");
@@ -289,7 +289,7 @@ namespace NetShop.Synch.Pinju
             req.MailCosts = entPrd.GetString("shipSlow").Trim();
             req.DeliveryCosts = entPrd.GetString("shipFast").Trim();
             req.EmsCosts = entPrd.GetString("shipEMS").Trim();
-            req.ReleasedType = CommonUtil.DataConvert.ToInt(entPrd.GetString("onSell").Trim());
+            req.ReleasedType = Renrafen.CommonUtil.DataConvert.ToInt(entPrd.GetString("onSell").Trim());
             req.Code = entPrd.GetString("code").Trim();
             req.Provinces = entPrd.GetString("province").Trim();
             req.City = entPrd.GetString("city").Trim();
@@ -353,7 +353,7 @@ namespace NetShop.Synch.Pinju
             //获取分类信息
             string sql = "select keys from sp_sysSort sp,sys_sysSort sys where sp.itemId={0} and sp.sysSortId=sys.id";
             object objCatId = DbUtil.GetObjectBySql(sql, this.UploadTask.UploadEntityId);
-            long catId = CommonUtil.DataConvert.ToLong(objCatId);
+            long catId = Renrafen.CommonUtil.DataConvert.ToLong(objCatId);
             req.CatetoryId = catId;
 
             //获取类目属性及属性值
@@ -415,7 +415,7 @@ namespace NetShop.Synch.Pinju
                 {
                     throw new Exception("类目、类目属性、属性值任何一项不匹配、必填类目属性、销售属性没有填，请调整后再上传");
                 }
-                numIid = CommonUtil.DataConvert.ToLong(respItem.item.Id);
+                numIid = Renrafen.CommonUtil.DataConvert.ToLong(respItem.item.Id);
 
                 //改图片网络地址
                 List<string> pictures = new List<string>();

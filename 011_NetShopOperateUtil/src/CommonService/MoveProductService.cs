@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Text.RegularExpressions;
 
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Bll.BllCommon;
 using NetShop.SystemManage.Bll;

@@ -11,7 +11,7 @@ using NetShopEngine;
 
 using System.Windows.Forms;
 using System.Threading;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.OperateUtil.ObdeVio
 {

@@ -155,7 +155,7 @@ namespace NetShop.OperateUtil.Pinju
                         {
                             // If an exception occurs, the value stays empty, so the dialog opens
                             // again on a later tick.
-                            CommonUtil.Log.WriteLog(ex);
+                            Renrafen.CommonUtil.Log.WriteLog(ex);
                         }
                         isLogining = false;
                     }
@@ -194,7 +194,7 @@ namespace NetShop.OperateUtil.Pinju
                         }
                         catch (Exception ex)
                         {
-                            CommonUtil.Log.WriteLog(ex);
+                            Renrafen.CommonUtil.Log.WriteLog(ex);
                         }
                     }
                 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using Open.Ralsavel.Business;
 using Open.Ralsavel.Request;
 using Open.Ralsavel.Response;

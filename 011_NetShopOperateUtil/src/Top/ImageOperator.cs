@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using System.Net;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 
 namespace NetShop.OperateUtil.Top
@@ -255,7 +255,7 @@ namespace NetShop.OperateUtil.Top
         /// <returns></returns>
         private string GetNewFileName(string src)
         {
-            string curPic = CommonUtil.AppConfig.CurrentDomainDirectory + "temp\\";
+            string curPic = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + "temp\\";
             if (!System.IO.Directory.Exists(curPic))
             {
                 System.IO.Directory.CreateDirectory(curPic);
@@ -423,7 +423,7 @@ namespace NetShop.OperateUtil.Top
             }
             catch (Exception ex)
             {
-                CommonUtil.Log.WriteLog(ex);
+                Renrafen.CommonUtil.Log.WriteLog(ex);
             }
             finally
             {

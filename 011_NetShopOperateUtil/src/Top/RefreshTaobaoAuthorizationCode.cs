@@ -9,7 +9,7 @@ using System.Collections;
 using System.IO;
 using Top.Api;
 using Top.Api.Util;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.OperateUtil.Top
 {

@@ -5,7 +5,7 @@ using Top.Api;
 using Top.Api.Request;
 using Top.Api.Response;
 using Top.Api.Domain;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.SysHandler;
 using DataUtil;
 using System.Data;

@@ -1,5 +1,5 @@
 using System;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShopEngine;
 using Top.Api.Request;

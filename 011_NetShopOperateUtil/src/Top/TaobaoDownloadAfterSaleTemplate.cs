@@ -6,7 +6,7 @@ using DataUtil;
 using Top.Api.Domain;
 using Top.Api.Response;
 
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.OperateUtil.Top
 {

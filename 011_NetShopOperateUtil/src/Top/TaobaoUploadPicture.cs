@@ -1,5 +1,5 @@
 using System;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using Top.Api.Domain;
 using Top.Api.Request;
 using Top.Api.Response;

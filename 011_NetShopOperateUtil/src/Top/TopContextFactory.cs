@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using Top.Api;
 using csExWB;
 using System.Threading;
@@ -496,7 +496,7 @@ namespace NetShop.OperateUtil.Top
             context.AppKey = appKey;
             context.SessionKey = sessionKey;
             context.Signature = signature;
-            context.UserId = CommonUtil.DataConvert.ToLong(userId);
+            context.UserId = Renrafen.CommonUtil.DataConvert.ToLong(userId);
             context.UserNick = userNick;
             return context;
         }

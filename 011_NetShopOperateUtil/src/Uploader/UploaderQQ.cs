@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShopEngine;
 using Newtonsoft.Json;

@@ -62,7 +62,7 @@ namespace NetShop.OperateUtil.Yupoo
                     // errCode is set only for an API error; a null response or an empty photo list
                     // fails with errCode left empty.
                     errCode = result.Err.Code;
-                    CommonUtil.Log.WriteLog(result.Err.Msg + "(" + result.Err.Code + ")");
+                    Renrafen.CommonUtil.Log.WriteLog(result.Err.Msg + "(" + result.Err.Code + ")");
                 }
             }
             return isSuccess;

@@ -10,7 +10,7 @@ namespace MisaZo.Amazon {
     using Response;
     using MisaZo.Common;
     using MarketplaceWebService.Model;
-    using CommonUtil;
+    using Renrafen.CommonUtil;
 
 
     /// <summary>
@@ -82,7 +82,7 @@ namespace MisaZo.Amazon {
                 feedSubmissionInfo = client.FeedSubmissRequest(submitFeedRequest, token);
                 // An id is recorded only when it is present and parses to a positive number;
                 // otherwise the feed is dropped from the result without any error.
-                if (feedSubmissionInfo != null &&  !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
+                if (feedSubmissionInfo != null &&  !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && Renrafen.CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
                     // Dictionary.Add throws if the same submission id is already present in the
                     // map.
                     dicFeedSubmissionInfo.Add(feedSubmissionInfo.FeedSubmissionId, ProductMessageType.Product);
@@ -94,25 +94,25 @@ namespace MisaZo.Amazon {
                     //产品
                     submitFeedRequest = requestFactory.FeedSubmissRequest(entUploadTaskDetailList, dicSpItem, dicSpImage, dicAmazonBrowseNode, dicAmazonSpItem, dicAmazonSpItemkeyWords, dicAmazonSpItemWarnings, dicAmazonSpItemWarranty, dicSpItemContent, dicSpSysSort, dicSpProperty, dicSpSellProperty, ProductMessageType.Product, token);
                     feedSubmissionInfo = client.FeedSubmissRequest(submitFeedRequest, token);
-                    if (feedSubmissionInfo != null &&  !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
+                    if (feedSubmissionInfo != null &&  !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && Renrafen.CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
                         dicFeedSubmissionInfo.Add(feedSubmissionInfo.FeedSubmissionId, ProductMessageType.Product);
                     }
                     //金额
                     submitFeedRequest = requestFactory.FeedSubmissRequest(entUploadTaskDetailList, dicSpItem, dicSpImage, dicAmazonBrowseNode, dicAmazonSpItem, dicAmazonSpItemkeyWords, dicAmazonSpItemWarnings, dicAmazonSpItemWarranty, dicSpItemContent, dicSpSysSort, dicSpProperty, dicSpSellProperty, ProductMessageType.ProductPricing, token);
                     feedSubmissionInfo = client.FeedSubmissRequest(submitFeedRequest, token);
-                    if (feedSubmissionInfo != null && !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
+                    if (feedSubmissionInfo != null && !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && Renrafen.CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
                         dicFeedSubmissionInfo.Add(feedSubmissionInfo.FeedSubmissionId, ProductMessageType.ProductPricing);
                     }
                     //图片
                     submitFeedRequest = requestFactory.FeedSubmissRequest(entUploadTaskDetailList, dicSpItem, dicSpImage, dicAmazonBrowseNode, dicAmazonSpItem, dicAmazonSpItemkeyWords, dicAmazonSpItemWarnings, dicAmazonSpItemWarranty, dicSpItemContent, dicSpSysSort, dicSpProperty, dicSpSellProperty, ProductMessageType.ProductImage, token);
                     feedSubmissionInfo = client.FeedSubmissRequest(submitFeedRequest, token);
-                    if (feedSubmissionInfo != null && !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
+                    if (feedSubmissionInfo != null && !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && Renrafen.CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
                         dicFeedSubmissionInfo.Add(feedSubmissionInfo.FeedSubmissionId, ProductMessageType.ProductImage);
                     }
                     //库存
                     submitFeedRequest = requestFactory.FeedSubmissRequest(entUploadTaskDetailList, dicSpItem, dicSpImage, dicAmazonBrowseNode, dicAmazonSpItem, dicAmazonSpItemkeyWords, dicAmazonSpItemWarnings, dicAmazonSpItemWarranty, dicSpItemContent, dicSpSysSort, dicSpProperty, dicSpSellProperty, ProductMessageType.ProductInventory, token);
                     feedSubmissionInfo = client.FeedSubmissRequest(submitFeedRequest, token);
-                    if (feedSubmissionInfo != null && !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
+                    if (feedSubmissionInfo != null && !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && Renrafen.CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
                         dicFeedSubmissionInfo.Add(feedSubmissionInfo.FeedSubmissionId, ProductMessageType.ProductInventory);
                     }
                     // The Relationship feed is sent only when sell properties exist, that is, for
@@ -120,7 +120,7 @@ namespace MisaZo.Amazon {
                     if (dicSpSellProperty != null && dicSpSellProperty.Count > 0) {
                         submitFeedRequest = requestFactory.FeedSubmissRequest(entUploadTaskDetailList, dicSpItem, dicSpImage, dicAmazonBrowseNode, dicAmazonSpItem, dicAmazonSpItemkeyWords, dicAmazonSpItemWarnings, dicAmazonSpItemWarranty, dicSpItemContent, dicSpSysSort, dicSpProperty, dicSpSellProperty, ProductMessageType.ProductRelationship, token);
                         feedSubmissionInfo = client.FeedSubmissRequest(submitFeedRequest, token);
-                        if (feedSubmissionInfo != null && !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
+                        if (feedSubmissionInfo != null && !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && Renrafen.CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
                             dicFeedSubmissionInfo.Add(feedSubmissionInfo.FeedSubmissionId, ProductMessageType.ProductRelationship);
                         }
                     }
@@ -148,7 +148,7 @@ namespace MisaZo.Amazon {
                     if (productEntityListFlag1 != null && productEntityListFlag1.Count > 0) {
                         submitFeedRequest = requestFactory.FeedSubmissRequest(productEntityListFlag1, dicSpItem, dicSpImage, dicAmazonBrowseNode, dicAmazonSpItem, dicAmazonSpItemkeyWords, dicAmazonSpItemWarnings, dicAmazonSpItemWarranty, dicSpItemContent, dicSpSysSort, dicSpProperty, dicSpSellProperty, ProductMessageType.Product, token);
                         feedSubmissionInfo = client.FeedSubmissRequest(submitFeedRequest, token);
-                        if (feedSubmissionInfo != null && !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
+                        if (feedSubmissionInfo != null && !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && Renrafen.CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
                             dicFeedSubmissionInfo.Add(feedSubmissionInfo.FeedSubmissionId, ProductMessageType.Product);
                         }
                     }
@@ -156,7 +156,7 @@ namespace MisaZo.Amazon {
                     if (productEntityListFlag3 != null && productEntityListFlag3.Count > 0) {
                         submitFeedRequest = requestFactory.FeedSubmissRequest(productEntityListFlag3, dicSpItem, dicSpImage, dicAmazonBrowseNode, dicAmazonSpItem, dicAmazonSpItemkeyWords, dicAmazonSpItemWarnings, dicAmazonSpItemWarranty, dicSpItemContent, dicSpSysSort, dicSpProperty, dicSpSellProperty, ProductMessageType.ProductPricing, token);
                         feedSubmissionInfo = client.FeedSubmissRequest(submitFeedRequest, token);
-                        if (feedSubmissionInfo != null && !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
+                        if (feedSubmissionInfo != null && !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && Renrafen.CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
                             dicFeedSubmissionInfo.Add(feedSubmissionInfo.FeedSubmissionId, ProductMessageType.ProductPricing);
                         }
                     }
@@ -164,7 +164,7 @@ namespace MisaZo.Amazon {
                     if (productEntityListFlag5 != null && productEntityListFlag5.Count > 0) {
                         submitFeedRequest = requestFactory.FeedSubmissRequest(productEntityListFlag5, dicSpItem, dicSpImage, dicAmazonBrowseNode, dicAmazonSpItem, dicAmazonSpItemkeyWords, dicAmazonSpItemWarnings, dicAmazonSpItemWarranty, dicSpItemContent, dicSpSysSort, dicSpProperty, dicSpSellProperty, ProductMessageType.ProductInventory, token);
                         feedSubmissionInfo = client.FeedSubmissRequest(submitFeedRequest, token);
-                        if (feedSubmissionInfo != null && !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
+                        if (feedSubmissionInfo != null && !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && Renrafen.CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
                             dicFeedSubmissionInfo.Add(feedSubmissionInfo.FeedSubmissionId, ProductMessageType.ProductInventory);
                         }
                     }
@@ -173,7 +173,7 @@ namespace MisaZo.Amazon {
                     if (productEntityListFlag7 != null && productEntityListFlag7.Count > 0) {
                         submitFeedRequest = requestFactory.FeedSubmissRequest(productEntityListFlag7, dicSpItem, dicSpImage, dicAmazonBrowseNode, dicAmazonSpItem, dicAmazonSpItemkeyWords, dicAmazonSpItemWarnings, dicAmazonSpItemWarranty, dicSpItemContent, dicSpSysSort, dicSpProperty, dicSpSellProperty, ProductMessageType.ProductImage, token);
                         feedSubmissionInfo = client.FeedSubmissRequest(submitFeedRequest, token);
-                        if (feedSubmissionInfo != null && !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
+                        if (feedSubmissionInfo != null && !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && Renrafen.CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
                             dicFeedSubmissionInfo.Add(feedSubmissionInfo.FeedSubmissionId, ProductMessageType.ProductImage);
                         }
                     }

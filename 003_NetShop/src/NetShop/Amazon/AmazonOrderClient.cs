@@ -1,6 +1,6 @@
 using System;
 using System.Threading;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using MarketplaceWebServiceOrders;
 using MarketplaceWebServiceOrders.Model;
 

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Threading;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Amazon.Response;
 using MarketplaceWebService;
 using MarketplaceWebService.Model;

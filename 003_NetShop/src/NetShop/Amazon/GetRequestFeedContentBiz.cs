@@ -1,4 +1,4 @@
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using System.Collections.Generic;
 using System.IO;

@@ -1,5 +1,5 @@
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 
 namespace NetShop.Client.Service.Amazon.Base

@@ -1,6 +1,6 @@
 using DataUtil;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 
 namespace NetShop.Client.Service.Amazon.Base

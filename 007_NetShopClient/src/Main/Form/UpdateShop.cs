@@ -52,7 +52,7 @@ namespace NetShop.Client.Main.Form
                             // AppSecret unset.
                             if (!string.IsNullOrEmpty(drShop["appSecret"].ToString()))
                             {
-                                getUserCreditDTO.AppSecret = CommonUtil.RijndaelCrypt.DecryptTo(drShop["appSecret"].ToString());
+                                getUserCreditDTO.AppSecret = Renrafen.CommonUtil.RijndaelCrypt.DecryptTo(drShop["appSecret"].ToString());
                             }
                             getUserCreditDTO.ShopName = drShop["userName"].ToString();
                             getUserCreditDTO.ShopAccount = drShop["userName"].ToString();
@@ -94,7 +94,7 @@ namespace NetShop.Client.Main.Form
 
             if (response.IsError)
             {
-                CommonUtil.Log.WriteLog(response.ErrorMessage);
+                Renrafen.CommonUtil.Log.WriteLog(response.ErrorMessage);
             }
         }
 
@@ -105,7 +105,7 @@ namespace NetShop.Client.Main.Form
 
             if (response.IsError)
             {
-                CommonUtil.Log.WriteLog(response.ErrorMessage);
+                Renrafen.CommonUtil.Log.WriteLog(response.ErrorMessage);
             }
         }
 
@@ -149,7 +149,7 @@ namespace NetShop.Client.Main.Form
 
                         if (response.IsError)
                         {
-                            CommonUtil.Log.WriteLog(response.ErrorMessage);
+                            Renrafen.CommonUtil.Log.WriteLog(response.ErrorMessage);
                         }
                     }
                     else

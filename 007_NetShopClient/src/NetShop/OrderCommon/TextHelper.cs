@@ -113,7 +113,7 @@ namespace NetShop.OrderCommon
         {
             if (step == 0) return no;
             //先计算数字编码，有数字，则直接增加
-            long numberNo = CommonUtil.DataConvert.ToLong(no);
+            long numberNo = Renrafen.CommonUtil.DataConvert.ToLong(no);
             // When ToLong gives 0, the first run of digits inside the code is stepped instead,
             // keeping its prefix and suffix. For example, "A09B", step 1, rule "1" gives "A10B".
             if (numberNo == 0)
@@ -131,7 +131,7 @@ namespace NetShop.OrderCommon
 
                         // rule scales the step. A negative result or a code with no digits yields
                         // "".
-                        long noInt = CommonUtil.DataConvert.ToLong(noStr) + step * CommonUtil.DataConvert.ToInt(rule);
+                        long noInt = Renrafen.CommonUtil.DataConvert.ToLong(noStr) + step * Renrafen.CommonUtil.DataConvert.ToInt(rule);
                         if (noInt < 0) return "";
                         r = noInt.ToString();
                         if (r.Length > 0 && r.Length < noStr.Length) while (r.Length < noStr.Length) r = "0" + r;
@@ -153,7 +153,7 @@ namespace NetShop.OrderCommon
                 string r = no;
                 try
                 {
-                    long newno = numberNo + step * CommonUtil.DataConvert.ToInt(rule);
+                    long newno = numberNo + step * Renrafen.CommonUtil.DataConvert.ToInt(rule);
                     if (newno < 0) return "";
                     r = newno.ToString();
                     // Zero padding restores the original width. For example, "007", step 1, rule

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Text;
 using MisaZo.Amazon.Request;
 using DataUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using OperateUtil;
 
 namespace MisaZo.Amazon.Biz

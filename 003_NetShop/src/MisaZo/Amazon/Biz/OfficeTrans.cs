@@ -3,7 +3,7 @@ using System.Text;
 using MisaZo.Amazon.Request;
 using DataUtil;
 using System;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace MisaZo.Amazon.Biz
 {

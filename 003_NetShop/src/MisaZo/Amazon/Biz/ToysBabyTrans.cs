@@ -4,7 +4,7 @@ using System.Text;
 using MisaZo.Amazon.Request;
 using DataUtil;
 using MisaZo.Amazon.DTO;
-using CommonUtil;
+using Renrafen.CommonUtil;
 namespace MisaZo.Amazon.Biz
 {
     /// <summary>
@@ -129,7 +129,7 @@ namespace MisaZo.Amazon.Biz
                                         product.SpecificUsesForProduct = spPropertyValue;
                                         break;
                                     case "PiecesIncludedInPurchase":
-                                        if (CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
                                         {
                                             product.PiecesIncludedInPurchase = spPropertyValue;
                                         }
@@ -141,7 +141,7 @@ namespace MisaZo.Amazon.Biz
                                         // Values that do not convert to a positive integer are
                                         // dropped. The dimension then keeps a null Value, and the
                                         // check after the loop leaves the age group out.
-                                        if (CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
                                         {
                                             minimumAgeRecommended.Value = spPropertyValue;
                                         }
@@ -153,7 +153,7 @@ namespace MisaZo.Amazon.Biz
                                         minimumAgeRecommended.unitOfMeasure = GetAgeRecommendedUnitOfMeasure(spPropertyValue);
                                         break;
                                     case "MaximumManufacturerAgeRecommended":
-                                        if (CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
                                         {
                                             maximumAgeRecommended.Value = spPropertyValue;
                                         }
@@ -165,13 +165,13 @@ namespace MisaZo.Amazon.Biz
                                         // The decimal conversion is kept as is. The zero check
                                         // happens after the loop, so a zero or unparsable height
                                         // is left out there rather than here.
-                                        minimumHeightRecommended.Value = CommonUtil.DataConvert.ToDecimal(spPropertyValue);
+                                        minimumHeightRecommended.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue);
                                         break;
                                     case "MinimumHeightRecommendedUnitOfMeasure":
                                         minimumHeightRecommended.unitOfMeasure = GetLengthUnitOfMeasure(spPropertyValue);
                                         break;
                                     case "MaximumHeightRecommended":
-                                        maximumHeightRecommended.Value = CommonUtil.DataConvert.ToDecimal(spPropertyValue);
+                                        maximumHeightRecommended.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue);
                                         break;
                                     case "MaximumHeightRecommendedUnitOfMeasure":
                                         maximumHeightRecommended.unitOfMeasure = GetLengthUnitOfMeasure(spPropertyValue);
@@ -195,11 +195,11 @@ namespace MisaZo.Amazon.Biz
                                         product.AssemblyInstructions = spPropertyValue;
                                         break;
                                     case "IsAssemblyRequired":
-                                        product.IsAssemblyRequired = CommonUtil.DataConvert.ToBoolean(spPropertyValue);
+                                        product.IsAssemblyRequired = Renrafen.CommonUtil.DataConvert.ToBoolean(spPropertyValue);
                                         product.IsAssemblyRequired = true;
                                         break;
                                     case "AssemblyTime":
-                                        if (CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
                                         {
                                             assemblyTime.Value = spPropertyValue;
                                         }
@@ -236,7 +236,7 @@ namespace MisaZo.Amazon.Biz
                                         materialTypeFree.Add(spPropertyValue);
                                         break;
                                     case "BaseDepth":
-                                        baseDepth.Value = CommonUtil.DataConvert.ToDecimal(spPropertyValue);
+                                        baseDepth.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue);
                                         break;
                                     case "BaseDepthUnitOfMeasure":
                                         baseDepth.unitOfMeasure = GetLengthUnitOfMeasure(spPropertyValue);
@@ -245,7 +245,7 @@ namespace MisaZo.Amazon.Biz
                                         product.BaseType = spPropertyValue;
                                         break;
                                     case "BaseWidth":
-                                        baseWidth.Value = CommonUtil.DataConvert.ToDecimal(spPropertyValue);
+                                        baseWidth.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue);
                                         break;
                                     case "BaseWidthUnitOfMeasure":
                                         baseWidth.unitOfMeasure = GetLengthUnitOfMeasure(spPropertyValue);
@@ -254,25 +254,25 @@ namespace MisaZo.Amazon.Biz
                                         product.HarnessType = spPropertyValue;
                                         break;
                                     case "NumberOfPositions":
-                                        if (CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
                                         {
                                             product.NumberOfPositions = spPropertyValue;
                                         }
                                         break;
                                     case "SeatBackInteriorHeight":
-                                        seatBackInteriorHeight.Value = CommonUtil.DataConvert.ToDecimal(spPropertyValue);
+                                        seatBackInteriorHeight.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue);
                                         break;
                                     case "SeatBackInteriorHeightUnitOfMeasure":
                                         seatBackInteriorHeight.unitOfMeasure = GetLengthUnitOfMeasure(spPropertyValue);
                                         break;
                                     case "SeatInteriorWidth":
-                                        seatInteriorWidth.Value = CommonUtil.DataConvert.ToDecimal(spPropertyValue);
+                                        seatInteriorWidth.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue);
                                         break;
                                     case "SeatInteriorWidthUnitOfMeasure":
                                         seatInteriorWidth.unitOfMeasure = GetLengthUnitOfMeasure(spPropertyValue);
                                         break;
                                     case "RearFacingMinimumWeight":
-                                        rearFacingMinimumWeight.Value = CommonUtil.DataConvert.ToDecimal(spPropertyValue);
+                                        rearFacingMinimumWeight.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue);
                                         break;
                                     case "RearFacingMinimumWeightUnitOfMeasure":
                                         rearFacingMinimumWeight.unitOfMeasure = GetWeightUnitOfMeasure(spPropertyValue);
@@ -281,22 +281,22 @@ namespace MisaZo.Amazon.Biz
                                         rearFacingMaximumWeight.unitOfMeasure = GetWeightUnitOfMeasure(spPropertyValue);
                                         break;
                                     case "RearFacingMaximumWeight":
-                                        rearFacingMaximumWeight.Value = CommonUtil.DataConvert.ToDecimal(spPropertyValue);
+                                        rearFacingMaximumWeight.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue);
                                         break;
                                     case "ShoulderHarnessMinimumHeight":
-                                        shoulderHarnessMinimumHeight.Value = CommonUtil.DataConvert.ToDecimal(spPropertyValue);
+                                        shoulderHarnessMinimumHeight.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue);
                                         break;
                                     case "ShoulderHarnessMinimumHeightUnitOfMeasure":
                                         shoulderHarnessMinimumHeight.unitOfMeasure = GetLengthUnitOfMeasure(spPropertyValue);
                                         break;
                                     case "ShoulderHarnessMaximumHeight":
-                                        shoulderHarnessMaximumHeight.Value = CommonUtil.DataConvert.ToDecimal(spPropertyValue);
+                                        shoulderHarnessMaximumHeight.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue);
                                         break;
                                     case "ShoulderHarnessMaximumHeightUnitOfMeasure":
                                         shoulderHarnessMaximumHeight.unitOfMeasure = GetLengthUnitOfMeasure(spPropertyValue);
                                         break;
                                     case "MaximumAnchoringWeightCapacity":
-                                        maximumAnchoringWeightCapacity.Value = CommonUtil.DataConvert.ToDecimal(spPropertyValue);
+                                        maximumAnchoringWeightCapacity.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue);
                                         break;
                                     case "MaximumAnchoringWeightCapacityUnitOfMeasure":
                                         maximumAnchoringWeightCapacity.unitOfMeasure = GetWeightUnitOfMeasure(spPropertyValue);
@@ -306,7 +306,7 @@ namespace MisaZo.Amazon.Biz
                                         // so fractional lengths such as "12.5" pass. The
                                         // integer-checked fields would reject such a value only if
                                         // the conversion reports it as not positive.
-                                        if (CommonUtil.DataConvert.ToDecimal(spPropertyValue) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue) > 0)
                                         {
                                             userHipToKneeDistance.Value = spPropertyValue;
                                         }
@@ -315,7 +315,7 @@ namespace MisaZo.Amazon.Biz
                                         userHipToKneeDistance.unitOfMeasure = GetLengthUnitOfMeasure(spPropertyValue);
                                         break;
                                     case "UserKneeToFootDistance":
-                                        if (CommonUtil.DataConvert.ToDecimal(spPropertyValue) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue) > 0)
                                         {
                                             userKneeToFootDistance.Value = spPropertyValue;
                                         }
@@ -324,7 +324,7 @@ namespace MisaZo.Amazon.Biz
                                         userKneeToFootDistance.unitOfMeasure = GetLengthUnitOfMeasure(spPropertyValue);
                                         break;
                                     case "CarrierWeight":
-                                        carrierWeight.Value = CommonUtil.DataConvert.ToDecimal(spPropertyValue);
+                                        carrierWeight.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue);
                                         break;
                                     case "CarrierWeightUnitOfMeasure":
                                         carrierWeight.unitOfMeasure = GetWeightUnitOfMeasure(spPropertyValue);
@@ -333,31 +333,31 @@ namespace MisaZo.Amazon.Biz
                                         product.Orientation = spPropertyValue;
                                         break;
                                     case "ForwardFacingMaximumWeight":
-                                        forwardFacingMaximumWeight.Value = CommonUtil.DataConvert.ToDecimal(spPropertyValue);
+                                        forwardFacingMaximumWeight.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue);
                                         break;
                                     case "ForwardFacingMaximumWeightUnitOfMeasure":
                                         forwardFacingMaximumWeight.unitOfMeasure = GetWeightUnitOfMeasure(spPropertyValue);
                                         break;
                                     case "ForwardFacingMinimumWeight":
-                                        forwardFacingMinimumWeight.Value = CommonUtil.DataConvert.ToDecimal(spPropertyValue);
+                                        forwardFacingMinimumWeight.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue);
                                         break;
                                     case "ForwardFacingMinimumWeightUnitOfMeasure":
                                         forwardFacingMinimumWeight.unitOfMeasure = GetWeightUnitOfMeasure(spPropertyValue);
                                         break;
                                     case "HandleHeight":
-                                        handleHeight.Value = CommonUtil.DataConvert.ToDecimal(spPropertyValue);
+                                        handleHeight.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue);
                                         break;
                                     case "HandleHeightUnitOfMeasure":
                                         handleHeight.unitOfMeasure = GetLengthUnitOfMeasure(spPropertyValue);
                                         break;
                                     case "SeatHeight":
-                                        seatHeight.Value = CommonUtil.DataConvert.ToDecimal(spPropertyValue);
+                                        seatHeight.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue);
                                         break;
                                     case "SeatHeightUnitOfMeasure":
                                         seatHeight.unitOfMeasure = GetLengthUnitOfMeasure(spPropertyValue);
                                         break;
                                     case "SeatLength":
-                                        if (CommonUtil.DataConvert.ToDecimal(spPropertyValue) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue) > 0)
                                         {
                                             seatLength.Value = spPropertyValue;
                                         }
@@ -366,7 +366,7 @@ namespace MisaZo.Amazon.Biz
                                         seatLength.unitOfMeasure = GetLengthUnitOfMeasure(spPropertyValue);
                                         break;
                                     case "SeatWidth":
-                                        if (CommonUtil.DataConvert.ToDecimal(spPropertyValue) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue) > 0)
                                         {
                                             seatWidth.Value = spPropertyValue;
                                         }
@@ -384,7 +384,7 @@ namespace MisaZo.Amazon.Biz
                                         trayType.Add(spPropertyValue);
                                         break;
                                     case "TotalTravel":
-                                        totalTravel.Value = CommonUtil.DataConvert.ToDecimal(spPropertyValue);
+                                        totalTravel.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue);
                                         break;
                                     case "TotalTravelUnitOfMeasure":
                                         totalTravel.unitOfMeasure = GetLengthUnitOfMeasure(spPropertyValue);
@@ -399,7 +399,7 @@ namespace MisaZo.Amazon.Biz
                                         product.CompatibleDevices = spPropertyValue;
                                         break;
                                     case "SeatingCapacity":
-                                        if (CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
                                         {
                                             product.SeatingCapacity = spPropertyValue;
                                         }
@@ -414,7 +414,7 @@ namespace MisaZo.Amazon.Biz
                                         product.TireMaterial = spPropertyValue;
                                         break;
                                     case "TireDiameter":
-                                        if (CommonUtil.DataConvert.ToDecimal(spPropertyValue) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue) > 0)
                                         {
                                             tireDiameter.Value = spPropertyValue;
                                         }
@@ -423,7 +423,7 @@ namespace MisaZo.Amazon.Biz
                                         tireDiameter.unitOfMeasure = GetLengthUnitOfMeasure(spPropertyValue);
                                         break;
                                     case "MaximumItemWidth":
-                                        maximumItemWidth.Value = CommonUtil.DataConvert.ToDecimal(spPropertyValue);
+                                        maximumItemWidth.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(spPropertyValue);
                                         break;
                                     case "MaximumItemWidthUnitOfMeasure":
                                         maximumItemWidth.unitOfMeasure = GetLengthUnitOfMeasure(spPropertyValue);
@@ -432,7 +432,7 @@ namespace MisaZo.Amazon.Biz
                                         product.StyleName = spPropertyValue;
                                         break;
                                     case "NumberOfHeightPositions":
-                                        if (CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
                                         {
                                             product.NumberOfHeightPositions = spPropertyValue;
                                         }
@@ -441,7 +441,7 @@ namespace MisaZo.Amazon.Biz
                                         product.HardwareVisibility = spPropertyValue;
                                         break;
                                     case "IsPortable":
-                                        product.IsPortable = CommonUtil.DataConvert.ToBoolean(spPropertyValue);
+                                        product.IsPortable = Renrafen.CommonUtil.DataConvert.ToBoolean(spPropertyValue);
                                         product.IsPortableSpecified = true;
                                         break;
                                     case "FurnitureFinish":
@@ -451,7 +451,7 @@ namespace MisaZo.Amazon.Biz
                                         product.RailType = spPropertyValue;
                                         break;
                                     case "MinimumManufacturerWeightRecommended":
-                                        if (CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
                                         {
                                             minimumWeightRecommended.Value = spPropertyValue;
                                         }
@@ -460,7 +460,7 @@ namespace MisaZo.Amazon.Biz
                                         minimumWeightRecommended.unitOfMeasure = GetWeightUnitOfMeasure(spPropertyValue);
                                         break;
                                     case "MaximumManufacturerWeightRecommended":
-                                        if (CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
                                         {
                                             maximumWeightRecommended.Value = spPropertyValue;
                                         }
@@ -469,13 +469,13 @@ namespace MisaZo.Amazon.Biz
                                         maximumWeightRecommended.unitOfMeasure = GetWeightUnitOfMeasure(spPropertyValue);
                                         break;
                                     case "NumberOfPieces":
-                                        if (CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
                                         {
                                             product.NumberOfPieces = spPropertyValue;
                                         }
                                         break;
                                     case "NumberOfPlayers":
-                                        if (CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
                                         {
                                             product.NumberOfPlayers = spPropertyValue;
                                         }
@@ -484,11 +484,11 @@ namespace MisaZo.Amazon.Biz
                                         product.RegionOfOrigin = spPropertyValue;
                                         break;
                                     case "IncludesRemote":
-                                        product.IncludesRemote = CommonUtil.DataConvert.ToBoolean(spPropertyValue);
+                                        product.IncludesRemote = Renrafen.CommonUtil.DataConvert.ToBoolean(spPropertyValue);
                                         product.IncludesRemoteSpecified = true;
                                         break;
                                     case "NumberOfFrequencyChannels":
-                                        if (CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
                                         {
                                             product.NumberOfFrequencyChannels = spPropertyValue;
                                         }
@@ -522,7 +522,7 @@ namespace MisaZo.Amazon.Biz
                                         product.IdentityPackageTypeSpecified = true;
                                         break;
                                     case "NumberOfControlChannels":
-                                        if (CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)
                                         {
                                             product.NumberOfControlChannels = spPropertyValue;
                                         }
@@ -577,27 +577,27 @@ namespace MisaZo.Amazon.Biz
             }
             // The age value is stored as text, so it is converted again here. The same positive
             // test decides both the inner field and the outer group.
-            if (CommonUtil.DataConvert.ToInt(minimumAgeRecommended.Value) > 0)
+            if (Renrafen.CommonUtil.DataConvert.ToInt(minimumAgeRecommended.Value) > 0)
             {
                 ageRecommendation.MinimumManufacturerAgeRecommended = minimumAgeRecommended;
             }
-            if (CommonUtil.DataConvert.ToInt(maximumAgeRecommended.Value) > 0)
+            if (Renrafen.CommonUtil.DataConvert.ToInt(maximumAgeRecommended.Value) > 0)
             {
                 ageRecommendation.MaximumManufacturerAgeRecommended = maximumAgeRecommended;
             }
-            if (CommonUtil.DataConvert.ToInt(minimumAgeRecommended.Value) > 0 || CommonUtil.DataConvert.ToInt(maximumAgeRecommended.Value) > 0)
+            if (Renrafen.CommonUtil.DataConvert.ToInt(minimumAgeRecommended.Value) > 0 || Renrafen.CommonUtil.DataConvert.ToInt(maximumAgeRecommended.Value) > 0)
             {
                 product.AgeRecommendation = ageRecommendation;
             }
-            if (CommonUtil.DataConvert.ToInt(minimumWeightRecommended.Value) > 0)
+            if (Renrafen.CommonUtil.DataConvert.ToInt(minimumWeightRecommended.Value) > 0)
             {
                 weightRecommendation.MinimumManufacturerWeightRecommended = minimumWeightRecommended;
             }
-            if (CommonUtil.DataConvert.ToInt(maximumWeightRecommended.Value) > 0)
+            if (Renrafen.CommonUtil.DataConvert.ToInt(maximumWeightRecommended.Value) > 0)
             {
                 weightRecommendation.MaximumManufacturerWeightRecommended = maximumWeightRecommended;
             }
-            if (CommonUtil.DataConvert.ToInt(minimumWeightRecommended.Value) > 0 || CommonUtil.DataConvert.ToInt(maximumWeightRecommended.Value) > 0)
+            if (Renrafen.CommonUtil.DataConvert.ToInt(minimumWeightRecommended.Value) > 0 || Renrafen.CommonUtil.DataConvert.ToInt(maximumWeightRecommended.Value) > 0)
             {
                 product.WeightRecommendation = weightRecommendation;
             }
@@ -738,7 +738,7 @@ namespace MisaZo.Amazon.Biz
             }
             // The assembly time is attached only when its stored text converts to a positive
             // integer. A unit row without a value leaves the element out.
-            if (CommonUtil.DataConvert.ToInt(assemblyTime.Value) > 0)
+            if (Renrafen.CommonUtil.DataConvert.ToInt(assemblyTime.Value) > 0)
             {
                 product.AssemblyTime = assemblyTime;
             }

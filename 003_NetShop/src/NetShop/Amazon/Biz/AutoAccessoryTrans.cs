@@ -6,7 +6,7 @@ using NetShop.Amazon.Request;
 using System.Collections;
 using NetShopCommon.Unit.Bll;
 using System.Xml.Serialization;
-using CommonUtil;
+using Renrafen.CommonUtil;
 namespace NetShop.Amazon.Biz
 {
     /// <summary>

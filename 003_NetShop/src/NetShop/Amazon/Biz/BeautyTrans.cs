@@ -64,7 +64,7 @@ namespace NetShop.Amazon.Biz
                                 {
                                     case "IsAdultProduct":
                                         hasProduct = true;
-                                        BeautyMisc.IsAdultProduct = CommonUtil.DataConvert.ToBoolean(values);
+                                        BeautyMisc.IsAdultProduct = Renrafen.CommonUtil.DataConvert.ToBoolean(values);
                                         BeautyMisc.IsAdultProductSpecified = true;
                                         break;
                                     case "TargetGender":
@@ -105,14 +105,14 @@ namespace NetShop.Amazon.Biz
                                         // parse as a positive integer. For example, "3" is kept
                                         // and "0" is dropped, and a dropped value does not set
                                         // hasProduct.
-                                        if (CommonUtil.DataConvert.ToInt(values) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToInt(values) > 0)
                                         {
                                             hasProduct = true;
                                             BeautyMisc.Count = values;
                                         }
                                         break;
                                     case "NumberOfItems":
-                                        if (CommonUtil.DataConvert.ToInt(values) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToInt(values) > 0)
                                         {
                                             hasProduct = true;
                                             BeautyMisc.NumberOfItems = values;

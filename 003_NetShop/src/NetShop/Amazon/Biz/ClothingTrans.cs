@@ -5,7 +5,7 @@ using System.Text;
 using DataUtil;
 using NetShop.Amazon.Request;
 using NetShop.Model;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Amazon.AmazonProductFeed;
 using System.Xml.Serialization;
 using AmazonProductFeed;

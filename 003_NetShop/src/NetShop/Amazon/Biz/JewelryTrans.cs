@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Amazon.Request;
 

@@ -106,7 +106,7 @@ namespace NetShop.Amazon.Biz
                                     // dimension is attached after the loop only if its value is
                                     // above zero.
                                     case "Capacity":
-                                        Capacity.Value = CommonUtil.DataConvert.ToDecimal(values);
+                                        Capacity.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(values);
                                         break;
                                     case "CapacityUnitOfMeasure":
                                         Capacity.unitOfMeasure = GetVolumeUnitOfMeasure(values);
@@ -123,8 +123,8 @@ namespace NetShop.Amazon.Biz
                                         hasProduct = false;
                                         // Zero, negative or non-numeric text leaves Efficiency
                                         // unset.
-                                        if (CommonUtil.DataConvert.ToDecimal(values) > 0)
-                                            itemProducts.Efficiency = CommonUtil.DataConvert.ToDecimal(values);
+                                        if (Renrafen.CommonUtil.DataConvert.ToDecimal(values) > 0)
+                                            itemProducts.Efficiency = Renrafen.CommonUtil.DataConvert.ToDecimal(values);
                                         break;
                                     case "SpecificationsMet":
                                         hasProduct = false;
@@ -134,7 +134,7 @@ namespace NetShop.Amazon.Biz
                                     // EnergyConsumption dimension is never attached, even if a
                                     // unit row exists.
                                     case "EnergyConsumption":
-                                        EnergyConsumption.Value = CommonUtil.DataConvert.ToDecimal(values);
+                                        EnergyConsumption.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(values);
                                         break;
                                     case "EnergyConsumptionUnitOfMeasure":
                                         // The stored unit text is ignored. Any non-empty
@@ -158,7 +158,7 @@ namespace NetShop.Amazon.Biz
                                         itemProducts.InstallationType = values;
                                         break;
                                     case "NoiseLevel":
-                                        NoiseLevel.Value = CommonUtil.DataConvert.ToDecimal(values);
+                                        NoiseLevel.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(values);
                                         break;
                                     case "NoiseLevelUnitOfMeasure":
                                         // As with energy, any non-empty unit row sets decibels
@@ -173,14 +173,14 @@ namespace NetShop.Amazon.Biz
                                     // non-empty VoltageUnitOfMeasure row also sets volts whatever
                                     // its text.
                                     case "Voltage":
-                                        Voltage.Value = CommonUtil.DataConvert.ToDecimal(values);
+                                        Voltage.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(values);
                                         Voltage.unitOfMeasure = VoltageUnitOfMeasure.volts;
                                         break;
                                     case "VoltageUnitOfMeasure":
                                         Voltage.unitOfMeasure = VoltageUnitOfMeasure.volts;
                                         break;
                                     case "Wattage":
-                                        Wattage.Value = CommonUtil.DataConvert.ToDecimal(values);
+                                        Wattage.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(values);
                                         break;
                                     case "WattageUnitOfMeasure":
                                         Wattage.unitOfMeasure = WattageUnitOfMeasure.watts;
@@ -198,11 +198,11 @@ namespace NetShop.Amazon.Biz
                                     // left out.
                                     case "IsWhiteGloveRequired":
                                         hasProduct = false;
-                                        itemProducts.IsWhiteGloveRequired = CommonUtil.DataConvert.ToBoolean(values);
+                                        itemProducts.IsWhiteGloveRequired = Renrafen.CommonUtil.DataConvert.ToBoolean(values);
                                         itemProducts.IsWhiteGloveRequiredSpecified = true;
                                         break;
                                     case "ItemThickness":
-                                        ItemThickness.Value = CommonUtil.DataConvert.ToDecimal(values);
+                                        ItemThickness.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(values);
                                         break;
                                     case "ItemThicknessUnitOfMeasure":
                                         ItemThickness.unitOfMeasure = GetLengthUnitOfMeasure(values);
@@ -213,7 +213,7 @@ namespace NetShop.Amazon.Biz
                                         // is kept, while "0" and "abc" are dropped. hasProduct
                                         // stays true for dropped values, so the row can still
                                         // reach the subtype switch.
-                                        if (CommonUtil.DataConvert.ToInt(values) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToInt(values) > 0)
                                         {
                                             hasProduct = false;
                                             itemProducts.LithiumBatteryEnergyContent = values;
@@ -228,14 +228,14 @@ namespace NetShop.Amazon.Biz
                                         itemProducts.LithiumBatteryPackagingSpecified = true;
                                         break;
                                     case "LithiumBatteryVoltage":
-                                        if (CommonUtil.DataConvert.ToInt(values) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToInt(values) > 0)
                                         {
                                             hasProduct = false;
                                             itemProducts.LithiumBatteryVoltage = values;
                                         }
                                         break;
                                     case "LithiumBatteryWeight":
-                                        if( CommonUtil.DataConvert.ToInt(values) > 0 )
+                                        if( Renrafen.CommonUtil.DataConvert.ToInt(values) > 0 )
                                         {
                                             hasProduct = false;
                                             itemProducts.LithiumBatteryWeight = values;
@@ -272,25 +272,25 @@ namespace NetShop.Amazon.Biz
                                                 // as a positive integer.
                                                 case "StandardCycles":
                                                     hasProduct = false;
-                                                    if (CommonUtil.DataConvert.ToInt(values) > 0)
+                                                    if (Renrafen.CommonUtil.DataConvert.ToInt(values) > 0)
                                                         Dishwasher.StandardCycles = values;
                                                     break;
                                                 case "OptionCycles":
                                                     hasProduct = false;
-                                                    if (CommonUtil.DataConvert.ToInt(values) > 0)
+                                                    if (Renrafen.CommonUtil.DataConvert.ToInt(values) > 0)
                                                         Dishwasher.OptionCycles = values;
                                                     break;
                                                 // Specified is set so that a false value is still
                                                 // sent for a portable dishwasher.
                                                 case "IsPortable":
                                                     hasProduct = false;
-                                                    Dishwasher.IsPortable = CommonUtil.DataConvert.ToBoolean(values);
+                                                    Dishwasher.IsPortable = Renrafen.CommonUtil.DataConvert.ToBoolean(values);
                                                     Dishwasher.IsPortableSpecified = true;
                                                     break;
                                                 // CounterDepth is attached to the dishwasher only
                                                 // after the loop, and only if it is above zero.
                                                 case "CounterDepth":
-                                                    CounterDepth.Value = CommonUtil.DataConvert.ToDecimal(values);
+                                                    CounterDepth.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(values);
                                                     break;
                                                 case "CounterDepthUnitOfMeasure":
                                                     CounterDepth.unitOfMeasure = GetLengthUnitOfMeasure(values);
@@ -309,7 +309,7 @@ namespace NetShop.Amazon.Biz
                                                 // integer. The microwave has no other subtype fields
                                                 // here.
                                                 case "Racks":
-                                                    if (CommonUtil.DataConvert.ToInt(values) > 0)
+                                                    if (Renrafen.CommonUtil.DataConvert.ToInt(values) > 0)
                                                         mechine.Racks = values;
                                                     break;
                                                 default:

@@ -89,13 +89,13 @@ namespace NetShop.Amazon.Biz
                                         // attributes in any order. They are collected into the
                                         // local dimension objects first and attached only after
                                         // the loop, once the value is known to be positive.
-                                        itemAmperage.Value = CommonUtil.DataConvert.ToDecimal(Proertyvalue);
+                                        itemAmperage.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(Proertyvalue);
                                         break;
                                     case "AmperageUnitOfMeasure":
                                         itemAmperage.unitOfMeasure = GetAmperageUnitOfMeasure(Proertyvalue);
                                         break;
                                     case "BikeRimSize":
-                                        itemBikeRimSize.Value = CommonUtil.DataConvert.ToDecimal(Proertyvalue);
+                                        itemBikeRimSize.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(Proertyvalue);
                                         break;
                                     case "BikeRimSizeUnitOfMeasure":
                                         itemBikeRimSize.unitOfMeasure = GetLengthUnitOfMeasure(Proertyvalue);
@@ -103,9 +103,9 @@ namespace NetShop.Amazon.Biz
                                     case "BootSize"://鞋子尺码
                                         // A zero, or text that converts to zero, is treated as
                                         // absent, and the Specified flag stays false.
-                                        if (CommonUtil.DataConvert.ToDecimal(Proertyvalue) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToDecimal(Proertyvalue) > 0)
                                         {
-                                            variationData.BootSize = CommonUtil.DataConvert.ToDecimal(Proertyvalue);
+                                            variationData.BootSize = Renrafen.CommonUtil.DataConvert.ToDecimal(Proertyvalue);
                                             variationData.BootSizeSpecified = true;
                                             isCommit = true;
                                         }
@@ -115,15 +115,15 @@ namespace NetShop.Amazon.Biz
                                         isCommit = true;
                                         break;
                                     case "Caliber"://口径
-                                        if (CommonUtil.DataConvert.ToDecimal(Proertyvalue) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToDecimal(Proertyvalue) > 0)
                                         {
-                                            variationData.Caliber = CommonUtil.DataConvert.ToDecimal(Proertyvalue);
+                                            variationData.Caliber = Renrafen.CommonUtil.DataConvert.ToDecimal(Proertyvalue);
                                             variationData.CaliberSpecified = true;
                                             isCommit = true;
                                         }
                                         break;
                                     case "Capacity"://容量
-                                        itemCapacity.Value = CommonUtil.DataConvert.ToDecimal(Proertyvalue);
+                                        itemCapacity.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(Proertyvalue);
                                         break;
                                     case "CapacityUnitOfMeasure":
                                         itemCapacity.unitOfMeasure = GetVolumeUnitOfMeasure(Proertyvalue);
@@ -137,13 +137,13 @@ namespace NetShop.Amazon.Biz
                                         isCommit = true;
                                         break;
                                     case "Diameter":
-                                        itemDiameter.Value = CommonUtil.DataConvert.ToDecimal(Proertyvalue);
+                                        itemDiameter.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(Proertyvalue);
                                         break;
                                     case "DiameterUnitOfMeasure":
                                         itemDiameter.unitOfMeasure = GetLengthUnitOfMeasure(Proertyvalue);
                                         break;
                                     case "DivingHoodThickness":
-                                        itemDivingHoodThickness.Value = CommonUtil.DataConvert.ToDecimal(Proertyvalue);
+                                        itemDivingHoodThickness.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(Proertyvalue);
                                         break;
                                     case "DivingHoodThicknessUnitOfMeasure":
                                         itemDivingHoodThickness.unitOfMeasure = GetLengthUnitOfMeasure(Proertyvalue);
@@ -161,7 +161,7 @@ namespace NetShop.Amazon.Biz
                                         isCommit = true;
                                         break;
                                     case "GolfLoft":
-                                        itemGolfLoft.Value = CommonUtil.DataConvert.ToDecimal(Proertyvalue);
+                                        itemGolfLoft.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(Proertyvalue);
                                         break;
                                     case "GolfLoftUnitOfMeasure":
                                         // The stored unit text is ignored because degrees is the
@@ -186,19 +186,19 @@ namespace NetShop.Amazon.Biz
                                         isCommit = true;
                                         break;
                                     case "Height":
-                                        itemHeight.Value = CommonUtil.DataConvert.ToDecimal(Proertyvalue);
+                                        itemHeight.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(Proertyvalue);
                                         break;
                                     case "HeightUnitOfMeasure":
                                         itemHeight.unitOfMeasure = GetLengthUnitOfMeasure(Proertyvalue);
                                         break;
                                     case "Thickness":
-                                        itemItemThickness.Value = CommonUtil.DataConvert.ToDecimal(Proertyvalue);
+                                        itemItemThickness.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(Proertyvalue);
                                         break;
                                     case "ThicknessUnitOfMeasure":
                                         itemItemThickness.unitOfMeasure = GetLengthUnitOfMeasure(Proertyvalue);
                                         break;
                                     case "Length":
-                                        itemLength.Value = CommonUtil.DataConvert.ToDecimal(Proertyvalue);
+                                        itemLength.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(Proertyvalue);
                                         break;
                                     case "LengthUnitOfMeasure":
                                         itemLength.unitOfMeasure = GetLengthUnitOfMeasure(Proertyvalue);
@@ -231,14 +231,14 @@ namespace NetShop.Amazon.Biz
                                         // The count must convert to a positive integer, but the
                                         // original text is stored as it is. For example, "12"
                                         // stores "12", while "0" or non-numeric text is dropped.
-                                        if (CommonUtil.DataConvert.ToInt(Proertyvalue) > 0)
+                                        if (Renrafen.CommonUtil.DataConvert.ToInt(Proertyvalue) > 0)
                                         {
                                             variationData.Rounds = Proertyvalue;
                                             isCommit = true;
                                         }
                                         break;
                                     case "ShaftLength":
-                                        itemShaftLength.Value = CommonUtil.DataConvert.ToDecimal(Proertyvalue);
+                                        itemShaftLength.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(Proertyvalue);
                                         break;
                                     case "ShaftLengthUnitOfMeasure":
                                         itemShaftLength.unitOfMeasure = GetLengthUnitOfMeasure(Proertyvalue);
@@ -265,7 +265,7 @@ namespace NetShop.Amazon.Biz
                                         isCommit = true;
                                         break;
                                     case "TemperatureRating":
-                                        itemTemperatureRating.Value = CommonUtil.DataConvert.ToDecimal(Proertyvalue);
+                                        itemTemperatureRating.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(Proertyvalue);
                                         break;
                                     case "TemperatureRatingUnitOfMeasure":
                                         itemTemperatureRating.unitOfMeasure = GetTemperatureRatingUnitOfMeasure(Proertyvalue);
@@ -275,7 +275,7 @@ namespace NetShop.Amazon.Biz
                                         isCommit = true;
                                         break;
                                     case "Wattage":
-                                        itemWattage.Value = CommonUtil.DataConvert.ToDecimal(Proertyvalue);
+                                        itemWattage.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(Proertyvalue);
                                         break;
                                     case "WattageUnitOfMeasure":
                                         // Watts is always used here, whatever unit text was
@@ -285,25 +285,25 @@ namespace NetShop.Amazon.Biz
                                     // The key is lowercase "weight" and is matched
                                     // case-sensitively, so "Weight" would fall through unmatched.
                                     case "weight"://重量
-                                        itemWeight.Value = CommonUtil.DataConvert.ToDecimal(Proertyvalue);
+                                        itemWeight.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(Proertyvalue);
                                         break;
                                     case "WeightUnitOfMeasure":
                                         itemWeight.unitOfMeasure = GetWeightUnitOfMeasure(Proertyvalue);
                                         break;
                                     case "WeightSupported":
-                                        itemWeightSupported.Value = CommonUtil.DataConvert.ToDecimal(Proertyvalue);
+                                        itemWeightSupported.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(Proertyvalue);
                                         break;
                                     case "WeightSupportedUnitOfMeasure":
                                         itemWeightSupported.unitOfMeasure = GetWeightUnitOfMeasure(Proertyvalue);
                                         break;
                                     case "WheelSize":
-                                        itemWheelSize.Value = CommonUtil.DataConvert.ToDecimal(Proertyvalue);
+                                        itemWheelSize.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(Proertyvalue);
                                         break;
                                     case "WheelSizeUnitOfMeasure":
                                         itemWheelSize.unitOfMeasure = GetLengthUnitOfMeasure(Proertyvalue);
                                         break;
                                     case "Width":
-                                        itemWidth.Value = CommonUtil.DataConvert.ToDecimal(Proertyvalue);
+                                        itemWidth.Value = Renrafen.CommonUtil.DataConvert.ToDecimal(Proertyvalue);
                                         break;
                                     case "WidthUnitOfMeasure":
                                         itemWidth.unitOfMeasure = GetLengthUnitOfMeasure(Proertyvalue);

@@ -9,7 +9,7 @@ using NetShop.Controls;
 using NetShop.OperateUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using DataUtil;
 
 namespace NetShop.Client.ObdeVio.Trade.Form
@@ -346,11 +346,11 @@ namespace NetShop.Client.ObdeVio.Trade.Form
             {
                 n = this.dgvOrderList.Rows.Add();
                 dgvRow = this.dgvOrderList.Rows[n];
-                dgvRow.Cells["orderId"].Value = CommonUtil.DataConvert.ToString(dr["ids"]);
-                dgvRow.Cells["orderCode"].Value = CommonUtil.DataConvert.ToString(dr["orderCode"]);
-                dgvRow.Cells["buyerNick"].Value = CommonUtil.DataConvert.ToString(dr["buyerNick"]);
-                dgvRow.Cells["orderPrd"].Value = CommonUtil.DataConvert.ToString(dr["productName"]);
-                dgvRow.Cells["postFee"].Value = CommonUtil.DataConvert.ToDecimal(dr["postFee"]);
+                dgvRow.Cells["orderId"].Value = Renrafen.CommonUtil.DataConvert.ToString(dr["ids"]);
+                dgvRow.Cells["orderCode"].Value = Renrafen.CommonUtil.DataConvert.ToString(dr["orderCode"]);
+                dgvRow.Cells["buyerNick"].Value = Renrafen.CommonUtil.DataConvert.ToString(dr["buyerNick"]);
+                dgvRow.Cells["orderPrd"].Value = Renrafen.CommonUtil.DataConvert.ToString(dr["productName"]);
+                dgvRow.Cells["postFee"].Value = Renrafen.CommonUtil.DataConvert.ToDecimal(dr["postFee"]);
                 cellCompany = dgvRow.Cells["logistics"] as DataGridViewComboBoxCell;
                 deliveryCell = dgvRow.Cells["logisticsTypeName"] as DataGridViewComboBoxCell;
                 // Each row gets its own new table, so rebinding one row's combo leaves the other
@@ -379,29 +379,29 @@ namespace NetShop.Client.ObdeVio.Trade.Form
                 deliveryCell.Value = "1";
                     // Value was just set to 1, so the third-party branch is the one taken here.
                     // The same branches run again in CellMouseClick when the type changes.
-                    if (CommonUtil.DataConvert.ToInt(deliveryCell.Value) == 1)
+                    if (Renrafen.CommonUtil.DataConvert.ToInt(deliveryCell.Value) == 1)
                     {
                         cellCompany.ReadOnly = false;
                         cellCompany.DataSource = dt;
                         cellCompany.DisplayMember = "name";
                         cellCompany.ValueMember = "id";
                     }
-                    else if (CommonUtil.DataConvert.ToInt(deliveryCell.Value) == 2)
+                    else if (Renrafen.CommonUtil.DataConvert.ToInt(deliveryCell.Value) == 2)
                     {
                         cellCompany.ReadOnly = false;
                         cellCompany.DataSource = LoadOtherLogisticsCompany();
                         cellCompany.DisplayMember = "name";
                         cellCompany.ValueMember = "id";
                     }
-                    else if (CommonUtil.DataConvert.ToInt(deliveryCell.Value) == 3)
+                    else if (Renrafen.CommonUtil.DataConvert.ToInt(deliveryCell.Value) == 3)
                     {
                         cellCompany.ReadOnly = true;
                     }
-                    else if (CommonUtil.DataConvert.ToInt(deliveryCell.Value) == 4)
+                    else if (Renrafen.CommonUtil.DataConvert.ToInt(deliveryCell.Value) == 4)
                     {
                         cellCompany.ReadOnly = true;
                     }
-                    else if (CommonUtil.DataConvert.ToInt(deliveryCell.Value) == 0)
+                    else if (Renrafen.CommonUtil.DataConvert.ToInt(deliveryCell.Value) == 0)
                     {
                         cellCompany.ReadOnly = true;
                     }
@@ -416,26 +416,26 @@ namespace NetShop.Client.ObdeVio.Trade.Form
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     var key = ((DataRowView)cellCompany.Items[i])[cellCompany.DisplayMember].ToString();
-                    var value = CommonUtil.DataConvert.ToInt(((DataRowView)cellCompany.Items[i])[cellCompany.ValueMember]);
+                    var value = Renrafen.CommonUtil.DataConvert.ToInt(((DataRowView)cellCompany.Items[i])[cellCompany.ValueMember]);
 
                     // With no stored company id, the stored name is matched instead. It is skipped
                     // when empty. A catch-all "其他/其它" entry is taken only when the stored name
                     // itself contains those words; the name then goes into otherCompany, and that
                     // cell is unlocked.
-                    if (CommonUtil.DataConvert.ToInt(dr["logisticsCompanyId"]) <= 0)
+                    if (Renrafen.CommonUtil.DataConvert.ToInt(dr["logisticsCompanyId"]) <= 0)
                     {
-                        if (string.IsNullOrEmpty(CommonUtil.DataConvert.ToString(dr["logisticsCompany"]))) continue;
+                        if (string.IsNullOrEmpty(Renrafen.CommonUtil.DataConvert.ToString(dr["logisticsCompany"]))) continue;
 
                         if (key.Contains("其他") || key.Contains("其它"))
                         {
-                            if (!CommonUtil.DataConvert.ToString(dr["logisticsCompany"]).Contains("其他") && !CommonUtil.DataConvert.ToString(dr["logisticsCompany"]).Contains("其它")) continue;
+                            if (!Renrafen.CommonUtil.DataConvert.ToString(dr["logisticsCompany"]).Contains("其他") && !Renrafen.CommonUtil.DataConvert.ToString(dr["logisticsCompany"]).Contains("其它")) continue;
 
-                            dgvRow.Cells["otherCompany"].Value = CommonUtil.DataConvert.ToString(dr["logisticsCompany"]);
+                            dgvRow.Cells["otherCompany"].Value = Renrafen.CommonUtil.DataConvert.ToString(dr["logisticsCompany"]);
                             cellCompany.Value = value;
                             dgvRow.Cells["otherCompany"].ReadOnly = false;
                             break;
                         }
-                        if (key != CommonUtil.DataConvert.ToString(dr["logisticsCompany"])) continue;
+                        if (key != Renrafen.CommonUtil.DataConvert.ToString(dr["logisticsCompany"])) continue;
 
                         cellCompany.Value = value;
                         break;
@@ -443,11 +443,11 @@ namespace NetShop.Client.ObdeVio.Trade.Form
 
                     // A stored id that points at a catch-all entry also copies the stored name
                     // into otherCompany and unlocks it.
-                    if (value == CommonUtil.DataConvert.ToInt(dr["logisticsCompanyId"]))
+                    if (value == Renrafen.CommonUtil.DataConvert.ToInt(dr["logisticsCompanyId"]))
                     {
                         if (key.Contains("其他") || key.Contains("其它"))
                         {
-                            dgvRow.Cells["otherCompany"].Value = CommonUtil.DataConvert.ToString(dr["logisticsCompany"]);
+                            dgvRow.Cells["otherCompany"].Value = Renrafen.CommonUtil.DataConvert.ToString(dr["logisticsCompany"]);
                             dgvRow.Cells["otherCompany"].ReadOnly = false;
                         }
                         cellCompany.Value = value;
@@ -456,13 +456,13 @@ namespace NetShop.Client.ObdeVio.Trade.Form
                 }
                 
 
-                dgvRow.Cells["logisticsNo"].Value = CommonUtil.DataConvert.ToString(dr["logisticsNo"]);
-                dgvRow.Cells["realPostFee"].Value = CommonUtil.DataConvert.ToDecimal(dr["realpostFee"]);
-                dgvRow.Cells["logisticstype"].Value = CommonUtil.DataConvert.ToInt(dr["logisticstype"]);
-                dgvRow.Cells["payAcountType"].Value = CommonUtil.DataConvert.ToInt(dr["payAcountType"]);
+                dgvRow.Cells["logisticsNo"].Value = Renrafen.CommonUtil.DataConvert.ToString(dr["logisticsNo"]);
+                dgvRow.Cells["realPostFee"].Value = Renrafen.CommonUtil.DataConvert.ToDecimal(dr["realpostFee"]);
+                dgvRow.Cells["logisticstype"].Value = Renrafen.CommonUtil.DataConvert.ToInt(dr["logisticstype"]);
+                dgvRow.Cells["payAcountType"].Value = Renrafen.CommonUtil.DataConvert.ToInt(dr["payAcountType"]);
                 string str1 = string.Empty;
                 // 0 is online payment and 1 is cash on delivery. Any other value shows blank.
-                switch (CommonUtil.DataConvert.ToInt(dr["payAcountType"]))
+                switch (Renrafen.CommonUtil.DataConvert.ToInt(dr["payAcountType"]))
                 {
                     case 0:
                         str1 = "在线支付";

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
 using NetShop.OperateUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client.ObdeVio.Trade.Form
 {
@@ -73,7 +73,7 @@ namespace NetShop.Client.ObdeVio.Trade.Form
                 int index = this.dgBillList.Rows.Add();
                 DataGridViewRow addrow = this.dgBillList.Rows[index];
                 addrow.HeaderCell.Value = (index + 1).ToString();
-                int remarkFlag = CommonUtil.DataConvert.ToInt(row["orderRemarkFlag"]);
+                int remarkFlag = Renrafen.CommonUtil.DataConvert.ToInt(row["orderRemarkFlag"]);
                 string imgFileName = string.Format("备注_{0}", remarkFlag);
                 // The image resource name is built from the flag; for example, flag 3 gives
                 // "备注_3". If no such resource exists, GetObject returns null and the cell is left
@@ -95,7 +95,7 @@ namespace NetShop.Client.ObdeVio.Trade.Form
                 }
                 int id = (int)row["id"];
                 this.currOrderCode = row["orderCode"].ToString();
-                orderId = CommonUtil.DataConvert.ToString(row["id"]);
+                orderId = Renrafen.CommonUtil.DataConvert.ToString(row["id"]);
                 // The order id is kept in the row Tag so that rows can be matched against the ids
                 // returned when saving.
                 addrow.Tag = id;
@@ -165,7 +165,7 @@ namespace NetShop.Client.ObdeVio.Trade.Form
                 // gives null here.
                 listExcUpdate = r.ResultList[0] as List<int>;
                 //判断要传到前端的备注是不是有上传动作正在执行
-                if (!string.IsNullOrEmpty(CommonUtil.DataConvert.ToString(listExcUpdate)))
+                if (!string.IsNullOrEmpty(Renrafen.CommonUtil.DataConvert.ToString(listExcUpdate)))
                 {
                     if (listExcUpdate.Count != 0)
                     {
@@ -178,7 +178,7 @@ namespace NetShop.Client.ObdeVio.Trade.Form
                         this.dgBillList.Rows.CopyTo(gridRows, 0);
                         foreach (DataGridViewRow dr in gridRows)
                         {
-                            int tag = CommonUtil.DataConvert.ToInt(dr.Tag);
+                            int tag = Renrafen.CommonUtil.DataConvert.ToInt(dr.Tag);
                             // Only orders whose ids came back as still uploading stay in the list,
                             // and their headers are renumbered from 1.
                             if (!listExcUpdate.Contains(tag))

@@ -18,7 +18,7 @@ using NetShop.Client.View.Trade.Form;
 using NetShop.OrderCommon;
 using NetShop.ObdeVioUtil;
 using NetShop.Util;
-using CommonUtil;
+using Renrafen.CommonUtil;
 
 namespace NetShop.Client.ObdeVio.Trade.Form
 {
@@ -373,8 +373,8 @@ namespace NetShop.Client.ObdeVio.Trade.Form
             // Settings are stored per logged-in user name. Offsets go through ToInt before saving.
             UserConfig.SetUserConfig("NetShopClient", "ExpressPrint", "MergePrint", mergePrint, LoginOnLine.CurLoginUser.UserName.Trim());
             UserConfig.SetUserConfig("NetShopClient", "ExpressPrint", "Printer", this.txtPrinter.Text, LoginOnLine.CurLoginUser.UserName.Trim());
-            UserConfig.SetUserConfig("NetShopClient", "ExpressPrint", "LeftOffSet", CommonUtil.DataConvert.ToInt(this.txtleftOffset.Text).ToString(), LoginOnLine.CurLoginUser.UserName.Trim());
-            UserConfig.SetUserConfig("NetShopClient", "ExpressPrint", "TopOffSet", CommonUtil.DataConvert.ToInt(this.txtTopOffset.Text).ToString(), LoginOnLine.CurLoginUser.UserName.Trim());
+            UserConfig.SetUserConfig("NetShopClient", "ExpressPrint", "LeftOffSet", Renrafen.CommonUtil.DataConvert.ToInt(this.txtleftOffset.Text).ToString(), LoginOnLine.CurLoginUser.UserName.Trim());
+            UserConfig.SetUserConfig("NetShopClient", "ExpressPrint", "TopOffSet", Renrafen.CommonUtil.DataConvert.ToInt(this.txtTopOffset.Text).ToString(), LoginOnLine.CurLoginUser.UserName.Trim());
             string robValue = "Vertical";
             if (this.robTransverse.Checked)
                 robValue = "Horizontal";
@@ -404,9 +404,9 @@ namespace NetShop.Client.ObdeVio.Trade.Form
             foreach (Entity order in this._orderEntities)
             {
                 string deliveryNo = order.GetString("deliveryPrintNo");
-                if (CommonUtil.DataConvert.ToLong(deliveryNo) > minOrder.GetLong("deliveryPrintNo"))
+                if (Renrafen.CommonUtil.DataConvert.ToLong(deliveryNo) > minOrder.GetLong("deliveryPrintNo"))
                     minOrder = order;
-                if (CommonUtil.DataConvert.ToLong(deliveryNo) < maxOrder.GetLong("deliveryPrintNo"))
+                if (Renrafen.CommonUtil.DataConvert.ToLong(deliveryNo) < maxOrder.GetLong("deliveryPrintNo"))
                     maxOrder = order;
             }
             string currentDeliveryNo;
@@ -508,7 +508,7 @@ namespace NetShop.Client.ObdeVio.Trade.Form
                     // start number. Any other print number advances lgstNum by one step. Print
                     // numbers are compared as longs.
                     if (!String.IsNullOrEmpty(currentDeliveryNo) && currentDeliveryNo!="0" &&
-                        CommonUtil.DataConvert.ToLong(currentDeliveryNo) != CommonUtil.DataConvert.ToLong(minDeliveryNo))
+                        Renrafen.CommonUtil.DataConvert.ToLong(currentDeliveryNo) != Renrafen.CommonUtil.DataConvert.ToLong(minDeliveryNo))
                     {
                         // The carrier is picked by a substring of the template's display text.
                         // These checks must match those in cobTmpList_SelectedIndexChanged, which
@@ -531,7 +531,7 @@ namespace NetShop.Client.ObdeVio.Trade.Form
             }
             catch (Exception ex)
             {
-                CommonUtil.Log.WriteLog(ex.Message);
+                Renrafen.CommonUtil.Log.WriteLog(ex.Message);
                 return false;
             }
         }
@@ -563,7 +563,7 @@ namespace NetShop.Client.ObdeVio.Trade.Form
                             {
                                 // When no fresh number was made, existing print numbers stay.
                                 // Orders lacking one share a single new number per group.
-                                if (string.IsNullOrEmpty(CommonUtil.DataConvert.ToString(order["deliveryPrintNo"])))
+                                if (string.IsNullOrEmpty(Renrafen.CommonUtil.DataConvert.ToString(order["deliveryPrintNo"])))
                                 {
                                     if (string.IsNullOrEmpty(preLastDeliveryNo))
                                     {
@@ -595,7 +595,7 @@ namespace NetShop.Client.ObdeVio.Trade.Form
 
                             // Orders without a print number take the group key, which for them is
                             // the code generated while grouping.
-                            if (string.IsNullOrEmpty(CommonUtil.DataConvert.ToString(order["deliveryPrintNo"])))
+                            if (string.IsNullOrEmpty(Renrafen.CommonUtil.DataConvert.ToString(order["deliveryPrintNo"])))
                             {
                                 order["deliveryPrintNo"] = key;
                             }

@@ -4,7 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopClientDTO;
 using NetShopCommon;
 using DataUtil;
@@ -85,7 +85,7 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
                 try
                 {
                     string Im_Url = null;
-                    Im_Url = CommonUtil.AppConfig.GetConfig("AppConfig", "Login", "QQUrl");                    
+                    Im_Url = Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "Login", "QQUrl");                    
                     // With no QQUrl configured, nothing opens. The "{u}" placeholder in the
                     // template is replaced by the buyer's IM account.
                     if (Im_Url == null) return;
@@ -160,7 +160,7 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
 
             // shippingType "0" starts with ship way 0, no carrier, and a read-only, empty tracking
             // number. The later steps below can change all of these.
-            if (CommonUtil.DataConvert.ToString(order["shippingType"]) == "0")
+            if (Renrafen.CommonUtil.DataConvert.ToString(order["shippingType"]) == "0")
             {
                 this.cmbShipWay.SelectedIndex = 0;
                 cmbShipCompany.SelectedIndex = -1;
@@ -174,7 +174,7 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
 
             OrderListController _contorller = new OrderListController();
 
-            string ShipCompany =_contorller.GetSysShipCompany(CommonUtil.DataConvert.ToInt(order["logisticsCompanyId"]));
+            string ShipCompany =_contorller.GetSysShipCompany(Renrafen.CommonUtil.DataConvert.ToInt(order["logisticsCompanyId"]));
 
             // Picks "EMS发货" when the order's carrier resolves to "EMS". The logisticstype mapping
             // further down can override this.
@@ -183,7 +183,7 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
                 this.cmbShipWay.SelectedIndex = 2;
             }
 
-            orderId = CommonUtil.DataConvert.ToInt(order["id"]);
+            orderId = Renrafen.CommonUtil.DataConvert.ToInt(order["id"]);
             this.txtOrderCode.Text = order["OrderCode"].ToString();
             if (!string.IsNullOrEmpty(order["TradeTime"].ToString()))
                 this.txtTradeTime.Text = DataConvert.ToDateTime(order["TradeTime"]).ToString("yyyy-MM-dd HH:mm:ss");
@@ -712,7 +712,7 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
         /// <param name="e"></param>
         private void btnBuyerAddress_Click(object sender, EventArgs e)
         {
-            EditReciverInfoFrom frmEdit = new EditReciverInfoFrom(this.txtBuyerAddress.Text, CommonUtil.DataConvert.ToInt(this.txtBuyerAddress.Tag), deliveryPrdDTO);
+            EditReciverInfoFrom frmEdit = new EditReciverInfoFrom(this.txtBuyerAddress.Text, Renrafen.CommonUtil.DataConvert.ToInt(this.txtBuyerAddress.Tag), deliveryPrdDTO);
 
             if (frmEdit.ShowDialog() == DialogResult.OK)
             {

@@ -15,7 +15,7 @@ using Renrafen.ApiClient;
 
 
 using Renrafen.CommonUtil;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShopEngine;
 
 namespace NetShop.Client.Product.UCL.TmallUCL

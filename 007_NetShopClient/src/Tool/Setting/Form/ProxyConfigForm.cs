@@ -307,7 +307,7 @@ namespace NetShop.Client.Tool.Setting.Form
             }
             catch(Exception ex)
             {
-                CommonUtil.Log.WriteLog(ex);
+                Renrafen.CommonUtil.Log.WriteLog(ex);
             }
             if (dto != null && dto.IsConfig == true)
             {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
 using NetShop.Client.Properties;

@@ -1,5 +1,5 @@
 using NetShopEngine;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 using System.Windows.Forms;
 using NetShopControls.Common;

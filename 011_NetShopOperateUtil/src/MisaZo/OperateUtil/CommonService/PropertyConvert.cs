@@ -5,7 +5,7 @@ using System.Text;
 using System.Data;
 using DataUtil;
 using System.Collections;
-using CommonUtil;
+using Renrafen.CommonUtil;
 using System.Text.RegularExpressions;
 
 namespace MisaZo.OperateUtil.CommonService
