@@ -1,11 +1,11 @@
-namespace MisaZo {
+namespace NetShop {
     using System.Collections.Generic;
     using DataUtil;
-    using MisaZo.Amazon;
-    using MisaZo.OperateUtil;
+    using NetShop.Amazon;
+    using NetShop.OperateUtil;
     using MarketplaceWebService.Model;
     using MarketplaceWebService;
-    using MisaZo.Common;
+    using NetShop.Common;
    
     /// <summary>
     /// Amazon请求生成工厂

@@ -1,14 +1,14 @@
-namespace MisaZo.Amazon {
+namespace NetShop.Amazon {
     using System;
     using System.Collections.Generic;
     using System.Linq;
     using System.Text;
     using System.Collections;
     using DataUtil;
-    using MisaZo.OperateUtil;
+    using NetShop.OperateUtil;
     using Request;
     using Response;
-    using MisaZo.Common;
+    using NetShop.Common;
     using MarketplaceWebService.Model;
     using Renrafen.CommonUtil;
 

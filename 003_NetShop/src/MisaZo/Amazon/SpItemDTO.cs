@@ -1,4 +1,4 @@
-namespace MisaZo.Amazon {
+namespace NetShop.Amazon {
     using System.Xml.Serialization;
 
     /// <summary>

@@ -2,12 +2,12 @@ using System;
 
 using System.Collections.Generic;
 using System.Text;
-using MisaZo.Amazon.Request;
+using NetShop.Amazon.Request;
 using DataUtil;
 using Renrafen.CommonUtil;
-using OperateUtil;
+using NetShop.OperateUtil;
 
-namespace MisaZo.Amazon.Biz
+namespace NetShop.Amazon.Biz
 {
     /// <summary>
     /// Builds the Health listing for one shop item. The keys argument picks the product type:

@@ -5,11 +5,11 @@ using System.Collections.Generic;
 using System.Text;
 using Renrafen.CommonUtil;
 using DataUtil;
-using COM = MisaZo.Amazon.Request;
+using COM = NetShop.Amazon.Request;
 
 #endregion 
 
-namespace MisaZo.Amazon.Biz
+namespace NetShop.Amazon.Biz
 {
     /// <summary>
     /// Maps one item's stored home-and-garden attributes onto a Home listing. Per call, only the

@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using System.Text;
-using MisaZo.Amazon.Request;
+using NetShop.Amazon.Request;
 using DataUtil;
 using System;
 using Renrafen.CommonUtil;
 
-namespace MisaZo.Amazon.Biz
+namespace NetShop.Amazon.Biz
 {
     /// <summary>
     /// Maps one item's stored attributes and seller variation options onto the marketplace Office

@@ -1,4 +1,4 @@
-namespace MisaZo.Amazon.Biz {
+namespace NetShop.Amazon.Biz {
     using System;
     using System.Collections.Generic;
     using System.Reflection;
@@ -30,5 +30,13 @@ namespace MisaZo.Amazon.Biz {
                 }
             }
         }
+    }
+}
+
+namespace NetShop.Amazon.Biz {
+    /// <summary>
+    /// HomeTrans 以目标类型为类型参数使用这个帮助类：赋值与 PropertySetValueHelper 相同。
+    /// </summary>
+    public class PropertySetValueHelper<T> : PropertySetValueHelper {
     }
 }

@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using MisaZo.Amazon.Request;
+using NetShop.Amazon.Request;
 using DataUtil;
-using MisaZo.Amazon.DTO;
 using Renrafen.CommonUtil;
-namespace MisaZo.Amazon.Biz
+namespace NetShop.Amazon.Biz
 {
     /// <summary>
     /// Product-feed translator for the toys/baby category. It fills Request.ToysBaby from the

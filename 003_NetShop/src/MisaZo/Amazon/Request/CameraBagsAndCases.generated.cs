@@ -1,4 +1,4 @@
-namespace MisaZo.Amazon.Request
+namespace NetShop.Amazon.Request
 {
     using System.Xml.Serialization;
     

@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace MisaZo.Amazon.Request {
+namespace NetShop.Amazon.Request {
 
 /// <remarks/>
 [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]

@@ -1,4 +1,4 @@
-namespace MisaZo.Amazon.Request {
+namespace NetShop.Amazon.Request {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
     [System.SerializableAttribute()]

@@ -3,7 +3,7 @@ using System.CodeDom.Compiler;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 
-namespace MisaZo.Amazon.Request
+namespace NetShop.Amazon.Request
 {
     [XmlType(AnonymousType = true)]
     [GeneratedCode("xsd", "2.0.50727.3038")]

@@ -1,4 +1,4 @@
-namespace MisaZo.Amazon.Response {
+namespace NetShop.Amazon.Response {
     using System;
     using System.CodeDom.Compiler;
     using System.Xml.Serialization;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Text;
 using NetShop.Amazon.Request;
 using System.Collections;
-using NetShopCommon.Unit.Bll;
 using System.Xml.Serialization;
 using Renrafen.CommonUtil;
 namespace NetShop.Amazon.Biz

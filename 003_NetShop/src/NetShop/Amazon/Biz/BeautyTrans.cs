@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using NetShop.Amazon.Request;
-using NetShop.Model;
 using DataUtil;
 
 namespace NetShop.Amazon.Biz

@@ -4,22 +4,12 @@ using System.Linq;
 using System.Text;
 using DataUtil;
 using NetShop.Amazon.Request;
-using NetShop.Model;
 using Renrafen.CommonUtil;
-using NetShop.Amazon.AmazonProductFeed;
 using System.Xml.Serialization;
-using AmazonProductFeed;
-using AmazonMarketProductFeed;
-using MarketProductFeed;
 using System.Security.Cryptography;
-using OperateUtil;
+using NetShop.OperateUtil;
 using System.Data.SqlClient;
 using System.Collections;
-using NetShopCommon.Interface.Product.Spec;
-using NetShopCommon.Entity.Product.Spec;
-using NShop.BizRepository;
-using NetShopCommon.Entity.Product.SpItem;
-using NetShopCommon.Interface.Product.SpItem;
 
 namespace NetShop.Amazon.Biz
 {

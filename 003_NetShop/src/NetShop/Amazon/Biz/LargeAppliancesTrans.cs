@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using NetShop.Amazon.Request;
-using NetShop.Model;
 using DataUtil;
-using NetShop.Data;
 
 namespace NetShop.Amazon.Biz
 {

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using DataUtil;
+
+namespace NetShop.Amazon.Biz
+{
+    /// <summary>
+    /// 食品饮料类目的转换器。源码中没有这个类目的请求类，所以不生成类目数据：
+    /// 产品只带通用字段提交（与没有转换器的类目相同）。
+    /// </summary>
+    public class FoodAndBeveragesTrans : BaseTrans
+    {
+        public override object TransData(string keys, int itemId, Dictionary<int, IList<Entity>> dicSpProperty, Entity entSpSellProperty, Dictionary<int, IList<Entity>> dicSpSellProperty, Dictionary<int, Entity> dicAmazonSpItemWarranty, SpItemDTO spItemDTO)
+        {
+            return null;
+        }
+    }
+}
