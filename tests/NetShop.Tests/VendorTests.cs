@@ -1,0 +1,83 @@
+using System.Threading;
+using DataUtil;
+using NetShop.Common;
+using NetShop.OperateUtil;
+using Renrafen.ApiClient.Service;
+using Xunit;
+
+namespace NetShop.Tests
+{
+    /// <summary>
+    /// Sign-in, the pay check and the base-data jobs, against the vendor stand-ins in stubs/
+    /// (test account "test"/"test123" from stubs/RenrafenApiClient/accounts.xml; base data from
+    /// stubs/VendorWebServices/BaseData).
+    /// </summary>
+    public class VendorTests
+    {
+        [Fact]
+        public void SignInTakesAListedAccountAndRefusesAWrongPasswordOrUnknownUser()
+        {
+            Assert.True(LoginOnLine.Login("test", "test123", 0));
+            Assert.Equal("test", LoginOnLine.CurLoginUser.UserName);
+
+            Assert.False(LoginOnLine.Login("test", "wrong", 0));
+            Assert.Equal("用户名或密码错误", LoginOnLine.AlertInfo);
+            Assert.False(LoginOnLine.Login("nobody", "test123", 0));
+            Assert.Equal("用户名或密码错误", LoginOnLine.AlertInfo);
+        }
+
+        [Fact]
+        public void PayCheckAnswersUnpaid()
+        {
+            Assert.True(LoginOnLine.Login("test", "test123", 0));
+            if (new Entity("sys_sysConfig").GetFirstByWhere("sectionGroup={0} and sectionName={1} and configKey={2}", "AppConfig", "Amazon", "WhiteListName") == null)
+            {
+                Entity config = new Entity("sys_sysConfig");
+                config["sectionGroup"] = "AppConfig";
+                config["sectionName"] = "Amazon";
+                config["configKey"] = "WhiteListName";
+                config["configValue"] = "";
+                config["del"] = 0;
+                config.Insert();
+            }
+
+            Assert.True(ChargeController.NeedPayPrimary(5));
+
+            // The answer comes from the billing service: once it says paid, the check passes.
+            UserService.SetPaidForTest("test", "RENRAFEN_RALSAVEL", "1");
+            try
+            {
+                Assert.False(ChargeController.NeedPayPrimary(5));
+            }
+            finally
+            {
+                UserService.SetPaidForTest("test", "RENRAFEN_RALSAVEL", null);
+            }
+        }
+
+        [Fact]
+        public void BaseDataUpdateLoadsTheShippedRows()
+        {
+            Assert.True(LoginOnLine.Login("test", "test123", 0));
+            UpdateDataForm form = UpdateDataForm.GetSingleInstance();
+            form.DownloadOrUpdateBaseData();
+            for (int i = 0; i < 600 && form.InUpdate; i++)
+            {
+                Thread.Sleep(100);
+            }
+
+            Assert.Equal("连衣裙", new Entity("sys_sysSort").FindByKey(2).GetString("name"));
+            Assert.Equal("杭州市", new Entity("sys_sysDistrict").FindByKey(2).GetString("district"));
+        }
+
+        [Fact]
+        public void PropertyDownloadLoadsACategorysPropertiesAndValues()
+        {
+            Assert.True(LoginOnLine.Login("test", "test123", 0));
+            new PropertyAndValueDownload().DownloadPropertyInfoBySysSortId(2, false, true);
+
+            Assert.Equal(4, new Entity("sys_sysProperty").FindByWhere("sortId={0}", 2).Count);
+            Assert.Equal(6, new Entity("sys_sysPropertyValue").FindByWhere("sortId={0}", 2).Count);
+        }
+    }
+}
