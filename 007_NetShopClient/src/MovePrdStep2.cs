@@ -7,7 +7,7 @@ using System.Collections;
 using NetShop.Client.Controller;
 using Renrafen.CommonUtil;
 using DataUtil;
-using RenrafenCommonUtil.ExceptionAndLog;
+using Renrafen.CommonUtil;
 namespace NetShop.Client
 {
     public partial class MovePrdStep2 : BaseMovePrdStep

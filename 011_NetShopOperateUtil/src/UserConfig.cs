@@ -4,7 +4,7 @@ using System.Text;
 using DataUtil;
 using NetShop.SysHandler;
 using Renrafen.CommonUtil;
-using Renrafen.CommonUtil.Windows.Forms;
+using Renrafen.CommonUtil;
 using System.Windows.Forms;
 
 namespace NetShop.OperateUtil

@@ -19,7 +19,14 @@ namespace Renrafen.CommonUtil
 
         SqlServer = 1,
 
-        SqlServerCe = 2
+        SqlServerCe = 2,
+
+        // 调用处的其他写法，值相同
+        access = Access,
+
+        sqlce = SqlServerCe,
+
+        SQLSERVERCE = SqlServerCe
     }
 
     /// <summary>
@@ -29,14 +36,40 @@ namespace Renrafen.CommonUtil
     {
         None = 0,
 
+        // 调用处的其他写法，值相同
+        NONE = None,
+
+        NoneChar = None,
+
+        Nothing = None,
+
+        UnCh = None,
+
         /// <summary>
         /// 单引号
         /// </summary>
         InvertedComma = 1,
 
+        SingleQuotation = InvertedComma,
+
+        SingleQuote = InvertedComma,
+
         /// <summary>   
         /// 双引号
         /// </summary>
         DoubleQuotationMarks = 2,
+    }
+
+    /// <summary>
+    /// 商品(sp_item)的状态
+    /// </summary>
+    public enum SpItemStateEnum
+    {
+        /// <summary>
+        /// 网上已不存在，同步时置为 del = 1, state = 2
+        /// </summary>
+        Deleted = 2,
+
+        Inventory_clearance = Deleted
     }
 }

@@ -29,6 +29,14 @@ namespace Renrafen.CommonUtil
         }
 
         /// <summary>
+        /// 读取已载入的文档(XmlGetter)，不保存
+        /// </summary>
+        protected XmlConfigUtil(XmlDocument doc)
+        {
+            this.doc = doc;
+        }
+
+        /// <summary>
         /// 返回name的节点下面的所有子节点
         /// </summary>
         public XmlNode GetSeletedNode(string name)
