@@ -8,7 +8,7 @@ namespace Open.Ralsavel.Response
     /// deserializes without a parse failure.
     /// </summary>
     [Serializable]
-    public class Freight
+    public partial class Freight
     {
         /// <summary>
         /// 运费 0-不需要 1-需要

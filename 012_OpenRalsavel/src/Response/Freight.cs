@@ -7,7 +7,7 @@ namespace Open.Ralsavel.Response
     /// This class has no Serializable attribute, unlike the other reply types. Its elements are
     /// mapped by name through XmlElement.
     /// </summary>
-    public class Freight
+    public partial class Freight
     {
         /// <summary>
         /// 卖家QQ

@@ -2,15 +2,9 @@ using System.Xml.Serialization;
 
 namespace Open.Ralsavel.Response
 {
-    [System.Serializable]
-    public class Navigation
+    // The rest of Navigation (NavigationId, title, parentId …, and [Serializable]) is in NavigationChildListResponse.cs.
+    public partial class Navigation
     {
-        /// <summary>
-        /// 分类id
-        /// </summary>
-        [XmlElement("navigationId")]
-        public long NavigationId { get; set; }
-
         /// <summary>
         /// 分类名称
         /// </summary>

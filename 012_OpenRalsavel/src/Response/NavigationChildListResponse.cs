@@ -38,7 +38,7 @@ namespace Open.Ralsavel.Response
     /// One category in the child list.
     /// </summary>
     [Serializable]
-    public class Navigation
+    public partial class Navigation
     {
         /// <summary>
         /// 类目Id

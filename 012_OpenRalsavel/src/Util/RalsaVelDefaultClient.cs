@@ -47,8 +47,8 @@ namespace Open.Ralsavel.Util
             // Without a token no credentials are set on the ApiClient.
             if (token != null)
             {
-                apiClient.SetSKey(token.SecretKey);
-                apiClient.SetSpid(token.Spid);
+                apiClient.SetSKey(token.AppOAuthkey);
+                apiClient.SetSpid(token.AppOAuthID);
                 apiClient.SetToken(token.Token);
                 apiClient.SetUin(token.Uin);
             }

@@ -1,4 +1,3 @@
-using SelneNo.Extension;
 using SelneNo.Response;
 using System.Collections.Generic;
 

@@ -1,0 +1,9 @@
+namespace SelneNo.Response
+{
+    /// <summary>
+    /// QueryCollocationBySkuResponse: only the base response fields are read.
+    /// </summary>
+    public class QueryCollocationBySkuResponse : ObdeVioResponse
+    {
+    }
+}
