@@ -201,7 +201,7 @@ namespace NetShop.Client
             downloadTaskListDTO.ShopId = nodeInfoDTO.ShopId.ToString();
             // Read after ClearQueryCondition, so outside a search this is the value of the first
             // content-type entry.
-            downloadTaskListDTO.ContentType = DataConvert.ToString(cmbContentType.GetCobSelectedItemValue());
+            downloadTaskListDTO.ContentType = DataConvert.ToString(AppUtil.GetCobSelectedItemValue(cmbContentType));
         }
 
         /// <summary>
@@ -738,7 +738,7 @@ namespace NetShop.Client
 
             // The content type filter is read again on every tick. Changing the combo affects the
             // refresh at once, without pressing 查询.
-            downloadTaskListDTO.ContentType = DataConvert.ToString(cmbContentType.GetCobSelectedItemValue());
+            downloadTaskListDTO.ContentType = DataConvert.ToString(AppUtil.GetCobSelectedItemValue(cmbContentType));
             downloadTaskListPresenter.OnRefreshGrid(downloadTaskListDTO, out dtDownloadTask, out ActionMsg, taskIds, out dtStateChange, out dtStateChangeDel);
 
             AfterRefreshGrid(dtDownloadTask, ActionMsg, dtStateChange ,dtStateChangeDel);
@@ -1321,8 +1321,8 @@ namespace NetShop.Client
         /// </summary>
         private void QueryTask()
         {
-            downloadTaskListDTO.ShopId = DataConvert.ToString(cmbShopName.GetCobSelectedItemValue());
-            downloadTaskListDTO.ContentType = DataConvert.ToString(cmbContentType.GetCobSelectedItemValue());
+            downloadTaskListDTO.ShopId = DataConvert.ToString(AppUtil.GetCobSelectedItemValue(cmbShopName));
+            downloadTaskListDTO.ContentType = DataConvert.ToString(AppUtil.GetCobSelectedItemValue(cmbContentType));
 
             // The numbers 0 to 3 map to the four node states in the same order as
             // BindDownloadState lists them. Any other value leaves TaskType as it was.

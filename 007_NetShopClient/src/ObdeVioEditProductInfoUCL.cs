@@ -181,7 +181,7 @@ namespace NetShop.Client
             this.splEditPrd.IsSplitterFixed = true;
             this.splEditPrd.Location = new Point(0, 0);
             this.splEditPrd.Name = "splEditPrd";
-            this.splEditPrd.Orientation = Orientation.Horizontal;
+            this.splEditPrd.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this.splEditPrd.Panel1.AutoScroll = true;
             this.splEditPrd.Panel1.AutoScrollMinSize = new Size(743, 350);
             this.splEditPrd.Panel1.Controls.Add(this.obdeVioProductInfoUCL1);

@@ -10,7 +10,6 @@ using DataUtil;
 using NetShop.Client.DTO;
 using NetShop.Controls;
 using NetShopCommon;
-using NetShop.Controls.Grid;
 using NetShopControls;
 using NetShopEngine;
 using NetShop.Client.View;

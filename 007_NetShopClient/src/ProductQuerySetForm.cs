@@ -15,7 +15,7 @@ using NetShop.Common;
 
 namespace NetShop.Client
 {
-    public class ProductQuerySetForm : NetShop.Controls.BaseDialog
+    public class ProductQuerySetForm : BaseDialog
     {
         private System.ComponentModel.IContainer components;
         private NetShop.Controls.MyButton btnSearch;

@@ -15,7 +15,7 @@ namespace NetShop.Client.ObdeVio.Trade.Form
     /// <summary>
     /// 订单备注
     /// </summary>
-    public partial class QQOrderRemarkForm : NetShop.Controls.BaseForm
+    public partial class QQOrderRemarkForm : NetShop.Client.BaseForm
     {
         private int RowHeight = 40;
         private OrderRemarkController orderRemarkController;
