@@ -1048,7 +1048,7 @@ namespace NetShop.Client
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ProductPhotoViewer));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AmazonProductPhotoViewer));
             this.panelPhoto = new NetShop.Controls.MyPanel();
             this.resizeLbl = new NetShop.Controls.MyResizeableLabel();
             this.pictureBox1 = new NetShop.Controls.MyPictureBox();
