@@ -1,6 +1,7 @@
 // 亚马逊 feed 的类型（尺寸、计量单位、取值枚举和各类目的数据类），NetShop.Amazon.Request 中的请求类和类目转换器
 // （Biz/*Trans）用到而源码中没有声明的部分。由脚本按用法生成后手工核对：每个类、成员只有代码用到的；
-// 尺寸类是 [XmlText] 数值加 [XmlAttribute] 单位；枚举成员名即 feed 中的取值（另有 XmlEnum 的除外）。
+// 尺寸类是 [XmlText] 数值加 [XmlAttribute] 单位；枚举成员名即 feed 中的取值（另有 XmlEnum 的除外）；
+// 变体数据类的 Size、Color 由销售属性按名称赋值（PropertySetValueHelper.SetValues）。
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
@@ -115,6 +116,8 @@ namespace NetShop.Amazon.Request
     [Serializable]
     public class AutoAccessoryMisc
     {
+        public string Size { get; set; }
+        public string Color { get; set; }
         public string Material { get; set; }
         public string ItemShape { get; set; }
         public string Viscosity { get; set; }
@@ -271,6 +274,8 @@ namespace NetShop.Amazon.Request
     [Serializable]
     public class BeautyMiscVariationData
     {
+        public string Size { get; set; }
+        public string Color { get; set; }
         public BeautyMiscVariationDataVariationTheme VariationTheme { get; set; }
         public string ColorMap { get; set; }
         public BeautyMiscVariationDataParentage Parentage { get; set; }
@@ -318,9 +323,9 @@ namespace NetShop.Amazon.Request
     [Serializable]
     public class BedAndBathVariationData
     {
-        public string Scent { get; set; }
-        public string Color { get; set; }
         public string Size { get; set; }
+        public string Color { get; set; }
+        public string Scent { get; set; }
         public string StyleName { get; set; }
         public BedAndBathVariationDataVariationTheme VariationTheme { get; set; }
         [XmlIgnore]
@@ -578,6 +583,8 @@ namespace NetShop.Amazon.Request
     [Serializable]
     public class ClothingVariationData
     {
+        public string Size { get; set; }
+        public string Color { get; set; }
         public ClothingVariationDataVariationTheme VariationTheme { get; set; }
         public ClothingVariationDataParentage Parentage { get; set; }
         [XmlIgnore]
@@ -901,6 +908,8 @@ namespace NetShop.Amazon.Request
     [Serializable]
     public class FashionEarringVariationData
     {
+        public string Size { get; set; }
+        public string Color { get; set; }
         public string MetalType { get; set; }
         public FashionEarringVariationDataVariationTheme VariationTheme { get; set; }
         [XmlIgnore]
@@ -1023,6 +1032,8 @@ namespace NetShop.Amazon.Request
     [Serializable]
     public class FashionRingVariationData
     {
+        public string Size { get; set; }
+        public string Color { get; set; }
         public string RingSize { get; set; }
         public string MetalType { get; set; }
         public FashionRingVariationDataVariationTheme VariationTheme { get; set; }
@@ -1320,8 +1331,8 @@ namespace NetShop.Amazon.Request
     [Serializable]
     public class FurnitureAndDecorVariationData
     {
-        public string Color { get; set; }
         public string Size { get; set; }
+        public string Color { get; set; }
         public string StyleName { get; set; }
         public FurnitureAndDecorVariationDataVariationTheme VariationTheme { get; set; }
         [XmlIgnore]
@@ -1463,6 +1474,8 @@ namespace NetShop.Amazon.Request
     [Serializable]
     public class HealthMiscVariationData
     {
+        public string Size { get; set; }
+        public string Color { get; set; }
         public string Count { get; set; }
         public string NumberOfItems { get; set; }
         public string Flavor { get; set; }
@@ -1628,8 +1641,8 @@ namespace NetShop.Amazon.Request
     [Serializable]
     public class KitchenVariationData
     {
-        public string Color { get; set; }
         public string Size { get; set; }
+        public string Color { get; set; }
         public string StyleName { get; set; }
         public KitchenVariationDataVariationTheme VariationTheme { get; set; }
         [XmlIgnore]
@@ -1951,8 +1964,8 @@ namespace NetShop.Amazon.Request
     [Serializable]
     public class OutdoorLivingVariationData
     {
-        public string Color { get; set; }
         public string Size { get; set; }
+        public string Color { get; set; }
         public string StyleName { get; set; }
         public OutdoorLivingVariationDataVariationTheme VariationTheme { get; set; }
         [XmlIgnore]
@@ -2107,6 +2120,8 @@ namespace NetShop.Amazon.Request
     [Serializable]
     public class PersonalCareAppliancesVariationData
     {
+        public string Size { get; set; }
+        public string Color { get; set; }
         public string Count { get; set; }
         public string NumberOfItems { get; set; }
         public PersonalCareAppliancesVariationDataVariationTheme VariationTheme { get; set; }
@@ -2414,8 +2429,8 @@ namespace NetShop.Amazon.Request
     [Serializable]
     public class SeedsAndPlantsVariationData
     {
-        public string Color { get; set; }
         public string Size { get; set; }
+        public string Color { get; set; }
         public string StyleName { get; set; }
         public SeedsAndPlantsVariationDataVariationTheme VariationTheme { get; set; }
         [XmlIgnore]
@@ -2452,6 +2467,8 @@ namespace NetShop.Amazon.Request
     [Serializable]
     public class SportsVariationData
     {
+        public string Size { get; set; }
+        public string Color { get; set; }
         public string AgeGenderCategory { get; set; }
         public decimal BootSize { get; set; }
         [XmlIgnore]
@@ -2477,7 +2494,6 @@ namespace NetShop.Amazon.Request
         public string ShaftMaterial { get; set; }
         public string ShaftType { get; set; }
         public string Shape { get; set; }
-        public string Size { get; set; }
         public string Style { get; set; }
         public string TensionLevel { get; set; }
         public SportsVariationDataVariationTheme VariationTheme { get; set; }
@@ -2599,6 +2615,8 @@ namespace NetShop.Amazon.Request
     [Serializable]
     public class ToysBaby
     {
+        public string Size { get; set; }
+        public string Color { get; set; }
         public string SpecificUsesForProduct { get; set; }
         public string PiecesIncludedInPurchase { get; set; }
         public string SpecificationMet { get; set; }
@@ -2809,8 +2827,6 @@ namespace NetShop.Amazon.Request
 
     public enum VolumeUnitOfMeasure
     {
-        liter,
-        milliliter,
         cubiccm,
         cubicft,
         cubicin,
@@ -2819,6 +2835,8 @@ namespace NetShop.Amazon.Request
         cup,
         fluidoz,
         gallon,
+        liter,
+        milliliter,
         ounce,
         pint,
         quart,
