@@ -174,6 +174,7 @@ namespace NetShop.Amazon.Request
     [Serializable]
     public class AutoAccessoryProductType
     {
+        [XmlElement("AutoAccessoryMisc")]
         public AutoAccessoryMisc Item { get; set; }
     }
 
@@ -303,6 +304,7 @@ namespace NetShop.Amazon.Request
     [Serializable]
     public class BeautyProductType
     {
+        [XmlElement("BeautyMisc")]
         public BeautyMisc Item { get; set; }
     }
 
@@ -1508,8 +1510,8 @@ namespace NetShop.Amazon.Request
     [Serializable]
     public class HealthProductType
     {
-        [XmlElement(typeof(HealthMisc))]
-        [XmlElement(typeof(PersonalCareAppliances))]
+        [XmlElement("HealthMisc", typeof(HealthMisc))]
+        [XmlElement("PersonalCareAppliances", typeof(PersonalCareAppliances))]
         public object Item { get; set; }
     }
 
@@ -1542,11 +1544,11 @@ namespace NetShop.Amazon.Request
     [Serializable]
     public class HomeProductType
     {
-        [XmlElement(typeof(BedAndBath))]
-        [XmlElement(typeof(FurnitureAndDecor))]
-        [XmlElement(typeof(Kitchen))]
-        [XmlElement(typeof(OutdoorLiving))]
-        [XmlElement(typeof(SeedsAndPlants))]
+        [XmlElement("BedAndBath", typeof(BedAndBath))]
+        [XmlElement("FurnitureAndDecor", typeof(FurnitureAndDecor))]
+        [XmlElement("Kitchen", typeof(Kitchen))]
+        [XmlElement("OutdoorLiving", typeof(OutdoorLiving))]
+        [XmlElement("SeedsAndPlants", typeof(SeedsAndPlants))]
         public object Item { get; set; }
     }
 
@@ -1591,15 +1593,15 @@ namespace NetShop.Amazon.Request
     [Serializable]
     public class JewelryProductType
     {
-        [XmlElement(typeof(FashionEarring))]
-        [XmlElement(typeof(FashionNecklaceBraceletAnklet))]
-        [XmlElement(typeof(FashionOther))]
-        [XmlElement(typeof(FashionRing))]
-        [XmlElement(typeof(FineEarring))]
-        [XmlElement(typeof(FineNecklaceBraceletAnklet))]
-        [XmlElement(typeof(FineOther))]
-        [XmlElement(typeof(FineRing))]
-        [XmlElement(typeof(Watch))]
+        [XmlElement("FashionEarring", typeof(FashionEarring))]
+        [XmlElement("FashionNecklaceBraceletAnklet", typeof(FashionNecklaceBraceletAnklet))]
+        [XmlElement("FashionOther", typeof(FashionOther))]
+        [XmlElement("FashionRing", typeof(FashionRing))]
+        [XmlElement("FineEarring", typeof(FineEarring))]
+        [XmlElement("FineNecklaceBraceletAnklet", typeof(FineNecklaceBraceletAnklet))]
+        [XmlElement("FineOther", typeof(FineOther))]
+        [XmlElement("FineRing", typeof(FineRing))]
+        [XmlElement("Watch", typeof(Watch))]
         public object Item { get; set; }
     }
 
@@ -1718,8 +1720,8 @@ namespace NetShop.Amazon.Request
     [Serializable]
     public class LargeAppliancesProductType
     {
-        [XmlElement(typeof(Dishwasher))]
-        [XmlElement(typeof(MicrowaveOven))]
+        [XmlElement("Dishwasher", typeof(Dishwasher))]
+        [XmlElement("MicrowaveOven", typeof(MicrowaveOven))]
         public object Item { get; set; }
     }
 
@@ -1865,10 +1867,10 @@ namespace NetShop.Amazon.Request
     [Serializable]
     public class OfficeProductType
     {
-        [XmlElement(typeof(OfficeProducts))]
-        [XmlElement(typeof(WritingInstruments))]
-        [XmlElement(typeof(PaperProducts))]
-        [XmlElement(typeof(EducationalSupplies))]
+        [XmlElement("OfficeProducts", typeof(OfficeProducts))]
+        [XmlElement("WritingInstruments", typeof(WritingInstruments))]
+        [XmlElement("PaperProducts", typeof(PaperProducts))]
+        [XmlElement("EducationalSupplies", typeof(EducationalSupplies))]
         public object Item { get; set; }
     }
 

@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using System.Xml.Serialization;
+using DataUtil;
+using NetShop.Amazon;
+using NetShop.Amazon.Biz;
+using NetShop.Amazon.Request;
+using Xunit;
+
+namespace NetShop.Tests
+{
+    /// <summary>
+    /// Part 003's product feed: a category translator (SortTransFactory → BeautyTrans) turns an item's
+    /// category and sell properties into the product data of a feed message, and AmazonEnvelope writes them
+    /// as the feed XML. Entities are held by DataUtil over a database file made here.
+    /// </summary>
+    public class AmazonTests : IDisposable
+    {
+        private readonly string file = Path.GetTempFileName();
+        private readonly SqlServerCeHelper helper;
+
+        public AmazonTests()
+        {
+            helper = new SqlServerCeHelper("Data Source=" + file + ";Password=");
+        }
+
+        public void Dispose()
+        {
+            helper.Dispose();
+            SqlCeConnectionPool.CloseAllConnection();
+            File.Delete(file);
+        }
+
+        private Entity Row(string table, params string[] fieldsAndValues)
+        {
+            Entity entity = new Entity(table, helper);
+            for (int i = 0; i < fieldsAndValues.Length; i += 2)
+            {
+                entity[fieldsAndValues[i]] = fieldsAndValues[i + 1];
+            }
+            return entity;
+        }
+
+        /// <summary>The feed XML of one product message carrying the translator's product data.</summary>
+        private static XElement Feed(object productData)
+        {
+            AmazonEnvelope envelope = new AmazonEnvelope
+            {
+                Header = new Header { DocumentVersion = "1.01", MerchantIdentifier = "M1" },
+                MessageType = "Product",
+                Messages = new List<Message>
+                {
+                    new Message
+                    {
+                        MessageID = "1",
+                        OperationType = MessagesMessageOperationType.Update,
+                        Product = new Product { SKU = "SKU-7", ProductData = new ProductProductData { Item = productData } }
+                    }
+                }
+            };
+            StringWriter xml = new StringWriter();
+            new XmlSerializer(typeof(AmazonEnvelope)).Serialize(xml, envelope);
+            return XDocument.Parse(xml.ToString()).Root;
+        }
+
+        [Fact]
+        public void CategoryPropertiesOfAnItemAreWrittenIntoTheProductFeed()
+        {
+            Dictionary<int, IList<Entity>> properties = new Dictionary<int, IList<Entity>>
+            {
+                { 7, new List<Entity>
+                    {
+                        Row("sp_property", "propertyKeys", "Ingredients", "value", "水, 甘油"),
+                        Row("sp_property", "propertyKeys", "TargetGender", "value", "Male"),
+                        Row("sp_property", "propertyKeys", "SkinType", "value", "dry"),
+                        Row("sp_property", "propertyKeys", "SkinType", "value", "oily"),
+                        Row("sp_property", "propertyKeys", "Count", "value", "0"),
+                    }
+                }
+            };
+            object data = new SortTransFactory().GetTrans("Beauty").TransData("BeautyMisc", 7, properties, null, null, null, new SpItemDTO { Warnings = " 避免接触眼睛 " });
+
+            XElement misc = Feed(data).Descendants("Beauty").Single().Element("ProductType").Element("BeautyMisc");
+            Assert.Equal("SKU-7", (string)Feed(data).Descendants("Product").Single().Element("SKU"));
+            Assert.Equal("水, 甘油", (string)misc.Element("Ingredients"));
+            Assert.Equal("male", (string)misc.Element("TargetGender"));
+            Assert.Equal(new[] { "dry", "oily" }, misc.Elements("SkinType").Select(e => (string)e));
+            Assert.Equal("避免接触眼睛", (string)misc.Element("Warnings"));
+            // a count that is not a positive number is left out
+            Assert.Null(misc.Element("Count"));
+        }
+
+        [Fact]
+        public void SellPropertiesMakeTheItemAVariationChildWithItsColourAndSize()
+        {
+            Dictionary<int, IList<Entity>> properties = new Dictionary<int, IList<Entity>>
+            {
+                { 7, new List<Entity> { Row("sp_property", "propertyKeys", "VariationTheme", "value", "SizeColor") } }
+            };
+            Entity sku = Row("sp_sellProperty", "sellProInfos", "color:12:红:Red|size:13:L:L");
+            object data = new SortTransFactory().GetTrans("Beauty").TransData("BeautyMisc", 7, properties, sku, null, null, new SpItemDTO());
+
+            XElement variation = Feed(data).Descendants("VariationData").Single();
+            Assert.Equal("child", (string)variation.Element("Parentage"));
+            Assert.Equal("SizeColor", (string)variation.Element("VariationTheme"));
+            Assert.Equal("Red", (string)variation.Element("Color"));
+            Assert.Equal("L", (string)variation.Element("Size"));
+
+            // without sell properties the item is the variation parent
+            data = new SortTransFactory().GetTrans("Beauty").TransData("BeautyMisc", 7, properties, null, null, null, new SpItemDTO());
+            Assert.Equal("parent", (string)Feed(data).Descendants("Parentage").Single());
+        }
+    }
+}
