@@ -774,7 +774,7 @@ namespace NetShop.Synch
                     NetShop.Amazon.Response.AmazonEnvelope aEnv = s.Deserialize(dicResultSubmit[msId]) as NetShop.Amazon.Response.AmazonEnvelope;
                     if (aEnv != null)
                     {
-                        Message message = aEnv.Message;
+                        NetShop.Amazon.Response.Message message = aEnv.Message;
 
                         if (message != null)
                         {
