@@ -1131,6 +1131,14 @@ namespace DataUtil
         #region IDbHelper 成员
 
         /// <summary>
+        /// 执行sql，返回第一行第一列；sql中的{0}、{1}…依次取values的值，作为参数传入
+        /// </summary>
+        public object GetObjectBySql(string sql, params object[] values)
+        {
+            return DbUtil.GetObjectBySql(this, sql, values);
+        }
+
+        /// <summary>
         /// 重新获取数据库结构
         /// </summary>
         public void ReloadDbSchema()
