@@ -1,6 +1,5 @@
 using Renrafen.CommonUtil;
 using DataUtil;
-using DataUtil.sql;
 using NetShop.Client.DTO;
 using NetShop.OperateUtil;
 using NetShopEngine;

@@ -14,7 +14,6 @@ using Renrafen.ApiClient.Domain.Response;
 using Renrafen.ApiClient.Domain;
 using NetShopSynchBusiness.ItemService;
 using NetShopSynchBusiness.ApiHelper;
-using DataUtil.SqlBuilder;
 using NetShopSynchBusiness.ItemBuilder.Order;
 using NetShop.OperateUtil.ObdeVio;
 using SelneNo.Request;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections.Generic;
 using DataUtil;
 using System.Collections;
-using DataUtil.Filter;
 
 namespace NetShop.Client.Service
 {

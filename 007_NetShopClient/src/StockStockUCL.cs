@@ -7,7 +7,7 @@ using NetShop.Client.Properties;
 using NetShop.Stock.DTO;
 using NetShop.OperateUtil;
 using Renrafen.CommonUtil;
-using Renrafen.DataUtil;
+using DataUtil;
 
 namespace NetShop.Client {
     /// <summary>

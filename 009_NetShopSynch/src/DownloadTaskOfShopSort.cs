@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using NetShopEngine;
-using DataUtil.DataBace;
 using System.Data;
 using DataUtil;
 using NetShop.OperateUtil;

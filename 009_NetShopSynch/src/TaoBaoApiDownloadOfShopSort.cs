@@ -8,7 +8,6 @@ using NetShop.OperateUtil;
 using Top.Api.Response;
 using NetShop.Common;
 using DataUtil;
-using DataUtil.DataBace;
 
 namespace NetShop.Synch
 {
