@@ -551,6 +551,12 @@ namespace System.Data.SqlServerCe
             for (int j = typeEnd + 1; j < p.Count; j++)
             {
                 if (p[j].Is("collate")) hasCollate = true;
+                if (p[j].Is("foreign"))
+                {
+                    // a column's FOREIGN KEY REFERENCES t(c) is SQLite's REFERENCES t(c)
+                    int k = Next(p, j);
+                    if (k > 0 && p[k].Is("key")) { p.RemoveRange(j, k - j + 1); j--; continue; }
+                }
                 if (p[j].Is("default"))
                 {
                     // SQLite takes a function call as a default only in brackets
