@@ -218,6 +218,15 @@ namespace DataUtil
             finally
             {
                 this.EndCommand(ceCmd);
+                // 建表、改表后数据库结构的缓存作废（DBUpdateUtil执行升级脚本后不调用ReloadDbSchema）
+                string head = sql == null ? "" : sql.TrimStart().ToUpper();
+                if (head.StartsWith("CREATE") || head.StartsWith("ALTER") || head.StartsWith("DROP"))
+                {
+                    lock (lockObj)
+                    {
+                        schemas.Remove(this.schemaKey);
+                    }
+                }
             }
         }
 

@@ -22,7 +22,6 @@ namespace NetShop.Tests
             helper.ExecuteNonQuery("CREATE TABLE [bill_order] ([id] int IDENTITY(1,1) PRIMARY KEY, [orderCode] nvarchar(50), [buyerNick] nvarchar(50), [payment] money, [crtDate] datetime)");
             helper.ExecuteNonQuery("CREATE TABLE [bill_orderProduct] ([id] int IDENTITY(1,1) PRIMARY KEY, [bill_order_id] int FOREIGN KEY REFERENCES bill_order(id), [productName] nvarchar(100))");
             helper.ExecuteNonQuery("CREATE TABLE [bill_refundment] ([id] int IDENTITY(1,1) PRIMARY KEY, [bill_orderProduct_id] int, CONSTRAINT FK_refund FOREIGN KEY (bill_orderProduct_id) REFERENCES bill_orderProduct(id))");
-            helper.ReloadDbSchema();
         }
 
         public void Dispose()
