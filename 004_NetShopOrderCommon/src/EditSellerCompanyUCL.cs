@@ -1,4 +1,4 @@
-using System; using CommonUtil; using DataUtil; using NetShop.Common; using NetShop.OperateUtil; 
+using System; using Renrafen.CommonUtil; using DataUtil; using NetShop.Common; using NetShop.OperateUtil; 
 using System.Collections.Generic;
 using System.Windows.Forms;
 

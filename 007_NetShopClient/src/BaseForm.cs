@@ -6,7 +6,7 @@ using NetShop.Client;
 using NetShop.BLL;
 using DataUtil;
 using Renrafen.CommonUtil;
-using Renrafen.CommonUtils;
+using Renrafen.CommonUtil;
 using NetShop.Client.Client;
 using System.Drawing.Imaging;
 using OperateUtil;

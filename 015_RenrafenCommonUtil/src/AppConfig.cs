@@ -163,6 +163,17 @@ namespace Renrafen.CommonUtil
             public static int SqlServer_TimeOut { get; set; }
         #endregion
 
+            /// <summary>
+            /// 网店工具后台服务的WebService地址(备用地址为SvrUrl节的UrlBak)
+            /// </summary>
+            public static string SvrUrl
+            {
+                get
+                {
+                    return GetConfig("AppConfig", "SvrUrl", "Url");
+                }
+            }
+
     #region Config
 
             /// <summary>

@@ -19,14 +19,15 @@ namespace Renrafen.CommonUtil
 
         SqlServer = 1,
 
-        SqlServerCe = 2,
+        // 调用处的其他写法，值相同。ToString()在同值的几个名称中取第二个声明的
+        // (DbOpeUtil的出错信息要"SqlServerCe")，所以SQLSERVERCE排在SqlServerCe之前
+        SQLSERVERCE = 2,
 
-        // 调用处的其他写法，值相同
-        access = Access,
+        SqlServerCe = 2,
 
         sqlce = SqlServerCe,
 
-        SQLSERVERCE = SqlServerCe
+        access = Access
     }
 
     /// <summary>
