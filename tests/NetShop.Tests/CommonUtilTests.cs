@@ -1,0 +1,77 @@
+using System;
+using Renrafen.CommonUtil;
+using Xunit;
+
+namespace NetShop.Tests
+{
+    /// <summary>
+    /// CommonUtil (015): the conversions and settings that most jobs rest on.
+    /// </summary>
+    public class CommonUtilTests
+    {
+        [Fact]
+        public void DataConvert_EmptyOrBadInput_GivesTheTypesDefault()
+        {
+            foreach (object bad in new object[] { null, DBNull.Value, " ", "abc" })
+            {
+                Assert.Equal(0, DataConvert.ToInt(bad));
+                Assert.Equal(0L, DataConvert.ToLong(bad));
+                Assert.Equal(0m, DataConvert.ToDecimal(bad));
+                Assert.Equal(0d, DataConvert.ToDouble(bad));
+                Assert.False(DataConvert.ToBoolean(bad));
+                // RalsaVelApiDownloadOfOrderDetail skips a time that converts to 1 January 1900.
+                Assert.Equal(new DateTime(1900, 1, 1), DataConvert.ToDateTime(bad));
+            }
+            Assert.Equal("", DataConvert.ToString(null));
+            Assert.Equal("", DataConvert.ToString(DBNull.Value));
+            // Text with a fraction is no int, and an out-of-range number gives 0 too.
+            Assert.Equal(0, DataConvert.ToInt("12.5"));
+            Assert.Equal(0, DataConvert.ToInt(long.MaxValue));
+        }
+
+        [Fact]
+        public void DataConvert_StoredTextAndValues_Convert()
+        {
+            // Settings are stored as "true"/"false" (sometimes with a space) or as 1/0.
+            Assert.True(DataConvert.ToBoolean("true "));
+            Assert.True(DataConvert.ToBoolean("1"));
+            Assert.False(DataConvert.ToBoolean("0"));
+            // Enums and boxed numbers go through Convert.
+            Assert.Equal(2, DataConvert.ToInt(SpItemStateEnum.Deleted));
+            Assert.Equal(1024L, DataConvert.ToLong(Math.Pow(2, 10)));
+            Assert.Equal(new DateTime(2012, 5, 1, 10, 20, 30), DataConvert.ToDateTime("2012-05-01 10:20:30"));
+        }
+
+        [Fact]
+        public void AppConfig_ReadsTheProgramsSettingsFile()
+        {
+            Assert.Equal("Update", AppConfig.GetConfig("AppConfig", "Basic", "UpdatePath"));
+            Assert.Equal(DbTypeEnum.SqlServerCe, AppConfig.DbType);
+            Assert.EndsWith(@"Data\NetShop.sdf", AppConfig.SqlServerCeDataSource);
+            // A key the file lacks reads as null, a missing section as "".
+            Assert.Null(AppConfig.GetConfig("AppConfig", "Basic", "NoSuchKey"));
+            Assert.Equal("", AppConfig.GetConfig("AppConfig", "NoSuchSection", "Key"));
+        }
+
+        [Fact]
+        public void DbTypeEnum_AliasesAreOneMember_AndPrintAsSqlServerCe()
+        {
+            Assert.Equal(DbTypeEnum.SqlServerCe, DbTypeEnum.sqlce);
+            Assert.Equal(DbTypeEnum.SqlServerCe, DbTypeEnum.SQLSERVERCE);
+            Assert.Equal(DbTypeEnum.Access, DbTypeEnum.access);
+            // MainForm.UpdateDb looks for "执行SqlServerCe升级脚本时出现意外错误", built from ToString().
+            Assert.Equal("SqlServerCe", DbTypeEnum.sqlce.ToString());
+            Assert.Equal("Access", DbTypeEnum.access.ToString());
+        }
+
+        [Fact]
+        public void UrlUtil_ReplacingAParameter_KeepsExactlyOne()
+        {
+            // ShopDialog: the base address ends in an empty appkey=, removed before the key is added.
+            string url = UrlUtil.RemoveParmFromUrl("http://localhost:8765/auth?a=1&appkey=", "appkey");
+            Assert.Equal("http://localhost:8765/auth?a=1&appkey=K", UrlUtil.AddParmToUrl(url, "appkey", "K"));
+            url = UrlUtil.RemoveParmFromUrl("http://localhost:8765/auth?appkey=", "appkey");
+            Assert.Equal("http://localhost:8765/auth?secId=S", UrlUtil.AddParmToUrl(url, "secId", "S"));
+        }
+    }
+}
