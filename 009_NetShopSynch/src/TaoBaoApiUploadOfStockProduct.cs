@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using DataUtil;
+using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 using Top.Api.Response;
 using Top.Api.Request;

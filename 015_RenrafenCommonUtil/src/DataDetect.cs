@@ -51,11 +51,11 @@ namespace Renrafen.CommonUtil
         }
 
         /// <summary>
-        /// 是否为整数
+        /// 是否为整数(文本或其他值的ToString())
         /// </summary>
-        public static bool IsInt(string str)
+        public static bool IsInt(object obj)
         {
-            return !string.IsNullOrEmpty(str) && Regex.IsMatch(str.Trim(), @"^[+-]?\d+$");
+            return obj != null && Regex.IsMatch(obj.ToString().Trim(), @"^[+-]?\d+$");
         }
 
         /// <summary>
