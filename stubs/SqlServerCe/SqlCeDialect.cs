@@ -419,6 +419,17 @@ namespace System.Data.SqlServerCe
             for (int i = 0; i < t.Count; i++)
             {
                 int tb = Next(t, i);
+                if (t[i].Is("create") && tb > 0 && (t[tb].Is("clustered") || t[tb].Is("nonclustered")))
+                {
+                    // CREATE [UNIQUE] NONCLUSTERED INDEX: SQLite has no such word
+                    t.RemoveAt(tb);
+                    tb = Next(t, i);
+                }
+                if (t[i].Is("create") && tb > 0 && t[tb].Is("unique"))
+                {
+                    int c = Next(t, tb);
+                    if (c > 0 && (t[c].Is("clustered") || t[c].Is("nonclustered"))) t.RemoveAt(c);
+                }
                 if (t[i].Is("create") && tb > 0 && t[tb].Is("table"))
                 {
                     int open = tb;
