@@ -323,7 +323,9 @@ namespace System.Data.SqlServerCe
                     int before = BeforeOperand(t, l);
                     int after = AfterOperand(t, r);
                     // a chain that joins text anywhere joins it all along: a + b + ',' is (a + b) + ','
-                    bool text = IsText(t, l, r, paramValue, true) || IsText(t, r, r, paramValue, false)
+                    // a text parameter joins only with text; beside a number column SQL CE converts it and adds
+                    bool text = IsText(t, l, true) || IsText(t, r, false)
+                        || (IsTextParam(t[l], paramValue) && IsTextParam(t[r], paramValue))
                         || (before >= 0 && t[before].Text == "||") || (after >= 0 && t[after].Text == "||");
                     if (!text) continue;
                     t[i] = new T(K.Punct, "||");
@@ -333,11 +335,15 @@ namespace System.Data.SqlServerCe
         }
 
         /// <summary>Whether the operand ending (left) or starting (right) at index x gives text.</summary>
-        private static bool IsText(List<T> t, int x, int r, Func<string, object> paramValue, bool left)
+        private static bool IsTextParam(T v, Func<string, object> paramValue)
+        {
+            return v.Kind == K.Param && paramValue != null && paramValue(v.Text) is string;
+        }
+
+        private static bool IsText(List<T> t, int x, bool left)
         {
             T v = t[x];
             if (v.Kind == K.Str) return true;
-            if (v.Kind == K.Param) return paramValue != null && paramValue(v.Text) is string;
             if (left && v.Is(")"))
             {
                 int open = Open(t, x);
