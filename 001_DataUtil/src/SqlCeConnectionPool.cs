@@ -15,7 +15,7 @@ namespace DataUtil
         /// <summary>
         /// 打开连接并登记
         /// </summary>
-        public static SqlCeConnection GetConnection(string connString)
+        internal static SqlCeConnection GetConnection(string connString)
         {
             SqlCeConnection conn = new SqlCeConnection(connString);
             conn.Open();
@@ -29,7 +29,7 @@ namespace DataUtil
         /// <summary>
         /// 关闭连接
         /// </summary>
-        public static void ReleaseConnection(SqlCeConnection conn)
+        internal static void ReleaseConnection(SqlCeConnection conn)
         {
             if (conn == null)
             {
