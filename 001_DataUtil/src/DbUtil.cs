@@ -81,11 +81,6 @@ namespace DataUtil
             return DataConvert.ToString(GetObjectBySql(dbHelper, sql, values));
         }
 
-        public static double GetDoubleBySql(string sql, params object[] values)
-        {
-            return DataConvert.ToDouble(GetObjectBySql(sql, values));
-        }
-
         public static double GetDoubleBySql(IDbHelper dbHelper, string sql, params object[] values)
         {
             return DataConvert.ToDouble(GetObjectBySql(dbHelper, sql, values));
@@ -175,11 +170,6 @@ namespace DataUtil
             return Connect(list, separator, wrapChar, ignoreEmpty);
         }
 
-        public static string ConnectValuesWithComma(IList<Entity> list, string fieldName)
-        {
-            return ConnectValuesWithChar(list, fieldName, ',', WrapCharType.None, false);
-        }
-
         /// <summary>
         /// 用逗号连接实体列表中指定字段的值
         /// </summary>
@@ -196,27 +186,6 @@ namespace DataUtil
         public static string ConnectValuesWithComma(IList<EntityCustom> list, string fieldName, WrapCharType wrapChar, bool ignoreEmpty)
         {
             return ConnectValuesWithChar(list, fieldName, ',', wrapChar, ignoreEmpty);
-        }
-
-        public static string ConnectValuesWithComma(DataTable dt, string fieldName)
-        {
-            return ConnectValuesWithComma(dt, fieldName, WrapCharType.None, false);
-        }
-
-        /// <summary>
-        /// 用逗号连接数据表中指定列的值
-        /// </summary>
-        public static string ConnectValuesWithComma(DataTable dt, string fieldName, WrapCharType wrapChar, bool ignoreEmpty)
-        {
-            List<object> values = new List<object>();
-            if (dt != null)
-            {
-                foreach (DataRow row in dt.Rows)
-                {
-                    values.Add(row[fieldName]);
-                }
-            }
-            return Connect(values, ',', wrapChar, ignoreEmpty);
         }
 
         public static string ConnectValuesWithComma<T>(IEnumerable<T> values)
