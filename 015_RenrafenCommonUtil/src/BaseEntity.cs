@@ -1,4 +1,5 @@
 using System;
+using DataUtil;
 
 
 namespace Renrafen.CommonUtil
