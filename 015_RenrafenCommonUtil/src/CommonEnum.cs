@@ -19,7 +19,15 @@ namespace Renrafen.CommonUtil
 
         SqlServer = 1,
 
-        SqlServerCe = 2
+        // 调用处的其他写法，值相同。ToString()在同值的几个名称中取第二个声明的
+        // (DbOpeUtil的出错信息要"SqlServerCe")，所以SQLSERVERCE排在SqlServerCe之前
+        SQLSERVERCE = 2,
+
+        SqlServerCe = 2,
+
+        sqlce = SqlServerCe,
+
+        access = Access
     }
 
     /// <summary>
@@ -29,14 +37,40 @@ namespace Renrafen.CommonUtil
     {
         None = 0,
 
+        // 调用处的其他写法，值相同
+        NONE = None,
+
+        NoneChar = None,
+
+        Nothing = None,
+
+        UnCh = None,
+
         /// <summary>
         /// 单引号
         /// </summary>
         InvertedComma = 1,
 
+        SingleQuotation = InvertedComma,
+
+        SingleQuote = InvertedComma,
+
         /// <summary>   
         /// 双引号
         /// </summary>
         DoubleQuotationMarks = 2,
+    }
+
+    /// <summary>
+    /// 商品(sp_item)的状态
+    /// </summary>
+    public enum SpItemStateEnum
+    {
+        /// <summary>
+        /// 网上已不存在，同步时置为 del = 1, state = 2
+        /// </summary>
+        Deleted = 2,
+
+        Inventory_clearance = Deleted
     }
 }
