@@ -5,7 +5,6 @@ using System.Diagnostics;
 
 using NetShop.Common;
 using NetShopEngine;
-using NetShopCommon;
 using NetShop.OperateUtil;
 using NetShop.Controls;
 using System.Threading;

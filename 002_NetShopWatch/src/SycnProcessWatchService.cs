@@ -2,7 +2,6 @@ using DataUtil;
 using System;
 
 using NetShopEngine;
-using NetShopCommon;
 using NetShop.OperateUtil;
 using Renrafen.CommonUtil;
 using NetShop.Common;

@@ -19,7 +19,6 @@ using NetShop.OperateUtil;
 using System.IO;
 using IfacesEnumsStructsClasses;
 using Renrafen.CommonUtil;
-using NetShopCommon;
 using System.Web;
 using NetShop.OperateUtil.LoginOnLine;
 using Newtonsoft.Json.Serialization;

@@ -13,10 +13,7 @@ using OperateUtil;
 using NetShop.Common;
 using NetShop.Controls;
 using Renrafen.CommonUtil;
-using NetShopCommon.Web;
 using NetShopEngine.GlobalSetting;
-using NetShopCommon.DTO;
-using NetShopCommon.Sys;
 
 namespace NetShop.Client
 {

@@ -7,7 +7,6 @@ using NetShopClientPresenter;
 using NetShop.Controls;
 using NetShop.Common;
 using NetShopEngine;
-using NetShopCommon;
 using OperateUtil;
 using DataUtil;
 

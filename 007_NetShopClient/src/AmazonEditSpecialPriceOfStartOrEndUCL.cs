@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using System.Text;
-using NetShopCommon;
 using NetShopClientPresenter;
 using NetShopEngine;
 using Renrafen.CommonUtil;

@@ -9,7 +9,6 @@ using NetShopEngine;
 using NetShop.Controls;
 using Renrafen.CommonUtil;
 using System.Data.SqlClient;
-using NetShopCommon;
 using NetShop.OperateUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;

@@ -1,6 +1,6 @@
 using Renrafen.CommonUtil;
 using DataUtil;
-using NetShopCommon;
+using NetShop.Common;
 using NetShopEngine;
 using OrderCommon.Interface;
 using System;

@@ -9,7 +9,7 @@ using DataUtil;
 using NetShop.Client.Controller;
 using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
-using NetShopCommon;
+using NetShop.Common;
 using NetShopEngine;
 using NetShopSynchBusiness;
 using AmazonCommon;

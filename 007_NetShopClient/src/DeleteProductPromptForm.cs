@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using NetShop.Controller;
 using NetShop.Infrastructure;
-using NetShopCommon;
+using NetShop.Common;
 using NetShop.Client.Controller;
 
 namespace NetShop.Client

@@ -10,7 +10,6 @@ using NetShop.Controls;
 using NetShop.OperateUtil;
 
 using DataUtil;
-using NetShopCommon.Common;
 using NetShopEngine;
 
 namespace NetShop.Client

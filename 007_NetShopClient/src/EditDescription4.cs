@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using NetShop.Client.Controller;
-using NetShopCommon.Common;
+using NetShop.Common;
 using NetShopClientPresenter;
 
 namespace NetShop.Client

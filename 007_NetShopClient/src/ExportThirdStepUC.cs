@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using NetShop.Client.Controller;
-using NetShopCommon;
 using NetShopControls;
 using NetShop.Common;
 

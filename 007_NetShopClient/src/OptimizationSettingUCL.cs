@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DataUtil;
-using NetShopCommon;
+using NetShop.Common;
 using NetShop.Client.Controller;
 using System.Web;
 using NetShopEngine;

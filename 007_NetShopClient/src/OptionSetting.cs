@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using NetShop.Controls;
 using NetShop.OperateUtil;
 using DataUtil;
-using NetShopCommon;
+using NetShop.Common;
 using NetShopEngine;
 
 namespace NetShop.Client

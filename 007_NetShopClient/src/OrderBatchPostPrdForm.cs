@@ -9,7 +9,7 @@ using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Client.DTO;
 using NetShop.Controls;
-using NetShopCommon;
+using NetShop.Common;
 using NetShopControls;
 using NetShopEngine;
 using NetShop.Client.View;

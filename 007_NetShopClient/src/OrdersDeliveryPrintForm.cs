@@ -9,7 +9,7 @@ using NetShop.Client.Controller;
 using NetShop.Client.DTO;
 using NetShop.Controls;
 using NetShop.OperateUtil;
-using NetShopCommon;
+using NetShop.Common;
 using NetShopEngine;
 using NetShop.Stock.Client;
 using Renrafen.CommonUtil;

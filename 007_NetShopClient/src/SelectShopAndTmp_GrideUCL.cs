@@ -12,7 +12,6 @@ using NetShopEngine;
 using NetShop.OperateUtil;
 using NetShop.Client.Properties;
 using System.Data;
-using NetShopCommon;
 
 namespace NetShop.Client
 {

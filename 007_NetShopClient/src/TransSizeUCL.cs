@@ -5,7 +5,7 @@ using System.Text;
 using NetShop.Client.Controller;
 using DataUtil;
 using NetShop.Controls;
-using NetShopCommon;
+using NetShop.Common;
 using Renrafen.CommonUtil;
 using System.Drawing;
 

@@ -17,7 +17,7 @@ using AxInterop.grdesLib;
 
 
 using NetShop.Client.Controller;
-using NetShopCommon;
+using NetShop.Common;
 using NetShop.Client.DTO;
 namespace NetShop.Client
 {

@@ -2,7 +2,7 @@ using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Controls;
 using NetShop.OperateUtil;
-using NetShopCommon;
+using NetShop.Common;
 using NetShopEngine;
 using System;
 using System.ComponentModel;

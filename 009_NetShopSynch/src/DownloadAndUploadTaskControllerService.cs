@@ -5,7 +5,7 @@ using NetShopEngine;
 using Renrafen.CommonUtil;
 using System.Data;
 using NetShop.OperateUtil;
-using NetShopCommon;
+using NetShop.Common;
 
 namespace NetShop.Synch
 {

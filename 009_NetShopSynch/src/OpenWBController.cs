@@ -2,7 +2,7 @@ using NetShopControls;
 using NetShopEngine;
 using NetShop.OperateUtil;
 using Renrafen.CommonUtil;
-using NetShopCommon;
+using NetShop.Common;
 using NetShop.Pinju.Service;
 using System.Web;
 

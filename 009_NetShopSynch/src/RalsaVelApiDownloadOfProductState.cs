@@ -6,7 +6,7 @@ using DataUtil;
 using NetShop.OperateUtil;
 using Renrafen.CommonUtil;
 using Open.Ralsavel.Business;
-using NetShopCommon;
+using NetShop.Common;
 
 namespace NetShop.Synch
 {
@@ -67,8 +67,8 @@ namespace NetShop.Synch
                     {
                         // UpdateByKey here also saves the sale fields set during the search,
                         // because the same entity object is stored in the dictionary.
-                        entPrd["synchState"] = (int)NetShopCommon.SynchType.Synched;
-                        entPrd["synchDetail"] = (int)NetShopCommon.SynchTypeDetail.Success;
+                        entPrd["synchState"] = (int)NetShop.Common.SynchType.Synched;
+                        entPrd["synchDetail"] = (int)NetShop.Common.SynchTypeDetail.Success;
                         entPrd["modifyDate"] = DateTime.Now;
                         entPrd.UpdateByKey();
                     }
@@ -135,12 +135,12 @@ namespace NetShop.Synch
                             switch (item.ItemState)
                             {
                                 case "IS_FOR_SALE": //上架
-                                    entPrd["onSell"] = (int)NetShopCommon.OnSell.Yes;
-                                    entPrd["state"] = (int)NetShopCommon.ProductStateType.OnSell;
+                                    entPrd["onSell"] = (int)NetShop.Common.OnSell.Yes;
+                                    entPrd["state"] = (int)NetShop.Common.ProductStateType.OnSell;
                                     break;
 
                                 case "IS_IN_STORE": //在仓库中
-                                    entPrd["onSell"] = (int)NetShopCommon.OnSell.Not;
+                                    entPrd["onSell"] = (int)NetShop.Common.OnSell.Not;
                                     // Inside the warehouse state, code 12 is the only case treated
                                     // as deleted. Every other code counts as not for sale.
                                     if (item.StateCode == 12) //销售被删除
@@ -154,12 +154,12 @@ namespace NetShop.Synch
                                     break;
 
                                 case "IS_SOLD_OUT": //已卖完
-                                    entPrd["onSell"] = (int)NetShopCommon.OnSell.Not;
+                                    entPrd["onSell"] = (int)NetShop.Common.OnSell.Not;
                                     entPrd["state"] = (int)ProductStateType.SaleOut;
                                     break;
 
                                 case "IS_SALE_ON_TIME":
-                                    entPrd["onSell"] = (int)NetShopCommon.OnSell.TimeOn;
+                                    entPrd["onSell"] = (int)NetShop.Common.OnSell.TimeOn;
                                     // When the scheduled time is empty, the previous onSellDate,
                                     // onSellHour and onSellMin are left unchanged. For example,
                                     // "2013-09-24 08:30:00.0" gives onSellHour 8 and onSellMin 30.
@@ -171,7 +171,7 @@ namespace NetShop.Synch
                                         entPrd["onSellHour"] = tempDate.Hour;
                                         entPrd["onSellMin"] = tempDate.Minute;
                                     }
-                                    entPrd["state"] = (int)NetShopCommon.ProductStateType.NotToSell;
+                                    entPrd["state"] = (int)NetShop.Common.ProductStateType.NotToSell;
                                     break;
 
                                 default:

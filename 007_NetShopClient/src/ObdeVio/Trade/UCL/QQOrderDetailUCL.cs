@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using NetShopEngine;
 using Renrafen.CommonUtil;
 using NetShopClientDTO;
-using NetShopCommon;
 using DataUtil;
 using NetShop.Common;
 using NetShopClientPresenter;

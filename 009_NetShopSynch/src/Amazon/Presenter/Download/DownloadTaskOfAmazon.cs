@@ -3,7 +3,7 @@ using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 using System.Windows.Forms;
 using NetShopControls.Common;
-using NetShopCommon.Engine;
+using NetShop.Common;
 using DataUtil;
 
 
