@@ -732,10 +732,10 @@ namespace NetShop.Common
             double availableMBytes = 0, totalMBytes = 0;
                         
 
-            sysInfo.GetMemoryInfo(out freePhysicalMemory, out freeVirtualMemory, out availableMBytes, out totalMBytes);
+            sysInfo.GetMemoryInfo(ref freePhysicalMemory, ref freeVirtualMemory, ref availableMBytes, ref totalMBytes);
             string operateSystemName = sysInfo.GetOpertatingSystemName();
             int MHz = 0, numberOfCores = 0, loadPercenrage = 0;
-            sysInfo.GetCpuInfo(out MHz, out numberOfCores, out loadPercenrage);
+            sysInfo.GetCpuInfo(ref MHz, ref numberOfCores, ref loadPercenrage);
             infoRemark = "【用户系统信息：】" + Environment.NewLine + "操作系统：" + operateSystemName
                 + "，IE版本：" + ieVersion + "，可用虚拟内存：" + Math.Round(freeVirtualMemory, 2).ToString()
                 + "G，可用物理内存：" + Math.Round(freePhysicalMemory, 2).ToString()

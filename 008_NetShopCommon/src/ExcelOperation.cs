@@ -33,7 +33,7 @@ namespace NetShop.Common
             }
             StringBuilder sb = new StringBuilder();
 
-            Sheet sheet = wk.GetSheetAt(0);
+            ISheet sheet = wk.GetSheetAt(0);
             // LastRowNum is zero-based, so a sheet needs at least three rows (title, header and
             // one data row) or it is rejected.
             if (sheet.LastRowNum < 2)
@@ -51,7 +51,7 @@ namespace NetShop.Common
 
             //填充列
             IList<string> colnames = new List<string>();
-            Row row = null;
+            IRow row = null;
             // The title sits in the first cell of the first row and must equal the expected text
             // exactly.
             if (sheet.GetRow(0).GetCell(0).ToString() != firstcellString)
