@@ -22,19 +22,27 @@ namespace NetShop.Common
         private Dictionary<string, string> dicOnsell;
         private Dictionary<string, string> dicSyyfmb;
         private Dictionary<string, string> dicSellType;
+        private int sysId;
         private Regex regex = new Regex(@"\\*\.([Gg][Ii][Ff]|[Jj][Pp][Gg]|[Pp][Nn][Gg])");
 
         /// <summary>
         /// 构造方法，初始化一些字典
         /// </summary>
-        public CheckProductOfRalsaVel()
+        public CheckProductOfRalsaVel() : this(2)
+        { }
+
+        /// <summary>
+        /// 按平台(sysId)的枚举初始化字典；淘宝检查类用它
+        /// </summary>
+        protected CheckProductOfRalsaVel(int sysId)
         {
+            this.sysId = sysId;
             // These map enum values to display names for system 2. The checks below test the
             // display names, not the codes.
-            dic = Validator.GetDicValueAndNameOfSysEnum(2, "yflx");
-            dicOnsell = Validator.GetDicValueAndNameOfSysEnum(2, "sjsj");
-            dicSyyfmb = Validator.GetDicValueAndNameOfSysEnum(2, "syyfmb");
-            dicSellType = Validator.GetDicValueAndNameOfSysEnum(2, "cslx");
+            dic = Validator.GetDicValueAndNameOfSysEnum(sysId, "yflx");
+            dicOnsell = Validator.GetDicValueAndNameOfSysEnum(sysId, "sjsj");
+            dicSyyfmb = Validator.GetDicValueAndNameOfSysEnum(sysId, "syyfmb");
+            dicSellType = Validator.GetDicValueAndNameOfSysEnum(sysId, "cslx");
         }
 
         #region 基本信息
@@ -927,7 +935,7 @@ namespace NetShop.Common
             string mess = null;
             int itemId = product.GetInt("id");
 
-            int sysId = 2;
+            int sysId = this.sysId;
 
             decimal price = (decimal)product.GetDouble("price");
 
