@@ -4,7 +4,6 @@ using NetShop.OperateUtil;
 using Renrafen.CommonUtil;
 using DataUtil;
 using Microsoft.Win32;
-using NetShop.Control;
 using System.IO;
 using System.Data.SqlServerCe;
 using System.Xml;
