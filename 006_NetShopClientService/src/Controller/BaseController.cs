@@ -202,6 +202,14 @@ namespace NetShop.Client.Controller
             return baseService.GetShopEntityByShopId(shopId);
         }
 
+        /// <summary>
+        /// 按Id获取店铺记录（不限当前用户和删除标记）
+        /// </summary>
+        public Entity GetShopInfoByShopId(int shopId)
+        {
+            return new Entity("sys_shop").FindByKey(shopId);
+        }
+
         public IList<Entity> GetShopList()
         {
             return baseService.GetShopList();
