@@ -1,0 +1,9 @@
+namespace NetShop.Client.Controller
+{
+    /// <summary>
+    /// 导出CSV Controller
+    /// </summary>
+    public class CsvWriteController : BaseController
+    {
+    }
+}

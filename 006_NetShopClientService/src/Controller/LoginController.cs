@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+using DataUtil;
+using NetShop.Client.DTO;
+using NetShop.Client.Service;
+
+namespace NetShop.Client.Controller
+{
+    /// <summary>
+    /// 登录Controller
+    /// </summary>
+    public class LoginController : BaseController
+    {
+        private LoginService service;
+
+        public LoginController()
+        {
+            this.service = new LoginService();
+        }
+
+        /// <summary>
+        /// 加载登录过的用户和官网链接文字
+        /// </summary>
+        public void Load(out DataTable userList, out string gotoSiteText)
+        {
+            userList = service.GetLoginUsers();
+            gotoSiteText = Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "Login", "Site");
+        }
+
+        public void Login(LoginDTO dto, out bool success, out string alertInfo)
+        {
+            success = service.Login(dto, out alertInfo);
+        }
+    }
+}
