@@ -7,6 +7,7 @@ using DataUtil;
 using NetShop.Client.Service;
 using NetShop.Common;
 using NetShop.OperateUtil;
+using NetShopEngine;
 
 namespace NetShop.Client.Controller
 {

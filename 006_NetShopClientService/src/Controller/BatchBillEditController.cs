@@ -5,6 +5,7 @@ using DataUtil;
 using NetShop.Client.Service;
 using NetShop.OperateUtil;
 using Renrafen.CommonUtil;
+using NetShopEngine;
 
 namespace NetShop.Client.Controller
 {

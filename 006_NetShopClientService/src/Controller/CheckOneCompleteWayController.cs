@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using DataUtil;
 using NetShop.Client.Service;
 using NetShop.Common;
+using NetShop.OperateUtil;
+using NetShopEngine;
 
 namespace NetShop.Client.Controller
 {
@@ -30,14 +32,6 @@ namespace NetShop.Client.Controller
         public void GetEntitysForPrd(List<int> lstPrdId, ref IList<Entity> productList, ref IList<Entity> contentList, ref Dictionary<int, Dictionary<int, string>> dicPicture, ref IList<Entity> shopList,
             ref IList<Entity> amazon_sp_itemList, ref IList<Entity> amazon_sp_ItemWarrantyList, ref IList<Entity> amazon_sp_itemWarningsList, ref IList<Entity> amazon_sp_itemKeyWordsList)
         {
-            service.GetProductData(lstPrdId, ref productList, ref contentList, ref dicPicture, ref shopList, ref amazon_sp_itemList, ref amazon_sp_ItemWarrantyList, ref amazon_sp_itemWarningsList, ref amazon_sp_itemKeyWordsList);
-        }
-
-        public void GetEntitysForPrd(List<int> lstPrdId, out IList<Entity> productList, out IList<Entity> contentList, out Dictionary<int, Dictionary<int, string>> dicPicture, out IList<Entity> shopList,
-            out IList<Entity> amazon_sp_itemList, out IList<Entity> amazon_sp_ItemWarrantyList, out IList<Entity> amazon_sp_itemWarningsList, out IList<Entity> amazon_sp_itemKeyWordsList)
-        {
-            productList = null; contentList = null; dicPicture = null; shopList = null;
-            amazon_sp_itemList = null; amazon_sp_ItemWarrantyList = null; amazon_sp_itemWarningsList = null; amazon_sp_itemKeyWordsList = null;
             service.GetProductData(lstPrdId, ref productList, ref contentList, ref dicPicture, ref shopList, ref amazon_sp_itemList, ref amazon_sp_ItemWarrantyList, ref amazon_sp_itemWarningsList, ref amazon_sp_itemKeyWordsList);
         }
 

@@ -5,6 +5,7 @@ using System.Data;
 using NetShop.Client.DTO;
 using NetShop.Client.Service;
 using NetShopEngine;
+using NetShop.OperateUtil;
 
 namespace NetShop.Client.Controller
 {

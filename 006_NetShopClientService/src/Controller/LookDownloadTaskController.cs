@@ -5,6 +5,8 @@ using System.Data;
 using DataUtil;
 using NetShop.Client.DTO;
 using NetShop.Client.Service;
+using NetShop.OperateUtil;
+using NetShopEngine;
 
 namespace NetShop.Client.Controller
 {

@@ -6,6 +6,7 @@ using NetShop.Client.DTO;
 using NetShop.Client.Service;
 using NetShop.OperateUtil;
 using Renrafen.CommonUtil;
+using NetShopEngine;
 
 namespace NetShop.Client.Controller
 {

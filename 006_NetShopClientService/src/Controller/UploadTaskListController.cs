@@ -6,6 +6,7 @@ using DataUtil;
 using NetShop.Client.DTO;
 using NetShop.Client.Service;
 using NetShop.OperateUtil;
+using NetShopEngine;
 
 namespace NetShop.Client.Controller
 {
