@@ -9,7 +9,7 @@ using NetShop.Client.Service;
 namespace NetShop.Client.Controller
 {
     /// <summary>
-    /// 商品模板列表Controller
+    /// 商品模板列表Controller。ExcCode：GetBindingGrid（查询条件）→ [模板表]；DelTmp（模板Id列表）→ [删除失败数]
     /// </summary>
     public class ProductTplController : BaseController
     {
@@ -23,6 +23,29 @@ namespace NetShop.Client.Controller
         public Dictionary<int, Entity> GetSelectedPrdTmpInfo(List<int> lstPrdTmpIds, int sysId)
         {
             return service.GetSelectedPrdTmpInfo(lstPrdTmpIds, sysId);
+        }
+    
+
+        protected override IList<object> Exc(string excCode, object[] args)
+        {
+            if (excCode == "GetBindingGrid")
+            {
+                return new List<object> { service.GetProductTplBySearch((ProductTplListDTO)args[0]) };
+            }
+            if (excCode == "DelTmp")
+            {
+                int failCount = 0;
+                foreach (int tmpId in (List<int>)args[0])
+                {
+                    if (!service.DelTmp(tmpId))
+                    {
+                        failCount++;
+                    }
+                    CurProgress++;
+                }
+                return new List<object> { failCount };
+            }
+            return base.Exc(excCode, args);
         }
     }
 }
