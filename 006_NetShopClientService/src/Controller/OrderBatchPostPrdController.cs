@@ -58,9 +58,14 @@ namespace NetShop.Client.Controller
             return service.SaveDelivery(orderCodeList, sellerMessageList, logisticsDTO, ref orderIds);
         }
 
-        public List<WaitUploadDataDTO> SaveDelivery(List<OrderSaveMessageDTO> orderList, string shopName)
+        /// <summary>
+        /// 保存发货信息，返回需要创建上传任务的待上传数据；dicUploadState 为已有上传任务的订单及其上传状态
+        /// </summary>
+        public List<WaitUploadDataDTO> SaveDelivery(List<OrderSaveMessageDTO> orderList, string shopName, int sysId, out Dictionary<int, UploadStateEnum> dicUploadState)
         {
-            return service.SaveDelivery(orderList, shopName);
+            List<WaitUploadDataDTO> newWaitDtoList;
+            dicUploadState = service.GetOrderTask(service.SaveDelivery(orderList, shopName), out newWaitDtoList, sysId);
+            return newWaitDtoList;
         }
 
         public DataTable GetSendGoodsRelOrder(string orderCode)

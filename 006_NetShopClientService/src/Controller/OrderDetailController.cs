@@ -25,11 +25,6 @@ namespace NetShop.Client.Controller
             service.SaveMessage(dto);
         }
 
-        public void SaveShortTitle(LoginsiticsBillProDTO billProDTO, int shopid)
-        {
-            service.SaveShortTitle(billProDTO, shopid);
-        }
-
         public void SaveShortTitle(OrderItemShortNameDTO DTO)
         {
             service.SaveShortTitle(DTO);
@@ -38,6 +33,15 @@ namespace NetShop.Client.Controller
         public void saveInvoiceTitle(LoginsiticsBillProDTO billProDTO)
         {
             service.saveInvoiceTitle(billProDTO);
+        }
+    
+
+        /// <summary>
+        /// 订单详情（订单、订单商品等）
+        /// </summary>
+        public void BindDetail(string orderId, out DataSet dsDetail)
+        {
+            dsDetail = service.GetOrderDetail(orderId);
         }
     }
 }

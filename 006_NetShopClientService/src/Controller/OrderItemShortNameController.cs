@@ -5,11 +5,12 @@ using System.Data;
 using DataUtil;
 using NetShop.Client.DTO;
 using NetShop.Client.Service;
+using Renrafen.CommonUtil;
 
-namespace NetShop.Client.Controller
+namespace NetShop.Client.Controller.UtilController
 {
     /// <summary>
-    /// 商品简称Controller
+    /// 商品简称Controller。ExcCode：GetBindingGrid（简称, 商品名称, 店铺Id）→ [商品简称表]
     /// </summary>
     public class OrderItemShortNameController : BaseController
     {
@@ -25,9 +26,28 @@ namespace NetShop.Client.Controller
             service.SaveOrUpdateItemShortName(dto);
         }
 
-        public void DelItemShortName(int id)
+        public bool DelItemShortName(int id)
         {
-            service.DelItemShortName(id);
+            try
+            {
+                service.DelItemShortName(id);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                WriteLog(ex, "删除商品简称失败");
+                return false;
+            }
+        }
+    
+
+        protected override IList<object> Exc(string excCode, object[] args)
+        {
+            if (excCode == "GetBindingGrid")
+            {
+                return new List<object> { service.GetItemShortNameList(DataConvert.ToString(args[0]), DataConvert.ToString(args[1]), DataConvert.ToInt(args[2])) };
+            }
+            return base.Exc(excCode, args);
         }
     }
 }

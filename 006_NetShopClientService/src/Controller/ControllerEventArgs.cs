@@ -1,16 +1,21 @@
 using System;
+using System.Collections.Generic;
 
 namespace NetShop.Client.Controller
 {
     /// <summary>
-    /// 图片搬家过程消息：itemId 大于0时为该商品的搬家信息，为0时为整个搬家结束的信息
+    /// 后台操作（图片搬家、导出CSV）过程消息。图片搬家时 itemId 大于0为该商品的搬家信息，为0为整个搬家结束的信息
     /// </summary>
     public class MessageEventArgs : EventArgs
     {
         public int itemId;
         public string message;
         /// <summary>
-        /// 商品搬家成功时为搬家成功的图片数
+        /// 进度最大值，-1 表示不变
+        /// </summary>
+        public int maxProgress = -1;
+        /// <summary>
+        /// 成功数（图片搬家时为商品搬家成功的图片数）
         /// </summary>
         public string successCount;
         /// <summary>
@@ -39,5 +44,22 @@ namespace NetShop.Client.Controller
     public class PhotoMoveEventArgs : EventArgs
     {
         public string moveInfo;
+    }
+
+    /// <summary>
+    /// 导入CSV过程消息
+    /// </summary>
+    public class CsvEventArgs : EventArgs
+    {
+        public string message;
+        public string successCount;
+        /// <summary>
+        /// 进度最大值，-1 表示不变
+        /// </summary>
+        public int maxProgress = -1;
+        /// <summary>
+        /// 导入后新增的商品Id
+        /// </summary>
+        public IList<int> lstNewItemIds;
     }
 }
