@@ -92,7 +92,7 @@ namespace NetShop.Client.Controller
             BackgroundWorker worker = sender as BackgroundWorker;
             successPrdCount = 0;
             failPrdCount = 0;
-            PhotoSpaceService.PhotoService photoService = WebServiceFactory.PhotoService;
+            NetShop.OperateUtil.PhotoSpaceService.PhotoService photoService = WebServiceFactory.PhotoService;
             List<int> lstId = new List<int>(lstPrdId);
             for (int i = 0; i < lstId.Count; i++)
             {
@@ -120,7 +120,7 @@ namespace NetShop.Client.Controller
             }
         }
 
-        private void MoveProductPhoto(PhotoSpaceService.PhotoService photoService, int itemId)
+        private void MoveProductPhoto(NetShop.OperateUtil.PhotoSpaceService.PhotoService photoService, int itemId)
         {
             EntityCustom product = service.GetMoveProductInfo(itemId);
             string content = product == null ? string.Empty : product.GetString("content");
@@ -180,7 +180,7 @@ namespace NetShop.Client.Controller
         /// <summary>
         /// 上传一张图片到图片空间，返回新地址（失败为null）
         /// </summary>
-        private string UploadPicture(PhotoSpaceService.PhotoService photoService, string url)
+        private string UploadPicture(NetShop.OperateUtil.PhotoSpaceService.PhotoService photoService, string url)
         {
             byte[] picture;
             try
