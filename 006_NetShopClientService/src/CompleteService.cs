@@ -3,7 +3,6 @@ using DataUtil;
 using NetShop.Client.DTO;
 using NetShop.OperateUtil;
 using NetShopEngine;
-using OperateUtil;
 using System;
 using System.Collections;
 using System.Collections.Generic;

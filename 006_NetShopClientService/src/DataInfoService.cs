@@ -5,7 +5,6 @@ using DataUtil;
 using NetShopEngine;
 
 using NetShopSynchBusiness.CommonService;
-using NetShopSynchBusiness;
 
 using NetShop.OperateUtil;
 using NetShop.OperateUtil.Taobao;

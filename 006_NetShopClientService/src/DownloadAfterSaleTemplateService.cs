@@ -2,7 +2,6 @@ using DataUtil;
 
 using NetShopEngine;
 using System.Data.SqlServerCe;
-using NetShopSynchBusiness.DTO;
 using NetShop.Client.DTO;
 using Renrafen.CommonUtil;
 

@@ -1,6 +1,5 @@
 using System.ComponentModel.Composition;
 using Renrafen.CommonUtil;
-using NetShopDTO;
 using NetShopEngine;
 using DataUtil;
 using NetShop.OperateUtil;

@@ -6,9 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using Renrafen.CommonUtil;
 using DataUtil;
-using NetShop.Client.DAL;
 using NetShop.Client.DTO;
-using NetShop.DAL.Common;
 using NetShop.OperateUtil;
 
 #endregion

@@ -9,7 +9,6 @@ using Renrafen.CommonUtil;
 using System.IO;
 using NetShop.OperateUtil;
 using NetShopEngine;
-using NetShopSynchBusiness;
 using DataUtil;
 using NetShop.OperateUtil.Top;
 namespace NetShop.Client.Service

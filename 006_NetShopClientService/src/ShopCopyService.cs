@@ -8,7 +8,6 @@ using NetShop.OperateUtil;
 using NetShop.Client.DTO;
 using System.Data.SqlServerCe;
 using Renrafen.CommonUtil;
-using NetShop.ShopSoft;
 
 namespace NetShop.Client.Service
 {

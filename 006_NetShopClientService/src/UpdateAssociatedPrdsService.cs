@@ -6,14 +6,12 @@ using DataUtil;
 
 using NetShopEngine;
 
-using NetShopSynchBusiness;
 
 using NetShop.OperateUtil;
 using NetShop.OperateUtil.Top;
 using NetShop.OperateUtil.CommonService;
 
 using Renrafen.CommonUtil;
-using OperateUtil;
 
 using System.Collections;
 

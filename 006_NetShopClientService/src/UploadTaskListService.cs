@@ -5,13 +5,8 @@ using System.Text;
 using DataUtil;
 using NetShop.Client.DTO;
 using NetShopEngine;
-using NetShopSynchBusiness;
-using OperateUtil;
-using NetShop.Client.DTO.ExtendedProperty;
 using System.Data;
 using Renrafen.CommonUtil;
-using NetShop.Client.Service.Utility;
-using OperateUtil.ExtendedProperty;
 using NetShop.OperateUtil;
 namespace NetShop.Client.Service
 {
