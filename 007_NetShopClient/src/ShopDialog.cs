@@ -157,7 +157,7 @@ namespace NetShop.Client
             // CheckData reports an empty authCode as a wrong code.
             if (sysId == 1)
             {
-                TopContextFactory.GetParameters(rtxauthCode.Text, ref authCode, ref refresh_token, ref visitor_nick, ref expires_in, ref r2_expires_in);
+                TopContextFactory.GetParameters(rtxauthCode.Text, out authCode, out refresh_token, out visitor_nick, out expires_in, out r2_expires_in);
             }
             else if (sysId == 2)
             {

@@ -482,8 +482,8 @@ namespace NetShop.Client
             // other platforms every token stays empty before CheckData is called.
             if (this.sysId == 1)//旗舰店
             {
-                TopContextFactory.GetParameters(this.rtxAuthCode.Text, ref code, ref accessToken, ref refreshToken
-                    , ref expiresIn, ref w2_expiresIn);
+                TopContextFactory.GetParameters(this.rtxAuthCode.Text, out code, out accessToken, out refreshToken
+                    , out expiresIn, out w2_expiresIn);
             }
             else if (this.sysId == 2)//拍拍
             {

@@ -97,7 +97,7 @@ namespace NetShop.Synch
                     requestOnsale.Fields = "num_iid,title,delist_time,list_time";
                     requestOnsale.PageNo = taoBaoItemListDTO.PageIndex;//页数
                     requestOnsale.PageSize = taoBaoItemListDTO.PageSize;//每页显示的数量
-                    BaseTopClient onsaleTopClient = DefaultTopClientExtendFactory.GetTopClient(DownloadTask.ShopId);
+                    DefaultTopClientExtend onsaleTopClient = DefaultTopClientExtendFactory.GetTopClient(DownloadTask.ShopId);
                     if (onsaleTopClient == null)
                     {
                         ExceptionLog.WriteLog("无法获取API信息");
@@ -197,7 +197,7 @@ namespace NetShop.Synch
             }
 
             //首先采集此时仓库中的商品列表(可获取到已售完，已下架，违规下架，还在仓库，等待上架)
-            BaseTopClient topClient = DefaultTopClientExtendFactory.GetTopClient(DownloadTask.ShopId);
+            DefaultTopClientExtend topClient = DefaultTopClientExtendFactory.GetTopClient(DownloadTask.ShopId);
             if (topClient == null)
             {
                 ExceptionLog.WriteLog("无法获取API信息");

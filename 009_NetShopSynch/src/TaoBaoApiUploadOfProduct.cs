@@ -529,10 +529,10 @@ namespace NetShop.Synch
                     int shipTplId = entPrd.GetInt("shipTplId");
                     if (shipTplId > 0)
                     {
-                        DataUtil.Entity item = new DataUtil.Entity("sys_shopShip").FindByKey(shipTplId);
-                        if (item != null)
+                        DataUtil.Entity shipTpl = new DataUtil.Entity("sys_shopShip").FindByKey(shipTplId);
+                        if (shipTpl != null)
                         {
-                            itemAddRequest.PostageId = item.GetLong("keys");
+                            itemAddRequest.PostageId = shipTpl.GetLong("keys");
                         }
                     }
                     break;
