@@ -420,8 +420,14 @@ namespace Top.Api
                 }
                 else if (IsSimple(field.PropertyType))
                 {
+                    // A field left at its default (0, false) is not written: reading gives it back.
+                    if (field.PropertyType.IsValueType && fieldValue.Equals(Activator.CreateInstance(field.PropertyType)))
+                    {
+                        continue;
+                    }
                     element.Add(new XElement(fieldName, fieldValue is DateTime
                         ? ((DateTime)fieldValue).ToString(TopStore.DateFormat)
+                        : fieldValue is bool ? ((bool)fieldValue ? "true" : "false")
                         : Convert.ToString(fieldValue, CultureInfo.InvariantCulture)));
                 }
                 else if (!field.PropertyType.Namespace.StartsWith("Top.Api.Util"))
