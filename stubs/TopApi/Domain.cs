@@ -269,6 +269,8 @@ namespace Top.Api.Domain
     {
         public long UserId { get; set; }
         public string Nick { get; set; }
+        /// <summary>B: a Tmall (商城) seller; C: a Taobao seller</summary>
+        public string Type { get; set; }
     }
 
     /// <summary>应用订购关系</summary>
@@ -276,5 +278,45 @@ namespace Top.Api.Domain
     {
         public string ItemCode { get; set; }
         public string Deadline { get; set; }
+    }
+
+    /// <summary>产品 (the platform's product library; a Tmall seller's items name one)</summary>
+    public class Product
+    {
+        public long ProductId { get; set; }
+        public long Cid { get; set; }
+        public string OuterId { get; set; }
+        public string Name { get; set; }
+        public string Price { get; set; }
+        public string Desc { get; set; }
+        public string Props { get; set; }
+        public string Binds { get; set; }
+        public string SaleProps { get; set; }
+        public string CustomerProps { get; set; }
+        public string PicUrl { get; set; }
+        public List<ProductImg> ProductImgs { get; set; }
+    }
+
+    /// <summary>产品图片</summary>
+    public class ProductImg
+    {
+        public long Id { get; set; }
+        public string Url { get; set; }
+        public long Position { get; set; }
+    }
+
+    /// <summary>卖家被授权的品牌和类目</summary>
+    public class SellerAuthorize
+    {
+        public List<Brand> Brands { get; set; }
+    }
+
+    /// <summary>品牌 (a value of the brand property)</summary>
+    public class Brand
+    {
+        public long Pid { get; set; }
+        public long Vid { get; set; }
+        public string Name { get; set; }
+        public string PropName { get; set; }
     }
 }

@@ -12,7 +12,7 @@
 // dates are "yyyy-MM-dd HH:mm:ss", yes/no fields true/false, money as text ("12.50").
 //   <shop>
 //     <session>the seller's session key (the shop's authCode in sys_shop); unknown keys are refused</session>
-//     <user><user_id>2001</user_id><nick>卖家昵称</nick></user>
+//     <user><user_id>2001</user_id><nick>卖家昵称</nick><type>C (B: a Tmall seller)</type></user>
 //     <picture_space>picture-space size in bytes (optional; default 1 GB)</picture_space>
 //     <items><item><num_iid>1001</num_iid><title>..</title><cid>50010850</cid>
 //       <approve_status>onsale|instock</approve_status><num>5</num><price>12.50</price>
@@ -33,6 +33,8 @@
 //     <delivery_templates><delivery_template><template_id/><name/><valuation/></delivery_template></delivery_templates>
 //     <after_sales><after_sale><after_sale_id/><after_sale_name/></after_sale></after_sales>
 //     <addresses><address_result><contact_id/><contact_name/><mobile_phone/><area_id/><addr/><zip_code/><seller_company/></address_result></addresses>
+//     <brands><brand><pid/><vid/><name/><prop_name/></brand></brands>   the brands a Tmall seller may use
+//     <products><product><product_id/><cid/><outer_id/><name/>..</product></products>   products the seller published
 //   </shop>
 // The store writes a seller's file back after each add, update or delete; uploaded pictures are
 // kept under pictures\<user_id>\ in the store folder and answered as file:// addresses.
@@ -70,6 +72,8 @@ namespace Top.Api
             AfterSales = new List<AfterSale>();
             Addresses = new List<AddressResult>();
             TradeRates = new List<TradeRate>();
+            Products = new List<Product>();
+            Brands = new List<Brand>();
         }
 
         internal string FilePath;
@@ -89,6 +93,8 @@ namespace Top.Api
         public List<AfterSale> AfterSales { get; set; }
         public List<AddressResult> Addresses { get; set; }
         public List<TradeRate> TradeRates { get; set; }
+        public List<Product> Products { get; set; }
+        public List<Brand> Brands { get; set; }
 
         internal Item FindItem(long? numIid)
         {
