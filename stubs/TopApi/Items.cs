@@ -111,7 +111,7 @@ namespace Top.Api.Request
             }
             items = ItemFilter.Match(items, Q, SellerCids);
             ItemsOnsaleGetResponse response = new ItemsOnsaleGetResponse();
-            response.Items = TopStore.Page(items, PageNo, PageSize, 40);
+            response.Items = TopStore.Page(items, PageNo, PageSize, 40).Select(i => StoreXml.Select(i, Fields)).ToList();
             return response;
         }
     }
@@ -151,7 +151,7 @@ namespace Top.Api.Request
             }
             items = ItemFilter.Match(items, Q, SellerCids);
             ItemsInventoryGetResponse response = new ItemsInventoryGetResponse();
-            response.Items = TopStore.Page(items, PageNo, PageSize, 40);
+            response.Items = TopStore.Page(items, PageNo, PageSize, 40).Select(i => StoreXml.Select(i, Fields)).ToList();
             return response;
         }
     }
@@ -179,7 +179,7 @@ namespace Top.Api.Request
                 return TopStore.Fail<ItemGetResponse>(ItemFilter.NotFound, "没有找到宝贝");
             }
             ItemGetResponse response = new ItemGetResponse();
-            response.Item = item;
+            response.Item = StoreXml.Select(item, Fields);
             return response;
         }
     }

@@ -107,6 +107,7 @@ namespace Top.Api.Request
             ItemcatsAuthorizeGetResponse response = new ItemcatsAuthorizeGetResponse();
             response.SellerAuthorize = new SellerAuthorize();
             response.SellerAuthorize.Brands = shop.Brands;
+            response.SellerAuthorize = StoreXml.Select(response.SellerAuthorize, Fields);
             return response;
         }
     }

@@ -43,7 +43,7 @@ namespace Top.Api.Request
         TopResponse IStoreRequest.Answer(TopShop shop)
         {
             UserSellerGetResponse response = new UserSellerGetResponse();
-            response.User = shop.User;
+            response.User = StoreXml.Select(shop.User, Fields);
             return response;
         }
     }
@@ -60,7 +60,7 @@ namespace Top.Api.Request
         TopResponse IStoreRequest.Answer(TopShop shop)
         {
             DeliveryTemplatesGetResponse response = new DeliveryTemplatesGetResponse();
-            response.DeliveryTemplates = shop.DeliveryTemplates;
+            response.DeliveryTemplates = shop.DeliveryTemplates.Select(t => StoreXml.Select(t, Fields)).ToList();
             return response;
         }
     }

@@ -444,6 +444,87 @@ namespace Top.Api
             return element;
         }
 
+        /// <summary>
+        /// What the platform gives back of an object: only the fields the request names
+        /// ("num_iid,title"; "orders.title" names a field of each order; "sku", "item_img" name
+        /// the lists skus, item_imgs). No fields named: everything.
+        /// </summary>
+        internal static T Select<T>(T value, string fields) where T : class
+        {
+            if (value == null || string.IsNullOrEmpty(fields))
+            {
+                return value;
+            }
+            return (T)Select((object)value, fields.Split(','));
+        }
+
+        private static readonly Dictionary<string, string> FieldAliases = new Dictionary<string, string>
+        {
+            { "template_name", "name" }
+        };
+
+        private static object Select(object value, IEnumerable<string> fields)
+        {
+            // field -> its named sub-fields; null: the whole field
+            Dictionary<string, List<string>> tree = new Dictionary<string, List<string>>();
+            foreach (string text in fields)
+            {
+                string field = text.Trim();
+                if (field.Length == 0)
+                {
+                    continue;
+                }
+                int dot = field.IndexOf('.');
+                string key = dot < 0 ? field : field.Substring(0, dot);
+                string alias;
+                if (FieldAliases.TryGetValue(key, out alias))
+                {
+                    key = alias;
+                }
+                List<string> subs;
+                bool known = tree.TryGetValue(key, out subs);
+                if (dot < 0)
+                {
+                    tree[key] = null;
+                }
+                else if (!known || subs != null)
+                {
+                    subs = subs ?? new List<string>();
+                    subs.Add(field.Substring(dot + 1));
+                    tree[key] = subs;
+                }
+            }
+            object copy = Activator.CreateInstance(value.GetType(), true);
+            foreach (PropertyInfo field in Fields(value.GetType()))
+            {
+                string name = ElementName(field.Name);
+                List<string> subs;
+                if (!tree.TryGetValue(name, out subs) && !(name.EndsWith("s") && tree.TryGetValue(name.Substring(0, name.Length - 1), out subs)))
+                {
+                    continue;
+                }
+                object fieldValue = field.GetValue(value, null);
+                if (subs != null && fieldValue != null)
+                {
+                    if (IsList(field.PropertyType))
+                    {
+                        IList list = (IList)Activator.CreateInstance(field.PropertyType);
+                        foreach (object entry in (IList)fieldValue)
+                        {
+                            list.Add(Select(entry, subs));
+                        }
+                        fieldValue = list;
+                    }
+                    else if (!IsSimple(field.PropertyType))
+                    {
+                        fieldValue = Select(fieldValue, subs);
+                    }
+                }
+                field.SetValue(copy, fieldValue, null);
+            }
+            return copy;
+        }
+
         internal static object Read(Type type, XElement element)
         {
             if (IsSimple(type))

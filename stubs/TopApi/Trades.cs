@@ -118,7 +118,7 @@ namespace Top.Api.Request
             }).OrderByDescending(t => TopStore.ToDate(t.Created)).ThenByDescending(t => t.Tid).ToList();
             TradesSoldGetResponse response = new TradesSoldGetResponse();
             response.TotalResults = trades.Count;
-            response.Trades = TopStore.Page(trades, PageNo, PageSize, 40);
+            response.Trades = TopStore.Page(trades, PageNo, PageSize, 40).Select(t => StoreXml.Select(t, Fields)).ToList();
             return response;
         }
     }
@@ -141,7 +141,7 @@ namespace Top.Api.Request
                 return TradeFilter.NotFound<TradeFullinfoGetResponse>();
             }
             TradeFullinfoGetResponse response = new TradeFullinfoGetResponse();
-            response.Trade = trade;
+            response.Trade = StoreXml.Select(trade, Fields);
             return response;
         }
     }
@@ -238,7 +238,7 @@ namespace Top.Api.Request
                 return TopStore.Fail<RefundGetResponse>("isv.refund-not-exist", "退款不存在");
             }
             RefundGetResponse response = new RefundGetResponse();
-            response.Refund = refund;
+            response.Refund = StoreXml.Select(refund, Fields);
             return response;
         }
     }
@@ -315,7 +315,7 @@ namespace Top.Api.Request
         TopResponse IStoreRequest.Answer(TopShop shop)
         {
             LogisticsOrdersDetailGetResponse response = new LogisticsOrdersDetailGetResponse();
-            response.Shippings = shop.Shippings.Where(s => !Tid.HasValue || s.Tid == Tid.Value).ToList();
+            response.Shippings = shop.Shippings.Where(s => !Tid.HasValue || s.Tid == Tid.Value).Select(s => StoreXml.Select(s, Fields)).ToList();
             return response;
         }
     }
