@@ -20,6 +20,11 @@ namespace Open.Zenlelia.ZenleliaWebReference {
             this.Url = global::Open.Zenlelia.Properties.Settings.Default.ZenleliaSDK_com_myzcm_hz_Service;
         }
         
+        /// <summary>调用方另设的图片空间固定地址不会被访问：请求一律发往设置 ZenleliaSDK_com_myzcm_hz_Service（本机的替身服务）</summary>
+        protected override System.Net.WebRequest GetWebRequest(System.Uri uri) {
+            return base.GetWebRequest(new System.Uri(global::Open.Zenlelia.Properties.Settings.Default.ZenleliaSDK_com_myzcm_hz_Service));
+        }
+        
         /// <summary>用户登录：返回 "0" 用户名或密码错误，"1" 已锁定，"3" 已过期，否则为以 ` 分隔的用户信息</summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("Typhoto Service/UserLogin", RequestNamespace="Typhoto Service", ResponseNamespace="Typhoto Service", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string UserLogin(string user, string password) {
