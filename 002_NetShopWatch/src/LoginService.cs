@@ -28,6 +28,17 @@ namespace NetShop.Watch
             }
             return false;
         }
+        /// <summary>
+        /// 以工作平台传来的登录用户名登录（工作平台登录时已把密码存入本地用户表）
+        /// </summary>
+        public bool Login(string userName)
+        {
+            Entity userEntity = new Entity("sys_user").GetFirstByWhere("username={0} order by latestLoginTime desc", userName);
+            if (userEntity == null) return false;
+
+            string password = System.Text.Encoding.UTF8.GetString(Base16.Hex2Byte(userEntity["password"].ToString()));
+            return LoginOnLine.Login(userName, password, 0);
+        }
 
     }
 }
