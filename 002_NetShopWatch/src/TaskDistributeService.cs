@@ -4,6 +4,7 @@ using DataUtil;
 using System.Data;
 
 using NetShop.Common;
+using NetShop.OperateUtil;
 using Renrafen.CommonUtil;
 
 
