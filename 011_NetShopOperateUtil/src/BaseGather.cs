@@ -6,7 +6,6 @@ using DataUtil;
 using System.Collections;
 using NetShopEngine;
 using Renrafen.CommonUtil;
-using com.carriage;
 using System.Data;
 namespace NetShop.OperateUtil
 {

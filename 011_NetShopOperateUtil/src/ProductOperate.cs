@@ -5,7 +5,6 @@ using System.Data;
 using Renrafen.CommonUtil;
 using NetShopEngine;
 using NetShop.OperateUtil.Top;
-using NetShopEngine.WebServiceClient;
 using DataUtil;
 using NetShop.OperateUtil.Enums;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using DataUtil;
-using NetShop.SysHandler;
 using Renrafen.CommonUtil;
 using Renrafen.CommonUtil;
 using System.Windows.Forms;

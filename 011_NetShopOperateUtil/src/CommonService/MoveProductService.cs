@@ -7,10 +7,7 @@ using System.Text.RegularExpressions;
 
 using Renrafen.CommonUtil;
 using DataUtil;
-using NetShop.Bll.BllCommon;
-using NetShop.SystemManage.Bll;
 using NetShopEngine;
-using NetShop.BLL;
 using NetShop.OperateUtil.Top;
 
 namespace NetShop.OperateUtil.CommonService

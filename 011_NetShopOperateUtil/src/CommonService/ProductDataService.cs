@@ -8,6 +8,7 @@ using Renrafen.ApiClient.Request.Sort;
 using Renrafen.ApiClient.Request.Sort.Property;
 using Renrafen.ApiClient.Response.Sort;
 using Renrafen.ApiClient.Response.Sort.Property;
+using MisaZo.OperateUtil.CommonService;
 namespace NetShop.OperateUtil.CommonService
 {
     /// <summary>

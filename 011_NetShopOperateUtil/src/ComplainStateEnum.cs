@@ -1,0 +1,10 @@
+namespace NetShop.OperateUtil
+{
+    /// <summary>
+    /// 
+    /// </summary>
+    public enum ComplainStateEnum
+    {
+        None = 0,
+    }
+}

@@ -1,0 +1,23 @@
+namespace NetShopEngine
+{
+    /// <summary>
+    /// 登录的用户（登录用户服务后得到）
+    /// </summary>
+    public class LoginUser
+    {
+        /// <summary>
+        /// 当前登录的用户，未登录时为 null
+        /// </summary>
+        public static LoginUser CurrentUser { get; internal set; }
+
+        /// <summary>
+        /// 用户名
+        /// </summary>
+        public string UserName { get; set; }
+
+        /// <summary>
+        /// 登录序号（用户服务的会话）
+        /// </summary>
+        public string Sequence { get; set; }
+    }
+}

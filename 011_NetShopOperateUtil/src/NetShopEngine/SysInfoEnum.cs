@@ -1,0 +1,128 @@
+namespace NetShopEngine
+{
+    /// <summary>
+    /// 网店平台（系统），值即 sys_shop.sysId / sys_sysInfo.id
+    /// </summary>
+    // The value is the sysId the code stores and compares. Where each comes from:
+    // 1 淘宝, 2 拍拍, 5 亚马逊, 6 品聚, 8 QQ网购: the switches over sysId in 007 DownloadTaskForm.cs:1282-1295,
+    // UploadTaskListUCL.cs:1581-1591, DownloadTaskListUCL.cs:1275-1286, UploadTaskForm.cs:649-659;
+    // SQL sysid=1 (taobao districts), sysid=2 (ralsavel districts), sysId=5 (amazon), sysId=8 (QQ ship
+    // companies); 007 ConditionUCLFactory.cs:24-37 (1, 2, 5, 8). 3 有啊 and 4 易物购/易趣 from the same
+    // switches (case 3, case 4). -1 is the stock (进销存) node (007 MainUCL.cs:430, 006 BaseService.cs:118),
+    // 0 none (009 TaskFactory.cs:18).
+    // Every other spelling is one of these platforms, named by its file: the icon or label next to it
+    // (品聚ICO, "拍拍网店：", "淘宝/天猫帐号" …), or the pair it is compared with (天猫 || 淘宝).
+    public enum SysInfoEnum
+    {
+        /// <summary>
+        /// 进销存（本地库存，sysId -1）
+        /// </summary>
+        进销存 = -1,
+        KouCai = -1,
+        有赞 = -1,
+        多多进宝 = -1,
+        /// <summary>
+        /// 无
+        /// </summary>
+        无 = 0,
+        /// <summary>
+        /// 淘宝（含天猫、淘宝分销）
+        /// </summary>
+        淘宝 = 1,
+        Taobao = 1,
+        TaoBao = 1,
+        TAOBAO = 1,
+        taobao = 1,
+        TB = 1,
+        Tb = 1,
+        TaoBaoSysInfo = 1,
+        TMALL = 1,
+        Tmall = 1,
+        天猫 = 1,
+        淘宝系列 = 1,
+        Client = 1,
+        tejia = 1,
+        Fenxiao = 1,
+        Fcwin = 1,
+        Buy = 1,
+        Vt = 1,
+        麦迪商城 = 1,
+        /// <summary>
+        /// 拍拍
+        /// </summary>
+        拍拍 = 2,
+        Ralsavel = 2,
+        RalsaVel = 2,
+        RALSAVEL = 2,
+        ralsavel = 2,
+        拍拍网 = 2,
+        拍拍系列 = 2,
+        PP = 2,
+        PPG = 2,
+        pp = 2,
+        UNI = 2,
+        TT = 2,
+        /// <summary>
+        /// 有啊
+        /// </summary>
+        有啊 = 3,
+        Youa = 3,
+        YouA = 3,
+        CHUFADIAN = 3,
+        Guangeijie = 3,
+        /// <summary>
+        /// 易趣
+        /// </summary>
+        易趣 = 4,
+        Yiqu = 4,
+        SI_YIQU = 4,
+        YiWuGou = 4,
+        /// <summary>
+        /// 亚马逊（卓越）
+        /// </summary>
+        亚马逊 = 5,
+        Amazon = 5,
+        AMAZON = 5,
+        amazon = 5,
+        亚马逊中国 = 5,
+        卓越亚马逊 = 5,
+        Order = 5,
+        NetShopClient = 5,
+        SysCode = 5,
+        bxlx = 5,
+        /// <summary>
+        /// 品聚
+        /// </summary>
+        品聚 = 6,
+        Pinju = 6,
+        PinJu = 6,
+        PINJU = 6,
+        SI_PINJU = 6,
+        Jumei = 6,
+        Jingdong = 6,
+        jingdong = 6,
+        JD = 6,
+        jd = 6,
+        京东 = 6,
+        JuJing = 6,
+        YQD = 6,
+        Easybuy = 6,
+        ECShop = 6,
+        Jinpai = 6,
+        网销系列 = 6,
+        阿里巴巴 = 6,
+        /// <summary>
+        /// QQ网购
+        /// </summary>
+        QQ网购 = 8,
+        ObdeVio = 8,
+        OBDEVIO = 8,
+        obdevio = 8,
+        QQ = 8,
+        Qq = 8,
+        QQShop = 8,
+        Dangdang = 8,
+        Yihaodian = 8,
+        当当网 = 8,
+    }
+}

@@ -1,0 +1,21 @@
+namespace NetShop.OperateUtil
+{
+    /// <summary>
+    /// 
+    /// </summary>
+    public enum OrderTypeEnum
+    {
+        ALL = 0,
+        LocalOrder = 1,
+        Online = 2,
+        OnlineOrder = 3,
+        OrderQuery = 4,
+        QueryOrder = 5,
+        Sale = 6,
+        Sort = 7,
+        Undefined = 8,
+        _Tousu = 9,
+        obdevio = 10,
+        网店订单 = 11,
+    }
+}

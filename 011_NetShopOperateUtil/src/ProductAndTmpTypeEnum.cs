@@ -1,0 +1,46 @@
+namespace NetShop.OperateUtil
+{
+    /// <summary>
+    /// 
+    /// </summary>
+    public enum ProductAndTmpTypeEnum
+    {
+        AmazonRelation = 0,
+        BatchCopyProduct = 1,
+        CreateKcNoCode = 2,
+        CreateKcRelationProduct = 3,
+        EditExistProduct = 4,
+        EditOnlineProduct = 5,
+        EditTmpProduct = 6,
+        HasTmpAndHasShop_ModifyHandFreeSell = 7,
+        ItemList = 8,
+        NEW_PRODUCT = 9,
+        NewProduct = 10,
+        NullTmpAndNullShop_FreeSell = 11,
+        P = 12,
+        PRODUCT = 13,
+        P_KC_COPY = 14,
+        PrdTmpGroup = 15,
+        ProductForazon = 16,
+        ProductGroup = 17,
+        ProductTmp = 18,
+        PublishOnline = 19,
+        PublishOnlineNoCode = 20,
+        SearchNoCode = 21,
+        TemplateAdd = 22,
+        TemplateDetl = 23,
+        Tmp = 24,
+        创建商品模板 = 25,
+        发布商品 = 26,
+        商品 = 27,
+        商品管理创建商品 = 28,
+        商品管理编辑商品 = 29,
+        商品管理编辑商品模板 = 30,
+        复制商品 = 31,
+        复制商品模板 = 32,
+        批量复制商品 = 33,
+        查看并编辑商品 = 34,
+        添加商品 = 35,
+        添加商品模板 = 36,
+    }
+}

@@ -1,0 +1,10 @@
+namespace NetShop.OperateUtil
+{
+    /// <summary>
+    /// 
+    /// </summary>
+    public enum TradeTypeEnum
+    {
+        Undefined = 0,
+    }
+}
