@@ -53,7 +53,7 @@ namespace NetShop.Client.Controller
             }
             int sysId = product.GetInt("sysId");
             string result;
-            if (sysId == (int)NetShop.OperateUtil.SysEnum.Amazon)
+            if (sysId == (int)SysInfoEnum.Amazon)
             {
                 result = new CheckProductOfAmazon().CheckAll(product, amazonItem, amazonItemWarranty, amazonItemWarnings, amazonItemKeyWords, dicPicIndexAndFullPath, content, string.Empty, ",");
             }

@@ -360,7 +360,7 @@ namespace NetShop.Client.Controller
             try
             {
                 dbHelper.BeginTransaction();
-                if (targetShop != null && targetShop.GetInt("sysId") == (int)SysEnum.Amazon)
+                if (targetShop != null && targetShop.GetInt("sysId") == (int)SysInfoEnum.Amazon)
                 {
                     AmazonUploadTaskDTO amazonTask = new AmazonUploadTaskDTO();
                     amazonTask.ShopId = targetShopId;

@@ -155,7 +155,7 @@ namespace NetShop.Client.Controller
                 foreach (WaitUploadDataDTO dto in lstWaitUploadData)
                 {
                     Entity shop = GetShopInfoByShopId(dto.ShopId);
-                    if (shop != null && shop.GetInt("sysId") == (int)SysEnum.Amazon && dto.ContentType == 1)
+                    if (shop != null && shop.GetInt("sysId") == (int)SysInfoEnum.Amazon && dto.ContentType == 1)
                     {
                         if (!dicAmazonTask.ContainsKey(dto.ShopId))
                         {
