@@ -101,7 +101,7 @@ namespace NetShop.OperateUtil
         {
             string authCodeStr = string.Empty;
             string shopNick = string.Empty;
-            RalsaVelTokenFactory.GetParameters(this.txtToken.Text.Trim(), out authCodeStr, out shopNick);
+            RalsaVelTokenFactory.GetParameters(this.txtToken.Text.Trim(), ref authCodeStr, ref shopNick);
             if (this._shop.GetString("UserName") != shopNick)
             {
                 MessageBox.Show("授权码的QQ号与当前网店的QQ号不一致");

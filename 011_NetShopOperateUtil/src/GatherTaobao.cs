@@ -1,6 +1,8 @@
 using Renrafen.CommonUtil;
 using DataUtil;
 using NetShopEngine;
+using AppraiseStatusEnum = NetShop.OperateUtil.OrderAppraiseStateEnum;
+using PropertyValueTypeEnum = NetShopEngine.PrdProValueTypeEnum;
 
 using System;
 using System.Collections;

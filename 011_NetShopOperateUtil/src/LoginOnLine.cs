@@ -24,6 +24,7 @@ namespace NetShop.OperateUtil
         public static LoginUser CurLoginUser
         {
             get { return LoginUser.CurrentUser; }
+            set { LoginUser.CurrentUser = value; }
         }
 
         /// <summary>

@@ -1,18 +1,46 @@
 namespace NetShop.OperateUtil
 {
     /// <summary>
-    /// 
+    /// 订单评价状态，值即 bill_order.appraiseState
     /// </summary>
+    // OrderStateDictionary.cs:173-177 lists the five apart; 卖家未评价 is the buyer having rated, 买家未评价 the seller.
+    // OrderOperate.cs:408-414 (appraiseStateEnum) and GatherTaobao.cs:640-656 (AppraiseStatusEnum) write the same column.
     public enum OrderAppraiseStateEnum
     {
+        /// <summary>
+        /// 全部
+        /// </summary>
         None = 0,
-        BothAlreadyAppraise = 1,
-        BothNotAppraise = 2,
-        BuyerAlreadyAppraise = 3,
-        HadAppraisedButHiden = 4,
-        NeitherHasAppraised = 5,
-        SellerAlreadyAppraise = 6,
-        买家未评价 = 7,
-        卖家未评价 = 8,
+        Unknow = 0,
+        /// <summary>
+        /// 双方未评
+        /// </summary>
+        BothNotAppraise = 1,
+        NeitherHasAppraised = 1,
+        NotAppraise = 1,
+        /// <summary>
+        /// 买家已评
+        /// </summary>
+        BuyerAlreadyAppraise = 2,
+        卖家未评价 = 2,
+        BuyerAppraise = 2,
+        Buyer = 2,
+        /// <summary>
+        /// 卖家已评
+        /// </summary>
+        SellerAlreadyAppraise = 3,
+        买家未评价 = 3,
+        WaitBuyerAppraise = 3,
+        Seller = 3,
+        /// <summary>
+        /// 双方已评
+        /// </summary>
+        BothAlreadyAppraise = 4,
+        BothSideAppraise = 4,
+        Both = 4,
+        /// <summary>
+        /// 已评但隐藏
+        /// </summary>
+        HadAppraisedButHiden = 5,
     }
 }

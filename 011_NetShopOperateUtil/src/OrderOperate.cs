@@ -5,6 +5,8 @@ using DataUtil;
 using System.Windows.Forms; 
 
 using NetShopEngine;
+using complainStateEnum = NetShop.OperateUtil.OrderComplainStateEnum;
+using appraiseStateEnum = NetShop.OperateUtil.OrderAppraiseStateEnum;
 
 namespace NetShop.OperateUtil
 {

@@ -235,7 +235,7 @@ namespace NetShop.OperateUtil
             //请求类
             Open.Ralsavel.Business.Deal deal = new Open.Ralsavel.Business.Deal();
             //拿到安全上下文
-            Open.Ralsavel.Request.RalsaVelToken ralsavelToken = NetShop.OperateUtil.Ralsavel.RalsaVelTokenFactory.GetRalsaVelToken(shop);
+            Open.Ralsavel.Request.RalsaVelToken ralsavelToken = NetShop.OperateUtil.RalsaVelTokenFactory.GetRalsaVelToken(shop);
             //返回请求对象
             var cc = deal.SellerSearchDealList(actionRequest, ralsavelToken);
             //判断是否有错误

@@ -1,7 +1,7 @@
 namespace NetShop.OperateUtil
 {
     /// <summary>
-    /// 
+    /// OrderTypeEnum（成员名取自调用处，各为一值）
     /// </summary>
     public enum OrderTypeEnum
     {

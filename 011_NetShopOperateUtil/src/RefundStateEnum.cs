@@ -1,24 +1,47 @@
 namespace NetShop.OperateUtil
 {
     /// <summary>
-    /// 
+    /// 退款状态，值即 bill_order / bill_refundment 的 refundState
     /// </summary>
+    // OrderStateDictionary.cs:106-112 lists the seven apart; the Chinese names are the Ralsavel download's for the
+    // same states (009 RalsaVelApiDownloadOfOrderDetail.cs:843-849).
     public enum RefundStateEnum
     {
+        /// <summary>
+        /// 没有退款
+        /// </summary>
         None = 0,
-        Cancel = 1,
-        No_Refundment = 2,
-        RefundCancel = 3,
-        RefundSuccess = 4,
+        No_Refundment = 0,
+        /// <summary>
+        /// 等待卖家同意退款
+        /// </summary>
+        WaitSellConfirm = 1,
+        /// <summary>
+        /// 卖家不同意退款
+        /// </summary>
+        SellReject = 2,
+        /// <summary>
+        /// 等待买家退货
+        /// </summary>
+        WaitBuyerRefundGoods = 3,
+        等待买家退货 = 3,
+        /// <summary>
+        /// 等待卖家确认收到退货
+        /// </summary>
+        WaitSellConfirmRefundGoods = 4,
+        等待卖家收货 = 4,
+        /// <summary>
+        /// 退款成功
+        /// </summary>
+        RefundSuccess = 5,
+        退款成功 = 5,
         Refund_Is_Finish = 5,
-        SellReject = 6,
-        Seller_Finish = 7,
-        WaitBuyerRefundGoods = 8,
-        WaitSellConfirm = 9,
-        WaitSellConfirmRefundGoods = 10,
-        取消退款 = 11,
-        等待买家退货 = 12,
-        等待卖家收货 = 13,
-        退款成功 = 14,
+        Seller_Finish = 5,
+        /// <summary>
+        /// 退款取消
+        /// </summary>
+        RefundCancel = 6,
+        取消退款 = 6,
+        Cancel = 6,
     }
 }

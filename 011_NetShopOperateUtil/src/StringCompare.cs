@@ -5,7 +5,7 @@ namespace NetShop.OperateUtil
     public class StringCompare
     {
        public static  bool Compare(string needCompareStr, string destStr, StringCompareEnum scEnum,
-            bool ignoreCase, bool trimBeforeCompare)
+            bool ignoreCase = true, bool trimBeforeCompare = true)
         {
             if (needCompareStr == null || destStr==null)
             {

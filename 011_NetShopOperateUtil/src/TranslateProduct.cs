@@ -3,6 +3,7 @@ using System.Text;
 using DataUtil;
 using System.Data;
 using Renrafen.CommonUtil;
+using NetShopEngine;
 
 namespace NetShop.OperateUtil
 {

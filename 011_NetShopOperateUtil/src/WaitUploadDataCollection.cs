@@ -182,7 +182,7 @@ namespace NetShop.OperateUtil
                 throw new Exception("请传入有效的网店信息参数");
 
             if (clearFirst)
-                uploadDataList.Clear();
+                this.uploadDataList.Clear();
 
             DataOpeType dataOpe = null;
             // Local query result. It hides the field, so rows from it reach the field only through

@@ -112,13 +112,12 @@ namespace csExWB
             set { this.Navigate(value); }
         }
 
-        public Uri Url
+        /// <summary>
+        /// The address of the current document (the same as LocationUrl).
+        /// </summary>
+        public string Url
         {
-            get
-            {
-                Uri uri;
-                return Uri.TryCreate(this.locationUrl, UriKind.Absolute, out uri) ? uri : new Uri("about:blank");
-            }
+            get { return this.locationUrl; }
         }
 
         /// <summary>

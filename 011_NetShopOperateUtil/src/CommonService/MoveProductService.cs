@@ -3511,7 +3511,7 @@ namespace NetShop.OperateUtil.CommonService
             if (ArrayPhotoName != null && ArrayPhotoName.Length > 1 && ArrayPhotoName.Length != rels.Count)
             {
                 int toSysId = DataConvert.ToInt(GetShopEntityByShopId(toShopId)["sysId"]);
-                IPhotoService iService = NetShop.Bll.WebServiceFactory.PhotoService;
+                NetShop.OperateUtil.PhotoSpaceService.PhotoService iService = WebServiceFactory.PhotoService;
                 for (int index = 0; index < ArrayPhotoName.Length; index++)
                 {
                     //除了亚马逊之外的平台，增加判断操作，只有前5张图片被传并在页面显示，5张之外的图片暂时不做显示

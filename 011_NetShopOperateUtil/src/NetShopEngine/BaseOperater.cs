@@ -17,6 +17,8 @@ namespace NetShopEngine
         private Timer timer;
         private DataSet gatherData = new DataSet();
         private string lastOpeResult;
+        private bool stepFinish;
+        private bool stepRepeat;
 
         protected BaseOperater(SysInfoEnum sysInfo)
         {
@@ -151,6 +153,34 @@ namespace NetShopEngine
         }
 
         /// <summary>
+        /// 当前操作所在框架（或主页面）的文档
+        /// </summary>
+        protected MyHtmlDocument GetHtmlDocument()
+        {
+            if (this.WB == null)
+            {
+                return null;
+            }
+            return this.WB.GetMyDocumentByUrlSafe(this.CurOpe == null ? null : this.CurOpe.FrameUrl);
+        }
+
+        /// <summary>
+        /// 结束当前步骤：不再执行它余下的操作，也不再重复它
+        /// </summary>
+        protected void FireNeedSetStepFinishEvent()
+        {
+            this.stepFinish = true;
+        }
+
+        /// <summary>
+        /// 当前步骤执行完后再执行一遍（如逐个类目采集，直到 FireNeedSetStepFinishEvent）
+        /// </summary>
+        protected void FireNeedSetStepOrdinaryEvent()
+        {
+            this.stepRepeat = true;
+        }
+
+        /// <summary>
         /// 一条数据上传完成，通知界面
         /// </summary>
         protected void FireUploadFinishEvent(string uploadDataKey)
@@ -214,14 +244,20 @@ namespace NetShopEngine
             {
                 return;
             }
-            this.CurStep = step;
             string target = string.IsNullOrEmpty(url) ? step.Url : url;
-            if (!string.IsNullOrEmpty(target))
+            do
             {
-                this.Engine.NavigateAndWait(target);
+                this.CurStep = step;
+                this.stepFinish = false;
+                this.stepRepeat = false;
+                if (!string.IsNullOrEmpty(target))
+                {
+                    this.Engine.NavigateAndWait(target);
+                }
+                this.ExcOperates(step, step.ListOperate);
+                this.AddGatherRow(step);
             }
-            this.ExcOperates(step, step.ListOperate);
-            this.AddGatherRow(step);
+            while (this.stepRepeat && !this.stepFinish && this.inOperate);
             foreach (BaseStep child in step.ChildSteps)
             {
                 this.ExcStep(child, null);
@@ -236,7 +272,7 @@ namespace NetShopEngine
         {
             foreach (BaseOperate ope in operates)
             {
-                if (!this.inOperate)
+                if (!this.inOperate || this.stepFinish)
                 {
                     return false;
                 }

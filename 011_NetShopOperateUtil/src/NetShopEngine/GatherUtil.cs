@@ -79,6 +79,12 @@ namespace NetShopEngine
     /// </summary>
     public class PrdSortNotFindException : SysException
     {
+        public PrdSortNotFindException(OpeTypeEnum opeType, SysInfoEnum sysInfo, string message)
+            : base(opeType, message)
+        {
+            this.SysInfo = sysInfo;
+        }
+
         public PrdSortNotFindException(OpeTypeEnum opeType, SysInfoEnum sysInfo, int sortId, string sortName)
             : base(opeType, "在" + SysInfoGetter.GetSysNameByEnum(sysInfo) + "上没有找到类目" + sortName + "(" + sortId + ")")
         {

@@ -79,6 +79,16 @@ namespace NetShopEngine
 
         #region 计数、判断
 
+        public static int GetHtmlElementCount(MyWebBrowser wb, string frameUrl, bool regular, GatherPosEnum pos, string css)
+        {
+            return GetHtmlElementCount(wb, frameUrl, regular, pos, css, null, 0);
+        }
+
+        public static int GetHtmlElementCount(MyWebBrowser wb, string frameUrl, bool regular, GatherPosEnum pos, string css, string key)
+        {
+            return GetHtmlElementCount(wb, frameUrl, regular, pos, css, key, 0);
+        }
+
         /// <summary>
         /// 符合选择器（regular 为 true 时为正则表达式，数页面 HTML 中的匹配）的元素个数，max 大于 0 时至多 max
         /// </summary>

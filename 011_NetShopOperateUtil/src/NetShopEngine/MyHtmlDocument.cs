@@ -91,6 +91,15 @@ namespace NetShopEngine
         }
 
         /// <summary>
+        /// 元素中第一个指定标签的子孙元素，没有时为 null
+        /// </summary>
+        public MyHtmlElement GetFisrtChildByTagName(MyHtmlElement parent, string tagName)
+        {
+            IList<MyHtmlElement> list = parent == null ? new List<MyHtmlElement>() : parent.GetElementsByTagName(tagName);
+            return list.Count > 0 ? list[0] : null;
+        }
+
+        /// <summary>
         /// 调用页面脚本中的函数。页面脚本不执行，返回 null
         /// </summary>
         public object InvokeScript(string scriptName, params object[] args)

@@ -18,6 +18,19 @@ namespace NetShopEngine
             this.node = node;
         }
 
+        /// <summary>
+        /// 由元素的 MSHTML 对象（DomElement、HE）得到元素
+        /// </summary>
+        public MyHtmlElement(IHTMLElement he)
+        {
+            DomElementImpl impl = he as DomElementImpl;
+            if (impl == null)
+            {
+                throw new ArgumentException("不是本文档的元素", "he");
+            }
+            this.node = impl.Node;
+        }
+
         internal HtmlNode Node
         {
             get { return this.node; }
@@ -26,7 +39,7 @@ namespace NetShopEngine
         /// <summary>
         /// 元素的 MSHTML 对象（IHTMLElement、IHTMLElement2、IHTMLElement3）
         /// </summary>
-        public object DomElement
+        public IHTMLElement DomElement
         {
             get { return new DomElementImpl(this.node); }
         }
@@ -64,6 +77,14 @@ namespace NetShopEngine
         public MyHtmlElement Parent
         {
             get { return this.node.ParentNode == null || this.node.ParentNode.NodeType == HtmlNodeType.Document ? null : new MyHtmlElement(this.node.ParentNode); }
+        }
+
+        /// <summary>
+        /// 所有子孙元素
+        /// </summary>
+        public IList<MyHtmlElement> All
+        {
+            get { return GetDescendantsByTagName(this.node, "*"); }
         }
 
         /// <summary>
@@ -125,15 +146,6 @@ namespace NetShopEngine
         }
 
         /// <summary>
-        /// 第一个指定标签的子孙元素，没有时为 null
-        /// </summary>
-        public MyHtmlElement GetFisrtChildByTagName(string tagName)
-        {
-            IList<MyHtmlElement> list = this.GetElementsByTagName(tagName);
-            return list.Count > 0 ? list[0] : null;
-        }
-
-        /// <summary>
         /// 调用元素的方法（如 click）。页面脚本不执行，对元素本身无作用，返回 null
         /// </summary>
         public object InvokeMember(string methodName, params object[] args)
@@ -165,6 +177,11 @@ namespace NetShopEngine
             internal DomElementImpl(HtmlNode node)
             {
                 this.node = node;
+            }
+
+            internal HtmlNode Node
+            {
+                get { return this.node; }
             }
 
             public string tagName

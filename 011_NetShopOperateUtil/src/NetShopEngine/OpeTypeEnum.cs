@@ -28,7 +28,6 @@ namespace NetShopEngine
         GatherData = 1,
         GatherOpe = 1,
         download_01_Begin = 1,
-        DownloadListGathering = 1,
         Catalog = 1,
         Dictionary = 1,
         SELECT = 1,
@@ -46,5 +45,9 @@ namespace NetShopEngine
         OPE = 2,
         前台操作 = 2,
         Product = 2,
+        /// <summary>
+        /// 下载列表采集（TranslateProduct.cs:175 以它为 sp_listOperation 的 operationType，与上架、下架等 1-5 分开）
+        /// </summary>
+        DownloadListGathering = 6,
     }
 }

@@ -36,6 +36,14 @@ namespace NetShopEngine
         public bool NeedSplit { get; set; }
         public bool NeedSpecialGather { get; set; }
         public bool NeedSpecialOpe { get; set; }
+        /// <summary>
+        /// 地址内容的级别（省、市、区……）
+        /// </summary>
+        public int AddrLevel { get; set; }
+        /// <summary>
+        /// 行政区划内容的级别
+        /// </summary>
+        public int DistrictLevel { get; set; }
 
         internal static OperateContent FromEntity(Entity entity)
         {
@@ -60,13 +68,15 @@ namespace NetShopEngine
             content.NeedSplit = entity.GetBoolean("needSplit");
             content.NeedSpecialGather = entity.GetBoolean("needSpecialGather");
             content.NeedSpecialOpe = entity.GetBoolean("needSpecialOpe");
+            content.AddrLevel = entity.GetInt("addrLevel");
+            content.DistrictLevel = entity.GetInt("districtLevel");
             return content;
         }
     }
 
     /// <summary>
     /// 数据内容的查找（sys_operateContent：id, code, name, dataType, tableName, fieldName, enumCode, isKey,
-    /// isState, isPrdSort, isPrdProperty, isAddr, isDistrict, needSplit, needSpecialGather, needSpecialOpe, del）
+    /// isState, isPrdSort, isPrdProperty, isAddr, isDistrict, needSplit, needSpecialGather, needSpecialOpe, addrLevel, districtLevel, del）
     /// </summary>
     public class OperateContentGetter
     {

@@ -6,7 +6,6 @@ using Top.Api.Request;
 using Top.Api.Response;
 using Top.Api.Domain;
 using Renrafen.CommonUtil;
-using NetShop.SysHandler;
 using DataUtil;
 using System.Data;
 using NetShopEngine;

@@ -7,6 +7,7 @@ using DataUtil;
 using System.Collections;
 using Renrafen.CommonUtil;
 using System.Text.RegularExpressions;
+using NetShop.OperateUtil;
 
 namespace MisaZo.OperateUtil.CommonService
 {
