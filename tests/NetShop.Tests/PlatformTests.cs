@@ -17,7 +17,7 @@ namespace NetShop.Tests
     /// The platforms through their client code, with the stand-in server (stubs/PlatformServer) as the platforms:
     /// Paipai (012's business classes, RalsaVelDefaultClient, ApiClient), QQ (013's OpenApiOauth), Zenlelia (010).
     /// </summary>
-    public class PlatformTests
+    public partial class PlatformTests
     {
         private static readonly byte[] Jpeg = { 0xFF, 0xD8, 0xFF, 0xE0, 0, 1, 2, 250, 13, 10 };
 

@@ -52,7 +52,7 @@ namespace NetShop.OperateUtil.Yupoo
                             PhotoAttri photAttri = result.PhotoList[0];
                             // The public URL is built from the first returned photo's bucket, key
                             // and secret, always with a .jpg suffix, whatever the source format.
-                            newUrl = "http://pic.yupoo.com/" + photAttri.Bucket + "/" + photAttri.Key + "/" + photAttri.Secret + ".jpg";
+                            newUrl = System.Configuration.ConfigurationManager.AppSettings["YupooPicUrl"] + photAttri.Bucket + "/" + photAttri.Key + "/" + photAttri.Secret + ".jpg";
                             isSuccess = true;
                         }
                     }
