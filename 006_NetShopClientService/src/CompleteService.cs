@@ -1,10 +1,8 @@
 using Renrafen.CommonUtil;
 using DataUtil;
-using DataUtil.sql;
 using NetShop.Client.DTO;
 using NetShop.OperateUtil;
 using NetShopEngine;
-using OperateUtil;
 using System;
 using System.Collections;
 using System.Collections.Generic;
