@@ -8,10 +8,10 @@ namespace NetShop.OperateUtil
     public enum NodeShopOptTypeEnum
     {
         /// <summary>
-        /// 我的平台（店铺）
+        /// 店铺（网店首页，getter 名为 查看店铺）
         /// </summary>
-        OnLineManage = 0,
         店铺 = 0,
+        ViewShop = 0,
         /// <summary>
         /// 商品模板
         /// </summary>
@@ -58,9 +58,9 @@ namespace NetShop.OperateUtil
         Synch = 6,
         数据同步 = 6,
         /// <summary>
-        /// 查看店铺
+        /// 我的平台（平台官网的管理后台；getter 名为 我的+平台名，MainUCL 以它作 平台官网 的标题）
         /// </summary>
-        ViewShop = 7,
+        OnLineManage = 7,
         平台官网 = 7,
     }
 }

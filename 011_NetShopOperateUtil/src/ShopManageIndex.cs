@@ -114,10 +114,14 @@ namespace NetShop.OperateUtil
         /// 等待买家付款
         /// </summary>
         WaitPayMoney = 0,
+        待付款 = 0,
+        WaitForPlay = 0,
         /// <summary>
         /// 等待卖家发货
         /// </summary>
         WaitSendGoods = 1,
+        待发货 = 1,
+        SendProduct = 1,
         /// <summary>
         /// 已发货
         /// </summary>
@@ -126,18 +130,41 @@ namespace NetShop.OperateUtil
         /// 退款中
         /// </summary>
         InRefundment = 3,
+        退款中_未处理 = 3,
+        已退款订单 = 3,
         /// <summary>
         /// 交易成功
         /// </summary>
         Finished = 4,
+        已完成 = 4,
+        CompleteTrade = 4,
         /// <summary>
         /// 交易关闭
         /// </summary>
         Canceled = 5,
+        已关闭 = 5,
         /// <summary>
         /// 需要评价
         /// </summary>
         NeedAppraise = 6,
+        等待评价 = 6,
+        WaitRate = 6,
+        // 其他调用处的写法（OrderListUCL、AmazonOrderListUCL 的 switch 各自两两不同）：
+        /// <summary>
+        /// 所有订单（网店树的交易节点）
+        /// </summary>
+        所有订单 = 7,
+        全部 = 7,
+        ALL = 7,
+        /// <summary>
+        /// 退款中（不分是否处理）
+        /// </summary>
+        退款中 = 8,
+        OutRefundment = 8,
+        /// <summary>
+        /// 货到付款等待付款
+        /// </summary>
+        WaitForPlayCashOnDelivery = 9,
     }
 
     /// <summary>
