@@ -584,6 +584,7 @@ namespace NetShop.Common
       sysId int,
       sysSortId int,
       sysSortName nvarchar(255),
+      tsc nvarchar(255),
       [url] nvarchar(1000)
     )</sql>
     <sql>CREATE TABLE cp_pic (
@@ -1119,8 +1120,7 @@ namespace NetShop.Common
       modifyTime datetime,
       shopId int,
       shopSort nvarchar(255),
-      shopSortId int,
-      [state] int DEFAULT 0
+      shopSortId int
     )</sql>
     <sql>CREATE TABLE mb_sysSort (
       id int IDENTITY(1,1) PRIMARY KEY,
@@ -1206,7 +1206,6 @@ namespace NetShop.Common
       itemId int,
       modifytime datetime,
       renrafenUserName nvarchar(255),
-      shopSortIds nvarchar(1000),
       skuComment ntext,
       skuDetail ntext,
       skuId int,
@@ -1505,8 +1504,7 @@ namespace NetShop.Common
       modifyTime datetime,
       shopId int,
       shopSort nvarchar(255),
-      shopSortId int,
-      [state] int DEFAULT 0
+      shopSortId int
     )</sql>
     <sql>CREATE TABLE sp_sysSort (
       id int IDENTITY(1,1) PRIMARY KEY,
