@@ -9,7 +9,7 @@ namespace NetShop.Common
         public const string UPDATE_SQL = @"<root>
   <version value=""1"">
     <sql>CREATE TABLE amazon_browseNode (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0,
       [name] nvarchar(255),
       parentId int DEFAULT 0
@@ -603,13 +603,13 @@ namespace NetShop.Common
       sysId int
     )</sql>
     <sql>CREATE TABLE grd_gridView (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       controlName nvarchar(255),
       del int DEFAULT 0,
       fileName nvarchar(255)
     )</sql>
     <sql>CREATE TABLE grd_gridViewColumns (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       columnHeaderText nvarchar(1000),
       columnName nvarchar(255),
       del int DEFAULT 0,
@@ -631,7 +631,7 @@ namespace NetShop.Common
       tableName nvarchar(255)
     )</sql>
     <sql>CREATE TABLE grd_sortableColunms (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0,
       fieldName nvarchar(255),
       fieldShowName nvarchar(255),
@@ -657,7 +657,7 @@ namespace NetShop.Common
       renrafenUserName nvarchar(255)
     )</sql>
     <sql>CREATE TABLE kc_codeRule (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       byDate bit,
       byDateSize int,
       byParent bit,
@@ -1524,7 +1524,7 @@ namespace NetShop.Common
       sysId int
     )</sql>
     <sql>CREATE TABLE sys_address (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       addrCode nvarchar(255),
       address nvarchar(1000),
       del int DEFAULT 0,
@@ -1534,7 +1534,7 @@ namespace NetShop.Common
       parentId int DEFAULT 0
     )</sql>
     <sql>CREATE TABLE sys_addressRel (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       addrId int,
       del int DEFAULT 0,
       sysAddrId int
@@ -1579,7 +1579,7 @@ namespace NetShop.Common
       senderProcessName nvarchar(255)
     )</sql>
     <sql>CREATE TABLE sys_conditionMap (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0
     )</sql>
     <sql>CREATE TABLE sys_customProperty (
@@ -1587,7 +1587,7 @@ namespace NetShop.Common
       sysSortId int
     )</sql>
     <sql>CREATE TABLE sys_dataOpeType (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0
     )</sql>
     <sql>CREATE TABLE sys_dataUpdateInfo (
@@ -1597,7 +1597,7 @@ namespace NetShop.Common
       updateTime datetime
     )</sql>
     <sql>CREATE TABLE sys_district (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0,
       district nvarchar(255),
       districtCode nvarchar(255),
@@ -1605,7 +1605,7 @@ namespace NetShop.Common
       sysId int
     )</sql>
     <sql>CREATE TABLE sys_districtRel (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0
     )</sql>
     <sql>CREATE TABLE sys_downloadPropertyInfo (
@@ -1669,24 +1669,24 @@ namespace NetShop.Common
       targetId int
     )</sql>
     <sql>CREATE TABLE sys_elementPropertyType (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0
     )</sql>
     <sql>CREATE TABLE sys_enumItem (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0,
       enumItemName nvarchar(255),
       enumTypeCode nvarchar(255),
       [value] nvarchar(1000)
     )</sql>
     <sql>CREATE TABLE sys_enumItemRel (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0,
       enumItemId int,
       sysEnumItemId int
     )</sql>
     <sql>CREATE TABLE sys_enumType (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0
     )</sql>
     <sql>CREATE TABLE sys_functions (
@@ -1699,11 +1699,11 @@ namespace NetShop.Common
       [type] int
     )</sql>
     <sql>CREATE TABLE sys_gatherOperate (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0
     )</sql>
     <sql>CREATE TABLE sys_gatherStep (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       contentType int,
       del int DEFAULT 0,
       sysId int
@@ -1720,7 +1720,7 @@ namespace NetShop.Common
       tmpName nvarchar(255)
     )</sql>
     <sql>CREATE TABLE sys_operateContent (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0
     )</sql>
     <sql>CREATE TABLE sys_pictureCategory (
@@ -1732,11 +1732,11 @@ namespace NetShop.Common
       shopId int
     )</sql>
     <sql>CREATE TABLE sys_prdProperty (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0
     )</sql>
     <sql>CREATE TABLE sys_prdPropertyRel (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0,
       prdProId int,
       sysid int,
@@ -1744,15 +1744,15 @@ namespace NetShop.Common
       sysSortId int
     )</sql>
     <sql>CREATE TABLE sys_prdpropertyvalue (
-      id int IDENTITY(1,1) PRIMARY KEY
+      id int PRIMARY KEY
     )</sql>
     <sql>CREATE TABLE sys_prdpropertyvaluerel (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       prdProValueId int,
       sysProValueId int
     )</sql>
     <sql>CREATE TABLE sys_prdSort (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       child int,
       del int DEFAULT 0,
       [name] nvarchar(255),
@@ -1760,38 +1760,38 @@ namespace NetShop.Common
       [path] nvarchar(1000)
     )</sql>
     <sql>CREATE TABLE sys_prdSortRel (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0,
       prdSortId int,
       prdSysSortid int,
       sysId int
     )</sql>
     <sql>CREATE TABLE sys_productDefaultValue (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       defaultValue nvarchar(1000),
       prdpropertyId int,
       prdpropertyValue nvarchar(1000),
       sortId int
     )</sql>
     <sql>CREATE TABLE sys_propertyChildName (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       childName nvarchar(255),
       del int DEFAULT 0,
       proKeyName nvarchar(255)
     )</sql>
     <sql>CREATE TABLE sys_propertyKeyName (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0,
       keyName nvarchar(255)
     )</sql>
     <sql>CREATE TABLE sys_propertyValueChildName (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0,
       proValueKeyNameId int,
       valueChildName nvarchar(255)
     )</sql>
     <sql>CREATE TABLE sys_propertyValueKeyName (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0,
       proKeyName nvarchar(255),
       valueKeyName nvarchar(255)
@@ -1808,7 +1808,7 @@ namespace NetShop.Common
       roleType int
     )</sql>
     <sql>CREATE TABLE sys_shipCompany (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0,
       lastMailNo nvarchar(255),
       modifyTime datetime,
@@ -1817,13 +1817,13 @@ namespace NetShop.Common
       [url] nvarchar(1000)
     )</sql>
     <sql>CREATE TABLE sys_shipCompanyRel (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0,
       shipCompanyId int,
       sysShipCompanyId int
     )</sql>
     <sql>CREATE TABLE sys_shipTemplate (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       backgroundImage nvarchar(255),
       del int DEFAULT 0,
       height nvarchar(255),
@@ -1839,7 +1839,7 @@ namespace NetShop.Common
       width nvarchar(255)
     )</sql>
     <sql>CREATE TABLE sys_shipTemplateLable (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0,
       fontBold bit,
       fontCharset int,
@@ -1967,7 +1967,7 @@ namespace NetShop.Common
       taskName nvarchar(255)
     )</sql>
     <sql>CREATE TABLE sys_sysAddress (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       addrCode nvarchar(255),
       address nvarchar(1000),
       del int DEFAULT 0,
@@ -1978,7 +1978,7 @@ namespace NetShop.Common
       sysId int
     )</sql>
     <sql>CREATE TABLE sys_sysConfig (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       configKey nvarchar(255),
       configValue nvarchar(1000),
       del int DEFAULT 0,
@@ -1986,7 +1986,7 @@ namespace NetShop.Common
       sectionName nvarchar(255)
     )</sql>
     <sql>CREATE TABLE sys_sysDistrict (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0,
       district nvarchar(255),
       districtCode nvarchar(255),
@@ -1996,7 +1996,7 @@ namespace NetShop.Common
       sysid int
     )</sql>
     <sql>CREATE TABLE sys_sysEnumItem (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0,
       enumItemName nvarchar(255),
       enumTypeCode nvarchar(255),
@@ -2005,7 +2005,7 @@ namespace NetShop.Common
       [value] nvarchar(1000)
     )</sql>
     <sql>CREATE TABLE sys_sysInfo (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0,
       [name] nvarchar(255),
       orderProductUrl nvarchar(1000),
@@ -2013,7 +2013,7 @@ namespace NetShop.Common
       prdUrl nvarchar(1000)
     )</sql>
     <sql>CREATE TABLE sys_sysProperty (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       allowNull bit DEFAULT 0,
       cssSelection nvarchar(255),
       del int DEFAULT 0,
@@ -2031,7 +2031,7 @@ namespace NetShop.Common
       valueType int
     )</sql>
     <sql>CREATE TABLE sys_sysPropertyValue (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0,
       hasChildProperty bit,
       isStandardProduct int,
@@ -2042,7 +2042,7 @@ namespace NetShop.Common
       [value] nvarchar(1000)
     )</sql>
     <sql>CREATE TABLE sys_sysShipCompany (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0,
       modifyTime datetime,
       [name] nvarchar(255),
@@ -2050,7 +2050,7 @@ namespace NetShop.Common
       [value] nvarchar(1000)
     )</sql>
     <sql>CREATE TABLE sys_sysSort (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0,
       hasSellInfo int,
       isConfirm int,
@@ -2065,11 +2065,11 @@ namespace NetShop.Common
       sysId int
     )</sql>
     <sql>CREATE TABLE sys_uploadOperate (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0
     )</sql>
     <sql>CREATE TABLE sys_uploadStep (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0
     )</sql>
     <sql>CREATE TABLE sys_uploadTaskDetail (
@@ -2140,7 +2140,7 @@ namespace NetShop.Common
       sectionName nvarchar(255)
     )</sql>
     <sql>CREATE TABLE sys_userPropertyNameRel (
-      id int IDENTITY(1,1) PRIMARY KEY,
+      id int PRIMARY KEY,
       del int DEFAULT 0,
       proName1 nvarchar(255),
       proName2 nvarchar(255)
