@@ -76,6 +76,12 @@ namespace NetShop.Tests
             item["shopId"] = 3;
             item.Insert();
             Assert.Equal(1, new Entity("sp_item", helper).GetCountByWhere("del=0 and shopId={0}", 3));
+            // base data keeps the server's ids, which other base rows refer to
+            Entity sort = new Entity("sys_sysSort", helper);
+            sort["id"] = 500;
+            sort["name"] = "s";
+            Assert.Equal(500, sort.Insert().GetInt("id"));
+            Assert.NotNull(new Entity("sys_sysSort", helper).FindByKey(500));
 
             DBUpdateUtil.ExcDbUpdateSql();
 
