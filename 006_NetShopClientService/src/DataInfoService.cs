@@ -4,7 +4,6 @@ using Renrafen.CommonUtil;
 using DataUtil;
 using NetShopEngine;
 
-using NetShopSynchBusiness.CommonService;
 
 using NetShop.OperateUtil;
 using NetShop.OperateUtil.Taobao;

@@ -82,7 +82,7 @@ namespace NetShop.Client.Service {
 
             // A null or empty ShopSort list adds no category filter at all.
             if (productListQuery.ShopSort != null) {
-                List<int> shopSortIds = productListQuery.ShopSort;
+                IList<int> shopSortIds = productListQuery.ShopSort;
                 if (shopSortIds.Count > 0) {
                     string strShopSortIds = null;
 

@@ -220,17 +220,17 @@ namespace NetShop.Client.Service
                                     // entry, the state list is ANDed with the OR of its
                                     // categories, for example (state in (1,2) and (cat 5 or cat
                                     // 7)).
-                                    shoStr = @"({0}.state in (" + ToIdList(stateItem.ProductState) + @") and (" + ss +"))";
+                                    shoStr = @"({0}.state in (" + ToIdList(stateItem.ProductState.ToString()) + @") and (" + ss +"))";
                                 }
-                                else { shoStr = @"({0}.state in (" + ToIdList(stateItem.ProductState) + @"))"; }
+                                else { shoStr = @"({0}.state in (" + ToIdList(stateItem.ProductState.ToString()) + @"))"; }
                             }
                             else
                             {
                                 if (!string.IsNullOrEmpty(ss))
                                 {
-                                    shoStr =shoStr+ @" or ({0}.state in (" + ToIdList(stateItem.ProductState) + @") and (" + ss + "))";
+                                    shoStr =shoStr+ @" or ({0}.state in (" + ToIdList(stateItem.ProductState.ToString()) + @") and (" + ss + "))";
                                 }
-                                else { shoStr =shoStr+ @" or ({0}.state in (" + ToIdList(stateItem.ProductState) + @"))"; }
+                                else { shoStr =shoStr+ @" or ({0}.state in (" + ToIdList(stateItem.ProductState.ToString()) + @"))"; }
                             }
                         }
                         shopPro_S = "(" + shoStr + ")";
@@ -416,19 +416,19 @@ namespace NetShop.Client.Service
                             {
                                 if (!string.IsNullOrEmpty(ss))
                                 {
-                                    shoStr = @"(sp_item.state in (" + ToIdList(stateItem.ProductState) + @") and (" + ss +"))";
+                                    shoStr = @"(sp_item.state in (" + ToIdList(stateItem.ProductState.ToString()) + @") and (" + ss +"))";
                                 }
                                 else { 
-                                    shoStr = @"(sp_item.state in (" + ToIdList(stateItem.ProductState) + @"))"; 
+                                    shoStr = @"(sp_item.state in (" + ToIdList(stateItem.ProductState.ToString()) + @"))"; 
                                 }
                             }
                             else
                             {
                                 if (!string.IsNullOrEmpty(ss))
                                 {
-                                    shoStr =shoStr+ @" or (sp_item.state in (" + ToIdList(stateItem.ProductState) + @") and (" + ss + "))";
+                                    shoStr =shoStr+ @" or (sp_item.state in (" + ToIdList(stateItem.ProductState.ToString()) + @") and (" + ss + "))";
                                 }
-                                else { shoStr =shoStr+ @" or (sp_item.state in (" + ToIdList(stateItem.ProductState) + @"))"; }
+                                else { shoStr =shoStr+ @" or (sp_item.state in (" + ToIdList(stateItem.ProductState.ToString()) + @"))"; }
                             }
                         }
                         shopPro_S = "(" + shoStr + ")";
