@@ -82,12 +82,12 @@ namespace NetShop.Client.Controller
         }
 
         /// <summary>
-        /// 开始执行：args 为 WaitExcFinishForm 传入的参数数组
+        /// 开始执行：args 为 WaitExcFinishForm 传入的参数数组（单个参数时为该参数）
         /// </summary>
         public void BeginExc(object args)
         {
             InExc = true;
-            object[] objArgs = args as object[];
+            object[] objArgs = args as object[] ?? (args == null ? null : new object[] { args });
             IList<object> resultList = new List<object>();
             try
             {
