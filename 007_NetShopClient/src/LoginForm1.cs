@@ -126,8 +126,8 @@ namespace NetShop.Client
 
         private void cobUser_SelectedIndexChanged(object sender, EventArgs e)
         {
-            RijndaelCrypt.Key = "PLACEHOLDER_KEY_0000000000000000";
-            RijndaelCrypt.IV = "PLACEHOLDER_IV_0";
+            RijndaelCrypt.Key = "REPLACE_WITH_32_CHAR_SECRET_KEY!";
+            RijndaelCrypt.IV = "REPLACE_16CH_IV!";
             if (RijndaelCrypt.DecryptTo(this.cobUser.SelectedValue.ToString()) == "123456")
             {
                 label1.Visible = true;
@@ -152,8 +152,8 @@ namespace NetShop.Client
                     var drv = (DataRowView)this.cobUser.Items[index];
                     if (string.IsNullOrEmpty(RijndaelCrypt.DecryptTo((string)drv["rolePwd"])))
                     {
-                        RijndaelCrypt.Key = "PLACEHOLDER_KEY_0000000000000000";
-                        RijndaelCrypt.IV = "PLACEHOLDER_IV_0";
+                        RijndaelCrypt.Key = "REPLACE_WITH_32_CHAR_SECRET_KEY!";
+                        RijndaelCrypt.IV = "REPLACE_16CH_IV!";
                     }
                     this.txtPwd.Text = RijndaelCrypt.DecryptTo((string)drv["rolePwd"]);
                     this.chkRememberPwd.Checked = true;

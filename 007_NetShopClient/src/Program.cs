@@ -14,6 +14,8 @@ namespace NetShop.Client
         static void Main(string[] args)
         {
             AppUtil.InitialApplication();
+            // 登录窗体已读写数据库（sys_user、sys_role、sys_userConfig），新装的空数据库先建表
+            DBUpdateUtil.ExcDbUpdateSql();
 
             string roleName = string.Empty;
             string arg = args.Length > 0 ? args[0] : string.Empty;
