@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using DataUtil;
 using Renrafen.CommonUtil;
 using System.IO;
-using OperateUtil;
+using NetShop.OperateUtil;
 using System.Data;
 using System.Text.RegularExpressions;
 using NetShopEngine;
