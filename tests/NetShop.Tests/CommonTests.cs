@@ -1,7 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlServerCe;
 using System.IO;
+using System.Linq;
+using DataUtil;
 using NetShop.Common;
+using NetShopEngine;
+using Renrafen.CommonUtil;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using Xunit;
@@ -59,6 +65,116 @@ namespace NetShop.Tests
             string missing = WriteXls(new[] { "淘宝订单" }, new[] { "订单编号", "商品名称", "订单状态" }, new[] { "T-1", "连衣裙", "已付款" });
             Assert.Equal("该Excel文件缺少以下必须列：买家联系电话、收货人详细地址、收货人手机，电话",
                 Assert.Throws<Exception>(() => ExcelOperation.ExcelToDataSet(missing, "淘宝订单")).Message);
+        }
+    }
+
+    /// <summary>
+    /// 008 on the configured database file (bin/Data/NetShop.sdf), built by DBUpdateUtil as the first start
+    /// builds it; the file is put back as it was afterwards.
+    /// </summary>
+    [Collection("Configured database")]
+    public class CommonDbTests : IDisposable
+    {
+        private readonly string named = AppConfig.SqlServerCeDataSource;
+        private readonly string opened = new SqlCeConnection(AppConfig.SqlServerCe_Conn).DataSource;
+        private readonly string saved;
+
+        public CommonDbTests()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(opened));
+            if (File.Exists(opened))
+            {
+                saved = opened + ".test-saved";
+                File.Copy(opened, saved, true);
+            }
+            File.WriteAllBytes(opened, new byte[0]);
+            File.WriteAllBytes(named, new byte[0]);
+            DBUpdateUtil.ExcDbUpdateSql();
+        }
+
+        public void Dispose()
+        {
+            SqlCeConnectionPool.CloseAllConnection();
+            File.Delete(named);
+            if (saved != null)
+            {
+                File.Copy(saved, opened, true);
+                File.Delete(saved);
+            }
+            else
+            {
+                File.Delete(opened);
+            }
+        }
+
+        private static int NewItem(string name, double price, int nums)
+        {
+            Entity item = new Entity("sp_item");
+            item["name"] = name;
+            item["price"] = price;
+            item["nums"] = nums;
+            return item.Insert().GetInt("id");
+        }
+
+        [Fact]
+        public void DbOpeUtil_RestoreTakesTheDatabaseBackToTheBackup()
+        {
+            NewItem("before", 1, 1);
+            string[] oldBaks = DbOpeUtil.GetAllBakDirs().Select(d => d.FullName).ToArray();
+
+            // as the wait form drives it: backup with [includePics, maxCount], restore with [path, includePics]
+            DbOpeUtil ope = new DbOpeUtil();
+            ope.ExcCode = "backup";
+            ope.BeginExc(new object[] { false, 100 });
+            Assert.True(ope.ExcResult.ExcSuc, Convert.ToString(ope.ExcResult.Ex));
+            DirectoryInfo bak = DbOpeUtil.GetAllBakDirs().Single(d => !oldBaks.Contains(d.FullName));
+            try
+            {
+                NewItem("after", 1, 1);
+                Assert.Equal(2, new Entity("sp_item").GetCountByWhere("del=0"));
+
+                ope.ExcCode = "restore";
+                ope.BeginExc(new object[] { bak.FullName, false });
+                Assert.True(ope.ExcResult.ExcSuc, Convert.ToString(ope.ExcResult.Ex));
+
+                IList<Entity> items = new Entity("sp_item").FindByWhere("del=0");
+                Assert.Equal(new[] { "before" }, items.Select(i => i.GetString("name")).ToArray());
+            }
+            finally
+            {
+                bak.Delete(true);
+            }
+        }
+
+        [Fact]
+        public void CheckProduct_QuantityMustEqualTheStockConfiguration()
+        {
+            Entity sort = new Entity("sys_sysSort");
+            sort["id"] = 501;
+            sort["name"] = "女装";
+            sort["sysId"] = 2;
+            sort.Insert();
+            int itemId = NewItem("连衣裙", 20, 10);
+            Entity link = new Entity("sp_sysSort");
+            link["itemId"] = itemId;
+            link["sysId"] = 2;
+            link["sysSortId"] = 501;
+            link.Insert();
+            foreach (int nums in new[] { 3, 7 })
+            {
+                Entity sku = new Entity("sp_sellProperty");
+                sku["itemId"] = itemId;
+                sku["price"] = 20;
+                sku["nums"] = nums;
+                sku.Insert();
+            }
+            ICheckProduct check = CheckProductFactory.GetCheckProduct(SysInfoEnum.RalsaVel);
+
+            Entity item = new Entity("sp_item").FindByKey(itemId);
+            Assert.Equal("", check.CheckProductSortAndPro(item, "", ";"));
+
+            item["nums"] = 9;
+            Assert.Equal("请确保商品数量与库存配置的数量之和相等", check.CheckProductSortAndPro(item, "", ";"));
         }
     }
 }
