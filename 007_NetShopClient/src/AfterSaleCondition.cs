@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
-using NetShop.Controller;
 using NetShop.Common;
 using NetShop.Client.Controller;
-using NetShopClientPresenter.Product;
-using NetShop.Business;
 
 namespace NetShop.Client
 {

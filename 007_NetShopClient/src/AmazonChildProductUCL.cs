@@ -7,8 +7,6 @@ using csExWB;
 using NetShop.Common;
 using NetShop.Controls;
 using NetShop.OperateUtil.Top;
-using NetShopClientPresenter;
-using NetShopClientPresenter.Top;
 using Newtonsoft.Json;
 using DataUtil;
 using NetShopEngine;

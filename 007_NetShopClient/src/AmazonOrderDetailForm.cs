@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using NetShop.Amazon;
-using NetShopSynchBusiness;
 using NetShop.Common;
 using NetShop.Controls;
 using System.Drawing;

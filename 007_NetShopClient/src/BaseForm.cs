@@ -3,13 +3,10 @@ using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
 using NetShop.Client;
-using NetShop.BLL;
 using DataUtil;
 using Renrafen.CommonUtil;
 using Renrafen.CommonUtil;
-using NetShop.Client.Client;
 using System.Drawing.Imaging;
-using OperateUtil;
 using NetShop.Client.Controller;
 
 namespace NetShop.Client

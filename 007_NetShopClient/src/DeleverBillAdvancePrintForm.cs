@@ -7,15 +7,9 @@ using System.Windows.Forms;
 using NetShop.Client;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
-using NetShop.Client.PATModule;
 using NetShop.Controls;
 using NetShop.OperateUtil;
 using NetShop.Stock.Client;
-using NetShopClientPresenter.DeleverGoodsModule;
-using NetShopClientView;
-using NetShop.Client.BusinessBundle.DBF_Order;
-using NetShop.Client.BusinessBundle.DBF_Stock;
-using NetShopClientPresenter.TradeManageModuleView;
 
 namespace NetShop.Client
 {

@@ -5,7 +5,6 @@ namespace NetShop.Client
     using NetShop.Client;
     using NetShop.Client.Controller;
     using NetShop.Client.DTO;
-    using NetShop.Client.Log;
     using NetShop.Controls;
     using NetShop.OperateUtil;
     using System;

@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using NetShop.Common;
 using NetShop.OperateUtil;
 using NetShop.Client.DTO;
-using NetShop.DTO;
 using Renrafen.CommonUtil;
-using NetShop.Client.Protocol;
 using NetShop.Client.Controller;
 
 namespace NetShop.Client

@@ -19,7 +19,6 @@ using System.Security.Cryptography.X509Certificates;
 using csExWB;
 using System.Web;
 using NetShop.Client.Main.Form;
-using NetShop.Client.Tool.Form;
 using NetShop.OrderCommon;
 using NetShop.Stock.Client;
 

@@ -4,11 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Design;
 using System.Windows.Forms.Design;
-using NetShop.IBLL;
 using NetShop.Controls;
 using NetShop.Client.Controller;
 using NetShop.OperateUtil;
-using NetShopClientDTO;
 using DataUtil;
 
 namespace NetShop.Client

@@ -12,7 +12,6 @@ using NetShop.Controls;
 using NetShop.Common;
 using NetShopControls;
 using NetShopEngine;
-using NetShop.Client.View;
 using NetShop.OperateUtil;
 
 namespace NetShop.Client

@@ -6,7 +6,6 @@ using NetShopEngine;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
 using NetShop.Common;
-using NetShop.Common.DataCommon;
 
 namespace NetShop.Client
 {

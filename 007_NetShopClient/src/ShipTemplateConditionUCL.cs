@@ -3,19 +3,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using NetShop.Controls;
 using NetShopEngine;
-using Renrafen.Tool.DataSynch;
-using NetShop.BLL.AddedService;
 using NetShop.Client.DTO;
 using NetShop.Client.Controller;
-using NetShop.Amazon.BLL;
-using NetShop.Amazon.DTO;
 using NetShop.Client.Controller.CommonController;
-using NetShop.Client.Common;
-using NetShop.BLL;
-using NetShop.DTO;
 using NetShop.Client.Service;
-using OperateUtil;
-using com.alrovan;
 namespace NetShop.Client
 {
     /// <summary>

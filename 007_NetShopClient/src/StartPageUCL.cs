@@ -11,9 +11,6 @@ using NetShop.OperateUtil;
 using NetShop.Common;
 using DataUtil;
 using NetShop.Client.Properties;
-using NetShop.OrderCommon.Controllers;
-using NetShop.Client.Bll;
-using NetShopClientDTO.DTOQq;
 using System.Drawing.Drawing2D;
 
 namespace NetShop.Client

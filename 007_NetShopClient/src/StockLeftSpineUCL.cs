@@ -1,6 +1,5 @@
 using NetShop.Client.DTO;
 using NetShop.Client.Properties;
-using NetShop.Client.Util;
 using NetShop.Controls;
 using NetShop.OperateUtil;
 using System;

@@ -5,7 +5,6 @@ using System.Data.OleDb;
 using NetShop.OperateUtil;
 using NetShop.OrderCommon;
 using DataUtil;
-using OperateUtil;
 using NetShop.Client.DTO;
 using NetShop.Stock;
 using NetShop.Client.Properties;

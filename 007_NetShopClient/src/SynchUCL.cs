@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using NetShop.Control;
 using NetShop.Controls;
 using NetShop.OperateUtil;
 using NetShopEngine;
@@ -12,9 +11,7 @@ using DataUtil;
 using NetShop.Common;
 using NetShop.Client.Controller;
 using NetShop.Amazon;
-using NetShop.ObdeVio;
 using NetShop.Client.DTO;
-using NetShop.Client.Logic;
 using Renrafen.ApiClient;
 
 namespace NetShop.Client

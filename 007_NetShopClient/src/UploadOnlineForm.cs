@@ -4,16 +4,13 @@ using System.Windows.Forms;
 using System.Web;
 
 using Renrafen.CommonUtil;
-using PlatformRENRAFEN;
 using NetShop;
 using NetShop.Controls;
 using NetShopEngine;
 using DataUtil;
 
-using OrderInterface;
 
 using Interop.grproLib;
-using AxInterop.grdesLib;
 
 
 using NetShop.Client.Controller;

@@ -9,9 +9,7 @@ using NetShop.Client.DTO;
 using NetShop.OperateUtil;
 using Renrafen.CommonUtil;
 using NetShopEngine;
-using NetShopClientPresenter;
 using DataUtil;
-using ExpandableGridView;
 
 namespace NetShop.Client
 {

@@ -12,7 +12,6 @@ using NetShop.OrderCommon;
 using NetShop.Client.DTO;
 using NetShop.Client.Controller;
 using NetShop.Client.Properties;
-using NetShopSynchBusiness;
 using NetShop.Common;
 using NetShop.Client;
 using NetShop.Controls;

@@ -1,4 +1,3 @@
-using NetShop.Util;
 using System;
 using System.Collections;
 

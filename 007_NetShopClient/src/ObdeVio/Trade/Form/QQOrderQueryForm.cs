@@ -4,12 +4,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Renrafen.CommonUtil;
-using FrameworkUI;
-using NetShop.Client.IController;
-using NetShop.Client.UI;
 using NetShop.Controls;
 using NetShop.OperateUtil;
-using SelneNo.Trade;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
 namespace NetShop.Client.ObdeVio.Trade.Form

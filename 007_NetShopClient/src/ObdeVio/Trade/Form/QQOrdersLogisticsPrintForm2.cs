@@ -5,19 +5,12 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using DataUtil;
-using NetShop.Client.Common.Impl;
-using NetShop.Client.Common.Intf;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
-using NetShop.Client.View.Common;
 using NetShop.Common;
 using NetShop.Controls;
-using NetShop.Model.Delivery;
 using NetShop.OperateUtil;
-using NetShop.Client.View.Trade.Form;
 using NetShop.OrderCommon;
-using NetShop.ObdeVioUtil;
-using NetShop.Util;
 using Renrafen.CommonUtil;
 
 namespace NetShop.Client.ObdeVio.Trade.Form

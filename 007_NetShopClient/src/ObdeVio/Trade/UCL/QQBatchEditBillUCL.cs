@@ -6,7 +6,6 @@ using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.Controls;
 using NetShop.OperateUtil;
-using NetShop.Client.Trade.UCL;
 
 namespace NetShop.Client.ObdeVio.Trade.UCL
 {

@@ -5,15 +5,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using NetShopEngine;
 using Renrafen.CommonUtil;
-using NetShopClientDTO;
 using DataUtil;
 using NetShop.Common;
-using NetShopClientPresenter;
-using OperateUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
-using NetShopSynchBusiness;
-using NetShop.Client.Controls;
 using NetShop.OrderCommon;
 
 namespace NetShop.Client.ObdeVio.Trade.UCL
