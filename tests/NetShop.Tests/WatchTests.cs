@@ -1,0 +1,139 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using DataUtil;
+using NetShop.Common;
+using NetShop.OperateUtil;
+using NetShop.Watch;
+using NetShopEngine;
+using Xunit;
+
+namespace NetShop.Tests
+{
+    /// <summary>
+    /// NetShopWatch's jobs on the configured database (every table made by DBUpdateUtil, as at a start), signed in
+    /// as "watchtest": handing shops to NetShopSynch workers, and letting a limited number of tasks run.
+    /// </summary>
+    [Collection("Configured database")]
+    public class WatchTests : IDisposable
+    {
+        private const string User = "watchtest";
+        private readonly int self = Process.GetCurrentProcess().Id;
+
+        public WatchTests()
+        {
+            DBUpdateUtil.ExcDbUpdateSql();
+            LoginOnLine.CurLoginUser = new LoginUser(User, "", "", "", "");
+        }
+
+        public void Dispose()
+        {
+            new Entity("sys_shop").DeleteByWhere("renrafenUserName={0}", User);
+            new Entity("sys_cmd").DeleteByWhere("acceptProcessId={0} or senderProcessId={0}", self);
+            new Entity("sys_userConfig").DeleteByWhere("renrafenUserName={0}", User);
+        }
+
+        [Fact]
+        public void TwoShopsOfOnePlatformEachGetTheirOwnWorkerAndItsDistributeCommand()
+        {
+            int[] shops = { NewShop("a"), NewShop("b") };
+            // The controller starts "NetShopSynch.exe", looked up (under mono) in the current folder, then on the
+            // PATH: a script of that name, first on the PATH, stands in for the worker.
+            string dir = Path.Combine(Path.GetTempPath(), "watchtest-" + self);
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "NetShopSynch.exe"), "#!/bin/sh\nexec sleep 60\n");
+            Process.Start("chmod", "+x " + Path.Combine(dir, "NetShopSynch.exe")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", dir + Path.PathSeparator + path);
+            ShopDistributeController controller = ShopDistributeController.GetSingleInstance();
+            try
+            {
+                controller.Start();
+                for (int i = 0; i < 100 && new Entity("sys_shop").GetCountByWhere("renrafenUserName={0} and assignState=1", User) < 2; i++)
+                {
+                    Thread.Sleep(200);
+                }
+            }
+            finally
+            {
+                controller.Stop();
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+
+            Entity first = new Entity("sys_shop").FindByKey(shops[0]);
+            Entity second = new Entity("sys_shop").FindByKey(shops[1]);
+            Assert.NotEqual(first.GetInt("processId"), second.GetInt("processId"));
+            foreach (Entity shop in new[] { first, second })
+            {
+                Assert.Equal(1, shop.GetInt("assignState"));
+                string command = ProcessSycnCmdEnum.DistributeShopCmd + "(SHOPID:" + shop.GetInt("id") + ")";
+                Assert.Equal(1, new Entity("sys_cmd").GetCountByWhere("acceptProcessId={0} and commandText={1} and excState=0 and senderProcessId={2}",
+                    shop.GetInt("processId"), command, self));
+                Process.GetProcessById(shop.GetInt("processId")).Kill();
+            }
+        }
+
+        [Fact]
+        public void TasksAreAllowedUpToTheLimitAndTheNextOnceOneEnds()
+        {
+            // MaxDownloadAndUploadEngine keeps its default, 3; the CPU limit is lifted so that a busy machine
+            // doesn't hold the answers back
+            UserConfig.SetUserConfig("NetShopSynch", "Basic", "MaxCpuLimitedForSynch", "100", User);
+            TaskDistributeController controller = TaskDistributeController.GetTaskDistributeController();
+            controller.Start();
+            try
+            {
+                for (int i = 1; i <= 4; i++)
+                {
+                    controller.ApplyExcTask(Send("APPLY_EXC_TASK", "U_99000" + i));
+                }
+                Assert.Equal(3, AllowedOnceSettled(3));
+
+                controller.EndExcTask(Send("END_EXC_TASK", "U_990001"));
+                Assert.Equal(4, AllowedOnceSettled(4));
+            }
+            finally
+            {
+                controller.Stop();
+            }
+        }
+
+        private int NewShop(string name)
+        {
+            Entity shop = new Entity("sys_shop");
+            shop["name"] = name;
+            shop["sysId"] = 1;
+            shop["isDelete"] = 0;
+            shop["renrafenUserName"] = User;
+            shop["assignState"] = 0;
+            return shop.Insert().GetInt("id");
+        }
+
+        /// <summary>
+        /// A worker's command to the Watch; this process plays both.
+        /// </summary>
+        private ProcessSycnCmd Send(string key, string taskKey)
+        {
+            ProcessSycnCmd cmd = new ProcessSycnCmd();
+            cmd.CmdEnum = ProcessSycnCmdEnum.SimpleCmd;
+            cmd.CmdParms[key] = taskKey;
+            ProcessSycnCmdSender.SendCmdToProcess(self, cmd);
+            return cmd;
+        }
+
+        /// <summary>
+        /// The ALLOW_EXC_TASK answers sent here, once the count has reached the expected one and stayed a while.
+        /// </summary>
+        private int AllowedOnceSettled(int expected)
+        {
+            string where = "acceptProcessId={0} and commandText like {1}";
+            for (int i = 0; i < 100 && new Entity("sys_cmd").GetCountByWhere(where, self, "%ALLOW_EXC_TASK%") < expected; i++)
+            {
+                Thread.Sleep(200);
+            }
+            Thread.Sleep(2000);
+            return new Entity("sys_cmd").GetCountByWhere(where, self, "%ALLOW_EXC_TASK%");
+        }
+    }
+}
