@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlServerCe;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -7,6 +8,7 @@ using NetShop.Common;
 using NetShop.OperateUtil;
 using NetShop.Watch;
 using NetShopEngine;
+using Renrafen.CommonUtil;
 using Xunit;
 
 namespace NetShop.Tests
@@ -23,6 +25,16 @@ namespace NetShop.Tests
 
         public WatchTests()
         {
+            // the database file where the settings name it (under mono the SQL CE stand-in opens that name with '/'
+            // for '\'), empty as the install ships it when the test run has none there yet
+            foreach (string file in new[] { new SqlCeConnection(AppConfig.SqlServerCe_Conn).DataSource, AppConfig.SqlServerCeDataSource })
+            {
+                if (!File.Exists(file))
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(file));
+                    File.WriteAllBytes(file, new byte[0]);
+                }
+            }
             DBUpdateUtil.ExcDbUpdateSql();
             LoginOnLine.CurLoginUser = new LoginUser(User, "", "", "", "");
         }
