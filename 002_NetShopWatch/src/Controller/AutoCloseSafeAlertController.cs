@@ -82,9 +82,9 @@ namespace NetShop.Watch.Controller
                             }
                         }
                     }
-                    catch (DllNotFoundException)
+                    catch (TypeLoadException)
                     {
-                        //没有user32（非Windows系统），也就没有安全警报对话框
+                        //没有user32或其中的函数（非Windows系统），也就没有安全警报对话框
                         Log.WriteLog("系统没有user32，不再查找安全警报");
                         break;
                     }
