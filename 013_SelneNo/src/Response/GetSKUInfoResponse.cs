@@ -12,13 +12,12 @@ namespace SelneNo.Response
     {
 
         /// <summary>
-        /// Protected, so outside code cannot create one with new; instances come from
-        /// deserialization or subclasses. Prices are in fen, so a MarketPrice of 12900 is 129.00
+        /// Public, as the XML parser and QQAPIService.CheckRequest create it. Prices are in fen, so a MarketPrice of 12900 is 129.00
         /// yuan. The flag fields are longs where 1 means the restriction or feature applies and 0
         /// means it does not; a missing element reads as 0. Size and Weight take effect only as a
         /// pair.
         /// </summary>
-        protected GetSKUInfoResponse() { }
+        public GetSKUInfoResponse() { }
 
         /// <summary>
         /// SKU的ID号
