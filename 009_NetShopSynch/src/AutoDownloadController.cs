@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Threading;
 using NetShop.OperateUtil;
 using NetShop.Synch.Presenter.Download.Engine;
-using MarketplaceWebServiceMain.Amazon.Client;
+//using MarketplaceWebServiceMain.Amazon.Client;
 namespace NetShop.Synch
 {
     public class AutoDownloadController

@@ -1,5 +1,5 @@
-using NetShop.OperateUtil.Amazon;
-using MarketplaceWebService.Samples;
+//using NetShop.OperateUtil.Amazon;
+//using MarketplaceWebService.Samples;
 using NetShopEngine;
 using Renrafen.CommonUtil;
 using NetShop.OperateUtil;

@@ -1,8 +1,8 @@
 using DataUtil;
 using NetShopEngine;
-using Pop.Api.Request.Item;
-using Pop.Api.Request.Order;
-using Pop.Api.Request.Trade;
+//using Pop.Api.Request.Item;
+//using Pop.Api.Request.Order;
+//using Pop.Api.Request.Trade;
 using System;
 
 namespace NetShop.Synch

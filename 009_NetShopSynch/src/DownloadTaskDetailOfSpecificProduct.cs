@@ -9,7 +9,7 @@ namespace NetShop.Synch
     /// Downloads the details of one product from DetailUrl using operation code 1 for this
     /// ContentType, and stores the product name it finds on the detail record.
     /// </summary>
-    public class DownloadTaskDetailOfSpecificProduct : OperateUtil.IDownloadTaskDetail
+    public class DownloadTaskDetailOfSpecificProduct : IDownloadTaskDetail
     {
         #region IDownloadTask 成员
 

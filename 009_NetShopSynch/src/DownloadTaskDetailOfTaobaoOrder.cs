@@ -2,7 +2,7 @@ using NetShop.OperateUtil;
 using System;
 using DataUtil;
 using NetShopEngine;
-using NetShop.OperateUtil.TopSdk;
+//using NetShop.OperateUtil.TopSdk;
 
 namespace NetShop.Synch
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 using NetShopEngine;
-using TopSdk.ApiEntity;
+//using TopSdk.ApiEntity;
 using DataUtil;
 using System.Data;
 using NetShop.OperateUtil;

@@ -9,7 +9,7 @@ namespace NetShop.Synch
     /// Downloads the complaint details of one product: starts a gather on the engine, then reports
     /// the result through DownloadDataFinish and the synch state when the engine raises ExcFinish.
     /// </summary>
-    public class DownloadTaskDetailOfYouaComplain : OperateUtil.IDownloadTaskDetail
+    public class DownloadTaskDetailOfYouaComplain : IDownloadTaskDetail
     {
         #region IDownloadTask 成员
 

@@ -4,9 +4,9 @@ using NetShopEngine;
 using DataUtil;
 using NetShop.OperateUtil;
 using Renrafen.CommonUtil;
-using NetShopEngine.Gather;
+//using NetShopEngine.Gather;
 using System.Data;
-using Zalsafen.ExWB;
+//using Zalsafen.ExWB;
 
 namespace NetShop.Synch
 {

@@ -14,7 +14,7 @@ namespace NetShop.Synch
     /// and filters them, then saves one detail row per product. Subclasses choose the lists and how
     /// their results are grouped.
     /// </summary>
-    abstract class DownloadTaskOfProduct : OperateUtil.IDownloadTask
+    abstract class DownloadTaskOfProduct : IDownloadTask
     {
         #region IDownloadTask 成员
 

@@ -60,9 +60,9 @@ namespace NetShop.Synch
             }
         }
 
-        private NetShopEngine.DownloadInitialFinishEventHandler downloadInitialFinishHandler;
+        private DownloadInitialFinishEventHandler downloadInitialFinishHandler;
 
-        public event NetShopEngine.DownloadInitialFinishEventHandler DownloadInitialFinish
+        public event DownloadInitialFinishEventHandler DownloadInitialFinish
         {
             add { downloadInitialFinishHandler += value; }
             remove { downloadInitialFinishHandler -= value; }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using DataUtil;
 using NetShopEngine;
 using System.Collections;
-using NetShop.Synch.Top;
+//using NetShop.Synch.Top;
 using System.Data;
 using NetShop.OperateUtil;
 

@@ -3,7 +3,7 @@ using NetShopEngine;
 using NetShop.OperateUtil;
 using Renrafen.CommonUtil;
 using NetShop.Common;
-using NetShop.Pinju.Service;
+using MisaZo.Synch;
 using System.Web;
 
 namespace NetShop.Synch

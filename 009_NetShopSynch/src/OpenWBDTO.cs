@@ -162,7 +162,7 @@ namespace NetShop.Synch
        /// so a submission that never reaches _DONE_ keeps the loop going until UploadTask.InExc
        /// becomes false. Stopped submissions are left out of the result list.
        /// </summary>
-       private void FeedSubmissionResultList(Amazon.AmazonProductClient amazonClient, Amazon.AmazonToken token)
+       private void FeedSubmissionResultList(NetShop.Amazon.AmazonProductClient amazonClient, NetShop.Amazon.AmazonToken token)
        {
            foreach (string key in dicfeedSubmissionInfo.Keys)
            {
@@ -208,7 +208,7 @@ namespace NetShop.Synch
        /// Queries once with no wait or status check. The result is added even if processing is
        /// unfinished.
        /// </summary>
-       private void FeedSubmissionResultList(Amazon.AmazonProductClient amazonClient, Amazon.AmazonToken token, string feedSubmissionId)
+       private void FeedSubmissionResultList(NetShop.Amazon.AmazonProductClient amazonClient, NetShop.Amazon.AmazonToken token, string feedSubmissionId)
        {
            MarketplaceWebService.Model.GetFeedSubmissionListResult result = new MarketplaceWebService.Model.GetFeedSubmissionListResult();
            MarketplaceWebService.Model.GetFeedSubmissionListRequest listRequest = GetListRequest(feedSubmissionId, token);
@@ -221,7 +221,7 @@ namespace NetShop.Synch
        /// </summary>
        /// <param name="amazonClient">接口客户端</param>
        /// <param name="token">身份令牌</param>
-       private void FeedSubmissionResult(Amazon.AmazonProductClient amazonClient, Amazon.AmazonToken token)
+       private void FeedSubmissionResult(NetShop.Amazon.AmazonProductClient amazonClient, NetShop.Amazon.AmazonToken token)
        {
            MarketplaceWebService.Model.GetFeedSubmissionResultRequest resultRequest;
            bool boolean;

@@ -18,7 +18,7 @@ namespace NetShop.Synch
     /// </summary>
     public class PinjuApiDownloadOfOrder:IPinjuApiDownload
     {
-        public NetShopEngine.IDownloadTask DownloadTask { get; set; }
+        public IDownloadTask DownloadTask { get; set; }
         #region 开启采集
         /// <summary>
         /// 开启采集

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Text.RegularExpressions;
 
-using NetShop.Business;
+//using NetShop.Business;
 using NetShop.Common;
 using NetShop.OperateUtil;
 using NetShop.Synch.Presenter;
@@ -17,7 +17,7 @@ using Renrafen.CommonUtil;
 using DataUtil;
 
 using System.Windows.Forms;
-using OperateUtil;
+//using OperateUtil;
 
 namespace NetShop.Synch
 {

@@ -11,9 +11,10 @@ using NetShopEngine;
 using DataUtil;
 
 using Open.Ralsavel.Request;
-using Open.Ralsavel.Security;
+//using Open.Ralsavel.Security;
 using Open.Ralsavel.Response;
 using Open.Ralsavel.Business;
+using Item = Open.Ralsavel.Business.Item;
 using System.Windows.Forms;
 
 namespace NetShop.Synch

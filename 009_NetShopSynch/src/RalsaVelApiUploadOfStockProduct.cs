@@ -8,7 +8,7 @@ using DataUtil;
 using Open.Ralsavel.Business;
 using Open.Ralsavel.Request;
 using Open.Ralsavel.Response;
-using Open.Ralsavel.Biz;
+//using Open.Ralsavel.Biz;
 using NetShop.OperateUtil;
 
 namespace NetShop.Synch

@@ -15,7 +15,7 @@ using System.Text.RegularExpressions;
 using NetShop.Common;
 using NetShop.OperateUtil.Top;
 using Renrafen.CommonUtil;
-using NetShop.OperateUtil.Top.Services.TopApi;
+//using NetShop.OperateUtil.Top.Services.TopApi;
 
 namespace NetShop.Synch
 {

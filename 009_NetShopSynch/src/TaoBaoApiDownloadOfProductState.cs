@@ -16,7 +16,7 @@ namespace NetShop.Synch
     /// </summary>
     public class TaoBaoApiDownloadOfProductState:ITaoBaoApiDownload
     {
-        public NetShopEngine.IDownloadTask DownloadTask { get; set; }
+        public IDownloadTask DownloadTask { get; set; }
         public void Begin()
         {
             // Each listing state is pulled page by page into one map keyed by online item id, then

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using DataUtil;
 using NetShopEngine;
-using NetShop.Synch.Top;
+//using NetShop.Synch.Top;
 using Open.Pinju.Response;
 using Open.Pinju.Request;
 using Open.Pinju;

@@ -14,7 +14,7 @@ using Open.Pinju.Request;
 
 using Open.Pinju.Biz;
 
-using NetShop.Model;
+//using NetShop.Model;
 
 using Open.Pinju.Util;
 

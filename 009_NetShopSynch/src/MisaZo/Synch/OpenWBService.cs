@@ -1,8 +1,8 @@
 using System;
 using DataUtil;
-using MisaZo.OperateUtil;
+using NetShop.OperateUtil;
 using System.Windows.Forms;
-using DataModel;
+using NetShop.Synch;
 using MisaZo.Model;
 
 namespace MisaZo.Synch

@@ -2,7 +2,7 @@ using NetShopEngine;
 using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 using System.Windows.Forms;
-using NetShopControls.Common;
+//using NetShopControls.Common;
 using NetShop.Common;
 using DataUtil;
 

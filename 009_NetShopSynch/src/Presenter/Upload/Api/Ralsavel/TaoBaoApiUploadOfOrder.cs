@@ -3,7 +3,7 @@ namespace NetShop.Synch.Presenter.Upload.Api.Ralsavel
     using System;
     using System.Text;
     using NetShopEngine;
-    using NetShopEngine.Common;
+//    using NetShopEngine.Common;
     using NetShop.Common;
     using NetShop.Synch;
     using NetShop.OperateUtil;
