@@ -216,7 +216,7 @@ namespace NetShop.Synch
                     brandEnt=new Entity("kc_brand",dbhelper);
                     brandEnt["name"]=brandName;
                     brandEnt["pyszm"]=NetShop.Common.Hz2Py.GetShouZhiMu(brandName);
-                    brandEnt["code"] = NetShop.Common.CodeGenerator.GetNextCode(NetShop.Common.CodeRuleEnum.品牌代码);
+                    brandEnt["code"] = NetShop.Common.CodeGenerator.GetNextCode(NetShop.Common.CodeRuleEnum.Brand);
                     // A new brand gets the user's current highest order value, so it ties with the
                     // last brand rather than sorting after it.
                     brandEnt["order"] = GetBrandMaxOrder(dbhelper);

@@ -9,7 +9,7 @@ using NetShop.Common;
 using Renrafen.CommonUtil;
 using DataUtil;
 using System.Web;
-//using NetShop.OperateUtil.Amazon;
+using NetShop.OperateUtil;
 using NetShop.Amazon;
 namespace NetShop.Synch
 {

@@ -19,7 +19,7 @@ namespace NetShop.Synch
         {
             // Returns every detail that has not reached Success, so failed and pending ones are
             // retried.
-            IList<Entity> lstUploadTaskDetailDTO = new Entity("sys_uploadTaskDetailList").FindByWhere("uploadTaskId = {0} and uploadState <> {1}", taskId,(int)UploadStateEnum.Success);
+            IList<Entity> lstUploadTaskDetailDTO = new Entity("sys_uploadTaskDetailList").FindByWhere("uploadTaskId = {0} and uploadState <> {1}", taskId,(int)OperateUtil.UploadStateEnum.Success);
             return lstUploadTaskDetailDTO;
         }
         /// <summary>
@@ -90,7 +90,7 @@ namespace NetShop.Synch
         public List<AmazonApiUploadOfOrderDTO> GetUploadOfOrderDTO(int taskId)
         {
             List<AmazonApiUploadOfOrderDTO> amazonApiUploadOfOrderDTOList = new List<AmazonApiUploadOfOrderDTO>();
-            IList<Entity> lstUploadTaskDetailListDTO = new Entity("sys_uploadTaskDetailList").FindByWhere("uploadTaskId = {0} and uploadState <> {1}", taskId,(int)UploadStateEnum.Success);
+            IList<Entity> lstUploadTaskDetailListDTO = new Entity("sys_uploadTaskDetailList").FindByWhere("uploadTaskId = {0} and uploadState <> {1}", taskId,(int)OperateUtil.UploadStateEnum.Success);
             AmazonApiUploadOfOrderDTO amazonApiUploadOfOrderDTO;
             Entity tmpEntityOrder;
             foreach (Entity ent in lstUploadTaskDetailListDTO)

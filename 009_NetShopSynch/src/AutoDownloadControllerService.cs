@@ -639,19 +639,19 @@ namespace NetShop.Synch
             int intSysID = 0;
             if (sysName == "taobao")
             {
-                intSysID = (int)SystemLogoEnum.TaoBao;
+                intSysID = (int)SysInfoEnum.TaoBao;
             }
             else if (sysName == "ralsavel")
             {
-                intSysID = (int)SystemLogoEnum.RalsaVel;
+                intSysID = (int)SysInfoEnum.RalsaVel;
             }
             else if (sysName == "amazon")
             {
-                intSysID = (int)SystemLogoEnum.Amazon;
+                intSysID = (int)SysInfoEnum.Amazon;
             }
             else if (sysName == "obdevio")
             {
-                intSysID = (int)SystemLogoEnum.ObdeVio;
+                intSysID = (int)SysInfoEnum.ObdeVio;
             }
             for (int i = 0; i < shopList.Count; i++)
             {
@@ -686,7 +686,7 @@ namespace NetShop.Synch
                 case "NeedAppraise": //待买家评价
                     return DbUtil.GetIntBySql("select count(*) from bill_order o,sys_shop as s where o.shopId="+shopId+" and o.shopId=s.id and o.isDelete=0 and o.billType="+(int)BillOrderTypeEnum.DistributeOrder+" and o.state = "+(int)OrderStateEnum.BuyerReceiveGoods+
                         " and (o.appraiseState="+(int)OrderAppraiseStateEnum.NeitherHasAppraised+" or o.appraiseState="+(int)OrderAppraiseStateEnum.HadAppraisedButHiden+") "+
-                        "and datediff(day,(case when o.receiptTime is null then o.payTime else o.receiptTime end),getdate()) <= (case when s.sysId="+(int)SystemLogoEnum.TaoBao+" then 15 else 30 end)");
+                        "and datediff(day,(case when o.receiptTime is null then o.payTime else o.receiptTime end),getdate()) <= (case when s.sysId="+(int)SysInfoEnum.TaoBao+" then 15 else 30 end)");
                 default:
                     return 0;
             }

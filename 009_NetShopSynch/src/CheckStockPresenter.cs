@@ -499,14 +499,14 @@ namespace NetShop.Synch
             // A new code is drawn on every call, so each sync builds a separate document.
             if (saleCheckEnum == StockSaleCheckEnum.SALE_OUTSTOCK)
             {
-                saleCheckDTO.Code = CodeGenerator.GetNextCode(CodeRuleEnum.SALE_CHECK);
+                saleCheckDTO.Code = CodeGenerator.GetNextCode(CodeRuleEnum.SaleCheckOut);
                 saleCheckDTO.Amount = Renrafen.CommonUtil.DataConvert.ToDecimal(orderEnt["totalfee"]);
                 saleCheckDTO.DiscountAount = Renrafen.CommonUtil.DataConvert.ToDecimal(orderEnt["totalfee"]);
                 saleCheckDTO.TotalAmount = Renrafen.CommonUtil.DataConvert.ToDecimal(orderEnt["payment"]);
             }
             else if (saleCheckEnum == StockSaleCheckEnum.SALE_THINSTORAGE)
             {
-                saleCheckDTO.Code = CodeGenerator.GetNextCode(CodeRuleEnum.SALE_BACK);
+                saleCheckDTO.Code = CodeGenerator.GetNextCode(CodeRuleEnum.SaleCheckIn);
                 saleCheckDTO.Amount = -Renrafen.CommonUtil.DataConvert.ToDecimal(orderEnt["totalfee"]);
                 saleCheckDTO.DiscountAount = -Renrafen.CommonUtil.DataConvert.ToDecimal(orderEnt["totalfee"]);
                 saleCheckDTO.TotalAmount = -Renrafen.CommonUtil.DataConvert.ToDecimal(orderEnt["payment"]);
@@ -697,7 +697,7 @@ namespace NetShop.Synch
                 entSaleCheck.UpdateByKey();
             }
             //保存销售出库单打印信息表
-            if (entSaleCheck.GetInt("checkType") == (int)SaleCheckTypeEnum.SALE_OUTSTOCK)
+            if (entSaleCheck.GetInt("checkType") == (int)StockSaleCheckEnum.SALE_OUTSTOCK)
             {
                 SaveSaleCheckPrintInfo(dbhelper, entSaleCheck.GetInt("customerId"), entSaleCheck.GetInt("id"));
             }
@@ -827,7 +827,7 @@ namespace NetShop.Synch
                                     entSaleCheckItemSku.UpdateByKey();
                                 }
                                 //记录销售流水账
-                                if (saleCheckDTO.CheckType == (int)SaleCheckTypeEnum.SALE_OUTSTOCK)
+                                if (saleCheckDTO.CheckType == (int)StockSaleCheckEnum.SALE_OUTSTOCK)
                                 {
                                     Entity entCustomerBuyRecord = new Entity("kc_customerBuyRecord", dbhelper);
                                     entCustomerBuyRecord["customerId"] = customerId;
@@ -865,17 +865,17 @@ namespace NetShop.Synch
                     {
                         // Return documents set the order's return-in fields and sales-out
                         // documents set its stock-out fields, so both can be on one order.
-                        if (saleCheckDTO.CheckType == (int)SaleCheckTypeEnum.SALE_THINSTORAGE)
+                        if (saleCheckDTO.CheckType == (int)StockSaleCheckEnum.SALE_THINSTORAGE)
                         {
-                            entOrder["KcSaleCheckState"] = (int)SaleCheckTypeEnum.SALE_THINSTORAGE;  //已退货入库
+                            entOrder["KcSaleCheckState"] = (int)StockSaleCheckEnum.SALE_THINSTORAGE;  //已退货入库
                             entOrder["kcSaleCheckInId"] = saleCheckId;  //退库单id
                             entOrder["kcSaleCheckInCode"] = saleCheckDTO.Code; //退库单号
                             entOrder["modifyTime"] = DateTime.Now;
                             entOrder.UpdateByKey();
                         }
-                        else if (saleCheckDTO.CheckType == (int)SaleCheckTypeEnum.SALE_OUTSTOCK)
+                        else if (saleCheckDTO.CheckType == (int)StockSaleCheckEnum.SALE_OUTSTOCK)
                         {
-                            entOrder["KcSaleCheckState"] = (int)SaleCheckTypeEnum.SALE_OUTSTOCK;  //已出库
+                            entOrder["KcSaleCheckState"] = (int)StockSaleCheckEnum.SALE_OUTSTOCK;  //已出库
                             entOrder["kcSaleCheckId"] = saleCheckId;  //销售出库id
                             entOrder["kcSaleCheckCode"] = saleCheckDTO.Code; //销售出库单号
                             entOrder["modifyTime"] = DateTime.Now;

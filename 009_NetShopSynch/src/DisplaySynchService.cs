@@ -28,10 +28,10 @@ namespace NetShop.Synch
             DataUtil.IDbHelper dbHelper = DataUtil.DbHelperFactory.GetDbHelper();
             try
             {
-                string sql = "select * from sys_uploadTaskDetail where uploadState=" + (int)UploadTaskStateEnum.Uploading + " and shopId in(" + shopIds + ")";
+                string sql = "select * from sys_uploadTaskDetail where uploadState=" + (int)UploadStateEnum.Uploading + " and shopId in(" + shopIds + ")";
                 dtUploading = DbUtil.FindDtBySql(dbHelper,sql);
 
-                sql = "select * from sys_downloadTask where downloadState=" + (int)DownloadTaskStateEnum.Downloading + " and shopId in(" + shopIds + ")";
+                sql = "select * from sys_downloadTask where downloadState=" + (int)DownloadStateEnum.Downloading + " and shopId in(" + shopIds + ")";
                 dtInitializing_Download = DbUtil.FindDtBySql(dbHelper,sql);
 
                 sql = "select * from sys_downloadTaskDetail where downloadState=" + (int)DownloadStateEnum.Downloading + " and shopId in(" + shopIds + ")";

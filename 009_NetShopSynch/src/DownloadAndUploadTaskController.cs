@@ -492,7 +492,7 @@ namespace NetShop.Synch
                 this.controllerService.SaveSynchInfo(taskDetail, SynchStateEnum.DETAIL_DOWNLOAD_INMOVE);
                 this.controllerService.SaveSynchInfo(taskDetail, SynchStateEnum.DETAIL_DOWNLOADING);
                 Entity downloadTaskEntity;
-                this.controllerService.SetDownloadTaskDetailState(taskDetail.TaskId, taskDetail.TaskDetailId, (int)DownloadStateEnum.DOWNLOADING, out downloadTaskEntity);
+                this.controllerService.SetDownloadTaskDetailState(taskDetail.TaskId, taskDetail.TaskDetailId, (int)DownloadStateEnum.DOWNLOADING, null, out downloadTaskEntity);
                 this.lastSynchOperate = SynchOperateEnum.DOWNLOAD;
             }
             else if (task is IApiUpload)
@@ -1871,7 +1871,7 @@ namespace NetShop.Synch
 
             this.UseEngine(engine);
             Entity downloadTaskEntity;
-            this.controllerService.SetDownloadTaskDetailState(taskDetail.TaskId, taskDetail.TaskDetailId, (int)DownloadStateEnum.DOWNLOADING, out downloadTaskEntity);
+            this.controllerService.SetDownloadTaskDetailState(taskDetail.TaskId, taskDetail.TaskDetailId, (int)DownloadStateEnum.DOWNLOADING, null, out downloadTaskEntity);
             this.lastSynchOperate = SynchOperateEnum.DOWNLOAD;
             taskDetail.Begin();
             if (this.DownloadTaskStateChanged != null)
@@ -1994,7 +1994,7 @@ namespace NetShop.Synch
         private void DownloadDataSuc(IDownloadTaskDetail downloadTaskDetail)
         {
             Entity downloadTaskEntity = null;
-            int downloadState = this.controllerService.SetDownloadTaskDetailState(downloadTaskDetail.TaskId, downloadTaskDetail.TaskDetailId, (int)DownloadStateEnum.DOWNLOADED, out downloadTaskEntity);
+            int downloadState = this.controllerService.SetDownloadTaskDetailState(downloadTaskDetail.TaskId, downloadTaskDetail.TaskDetailId, (int)DownloadStateEnum.DOWNLOADED, null, out downloadTaskEntity);
             downloadTaskDetail.EngineCanUse = null;
             if (this.BusyDownloadTaskDetailDic.ContainsKey(downloadTaskDetail.TaskDetailId))
             {

@@ -125,7 +125,7 @@ namespace NetShop.Synch
         /// Writes a new state and message to one upload task. Exceptions are logged and swallowed,
         /// so the caller gets no sign of failure.
         /// </summary>
-        public void SetUploadTaskState(int taskId, int taskState, string uploadFailMsg)
+        public void SetUploadTaskState(int taskId, int taskState, string uploadFailMsg = null)
         {
             IDbHelper dbhelper = DbHelperFactory.GetDbHelper();
             try
@@ -493,7 +493,7 @@ namespace NetShop.Synch
         /// </summary>
         /// <param name="taskId"></param>
         /// <param name="taskState"></param>
-        public void SetDownloadTaskState(int taskId, int taskState, string downloadFailMsg)
+        public void SetDownloadTaskState(int taskId, int taskState, string downloadFailMsg = null)
         {
             // Overwrites state and message as given. The message is not truncated here, unlike the
             // detail setter.

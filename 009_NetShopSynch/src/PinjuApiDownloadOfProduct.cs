@@ -103,7 +103,7 @@ namespace NetShop.Synch
             if (downloadTaskDetailDTOs.Count > 0)
             {
                 DownloadTaskDetailService downloadTaskDetailService = new DownloadTaskDetailService();
-                downloadTaskDetailService.SaveDownloadTaskDetail(downloadTaskDetailDTOs, DownloadStateEnum.WaitDownload);
+                downloadTaskDetailService.SaveDownloadTaskDetail(downloadTaskDetailDTOs, OperateUtil.DownloadStateEnum.WaitDownload);
             }
 
         }

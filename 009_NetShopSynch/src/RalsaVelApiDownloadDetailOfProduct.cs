@@ -12,6 +12,7 @@ using Renrafen.CommonUtil;
 using System.Data;
 using NetShop.Synch;
 using Open.Ralsavel.Business;
+using Item = Open.Ralsavel.Business.Item;
 using Open.Ralsavel.Request;
 using Open.Ralsavel.Response;
 namespace NetShop.Synch {
@@ -20,6 +21,8 @@ namespace NetShop.Synch {
     /// </summary>
     public class RalsaVelApiDownloadDetailOfProduct : IRalsaVelApiDownloadDetail {
         private bool IsRalsavelNewStock;
+        //属性的取值方式（valueType：0 下拉，1 多选，2 文本框）
+        private enum ValueType { TextBox = 2 };
 
 
         #region IApiDownLoadDetail 成员

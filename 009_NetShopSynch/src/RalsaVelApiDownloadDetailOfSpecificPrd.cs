@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using Open.Ralsavel.Request;
 using Open.Ralsavel.Business;
+using Item = Open.Ralsavel.Business.Item;
 using Open.Ralsavel.Response;
 using Renrafen.CommonUtil;
 using System.Data;

@@ -10,6 +10,7 @@ using NetShop.OperateUtil;
 using NetShop.Synch.Presenter;
 
 using Open.Ralsavel.Business;
+using Deal = Open.Ralsavel.Business.Deal;
 using Open.Ralsavel.Request;
 using Open.Ralsavel.Response;
 

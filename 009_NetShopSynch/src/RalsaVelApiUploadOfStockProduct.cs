@@ -6,6 +6,7 @@ using NetShopEngine;
 using Renrafen.CommonUtil;
 using DataUtil;
 using Open.Ralsavel.Business;
+using Item = Open.Ralsavel.Business.Item;
 using Open.Ralsavel.Request;
 using Open.Ralsavel.Response;
 //using Open.Ralsavel.Biz;
@@ -89,7 +90,7 @@ namespace NetShop.Synch
         {
             Entity sp_sellPropertyEntitity = new Entity("sp_sellProperty");
             DataTable dtSellProperty = sp_sellPropertyEntitity.FindDtByWhere("itemId={0} and sysId={1}",
-                sp_item.GetInt("id"), (int)SysType.拍拍);
+                sp_item.GetInt("id"), (int)SysInfoEnum.拍拍);
             IList<string> stockInfo = new List<string>();
             string strStockInfo = "";
             if (dtSellProperty.Rows.Count > 0)

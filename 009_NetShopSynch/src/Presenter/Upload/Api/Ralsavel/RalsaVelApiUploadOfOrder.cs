@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using DataUtil;
 using Open.Ralsavel.Business;
+using Deal = Open.Ralsavel.Business.Deal;
 using Open.Ralsavel.Request;
 using Open.Ralsavel.Response;
 using NetShop.OperateUtil;
