@@ -9,7 +9,7 @@ namespace NetShop.Client.Service
         public IList<Entity> GetLstStep()
         {
             Entity entity = new Entity("sys_gatherStep");
-            return entity.FindByWhere("contentType=" + (int)OperateUtil.ContentTypeEnum.模拟登录 + " and del=0 order by sysId asc");
+            return entity.FindByWhere("contentType=" + (int)NetShopEngine.ContentTypeEnum.模拟登录 + " and del=0 order by sysId asc");
         }
     }
 }
