@@ -67,7 +67,7 @@ namespace NetShop.Client
             this.AddImage("ralsavel.png", Resources.ralsavel);
             this.AddImage("amazon.png", Resources.amazon);
             this.AddImage("qq.png", Resources.qq);
-            this.AddImage("品聚.png", Resources.品聚ICO.ToBitmap());
+            this.AddImage("品聚.png", Resources.品聚ICO);
             this.AddImage("树-网店.png", Resources.树_网店);
             this.AddImage("树-商品.png", Resources.树_商品);
             this.AddImage("树-商品-在售.png", Resources.树_商品_在售);
