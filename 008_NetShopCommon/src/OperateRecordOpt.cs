@@ -339,6 +339,7 @@ namespace NetShop.Common
             GoodRate=11,                //上传好评
             UploadOrderMemo=12,          //上传订单备注
             SnatchItem=13,              //抓取商品
+            RenrafenOnlineUse = SnatchItem, // 主窗体以在线工具（RenrafenOnlineSetup.exe SNATCH）抓取商品
             ImportTaobaoCsv=14,         //导入淘宝csv
             ImportTaobao5Csv=15,        //导入淘宝5csv
             ImportRalsavelCsv=16,         //导入拍拍csv
