@@ -484,11 +484,26 @@ namespace NetShop.Client
 
         private void LeftSpine_Load(object sender, EventArgs e)
         {
-            // 只有进销存权限时（MainForm_Load 置 isShop）直接进入进销存
+            // 主窗体的 Load（其后才知道 isShop）结束、窗体显示时选定网店或进销存
+            Form form = this.FindForm();
+            if (form != null)
+            {
+                form.Shown += new EventHandler(this.MainForm_Shown);
+            }
+        }
+
+        private void MainForm_Shown(object sender, EventArgs e)
+        {
+            // 只有进销存权限时（MainForm_Load 置 isShop）直接进入进销存，否则显示网店的工具栏
             if (MainUCL.GetMainUCL().isShop)
             {
                 this.SetShop(false);
                 this.tsbStock_Click(this, EventArgs.Empty);
+            }
+            else
+            {
+                this.controller.SetUserConfig("NetShopClient", "CurrentMode", "IsNetShop", "true");
+                MainForm.GetMainForm().ChangedToolStripVisible(true);
             }
         }
 
