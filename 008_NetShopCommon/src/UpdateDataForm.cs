@@ -136,7 +136,7 @@ namespace NetShop.Common
             if(!this.InUpdate)
             {
                 this.timer1.Enabled = false;
-                this.Hide();
+                this.HideForm();
                 return;
             }
             this.chkNextAutoClose.Visible = false;
@@ -146,6 +146,22 @@ namespace NetShop.Common
             if (updateIndex == 10)
             {
                 this.progressBar.Value = this.progressBar.Maximum;
+                this.HideForm();
+            }
+        }
+
+        /// <summary>
+        /// 隐藏窗体（共用的实例不关闭）。以对话框显示时由 DialogResult 结束对话框：效果同 Hide，
+        /// 而 mono 只在此时让所属窗体恢复可用
+        /// </summary>
+        private void HideForm()
+        {
+            if (this.Modal)
+            {
+                this.DialogResult = DialogResult.Cancel;
+            }
+            else
+            {
                 this.Hide();
             }
         }
@@ -658,7 +674,7 @@ namespace NetShop.Common
         {
             UserConfig.SetUserConfig("NetShopClient", "Basic", "CloseAfterUpdated", this.chkNextAutoClose.Checked.ToString().ToLower());
 
-            this.Hide();
+            this.HideForm();
         }
 
         /// <summary>
