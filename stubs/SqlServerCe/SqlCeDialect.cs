@@ -107,8 +107,25 @@ namespace System.Data.SqlServerCe
                 }
                 else if (char.IsDigit(c) || (c == '.' && i + 1 < s.Length && char.IsDigit(s[i + 1])))
                 {
-                    while (i < s.Length && (char.IsLetterOrDigit(s[i]) || s[i] == '.')) i++;
+                    // as SQL CE reads it, a number ends where a letter that cannot continue it begins
+                    // ("id=1and x" is "id=1 and x"); hexadecimal 0x.. and exponents 1e5 continue it
+                    if (c == '0' && i + 1 < s.Length && (s[i + 1] == 'x' || s[i + 1] == 'X'))
+                    {
+                        for (i += 2; i < s.Length && Uri.IsHexDigit(s[i]); i++) { }
+                    }
+                    else
+                    {
+                        while (i < s.Length && (char.IsDigit(s[i]) || s[i] == '.')) i++;
+                        if (i + 1 < s.Length && (s[i] == 'e' || s[i] == 'E') && (char.IsDigit(s[i + 1]) || ((s[i + 1] == '+' || s[i + 1] == '-') && i + 2 < s.Length && char.IsDigit(s[i + 2]))))
+                        {
+                            for (i += 2; i < s.Length && char.IsDigit(s[i]); i++) { }
+                        }
+                    }
                     t.Add(new T(K.Num, s.Substring(start, i - start)));
+                    if (i < s.Length && (char.IsLetter(s[i]) || s[i] == '_'))
+                    {
+                        t.Add(new T(K.Space, " "));
+                    }
                 }
                 else if (c == '@' || c == ':' || c == '$')
                 {
