@@ -9,7 +9,7 @@ using NetShop.Common;
 using Renrafen.CommonUtil;
 using DataUtil;
 using System.Web;
-using NetShop.OperateUtil;
+//using NetShop.OperateUtil.Amazon;
 using NetShop.Amazon;
 namespace NetShop.Synch
 {
@@ -336,7 +336,7 @@ namespace NetShop.Synch
             }
             DownloadTaskDetailService downloadTaskDetailService = new DownloadTaskDetailService();
             // Called even when no order passed the filter, so it can be handed an empty list.
-            downloadTaskDetailService.SaveDownloadTaskDetail(dbHelper, downloadTaskDetailDTOs, DownloadStateEnum.Downloaded);
+            downloadTaskDetailService.SaveDownloadTaskDetail(dbHelper, downloadTaskDetailDTOs, OperateUtil.DownloadStateEnum.Downloaded);
         }
 
         /// <summary>

@@ -1,6 +1,4 @@
 using System;
-using DataUtil;
-using Renrafen.CommonUtil;
 using NetShopEngine;
 using NetShop.Common;
 using NetShop.OperateUtil;
@@ -22,14 +20,8 @@ namespace NetShop.Synch
             {
                 ProcessUtil.WatchProcessName = args[0];
             }
-            //以监控服务登录的用户（本机最近登录的用户）登录，没有登录用户时不启动
-            Entity userEntity = new Entity("sys_user").GetFirstByWhere("1=1 order by latestLoginTime desc");
-            if (userEntity == null)
-            {
-                return;
-            }
-            string password = System.Text.Encoding.UTF8.GetString(Base16.Hex2Byte(userEntity["password"].ToString()));
-            if (!LoginOnLine.Login(userEntity.GetString("username"), password, 0))
+            //以本机最近登录的用户（监控服务登录的用户）登录，没有登录用户时不启动
+            if (LoginOnLine.GetLoginUserAndLogin() == null)
             {
                 return;
             }
