@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlServerCe;
 using System.IO;
-using System.Xml;
 using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
@@ -15,40 +15,53 @@ using Xunit;
 namespace NetShop.Tests
 {
     /// <summary>
-    /// The client's controllers (issue 11) through their services on the program's database, made here: an empty
-    /// file at the configured place with the tables of UpdateSql, the schema the client creates at start.
+    /// The client's controllers (issue 11) through their services on the configured database file
+    /// (bin/Data/NetShop.sdf), built by DBUpdateUtil as the first start builds it; the file is put back as it was.
     /// </summary>
-    [Collection("ProgramDatabase")]
-    public class ControllerTests : IDisposable
+    [Collection("Configured database")]
+    public partial class ControllerTests : IDisposable
     {
+        private readonly string named = AppConfig.SqlServerCeDataSource;
+        private readonly string opened = new SqlCeConnection(AppConfig.SqlServerCe_Conn).DataSource;
+        private readonly string saved;
+
         public ControllerTests()
         {
-            SqlCeConnectionPool.CloseAllConnection();
-            string file = AppConfig.SqlServerCeDataSource.Replace('\\', Path.DirectorySeparatorChar);
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllBytes(file, new byte[0]);
-            IDbHelper helper = DbHelperFactory.GetDbHelper();
-            XmlDocument doc = new XmlDocument();
-            doc.LoadXml(UpdateSql.UPDATE_SQL);
-            foreach (XmlNode sql in doc.SelectNodes("root/version/sql"))
+            Directory.CreateDirectory(Path.GetDirectoryName(opened));
+            if (File.Exists(opened))
             {
-                helper.ExecuteNonQuery(sql.InnerText);
+                saved = opened + ".test-saved";
+                File.Copy(opened, saved, true);
             }
+            File.WriteAllBytes(opened, new byte[0]);
+            File.WriteAllBytes(named, new byte[0]);
+            DBUpdateUtil.ExcDbUpdateSql();
             LoginOnLine.CurLoginUser = new LoginUser("tester", "", "", "", "");
         }
 
         public void Dispose()
         {
             SqlCeConnectionPool.CloseAllConnection();
+            File.Delete(named);
+            if (saved != null)
+            {
+                File.Copy(saved, opened, true);
+                File.Delete(saved);
+            }
+            else
+            {
+                File.Delete(opened);
+            }
         }
 
-        private static int NewShop(string name)
+        private static int NewShopRow(string name)
         {
-            string error;
-            int shopId;
-            new ShopController().SaveShop(new ShopDTO { SysId = 1, Name = name, UserName = name + "-nick" }, out error, out shopId);
-            Assert.Equal(string.Empty, error);
-            return shopId;
+            Entity shop = new Entity("sys_shop");
+            shop["name"] = name;
+            shop["sysId"] = 1;
+            shop["isDelete"] = 0;
+            shop["renrafenUserName"] = "tester";
+            return shop.Insert().GetInt("id");
         }
 
         private static void NewItem(int shopId, string name, string code, int state, int del)
@@ -68,27 +81,9 @@ namespace NetShop.Tests
         }
 
         [Fact]
-        public void ShopSavedIsListedForItsUserOnly()
-        {
-            int shopId = NewShop("店铺一");
-            Assert.True(shopId > 0);
-
-            ShopController controller = new ShopController();
-            Assert.Equal("店铺一", controller.OnGetShopInfo(shopId).Name);
-            Assert.Contains(controller.GetShopList(), shop => shop.GetInt("id") == shopId && shop.GetString("username") == "店铺一-nick");
-            Assert.Equal(1, controller.GetAllShopInfo().Rows.Count);
-            // the synch settings a new shop gets
-            Assert.Equal(2, new Entity("sys_ShopSynch").GetCountByWhere("shopId={0}", shopId));
-
-            LoginOnLine.CurLoginUser = new LoginUser("other", "", "", "", "");
-            Assert.Empty(new BaseController().GetShopList());
-            Assert.Null(controller.GetShopEntityByShopId(shopId));
-        }
-
-        [Fact]
         public void ProductListRunsThroughTheWaitFormProtocolAndFilters()
         {
-            int shopId = NewShop("店铺二");
+            int shopId = NewShopRow("店铺二");
             NewItem(shopId, "红色连衣裙", "A-1", 1, 0);
             NewItem(shopId, "蓝色衬衫", "B-2", 1, 0);
             NewItem(shopId, "红色帽子", "A-3", 0, 0);
@@ -119,8 +114,8 @@ namespace NetShop.Tests
             Assert.False(controller.ExcResult.ExcSuc);
             Assert.IsType<NotSupportedException>(controller.ExcResult.Ex);
 
-            // a failing step is counted, the others are done
-            int shopId = NewShop("店铺三");
+            // a deleted product restored: no failures counted
+            int shopId = NewShopRow("店铺三");
             NewItem(shopId, "旧商品", "C-1", 1, 1);
             int deleted = new Entity("sp_item").GetFirstByWhere("code={0}", "C-1").GetInt("id");
             controller.ExcCode = "RecItemList";
@@ -128,43 +123,6 @@ namespace NetShop.Tests
             Assert.True(controller.ExcResult.ExcSuc);
             Assert.Equal(0, controller.ExcResult.ResultList[0]);
             Assert.Equal(0, new Entity("sp_item").FindByKey(deleted).GetInt("del"));
-        }
-
-        [Fact]
-        public void OrderListQueryTakesTheShopAndOrderState()
-        {
-            int shopId = NewShop("店铺四");
-            int otherShop = NewShop("店铺五");
-            foreach (object[] order in new[]
-            {
-                new object[] { shopId, "O-1", (int)OnlineOrderState.WaitSendGoods },
-                new object[] { shopId, "O-2", (int)OnlineOrderState.SendGoods },
-                new object[] { otherShop, "O-3", (int)OnlineOrderState.WaitSendGoods },
-            })
-            {
-                Entity bill = new Entity("bill_order");
-                bill["shopId"] = order[0];
-                bill["orderCode"] = order[1];
-                bill["state"] = order[2];
-                bill["billType"] = (int)BillTypeEnum.OnLine;
-                bill["payment"] = 20;
-                bill["isDelete"] = 0;
-                bill["renrafenUserName"] = "tester";
-                bill["crtDate"] = DateTime.Now;
-                bill.Insert();
-            }
-
-            OrderListDTO query = new OrderListDTO { ShopId = shopId, OrderType = OrderTypeEnum.Online, OnlineOrderType = OnlineOrderTypeEnum.OrderPay };
-            OrderListController controller = new OrderListController();
-            controller.ExcCode = "GetBindingGrid";
-            controller.BeginExc(new object[] { query });
-
-            Assert.True(controller.ExcResult.ExcSuc);
-            DataTable orders = (DataTable)controller.ExcResult.ResultList[0];
-            Assert.Equal(1, orders.Rows.Count);
-            Assert.Equal("O-1", orders.Rows[0]["orderCode"]);
-            Assert.Equal("店铺四", orders.Rows[0]["shopName"]);
-            Assert.Equal(1, controller.GetOrderByOrderListDTOCount(query));
         }
     }
 }
