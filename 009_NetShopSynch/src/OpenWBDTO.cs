@@ -76,8 +76,8 @@ namespace NetShop.Synch
            if (uploadOfOrderDTOList != null)
            {
 
-               NetShop.Amazon.ProductBiz products = new Amazon.ProductBiz();
-               Amazon.AmazonProductClient amazonClient = new Amazon.AmazonProductClient();
+               NetShop.Amazon.ProductBiz products = new NetShop.Amazon.ProductBiz();
+               NetShop.Amazon.AmazonProductClient amazonClient = new NetShop.Amazon.AmazonProductClient();
 
                // A stored feedSubmissionId of 0 means nothing has been submitted yet. A non-zero
                // id resumes with a single status query and no wait, so a feed still in progress
@@ -259,19 +259,19 @@ namespace NetShop.Synch
            {
                if (feedSubmissionId == key)
                {
-                   System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(Amazon.Response.AmazonEnvelope));
+                   System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(NetShop.Amazon.Response.AmazonEnvelope));
                    // The stream position is not reset before deserializing. This relies on the
                    // client leaving it readable from the start.
-                   Amazon.Response.AmazonEnvelope amajon = xmlSerializer.Deserialize(dicResultSubmit[key]) as Amazon.Response.AmazonEnvelope;
+                   NetShop.Amazon.Response.AmazonEnvelope amajon = xmlSerializer.Deserialize(dicResultSubmit[key]) as NetShop.Amazon.Response.AmazonEnvelope;
                    if (amajon != null)
                    {
-                       Amazon.Response.Message amazonMessage = amajon.Message;
+                       NetShop.Amazon.Response.Message amazonMessage = amajon.Message;
                        if (amazonMessage != null)
                        {
-                           Amazon.Response.ProcessingReport report = amazonMessage.ProcessingReport;
+                           NetShop.Amazon.Response.ProcessingReport report = amazonMessage.ProcessingReport;
                            if (report != null)
                            {
-                               Amazon.Response.ProcessingReportProcessingSummary summary = report.ProcessingSummary;
+                               NetShop.Amazon.Response.ProcessingReportProcessingSummary summary = report.ProcessingSummary;
                                if (summary != null)
                                {
                                    // MessagesWithError must be an integer string, or int.Parse
@@ -343,12 +343,12 @@ namespace NetShop.Synch
                                        // AdditionalInfo are skipped until one has it.
                                        for (int i = 0; i < report.Result.Length; i++)
                                        {
-                                           Amazon.Response.ProcessingReportResult[] result = report.Result;
-                                           Amazon.Response.ProcessingReportResult results = result[i];
+                                           NetShop.Amazon.Response.ProcessingReportResult[] result = report.Result;
+                                           NetShop.Amazon.Response.ProcessingReportResult results = result[i];
                                            if (results != null)
                                            {
 
-                                               Amazon.Response.ProcessingReportResultAdditionalInfo additionalinfo = results.AdditionalInfo;
+                                               NetShop.Amazon.Response.ProcessingReportResultAdditionalInfo additionalinfo = results.AdditionalInfo;
                                                if (additionalinfo != null)
                                                {
                                                    if (entityUploadTask != null)

@@ -191,6 +191,36 @@ namespace NetShop.Synch
     }
 
     /// <summary>
+    /// 商品状态（sp_item.state：1 出售中/可售，0 仓库中/不可售，9 售完，-1 违规下架）
+    /// </summary>
+    public enum StateEnum
+    {
+        下架 = -1,
+        制作中 = 0,
+        Disable = 0,
+        在售 = 1,
+        Enable = 1,
+        已售完 = 9,
+    }
+
+    /// <summary>
+    /// 商品详情的同步状态（sp_item.synchDetail）
+    /// </summary>
+    public enum SynchDetailEnum
+    {
+        SynchOff = 0,
+    }
+
+    /// <summary>
+    /// 销售属性的上传状态（sp_sellProperty.state：0 已上传，1 已修改，2 待删除）
+    /// </summary>
+    public enum ValueState
+    {
+        修改上传 = 0,
+        上传删除 = 2,
+    }
+
+    /// <summary>
     /// 是否使用运费模板（sp_item.useShipTpl）
     /// </summary>
     public enum UseShipTplType

@@ -41,7 +41,7 @@ namespace NetShop.Synch
                         signShipV2Request.ExpArriveDays = e2.GetInt("deliveryDays");
                         // For the Postage logistics type a fixed EMS company is sent in place of a
                         // lookup in sys_sysShipCompany.
-                        if (e2.GetInt("logisticsType") == (int)LogisticsTypeEnum.Postage)
+                        if (e2.GetInt("logisticsType") == (int)OperateUtil.LogisticsTypeEnum.Postage)
                         {
                             signShipV2Request.ExpressCompanyId = "001ems";
                             signShipV2Request.ExpressName = "EMS";

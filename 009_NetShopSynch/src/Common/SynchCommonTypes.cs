@@ -96,6 +96,14 @@ namespace NetShop
         UnOperated = 0,
         New = 1,
     }
+
+    /// <summary>
+    /// 删除标记（del）
+    /// </summary>
+    public enum DeleteState
+    {
+        DELETED = 1,
+    }
 }
 
 namespace NetShop.Server.Contract

@@ -12,15 +12,4 @@ namespace NetShop.Synch.TopProduct
         等待上架 = 5,
         已下架 = 6,
     }
-
-    /// <summary>
-    /// 本地商品（sp_item.state）的状态
-    /// </summary>
-    public enum StateEnum
-    {
-        下架 = -1,
-        制作中 = 0,
-        在售 = 1,
-        已售完 = 9,
-    }
 }
