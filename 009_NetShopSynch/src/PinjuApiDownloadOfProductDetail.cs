@@ -393,7 +393,7 @@ namespace NetShop.Synch
             {
                 if (!string.IsNullOrEmpty(tempPic.PicUrl))
                 {
-                    imageLocalRoute = imageOperator.DownLoadPicture(imageServer + tempPic.PicUrl);
+                    imageLocalRoute = imageOperator.DownLoadPicture(imageServer + tempPic.PicUrl, "", 60000, 60000);
                     if (!string.IsNullOrEmpty(imageLocalRoute))
                     {
                         // Keys are local file routes. A route returned twice would make Add throw,
@@ -599,7 +599,7 @@ namespace NetShop.Synch
                                     // The image is downloaded and resized to 150 wide. When no
                                     // local route results, the remote address is stored instead,
                                     // and name always keeps the remote address.
-                                    string imageLocalRoute = imageOperator.DownLoadPicture(imageServer + oneNumPrpStrValueAndInfo[1]);
+                                    string imageLocalRoute = imageOperator.DownLoadPicture(imageServer + oneNumPrpStrValueAndInfo[1], "", 60000, 60000);
                                     imageLocalRoute = imageOperator.TransPicture(imageLocalRoute, TransPictureType.sizeByWidth150);
                                     if (!string.IsNullOrEmpty(imageLocalRoute))
                                     {
@@ -835,7 +835,7 @@ namespace NetShop.Synch
                 // only guards other callers.
                 if (!string.IsNullOrEmpty(item.Key))
                 {
-                    picPackageUrl = dic.TransPicture(item.Key, DownloadTaskDetail.ShopId, prdId, ImageType.Product);
+                    picPackageUrl = dic.TransPicture(item.Key, DownloadTaskDetail.ShopId, prdId, ImageType.Product, default(TransPictureType));
 
                     entijemPicture = new Entity("sp_pictures", dbHelper);
                     entijemPicture["ItemId"] = prdId;
@@ -850,10 +850,10 @@ namespace NetShop.Synch
             // the list.
             if (!string.IsNullOrEmpty(url))
             {
-                 string imagePath=dic.DownLoadPicture(url);
+                 string imagePath=dic.DownLoadPicture(url, "", 60000, 60000);
                 if (!string.IsNullOrEmpty(imagePath))
                 {
-                    picPackageUrl = dic.TransPicture(imagePath, DownloadTaskDetail.ShopId, prdId, ImageType.Product);
+                    picPackageUrl = dic.TransPicture(imagePath, DownloadTaskDetail.ShopId, prdId, ImageType.Product, default(TransPictureType));
 
                     entijemPicture = new Entity("sp_pictures", dbHelper);
                     entijemPicture["ItemId"] = prdId;

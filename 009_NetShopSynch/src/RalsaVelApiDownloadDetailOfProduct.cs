@@ -86,7 +86,7 @@ namespace NetShop.Synch {
                 if(string.IsNullOrEmpty(picLink)) {
                     continue;
                 }
-                tempPicUrl = imageOperator.DownLoadPicture(picLink);
+                tempPicUrl = imageOperator.DownLoadPicture(picLink, "", 60000, 60000);
                 if(string.IsNullOrEmpty(tempPicUrl)) {
                     continue;
                 }
@@ -500,7 +500,7 @@ namespace NetShop.Synch {
                                     skuStr = str.Split(new char[] { '|' })[0];
                                     picName = picDir + str.Split(new char[] { '|' })[1];
                                     if(!string.IsNullOrEmpty(picName)) {
-                                        picName = imageOperator.DownLoadPicture(picName);
+                                        picName = imageOperator.DownLoadPicture(picName, "", 60000, 60000);
                                         newPicUrl = imageOperator.TransPicture(picName, this.DownloadTaskDetail.ShopId, prdId, ImageType.SKU, TransPictureType.本地化摆放);
                                         if(!string.IsNullOrEmpty(newPicUrl)) {
                                             // The key is the "name:value" SKU string. Download

@@ -792,7 +792,7 @@ namespace NetShop.Synch
                                 }
                                 else if (valueType == 3 && !string.IsNullOrEmpty(propertyAliasDTO.ImageUrl))
                                 {
-                                    businessField = customImgOper.DownLoadPicture(propertyAliasDTO.ImageUrl);
+                                    businessField = customImgOper.DownLoadPicture(propertyAliasDTO.ImageUrl, "", 60000, 60000);
                                     businessField = customImgOper.TransPicture(businessField, TransPictureType.PrdPic);
                                     if (!string.IsNullOrEmpty(businessField))
                                     {
@@ -974,7 +974,7 @@ namespace NetShop.Synch
                 pic = lstItemImg[i];
                 if (!string.IsNullOrEmpty(pic.Url))
                 {
-                    businessField = oper.DownLoadPicture(pic.Url);
+                    businessField = oper.DownLoadPicture(pic.Url, "", 60000, 60000);
                     if (!string.IsNullOrEmpty(businessField))
                     {
                         dicPictureNameAndUrl[businessField] = pic;

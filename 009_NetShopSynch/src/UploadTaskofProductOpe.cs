@@ -150,7 +150,7 @@ namespace NetShop.Synch
                 {
                     // A missing local row is reported as a failed finish rather than thrown, so
                     // listeners still get UploadTaskFinish and the state is saved as ErrorUpload.
-                    EngineCanUse_ExcFinish(EngineCanUse, new NetShopEngine.ExcFinishEventArgs(false, new Exception("该商品已在本地删除"), "该商品已在本地删除"));
+                    EngineCanUse_ExcFinish(EngineCanUse, new NetShopEngine.ExcFinishEventArgs(false, "该商品已在本地删除", new Exception("该商品已在本地删除")));
                     return;
                 }
                 // An add starts from a fresh listing: an old onlineKey and URLs are cleared and
@@ -205,7 +205,7 @@ namespace NetShop.Synch
                 }
                 if (!string.IsNullOrEmpty(checkRs))
                 {
-                    EngineCanUse_ExcFinish(EngineCanUse, new NetShopEngine.ExcFinishEventArgs(false, new Exception(checkRs), checkRs));
+                    EngineCanUse_ExcFinish(EngineCanUse, new NetShopEngine.ExcFinishEventArgs(false, checkRs, new Exception(checkRs)));
                     return;
                 }
 
