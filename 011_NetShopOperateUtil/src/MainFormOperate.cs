@@ -10,7 +10,7 @@ namespace NetShop.OperateUtil
     /// <summary>
     /// 同步状态枚举
     /// </summary>
-    public class SynchStateGetter
+    public static class SynchStateGetter
     {
         /// <summary>
         /// 根据同步状态Id获取同步状态枚举
@@ -52,7 +52,7 @@ namespace NetShop.OperateUtil
         /// </summary>
         /// <param name="synchState">同步状态枚举</param>
         /// <returns></returns>
-        public static string GetSynchStateNameByEnum(SynchStateEnum synchState)
+        public static string GetSynchStateNameByEnum(this SynchStateEnum synchState)
         {
             // None and any member not listed here yield an empty string, so callers must handle a
             // blank name.

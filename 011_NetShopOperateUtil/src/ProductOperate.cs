@@ -144,7 +144,7 @@ namespace NetShop.OperateUtil
         }
 
         public override void SaveUploadRs(Entity uploadEntity, int optId, int shopId, string shopName, DataOpeType dataOpeType,
-                                    string failRs, string key, EntityCustom gatherData)
+                                    string failRs = null, string key = null, EntityCustom gatherData = null)
         {
             // Without an operation type nothing is recorded and no exception is raised.
             if (dataOpeType == null)

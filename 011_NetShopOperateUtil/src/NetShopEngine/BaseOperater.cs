@@ -80,6 +80,11 @@ namespace NetShopEngine
         public GatherConditionDictionary GatherConditionDic { get; internal set; }
 
         /// <summary>
+        /// 调用者给平台操作类的附加参数（如采集类目时的本地类目）
+        /// </summary>
+        public string CustomParams { get; set; }
+
+        /// <summary>
         /// 是否执行采集（保存数据、下载图片）；为 false 时只走流程
         /// </summary>
         public bool IfExcuteGatherOpe { get; internal set; }

@@ -6,7 +6,7 @@ namespace NetShopEngine
     /// <summary>
     /// 数据内容类型的查找：由任务行的 contentType 得枚举，由枚举得内容名称
     /// </summary>
-    public class ContentTypeGetter
+    public static class ContentTypeGetter
     {
         /// <summary>
         /// 根据 contentType 获取内容类型，未知的值返回 NONE
@@ -38,7 +38,7 @@ namespace NetShopEngine
         /// <summary>
         /// 根据内容类型获取内容名称
         /// </summary>
-        public static string GetContentNameByEnum(ContentTypeEnum contentType)
+        public static string GetContentNameByEnum(this ContentTypeEnum contentType)
         {
             switch (contentType)
             {

@@ -1,4 +1,4 @@
-namespace NetShop.OperateUtil
+namespace NetShop.OperateUtil.Top
 {
     /// <summary>
     /// TransPictureType（成员名取自调用处，各为一值）
