@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlServerCe;
+using System.IO;
+using DataUtil;
+using NetShop.Client.Controller;
+using NetShop.Client.DTO;
+using NetShop.Common;
+using NetShop.OperateUtil;
+using NetShopEngine;
+using Renrafen.CommonUtil;
+using Xunit;
+
+namespace NetShop.Tests
+{
+    /// <summary>
+    /// The client's controllers (issue 11) through their services on the configured database file
+    /// (bin/Data/NetShop.sdf), built by DBUpdateUtil as the first start builds it; the file is put back as it was.
+    /// </summary>
+    [Collection("Configured database")]
+    public partial class ControllerTests : IDisposable
+    {
+        private readonly string named = AppConfig.SqlServerCeDataSource;
+        private readonly string opened = new SqlCeConnection(AppConfig.SqlServerCe_Conn).DataSource;
+        private readonly string saved;
+
+        public ControllerTests()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(opened));
+            if (File.Exists(opened))
+            {
+                saved = opened + ".test-saved";
+                File.Copy(opened, saved, true);
+            }
+            File.WriteAllBytes(opened, new byte[0]);
+            File.WriteAllBytes(named, new byte[0]);
+            DBUpdateUtil.ExcDbUpdateSql();
+            LoginOnLine.CurLoginUser = new LoginUser("tester", "", "", "", "");
+        }
+
+        public void Dispose()
+        {
+            SqlCeConnectionPool.CloseAllConnection();
+            File.Delete(named);
+            if (saved != null)
+            {
+                File.Copy(saved, opened, true);
+                File.Delete(saved);
+            }
+            else
+            {
+                File.Delete(opened);
+            }
+        }
+
+        private static int NewShopRow(string name)
+        {
+            Entity shop = new Entity("sys_shop");
+            shop["name"] = name;
+            shop["sysId"] = 1;
+            shop["isDelete"] = 0;
+            shop["renrafenUserName"] = "tester";
+            return shop.Insert().GetInt("id");
+        }
+
+        private static void NewItem(int shopId, string name, string code, int state, int del)
+        {
+            Entity item = new Entity("sp_item");
+            item["shopId"] = shopId;
+            item["sysId"] = 1;
+            item["name"] = name;
+            item["code"] = code;
+            item["state"] = state;
+            item["del"] = del;
+            item["price"] = 10;
+            item["nums"] = 1;
+            item["renrafenUserName"] = "tester";
+            item["modifyDate"] = DateTime.Now;
+            item.Insert();
+        }
+
+        [Fact]
+        public void ProductListRunsThroughTheWaitFormProtocolAndFilters()
+        {
+            int shopId = NewShopRow("店铺二");
+            NewItem(shopId, "红色连衣裙", "A-1", 1, 0);
+            NewItem(shopId, "蓝色衬衫", "B-2", 1, 0);
+            NewItem(shopId, "红色帽子", "A-3", 0, 0);
+            NewItem(shopId, "红色围巾", "A-4", 1, 1);
+
+            ProductListController controller = new ProductListController();
+            controller.ExcCode = "GetPrdInfo";
+            controller.BeginExc(new object[] { new ProductListQuery { ShopId = shopId, SysId = 1, ItemState = 1, Name = "红色" } });
+
+            Assert.False(controller.InExc);
+            Assert.True(controller.ExcResult.ExcSuc);
+            DataTable products = (DataTable)controller.ExcResult.ResultList[0];
+            Assert.Equal(1, products.Rows.Count);
+            Assert.Equal("红色连衣裙", products.Rows[0]["name"]);
+
+            // all undeleted products of the shop
+            controller.BeginExc(new object[] { new ProductListQuery { ShopId = shopId, SysId = 1, ItemState = 0 } });
+            Assert.Equal(3, ((DataTable)controller.ExcResult.ResultList[0]).Rows.Count);
+        }
+
+        [Fact]
+        public void ExcCodeFailureEndsTheRunWithTheError()
+        {
+            ProductListController controller = new ProductListController();
+            controller.ExcCode = "NoSuchCode";
+            controller.BeginExc(new object[0]);
+            Assert.False(controller.InExc);
+            Assert.False(controller.ExcResult.ExcSuc);
+            Assert.IsType<NotSupportedException>(controller.ExcResult.Ex);
+
+            // a deleted product restored: no failures counted
+            int shopId = NewShopRow("店铺三");
+            NewItem(shopId, "旧商品", "C-1", 1, 1);
+            int deleted = new Entity("sp_item").GetFirstByWhere("code={0}", "C-1").GetInt("id");
+            controller.ExcCode = "RecItemList";
+            controller.BeginExc(new object[] { new List<int> { deleted } });
+            Assert.True(controller.ExcResult.ExcSuc);
+            Assert.Equal(0, controller.ExcResult.ResultList[0]);
+            Assert.Equal(0, new Entity("sp_item").FindByKey(deleted).GetInt("del"));
+        }
+    }
+}
