@@ -1,0 +1,193 @@
+using System;
+using System.Data.SqlServerCe;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using DataUtil;
+using NetShop.Common;
+using NetShop.OperateUtil;
+using NetShop.Synch;
+using NetShopEngine;
+using Renrafen.CommonUtil;
+using Xunit;
+
+namespace NetShop.Tests
+{
+    /// <summary>
+    /// The worker (NetShopSynch) on the configured database: a shop handed to it by a DistributeShopCmd row,
+    /// as the Watch writes it, and a waiting download task of that shop run by its task controller through
+    /// the Taobao stand-in (stubs/TopApi, a seller's file in its store).
+    /// </summary>
+    [Collection("Configured database")]
+    public class SynchTests : IDisposable
+    {
+        private readonly string opened = new SqlCeConnection(AppConfig.SqlServerCe_Conn).DataSource;
+        private readonly string named = AppConfig.SqlServerCeDataSource;
+        private readonly string saved;
+        private readonly string sellerFile;
+        // one seller for the run: the worker keeps a shop's platform session once it has it
+        private static readonly long nick = DateTime.Now.Ticks;
+
+        public SynchTests()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(opened));
+            if (File.Exists(opened))
+            {
+                saved = opened + ".test-saved";
+                File.Copy(opened, saved, true);
+            }
+            File.WriteAllBytes(opened, new byte[0]);
+            File.WriteAllBytes(named, new byte[0]);
+            DBUpdateUtil.ExcDbUpdateSql();
+            // the installed database's numbering rule for customers (an order's buyer becomes one)
+            Entity rule = new Entity("kc_codeRule");
+            rule["id"] = 1;
+            rule["codeType"] = (int)CodeRuleEnum.Customer;
+            rule["prefix"] = "KH";
+            rule["suffixSize"] = 5;
+            rule["renrafenUserName"] = "system";
+            rule.Insert();
+            LoginOnLine.CurLoginUser = new LoginUser { UserName = "synch" };
+            LoginOnLine.TbAppKey = "synch-app";
+            LoginOnLine.TbAppSecret = "synch-secret";
+            sellerFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TopStore", "synch" + nick + ".xml");
+        }
+
+        public void Dispose()
+        {
+            ProcessSycnCmdAccepter.GetAccepter("NetShopWatch").Stop();
+            File.Delete(sellerFile);
+            SqlCeConnectionPool.CloseAllConnection();
+            File.Delete(named);
+            if (saved != null)
+            {
+                File.Copy(saved, opened, true);
+                File.Delete(saved);
+            }
+            else
+            {
+                File.Delete(opened);
+            }
+        }
+
+        /// <summary>A Taobao seller with one trade on the platform, and its shop in sys_shop.</summary>
+        private int NewTaobaoShop(long tid)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(sellerFile));
+            new XElement("shop",
+                new XElement("session", "s" + nick),
+                new XElement("user", new XElement("user_id", nick % 100000), new XElement("nick", "n" + nick)),
+                new XElement("trades", new XElement("trade",
+                    new XElement("tid", tid), new XElement("status", "WAIT_SELLER_SEND_GOODS"),
+                    new XElement("created", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss")),
+                    new XElement("buyer_nick", "买家甲"), new XElement("payment", "12.50"),
+                    new XElement("shipping_type", "express"),
+                    new XElement("receiver_name", "张三"), new XElement("receiver_address", "文一路1号"),
+                    new XElement("orders", new XElement("order", new XElement("oid", tid + 1), new XElement("num_iid", 1001),
+                        new XElement("title", "红茶"), new XElement("price", "12.50"), new XElement("num", 1),
+                        new XElement("status", "WAIT_SELLER_SEND_GOODS"), new XElement("refund_status", "NO_REFUND"))))))
+                .Save(sellerFile);
+            Entity shop = new Entity("sys_shop");
+            shop["name"] = "淘宝店";
+            shop["sysId"] = (int)SysInfoEnum.Taobao;
+            shop["username"] = "n" + nick;
+            shop["authCode"] = "s" + nick;
+            shop["crtDate"] = DateTime.Now.AddDays(30);
+            shop["expiresDate"] = DateTime.Now.AddDays(30);
+            shop["renrafenUserName"] = "synch";
+            shop["del"] = 0;
+            return shop.Insert().GetInt("id");
+        }
+
+        /// <summary>A waiting order download of the shop, for one order when orderCode is given.</summary>
+        private int NewOrderDownload(int shopId, string orderCode)
+        {
+            Entity task = new Entity("sys_downloadTask");
+            task["shopId"] = shopId;
+            task["shopName"] = "淘宝店";
+            task["sysId"] = (int)SysInfoEnum.Taobao;
+            task["contentType"] = (int)ContentTypeEnum.Order;
+            task["taskName"] = "下载订单";
+            task["detailCreated"] = 0;
+            task["downloadState"] = (int)DownloadStateEnum.WAIT_DOWNLOAD;
+            task["priority"] = 3;
+            task["del"] = 0;
+            task["createTime"] = DateTime.Now;
+            task["renrafenUserName"] = "synch";
+            int taskId = task.Insert().GetInt("id");
+            if (orderCode != null)
+            {
+                Entity condition = new Entity("sys_downloadTaskCondition");
+                condition["downloadTaskId"] = taskId;
+                condition["conditionCode"] = "orderCode";
+                condition["conditionValue"] = orderCode;
+                condition.Insert();
+            }
+            return taskId;
+        }
+
+        /// <summary>
+        /// Hands the shop to the worker as the Watch does (a DistributeShopCmd row for this process in sys_cmd,
+        /// read by the worker's command reader, started after the task controller as SynchForm starts them) and lets it run until the task
+        /// reaches a final state; returns the task row.
+        /// </summary>
+        private static Entity RunTask(int shopId, int taskId)
+        {
+            Entity cmd = new Entity("sys_cmd");
+            cmd["acceptProcessId"] = Process.GetCurrentProcess().Id;
+            cmd["commandText"] = "DistributeShopCmd(SHOPID:" + shopId + ")";
+            cmd["excState"] = 0;
+            cmd["senderProcessName"] = "NetShopWatch";
+            cmd["createTime"] = DateTime.Now;
+            cmd.Insert();
+            DownloadAndUploadTaskController.GetDownloadAndUploadTaskController().StartDownloadAndUpload();
+            ProcessSycnCmdAccepter.GetAccepter("NetShopWatch").Start(new ProcessSycnCmdOperater(null), "NetShopWatch");
+
+            DateTime until = DateTime.Now.AddSeconds(60);
+            Entity task;
+            do
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+                task = new Entity("sys_downloadTask").FindByKey(taskId);
+            }
+            while (DateTime.Now < until && task.GetInt("downloadState") != (int)DownloadStateEnum.Completed
+                && task.GetInt("downloadState") != (int)DownloadStateEnum.AllFail);
+            return task;
+        }
+
+        [Fact]
+        public void OrderDownloadOfADistributedShop_EndsCompleted_WithTheTradeInBillOrder()
+        {
+            long tid = nick % 1000000000;
+            int shopId = NewTaobaoShop(tid);
+            int taskId = NewOrderDownload(shopId, null);
+
+            Entity task = RunTask(shopId, taskId);
+
+            Assert.Equal((int)DownloadStateEnum.Completed, task.GetInt("downloadState"));
+            Assert.True(task.GetBoolean("detailCreated"));
+            Entity order = new Entity("bill_order").GetFirstByWhere("shopId={0} and orderCode={1}", shopId, tid.ToString());
+            Assert.NotNull(order);
+            Assert.Equal("买家甲", order.GetString("buyerNick"));
+            Assert.Equal(1, new Entity("bill_orderProduct").GetCountByWhere("bill_order_id={0}", order.GetInt("id")));
+        }
+
+        [Fact]
+        public void OrderThePlatformDoesNotHave_EndsFailed_WithThePlatformsMessageKept()
+        {
+            long tid = nick % 1000000000;
+            int shopId = NewTaobaoShop(tid);
+            int taskId = NewOrderDownload(shopId, (tid + 7).ToString());
+
+            Entity task = RunTask(shopId, taskId);
+
+            Assert.Equal((int)DownloadStateEnum.AllFail, task.GetInt("downloadState"));
+            Entity detail = new Entity("sys_downloadTaskDetail").GetFirstByWhere("downloadTaskId={0}", taskId);
+            Assert.Equal((int)DownloadStateEnum.Fail, detail.GetInt("downloadState"));
+            Assert.Contains("交易不存在", detail.GetString("downloadFailMsg"));
+            Assert.Equal(0, new Entity("bill_order").GetCountByWhere("shopId={0}", shopId));
+        }
+    }
+}
