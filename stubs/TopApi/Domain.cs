@@ -271,6 +271,17 @@ namespace Top.Api.Domain
         public string Nick { get; set; }
         /// <summary>B: a Tmall (商城) seller; C: a Taobao seller</summary>
         public string Type { get; set; }
+        /// <summary>卖家信用</summary>
+        public UserCredit SellerCredit { get; set; }
+    }
+
+    /// <summary>信用：等级、积分、评价总数、好评数</summary>
+    public class UserCredit
+    {
+        public long Level { get; set; }
+        public long Score { get; set; }
+        public long TotalNum { get; set; }
+        public long GoodNum { get; set; }
     }
 
     /// <summary>应用订购关系</summary>

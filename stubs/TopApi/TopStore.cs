@@ -12,7 +12,8 @@
 // dates are "yyyy-MM-dd HH:mm:ss", yes/no fields true/false, money as text ("12.50").
 //   <shop>
 //     <session>the seller's session key (the shop's authCode in sys_shop); unknown keys are refused</session>
-//     <user><user_id>2001</user_id><nick>卖家昵称</nick><type>C (B: a Tmall seller)</type></user>
+//     <user><user_id>2001</user_id><nick>卖家昵称</nick><type>C (B: a Tmall seller)</type>
+//       <seller_credit><level/><score/><total_num/><good_num/></seller_credit></user>
 //     <picture_space>picture-space size in bytes (optional; default 1 GB)</picture_space>
 //     <items><item><num_iid>1001</num_iid><title>..</title><cid>50010850</cid>
 //       <approve_status>onsale|instock</approve_status><num>5</num><price>12.50</price>
