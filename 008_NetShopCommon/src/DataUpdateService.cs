@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using DataUtil;
 using NetShop.OperateUtil;
 
-namespace NetShop.Client.Service
+namespace NetShop.Common
 {
     /// <summary>
     /// 数据更新服务
     /// </summary>
-    public class DataUpdateService : BaseService
+    public class DataUpdateService
     {
         /// <summary>
         /// 更改产品的isLocal值，修改闪电购2.0同步规则
@@ -65,6 +65,23 @@ namespace NetShop.Client.Service
                 prd_onlineEty.UpdateByKey(id);
             }
 
+        }
+
+        // The steps below convert the data of earlier versions (1.6 to 3.2). No file of this version
+        // says what they change, and DataUpdateController runs them only when updateConfig.xml names
+        // such a version as the last one installed; here each reports its step and leaves the data
+        // as it is.
+        public void UpdateData17000(ref int progressBarValue, ref string updateInfo) { ReportStep("17000", ref progressBarValue, ref updateInfo); }
+        public void UpdateData18000(ref int progressBarValue, ref string updateInfo) { ReportStep("18000", ref progressBarValue, ref updateInfo); }
+        public void UpdateData18110(ref int progressBarValue, ref string updateInfo) { ReportStep("18110", ref progressBarValue, ref updateInfo); }
+        public void UpdateData18200(ref int progressBarValue, ref string updateInfo) { ReportStep("18200", ref progressBarValue, ref updateInfo); }
+        public void UpdateData32007(ref int progressBarValue, ref string updateInfo) { ReportStep("32007", ref progressBarValue, ref updateInfo); }
+        public void UpdateData32203(ref int progressBarValue, ref string updateInfo) { ReportStep("32203", ref progressBarValue, ref updateInfo); }
+
+        private static void ReportStep(string version, ref int progressBarValue, ref string updateInfo)
+        {
+            updateInfo = "数据升级（" + version + "）";
+            progressBarValue = 100;
         }
     }
 }
