@@ -160,8 +160,7 @@ namespace NetShop.Client.Service
                     case (int)DownloadStateEnum.DownloadFail:
                         sbSql.Append(" and downloadState<>{" + lstParams.Count + "}");
                         break;
-                    // EditAdd, and any value not listed, matches the state exactly.
-                    case (int)DownloadStateEnum.EditAdd:
+                    // Any value not listed matches the state exactly (EditAdd is DownloadSuccess).
                     default:
                         sbSql.Append(" and downloadState={" + lstParams.Count + "}");
                         break;
@@ -200,7 +199,7 @@ namespace NetShop.Client.Service
             {
                 state = (int)en;
                 count = GetDownloadTaskDetailStateCount(dtStateCount, state);
-                dicStateCount.Add(state, count);
+                dicStateCount[state] = count;
             }
             return dicStateCount;
         }

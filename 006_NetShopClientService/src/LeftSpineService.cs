@@ -381,7 +381,7 @@ namespace NetShop.Client.Service
             {
                 state = (int)stateEnum;
                 count = GetUploadTaskDetailStateCount(dt, state);
-                dicUploadState.Add(state, count);
+                dicUploadState[state] = count;
             }
             return dicUploadState;
         }

@@ -740,7 +740,7 @@ namespace NetShop.Client.Service
                 {
                     value = dtTaskDetail.Select("downloadState=" + key).Length;
                 }
-                res.Add(key, value);
+                res[key] = value;
             }
             return res;
         }

@@ -64,6 +64,137 @@ namespace NetShop.OperateUtil
         /// 修改买家地址
         /// </summary>
         EditBuyerLGTAddr = 12,
+        // The order lists' batch-edit menus (004/007 MyBatchBillEditToolStripDropDownButton, 007 AmazonOrderListUCL,
+        // QQBatchEditBillUCL) and 006 BatchBillEditService spell one edit several ways; each group is one value.
+        // The values are only passed in memory (the controller's ExcCode), none is stored.
+        /// <summary>
+        /// 快递单号（bill_order.LogisticsNo，006 BatchBillEditService 读 LogisticsNo、logisticsCompany）
+        /// </summary>
+        LogisticsNo = 13,
+        修改快递单号 = 13,
+        BathEditLogisticsNo = 13,
+        BatchEditBillDeliveryNoDeliverGoods = 13,
+        /// <summary>
+        /// 实际运费（bill_order.realPostFee）
+        /// </summary>
+        PostFee = 14,
+        RealPostFee = 14,
+        修改实际运费 = 14,
+        BathEditPostFee = 14,
+        BatchEditBillDeliveryTelephoneFee = 14,
+        /// <summary>
+        /// 预计到达时间（bill_order.deliveryDays）
+        /// </summary>
+        ExpectedArriveTime = 15,
+        DeliveryDays = 15,
+        修改预计到达时间 = 15,
+        BathEditExpectedArriveTime = 15,
+        BatchEditBillDeliveryTiming = 15,
+        /// <summary>
+        /// 便签（bill_order.BuyerMemo）
+        /// </summary>
+        BuyerMemo = 16,
+        MARK = 16,
+        修改买家便签 = 16,
+        BathEditBuyerMemo = 16,
+        BatchEditBillMemoMessage = 16,
+        /// <summary>
+        /// 单位名称（bill_order.SellerCompany）
+        /// </summary>
+        SellerCompany = 17,
+        修改单位名称 = 17,
+        BathEditSellerCompany = 17,
+        BatchEditBillCompany = 17,
+        /// <summary>
+        /// 买家自定义1（bill_order.BuyerCustom1）
+        /// </summary>
+        BuyerCustom1 = 18,
+        修改买家自定义1 = 18,
+        BathEditBuyerCustom1 = 18,
+        BatchEditBillBuyerCustom1 = 18,
+        /// <summary>
+        /// 买家自定义2（bill_order.BuyerCustom2）
+        /// </summary>
+        BuyerCustom2 = 19,
+        修改买家自定义2 = 19,
+        BathEditBuyerCustom2 = 19,
+        BatchEditBillBuyerCustom2 = 19,
+        /// <summary>
+        /// 买家自定义3（bill_order.BuyerCustom3）
+        /// </summary>
+        BuyerCustom3 = 20,
+        修改买家自定义3 = 20,
+        BathEditBuyerCustom3 = 20,
+        BatchEditBillBuyerCustom3 = 20,
+        /// <summary>
+        /// 卖家自定义1（bill_order.SalerCustom1）
+        /// </summary>
+        SalerCustom1 = 21,
+        修改卖家自定义1 = 21,
+        BathEditSalerCustom1 = 21,
+        BatchEditBillSalerCustom1 = 21,
+        /// <summary>
+        /// 卖家自定义2（bill_order.SalerCustom2）
+        /// </summary>
+        SalerCustom2 = 22,
+        修改卖家自定义2 = 22,
+        BathEditSalerCustom2 = 22,
+        BatchEditBillSalerCustom2 = 22,
+        /// <summary>
+        /// 卖家自定义3（bill_order.SalerCustom3）
+        /// </summary>
+        SalerCustom3 = 23,
+        修改卖家自定义3 = 23,
+        BathEditSalerCustom3 = 23,
+        BatchEditBillSalerCustom3 = 23,
+        /// <summary>
+        /// 设置快递单已打印（isLogisticsPrinted）
+        /// </summary>
+        isLogisticsPrinted = 24,
+        设置快递单已打印 = 24,
+        标记快递单已打印 = 24,
+        BathEditIsLogisticsPrint = 24,
+        MarkLogisticsIsPrint = 24,
+        /// <summary>
+        /// 设置快递单未打印
+        /// </summary>
+        isLogisticsNoPrinted = 25,
+        设置快递单未打印 = 25,
+        标记快递单未打印 = 25,
+        BathEditNoLogisticsPrint = 25,
+        MarkLogisticsNotPrint = 25,
+        /// <summary>
+        /// 设置发货单已打印（isDeliveryPrinted）
+        /// </summary>
+        isDeliveryPrinted = 26,
+        设置发货单已打印 = 26,
+        标记发货单已打印 = 26,
+        BathEditIsDeliveryPrint = 26,
+        MarkDeliveryIsPrint = 26,
+        /// <summary>
+        /// 设置发货单未打印
+        /// </summary>
+        isDeliveryNoPrinted = 27,
+        设置发货单未打印 = 27,
+        标记发货单未打印 = 27,
+        BathEditNoDeliveryPrint = 27,
+        MarkDeliveryNotPrint = 27,
+        /// <summary>
+        /// 新增商品
+        /// </summary>
+        BatchEditBillNewCommodity = 28,
+        /// <summary>
+        /// 商品数量
+        /// </summary>
+        BatchEditBillCommodityQuantity = 29,
+        /// <summary>
+        /// 商品价格
+        /// </summary>
+        BatchEditBillCommodityPrice = 30,
+        /// <summary>
+        /// 运费
+        /// </summary>
+        BatchEditBillTransPortFee = 31,
     }
 
     /// <summary>

@@ -164,7 +164,7 @@ namespace NetShop.OperateUtil.Top
         /// <param name="imageType"></param>
         /// <param name="transPictureType"></param>
         /// <returns>返回相对路径</returns>
-        public string TransPicture(string fileFullPath, int shopId, int tableId, ImageType imageType, TransPictureType transPictureType)
+        public string TransPicture(string fileFullPath, int shopId, int tableId, ImageType imageType, TransPictureType transPictureType = TransPictureType.CopyPicture)
         {
             if (string.IsNullOrEmpty(fileFullPath))
             {

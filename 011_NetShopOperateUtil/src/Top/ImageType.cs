@@ -1,27 +1,41 @@
 namespace NetShop.OperateUtil.Top
 {
     /// <summary>
-    /// ImageType（成员名取自调用处，各为一值）
+    /// 图片类型，决定 ImageOperator.GetNewFilePath 把图片放到哪个目录
     /// </summary>
+    // ImageOperator.GetNewFilePath knows three folders: productMainPic (pictures of a product, sp_pictures),
+    // prdTmpMainPic (pictures of a template, mb_pictures) and StockItemPic. Every other spelling is one of them,
+    // by the table its caller writes: 006 ProductDetailService.cs:101-111 (PRODUCT_PICTURE for sp_pictures,
+    // MODEL_PICTURE for mb_pictures), AmazonProductBaseService.cs:333-341 (N / M), 007 AmazonChildProductUCL.cs:1134-1144
+    // (ProductImage / OfficialProduct); the rest are pictures of a product the platforms' downloads save.
     public enum ImageType
     {
+        /// <summary>
+        /// 商品图片（sp_pictures）
+        /// </summary>
+        ProductMainPic = 0,
+        商品主图 = 0,
+        PRODUCT_PICTURE = 0,
+        Product = 0,
+        ProductImage = 0,
+        N = 0,
+        Normal = 0,
+        General = 0,
+        OriginalImage = 0,
+        SKU = 0,
+        Sm = 0,
         APIService = 0,
-        CustomImage = 1,
-        General = 2,
-        M = 3,
-        MODEL_PICTURE = 4,
-        N = 5,
-        Normal = 6,
-        OfficialProduct = 7,
-        OriginalImage = 8,
-        PRODUCT_PICTURE = 9,
-        PrdTmpMainPic = 10,
-        Product = 11,
-        ProductImage = 12,
-        ProductMainPic = 13,
-        SKU = 14,
-        Sm = 15,
-        StockItemPic = 16,
-        商品主图 = 17,
+        CustomImage = 0,
+        /// <summary>
+        /// 商品模版图片（mb_pictures）
+        /// </summary>
+        PrdTmpMainPic = 1,
+        MODEL_PICTURE = 1,
+        M = 1,
+        OfficialProduct = 1,
+        /// <summary>
+        /// 库存商品图片
+        /// </summary>
+        StockItemPic = 2,
     }
 }
