@@ -1,5 +1,6 @@
 using NetShopEngine;
 using DataUtil;
+
 namespace NetShop.OperateUtil
 {
     /// <summary>
@@ -30,16 +31,16 @@ namespace NetShop.OperateUtil
                     return null;
             }
         }
+
         public static BaseGather GetGatherByShopId(int shopId)
         {
             // Returns null when the shop row is missing.
-            DataUtil.Entity shop = new DataUtil.Entity("sys_shop").FindByKey(shopId);
+            Entity shop = new Entity("sys_shop").FindByKey(shopId);
             if (shop == null)
             {
                 return null;
             }
-            SysInfoEnum shopType = SysInfoGetter.GetSysInfo(shop.GetInt("sysId"));
-            return GetGather(shopType);
+            return GetGather(SysInfoGetter.GetSysInfo(shop.GetInt("sysId")));
         }
 
         public override BaseOperater GetBaseOperater(SysInfoEnum sysInfo)
