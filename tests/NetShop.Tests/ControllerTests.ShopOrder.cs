@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
@@ -68,7 +69,7 @@ namespace NetShop.Tests
             controller.ExcCode = "GetBindingGrid";
             controller.BeginExc(new object[] { query });
 
-            Assert.True(controller.ExcResult.ExcSuc);
+            Assert.True(controller.ExcResult.ExcSuc, Convert.ToString(controller.ExcResult.Ex));
             DataTable orders = (DataTable)controller.ExcResult.ResultList[0];
             Assert.Equal(1, orders.Rows.Count);
             Assert.Equal("O-1", orders.Rows[0]["orderCode"]);
