@@ -369,7 +369,7 @@ namespace NetShop.Client.Service
                         {
                             prdPicEn = new Entity(picTable, dbHelper);
                             prdPicEn["ItemId"] = itemId;
-                            prdPicEn["localPath"] = imgOper.TransPicture(picFullPath, shopId, itemId, imgType);
+                            prdPicEn["localPath"] = imgOper.TransPicture(picFullPath, shopId, itemId, imgType, default(TransPictureType));
                             prdPicEn["picIndex"] = lstPictureInfo[i].PicIndex;                            
                             prdPicEn.Insert();
                         }
@@ -439,7 +439,7 @@ namespace NetShop.Client.Service
                         string picFullPath = lstPictureInfo[i].FullPath;
                         if (!string.IsNullOrEmpty(picFullPath))
                         {
-                            pictures += imgOper.TransPicture(picFullPath, shopId, itemId, imgType) + "|";
+                            pictures += imgOper.TransPicture(picFullPath, shopId, itemId, imgType, default(TransPictureType)) + "|";
                         }
                     }
                     if (!string.IsNullOrEmpty(pictures))
@@ -579,7 +579,7 @@ namespace NetShop.Client.Service
                         {
                             prdPicEn = new Entity(picTable, dbHelper);
                             prdPicEn["ItemId"] = newItemId;
-                            prdPicEn["localPath"] = imgOper.TransPicture(picFullPath, shopId, newItemId, imgType);
+                            prdPicEn["localPath"] = imgOper.TransPicture(picFullPath, shopId, newItemId, imgType, default(TransPictureType));
                             prdPicEn["picIndex"] = lstPictureInfo[i].PicIndex;                            
                             prdPicEn.Insert();
                         }

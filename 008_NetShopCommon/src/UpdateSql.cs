@@ -238,7 +238,6 @@ namespace NetShop.Common
       payment money,
       payTime datetime,
       postFee money,
-      productName nvarchar(255),
       realPostFee money,
       receiptTime datetime,
       receiverDistrict nvarchar(255),

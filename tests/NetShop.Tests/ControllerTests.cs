@@ -6,6 +6,7 @@ using System.IO;
 using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
+using NetShop.Client.Service;
 using NetShop.Common;
 using NetShop.OperateUtil;
 using NetShopEngine;
@@ -123,6 +124,43 @@ namespace NetShop.Tests
             Assert.True(controller.ExcResult.ExcSuc);
             Assert.Equal(0, controller.ExcResult.ResultList[0]);
             Assert.Equal(0, new Entity("sp_item").FindByKey(deleted).GetInt("del"));
+        }
+
+        [Fact]
+        public void OrderListQueryTakesTheShopAndOrderState()
+        {
+            int shopId = NewShopRow("店铺四");
+            int otherShop = NewShopRow("店铺五");
+            foreach (object[] order in new[]
+            {
+                new object[] { shopId, "O-1", (int)OnlineOrderState.WaitSendGoods },
+                new object[] { shopId, "O-2", (int)OnlineOrderState.SendGoods },
+                new object[] { otherShop, "O-3", (int)OnlineOrderState.WaitSendGoods },
+            })
+            {
+                Entity bill = new Entity("bill_order");
+                bill["shopId"] = order[0];
+                bill["orderCode"] = order[1];
+                bill["state"] = order[2];
+                bill["billType"] = (int)BillTypeEnum.OnLine;
+                bill["payment"] = 20;
+                bill["isDelete"] = 0;
+                bill["renrafenUserName"] = "tester";
+                bill["crtDate"] = DateTime.Now;
+                bill.Insert();
+            }
+
+            OrderListDTO query = new OrderListDTO { ShopId = shopId, OrderType = OrderTypeEnum.Online, OnlineOrderType = OnlineOrderTypeEnum.OrderPay };
+            OrderListController controller = new OrderListController();
+            controller.ExcCode = "GetBindingGrid";
+            controller.BeginExc(new object[] { query });
+
+            Assert.True(controller.ExcResult.ExcSuc, Convert.ToString(controller.ExcResult.Ex));
+            DataTable orders = (DataTable)controller.ExcResult.ResultList[0];
+            Assert.Equal(1, orders.Rows.Count);
+            Assert.Equal("O-1", orders.Rows[0]["orderCode"]);
+            Assert.Equal("店铺四", orders.Rows[0]["shopName"]);
+            Assert.Equal(1, controller.GetOrderByOrderListDTOCount(query));
         }
     }
 }
