@@ -14,7 +14,7 @@ namespace NetShop.Client.Controller
     /// <summary>
     /// 店铺Controller。ExcCode：DoanloadBrand / DoanloadProduct（店铺Id）→ [是否成功] 下载天猫品牌、授权产品
     /// </summary>
-    public class ShopController : BaseController
+    public partial class ShopController : BaseController
     {
         private ShopService service;
 
@@ -177,10 +177,16 @@ namespace NetShop.Client.Controller
             }
             if (excCode == "DoanloadProduct")
             {
-                new DownloadOfTianmaoInfos().DoanloadOfProductAndSave(DataConvert.ToInt(args[0]));
-                return new List<object> { true };
+                bool done = false;
+                DoanloadProduct(DataConvert.ToInt(args[0]), ref done);
+                return new List<object> { done };
             }
             return base.Exc(excCode, args);
         }
+
+        /// <summary>
+        /// 下载卖家授权产品（ShopController.Tmall.cs）；未编入时不下载，done 为 false
+        /// </summary>
+        partial void DoanloadProduct(int shopId, ref bool done);
     }
 }
