@@ -23,17 +23,7 @@ namespace NetShop.Tests
     {
         public ClientTests()
         {
-            SqlCeConnectionPool.CloseAllConnection();
-            string file = AppConfig.SqlServerCeDataSource.Replace('\\', Path.DirectorySeparatorChar);
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllBytes(file, new byte[0]);
-            IDbHelper helper = DbHelperFactory.GetDbHelper();
-            XmlDocument doc = new XmlDocument();
-            doc.LoadXml(UpdateSql.UPDATE_SQL);
-            foreach (XmlNode sql in doc.SelectNodes("root/version/sql"))
-            {
-                helper.ExecuteNonQuery(sql.InnerText);
-            }
+            TestDatabase.Build();
         }
 
         public void Dispose()

@@ -12,8 +12,19 @@ namespace NetShop.Tests
     /// (test account "test"/"test123" from stubs/RenrafenApiClient/accounts.xml; base data from
     /// stubs/VendorWebServices/BaseData).
     /// </summary>
-    public class VendorTests
+    [Collection("ProgramDatabase")]
+    public class VendorTests : System.IDisposable
     {
+        public VendorTests()
+        {
+            TestDatabase.Build();
+        }
+
+        public void Dispose()
+        {
+            SqlCeConnectionPool.CloseAllConnection();
+        }
+
         [Fact]
         public void SignInTakesAListedAccountAndRefusesAWrongPasswordOrUnknownUser()
         {
