@@ -6,6 +6,10 @@ namespace NetShop.OperateUtil
     public enum OrderRemarkFlagEnum
     {
         /// <summary>
+        /// 全部（查询时不按旗帜筛选：006 OrderListService.cs:480）
+        /// </summary>
+        全部 = -1,
+        /// <summary>
         /// 无
         /// </summary>
         None = 0,

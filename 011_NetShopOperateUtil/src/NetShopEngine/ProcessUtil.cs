@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 
 namespace NetShopEngine
@@ -14,11 +15,21 @@ namespace NetShopEngine
         private static readonly string[] WatchProcessNames = new string[] { "NetShopWatch", "NetShopWatch.vshost" };
 
         /// <summary>
+        /// 启动本进程的监控程序的进程名（监控程序启动同步进程时传入），先于默认名称查找
+        /// </summary>
+        public static string WatchProcessName { get; set; }
+
+        /// <summary>
         /// 获取正在运行的监控程序进程，没有时返回 null
         /// </summary>
         public static Process GetWatchProcess()
         {
-            foreach (string name in WatchProcessNames)
+            List<string> names = new List<string>(WatchProcessNames);
+            if (!string.IsNullOrEmpty(WatchProcessName))
+            {
+                names.Insert(0, WatchProcessName);
+            }
+            foreach (string name in names)
             {
                 try
                 {
