@@ -41,6 +41,15 @@ namespace NetShop.OrderCommon
         private bool isSaved;
         private int sysid;
         string deliveryReportFile = string.Empty;
+        /// <summary>
+        /// 客户端各发货单打印窗体按平台打开：平台 5 用亚马逊发货单模板，其余用发货单模板
+        /// </summary>
+        public DeleverBillSetCntForm(int sysId)
+            : this(AppConfig.CurrentDomainDirectory + "Report\\" + (sysId == 5 ? "亚马逊发货单.grf" : "发货单.grf"))
+        {
+            this.sysid = sysId;
+        }
+
         public DeleverBillSetCntForm(string deliveryReportFile)
         {
             InitializeComponent();            

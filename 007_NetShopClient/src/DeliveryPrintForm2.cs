@@ -233,7 +233,7 @@ namespace NetShop.Client
 
 		private void btnCntSetting_Click(object sender, System.EventArgs e)
 		{
-			NetShop.Stock.Client.DeleverBillSetCntForm deleverBillSetCntForm = new NetShop.Stock.Client.DeleverBillSetCntForm(this._sysId);
+			NetShop.OrderCommon.DeleverBillSetCntForm deleverBillSetCntForm = new NetShop.OrderCommon.DeleverBillSetCntForm(this._sysId);
 			deleverBillSetCntForm.ShowDialog();
 		}
 

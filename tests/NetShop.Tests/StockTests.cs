@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlServerCe;
+using System.IO;
+using DataUtil;
+using NetShop.Common;
+using NetShop.OperateUtil;
+using NetShop.Stock.Controller;
+using NetShop.Stock.DTO;
+using NetShopEngine;
+using Renrafen.ApiClient.Service;
+using Renrafen.CommonUtil;
+using Xunit;
+
+namespace NetShop.Tests
+{
+    /// <summary>
+    /// The inventory mode (issue 19) through its controllers on the configured database file, entered
+    /// behind the billing check as the client enters it: the test's own call sets the billing stand-in
+    /// to paid for its user, and the check must then let it in.
+    /// </summary>
+    [Collection("Configured database")]
+    public class StockTests : IDisposable
+    {
+        private readonly string named = AppConfig.SqlServerCeDataSource;
+        private readonly string opened = new SqlCeConnection(AppConfig.SqlServerCe_Conn).DataSource;
+        private readonly string saved;
+
+        public StockTests()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(opened));
+            if (File.Exists(opened))
+            {
+                saved = opened + ".test-saved";
+                File.Copy(opened, saved, true);
+            }
+            File.WriteAllBytes(opened, new byte[0]);
+            File.WriteAllBytes(named, new byte[0]);
+            DBUpdateUtil.ExcDbUpdateSql();
+
+            Assert.True(LoginOnLine.Login("test", "test123", 0));
+            Entity user = new Entity("sys_user");
+            user["username"] = "test";
+            user.Insert();
+            // the standard edition (version 2) is what the intermediate check asks for
+            UserService.SetPaidForTest("test", "RENRAFEN_RALSAVEL", "2");
+            Assert.False(ChargeController.NeedPayIntermediate());
+        }
+
+        public void Dispose()
+        {
+            UserService.SetPaidForTest("test", "RENRAFEN_RALSAVEL", null);
+            SqlCeConnectionPool.CloseAllConnection();
+            File.Delete(named);
+            if (saved != null)
+            {
+                File.Copy(saved, opened, true);
+                File.Delete(saved);
+            }
+            else
+            {
+                File.Delete(opened);
+            }
+        }
+
+        private static int NewItem(string code, int nums)
+        {
+            Entity item = new Entity("kc_item2");
+            item["code"] = code;
+            item["name"] = "商品" + code;
+            item["nums"] = nums;
+            item["availabeNums"] = nums;
+            item["costPrice"] = 6m;
+            item["del"] = 0;
+            item["renrafenUserName"] = "test";
+            return item.Insert().GetInt("id");
+        }
+
+        private static int Nums(int itemId)
+        {
+            return new Entity("kc_item2").FindByKey(itemId).GetInt("nums");
+        }
+
+        [Fact]
+        public void CheckedPurchaseRaisesAndCheckedSaleLowersTheStockOfItsItems()
+        {
+            int a = NewItem("A1", 0);
+            int b = NewItem("B1", 5);
+            StockCheckController controller = new StockCheckController();
+
+            int purchase = controller.Save(0, StockCheckTypeEnum.PurchaseCheckIn, 0, 0, "",
+                new List<decimal[]> { new decimal[] { a, 10, 6m }, new decimal[] { b, 3, 6m } });
+            Assert.Equal(0, Nums(a));
+            controller.Check(purchase);
+            Assert.Equal(10, Nums(a));
+            Assert.Equal(8, Nums(b));
+
+            int sale = controller.Save(0, StockCheckTypeEnum.SaleCheckOut, 0, 0, "",
+                new List<decimal[]> { new decimal[] { a, 4, 9m } });
+            controller.Check(sale);
+            controller.Check(sale);
+            Assert.Equal(6, Nums(a));
+            Assert.Equal(6, new Entity("kc_warehouseItem").GetFirstByWhere("itemId={0}", a).GetInt("nums"));
+            Assert.Equal(3, new Entity("kc_stockChanges").GetCountByWhere("1=1"));
+        }
+
+        [Fact]
+        public void StartPageCountsAnUncheckedPurchase()
+        {
+            int a = NewItem("A1", 0);
+            StockCheckController controller = new StockCheckController();
+            int purchase = controller.Save(0, StockCheckTypeEnum.PurchaseCheckIn, 0, 0, "",
+                new List<decimal[]> { new decimal[] { a, 1, 6m } });
+
+            Assert.Equal(1, new StarPageController().GetCount("首页").UnCheckedPurchaseCheckCount);
+            controller.Check(purchase);
+            Assert.Equal(0, new StarPageController().GetCount("采购").UnCheckedPurchaseCheckCount);
+        }
+
+        [Fact]
+        public void SaleProfitReportsTheCheckedSalesOfThePeriod()
+        {
+            int a = NewItem("A1", 10);
+            StockCheckController controller = new StockCheckController();
+            controller.Check(controller.Save(0, StockCheckTypeEnum.SaleCheckOut, 0, 0, "",
+                new List<decimal[]> { new decimal[] { a, 2, 9m } }));
+            controller.Check(controller.Save(0, StockCheckTypeEnum.SaleCheckOut, 0, 0, "",
+                new List<decimal[]> { new decimal[] { a, 1, 10m } }));
+            controller.Save(0, StockCheckTypeEnum.SaleCheckOut, 0, 0, "",
+                new List<decimal[]> { new decimal[] { a, 5, 10m } });
+
+            DataTable dt = new ReportController().SaleProfit(DateTime.Today, DateTime.Today.AddDays(1));
+            Assert.Equal(1, dt.Rows.Count);
+            Assert.Equal(3, Convert.ToInt32(dt.Rows[0]["saleNums"]));
+            Assert.Equal(28m, Convert.ToDecimal(dt.Rows[0]["saleAmount"]));
+            Assert.Equal(10m, Convert.ToDecimal(dt.Rows[0]["profit"]));
+        }
+    }
+}
