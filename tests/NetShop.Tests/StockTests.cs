@@ -38,6 +38,19 @@ namespace NetShop.Tests
             File.WriteAllBytes(opened, new byte[0]);
             File.WriteAllBytes(named, new byte[0]);
             DBUpdateUtil.ExcDbUpdateSql();
+            // the system's code rules for the documents (a shipped data script the schema lacks)
+            int ruleId = 1;
+            foreach (CodeRuleEnum rule in new[] { CodeRuleEnum.Purchase, CodeRuleEnum.PurchaseCheckIn, CodeRuleEnum.SaleCheckOut })
+            {
+                Entity codeRule = new Entity("kc_codeRule");
+                codeRule["id"] = ruleId++;
+                codeRule["codeType"] = (int)rule;
+                codeRule["name"] = rule.ToString();
+                codeRule["prefix"] = rule.ToString();
+                codeRule["suffixSize"] = 4;
+                codeRule["renrafenUserName"] = "system";
+                codeRule.Insert();
+            }
 
             Assert.True(LoginOnLine.Login("test", "test123", 0));
             Entity user = new Entity("sys_user");
