@@ -813,7 +813,7 @@ namespace NetShop.Client
 
         private void btnCntSetting_Click(object sender, EventArgs e)
         {
-            DeleverBillSetCntForm form = new DeleverBillSetCntForm(sysId);
+            NetShop.OrderCommon.DeleverBillSetCntForm form = new NetShop.OrderCommon.DeleverBillSetCntForm(sysId);
             if (form.ShowDialog() == DialogResult.OK)
             {
                 // Settings are reloaded only when the settings dialog closes with OK.

@@ -818,7 +818,7 @@ namespace NetShop.Client
         /// <param name="e">事件参数</param>
         private void btnCntSetting_Click(object sender, EventArgs e)
         {
-            DeleverBillSetCntForm deliverBillSetCntFrom = new DeleverBillSetCntForm(SysId);
+            NetShop.OrderCommon.DeleverBillSetCntForm deliverBillSetCntFrom = new NetShop.OrderCommon.DeleverBillSetCntForm(SysId);
             // Settings are reloaded only when the dialog returns OK.
             if (deliverBillSetCntFrom.ShowDialog() == DialogResult.OK)
             {

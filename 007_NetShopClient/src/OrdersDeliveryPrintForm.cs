@@ -923,7 +923,7 @@ namespace NetShop.Client
 
         private void btnCntSetting_Click(object sender, EventArgs e)
         {
-            DeleverBillSetCntForm form = new DeleverBillSetCntForm(this.SysId);
+            NetShop.OrderCommon.DeleverBillSetCntForm form = new NetShop.OrderCommon.DeleverBillSetCntForm(this.SysId);
             if (form.ShowDialog() == DialogResult.OK)
             {
                 // Settings are reloaded only when the content dialog returns OK.
