@@ -149,5 +149,28 @@ namespace NetShop.Tests
             Assert.Equal(28m, Convert.ToDecimal(dt.Rows[0]["saleAmount"]));
             Assert.Equal(10m, Convert.ToDecimal(dt.Rows[0]["profit"]));
         }
+        [Fact]
+        public void PrintedDeliveryChecksOutTheOrdersSaleCheckOnce()
+        {
+            int a = NewItem("A1", 10);
+            SaleCheckController controller = new SaleCheckController();
+            int sale = controller.Save(0, StockCheckTypeEnum.SaleCheckOut, 0, 0, "",
+                new List<decimal[]> { new decimal[] { a, 2, 9m } });
+            // made from an order, whose download already took the available stock
+            Entity check = controller.Get(sale);
+            check["sourceIds"] = "1";
+            check.UpdateByKey();
+            Entity order = new Entity("bill_order");
+            order["kcSaleCheckCode"] = check.GetString("code");
+
+            controller.CreateSaleInfo(new Dictionary<string, List<Entity>> { { check.GetString("code"), new List<Entity> { order } }, { "", new List<Entity>() } });
+            controller.CreateSaleInfo(new Dictionary<string, List<Entity>> { { check.GetString("code"), new List<Entity> { order } } });
+
+            Entity item = new Entity("kc_item2").FindByKey(a);
+            Assert.Equal(8, item.GetInt("nums"));
+            Assert.Equal(10, item.GetInt("availabeNums"));
+            Assert.Equal(StockCheckController.Approved, controller.Get(sale).GetInt("state"));
+            Assert.Equal("1", controller.Get(sale).GetString("printed"));
+        }
     }
 }
