@@ -1,7 +1,6 @@
 using Renrafen.CommonUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
-using NetShop.Client.Presenter;
 using NetShop.Common;
 using NetShop.OperateUtil;
 using System;

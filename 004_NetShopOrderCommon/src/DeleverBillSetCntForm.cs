@@ -7,8 +7,6 @@ using NetShop;
 using NetShop.OperateUtil;
 using NetShop.OrderCommon;
 using NetShop.Client.Service;
-using NetShop.Client.Interface;
-using NetShop.Client.Presenter;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
 using NetShop.Common;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using NetShop.Common;
 using NetShop.Controls;
 using NetShop.OperateUtil;
-using NetShop.Utility;
 
 namespace NetShop.OrderCommon
 {

@@ -14,7 +14,6 @@ namespace NetShop.OrderCommon
     using NetShop.OperateUtil;
     using System.Windows.Forms;
     using grproLib;
-    using NetShop.Shop.Presenter;
     using Renrafen.CommonUtil;
 
     /// <summary>

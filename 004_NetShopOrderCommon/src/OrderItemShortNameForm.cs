@@ -5,15 +5,11 @@ using System.Data;
 using System.Drawing;
 
 using NetShop.Client.Controller;
-using NetShop.Client.Controller.UtilController;
 using DataUtil;
 using Renrafen.CommonUtil;
 using NetShop.Controls;
-using NetShop.Client.View.Remind;
-using NetShopClientPresenter.Controller.Remind;
 using NetShop.Client.DTO;
 using NetShop.OperateUtil;
-using NetShopClientService.Remind;
 using NetShopEngine;
 
 namespace NetShop.OrderCommon

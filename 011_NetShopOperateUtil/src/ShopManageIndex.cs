@@ -64,6 +64,41 @@ namespace NetShop.OperateUtil
         /// 修改买家地址
         /// </summary>
         EditBuyerLGTAddr = 12,
+
+        // 订单的批量修改：各文件对同一种修改的写法不同，每种写法取同一个值
+        /// <summary>
+        /// 快递单号
+        /// </summary>
+        LogisticsNo = 13, 修改快递单号 = 13, BathEditLogisticsNo = 13, BatchEditBillDeliveryNoDeliverGoods = 13,
+        /// <summary>
+        /// 实际运费
+        /// </summary>
+        RealPostFee = 14, PostFee = 14, 修改实际运费 = 14, BathEditPostFee = 14, BatchEditBillDeliveryTelephoneFee = 14,
+        /// <summary>
+        /// 预计到达时间
+        /// </summary>
+        DeliveryDays = 15, ExpectedArriveTime = 15, 修改预计到达时间 = 15, BathEditExpectedArriveTime = 15, BatchEditBillDeliveryTiming = 15,
+        /// <summary>
+        /// 买家便签
+        /// </summary>
+        BuyerMemo = 16, MARK = 16, 修改买家便签 = 16, BathEditBuyerMemo = 16, BatchEditBillMemoMessage = 16,
+        /// <summary>
+        /// 单位名称
+        /// </summary>
+        SellerCompany = 17, 修改单位名称 = 17, BathEditSellerCompany = 17, BatchEditBillCompany = 17,
+        BuyerCustom1 = 18, 修改买家自定义1 = 18, BathEditBuyerCustom1 = 18, BatchEditBillBuyerCustom1 = 18,
+        BuyerCustom2 = 19, 修改买家自定义2 = 19, BathEditBuyerCustom2 = 19, BatchEditBillBuyerCustom2 = 19,
+        BuyerCustom3 = 20, 修改买家自定义3 = 20, BathEditBuyerCustom3 = 20, BatchEditBillBuyerCustom3 = 20,
+        SalerCustom1 = 21, 修改卖家自定义1 = 21, BathEditSalerCustom1 = 21, BatchEditBillSalerCustom1 = 21,
+        SalerCustom2 = 22, 修改卖家自定义2 = 22, BathEditSalerCustom2 = 22, BatchEditBillSalerCustom2 = 22,
+        SalerCustom3 = 23, 修改卖家自定义3 = 23, BathEditSalerCustom3 = 23, BatchEditBillSalerCustom3 = 23,
+        /// <summary>
+        /// 快递单已打印 / 未打印、发货单已打印 / 未打印（直接修改，服务只取订单ID）
+        /// </summary>
+        isLogisticsPrinted = 24, 设置快递单已打印 = 24, 标记快递单已打印 = 24, MarkLogisticsIsPrint = 24, BathEditIsLogisticsPrint = 24, BatchEditBillNewCommodity = 24,
+        isLogisticsNoPrinted = 25, 设置快递单未打印 = 25, 标记快递单未打印 = 25, MarkLogisticsNotPrint = 25, BathEditNoLogisticsPrint = 25, BatchEditBillCommodityQuantity = 25,
+        isDeliveryPrinted = 26, 设置发货单已打印 = 26, 标记发货单已打印 = 26, MarkDeliveryIsPrint = 26, BathEditIsDeliveryPrint = 26, BatchEditBillCommodityPrice = 26,
+        isDeliveryNoPrinted = 27, 设置发货单未打印 = 27, 标记发货单未打印 = 27, MarkDeliveryNotPrint = 27, BathEditNoDeliveryPrint = 27, BatchEditBillTransPortFee = 27,
     }
 
     /// <summary>
