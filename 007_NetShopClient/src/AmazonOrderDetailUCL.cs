@@ -12,6 +12,7 @@ using System.Data.SqlClient;
 using NetShop.OperateUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
+using NetShop.OrderCommon;
 
 namespace NetShop.Client
 {

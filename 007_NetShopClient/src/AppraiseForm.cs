@@ -8,6 +8,7 @@ using DataUtil;
 using Renrafen.CommonUtil;
 using NetShop.Client.Controller;
 using NetShop.OperateUtil;
+using NetShop.OrderCommon;
 
 namespace NetShop.Client
 {

@@ -9,6 +9,7 @@ using NetShop.Client.Controller;
 using NetShop.Client.DTO;
 using NetShop.Controls;
 using NetShop.OperateUtil;
+using NetShop.OrderCommon;
 
 namespace NetShop.Client
 {

@@ -16,6 +16,7 @@ using NetShopClientView;
 using NetShop.Client.BusinessBundle.DBF_Order;
 using NetShop.Client.BusinessBundle.DBF_Stock;
 using NetShopClientPresenter.TradeManageModuleView;
+using NetShop.OrderCommon;
 
 namespace NetShop.Client
 {

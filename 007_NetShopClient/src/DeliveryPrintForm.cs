@@ -15,6 +15,7 @@ using NetShop.Stock.Client;
 using NetShop.Client;
 using System.Linq;
 using AxgrdesLib;
+using NetShop.OrderCommon;
 
 namespace NetShop.Client
 {

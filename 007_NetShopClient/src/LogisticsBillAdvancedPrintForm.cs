@@ -13,6 +13,7 @@ using System.Collections;
 using NetShop.Controls;
 using System.Collections.Generic;
 using System.Text;
+using NetShop.OrderCommon;
 namespace NetShop.Client
 {
     /// <summary>

@@ -18,6 +18,7 @@ namespace NetShop.Client
     using System.Runtime.InteropServices;
     using System.Text.RegularExpressions;
     using System.Windows.Forms;
+    using NetShop.OrderCommon;
 
     public class LogisticsBillPrintForm : BaseForm
     {

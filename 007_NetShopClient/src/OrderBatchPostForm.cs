@@ -11,6 +11,7 @@ using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 using NetShop.Client.DTO;
 using NetShop.Controls;
+using NetShop.OrderCommon;
 namespace NetShop.Client
 {
     /// <summary>

@@ -14,6 +14,7 @@ using NetShopControls;
 using NetShopEngine;
 using NetShop.Client.View;
 using NetShop.OperateUtil;
+using NetShop.OrderCommon;
 
 namespace NetShop.Client
 {

@@ -12,6 +12,7 @@ using DataUtil;
 using Renrafen.CommonUtil;
 using NetShopEngine;
 using NetShop.Common;
+using NetShop.OrderCommon;
 
 namespace NetShop.Client
 {

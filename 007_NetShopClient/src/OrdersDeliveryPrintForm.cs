@@ -14,6 +14,7 @@ using NetShopEngine;
 using NetShop.Stock.Client;
 using Renrafen.CommonUtil;
 using DataUtil;
+using NetShop.OrderCommon;
 
 namespace NetShop.Client
 {

@@ -14,6 +14,7 @@ using NetShop.OperateUtil;
 using NetShopEngine;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
+using NetShop.OrderCommon;
 
 namespace NetShop.Client
 {

@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using NetShop.OrderCommon;
 
 namespace NetShop.Client.ObdeVio.Trade.Form
 {

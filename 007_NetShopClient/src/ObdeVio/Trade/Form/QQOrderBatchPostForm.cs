@@ -11,6 +11,7 @@ using NetShop.Client.Controller;
 using NetShop.Client.DTO;
 using Renrafen.CommonUtil;
 using DataUtil;
+using NetShop.OrderCommon;
 
 namespace NetShop.Client.ObdeVio.Trade.Form
 {

@@ -6,7 +6,7 @@ using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.Controls;
 using NetShop.OperateUtil;
-using NetShop.Client.Trade.UCL;
+using NetShop.OrderCommon;
 
 namespace NetShop.Client.ObdeVio.Trade.UCL
 {
