@@ -27,6 +27,12 @@ namespace NetShop.Common
         StockTake,
         StockAdjust,
         WarehouseType,
-        DelivertPrintNo
+        DelivertPrintNo,
+        // 发货单的打印单号：订单的打印界面各有写法，都是同一个规则
+        deliverNo = DelivertPrintNo,
+        DELIVERYNO = DelivertPrintNo,
+        DeliveryPrintNo = DelivertPrintNo,
+        DeleverBill = DelivertPrintNo,
+        kcdpch = DelivertPrintNo
     }
 }
