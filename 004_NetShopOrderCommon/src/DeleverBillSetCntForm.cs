@@ -56,6 +56,15 @@ namespace NetShop.OrderCommon
             }
         }
 
+        /// <summary>
+        /// 从发货单打印界面打开：没有模板文件，只设置打印内容；sysid 为订单所在平台
+        /// </summary>
+        public DeleverBillSetCntForm(int sysId)
+            : this(string.Empty)
+        {
+            this.sysid = sysId;
+        }
+
         private void DeleverBillSetCntForm_Load(object sender, EventArgs e)
         {
             dtFontSizes = new System.Data.DataTable();

@@ -102,6 +102,27 @@ namespace NetShop.OrderCommon
             InitializeComponent();
         }
 
+        /// <param name="resetSaleCheckCode">清空已有的打印编号，全部重新生成</param>
+        public DeliveryPrintForm2(int sysId, int shopId, List<int> orderIds, bool resetSaleCheckCode)
+            : this()
+        {
+            this.Icon = LoginOnLine.GetIcon();
+            this._sysId = sysId;
+            this._shopId = shopId;
+            this._resetSaleCheckCode = resetSaleCheckCode;
+            this._orderEntities = new List<Entity>();
+            foreach (int orderId in orderIds)
+            {
+                Entity order = new Entity("bill_order").FindByKey(orderId);
+                if (order != null)
+                {
+                    this._orderEntities.Add(order);
+                }
+            }
+            this.Report = new grproLib.GridppReportClass();
+            this.Report.FetchRecord += new grproLib.GRFetchRecordEventHandler(Report_FetchRecord);
+        }
+
         private void DeliveryPrintForm_Load(object sender, System.EventArgs e)
         {
             string printer = NetShop.OperateUtil.UserConfig.GetUserConfig(

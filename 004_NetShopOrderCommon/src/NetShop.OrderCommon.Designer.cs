@@ -935,6 +935,32 @@ namespace NetShop.OrderCommon
         /// <summary>
         /// 
         /// </summary>
+        /// <summary>
+        /// 选中订单的快递单和发货单打印
+        /// </summary>
+        public DeliveryAndLogisticsPrintForm(int sysId, int shopId, List<int> orderIds)
+        {
+            this._sysId = sysId;
+            this._shopId = shopId;
+            this._controller = new NetShop.Client.Controller.DeliveryAndLogisticsPrintController();
+            this.deliveryTmpController = new DeliveryTmpController();
+            this._orderEntities = new List<DataUtil.Entity>();
+            foreach (int orderId in orderIds)
+            {
+                DataUtil.Entity order = new DataUtil.Entity("bill_order").FindByKey(orderId);
+                if (order != null)
+                {
+                    this._orderEntities.Add(order);
+                }
+            }
+            this._logisticsReport = new GridppReportClass();
+            this._logisticsReport.FetchRecord += new GRFetchRecordEventHandler(_logisticsReport_FetchRecord);
+            this._deliveryReport = new GridppReportClass();
+            this._deliveryReport.FetchRecord += new GRFetchRecordEventHandler(_deliveryReport_FetchRecord);
+            InitializeComponent();
+            this.Icon = LoginOnLine.GetIcon();
+        }
+
         private void _logisticsReport_FetchRecord()
         {
             DataTable dt = this.GetTemplatePrintData();

@@ -66,6 +66,46 @@ namespace NetShop.OrderCommon
         private AddLgstTmpController addLgstTmpController = new AddLgstTmpController();
         #endregion
 
+        /// <summary>
+        /// 打印选中订单的快递单；未打印过的订单(没有打印编号)按组生成新的打印编号
+        /// </summary>
+        public OrdersLogisticsPrintForm2(int sysId, int shopId, List<int> orderIds)
+            : this(sysId, shopId, orderIds, false, false)
+        {
+            // 有订单已有打印编号时保留，只给没有编号的订单生成
+            foreach (Entity order in _orderEntities)
+            {
+                if (!string.IsNullOrEmpty(DataConvert.ToString(order["deliveryPrintNo"])))
+                {
+                    this.deliveryPrinted = true;
+                }
+            }
+        }
+
+        /// <param name="deliveryPrinted">选中的订单中有已生成打印编号的</param>
+        /// <param name="isDeliveryPrinted">清空打印编号，全部重新生成</param>
+        public OrdersLogisticsPrintForm2(int sysId, int shopId, List<int> orderIds, bool deliveryPrinted, bool isDeliveryPrinted)
+        {
+            this.deliveryPrinted = deliveryPrinted;
+            this.isDeliveryPrinted = isDeliveryPrinted;
+            this._sysId = sysId;
+            this._shopId = shopId;
+            this._controller = new DeliveryAndLogisticsPrintController();
+            this._orderEntities = new List<Entity>();
+            foreach (int orderId in orderIds)
+            {
+                Entity order = new Entity("bill_order").FindByKey(orderId);
+                if (order != null)
+                {
+                    this._orderEntities.Add(order);
+                }
+            }
+            this.Report = new grproLib.GridppReportClass();
+            this.Report.FetchRecord += new grproLib.GRFetchRecordEventHandler(Report_FetchRecord);
+            InitializeComponent();
+            this.Icon = LoginOnLine.GetIcon();
+        }
+
         #region 事件响应
 
         /// <summary>

@@ -528,7 +528,7 @@ namespace NetShop.Client
                 MessageBox.Show("请确保所选的订单都为待发货状态", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
-            NetShop.OrderCommon.OrderBatchPostForm orderPostBatch = new NetShop.OrderCommon.OrderBatchPostForm(codes, sysShopId, cashOnDeliveryCount, AmazonRemittanceCount);
+            OrderBatchPostForm orderPostBatch = new OrderBatchPostForm(codes, sysShopId, cashOnDeliveryCount);
             if (DialogResult.OK == orderPostBatch.ShowDialog())
             {
                 orderPostBatch.Close();

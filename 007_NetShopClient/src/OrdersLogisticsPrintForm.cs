@@ -227,7 +227,7 @@ namespace NetShop.Client
             Exception exLogTemp = null;
             // Loading the template list comes last, so that logisticsCompanyId from BindGrid can
             // choose the template.
-            controller.OnGetLgstTmpDTO(out listLogTemp, out exLogTemp);
+            controller.OnGetLgstTmpDTO(ref listLogTemp, ref exLogTemp);
             this.AfterLoadTmp(listLogTemp, exLogTemp);
 
         }
@@ -316,7 +316,7 @@ namespace NetShop.Client
             DataTable dtAddress = null;//获取发货地址
             Exception ex = null;
             // deliveryAddressId can still be null here if no order had a positive address id.
-            controller.OnGetDeliveryAddress(deliveryAddressId, shopId, out dtAddress, out ex);
+            controller.OnGetDeliveryAddress(deliveryAddressId, shopId, ref dtAddress, ref ex);
             this.AfterGetDeliveryAddress(dtAddress, ex);
         }
         private void btnClose_Click(object sender, EventArgs e)
@@ -414,7 +414,7 @@ namespace NetShop.Client
                 {
                     entDTO.id = DataConvert.ToInt(id);
                     Exception onEditLogisticsDetailEx = null;
-                    controller.OnEditLogisticsDetail(entDTO, out onEditLogisticsDetailEx);
+                    controller.OnEditLogisticsDetail(entDTO, ref onEditLogisticsDetailEx);
                 }
             }
             else
@@ -459,7 +459,7 @@ namespace NetShop.Client
                 Exception ex = null;
                 // The list is reloaded after the editor closes, since templates may have been
                 // added, renamed or removed.
-                controller.OnGetLgstTmpDTO(out dtoList, out ex);
+                controller.OnGetLgstTmpDTO(ref dtoList, ref ex);
                 this.cobTmpList.DataSource = dtoList;
                 this.cobTmpList.DisplayMember = "LogisticsCode";
                 this.cobTmpList.ValueMember = "LogisticsId";
@@ -1149,24 +1149,24 @@ namespace NetShop.Client
             // LogisticsId.
             List<LogisticsTemplateDTO> lgstTmpDTO = new List<NetShop.Client.DTO.LogisticsTemplateDTO>();
             Exception ex = null;
-            this.controller.OnGetLgstTmpDTO(out lgstTmpDTO, out ex);
+            this.controller.OnGetLgstTmpDTO(ref lgstTmpDTO, ref ex);
             if (lgstTmpDTO != null)
             {
                 LogisticsTemplateDTO dto = lgstTmpDTO.Find(
                     delegate(LogisticsTemplateDTO dto1) { return dto1.LogisticsId == DataConvert.ToInt(this.cobTmpList.SelectedValue); });
                 if (dto != null)
                 {
-                    strImagePath = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + dto.BackgroundImg;
-                    imgWidth = dto.Pwidth;
-                    imgHeight = dto.PHeight;
-                    marginLeft = dto.MarginLeft;
-                    marginTop = dto.MarginTop;
+                    strImagePath = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + dto.BackgroundImage;
+                    imgWidth = DataConvert.ToInt(dto.Width);
+                    imgHeight = DataConvert.ToInt(dto.Height);
+                    marginLeft = dto.LeftOffset;
+                    marginTop = dto.TopOffset;
                     // Page margins and size come from the chosen template and replace any earlier
                     // settings on the report.
-                    this.Report.Printer.PageTopMargin = dto.MarginTop;
-                    this.Report.Printer.PageLeftMargin = dto.MarginLeft;
-                    this.Report.Printer.PageHeight = dto.PHeight;
-                    this.Report.Printer.PageWidth = dto.Pwidth;
+                    this.Report.Printer.PageTopMargin = dto.TopOffset;
+                    this.Report.Printer.PageLeftMargin = dto.LeftOffset;
+                    this.Report.Printer.PageHeight = DataConvert.ToInt(dto.Height);
+                    this.Report.Printer.PageWidth = DataConvert.ToInt(dto.Width);
                     if (robTransverse.Checked)
                     {
                         Report.Printer.PaperOrientation = grproLib.GRPaperOrientation.grpoLandscape;

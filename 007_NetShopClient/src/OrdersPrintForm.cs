@@ -667,12 +667,12 @@ namespace NetShop.Client
             }
             List<LogisticsTemplateDTO> lgstTmpDTO = new List<LogisticsTemplateDTO>();
             Exception ex = null;
-            this.controller.OnGetLgstTmpDTO(ref lgstTmpDTO, out ex);
+            this.controller.OnGetLgstTmpDTO(ref lgstTmpDTO, ref ex);
             AfterLoadTmp(lgstTmpDTO, ex);
 
             DataSet ds = null;
             Exception exc = null;
-            this.controller.OnGetLogisticsTemplate(this.cobTmpList.Text, out ds, out exc);
+            this.controller.OnGetLogisticsTemplate(this.cobTmpList.Text, ref ds, ref exc);
             AfterGetLogisticsTemplate(ds, exc);
         }
         /// <summary>
@@ -745,7 +745,7 @@ namespace NetShop.Client
             Exception ex = null;
             // Loads sender addresses for the address id and shop. AfterGetDeliveryAddress fills
             // the sender fields and the summary box.
-            this.controller.OnGetDeliveryAddress(this.deliveryAddressId, this.shopId, out this.GetdtAddress, out ex);
+            this.controller.OnGetDeliveryAddress(this.deliveryAddressId, this.shopId, ref this.GetdtAddress, ref ex);
             this.AfterGetDeliveryAddress(GetdtAddress, ex);
             #endregion
         }
@@ -1500,7 +1500,7 @@ namespace NetShop.Client
                             dto.shipCompanyName = shipCompanyName;
                             dto.shipCompanyURL = shipCompanyURL;
                             Exception ex = null;
-                            this.controller.OnEditLogisticsDetail(dto, out ex);
+                            this.controller.OnEditLogisticsDetail(dto, ref ex);
                             this.AfterEditLogisticsDetail(ex);
                         }
                     }
@@ -1817,7 +1817,7 @@ namespace NetShop.Client
             {
                 DataSet ds = null;
                 Exception ex = null;
-                this.controller.OnGetLogisticsTemplate(this.cobTmpList.Text, out ds, out ex);
+                this.controller.OnGetLogisticsTemplate(this.cobTmpList.Text, ref ds, ref ex);
                 AfterGetLogisticsTemplate(ds, ex);
             }
         }
@@ -1873,7 +1873,7 @@ namespace NetShop.Client
                     // Every selected order gets the same sender text and address id.
                     dtoDetail.id = DataConvert.ToInt(id);
                     Exception ex = null;
-                    controller.OnEditLogisticsDetail(dtoDetail, out ex);
+                    controller.OnEditLogisticsDetail(dtoDetail, ref ex);
                 }
             }
             else
@@ -1914,14 +1914,14 @@ namespace NetShop.Client
             if (cobTmpList.SelectedIndex >= 0)
             {
                 string tempValue = cobTmpList.SelectedValue.ToString();
-                new NetShop.Client.LogisticsTemplateForm2(cobTmpList.Text).ShowDialog();
+                new NetShop.OrderCommon.LogisticsTemplateForm2(cobTmpList.Text).ShowDialog();
                 List<LogisticsTemplateDTO> lgstTmpDTO = new List<LogisticsTemplateDTO>();
                 Exception ex = null;
                 // The template list is reloaded after the management dialog closes, and the
                 // previous selection is restored by LogisticsId. If that template is gone, the
                 // first one is selected. Rebinding raises SelectedIndexChanged, which reloads the
                 // template elements.
-                this.controller.OnGetLgstTmpDTO(ref lgstTmpDTO, out ex);
+                this.controller.OnGetLgstTmpDTO(ref lgstTmpDTO, ref ex);
                 cobTmpList.DataSource = lgstTmpDTO;
                 cobTmpList.DisplayMember = "LogisticsCode";
                 cobTmpList.ValueMember = "LogisticsId";

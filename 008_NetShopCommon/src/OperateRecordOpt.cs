@@ -394,6 +394,11 @@ namespace NetShop.Common
             ImportOrder=66,                      //导入订单
             ExportOrder=67,                      //导出订单
             ImportItem=68,                       //导入商品到货品
+            // 订单的打印、导入界面的写法，取同一操作的值
+            网店打印快递单 = PrintLogistics, 物流打印 = PrintLogistics,
+            打印发货单 = PrintDelivery,
+            PrintInvoice = PrintLogisticsAndDelivery, Over_FaHuoDanPrint = PrintLogisticsAndDelivery,
+            导入订单 = ImportOrder,
         }
     }
 }
