@@ -38,6 +38,38 @@ namespace NetShop.OrderCommon
             bgWorker.WorkerReportsProgress = true;
         }
 
+        /// <summary>
+        /// 开始导入：后台读订单文件并存到网店，进度和结果经 controller 的消息回到界面
+        /// </summary>
+        /// <param name="sysId">订单文件所属的平台</param>
+        public void Intial(int sysId, int shopId, string fileName)
+        {
+            this.shopId = shopId;
+            this.controller = new CsvParseController();
+            this.controller.MessageSend += tbController_MessageSend;
+            bgWorker.DoWork += delegate(object sender, DoWorkEventArgs e)
+            {
+                try
+                {
+                    controller.ImportOrders(sysId, shopId, fileName);
+                }
+                catch (Exception ex)
+                {
+                    ExceptionLog.WriteLog(ex);
+                    CsvEventArgs error = new CsvEventArgs();
+                    error.message = "错误：" + ex.Message;
+                    tbController_MessageSend(controller, error);
+                }
+                e.Cancel = bgWorker.CancellationPending;
+            };
+            bgWorker.RunWorkerCompleted += bgWorker_RunWorkerCompleted;
+            tsBegin = new TimeSpan(DateTime.Now.Ticks);
+            timerCollapse.Tick += timerCollapse_Tick;
+            timerCollapse.Enabled = true;
+            timerCollapse.Start();
+            bgWorker.RunWorkerAsync();
+        }
+
         #region 取消导入
 
         public void CancelImport(object sender, EventArgs e)

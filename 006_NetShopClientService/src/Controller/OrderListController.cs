@@ -84,6 +84,14 @@ namespace NetShop.Client.Controller
             return service.GetDeliveryAddressIdById(orderid);
         }
 
+        /// <summary>
+        /// 导出订单：每个订单商品一行，列为导出设置中选中的项
+        /// </summary>
+        public DataTable GetExportExcelOrder(string ids, int tabIndex)
+        {
+            return service.GetExportExcelOrder(ids, tabIndex);
+        }
+
         public DataTable GetBillOrderPros(string ordercode)
         {
             return service.GetBillOrderPros(ordercode);
