@@ -4,12 +4,13 @@ using System.Collections.Generic;
 using System.Text;
 using System.Text.RegularExpressions;
 
-using NetShop.Business;
+//using NetShop.Business;
 using NetShop.Common;
 using NetShop.OperateUtil;
 using NetShop.Synch.Presenter;
 
 using Open.Ralsavel.Business;
+using Deal = Open.Ralsavel.Business.Deal;
 using Open.Ralsavel.Request;
 using Open.Ralsavel.Response;
 
@@ -17,7 +18,7 @@ using Renrafen.CommonUtil;
 using DataUtil;
 
 using System.Windows.Forms;
-using OperateUtil;
+//using OperateUtil;
 
 namespace NetShop.Synch
 {
