@@ -5,6 +5,7 @@ using System.Data;
 using System.Drawing;
 
 using NetShop.Client.Controller;
+using NetShop.Client.Controller.UtilController;
 using DataUtil;
 using Renrafen.CommonUtil;
 using NetShop.Controls;
