@@ -238,7 +238,6 @@ namespace NetShop.Common
       payment money,
       payTime datetime,
       postFee money,
-      productName nvarchar(255),
       realPostFee money,
       receiptTime datetime,
       receiverDistrict nvarchar(255),
@@ -1588,7 +1587,13 @@ namespace NetShop.Common
     )</sql>
     <sql>CREATE TABLE sys_dataOpeType (
       id int PRIMARY KEY,
-      del int DEFAULT 0
+      code nvarchar(255),
+      contentType int,
+      del int DEFAULT 0,
+      [name] nvarchar(255),
+      opeType int,
+      [sequence] int,
+      [value] int
     )</sql>
     <sql>CREATE TABLE sys_dataUpdateInfo (
       id int IDENTITY(1,1) PRIMARY KEY,

@@ -9,10 +9,11 @@ namespace NetShop.OperateUtil
         LocalOrder = 1,
         Online = 2,
         OnlineOrder = 3,
-        OrderQuery = 4,
-        QueryOrder = 5,
         Sale = 6,
         Sort = 7,
+        // 高级查询：订单列表设 OrderQuery(淘宝、拍拍)或 QueryOrder(亚马逊)，服务按 Sort 读
+        OrderQuery = Sort,
+        QueryOrder = Sort,
         Undefined = 8,
         _Tousu = 9,
         obdevio = 10,

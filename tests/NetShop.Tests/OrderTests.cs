@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using DataUtil;
+using NetShopEngine;
+using NetShop.Client.Controller;
+using NetShop.Client.DTO;
+using NetShop.Client.Service;
+using NetShop.Common;
+using NetShop.OperateUtil;
+using Renrafen.CommonUtil;
+using Xunit;
+
+namespace NetShop.Tests
+{
+    /// <summary>
+    /// The order jobs (issue 16) through the order controllers on the program's database, made here from UpdateSql.
+    /// </summary>
+    [Collection("Configured database")]
+    public partial class OrderTests : IDisposable
+    {
+        private readonly int shopId;
+
+        public OrderTests()
+        {
+            SqlCeConnectionPool.CloseAllConnection();
+            string file = AppConfig.SqlServerCeDataSource.Replace('\\', Path.DirectorySeparatorChar);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllBytes(file, new byte[0]);
+            IDbHelper helper = DbHelperFactory.GetDbHelper();
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(UpdateSql.UPDATE_SQL);
+            foreach (XmlNode sql in doc.SelectNodes("root/version/sql"))
+            {
+                helper.ExecuteNonQuery(sql.InnerText);
+            }
+            LoginOnLine.CurLoginUser = new LoginUser("tester", "", "", "", "");
+            Entity shop = new Entity("sys_shop");
+            shop["name"] = "订单店";
+            shop["sysId"] = 1;
+            shop["isDelete"] = 0;
+            shop["renrafenUserName"] = "tester";
+            shopId = shop.Insert().GetInt("id");
+        }
+
+        public void Dispose()
+        {
+            SqlCeConnectionPool.CloseAllConnection();
+        }
+
+        private int NewOrder(string orderCode, string receiverName)
+        {
+            Entity bill = new Entity("bill_order");
+            bill["shopId"] = shopId;
+            bill["orderCode"] = orderCode;
+            bill["state"] = (int)OrderStatusEnum.WaitSendGoods;
+            bill["billType"] = (int)BillTypeEnum.OnLine;
+            bill["receiverName"] = receiverName;
+            bill["receiverStreetAddress"] = "人民路1号";
+            bill["payment"] = 20;
+            bill["isDelete"] = 0;
+            bill["renrafenUserName"] = "tester";
+            return bill.Insert().GetInt("id");
+        }
+
+        /// <summary>The list's query as OrderListUCL runs it with the criteria of OrderQueryForm.</summary>
+        private DataTable Query(string receiverName)
+        {
+            OrderQueryDTO query = new OrderQueryDTO
+            {
+                OrderCode = "", BuyerNick = "", ReceiverName = receiverName, ProductName = "", ProductSku = "",
+                AppraiseState = -1, RefundState = -1, OrderRemarkFlag = -1
+            };
+            OrderListController controller = new OrderListController();
+            controller.ExcCode = "GetBindingGrid";
+            controller.BeginExc(new object[] { new OrderListDTO { ShopId = shopId, OrderType = OrderTypeEnum.OrderQuery, OrderQueryDTO = query } });
+            Assert.Null(controller.ExcResult.Ex);
+            return (DataTable)controller.ExcResult.ResultList[0];
+        }
+
+        [Fact]
+        public void OrderQueryFindsTheOrderOfTheReceiverOnly()
+        {
+            NewOrder("Q-1", "张三");
+            NewOrder("Q-2", "李四");
+
+            DataTable found = Query("张三");
+            Assert.Equal(1, found.Rows.Count);
+            Assert.Equal("Q-1", found.Rows[0]["orderCode"]);
+            Assert.Equal(0, Query("王五").Rows.Count);
+        }
+
+        [Fact]
+        public void BatchRemarkIsSavedOnEachOrder()
+        {
+            NewOrder("R-1", "张三");
+            NewOrder("R-2", "李四");
+            OrderBatchRemarkDTO dto = new OrderBatchRemarkDTO { flag = (int)OrderRemarkFlagEnum.Red, content = "加急发货" };
+            dto.Orders = Query("").Rows.Cast<DataRow>().ToList();
+
+            OrderBatchRemarkController controller = new OrderBatchRemarkController();
+            controller.ExcCode = "OnCommit";
+            controller.BeginExc(new object[] { dto, false });
+
+            Assert.Null(controller.ExcResult.Ex);
+            Assert.Empty((List<int>)controller.ExcResult.ResultList[0]);
+            foreach (string code in new[] { "R-1", "R-2" })
+            {
+                Entity order = new Entity("bill_order").GetFirstByWhere("orderCode={0}", code);
+                Assert.Equal("加急发货", order.GetString("orderRemark"));
+                Assert.Equal(1, order.GetInt("orderRemarkFlag"));
+            }
+        }
+
+        [Fact]
+        public void LogisticsBillPrintsTheReceiverOfTheOrder()
+        {
+            int orderId = NewOrder("L-1", "王小二");
+            // the base data's template (its ids come with the base data) and the labels the print reads
+            int templateId = 7;
+            Entity template = new Entity("sys_shipTemplate");
+            template["id"] = templateId;
+            template["shipCompanyName"] = "测试快递";
+            template.Insert();
+            string[] labels = { "商家编码", "商品名称", "数量/总计", "销售属性（仅显示值）", "商品简称" };
+            for (int i = 0; i < labels.Length; i++)
+            {
+                string label = labels[i];
+                Entity lable = new Entity("sys_shipTemplateLable");
+                lable["id"] = i + 1;
+                lable["sys_shipTemplate_id"] = templateId;
+                lable["name"] = label;
+                lable["show"] = false;
+                lable.Insert();
+            }
+            // the order grouped by receiver, as the logistics print form does, and its report fed from the controller
+            Dictionary<string, List<Entity>> receiverOrders = new Dictionary<string, List<Entity>>
+            {
+                { "王小二", new List<Entity> { new Entity("bill_order").FindByKey(orderId) } }
+            };
+            DataTable data = new DeliveryAndLogisticsPrintController().GetCombimeLogisticsPrintDatatable(
+                receiverOrders, new LogisticsTemplateDTO { LogisticsId = templateId }, null);
+
+            grproLib.GridppReport report = new grproLib.GridppReportClass();
+            report.DetailGrid.Recordset.AddField("receiverName", grproLib.GRFieldType.grftString);
+            foreach (grproLib.IGRGroup group in report.DetailGrid.Groups)
+            {
+                grproLib.IGRFieldBox box = group.Header.Controls.Add(grproLib.GRControlType.grctFieldBox).AsFieldBox;
+                box.Name = "收货人";
+                box.DataField = "receiverName";
+            }
+            report.FetchRecord += () => GridReportUtil.FillRecordToReport(report, data.DefaultView);
+            string printOut = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrintOut");
+            DateTime before = DateTime.Now.AddSeconds(-1);
+            report.Print(false);
+
+            string printed = Directory.GetFiles(printOut).Select(f => new FileInfo(f))
+                .Where(f => f.LastWriteTime >= before).OrderBy(f => f.LastWriteTime).Last().FullName;
+            Assert.Contains("收货人 (0,0): 王小二", File.ReadAllText(printed));
+        }
+    }
+}
