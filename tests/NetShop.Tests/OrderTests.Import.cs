@@ -1,0 +1,31 @@
+using System.IO;
+using System.Text;
+using DataUtil;
+using NetShop.Client.Controller;
+using Xunit;
+
+namespace NetShop.Tests
+{
+    public partial class OrderTests
+    {
+        [Fact]
+        public void OrdersAreImportedFromACsvFile()
+        {
+            // the columns of the order export, one line per order product; O-2 has two products
+            string csv = Path.Combine(Path.GetTempPath(), "orders-import.csv");
+            File.WriteAllText(csv,
+                "订单编号,订单状态,收货人姓名,收货人详细地址,收货人手机，电话,商品名称,数量,单价,运费\r\n" +
+                "O-1,等待卖家发货,张三,人民路1号,13800000001,红色连衣裙,1,100,5\r\n" +
+                "O-2,等待卖家发货,李四,中山路2号,13800000002,蓝色衬衫,2,50,5\r\n" +
+                "O-2,等待卖家发货,李四,中山路2号,13800000002,白色帽子,1,30,5\r\n", Encoding.UTF8);
+
+            Assert.Equal(2, new CsvParseController().ImportOrders(1, shopId, csv));
+
+            Entity order = new Entity("bill_order").GetFirstByWhere("orderCode={0} and shopId={1}", "O-2", shopId);
+            Assert.Equal("李四", order.GetString("receiverName"));
+            Assert.Equal("13800000002", order.GetString("receiverMobile"));
+            Assert.Equal(10m, Renrafen.CommonUtil.DataConvert.ToDecimal(order["postFee"]));
+            Assert.Equal(2, new Entity("bill_orderProduct").GetCountByWhere("bill_order_id={0}", order.GetInt("id")));
+        }
+    }
+}
