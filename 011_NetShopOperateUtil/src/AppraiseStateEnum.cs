@@ -1,20 +1,32 @@
 namespace NetShop.OperateUtil
 {
     /// <summary>
-    /// 订单还待卖家评价的两种评价状态(bill_order.appraiseState，值同 OrderAppraiseStateEnum)，
-    /// 订单列表的“需要评价”和评价期限的查询用
+    /// 订单评价状态（006 的名称），值同 OrderAppraiseStateEnum（bill_order.appraiseState）
     /// </summary>
     public enum AppraiseStateEnum
     {
         /// <summary>
+        /// 未知
+        /// </summary>
+        PlateTempletAppraise = 0,
+        /// <summary>
         /// 双方未评
         /// </summary>
-        NotAppraise = OrderAppraiseStateEnum.BothNotAppraise,
-        Sellers_Have_Not_Yet_Evaluation = OrderAppraiseStateEnum.BothNotAppraise,
+        未评价 = 1,
+        NotAppraise = 1,
         /// <summary>
-        /// 买家已评(默认评价也算)，卖家未评
+        /// 买家已评
         /// </summary>
-        PlateTempletAppraise = OrderAppraiseStateEnum.BuyerAlreadyAppraise,
-        Buyer_Have_Evaluation_As_Sellers_Have_Not_Yet_Evaluation = OrderAppraiseStateEnum.BuyerAlreadyAppraise,
+        买家已评价 = 2,
+        Buyer_Have_Evaluation_As_Sellers_Have_Not_Yet_Evaluation = 2,
+        Sellers_Have_Not_Yet_Evaluation = 2,
+        /// <summary>
+        /// 卖家已评
+        /// </summary>
+        卖家已评价 = 3,
+        /// <summary>
+        /// 双方已评
+        /// </summary>
+        双方已评价 = 4,
     }
 }

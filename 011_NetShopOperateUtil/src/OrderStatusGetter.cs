@@ -4,26 +4,34 @@ using Renrafen.CommonUtil;
 namespace NetShop.OperateUtil
 {
     /// <summary>
-    /// 订单状态(bill_order.state)的值转换为 OrderStatusEnum
+    /// 由订单的 state 得订单状态
     /// </summary>
     public class OrderStatusGetter
     {
+        /// <summary>
+        /// 值等于 stateId 的状态，没有时为 None
+        /// </summary>
         public static OrderStatusEnum GetOrderStatus(int stateId)
         {
-            Array array = Enum.GetValues(typeof(OrderStatusEnum));
-            foreach (OrderStatusEnum orderStatus in array)
+            foreach (OrderStatusEnum state in Enum.GetValues(typeof(OrderStatusEnum)))
             {
-                if (stateId == (int)orderStatus)
+                if (stateId == (int)state)
                 {
-                    return orderStatus;
+                    return state;
                 }
             }
-            // 未定义的值为 None
             return OrderStatusEnum.None;
         }
 
+        /// <summary>
+        /// 空值为 None
+        /// </summary>
         public static OrderStatusEnum GetOrderStatus(object stateId)
         {
+            if (stateId == null || stateId.ToString() == "")
+            {
+                return OrderStatusEnum.None;
+            }
             return GetOrderStatus(DataConvert.ToInt(stateId));
         }
     }
