@@ -20,7 +20,7 @@ namespace NetShop.Tests
     /// (bin/Data/NetShop.sdf), built by DBUpdateUtil as the first start builds it; the file is put back as it was.
     /// </summary>
     [Collection("Configured database")]
-    public partial class ControllerTests : IDisposable
+    public class ControllerTests : IDisposable
     {
         private readonly string named = AppConfig.SqlServerCeDataSource;
         private readonly string opened = new SqlCeConnection(AppConfig.SqlServerCe_Conn).DataSource;
@@ -55,14 +55,31 @@ namespace NetShop.Tests
             }
         }
 
-        private static int NewShopRow(string name)
+        private static int NewShop(string name)
         {
-            Entity shop = new Entity("sys_shop");
-            shop["name"] = name;
-            shop["sysId"] = 1;
-            shop["isDelete"] = 0;
-            shop["renrafenUserName"] = "tester";
-            return shop.Insert().GetInt("id");
+            string error;
+            int shopId;
+            new ShopController().SaveShop(new ShopDTO { SysId = 1, Name = name, UserName = name + "-nick" }, out error, out shopId);
+            Assert.Equal(string.Empty, error);
+            return shopId;
+        }
+
+        [Fact]
+        public void ShopSavedIsListedForItsUserOnly()
+        {
+            int shopId = NewShop("店铺一");
+            Assert.True(shopId > 0);
+
+            ShopController controller = new ShopController();
+            Assert.Equal("店铺一", controller.OnGetShopInfo(shopId).Name);
+            Assert.Contains(controller.GetShopList(), shop => shop.GetInt("id") == shopId && shop.GetString("username") == "店铺一-nick");
+            Assert.Equal(1, controller.GetAllShopInfo().Rows.Count);
+            // the synch settings a new shop gets
+            Assert.Equal(2, new Entity("sys_ShopSynch").GetCountByWhere("shopId={0}", shopId));
+
+            LoginOnLine.CurLoginUser = new LoginUser("other", "", "", "", "");
+            Assert.Empty(new BaseController().GetShopList());
+            Assert.Null(controller.GetShopEntityByShopId(shopId));
         }
 
         private static void NewItem(int shopId, string name, string code, int state, int del)
@@ -84,7 +101,7 @@ namespace NetShop.Tests
         [Fact]
         public void ProductListRunsThroughTheWaitFormProtocolAndFilters()
         {
-            int shopId = NewShopRow("店铺二");
+            int shopId = NewShop("店铺二");
             NewItem(shopId, "红色连衣裙", "A-1", 1, 0);
             NewItem(shopId, "蓝色衬衫", "B-2", 1, 0);
             NewItem(shopId, "红色帽子", "A-3", 0, 0);
@@ -116,7 +133,7 @@ namespace NetShop.Tests
             Assert.IsType<NotSupportedException>(controller.ExcResult.Ex);
 
             // a deleted product restored: no failures counted
-            int shopId = NewShopRow("店铺三");
+            int shopId = NewShop("店铺三");
             NewItem(shopId, "旧商品", "C-1", 1, 1);
             int deleted = new Entity("sp_item").GetFirstByWhere("code={0}", "C-1").GetInt("id");
             controller.ExcCode = "RecItemList";
@@ -129,8 +146,8 @@ namespace NetShop.Tests
         [Fact]
         public void OrderListQueryTakesTheShopAndOrderState()
         {
-            int shopId = NewShopRow("店铺四");
-            int otherShop = NewShopRow("店铺五");
+            int shopId = NewShop("店铺四");
+            int otherShop = NewShop("店铺五");
             foreach (object[] order in new[]
             {
                 new object[] { shopId, "O-1", (int)OnlineOrderState.WaitSendGoods },
