@@ -10,6 +10,7 @@ using NetShop.Client.DTO;
 using NetShop.Controls;
 using NetShop.OperateUtil;
 using NetShop.Stock.Client;
+using NetShop.OrderCommon;
 
 namespace NetShop.Client
 {

@@ -13,6 +13,7 @@ using NetShop.Common;
 using NetShopControls;
 using NetShopEngine;
 using NetShop.OperateUtil;
+using NetShop.OrderCommon;
 
 namespace NetShop.Client
 {

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace NetShop.OperateUtil
 {
     /// <summary>
@@ -9,6 +11,7 @@ namespace NetShop.OperateUtil
         /// 全部（查询时不按旗帜筛选：006 OrderListService.cs:480）
         /// </summary>
         全部 = -1,
+        All = -1,
         /// <summary>
         /// 无
         /// </summary>
