@@ -339,6 +339,7 @@ namespace NetShop.Common
             GoodRate=11,                //上传好评
             UploadOrderMemo=12,          //上传订单备注
             SnatchItem=13,              //抓取商品
+            RenrafenOnlineUse = SnatchItem, // 主窗体以在线工具（RenrafenOnlineSetup.exe SNATCH）抓取商品
             ImportTaobaoCsv=14,         //导入淘宝csv
             ImportTaobao5Csv=15,        //导入淘宝5csv
             ImportRalsavelCsv=16,         //导入拍拍csv
@@ -394,6 +395,11 @@ namespace NetShop.Common
             ImportOrder=66,                      //导入订单
             ExportOrder=67,                      //导出订单
             ImportItem=68,                       //导入商品到货品
+            // 订单的打印、导入界面的写法，取同一操作的值
+            网店打印快递单 = PrintLogistics, 物流打印 = PrintLogistics,
+            打印发货单 = PrintDelivery,
+            PrintInvoice = PrintLogisticsAndDelivery, Over_FaHuoDanPrint = PrintLogisticsAndDelivery,
+            导入订单 = ImportOrder,
         }
     }
 }

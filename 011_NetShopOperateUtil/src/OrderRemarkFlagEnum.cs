@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace NetShop.OperateUtil
 {
     /// <summary>
@@ -5,6 +7,11 @@ namespace NetShop.OperateUtil
     /// </summary>
     public enum OrderRemarkFlagEnum
     {
+        /// <summary>
+        /// 全部（查询时不按旗帜筛选：006 OrderListService.cs:480）
+        /// </summary>
+        全部 = -1,
+        All = -1,
         /// <summary>
         /// 无
         /// </summary>

@@ -6,6 +6,7 @@ using System.IO;
 using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
+using NetShop.Client.Service;
 using NetShop.Common;
 using NetShop.OperateUtil;
 using NetShopEngine;
@@ -19,7 +20,7 @@ namespace NetShop.Tests
     /// (bin/Data/NetShop.sdf), built by DBUpdateUtil as the first start builds it; the file is put back as it was.
     /// </summary>
     [Collection("Configured database")]
-    public partial class ControllerTests : IDisposable
+    public class ControllerTests : IDisposable
     {
         private readonly string named = AppConfig.SqlServerCeDataSource;
         private readonly string opened = new SqlCeConnection(AppConfig.SqlServerCe_Conn).DataSource;
@@ -54,14 +55,31 @@ namespace NetShop.Tests
             }
         }
 
-        private static int NewShopRow(string name)
+        private static int NewShop(string name)
         {
-            Entity shop = new Entity("sys_shop");
-            shop["name"] = name;
-            shop["sysId"] = 1;
-            shop["isDelete"] = 0;
-            shop["renrafenUserName"] = "tester";
-            return shop.Insert().GetInt("id");
+            string error;
+            int shopId;
+            new ShopController().SaveShop(new ShopDTO { SysId = 1, Name = name, UserName = name + "-nick" }, out error, out shopId);
+            Assert.Equal(string.Empty, error);
+            return shopId;
+        }
+
+        [Fact]
+        public void ShopSavedIsListedForItsUserOnly()
+        {
+            int shopId = NewShop("店铺一");
+            Assert.True(shopId > 0);
+
+            ShopController controller = new ShopController();
+            Assert.Equal("店铺一", controller.OnGetShopInfo(shopId).Name);
+            Assert.Contains(controller.GetShopList(), shop => shop.GetInt("id") == shopId && shop.GetString("username") == "店铺一-nick");
+            Assert.Equal(1, controller.GetAllShopInfo().Rows.Count);
+            // the synch settings a new shop gets
+            Assert.Equal(2, new Entity("sys_ShopSynch").GetCountByWhere("shopId={0}", shopId));
+
+            LoginOnLine.CurLoginUser = new LoginUser("other", "", "", "", "");
+            Assert.Empty(new BaseController().GetShopList());
+            Assert.Null(controller.GetShopEntityByShopId(shopId));
         }
 
         private static void NewItem(int shopId, string name, string code, int state, int del)
@@ -83,7 +101,7 @@ namespace NetShop.Tests
         [Fact]
         public void ProductListRunsThroughTheWaitFormProtocolAndFilters()
         {
-            int shopId = NewShopRow("店铺二");
+            int shopId = NewShop("店铺二");
             NewItem(shopId, "红色连衣裙", "A-1", 1, 0);
             NewItem(shopId, "蓝色衬衫", "B-2", 1, 0);
             NewItem(shopId, "红色帽子", "A-3", 0, 0);
@@ -115,7 +133,7 @@ namespace NetShop.Tests
             Assert.IsType<NotSupportedException>(controller.ExcResult.Ex);
 
             // a deleted product restored: no failures counted
-            int shopId = NewShopRow("店铺三");
+            int shopId = NewShop("店铺三");
             NewItem(shopId, "旧商品", "C-1", 1, 1);
             int deleted = new Entity("sp_item").GetFirstByWhere("code={0}", "C-1").GetInt("id");
             controller.ExcCode = "RecItemList";
@@ -123,6 +141,43 @@ namespace NetShop.Tests
             Assert.True(controller.ExcResult.ExcSuc);
             Assert.Equal(0, controller.ExcResult.ResultList[0]);
             Assert.Equal(0, new Entity("sp_item").FindByKey(deleted).GetInt("del"));
+        }
+
+        [Fact]
+        public void OrderListQueryTakesTheShopAndOrderState()
+        {
+            int shopId = NewShop("店铺四");
+            int otherShop = NewShop("店铺五");
+            foreach (object[] order in new[]
+            {
+                new object[] { shopId, "O-1", (int)OnlineOrderState.WaitSendGoods },
+                new object[] { shopId, "O-2", (int)OnlineOrderState.SendGoods },
+                new object[] { otherShop, "O-3", (int)OnlineOrderState.WaitSendGoods },
+            })
+            {
+                Entity bill = new Entity("bill_order");
+                bill["shopId"] = order[0];
+                bill["orderCode"] = order[1];
+                bill["state"] = order[2];
+                bill["billType"] = (int)BillTypeEnum.OnLine;
+                bill["payment"] = 20;
+                bill["isDelete"] = 0;
+                bill["renrafenUserName"] = "tester";
+                bill["crtDate"] = DateTime.Now;
+                bill.Insert();
+            }
+
+            OrderListDTO query = new OrderListDTO { ShopId = shopId, OrderType = OrderTypeEnum.Online, OnlineOrderType = OnlineOrderTypeEnum.OrderPay };
+            OrderListController controller = new OrderListController();
+            controller.ExcCode = "GetBindingGrid";
+            controller.BeginExc(new object[] { query });
+
+            Assert.True(controller.ExcResult.ExcSuc, Convert.ToString(controller.ExcResult.Ex));
+            DataTable orders = (DataTable)controller.ExcResult.ResultList[0];
+            Assert.Equal(1, orders.Rows.Count);
+            Assert.Equal("O-1", orders.Rows[0]["orderCode"]);
+            Assert.Equal("店铺四", orders.Rows[0]["shopName"]);
+            Assert.Equal(1, controller.GetOrderByOrderListDTOCount(query));
         }
     }
 }
