@@ -7,6 +7,11 @@ namespace Open.Pinju.Biz
 {
     public class Order
     {
+        // The order's states as the SDK names them (009's Pinju order detail stores them in bill_order); the
+        // numbers are the client's own for the same states (order state, shipping way, rating state).
+        public enum OrderStateEnum { 空 = 0, 待付款 = 1, 买家已付款 = 2, 已发货 = 3, 交易完成 = 4, 关闭订单退款成功 = 5 }
+        public enum ShippingTypeEnum { 空 = 0, 自提 = 1, 平邮 = 2, 快递 = 3, EMS快递 = 4 }
+        public enum AppraiseStateEnum { 未评价 = 1, 买家已评价 = 2, 卖家已评价 = 3, 双方已评价 = 4 }
         public long OrderId { get; set; }
         public int OrderState { get; set; }
         public string Created { get; set; }
