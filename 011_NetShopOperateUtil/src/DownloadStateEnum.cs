@@ -42,7 +42,6 @@ namespace NetShop.OperateUtil
         /// </summary>
         明细下载中 = 2,
         Queued = 2,
-        DOWNLOADED = 2,
         /// <summary>
         /// 暂停（数据处理中）
         /// </summary>
@@ -63,6 +62,7 @@ namespace NetShop.OperateUtil
         DownloadSuccess = 4,
         DownloadSucceed = 4,
         Downloaded = 4,
+        DOWNLOADED = 4, // 009 的明细下载成功（DownloadDataSuc）：只有“已完成”的明细才使任务完成
         DataDownloaded = 4,
         Collected = 4,
         创建完成 = 4,
