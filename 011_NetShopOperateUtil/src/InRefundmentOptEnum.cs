@@ -1,22 +1,27 @@
 namespace NetShop.OperateUtil
 {
     /// <summary>
-    /// InRefundmentOptEnum（成员名取自调用处，各为一值）
+    /// 退款中订单的筛选（OrderListDTO.InRefundmentOpt）
     /// </summary>
+    // 006 OrderListService.cs:258-283 filters All, RefundInIsApprove (the seller has agreed) and RefundInIsNotApprove (waiting for
+    // the seller); 007 OrderListUCL sets 不限, 买家要求退款, 卖家要求返款 for its tree nodes, AmazonOrderListUCL WaitAgree and
+    // WaitGoodsReturn; 009's reminder compares the names' text: AutoDownloadController's Refund with its service's WaitSellerOpt
+    // and RemindMessageForm's 退款中 (one value gives one text). Undefined is the DTOs' default.
     public enum InRefundmentOptEnum
     {
+        All = 0,
         ALL = 0,
-        All = 1,
-        Refund = 2,
-        RefundInIsApprove = 3,
-        RefundInIsNotApprove = 4,
-        Undefined = 5,
-        WaitAgree = 6,
-        WaitGoodsReturn = 7,
-        WaitSellerOpt = 8,
-        不限 = 9,
-        买家要求退款 = 10,
-        卖家要求返款 = 11,
-        退款中 = 12,
+        不限 = 0,
+        RefundInIsNotApprove = 1,
+        买家要求退款 = 1,
+        WaitAgree = 1,
+        WaitSellerOpt = 1,
+        Refund = 1,
+        退款中 = 1,
+        RefundInIsApprove = 2,
+        卖家要求返款 = 2,
+        WaitGoodsReturn = 2,
+        // 以下各为一值（只在内存中比较）
+        Undefined = 100,
     }
 }

@@ -1,22 +1,25 @@
 namespace NetShop.OperateUtil.Enums
 {
     /// <summary>
-    /// ObdeVioTabTypeEnum（成员名取自调用处，各为一值）
+    /// QQ网购商品编辑的页签（基本信息、库存、图片、描述），保存时按页签保存
     /// </summary>
+    // The tabs 007 ObdeVioProductInfoUCL.cs:402-418 reports (BaseDetail, StockInfo, Pictrues, Detail) and SaveOtherChildItemsForm
+    // lists (BaseInfoTab, StockConfigureTab, ItemPicTab, ItemDescTab) are the ones 006 ObdeVioProductInfoService.cs:212-223 saves
+    // (ItemProperty, ItemStock, UploadImage, ImageText), in that order.
     public enum ObdeVioTabTypeEnum
     {
         None = 0,
+        ItemProperty = 1,
+        BaseInfoTab = 1,
         BaseDetail = 1,
-        BaseInfoTab = 2,
-        Detail = 3,
+        ItemStock = 2,
+        StockConfigureTab = 2,
+        StockInfo = 2,
+        UploadImage = 3,
+        ItemPicTab = 3,
+        Pictrues = 3,
         ImageText = 4,
-        ItemDescTab = 5,
-        ItemPicTab = 6,
-        ItemProperty = 7,
-        ItemStock = 8,
-        Pictrues = 9,
-        StockConfigureTab = 10,
-        StockInfo = 11,
-        UploadImage = 12,
+        ItemDescTab = 4,
+        Detail = 4,
     }
 }

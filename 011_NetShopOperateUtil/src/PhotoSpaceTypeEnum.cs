@@ -1,19 +1,22 @@
 namespace NetShop.OperateUtil
 {
     /// <summary>
-    /// PhotoSpaceTypeEnum（成员名取自调用处，各为一值）
+    /// 图片空间，值即 sys_pictureCategory.photoSpaceType
     /// </summary>
+    // Taobao's picture categories are stored with photoSpaceType 2 (011 Top/TaoBaoGetPictureCategory.cs:57-67); the other
+    // spaces only have to differ. 007 ProductPhotoMoveForm names them in Chinese, CheckItemContentPic in English.
     public enum PhotoSpaceTypeEnum
     {
-        ChanxunImage = 0,
+        RalsavelSpace = 1,
+        拍拍图片空间 = 1,
         RalsaVel = 1,
-        RalsavelSpace = 2,
-        RenrafenSpace = 3,
-        TaobaoSpace = 4,
-        YupooSpce = 5,
+        TaobaoSpace = 2,
+        淘宝图片空间 = 2,
+        YupooSpce = 3,
+        又拍图片空间 = 3,
+        // 以下各为一值（只在内存中比较）
+        ChanxunImage = 4,
+        RenrafenSpace = 5,
         ZenleliaSpace = 6,
-        又拍图片空间 = 7,
-        拍拍图片空间 = 8,
-        淘宝图片空间 = 9,
     }
 }
