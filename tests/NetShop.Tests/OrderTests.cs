@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Xml;
 using DataUtil;
 using NetShopEngine;
 using NetShop.Client.Controller;
@@ -17,7 +16,7 @@ using Xunit;
 namespace NetShop.Tests
 {
     /// <summary>
-    /// The order jobs (issue 16) through the order controllers on the program's database, made here from UpdateSql.
+    /// The order jobs (issue 16) through the order controllers on the program's database, made from UpdateSql.
     /// </summary>
     [Collection("Configured database")]
     public partial class OrderTests : IDisposable
@@ -26,17 +25,7 @@ namespace NetShop.Tests
 
         public OrderTests()
         {
-            SqlCeConnectionPool.CloseAllConnection();
-            string file = AppConfig.SqlServerCeDataSource.Replace('\\', Path.DirectorySeparatorChar);
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllBytes(file, new byte[0]);
-            IDbHelper helper = DbHelperFactory.GetDbHelper();
-            XmlDocument doc = new XmlDocument();
-            doc.LoadXml(UpdateSql.UPDATE_SQL);
-            foreach (XmlNode sql in doc.SelectNodes("root/version/sql"))
-            {
-                helper.ExecuteNonQuery(sql.InnerText);
-            }
+            TestDatabase.Build();
             LoginOnLine.CurLoginUser = new LoginUser("tester", "", "", "", "");
             Entity shop = new Entity("sys_shop");
             shop["name"] = "订单店";
