@@ -82,7 +82,14 @@ namespace NetShop.Tests
                 string command = ProcessSycnCmdEnum.DistributeShopCmd + "(SHOPID:" + shop.GetInt("id") + ")";
                 Assert.Equal(1, new Entity("sys_cmd").GetCountByWhere("acceptProcessId={0} and commandText={1} and excState=0 and senderProcessId={2}",
                     shop.GetInt("processId"), command, self));
-                Process.GetProcessById(shop.GetInt("processId")).Kill();
+                // The worker started may already have ended (a real NetShopSynch.exe in bin/ ends without a Watch).
+                foreach (Process worker in Process.GetProcesses())
+                {
+                    if (worker.Id == shop.GetInt("processId") && !worker.HasExited)
+                    {
+                        worker.Kill();
+                    }
+                }
             }
         }
 
