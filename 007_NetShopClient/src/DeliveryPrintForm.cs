@@ -15,6 +15,7 @@ using NetShop.Stock.Client;
 using NetShop.Client;
 using System.Linq;
 using AxgrdesLib;
+using NetShop.OrderCommon;
 
 namespace NetShop.Client
 {
@@ -818,7 +819,7 @@ namespace NetShop.Client
         /// <param name="e">事件参数</param>
         private void btnCntSetting_Click(object sender, EventArgs e)
         {
-            DeleverBillSetCntForm deliverBillSetCntFrom = new DeleverBillSetCntForm(SysId);
+            NetShop.OrderCommon.DeleverBillSetCntForm deliverBillSetCntFrom = new NetShop.OrderCommon.DeleverBillSetCntForm(SysId);
             // Settings are reloaded only when the dialog returns OK.
             if (deliverBillSetCntFrom.ShowDialog() == DialogResult.OK)
             {

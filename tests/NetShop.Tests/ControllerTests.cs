@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlServerCe;
 using System.IO;
-using System.Xml;
 using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
+using NetShop.Client.Service;
 using NetShop.Common;
 using NetShop.OperateUtil;
 using NetShopEngine;
@@ -15,31 +16,43 @@ using Xunit;
 namespace NetShop.Tests
 {
     /// <summary>
-    /// The client's controllers (issue 11) through their services on the program's database, made here: an empty
-    /// file at the configured place with the tables of UpdateSql, the schema the client creates at start.
+    /// The client's controllers (issue 11) through their services on the configured database file
+    /// (bin/Data/NetShop.sdf), built by DBUpdateUtil as the first start builds it; the file is put back as it was.
     /// </summary>
-    [Collection("ProgramDatabase")]
+    [Collection("Configured database")]
     public class ControllerTests : IDisposable
     {
+        private readonly string named = AppConfig.SqlServerCeDataSource;
+        private readonly string opened = new SqlCeConnection(AppConfig.SqlServerCe_Conn).DataSource;
+        private readonly string saved;
+
         public ControllerTests()
         {
-            SqlCeConnectionPool.CloseAllConnection();
-            string file = AppConfig.SqlServerCeDataSource.Replace('\\', Path.DirectorySeparatorChar);
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllBytes(file, new byte[0]);
-            IDbHelper helper = DbHelperFactory.GetDbHelper();
-            XmlDocument doc = new XmlDocument();
-            doc.LoadXml(UpdateSql.UPDATE_SQL);
-            foreach (XmlNode sql in doc.SelectNodes("root/version/sql"))
+            Directory.CreateDirectory(Path.GetDirectoryName(opened));
+            if (File.Exists(opened))
             {
-                helper.ExecuteNonQuery(sql.InnerText);
+                saved = opened + ".test-saved";
+                File.Copy(opened, saved, true);
             }
+            File.WriteAllBytes(opened, new byte[0]);
+            File.WriteAllBytes(named, new byte[0]);
+            DBUpdateUtil.ExcDbUpdateSql();
             LoginOnLine.CurLoginUser = new LoginUser("tester", "", "", "", "");
         }
 
         public void Dispose()
         {
             SqlCeConnectionPool.CloseAllConnection();
+            File.Delete(named);
+            if (saved != null)
+            {
+                File.Copy(saved, opened, true);
+                File.Delete(saved);
+            }
+            else
+            {
+                File.Delete(opened);
+            }
         }
 
         private static int NewShop(string name)
@@ -49,22 +62,6 @@ namespace NetShop.Tests
             new ShopController().SaveShop(new ShopDTO { SysId = 1, Name = name, UserName = name + "-nick" }, out error, out shopId);
             Assert.Equal(string.Empty, error);
             return shopId;
-        }
-
-        private static void NewItem(int shopId, string name, string code, int state, int del)
-        {
-            Entity item = new Entity("sp_item");
-            item["shopId"] = shopId;
-            item["sysId"] = 1;
-            item["name"] = name;
-            item["code"] = code;
-            item["state"] = state;
-            item["del"] = del;
-            item["price"] = 10;
-            item["nums"] = 1;
-            item["renrafenUserName"] = "tester";
-            item["modifyDate"] = DateTime.Now;
-            item.Insert();
         }
 
         [Fact]
@@ -83,6 +80,22 @@ namespace NetShop.Tests
             LoginOnLine.CurLoginUser = new LoginUser("other", "", "", "", "");
             Assert.Empty(new BaseController().GetShopList());
             Assert.Null(controller.GetShopEntityByShopId(shopId));
+        }
+
+        private static void NewItem(int shopId, string name, string code, int state, int del)
+        {
+            Entity item = new Entity("sp_item");
+            item["shopId"] = shopId;
+            item["sysId"] = 1;
+            item["name"] = name;
+            item["code"] = code;
+            item["state"] = state;
+            item["del"] = del;
+            item["price"] = 10;
+            item["nums"] = 1;
+            item["renrafenUserName"] = "tester";
+            item["modifyDate"] = DateTime.Now;
+            item.Insert();
         }
 
         [Fact]
@@ -119,7 +132,7 @@ namespace NetShop.Tests
             Assert.False(controller.ExcResult.ExcSuc);
             Assert.IsType<NotSupportedException>(controller.ExcResult.Ex);
 
-            // a failing step is counted, the others are done
+            // a deleted product restored: no failures counted
             int shopId = NewShop("店铺三");
             NewItem(shopId, "旧商品", "C-1", 1, 1);
             int deleted = new Entity("sp_item").GetFirstByWhere("code={0}", "C-1").GetInt("id");
@@ -159,7 +172,7 @@ namespace NetShop.Tests
             controller.ExcCode = "GetBindingGrid";
             controller.BeginExc(new object[] { query });
 
-            Assert.True(controller.ExcResult.ExcSuc);
+            Assert.True(controller.ExcResult.ExcSuc, Convert.ToString(controller.ExcResult.Ex));
             DataTable orders = (DataTable)controller.ExcResult.ResultList[0];
             Assert.Equal(1, orders.Rows.Count);
             Assert.Equal("O-1", orders.Rows[0]["orderCode"]);
