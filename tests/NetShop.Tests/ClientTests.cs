@@ -1,14 +1,10 @@
 using System;
 using System.Data;
-using System.IO;
-using System.Xml;
 using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
-using NetShop.Common;
 using NetShop.OperateUtil;
 using NetShopEngine;
-using Renrafen.CommonUtil;
 using Xunit;
 
 namespace NetShop.Tests
@@ -18,7 +14,6 @@ namespace NetShop.Tests
     /// stand-in (accounts.xml: test / test123), and the shop tree's data from LeftSpineController, on the
     /// program's database made here with the tables of UpdateSql.
     /// </summary>
-    [Collection("ProgramDatabase")]
     public partial class ClientTests : IDisposable
     {
         public ClientTests()
