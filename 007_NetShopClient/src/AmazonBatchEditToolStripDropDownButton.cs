@@ -5,7 +5,6 @@ using NetShop.Controls;
 using NetShop.Client.Controller;
 using NetShop.OperateUtil;
 using DataUtil;
-using NetShop.DTO;
 
 namespace NetShop.Client
 {

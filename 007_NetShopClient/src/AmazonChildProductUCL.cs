@@ -7,8 +7,6 @@ using csExWB;
 using NetShop.Common;
 using NetShop.Controls;
 using NetShop.OperateUtil.Top;
-using NetShopClientPresenter;
-using NetShopClientPresenter.Top;
 using Newtonsoft.Json;
 using DataUtil;
 using NetShopEngine;
@@ -20,7 +18,6 @@ using System.IO;
 using IfacesEnumsStructsClasses;
 using Renrafen.CommonUtil;
 using System.Web;
-using NetShop.OperateUtil.LoginOnLine;
 using Newtonsoft.Json.Serialization;
 using System.Data;
 

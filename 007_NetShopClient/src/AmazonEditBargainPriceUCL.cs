@@ -5,15 +5,11 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using NetShop.LuceneEngine;
-using NetShop.BLL;
 using DataUtil;
 using NetShopEngine;
-using OperateUtil;
 using NetShop.Common;
 using NetShop.Controls;
 using Renrafen.CommonUtil;
-using NetShopEngine.GlobalSetting;
 
 namespace NetShop.Client
 {

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
-using NetShopClientPresenter;
 using NetShop.Controls;
 using NetShop.Common;
 using NetShopEngine;
-using OperateUtil;
 using DataUtil;
 
 namespace NetShop.Client

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using NetShop.Common;
 using NetShopEngine;
 using DataUtil;
-using NetShop.CommonUI;
 using System.Collections;
 
 namespace NetShop.Client

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DataUtil;
-using OperateUtil;
 using NetShop.Common;
 using Renrafen.CommonUtil;
 using NetShopEngine;

@@ -5,11 +5,9 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using System.Text;
-using NetShopClientPresenter;
 using NetShopEngine;
 using Renrafen.CommonUtil;
 using DataUtil;
-using OperateUtil;
 using NetShop.Common;
 
 namespace NetShop.Client

@@ -1,9 +1,7 @@
 using System;
-using NetShop.Model;
 
 using DataUtil;
 using NetShop.Common;
-using NetShop.Common.PdShop.DouNa;
 
 namespace NetShop.Client
 {

@@ -10,12 +10,8 @@ using NetShop.Client.Controller;
 using System.Drawing;
 using Renrafen.CommonUtil;
 using DataUtil;
-using NetShop.Client.Presenter;
 using System.Data;
-using NetShop.Base;
 using NetShopEngine;
-using Renrafen.NetShop.Common;
-using MWS.GTDHelper;
 
 
 namespace NetShop.Client

@@ -7,8 +7,6 @@ namespace NetShop.Client {
     using NetShop.Client.Controller;
     using NetShop.OperateUtil;
     using System.Collections;
-    using NetShop.DTO.Model;
-    using NetShop.DTO;
     using NetShop.Client.DTO;
     using NetShopEngine;
     using NetShop.Common;

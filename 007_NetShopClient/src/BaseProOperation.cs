@@ -2,7 +2,6 @@ using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Common;
 using NetShopEngine;
-using OrderCommon.Interface;
 using System;
 using System.Collections.Generic;
 using System.Data;

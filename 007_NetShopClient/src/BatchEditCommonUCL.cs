@@ -11,8 +11,6 @@ using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 using NetShop.Common;
 using NetShopEngine;
-using NetShopSynchBusiness;
-using AmazonCommon;
 using NetShop.Amazon;
 
 namespace NetShop.Client

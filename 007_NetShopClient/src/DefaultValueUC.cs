@@ -11,8 +11,6 @@ using NetShop.Common;
 using System.Data;
 using System.Text.RegularExpressions;
 using NetShop.Controls;
-using NetShop.Client.Model;
-using NetShop.Sync;
 
 namespace NetShop.Client
 {

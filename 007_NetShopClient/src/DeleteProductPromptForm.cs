@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using NetShop.Controller;
-using NetShop.Infrastructure;
 using NetShop.Common;
 using NetShop.Client.Controller;
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DataUtil;
 using NetShopEngine;
 using Renrafen.CommonUtil;
-using OperateUtil;
 using NetShop.OperateUtil;
 
 namespace NetShop.Client

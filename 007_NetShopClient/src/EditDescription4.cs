@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using NetShop.Client.Controller;
 using NetShop.Common;
-using NetShopClientPresenter;
 
 namespace NetShop.Client
 {

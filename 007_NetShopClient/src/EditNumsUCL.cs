@@ -5,7 +5,6 @@ using NetShop.Controls;
 using System.Collections;
 using Renrafen.CommonUtil;
 using DataUtil;
-using CommonUI;
 
 namespace NetShop.Client
 {

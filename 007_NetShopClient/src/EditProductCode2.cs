@@ -1,20 +1,13 @@
 using System.Windows.Forms;
 
 using NetShopEngine;
-using NetShop.Engine;
-using NetShop.CommonView;
-using CommExpandView;
 using DataUtil;
 using Renrafen.CommonUtil;
-using NetShop.Model;
 using NetShop.Controls;
 using NetShop.Common;
-using NetShop.DAO;
 using System.Data.SqlClient;
 using System.Data.OleDb;
-using NetShop.Business;
 using NetShop.Amazon;
-using ExpandableGridView;
 
 
 namespace NetShop.Client

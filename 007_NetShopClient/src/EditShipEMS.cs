@@ -7,7 +7,6 @@ using NetShop.Controls;
 using System.Collections;
 using Renrafen.CommonUtil;
 using DataUtil;
-using CommonUI;
 
 namespace NetShop.Client
 {

@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using DataUtil;
 using Renrafen.CommonUtil;
 using System.Collections.Generic;
-using NetShop.Popup;
 using System.Data;
-using SelneNo.Domain.DO;
 using NetShop.Common;
 using NetShopEngine;
 

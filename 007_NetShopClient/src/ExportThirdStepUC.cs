@@ -8,11 +8,9 @@ using NetShop.Client.Controller;
 using NetShopControls;
 using NetShop.Common;
 
-using OperateUtil;
 using DataUtil;
 using NetShopEngine;
 using System.Runtime.InteropServices;
-using NetShop.Market;
 using NetShop.Client.Properties;
 using Renrafen.CommonUtil;
 

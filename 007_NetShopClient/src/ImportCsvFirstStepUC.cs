@@ -9,7 +9,6 @@ using System.Windows.Forms;
 
 using NetShopEngine;
 using NetShop.Client.Controller;
-using NetShopClientDTO;
 using Renrafen.CommonUtil;
 using NetShop.Client.DTO;
 using NetShop.Common;

@@ -10,8 +10,6 @@ using NetShop.Client;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
 using NetShop.Client.DTO.ObdeVio;
-using NetShop.Client.DTO.ShopRalsaVel;
-using NetShop.Client.Common;
 using NetShop.Common;
 using NetShop.Controls;
 using NetShop.OperateUtil;

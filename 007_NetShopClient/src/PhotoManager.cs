@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using NetShopEngine;
 using NetShop.Client.DTO;
-using NetShop.Client.BLL;
 using System.IO;
 using System.Drawing;
 using System.Drawing.Imaging;
-using NetShop.LocalDTO;
 using Renrafen.CommonUtil;
 using NetShop.Common;
 

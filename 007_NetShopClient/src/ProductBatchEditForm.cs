@@ -10,7 +10,6 @@ using NetShop.OperateUtil;
 using DataUtil;
 using NetShop.Controls;
 using Renrafen.CommonUtil;
-using ExpandableGridView;
 using System.Web;
 using NetShopEngine;
 using System.Security.Cryptography;

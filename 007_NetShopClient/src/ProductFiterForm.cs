@@ -5,11 +5,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using NetShop.Client.Controller;
-using NetShop.Client.Model;
 using NetShop.Controls;
 using NetShop.Client.DTO;
 using NetShop.Client.Service;
-using RENRAFEN.ApiClient.Util.Log;
 using NetShop.OperateUtil;
 using Renrafen.CommonUtil;
 

@@ -11,7 +11,6 @@ using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.Controls;
 using NetShop.OperateUtil;
-using NetShop.Synch;
 using NetShopEngine;
 using NetShop.Common;
 using NetShop.Client.DTO;
@@ -20,10 +19,6 @@ using System.Linq;
 
 namespace NetShop.Client
 {
-    /// <summary>
-    /// Raised after downloaded images replaced the links in a saved item's description.
-    /// </summary>
-    public delegate void EditPrdInfoSuccessEventHandler(int itemId);
 
     /// <summary>
     /// Editing panel for one item. It hosts a per-platform detail control in the left split panel,

@@ -9,8 +9,6 @@ using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Common;
 using NetShop.Controls;
-using NetShop.Service;
-using NetShop.ServiceWin.BusinessService.Product.Publish;
 using NetShop.Client.Controller;
 using NetShop.OperateUtil;
 using NetShop.Client.Product.Form.Tmall;

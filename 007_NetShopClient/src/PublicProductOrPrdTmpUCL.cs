@@ -9,15 +9,8 @@ using NetShop.Client.Controller;
 using NetShop.Client.DTO;
 using NetShop.OperateUtil;
 using System.Web;
-using NetShop.NetShopControls;
-using NetShop.OrderCommon.OrderClientView;
-using NetShop.Sale.SaleOrderViewLcl;
-using NetShop.Common.CommonClientView;
 using NetShop.Common;
 using NetShopEngine;
-using NetShopEngine.DTO;
-using NetShop.Client.CatTreeClientView;
-using NetShop.Stock.StockViewLcl;
 
 
 

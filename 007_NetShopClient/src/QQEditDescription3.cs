@@ -6,7 +6,6 @@ using NetShop.Common;
 using NetShop.Controls;
 using DataUtil;
 using Renrafen.CommonUtil;
-using NetShopSynchBusiness;
 
 namespace NetShop.Client
 {

@@ -22,9 +22,9 @@ namespace NetShop.Client
     public class QQEditDescriptionUCL : NetShop.Client.BaseUC, IBatchEditUCL
     {
         private QQBatchEditController batchEditController;
-        private QQEditDescription2 editDescription2;
+        private EditDescription2 editDescription2;
         private QQEditDescription3 editDescription3;
-        private QQEditDescription4 editDescription4;
+        private EditDescription4 editDescription4;
         private EditDescriptionController descriptionController;
         private IList<EntityCustom> lstBatchEditInfo;
         private SysInfoEnum sysInfo;
@@ -33,7 +33,7 @@ namespace NetShop.Client
         private List<int> lstCheckFailIds;
         private string checkResult;
         private NetShop.Common.CheckProductOfObdeVio checkProduct;
-        private QQEditDescription1 editDescription1;
+        private EditDescription1 editDescription1;
         private System.Windows.Forms.RichTextBox rtxtFragment;
         private System.Windows.Forms.RichTextBox richTextBox2;
         private System.Windows.Forms.CheckBox chkIgnoreBlank;
@@ -228,7 +228,7 @@ namespace NetShop.Client
             // there is lost. Fields that belong to panes not currently shown keep pointing at the
             // removed controls. ExeEdit and Reset only read the fields of the checked mode.
             this.panel1.Controls.Clear();
-            this.editDescription2 = new QQEditDescription2();
+            this.editDescription2 = new EditDescription2();
             this.panel1.Controls.Add(this.editDescription2);
             this.editDescription2.Dock = DockStyle.Fill;
             // The pane publishes its inner controls through Tag in a fixed order. These indexes
@@ -271,7 +271,7 @@ namespace NetShop.Client
         private void radioButton3_Click(object sender, EventArgs e)
         {
             this.panel1.Controls.Clear();
-            this.editDescription4 = new QQEditDescription4();
+            this.editDescription4 = new EditDescription4(0);
             this.panel1.Controls.Add(this.editDescription4);
             this.editDescription4.Dock = DockStyle.Fill;
             Control[] ctrls = editDescription4.Tag as Control[];
@@ -285,7 +285,7 @@ namespace NetShop.Client
         private void radioButton4_Click(object sender, EventArgs e)
         {
             this.panel1.Controls.Clear();
-            this.editDescription1 = new QQEditDescription1();
+            this.editDescription1 = new EditDescription1();
             this.panel1.Controls.Add(this.editDescription1);
             this.editDescription1.Dock = DockStyle.Fill;
             Control[] ctrls = editDescription1.Tag as Control[];

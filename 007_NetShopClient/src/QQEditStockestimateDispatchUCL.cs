@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DataUtil;
 using NetShop.Common;
-using NetShop.Util;
 
 namespace NetShop.Client
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using NetShopClientPresenter;
 using NetShop.Client.Controller;
 using Renrafen.CommonUtil;
 using NetShop.Common;

@@ -10,7 +10,6 @@ using System.IO;
 using System.Web;
 using Newtonsoft.Json;
 using NetShop.Controls;
-using NetShop.Model;
 
 namespace NetShop.Client
 {

@@ -15,16 +15,13 @@ using NetShop.Common;
 using NetShop.Controls;
 using NetShop.OperateUtil;
 using NetShop.OperateUtil.ObdeVio;
-using NetShop.OperateUtil.RalsaVel;
 using NetShop.OperateUtil.Taobao;
-using NetShop.Synch;
-using NetShopClientView;
 using NetShopControls;
 using NetShopEngine;
 using SelneNo;
 using SelneNo.Request;
 using SelneNo.Response;
-using Validator = NetShopControls.Validator;
+using Validator = NetShop.Common.Validator;
 using NetShop.OperateUtil.Top;
 
 #endregion

@@ -3,22 +3,16 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using System.Data;
-using NetShop.UI.Controls;
 
-using NetShop.Client.Main.WareHouseItem;
 using NetShop.Client.Main.Form;
-using NetShop.Client.Main.Form.Sort;
 
 using NetShopEngine;
-using NetShopClientDTO;
-using QuaroVo.Erp.Enums;
 using NetShop.Common;
 using NetShop.Client.DTO;
 
 using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Client.Controller;
-using RenrafenCommon.Enums;
 using NetShop.OperateUtil;
 
 namespace NetShop.Client

@@ -1,11 +1,9 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using NetShop.Common.ClientCommon.Gui;
 using NetShop.OperateUtil;
 using Renrafen.CommonUtil;
 using NetShop.Client.Controller;
-using NetShop.CommonTool;
 using NetShop.Common;
 
 namespace NetShop.Client

@@ -4,21 +4,15 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using Renrafen.CommonUtil;
 using DataUtil;
-using NetShop.BLL;
-using NetShop.BLL.DTO;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
 using NetShop.Client.Properties;
 using NetShop.Client.Tool.ShopCopy;
 using NetShop.Client.Tool.ShopCopy.IntelFace;
 using NetShop.Controls;
-using NetShop.DAL;
-using NetShop.Interface;
 using NetShop.OperateUtil;
 using NetShopEngine;
-using ExpandableGridView;
 using System;
-using NetShopEngine.CommonType;
 using System.IO;
 #endregion
 

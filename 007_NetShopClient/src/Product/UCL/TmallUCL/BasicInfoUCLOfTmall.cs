@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Client.DTO;
-using NetShopClientDTO;
 using Renrafen.CommonUtil;
 
 namespace NetShop.Client.Product.UCL.TmallUCL
