@@ -78,7 +78,7 @@ namespace NetShop.Client
             // Overwrites the sysId field with the shop's platform, or 0 if the shop is not found.
             // Amazon shops get none of the lists or defaults loaded.
             sysId = ShopGetter.GetShopById(shopId) == null ? 0 : ShopGetter.GetShopById(shopId).GetInt("sysId");
-            if (sysId != (int)PlatformType.Amazon)
+            if (sysId != (int)SysInfoEnum.Amazon)
             {
                 // ShowShopCombox has to be set before ShopId, or the shop list is never filled.
                 if (showShopCombox)
@@ -155,7 +155,7 @@ namespace NetShop.Client
             // listed. Seller-pays ("2") is never checked.
             if (cobShipWay.SelectedValue.ToString() == "1")
             {
-                if (sysId == (int)PlatformType.TaoBao)//淘宝时
+                if (sysId == (int)SysInfoEnum.TaoBao)//淘宝时
                 {
                     strTemp = item.CheckSpShipSlow(txtShipSlow.Text);
                     msg = item.Check(msg, strTemp, split);
@@ -164,12 +164,12 @@ namespace NetShop.Client
                     strTemp = item.CheckSpShipEMS(txtShipEMS.Text);
                     msg = item.Check(msg, strTemp, split);
                 }
-                else if (sysId == (int)PlatformType.RalsaVel)//拍拍，快递和EMS只能输入1项
+                else if (sysId == (int)SysInfoEnum.RalsaVel)//拍拍，快递和EMS只能输入1项
                 {
                     // The combined check's result replaces msg rather than being appended to it.
                     msg = item.CheckSpRalsaVelShipWay(txtShipEMS.Text, txtShipFast.Text, txtShipSlow.Text);
                 }
-                else if (sysId == (int)PlatformType.ObdeVio)
+                else if (sysId == (int)SysInfoEnum.ObdeVio)
                 {
                     strTemp = item.CheckSpShipSlow(txtShipSlow.Text);
                     msg = item.Check(msg, strTemp, split);
@@ -512,7 +512,7 @@ namespace NetShop.Client
                 
                 // With the shop list shown or a known platform, the link opens in the default
                 // browser. Otherwise it opens as a tab in the main window.
-                if (showShopCombox || sysId != (int)PlatformType.None)
+                if (showShopCombox || sysId != (int)SysInfoEnum.无)
                 {
                     CommonMethod.OpenUrlUseDefaultBrowser(url);
                 }

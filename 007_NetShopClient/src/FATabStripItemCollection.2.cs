@@ -53,6 +53,10 @@ namespace NetShop.Client
 		/// Deletion on the remote shop, as opposed to LocalSys.
 		/// </summary>
 		Internet,
+		// 只删除本地（不删网店上的）：各删除提示的调用者的叫法
+		NoUpload = LocalSys,
+		NoInternet = LocalSys,
+		OnlyNative = LocalSys,
 	}
 
 	/// <summary>
