@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 
 using NetShopEngine;
+using NetShop.Engine;
 using DataUtil;
 using Renrafen.CommonUtil;
 using NetShop.Controls;

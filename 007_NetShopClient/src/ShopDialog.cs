@@ -16,6 +16,7 @@ using NetShop.Controls;
 using NetShop.OperateUtil;
 using NetShop.OperateUtil.ObdeVio;
 using NetShop.OperateUtil.Taobao;
+using NetShop.Synch;
 using NetShopControls;
 using NetShopEngine;
 using SelneNo;
