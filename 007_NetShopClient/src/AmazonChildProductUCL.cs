@@ -18,6 +18,7 @@ using System.IO;
 using IfacesEnumsStructsClasses;
 using Renrafen.CommonUtil;
 using System.Web;
+using static NetShop.OperateUtil.LoginOnLine;
 using Newtonsoft.Json.Serialization;
 using System.Data;
 

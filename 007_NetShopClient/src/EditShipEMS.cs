@@ -7,6 +7,7 @@ using NetShop.Controls;
 using System.Collections;
 using Renrafen.CommonUtil;
 using DataUtil;
+using NetShop.Common;
 
 namespace NetShop.Client
 {

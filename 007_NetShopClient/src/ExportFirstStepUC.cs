@@ -6,6 +6,7 @@ using NetShop.Client.Controller;
 using NetShop.Common;
 using NetShop.Controls;
 using Renrafen.CommonUtil;
+using NetShopEngine;
 
 namespace NetShop.Client
 {
@@ -151,10 +152,10 @@ namespace NetShop.Client
             // Every platform combo starts with a "请选择网店" placeholder whose value is empty, and
             // index 0 is selected. No shop counts as chosen until the user picks one.
             dtAllShops = baseController.GetAllShopInfo();
-            DataRow[] taobaoShops = dtAllShops.Select("sysId=" + (int)SysInfoEnum.SYSID.TAOBAONET);
-            DataRow[] ralsavelShops = dtAllShops.Select("sysId=" + (int)SysInfoEnum.SYSID.RALSAVEL);
-            DataRow[] pinjuShops = dtAllShops.Select("sysId=" + (int)SysInfoEnum.SYSID.PINJU);
-            DataRow[] amazonShops = dtAllShops.Select("sysId=" + (int)SysInfoEnum.SYSID.AMAZON);
+            DataRow[] taobaoShops = dtAllShops.Select("sysId=" + (int)SysInfoEnum.TaoBao);
+            DataRow[] ralsavelShops = dtAllShops.Select("sysId=" + (int)SysInfoEnum.RalsaVel);
+            DataRow[] pinjuShops = dtAllShops.Select("sysId=" + (int)SysInfoEnum.Pinju);
+            DataRow[] amazonShops = dtAllShops.Select("sysId=" + (int)SysInfoEnum.Amazon);
             IList<Bean> items = new List<Bean>();
             cobTaobao.DataSource = null;
             Bean info = new Bean("请选择网店", "");

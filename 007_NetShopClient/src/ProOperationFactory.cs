@@ -1,4 +1,5 @@
 using System;
+using NetShopEngine;
 
 namespace NetShop.Client
 {
@@ -17,18 +18,18 @@ namespace NetShop.Client
             BaseProOperation proOperation = null;
             switch (sysId)
             {
-                case (int)SysInfoEnum.SYSID.TAOBAONET:
+                case (int)SysInfoEnum.TaoBao:
                     proOperation = new TaobaoProOperation(control);
                     break;
-                case (int)SysInfoEnum.SYSID.RALSAVEL:
+                case (int)SysInfoEnum.RalsaVel:
                     proOperation = new RalsavelProOperation(control);
                     break;
-                case (int)SysInfoEnum.SYSID.AMAZON:
+                case (int)SysInfoEnum.Amazon:
                     proOperation = new AmazonProOperation(control);
                     break;
                 // Pinju shares the default branch, so it and any unknown id throw. The method
                 // never returns null.
-                case (int)SysInfoEnum.SYSID.PINJU:
+                case (int)SysInfoEnum.Pinju:
                 default:
                     throw new Exception("不是系统支持的平台");
             }

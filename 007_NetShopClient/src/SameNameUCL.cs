@@ -336,7 +336,7 @@ namespace NetShop.Client
                         catch { }
                         DataTable sameNameDt = new DataTable();
                         // The out argument replaces the empty table created above.
-                        controller.GetCheckSameNameInfoByID(sameNameID, out sameNameDt);
+                        controller.GetCheckSameNameInfoByID(sameNameID, ref sameNameDt);
 
                         AfterSameNameGridViewBing(sameNameDt);
                     }

@@ -161,7 +161,7 @@ namespace NetShop.Client
 
                 // Amazon shops require the account to be in e-mail form before the seller number
                 // or keys are examined.
-                if (!Validator.Email(this.txtUsername.Text.Trim()))
+                if (!NetShop.Common.Validator.Email(this.txtUsername.Text.Trim()))
                 {
                     lblInfo.Text = "卓越帐号必须为邮箱格式";
                     this.txtUsername.Focus();

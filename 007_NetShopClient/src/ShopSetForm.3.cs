@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using System.Data;
+using System.Drawing;
 
 using NetShop.Client.Main.Form;
 
@@ -34,7 +35,7 @@ namespace NetShop.Client
                 DownLoadOrderDTO dtoa = new DownLoadOrderDTO();
 
                 downdto.DownloadShopID = this.shopId;
-                Shop currentshopa = ShopGetter.GetShopById(this.shopId);
+                Entity currentshopa = ShopGetter.GetShopById(this.shopId);
                 downdto.DownloadShopName = currentshopa.GetString("name");
 
                 downdto.DownloadShopSysID = this.sysId;
@@ -246,7 +247,7 @@ namespace NetShop.Client
                 DownLoadOrderDTO dtoa = new DownLoadOrderDTO();
 
                 downdto.DownloadShopID = this.shopId;
-                Shop currentshopa = ShopGetter.GetShopById(this.shopId);
+                Entity currentshopa = ShopGetter.GetShopById(this.shopId);
                 downdto.DownloadShopName = currentshopa.GetString("name");
 
                 downdto.DownloadShopSysID = this.sysId;
@@ -495,7 +496,7 @@ namespace NetShop.Client
                 DownLoadOrderDTO dtoa = new DownLoadOrderDTO();
 
                 downdto.DownloadShopID = this.shopId;
-                Shop currentshopa = ShopGetter.GetShopById(this.shopId);
+                Entity currentshopa = ShopGetter.GetShopById(this.shopId);
                 downdto.DownloadShopName = currentshopa.GetString("name");
 
                 downdto.DownloadShopSysID = this.sysId;
@@ -666,7 +667,7 @@ namespace NetShop.Client
                 DownLoadOrderDTO dtoa = new DownLoadOrderDTO();
 
                 downdto.DownloadShopID = this.shopId;
-                Shop currentshopa = ShopGetter.GetShopById(this.shopId);
+                Entity currentshopa = ShopGetter.GetShopById(this.shopId);
                 downdto.DownloadShopName = currentshopa.GetString("name");
 
                 downdto.DownloadShopSysID = this.sysId;

@@ -515,8 +515,8 @@ namespace NetShop.Client
                 IList<Entity> lstPrdBrandMapping = new List<Entity>();
                 IList<Entity> lstPrdMainImage = new List<Entity>();
                 cprdCompleteWayController.GetEntitysForPrd(lstPrdId, 
-                    out prdEntities, out prdComplement, out prdustomDefinedProperty, 
-                    out lstPrdPurchaseRule, out lstPrdCategoryProperty, out lstPrdShopCateMap, out lstPrdBrandMapping,out lstPrdMainImage);
+                    ref prdEntities, ref prdComplement, ref prdustomDefinedProperty, 
+                    ref lstPrdPurchaseRule, ref lstPrdCategoryProperty, ref lstPrdShopCateMap, ref lstPrdBrandMapping,ref lstPrdMainImage);
                 Dictionary<int, Entity> dicPrdCategoryProperty = new Dictionary<int, Entity>();
                 Dictionary<int, Entity> dicPrdShopCateMaps = new Dictionary<int, Entity>();
                 Dictionary<int, Entity> dicPrdBrandMappings = new Dictionary<int, Entity>();

@@ -394,6 +394,24 @@ namespace NetShop.Common
             ImportOrder=66,                      //导入订单
             ExportOrder=67,                      //导出订单
             ImportItem=68,                       //导入商品到货品
+            // 各调用处的叫法（BatchCopyPrdForm、ExportCSVForm、ProductPhotoMoveForm），值同上面的记录点
+            店铺商品批量复制站内复制 = Copy2SameShop,
+            店铺商品批量复制跨店复制 = Copy2SameSysInfoShop,
+            商品店铺复制ebay_taobao = CopyTaobao2Ralsavel,
+            商品店铺复制ebay_ddk = CopyTaobao2Amazon,
+            商品店铺复制taobao_ebay = CopyRalsavel2Taobao,
+            商品店铺复制taobao_ddk = CopyRalsavel2Amazon,
+            商品店铺复制ddk_ebay = CopyAmazon2Taobao,
+            商品店铺复制ddk_taobao = CopyAmazon2Ralsavel,
+            SZG354导出淘宝CSV = ExportTaobao5Csv,
+            SZG354导出淘宝助理CSV = ExportTaobaoCsv,
+            SZG354导出京东助理 = ExportRalsavelCsv,
+            SZG354导出拍拍助理 = ExportRenrafenData,
+            暂时不支持搬家 = RenrafenPicSpace,
+            淘宝图片搬家 = TaobaoPicSpace,
+            拍拍图片搬家 = RalsavelPicSpace,
+            又拍图片搬家 = YupooSpace,
+            招财猫图片搬家 = ZenleliaSpace,
         }
     }
 }

@@ -80,6 +80,22 @@ namespace NetShop.Common
             string pattern = @"\d+";
             return System.Text.RegularExpressions.Regex.IsMatch(value, pattern);
         }
+        /// <summary>
+        /// 0 到 9 之间的整数（一位数字）
+        /// </summary>
+        public static bool IntegerZeroAndNine(string value)
+        {
+            string pattern = @"^[0-9]$";
+            return System.Text.RegularExpressions.Regex.IsMatch(value, pattern);
+        }
+        /// <summary>
+        /// 只由字母和数字组成
+        /// </summary>
+        public static bool NumWord(string value)
+        {
+            string pattern = @"^[0-9a-zA-Z]+$";
+            return System.Text.RegularExpressions.Regex.IsMatch(value, pattern);
+        }
         public static bool Phone(string value)
         {
             // Not anchored, so any run of 7 to 14 digits satisfies it.
