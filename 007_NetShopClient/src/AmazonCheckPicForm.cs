@@ -3,6 +3,7 @@ using NetShop.Amazon;
 using NetShop.Client.Controller;
 using NetShop.Controls;
 using NetShop.OperateUtil;
+using NetShop.Synch;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,6 +1,7 @@
 using NetShop.Amazon;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
+using NetShop.Synch;
 using NetShop.OperateUtil;
 using DataUtil;
 using MarketplaceWebServiceProducts.Model;

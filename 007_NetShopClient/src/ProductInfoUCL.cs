@@ -11,6 +11,7 @@ using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.Controls;
 using NetShop.OperateUtil;
+using NetShop.Synch;
 using NetShopEngine;
 using NetShop.Common;
 using NetShop.Client.DTO;

@@ -8,7 +8,7 @@ namespace NetShop.Client
     /// <summary>
     /// 查看商店类目下的商品
     /// </summary>
-    public class QQViewProductListForm : BaseForm
+    public class ViewProductListForm : BaseForm
     {
         private System.ComponentModel.IContainer components;
         private DataGridViewTextBoxColumn sortName;
@@ -19,7 +19,7 @@ namespace NetShop.Client
         /// <summary>
         /// 构造函数
         /// </summary>
-        public QQViewProductListForm()
+        public ViewProductListForm()
         {
             InitializeComponent();
         }
@@ -29,7 +29,7 @@ namespace NetShop.Client
         /// </summary>
         /// <param name="productList"> 商品List</param>
         /// <param name="sortName">类目名称</param>
-        public QQViewProductListForm(IList<EntityCustom> productList, string sortName) : this()
+        public ViewProductListForm(IList<EntityCustom> productList, string sortName) : this()
         {
             foreach (var item in productList)
             {
@@ -135,15 +135,15 @@ namespace NetShop.Client
             this.btnClose.UseVisualStyleBackColor = true;
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
-            // QQViewProductListForm
+            // ViewProductListForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(629, 316);
             this.Controls.Add(this.dgv_productSort);
             this.Controls.Add(this.btnClose);
-            this.Name = "QQViewProductListForm";
-            this.Text = "QQViewProductListForm";
+            this.Name = "ViewProductListForm";
+            this.Text = "ViewProductListForm";
             this.Load += new System.EventHandler(this.ViewProductListForm_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dgv_productSort)).EndInit();
             this.ResumeLayout(false);

@@ -209,6 +209,16 @@ namespace NetShop.Client.Controller
             return service.GetCpItemSellProByCpItemId(cpItemId);
         }
 
+        public int SaveTmallItem(Entity entity)
+        {
+            return service.SaveTmallItem(entity);
+        }
+
+        public void SaveCpItemPicList(List<PictureInfo> picList, int cpItemId, int shopId)
+        {
+            service.SaveCpItemPicList(picList, cpItemId, shopId);
+        }
+
         public DataTable GetTmallProductsByKeyWords(int sortId, string keyWords, int shopId)
         {
             return service.GetTmallProductsByKeyWords(sortId, keyWords, shopId);
