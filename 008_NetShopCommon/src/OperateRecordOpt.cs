@@ -20,6 +20,14 @@ namespace NetShop.Common
         }
 
         /// <summary>
+        /// 添加一条操作记录（不经接口的操作）
+        /// </summary>
+        public static void AddOperateRecord(int shopId, UserOperateEnum userOperateType)
+        {
+            AddOperateRecord(shopId, userOperateType, string.Empty);
+        }
+
+        /// <summary>
         /// 添加一条操作记录
         /// </summary>
         public static void AddOperateRecord(int shopId,UserOperateEnum userOperateType,string apiName)

@@ -54,6 +54,14 @@ namespace NetShop.Client.Product.Form.Tmall
             }
         }
 
+        /// <summary>
+        /// 产品的商家编码
+        /// </summary>
+        public string Code
+        {
+            get { return productInfoOfTmall.code; }
+        }
+
         public void SetShopId()
         {
             productInfoOfTmall.SetShopId();
