@@ -86,6 +86,18 @@ namespace NetShop.OperateUtil
             }
         }
 
+        /// <summary>
+        /// 多个参数时，合为一个参数数组交给工作
+        /// </summary>
+        public void BeginExc(IWaitExcFinish waitExc, object arg1, object arg2, params object[] args)
+        {
+            object[] allArgs = new object[args.Length + 2];
+            allArgs[0] = arg1;
+            allArgs[1] = arg2;
+            args.CopyTo(allArgs, 2);
+            BeginExc(waitExc, (object)allArgs);
+        }
+
         private void timer_Tick(object sender, EventArgs e)
         {
             if (!this.thread.IsAlive && !this.waitExc.InExc)
