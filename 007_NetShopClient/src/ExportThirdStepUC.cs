@@ -48,6 +48,31 @@ namespace NetShop.Client
         }
 
         /// <summary>
+        /// 开始导出：导出类型 0 为甩手掌柜数据文件（进度按步骤显示），1、2 为淘宝助理、拍拍助理CSV；
+        /// productIds 为 null 时导出所选网店的全部商品
+        /// </summary>
+        public void Initial(bool isTaoBao5, int exportType, string filePath, System.Collections.Generic.List<string> shops, string[] productIds)
+        {
+            this.filePath = filePath;
+            this.successCount = 0;
+            this.isSuccess = true;
+            controller = new CsvWriteController();
+            controller.MessageSend += new CsvWriteController.MessageEventHandler(tbController_MessageSend);
+            bgWorker.DoWork += new DoWorkEventHandler(controller.ExportCsv);
+            if (exportType == 0)
+            {
+                bgWorker.ProgressChanged += new ProgressChangedEventHandler(bgWorker_Renrafen_ProgressChanged);
+            }
+            else
+            {
+                bgWorker.ProgressChanged += new ProgressChangedEventHandler(bgWorker_ProgressChanged);
+            }
+            bgWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorker_RunWorkerCompleted);
+            lblImportting.Text = "正在导出...";
+            bgWorker.RunWorkerAsync(new object[] { isTaoBao5, exportType, filePath, shops, productIds });
+        }
+
+        /// <summary>
         /// 取消导出
         /// </summary>
         /// <param name="sender"></param>

@@ -66,7 +66,7 @@ namespace NetShop.Client
         /// <summary>未操作</summary>
         NotOperating = 0,
         /// <summary>初始完整数据失败</summary>
-        Informationnotsufficient = 1,
+        Informationnotsufficient = 3,
         /// <summary>完整成功（已上架）</summary>
         Completesuccess = NetShop.OperateUtil.ProductStateEnum.上架,
         /// <summary>等待完善后上传</summary>

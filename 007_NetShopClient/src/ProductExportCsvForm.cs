@@ -213,6 +213,52 @@ namespace NetShop.Client
             }
         }
 
+        /// <summary>
+        /// 开始导出：所选商品中符合导出格式的商品写到所选文件，在后台进行
+        /// </summary>
+        private void btnStartExport_Click(object sender, EventArgs e)
+        {
+            string filePath = txtFileAddress.Text.Trim();
+            if (string.IsNullOrEmpty(filePath))
+            {
+                MessageBox.Show("请选择导出文件的保存位置", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            if (exportCount == 0)
+            {
+                MessageBox.Show("没有可导出的商品", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            btnStartExport.Enabled = false;
+            btnBrowserFile.Enabled = false;
+            btnClose.Enabled = false;
+            SetMaxProgress(exportCount);
+            writer = new CsvWriteController();
+            writer.MessageSend += new CsvWriteController.MessageEventHandler(writer_MessageSend);
+            bgWorker.DoWork += new DoWorkEventHandler(writer.ExportCsv);
+            System.Collections.Generic.List<string> shops = new System.Collections.Generic.List<string>();
+            shops.Add(shopId.ToString());
+            bgWorker.RunWorkerAsync(new object[] { isTaoBao5, exportType, filePath, shops, productIds });
+        }
+
+        /// <summary>
+        /// 导出结束
+        /// </summary>
+        private void bgWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            bgWorker.DoWork -= new DoWorkEventHandler(writer.ExportCsv);
+            btnStartExport.Enabled = true;
+            btnBrowserFile.Enabled = true;
+            btnClose.Enabled = true;
+            if (e.Error != null)
+            {
+                ExceptionLog.WriteLog(e.Error);
+                MessageBox.Show("导出时发生错误：" + e.Error.Message, "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            lblResult.Text = "共导出" + DataConvert.ToInt(e.Result) + "条商品，文件保存在 " + txtFileAddress.Text.Trim();
+        }
+
         private void bgWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             // ProgressPercentage is used as a raw count against the bar's Maximum, not as a share

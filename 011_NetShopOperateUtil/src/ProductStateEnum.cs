@@ -1,26 +1,27 @@
 namespace NetShop.OperateUtil
 {
     /// <summary>
-    /// ProductStateEnum（成员名取自调用处，各为一值）
+    /// ProductStateEnum：商品的状态（sp_item.state）。ProductListService 按 1 出售中、0 库中、9、-1、2 未上架查询，
+    /// ProductBase 给新商品 2（AddItemOperation 对状态 2 的商品记“新增”）；同一状态的各个叫法取同一个值
     /// </summary>
     public enum ProductStateEnum
     {
-        All = 0,
-        None = 1,
-        HasQuestion = 2,
-        HasSell = 3,
+        All = 17,
+        None = All,
+        HasQuestion = -1,
+        HasSell = 9,
         History = 4,
-        InStorage = 5,
-        InStore = 6,
-        NOT_UPLOAD = 7,
-        NewPub = 8,
-        NotReady = 9,
-        OnSell = 10,
-        Sale = 11,
-        Unpublished = 12,
-        UploadSucc = 13,
-        上架 = 14,
+        InStorage = InStore,
+        InStore = 0,
+        NOT_UPLOAD = NewPub,
+        NewPub = 2,
+        NotReady = NewPub,
+        OnSell = 1,
+        Sale = OnSell,
+        Unpublished = NewPub,
+        UploadSucc = OnSell,
+        上架 = OnSell,
         审核 = 15,
-        正常 = 16,
+        正常 = NewPub,
     }
 }
