@@ -155,7 +155,7 @@ namespace NetShop.Client
             {
                 if (getCompetitivePricingForSKUResult.IsSetProduct())
                 {
-                    Product product = getCompetitivePricingForSKUResult.Product;
+                    MarketplaceWebServiceProducts.Model.Product product = getCompetitivePricingForSKUResult.Product;
                     // Here a product is shown only when it has both identifiers and competitive
                     // pricing. The SKU path checks only for pricing.
                     if (product.IsSetIdentifiers() && product.IsSetCompetitivePricing())
@@ -314,7 +314,7 @@ namespace NetShop.Client
             {
                 if (getCompetitivePricingForSKUResult.IsSetProduct())
                 {
-                    Product product = getCompetitivePricingForSKUResult.Product;
+                    MarketplaceWebServiceProducts.Model.Product product = getCompetitivePricingForSKUResult.Product;
                     // Unlike the ASIN path, no Identifiers check is made here.
                     if (product.IsSetCompetitivePricing())
                     {

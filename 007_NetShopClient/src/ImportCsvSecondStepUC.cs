@@ -38,6 +38,35 @@ namespace NetShop.Client
             BalloonServer.Register("importShopDoctor", btnRunShopDoc);
         }
 
+        /// <summary>
+        /// 开始导入：file 为 CSV 文件或解包后的数据库文件（.sdf），shops 的每项 Name 为网店Id、Value 为是否使用网店默认值
+        /// </summary>
+        public void Initial(string file, IList<Bean> shops, bool checkAllNew)
+        {
+            this.shopId = shops;
+            this.checkAllNew = checkAllNew;
+            this.successCount = 0;
+            this.isSuccess = true;
+            txtNewItemIds.Text = string.Empty;
+            pannelFinish.Visible = false;
+            lblImportting.Visible = true;
+            lblImportting.Text = "正在导入...";
+            progressBar.Value = 0;
+            // 每次导入用新的后台任务，返回上一步再导入时不会重复挂上处理方法
+            bgWorker = new BackgroundWorker();
+            bgWorker.WorkerSupportsCancellation = true;
+            bgWorker.WorkerReportsProgress = true;
+            controller = new CsvParseController();
+            controller.MessageSend += new CsvParseController.MessageEventHandler(tbController_MessageSend);
+            bgWorker.DoWork += new DoWorkEventHandler(controller.ImportCsv);
+            bgWorker.ProgressChanged += new ProgressChangedEventHandler(bgWorker_ProgressChanged);
+            bgWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgWorker_RunWorkerCompleted);
+            tsBegin = new TimeSpan(DateTime.Now.Ticks);
+            timerCollapse.Enabled = true;
+            timerCollapse.Start();
+            bgWorker.RunWorkerAsync(new object[] { file, shops, this.checkAllNew });
+        }
+
         public void CancelImport(object sender, EventArgs e)
         {
             DialogResult result = MessageBox.Show("商品导入还没有完成，取消导入后，可能会造成数据不一致，仍确定不导入吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question);

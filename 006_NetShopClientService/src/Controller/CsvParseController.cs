@@ -92,6 +92,47 @@ namespace NetShop.Client.Controller
         }
 
         /// <summary>
+        /// 读出甩手掌柜数据包（CsvWriteController 导出的 .sdf）中某平台的商品，字段同 ReadProducts
+        /// </summary>
+        public IList<Dictionary<string, string>> ReadPackageProducts(string sdfFile, int sysId)
+        {
+            IList<Dictionary<string, string>> products = new List<Dictionary<string, string>>();
+            DataTable dt = new DataTable();
+            using (System.Data.SqlServerCe.SqlCeConnection connection = new System.Data.SqlServerCe.SqlCeConnection(string.Format(@"Data Source={0};Password={1}", sdfFile, string.Empty)))
+            {
+                System.Data.SqlServerCe.SqlCeDataAdapter adapter = new System.Data.SqlServerCe.SqlCeDataAdapter(
+                    "select i.*, c.content from sp_item i left join sp_itemContent c on c.itemId = i.id where i.del = 0 and i.sysId = " + sysId, connection);
+                adapter.Fill(dt);
+            }
+            ExportCsvService sorts = new ExportCsvService();
+            foreach (DataRow row in dt.Rows)
+            {
+                Dictionary<string, string> product = new Dictionary<string, string>();
+                foreach (string key in CsvFields.Taobao.Keys)
+                {
+                    string column = CsvFields.GetColumn(key);
+                    if (key == "cid")
+                    {
+                        if (dt.Columns.Contains("spSortId"))
+                        {
+                            product[key] = sorts.GetSortKeyBySortId(DataConvert.ToString(row["spSortId"]), sysId);
+                        }
+                    }
+                    else if (column != null && dt.Columns.Contains(column))
+                    {
+                        object value = row[column];
+                        product[key] = value is decimal || value is double || value is float ? DataConvert.ToDecimal(value).ToString("0.##") : DataConvert.ToString(value);
+                    }
+                }
+                if (!string.IsNullOrEmpty(GetValue(product, "title")))
+                {
+                    products.Add(product);
+                }
+            }
+            return products;
+        }
+
+        /// <summary>
         /// 读一条记录：字段以制表符（或逗号）分隔，引号中的值可含分隔符、换行与成对的引号
         /// </summary>
         private static string[] ReadRecord(TextReader reader)
@@ -174,13 +215,36 @@ namespace NetShop.Client.Controller
             IList<Bean> shops = args[1] as IList<Bean>;
             bool checkAllNew = args.Length <= 2 || DataConvert.ToBoolean(args[2]);
 
-            IList<Dictionary<string, string>> products = ReadProducts(filePath);
-            OnMessageSend("正在导入商品...", 0, products.Count * shops.Count, null);
-            List<int> lstNewItemIds = new List<int>();
-            int successCount = 0;
+            // 甩手掌柜数据包（解包后的 .sdf）按网店的平台取其中的商品，CSV 的商品存入每个所选网店
+            bool isPackage = string.Equals(Path.GetExtension(filePath), ".sdf", StringComparison.OrdinalIgnoreCase);
+            Dictionary<int, IList<Dictionary<string, string>>> shopProducts = new Dictionary<int, IList<Dictionary<string, string>>>();
+            int total = 0;
             foreach (Bean shop in shops)
             {
                 int shopId = DataConvert.ToInt(shop.Name);
+                if (shopProducts.ContainsKey(shopId))
+                {
+                    continue;
+                }
+                IList<Dictionary<string, string>> list = isPackage
+                    ? ReadPackageProducts(filePath, NetShopEngine.ShopGetter.GetShopById(shopId).GetInt("sysId"))
+                    : ReadProducts(filePath);
+                shopProducts[shopId] = list;
+                total += list.Count;
+            }
+            OnMessageSend("正在导入商品...", 0, total, null);
+            List<int> lstNewItemIds = new List<int>();
+            int successCount = 0;
+            List<int> doneShops = new List<int>();
+            foreach (Bean shop in shops)
+            {
+                int shopId = DataConvert.ToInt(shop.Name);
+                if (doneShops.Contains(shopId))
+                {
+                    continue;
+                }
+                doneShops.Add(shopId);
+                IList<Dictionary<string, string>> products = shopProducts[shopId];
                 ShopDefaultValueDTO defaultValue = DataConvert.ToBoolean(shop.Value) ? new ShopService().GetShopDefaultValue(shopId) : null;
                 foreach (Dictionary<string, string> product in products)
                 {
