@@ -7,6 +7,7 @@ using NetShop.Common;
 using Renrafen.CommonUtil;
 using DataUtil;
 using NetShopEngine;
+using NetShop.OperateUtil;
 
 namespace NetShop.Client
 {

@@ -374,7 +374,7 @@ namespace NetShop.Client
         /// </summary>
         private void chIsAPI_CheckedChanged(object sender, EventArgs e)
         {
-            DataUtil.Entity shop= NetShopEngine.ShopGetter.GetShopById(shopId);
+            DataUtil.Entity shop= NetShop.OperateUtil.ShopGetter.GetShopById(shopId);
             if (shop == null) return;
             if (shop.GetInt("sysId") == 2) return;//拍拍：隐藏
             txtAppSere.Enabled = chIsAPI.Checked;
@@ -650,7 +650,7 @@ namespace NetShop.Client
                 task.DownloadShopID = shopId;
                 // GetShopById returning null throws here. That exception lands in the catch, which
                 // shows a failure message without queuing anything.
-                task.DownloadShopName = NetShopEngine.ShopGetter.GetShopById(shopId).GetString("name");  //将下载店铺名称存进去
+                task.DownloadShopName = NetShop.OperateUtil.ShopGetter.GetShopById(shopId).GetString("name");  //将下载店铺名称存进去
                 task.DownloadShopSysID = sysId;
                 task.DownloadName = "下载所有自定义分类";
                 task.DownloadType = NetShopEngine.ContentTypeEnum.下载自定义分类;
@@ -752,7 +752,7 @@ namespace NetShop.Client
                 DownLoadOrderDTO DownLoadOrderDTO = new DownLoadOrderDTO();
 
                 task.DownloadShopID = shopId;
-                task.DownloadShopName = NetShopEngine.ShopGetter.GetShopById(shopId).GetString("name");  //将下载店铺名称存进去
+                task.DownloadShopName = NetShop.OperateUtil.ShopGetter.GetShopById(shopId).GetString("name");  //将下载店铺名称存进去
                 task.DownloadShopSysID = sysId;
                 task.DownloadName = "下载所有运费模板";
                 task.DownloadType = NetShopEngine.ContentTypeEnum.下载运费模板;

@@ -9,6 +9,7 @@ using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.Tool.ShopCopy.IntelFace;
 using NetShopEngine;
+using NetShop.OperateUtil;
 using NetShop.Client.DTO;
 using Renrafen.CommonUtil;
 

@@ -227,7 +227,7 @@ namespace NetShop.Client.Controller
                     continue;
                 }
                 IList<Dictionary<string, string>> list = isPackage
-                    ? ReadPackageProducts(filePath, NetShopEngine.ShopGetter.GetShopById(shopId).GetInt("sysId"))
+                    ? ReadPackageProducts(filePath, NetShop.OperateUtil.ShopGetter.GetShopById(shopId).GetInt("sysId"))
                     : ReadProducts(filePath);
                 shopProducts[shopId] = list;
                 total += list.Count;
@@ -271,7 +271,7 @@ namespace NetShop.Client.Controller
         /// </summary>
         public int SaveProduct(int shopId, Dictionary<string, string> product, ShopDefaultValueDTO defaultValue, bool checkAllNew)
         {
-            Entity shop = NetShopEngine.ShopGetter.GetShopById(shopId);
+            Entity shop = NetShop.OperateUtil.ShopGetter.GetShopById(shopId);
             int sysId = shop.GetInt("sysId");
             string code = GetValue(product, "outer_id");
             Entity existing = null;

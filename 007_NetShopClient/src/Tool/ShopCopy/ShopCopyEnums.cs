@@ -23,17 +23,4 @@ namespace NetShop.Client
         /// <summary>取消下载</summary>
         Canceled = DownloadStateEnum.已取消
     }
-
-    /// <summary>
-    /// 源网店的平台（sys_shop.sysId，同 SysInfoEnum）
-    /// </summary>
-    public enum ShopSysEnum
-    {
-        TaoBao = SysInfoEnum.TaoBao,
-        RalsaVel = SysInfoEnum.RalsaVel,
-        /// <summary>卓越（亚马逊）</summary>
-        Jd = SysInfoEnum.Amazon,
-        /// <summary>品聚</summary>
-        PJ = SysInfoEnum.Pinju
-    }
 }
