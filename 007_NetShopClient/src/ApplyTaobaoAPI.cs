@@ -213,7 +213,7 @@ namespace NetShop.Client
         private void InitailEngine()
         {
             SysInfoEnum sysInfo = SysInfoEnum.taobao;
-            BaseEngine baseEngine = BaseOperaterFactory.GatherFactory.GetBaseOperater(sysInfo);
+            BaseOperater baseEngine = BaseOperaterFactory.GatherFactory.GetBaseOperater(sysInfo);
             this.engine = new GatherEngine(baseEngine);
             this.engine.ExcFinish += new ExcFinishEventHandler(engine_ExcFinish);
         }

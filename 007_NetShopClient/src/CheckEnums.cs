@@ -15,16 +15,4 @@ namespace NetShop.Client
     {
         Delete = 6
     }
-
-    public partial class SameNameUCL
-    {
-        /// <summary>
-        /// 检测消息的运行状态（NewEventArgs.RunState：ProgressBarUCL 开始时发 1，结束时发 2）
-        /// </summary>
-        private enum CheckState
-        {
-            Start = 1,
-            Stop = 2
-        }
-    }
 }

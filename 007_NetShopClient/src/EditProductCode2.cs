@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using NetShopEngine;
-using NetShop.Engine;
 using DataUtil;
 using Renrafen.CommonUtil;
 using NetShop.Controls;

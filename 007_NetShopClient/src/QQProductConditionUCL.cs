@@ -8,8 +8,8 @@ using NetShop.Client.Controller;
 using NetShop.Client.DTO;
 using NetShop.Common;
 using NetShop.Controls;
+using NetShopEngine;
 using Renrafen.CommonUtil;
-using ConstantsInfo = NetShop.Common.Constants;
 
 namespace NetShop.Client
 {

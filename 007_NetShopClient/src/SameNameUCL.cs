@@ -713,5 +713,14 @@ namespace NetShop.Client
 
         public delegate void CloseEventHandler();
         public delegate void MessageEventHandler(Object sender, NetShop.Client.Controller.NewEventArgs e);
+
+        /// <summary>
+        /// 检测消息的运行状态（NewEventArgs.RunState：ProgressBarUCL 开始时发 1，结束时发 2）
+        /// </summary>
+        private enum CheckState
+        {
+            Start = 1,
+            Stop = 2
+        }
     }
 }

@@ -291,7 +291,7 @@ namespace NetShop.Client
             if (dicSortId1AndSortId2 == null || dicSortId1AndSortId2.Count <= 0)
                 return;
 
-            int sellerId = LoginOnLine.CurLoginUser.Sequence;
+            int sellerId = DataConvert.ToInt(LoginOnLine.CurLoginUser.Sequence);
             foreach (KeyValuePair<string, string> kvp in dicSortId1AndSortId2)
             {
                 // One upload per source category.

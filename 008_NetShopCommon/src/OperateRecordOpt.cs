@@ -420,6 +420,11 @@ namespace NetShop.Common
             拍拍图片搬家 = RalsavelPicSpace,
             又拍图片搬家 = YupooSpace,
             招财猫图片搬家 = ZenleliaSpace,
+            // 网店体检各项（ProgressBarUCL）
+            不允许发布商品检测 = PrdComplete,
+            商品描述图片检测 = PrdPicCheck,
+            重复商品 = PrdSameName,
+            标题为空商品 = PrdComplete,
         }
     }
 }

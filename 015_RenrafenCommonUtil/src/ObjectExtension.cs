@@ -12,5 +12,13 @@ namespace Renrafen.CommonUtil
         {
             return DataConvert.ToInt(value);
         }
+
+        /// <summary>
+        /// 同 DataConvert.ToBoolean(value)
+        /// </summary>
+        public static bool ToBoolean(this object value)
+        {
+            return DataConvert.ToBoolean(value);
+        }
     }
 }
