@@ -113,9 +113,10 @@ namespace NetShop.Client.Controller
                     string column = CsvFields.GetColumn(key);
                     if (key == "cid")
                     {
-                        if (dt.Columns.Contains("spSortId"))
+                        string sortId = dt.Columns.Contains("spSortId") ? DataConvert.ToString(row["spSortId"]) : string.Empty;
+                        if (!string.IsNullOrEmpty(sortId))
                         {
-                            product[key] = sorts.GetSortKeyBySortId(DataConvert.ToString(row["spSortId"]), sysId);
+                            product[key] = sorts.GetSortKeyBySortId(sortId, sysId);
                         }
                     }
                     else if (column != null && dt.Columns.Contains(column))

@@ -174,7 +174,9 @@ namespace NetShop.Client.Controller
             string column = CsvFields.GetColumn(key);
             if (key == "cid")
             {
-                return service.GetSortKeyBySortId(DataConvert.ToString(row["spSortId"]), sysId);
+                // 没有系统类目的商品类目为空
+                string sortId = row.Table.Columns.Contains("spSortId") ? DataConvert.ToString(row["spSortId"]) : string.Empty;
+                return string.IsNullOrEmpty(sortId) ? string.Empty : service.GetSortKeyBySortId(sortId, sysId);
             }
             if (column == null || !row.Table.Columns.Contains(column))
             {

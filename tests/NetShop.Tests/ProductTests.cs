@@ -1,0 +1,304 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Data.SqlServerCe;
+using System.IO;
+using System.Threading;
+using DataUtil;
+using NetShop.Client.Controller;
+using NetShop.Client.DTO;
+using NetShop.Common;
+using NetShop.OperateUtil;
+using NetShopEngine;
+using Renrafen.CommonUtil;
+using Xunit;
+
+namespace NetShop.Tests
+{
+    /// <summary>
+    /// The product and shop screens' paths (issue 17) through their controllers on the configured database file
+    /// (bin/Data/NetShop.sdf), built by DBUpdateUtil as the first start builds it; the file is put back as it was.
+    /// </summary>
+    [Collection("Configured database")]
+    public class ProductTests : IDisposable
+    {
+        private readonly string named = AppConfig.SqlServerCeDataSource;
+        private readonly string opened = new SqlCeConnection(AppConfig.SqlServerCe_Conn).DataSource;
+        private readonly string saved;
+        private readonly string csvFile = Path.Combine(Path.GetTempPath(), "NetShop.ProductTests." + Guid.NewGuid().ToString("N") + ".csv");
+
+        public ProductTests()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(opened));
+            if (File.Exists(opened))
+            {
+                saved = opened + ".test-saved";
+                File.Copy(opened, saved, true);
+            }
+            File.WriteAllBytes(opened, new byte[0]);
+            File.WriteAllBytes(named, new byte[0]);
+            DBUpdateUtil.ExcDbUpdateSql();
+            LoginOnLine.CurLoginUser = new LoginUser("tester", "", "", "", "");
+        }
+
+        public void Dispose()
+        {
+            SqlCeConnectionPool.CloseAllConnection();
+            File.Delete(named);
+            if (saved != null)
+            {
+                File.Copy(saved, opened, true);
+                File.Delete(saved);
+            }
+            else
+            {
+                File.Delete(opened);
+            }
+            File.Delete(csvFile);
+        }
+
+        private static int NewShop(string name)
+        {
+            string error;
+            int shopId;
+            new ShopController().SaveShop(new ShopDTO { SysId = 1, Name = name, UserName = name + "-nick" }, out error, out shopId);
+            Assert.Equal(string.Empty, error);
+            return shopId;
+        }
+
+        /// <summary>
+        /// A new product saved as the product editor saves it (ProductInfoUCL.Insert): the item through
+        /// ProductDetailController, its description, and the edit marked for upload.
+        /// </summary>
+        private static int SaveNewProduct(int shopId, string name, string code, decimal price, string content)
+        {
+            Entity item = new Entity("sp_item");
+            item["shopId"] = shopId;
+            item["sysId"] = 1;
+            item["name"] = name;
+            item["code"] = code;
+            item["price"] = price;
+            item["nums"] = 5;
+            item["newOrOld"] = 1;
+            item["sellType"] = "1";
+            item["validDate"] = "14";
+            item["priceRise"] = 0;
+            item["auctionPoint"] = 5;
+            item["provinceName"] = "浙江";
+            item["cityName"] = "杭州";
+            item["shipWay"] = 1;
+            item["shipSlow"] = 8;
+            item["shipEMS"] = 20;
+            item["shipFast"] = 12;
+
+            ProductDetailController controller = new ProductDetailController();
+            IDbHelper helper = DbHelperFactory.GetDbHelper();
+            helper.BeginTransaction();
+            int itemId = controller.Insert(helper, false, item, null, null);
+            controller.InsertContent(false, itemId, item, content);
+            controller.SaveItemOperation(helper, itemId, ListOperationEnum.Editor);
+            helper.Commit();
+            return itemId;
+        }
+
+        private static DataTable ListProducts(int shopId, int itemState)
+        {
+            ProductListController controller = new ProductListController();
+            controller.ExcCode = "GetPrdInfo";
+            controller.BeginExc(new object[] { new ProductListQuery { ShopId = shopId, SysId = 1, ItemState = itemState } });
+            Assert.True(controller.ExcResult.ExcSuc);
+            return (DataTable)controller.ExcResult.ResultList[0];
+        }
+
+        private static IList<Entity> Operations(int itemId)
+        {
+            return new Entity("sp_listOperation").FindByWhere("itemId={0}", new object[] { itemId });
+        }
+
+        [Fact]
+        public void ProductSavedInTheEditorIsListedInItsShopAndMarkedForUpload()
+        {
+            int shopId = NewShop("商品店");
+            int otherShopId = NewShop("别的店");
+            int itemId = SaveNewProduct(shopId, "纯棉T恤", "T-100", 59.9m, "<p>纯棉</p>");
+
+            Entity item = new Entity("sp_item").FindByKey(itemId);
+            Assert.Equal(2, item.GetInt("state"));
+            Assert.Equal("tester", item.GetString("renrafenUserName").Trim());
+            Assert.Equal("<p>纯棉</p>", new Entity("sp_itemContent").GetFirstByWhere("itemId={0}", new object[] { itemId }).GetString("content"));
+
+            // in the shop's list, among all its products and among those not yet on sale, and not in another shop's
+            DataTable all = ListProducts(shopId, 0);
+            Assert.Equal(1, all.Rows.Count);
+            Assert.Equal("纯棉T恤", all.Rows[0]["name"]);
+            Assert.Equal(1, ListProducts(shopId, 5).Rows.Count);
+            Assert.Equal(0, ListProducts(shopId, 1).Rows.Count);
+            Assert.Equal(0, ListProducts(otherShopId, 0).Rows.Count);
+
+            // a new product waits to be added
+            IList<Entity> operations = Operations(itemId);
+            Assert.Equal(1, operations.Count);
+            Assert.Equal((int)ListOperationEnum.Add, operations[0].GetInt("operationType"));
+            Assert.Equal(0, operations[0].GetInt("isUpload"));
+
+            // edited before its upload (ProductInfoUCL.Update): still the one Add
+            ProductDetailController controller = new ProductDetailController();
+            IDbHelper helper = DbHelperFactory.GetDbHelper();
+            helper.BeginTransaction();
+            Entity edit = new Entity("sp_item", helper).FindByKey(itemId);
+            edit["name"] = "纯棉T恤 白色";
+            controller.Update(helper, false, edit, null, null);
+            controller.UpdateContent(helper, false, edit, "<p>纯棉 白色</p>");
+            controller.SaveItemOperation(helper, itemId, ListOperationEnum.Editor);
+            helper.Commit();
+            Assert.Equal("纯棉T恤 白色", ListProducts(shopId, 0).Rows[0]["name"]);
+            operations = Operations(itemId);
+            Assert.Equal(1, operations.Count);
+            Assert.Equal((int)ListOperationEnum.Add, operations[0].GetInt("operationType"));
+
+            // once on sale (uploaded), an edit is marked as an update
+            Entity onSale = new Entity("sp_item").FindByKey(itemId);
+            onSale["state"] = 1;
+            onSale.UpdateByKey();
+            new Entity("sp_listOperation").DeleteByWhere("itemId={0}", itemId);
+            helper = DbHelperFactory.GetDbHelper();
+            helper.BeginTransaction();
+            controller.SaveItemOperation(helper, itemId, ListOperationEnum.Editor);
+            helper.Commit();
+            operations = Operations(itemId);
+            Assert.Equal(1, operations.Count);
+            Assert.Equal((int)ListOperationEnum.Update, operations[0].GetInt("operationType"));
+            Assert.Equal(0, operations[0].GetInt("isUpload"));
+            Assert.Equal(1, ListProducts(shopId, 1).Rows.Count);
+        }
+
+        [Fact]
+        public void BatchPriceEditSavesTheNewPricesOfBothProducts()
+        {
+            int shopId = NewShop("批量店");
+            int first = SaveNewProduct(shopId, "帆布鞋", "S-1", 100m, "鞋");
+            int second = SaveNewProduct(shopId, "运动鞋", "S-2", 50m, "鞋");
+            int untouched = SaveNewProduct(shopId, "拖鞋", "S-3", 20m, "鞋");
+            Entity onSale = new Entity("sp_item").FindByKey(second);
+            onSale["state"] = 1;
+            onSale.UpdateByKey();
+            // uploaded: its Add done
+            new Entity("sp_listOperation").DeleteByWhere("itemId={0}", second);
+
+            // the batch editor's rows (BatchEditCommonUCL), then a price formula of +10 on each (EditPriceUCL)
+            BatchEditController controller = new BatchEditController();
+            controller.ExcCode = "GetBatchEditInfo";
+            controller.BeginExc(new object[] { new List<int> { first, second }, 1, BatchEditTypeEnum.EditPrice });
+            Assert.True(controller.ExcResult.ExcSuc);
+            IList<EntityCustom> rows = (IList<EntityCustom>)controller.ExcResult.ResultList[0];
+            Assert.Equal(2, rows.Count);
+            foreach (EntityCustom row in rows)
+            {
+                row["price"] = string.Format("{0:f2}", DataConvert.ToDecimal(row["price"]) + 10);
+            }
+
+            controller.ExcCode = ((int)BatchEditTypeEnum.EditPrice).ToString();
+            controller.BeginExc(new object[] { rows, false });
+            Assert.True(controller.ExcResult.ExcSuc);
+            Assert.Equal(2, ((IList<EntityCustom>)controller.ExcResult.ResultList[0]).Count);
+
+            Assert.Equal(110d, new Entity("sp_item").FindByKey(first).GetDouble("price"));
+            Assert.Equal(60d, new Entity("sp_item").FindByKey(second).GetDouble("price"));
+            Assert.Equal(20d, new Entity("sp_item").FindByKey(untouched).GetDouble("price"));
+            // the new one still waits to be added, the one on sale to be updated
+            Assert.Equal((int)ListOperationEnum.Add, Operations(first)[0].GetInt("operationType"));
+            Assert.Contains(Operations(second), op => op.GetInt("operationType") == (int)ListOperationEnum.Update && op.GetInt("isUpload") == 0);
+        }
+
+        [Fact]
+        public void CsvExportThenImportKeepsEachField()
+        {
+            int fromShopId = NewShop("导出店");
+            int toShopId = NewShop("导入店");
+            int itemId = SaveNewProduct(fromShopId, "羊毛围巾\t加厚", "W-7", 128.5m, "<p>羊毛，\"加厚\"</p>\r\n<p>两色</p>");
+
+            // export the one product as a Taobao assistant file (ExportCSVForm → ExportThirdStepUC)
+            CsvWriteController writer = new CsvWriteController();
+            DoWorkEventArgs export = new DoWorkEventArgs(new object[] { false, 1, csvFile, new List<string> { fromShopId.ToString() }, new string[] { itemId.ToString() } });
+            writer.ExportCsv(null, export);
+            Assert.Equal(1, export.Result);
+
+            // import it into the other shop as a new product (ImportCsvForm → ImportCsvSecondStepUC)
+            CsvParseController parser = new CsvParseController();
+            IList<int> newIds = null;
+            parser.MessageSend += (sender, e) => { if (e.lstNewItemIds != null) newIds = e.lstNewItemIds; };
+            DoWorkEventArgs import = new DoWorkEventArgs(new object[] { csvFile, new List<Bean> { new Bean(toShopId.ToString(), "False") }, true });
+            parser.ImportCsv(null, import);
+            Assert.NotNull(newIds);
+            Assert.Equal(1, newIds.Count);
+
+            Entity source = new Entity("sp_item").FindByKey(itemId);
+            Entity copy = new Entity("sp_item").FindByKey(newIds[0]);
+            Assert.Equal(toShopId, copy.GetInt("shopId"));
+            foreach (string column in new string[] { "name", "code", "provinceName", "cityName", "shipWay", "sellType", "newOrOld", "validDate" })
+            {
+                Assert.Equal(source.GetString(column).Trim(), copy.GetString(column).Trim());
+            }
+            foreach (string column in new string[] { "price", "nums", "shipSlow", "shipEMS", "shipFast", "priceRise", "auctionPoint" })
+            {
+                Assert.Equal(source.GetDouble(column), copy.GetDouble(column));
+            }
+            Assert.Equal("<p>羊毛，\"加厚\"</p>\r\n<p>两色</p>", new Entity("sp_itemContent").GetFirstByWhere("itemId={0}", new object[] { copy.GetInt("id") }).GetString("content"));
+            // a new product of its shop, waiting to be added
+            Assert.Equal(2, copy.GetInt("state"));
+            Assert.Equal((int)ListOperationEnum.Add, Operations(copy.GetInt("id"))[0].GetInt("operationType"));
+            Assert.Equal(1, ListProducts(toShopId, 5).Rows.Count);
+        }
+
+        [Fact]
+        public void ShopDoctorFindsTheProductWithAnEmptyTitle()
+        {
+            int shopId = NewShop("体检店");
+            int good = SaveNewProduct(shopId, "真丝睡衣", "P-1", 199m, "<p>真丝</p>");
+            int untitled = SaveNewProduct(shopId, "待改名", "P-2", 99m, "<p>棉</p>");
+            Entity item = new Entity("sp_item").FindByKey(untitled);
+            item["name"] = string.Empty;
+            item.UpdateByKey();
+
+            // the completeness check the shop doctor runs (ProgressBarUCL, type 1) on the two products
+            CheckProductWayController controller = new CheckProductWayController();
+            controller.DelProductCheckData(1, 0);
+            ManualResetEvent done = new ManualResetEvent(false);
+            ProductCheckDTO last = null;
+            controller.MessageSend += (sender, e) =>
+            {
+                if (e.productCheckDTO.Type == 4 || e.productCheckDTO.Type == 5)
+                {
+                    last = e.productCheckDTO;
+                    done.Set();
+                }
+            };
+            IList<CheckFiterDTO> filters = new List<CheckFiterDTO> { new CheckFiterDTO { ShopId = shopId, ListIds = new List<int> { good, untitled } } };
+            controller.MyProductCheck(new BackgroundWorker(), 1, 0, filters);
+            Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)));
+
+            Assert.Equal(5, last.Type);
+            // the product without a title is found for its title; the other may be found for other gaps
+            // (no pictures, no category in the test database), never for its title
+            IList<Entity> found = new Entity("chk_productValid").FindByWhere("del=0");
+            Assert.Equal(found.Count, last.IsUnableNum);
+            Entity problem = null;
+            foreach (Entity row in found)
+            {
+                if (row.GetInt("productId") == untitled)
+                {
+                    problem = row;
+                }
+                else
+                {
+                    Assert.Equal(good, row.GetInt("productId"));
+                    Assert.DoesNotContain("商品名称", row.GetString("invalidReason"));
+                }
+            }
+            Assert.NotNull(problem);
+            Assert.Equal(0, problem.GetInt("valid"));
+            Assert.Contains("商品名称不能小于3个字节", problem.GetString("invalidReason"));
+        }
+    }
+}
