@@ -335,18 +335,52 @@ namespace NetShop.Common
         {
             None = 0,
             AddItem = 1,                //上传新增商品
+            增加商品 = AddItem, // 上传新增商品（上传任务的写法）
+            商品添加 = AddItem, // 上传新增商品（上传任务的写法）
+            上传商品添加 = AddItem, // 上传新增商品（上传任务的写法）
             EditItem = 2,               //上传编辑商品
+            更新商品 = EditItem, // 上传编辑商品（上传任务的写法）
+            商品修改 = EditItem, // 上传编辑商品（上传任务的写法）
+            上传商品更新 = EditItem, // 上传编辑商品（上传任务的写法）
             DeleteItem = 3,             //上传删除商品
+            删除商品 = DeleteItem, // 上传删除商品（上传任务的写法）
+            商品删除 = DeleteItem, // 上传删除商品（上传任务的写法）
+            上传商品删除 = DeleteItem, // 上传删除商品（上传任务的写法）
             ListItem=4,                 //上架
+            上架商品 = ListItem, // 上架（上传任务的写法）
+            商品上架 = ListItem, // 上架（上传任务的写法）
             DelistItem=5,             //下架
+            下架商品 = DelistItem, // 下架（上传任务的写法）
+            商品下架 = DelistItem, // 下架（上传任务的写法）
             DownloadItemList=6,         //下载商品列表
+            DownloadProduct = DownloadItemList, // 下载商品列表（下载任务的写法）
+            获取发布商品 = DownloadItemList, // 下载商品列表（下载任务的写法）
+            下载 = DownloadItemList, // 下载商品列表（下载任务的写法）
             DownloadItemDetail=7,       //下载商品详情
+            DownTaoBaoProduct = DownloadItemDetail, // 下载商品详情（下载任务的写法）
+            就绪 = DownloadItemDetail, // 下载商品详情（下载任务的写法）
             DownloadOrderList=8,        //下载订单列表
+            Taobao_DownLoad_Order = DownloadOrderList, // 下载订单列表（下载任务的写法）
+            订单 = DownloadOrderList, // 下载订单列表（下载任务的写法）
+            task_Follow = DownloadOrderList, // 下载订单列表（下载任务的写法）
             DownloadOrderDetail=9,      //下载订单详情
+            SingleDownloadByOnLineKey = DownloadOrderDetail, // 下载订单详情（下载任务的写法）
+            交易下载 = DownloadOrderDetail, // 下载订单详情（下载任务的写法）
+            获取订单详情 = DownloadOrderDetail, // 下载订单详情（下载任务的写法）
             SendGoods=10,               //上传发货
+            UploadDeliver = SendGoods, // 上传发货（上传任务的写法）
+            订单发货 = SendGoods, // 上传发货（上传任务的写法）
+            提交订单的处理状态请求 = SendGoods, // 上传发货（上传任务的写法）
             GoodRate=11,                //上传好评
+            AppraisebuyerOrder = GoodRate, // 上传好评（上传任务的写法）
+            订单评价 = GoodRate, // 上传好评（上传任务的写法）
             UploadOrderMemo=12,          //上传订单备注
+            ModifyRemarkOrder = UploadOrderMemo, // 上传订单备注（上传任务的写法）
+            订单备注 = UploadOrderMemo, // 上传订单备注（上传任务的写法）
             SnatchItem=13,              //抓取商品
+            Taobao_Api_Download_StuffDetails = SnatchItem, // 抓取商品（指定商品下载的写法）
+            ByDataApi = SnatchItem, // 抓取商品（指定商品下载的写法）
+            RenrafenOnlineUse = SnatchItem, // 主窗体以在线工具（RenrafenOnlineSetup.exe SNATCH）抓取商品
             ImportTaobaoCsv=14,         //导入淘宝csv
             ImportTaobao5Csv=15,        //导入淘宝5csv
             ImportRalsavelCsv=16,         //导入拍拍csv
@@ -425,6 +459,11 @@ namespace NetShop.Common
             商品描述图片检测 = PrdPicCheck,
             重复商品 = PrdSameName,
             标题为空商品 = PrdComplete,
+            // 订单的打印、导入界面的写法，取同一操作的值
+            网店打印快递单 = PrintLogistics, 物流打印 = PrintLogistics,
+            打印发货单 = PrintDelivery,
+            PrintInvoice = PrintLogisticsAndDelivery, Over_FaHuoDanPrint = PrintLogisticsAndDelivery,
+            导入订单 = ImportOrder,
         }
     }
 }

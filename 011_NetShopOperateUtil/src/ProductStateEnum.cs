@@ -1,27 +1,32 @@
 namespace NetShop.OperateUtil
 {
     /// <summary>
-    /// ProductStateEnum：商品的状态（sp_item.state）。ProductListService 按 1 出售中、0 库中、9、-1、2 未上架查询，
-    /// ProductBase 给新商品 2（AddItemOperation 对状态 2 的商品记“新增”）；同一状态的各个叫法取同一个值
+    /// 商品状态，值即 sp_item.state
     /// </summary>
+    // sp_item.state as the product lists filter it (006 ProductListService.cs:311-333): 1 出售中, 0 库中, 9 售完, -1 违规, 2 未上架
+    // (待上传); ProductStateGetter names them 在售, 库存, 售完, 违规, 待上传新商品. A product made here starts as 2 (006 ProductDetailService
+    // NOT_UPLOAD, 011 TranslateProduct Unpublished, Amazon's 上架: AmazonProductBaseService.cs:483); an Amazon product saved with no
+    // stock and not sent by Amazon goes to 审核 (as sold out), else to 正常 (AmazonProductBaseService.cs:149-159).
+    // All (在线商品), History and None are no stored state.
     public enum ProductStateEnum
     {
-        All = 17,
-        None = All,
         HasQuestion = -1,
-        HasSell = 9,
-        History = 4,
-        InStorage = InStore,
         InStore = 0,
-        NOT_UPLOAD = NewPub,
-        NewPub = 2,
-        NotReady = NewPub,
+        InStorage = 0,
         OnSell = 1,
-        Sale = OnSell,
-        Unpublished = NewPub,
-        UploadSucc = OnSell,
-        上架 = OnSell,
-        审核 = 15,
-        正常 = NewPub,
+        Sale = 1,
+        UploadSucc = 1,
+        正常 = 1,
+        NewPub = 2,
+        NOT_UPLOAD = 2,
+        Unpublished = 2,
+        NotReady = 2,
+        上架 = 2,
+        HasSell = 9,
+        审核 = 9,
+        // 以下各为一值（只在内存中比较）
+        All = 100,
+        None = 101,
+        History = 102,
     }
 }

@@ -8,6 +8,7 @@ using System.Text;
 using DataUtil;
 using NetShop.Client.DTO;
 using NetShop.Client.Service;
+using NetShop.Common;
 using NetShop.OperateUtil;
 using Renrafen.CommonUtil;
 
@@ -17,9 +18,9 @@ namespace NetShop.Client.Controller
     /// 导入CSV解析Controller：读淘宝助理、淘宝助理5或拍拍助理的CSV（CsvWriteController 所写的字段），
     /// 把每个商品存为所选网店的新商品（待上传）。ImportCsv 由界面的后台任务调用，参数为
     /// [文件, 网店列表（Bean：Name 为网店Id，Value 为是否使用网店默认值）, 是否全部作为新商品]；
-    /// 过程消息经 MessageSend 报告，最后一条带新商品的Id
+    /// 过程消息经 MessageSend 报告，最后一条带新商品的Id。ImportOrders（CsvParseController.Orders.cs）从CSV文件导入订单（ImportOrderSecondSetpUC），消息同样经 MessageSend
     /// </summary>
-    public class CsvParseController : BaseController
+    public partial class CsvParseController : BaseController
     {
         public delegate void MessageEventHandler(object sender, CsvEventArgs e);
 
@@ -228,7 +229,7 @@ namespace NetShop.Client.Controller
                     continue;
                 }
                 IList<Dictionary<string, string>> list = isPackage
-                    ? ReadPackageProducts(filePath, NetShop.OperateUtil.ShopGetter.GetShopById(shopId).GetInt("sysId"))
+                    ? ReadPackageProducts(filePath, NetShopEngine.ShopGetter.GetShopById(shopId).GetInt("sysId"))
                     : ReadProducts(filePath);
                 shopProducts[shopId] = list;
                 total += list.Count;
@@ -272,7 +273,7 @@ namespace NetShop.Client.Controller
         /// </summary>
         public int SaveProduct(int shopId, Dictionary<string, string> product, ShopDefaultValueDTO defaultValue, bool checkAllNew)
         {
-            Entity shop = NetShop.OperateUtil.ShopGetter.GetShopById(shopId);
+            Entity shop = NetShopEngine.ShopGetter.GetShopById(shopId);
             int sysId = shop.GetInt("sysId");
             string code = GetValue(product, "outer_id");
             Entity existing = null;
