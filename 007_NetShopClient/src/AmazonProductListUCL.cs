@@ -15,6 +15,7 @@ using NetShop.Common;
 using NetShop.Client.DTO;
 using System.Collections;
 using AdvancedDataGridView;
+using NetShop.OrderCommon;
 
 namespace NetShop.Client
 {

@@ -13,6 +13,7 @@ using NetShop.Client.Controller;
 using Renrafen.CommonUtil;
 using System.Collections;
 using NetShopEngine;
+using NetShop.OrderCommon;
 
 namespace NetShop.Client
 {

@@ -15,6 +15,7 @@ using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.OperateUtil;
+using NetShop.OrderCommon;
 
 namespace NetShop.Client
 {
