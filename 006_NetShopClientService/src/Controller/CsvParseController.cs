@@ -101,9 +101,10 @@ namespace NetShop.Client.Controller
             DataTable dt = new DataTable();
             using (System.Data.SqlServerCe.SqlCeConnection connection = new System.Data.SqlServerCe.SqlCeConnection(string.Format(@"Data Source={0};Password={1}", sdfFile, string.Empty)))
             {
-                System.Data.SqlServerCe.SqlCeDataAdapter adapter = new System.Data.SqlServerCe.SqlCeDataAdapter(
-                    "select i.*, c.content from sp_item i left join sp_itemContent c on c.itemId = i.id where i.del = 0 and i.sysId = " + sysId, connection);
-                adapter.Fill(dt);
+                System.Data.SqlServerCe.SqlCeCommand command = new System.Data.SqlServerCe.SqlCeCommand(
+                    "select i.*, c.content from sp_item i left join sp_itemContent c on c.itemId = i.id where i.del = 0 and i.sysId = @sysId", connection);
+                command.Parameters.AddWithValue("@sysId", sysId);
+                new System.Data.SqlServerCe.SqlCeDataAdapter(command).Fill(dt);
             }
             ExportCsvService sorts = new ExportCsvService();
             foreach (DataRow row in dt.Rows)
