@@ -18,7 +18,7 @@ using System.IO;
 using IfacesEnumsStructsClasses;
 using Renrafen.CommonUtil;
 using System.Web;
-using NetShop.OperateUtil.LoginOnLine;
+using static NetShop.OperateUtil.LoginOnLine;
 using Newtonsoft.Json.Serialization;
 using System.Data;
 

@@ -12,6 +12,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+// NetShop.Synch (part 009) has a BaseController too; the client's is meant
+using BaseController = NetShop.Client.Controller.BaseController;
 
 namespace NetShop.Client
 {
@@ -155,7 +157,7 @@ namespace NetShop.Client
             {
                 if (getCompetitivePricingForSKUResult.IsSetProduct())
                 {
-                    Product product = getCompetitivePricingForSKUResult.Product;
+                    MarketplaceWebServiceProducts.Model.Product product = getCompetitivePricingForSKUResult.Product;
                     // Here a product is shown only when it has both identifiers and competitive
                     // pricing. The SKU path checks only for pricing.
                     if (product.IsSetIdentifiers() && product.IsSetCompetitivePricing())
@@ -314,7 +316,7 @@ namespace NetShop.Client
             {
                 if (getCompetitivePricingForSKUResult.IsSetProduct())
                 {
-                    Product product = getCompetitivePricingForSKUResult.Product;
+                    MarketplaceWebServiceProducts.Model.Product product = getCompetitivePricingForSKUResult.Product;
                     // Unlike the ASIN path, no Identifiers check is made here.
                     if (product.IsSetCompetitivePricing())
                     {

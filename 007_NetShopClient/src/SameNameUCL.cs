@@ -336,7 +336,7 @@ namespace NetShop.Client
                         catch { }
                         DataTable sameNameDt = new DataTable();
                         // The out argument replaces the empty table created above.
-                        controller.GetCheckSameNameInfoByID(sameNameID, out sameNameDt);
+                        controller.GetCheckSameNameInfoByID(sameNameID, ref sameNameDt);
 
                         AfterSameNameGridViewBing(sameNameDt);
                     }
@@ -713,5 +713,14 @@ namespace NetShop.Client
 
         public delegate void CloseEventHandler();
         public delegate void MessageEventHandler(Object sender, NetShop.Client.Controller.NewEventArgs e);
+
+        /// <summary>
+        /// 检测消息的运行状态（NewEventArgs.RunState：ProgressBarUCL 开始时发 1，结束时发 2）
+        /// </summary>
+        private enum CheckState
+        {
+            Start = 1,
+            Stop = 2
+        }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using System.Data;
+using System.Drawing;
 
 using NetShop.Client.Main.Form;
 
@@ -14,6 +15,7 @@ using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.OperateUtil;
+using NetShop.OrderCommon;
 
 namespace NetShop.Client
 {
@@ -34,7 +36,7 @@ namespace NetShop.Client
                 DownLoadOrderDTO dtoa = new DownLoadOrderDTO();
 
                 downdto.DownloadShopID = this.shopId;
-                Shop currentshopa = ShopGetter.GetShopById(this.shopId);
+                Entity currentshopa = ShopGetter.GetShopById(this.shopId);
                 downdto.DownloadShopName = currentshopa.GetString("name");
 
                 downdto.DownloadShopSysID = this.sysId;
@@ -246,7 +248,7 @@ namespace NetShop.Client
                 DownLoadOrderDTO dtoa = new DownLoadOrderDTO();
 
                 downdto.DownloadShopID = this.shopId;
-                Shop currentshopa = ShopGetter.GetShopById(this.shopId);
+                Entity currentshopa = ShopGetter.GetShopById(this.shopId);
                 downdto.DownloadShopName = currentshopa.GetString("name");
 
                 downdto.DownloadShopSysID = this.sysId;
@@ -495,7 +497,7 @@ namespace NetShop.Client
                 DownLoadOrderDTO dtoa = new DownLoadOrderDTO();
 
                 downdto.DownloadShopID = this.shopId;
-                Shop currentshopa = ShopGetter.GetShopById(this.shopId);
+                Entity currentshopa = ShopGetter.GetShopById(this.shopId);
                 downdto.DownloadShopName = currentshopa.GetString("name");
 
                 downdto.DownloadShopSysID = this.sysId;
@@ -666,7 +668,7 @@ namespace NetShop.Client
                 DownLoadOrderDTO dtoa = new DownLoadOrderDTO();
 
                 downdto.DownloadShopID = this.shopId;
-                Shop currentshopa = ShopGetter.GetShopById(this.shopId);
+                Entity currentshopa = ShopGetter.GetShopById(this.shopId);
                 downdto.DownloadShopName = currentshopa.GetString("name");
 
                 downdto.DownloadShopSysID = this.sysId;
