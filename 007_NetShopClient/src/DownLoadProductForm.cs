@@ -308,7 +308,7 @@ namespace NetShop.Client
                 // For TaoBao, RalsaVel and ObdeVio the end date is shown as the whole day through
                 // 23:59. Platforms not named in this branch or in the MayBeLine branch get no end
                 // time in the summary.
-                if (taskDTO.DownloadShopSysID == (int)NetShopEngine.enumSys.TaoBao || taskDTO.DownloadShopSysID == (int)NetShopEngine.enumSys.RalsaVel || taskDTO.DownloadShopSysID == (int)NetShopEngine.enumSys.ObdeVio)//淘宝、拍拍和拍拍线下结束时间加上23:59
+                if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.TaoBao || taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.RalsaVel || taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.ObdeVio)//淘宝、拍拍和拍拍线下结束时间加上23:59
                 {
                     if (string.IsNullOrEmpty(condictionType))
                     {
@@ -319,7 +319,7 @@ namespace NetShop.Client
                         condictionType = condictionType + "， 结束时间：" + taskDTO.DownloadProductDTO.EndTime + " 23:59";
                     }
                 }
-                else if (taskDTO.DownloadShopSysID == (int)NetShopEngine.enumSys.MayBeLine)  ///非当天判断
+                else if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.MayBeLine)  ///非当天判断
                 {
                     if (string.IsNullOrEmpty(condictionType))
                     {

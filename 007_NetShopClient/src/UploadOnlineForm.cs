@@ -10,7 +10,7 @@ using NetShopEngine;
 using DataUtil;
 
 
-using Interop.grproLib;
+using grproLib;
 
 
 using NetShop.Client.Controller;

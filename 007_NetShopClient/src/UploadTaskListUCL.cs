@@ -178,7 +178,7 @@ namespace NetShop.Client
         /// <param name="e"></param>
         private void tmrUpload_Tick(object sender, EventArgs e)
         {
-            if (uploadTaskListDTO == null)
+            if (this.uploadTaskListDTO == null)
             {
                 return;
             }

@@ -103,6 +103,12 @@ namespace NetShop.Stock.Client
     public class KcWarehouseUCL : KcTableUCL
     {
         public KcWarehouseUCL() : base("kc_warehouse", false, "name") { }
+
+        /// <summary>MainUCL 把它放进标签页后才取数</summary>
+        public void init()
+        {
+            RefreshData();
+        }
     }
 
     /// <summary>员工资料</summary>

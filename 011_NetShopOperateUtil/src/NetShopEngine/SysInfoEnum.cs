@@ -70,6 +70,7 @@ namespace NetShopEngine
         YouA = 3,
         CHUFADIAN = 3,
         Guangeijie = 3,
+        MayBeLine = 3, // 007 DownLoadProductForm: the one platform besides 1, 2 and 8 whose product list it treats apart (sysId 3)
         /// <summary>
         /// 易趣
         /// </summary>
