@@ -188,7 +188,7 @@ namespace NetShop.OperateUtil
 
                 WebClient WC = new WebClient();
                 string renrafenPassword = "YOUR_WHITELIST_PASSWORD";
-                string url = "http://yx.vendor.example/kfadmin";
+                string url = AppConfig.GetConfig("AppConfig", "SvrUrl", "WhiteList");
                 byte[] resultbt = WC.DownloadData(url + "/User/Hanlder/UpgradeUserList.ashx?renrafenPassword=" + renrafenPassword);
                 string whiteList = Encoding.UTF8.GetString(resultbt);
 
