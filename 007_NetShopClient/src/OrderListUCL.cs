@@ -282,6 +282,7 @@ namespace NetShop.Client
             this.myLabel3 = new NetShop.Controls.MyLabel();
             this.myLabel2 = new NetShop.Controls.MyLabel();
             this.myPanel2 = new NetShop.Controls.MyPanel();
+            this.orderDetailUCL1 = new OrderDetailUCL();
             this.btnSave = new NetShop.Controls.MyButton();
             this.myLabel1 = new NetShop.Controls.MyLabel();
             this.btnDeliveryProduct = new NetShop.Controls.MyButton();
@@ -473,6 +474,7 @@ namespace NetShop.Client
             // mySplitContainer1.Panel2
             // 
             this.mySplitContainer1.Panel2.AutoScroll = true;
+            this.mySplitContainer1.Panel2.Controls.Add(this.orderDetailUCL1);
             this.mySplitContainer1.Panel2.Controls.Add(this.myPanel2);
             this.mySplitContainer1.Size = new System.Drawing.Size(919, 576);
             this.mySplitContainer1.SplitterDistance = 223;
@@ -885,6 +887,11 @@ namespace NetShop.Client
             this.myLabel2.SuffixText = "";
             this.myLabel2.TabIndex = 13;
             this.myLabel2.Text = "下单";
+            // 
+            // orderDetailUCL1
+            // 
+            this.orderDetailUCL1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.orderDetailUCL1.Name = "orderDetailUCL1";
             // 
             // myPanel2
             // 
