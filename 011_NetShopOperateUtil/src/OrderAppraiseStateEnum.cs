@@ -10,7 +10,7 @@ namespace NetShop.OperateUtil
         /// <summary>
         /// 全部
         /// </summary>
-        None = 0,
+        None = -1,
         Unknow = 0,
         /// <summary>
         /// 双方未评

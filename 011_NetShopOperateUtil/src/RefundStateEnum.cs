@@ -8,9 +8,9 @@ namespace NetShop.OperateUtil
     public enum RefundStateEnum
     {
         /// <summary>
-        /// 没有退款
+        /// 全部
         /// </summary>
-        None = 0,
+        None = -1,
         No_Refundment = 0,
         /// <summary>
         /// 等待卖家同意退款

@@ -61,7 +61,8 @@ namespace NetShop.Tests
             OrderQueryDTO query = new OrderQueryDTO
             {
                 OrderCode = "", BuyerNick = "", ReceiverName = receiverName, ProductName = "", ProductSku = "",
-                AppraiseState = -1, RefundState = -1, OrderRemarkFlag = -1
+                AppraiseState = (int)OrderAppraiseStateEnum.None, RefundState = (int)RefundStateEnum.None, // 全部 as OrderQueryForm sends it
+                OrderRemarkFlag = (int)OrderRemarkFlagEnum.全部
             };
             OrderListController controller = new OrderListController();
             controller.ExcCode = "GetBindingGrid";
