@@ -631,9 +631,9 @@ namespace NetShop.OrderCommon
             var templates = deliveryTmpController.GetSystemTmpList(false);
             // Binding the data source selects an item and sets deliveryReportFileName through
             // SelectedIndexChanged. With an empty list the name keeps its previous value.
-            cobTmpList.DataSource = templates;
             cobTmpList.DisplayMember = "TmpName";
             cobTmpList.ValueMember = "TmpId";
+            cobTmpList.DataSource = templates;
             if (cobTmpList.Items.Count > 0)
             {
                 if (!string.IsNullOrEmpty(selecTemplateName))
