@@ -50,10 +50,10 @@ namespace PlatformServer
             }
         }
 
-        /// <summary>The field's value, or null; several values of one name come joined by ','.</summary>
+        /// <summary>The field's value, or null (an empty field is none, as the platforms read it); several values of one name come joined by ','.</summary>
         public string this[string name]
         {
-            get { return Fields[name]; }
+            get { return string.IsNullOrEmpty(Fields[name]) ? null : Fields[name]; }
         }
 
         /// <summary>name=value&amp;... (not System.Web's parser: under mono, in an app domain other than the

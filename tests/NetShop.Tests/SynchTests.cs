@@ -20,7 +20,7 @@ namespace NetShop.Tests
     /// the Taobao stand-in (stubs/TopApi, a seller's file in its store).
     /// </summary>
     [Collection("Configured database")]
-    public class SynchTests : IDisposable
+    public partial class SynchTests : IDisposable
     {
         private readonly string opened = new SqlCeConnection(AppConfig.SqlServerCe_Conn).DataSource;
         private readonly string named = AppConfig.SqlServerCeDataSource;

@@ -1,0 +1,185 @@
+using System;
+using System.Configuration;
+using System.Reflection;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using DataUtil;
+using NetShop.OperateUtil;
+using NetShop.OperateUtil.Pinju;
+using NetShopEngine;
+using Renrafen.CommonUtil;
+using Xunit;
+
+namespace NetShop.Tests
+{
+    /// <summary>
+    /// Downloads of the Paipai, QQ and Pinju shops run by the worker as for Taobao, with the platform
+    /// stand-ins (stubs/PlatformServer, stubs/OpenPinju) as the platforms and a seller's records in their stores.
+    /// </summary>
+    public partial class SynchTests
+    {
+        private static Form uiForm;
+
+        static SynchTests()
+        {
+            // under mono, outside the default app domain, System.Web's first HttpUtility call (the Paipai product
+            // detail decodes the item's text with it) puts a web configuration in place of the domain's: let it
+            // happen now and put the domain's own back
+            FieldInfo system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            object own = system.GetValue(null);
+            System.Web.HttpUtility.HtmlDecode("");
+            system.SetValue(null, own);
+        }
+
+        /// <summary>Adds records to a collection of a platform's store (file root named as the collection).</summary>
+        private static void Store(string path, params XElement[] records)
+        {
+            string file = Path.Combine(global::PlatformServer.PlatformServer.StoreFolder, path + ".xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            XElement root = File.Exists(file) ? XElement.Load(file) : new XElement(Path.GetFileName(path));
+            root.Add(records);
+            root.Save(file);
+        }
+
+        /// <summary>A shop of the platform and a waiting download of it; returns the task's id.</summary>
+        private static int NewDownload(SysInfoEnum sys, string username, string authCode, ContentTypeEnum content, out int shopId)
+        {
+            global::PlatformServer.PlatformServer.Start();
+            Entity shop = new Entity("sys_shop");
+            shop["name"] = sys + "店";
+            shop["sysId"] = (int)sys;
+            shop["username"] = username;
+            shop["authCode"] = authCode;
+            shop["crtDate"] = DateTime.Now.AddDays(30);
+            shop["expiresDate"] = DateTime.Now.AddDays(30);
+            shop["renrafenUserName"] = "synch";
+            shop["del"] = 0;
+            shopId = shop.Insert().GetInt("id");
+            Entity task = new Entity("sys_downloadTask");
+            task["shopId"] = shopId;
+            task["shopName"] = sys + "店";
+            task["sysId"] = (int)sys;
+            task["contentType"] = (int)content;
+            task["taskName"] = "下载";
+            task["detailCreated"] = 0;
+            task["downloadState"] = (int)DownloadStateEnum.WAIT_DOWNLOAD;
+            task["priority"] = 3;
+            task["del"] = 0;
+            task["createTime"] = DateTime.Now;
+            task["renrafenUserName"] = "synch";
+            return task.Insert().GetInt("id");
+        }
+
+        [Fact]
+        public void PaipaiProductDownload_BringsTheSellersStoredItemsIntoSpItem()
+        {
+            long seller = nick % 1000000000;
+            LoginOnLine.PpAppId = "pp-app";
+            LoginOnLine.PpSecretKey = "pp-secret";
+            Store("ralsavel/items",
+                new XElement("item", new XElement("itemCode", "A" + seller), new XElement("itemName", "红茶"), new XElement("itemState", "IS_FOR_SALE"),
+                    new XElement("sellerUin", seller), new XElement("itemPrice", 1250), new XElement("stockCount", 5), new XElement("detailInfo", "好茶"), new XElement("payType", "PT_TENPAY")),
+                new XElement("item", new XElement("itemCode", "B" + seller), new XElement("itemName", "绿茶"), new XElement("itemState", "IS_IN_STORE"), new XElement("sellerUin", seller), new XElement("payType", "PT_COD")),
+                new XElement("item", new XElement("itemCode", "C" + seller), new XElement("itemName", "花茶"), new XElement("itemState", "IS_FOR_SALE"), new XElement("sellerUin", seller + 1)));
+            int shopId;
+            int taskId = NewDownload(SysInfoEnum.Ralsavel, seller.ToString(), "pp-token", ContentTypeEnum.Product, out shopId);
+
+            Entity task = RunTask(shopId, taskId);
+
+            Assert.Equal((int)DownloadStateEnum.Completed, task.GetInt("downloadState"));
+            Assert.Equal(2, new Entity("sp_item").GetCountByWhere("shopId={0}", shopId));
+            Entity item = new Entity("sp_item").GetFirstByWhere("shopId={0} and onlineKey={1}", shopId, "A" + seller);
+            Assert.Equal("红茶", item.GetString("name"));
+        }
+
+        [Fact]
+        public void PaipaiOrderDownload_BringsTheSellersStoredDealsIntoBillOrder()
+        {
+            long seller = nick % 1000000000;
+            LoginOnLine.PpAppId = "pp-app";
+            LoginOnLine.PpSecretKey = "pp-secret";
+            Store("ralsavel/deals",
+                new XElement("dealInfo", new XElement("dealCode", "D" + seller), new XElement("dealState", "DS_WAIT_SELLER_DELIVERY"), new XElement("sellerUin", seller),
+                    new XElement("buyerName", "买家乙"), new XElement("buyerUin", 4242), new XElement("createTime", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss")),
+                    new XElement("receiverName", "李四"), new XElement("receiverAddress", "文二路2号"), new XElement("dealPayFeeTotal", 1250),
+                    new XElement("itemList", new XElement("itemInfo", new XElement("dealSubCode", "D" + seller + "-1"), new XElement("itemCode", "A" + seller), new XElement("itemName", "红茶"),
+                        new XElement("itemDealPrice", 1250), new XElement("itemDealCount", 1), new XElement("tradePropertymask", "16384")))));
+            int shopId;
+            int taskId = NewDownload(SysInfoEnum.Ralsavel, seller.ToString(), "pp-token", ContentTypeEnum.Order, out shopId);
+
+            Entity task = RunTask(shopId, taskId);
+
+            Assert.Equal((int)DownloadStateEnum.Completed, task.GetInt("downloadState"));
+            Entity order = new Entity("bill_order").GetFirstByWhere("shopId={0} and orderCode={1}", shopId, "D" + seller);
+            Assert.NotNull(order);
+            Assert.Equal("买家乙", order.GetString("buyerNick"));
+            Assert.Equal(1, new Entity("bill_orderProduct").GetCountByWhere("bill_order_id={0}", order.GetInt("id")));
+        }
+
+        [Fact]
+        public void QQProductDownload_BringsTheCooperatorsStoredSkusIntoQQItem()
+        {
+            long cooperator = nick % 1000000000;
+            Store("qq/cooperators", new XElement("baseInfo", new XElement("uid", cooperator), new XElement("cooperatorId", cooperator), new XElement("name", "QQ店"),
+                new XElement("subAccountList", new XElement("subAccount", new XElement("subId", cooperator)))));
+            Store("qq/spus", new XElement("spu", new XElement("spuId", 5001), new XElement("cooperatorId", cooperator), new XElement("spuKeyAttr", "2:茶")));
+            Store("qq/skus",
+                new XElement("sku", new XElement("skuId", cooperator % 100000), new XElement("cooperatorId", cooperator), new XElement("skuTitle", "红茶"), new XElement("spuId", 5001), new XElement("skuSaleAttr", "1:红"),
+                    new XElement("lastUpdateTime", "2014-05-02 10:00:00"),
+                    new XElement("stockList", new XElement("stock", new XElement("stockLocalcode", "S1"), new XElement("stockCount", 3), new XElement("stockSaleState", "STOCK_STATE_SELLING")))));
+            // the shop's access token is kept encrypted with the installed keys
+            Entity key = new Entity("sys_sysConfig");
+            key["sectionGroup"] = "AppConfig";
+            key["sectionName"] = "LoginOnLine";
+            key["configKey"] = "Key";
+            key["configValue"] = "0123456789abcdef0123456789abcdef";
+            key.Insert();
+            key["configKey"] = "IV";
+            key["configValue"] = "0123456789abcdef";
+            key.Insert();
+            LoginOnLine.QQAppOAuthID = "qq-app";
+            LoginOnLine.QQSecretOAuthKey = "qq-secret";
+            RijndaelCrypt.Key = "0123456789abcdef0123456789abcdef";
+            RijndaelCrypt.IV = "0123456789abcdef";
+            int shopId;
+            int taskId = NewDownload(SysInfoEnum.QQ, cooperator.ToString(), RijndaelCrypt.EncryptTo("qq-token"), ContentTypeEnum.Product, out shopId);
+
+            Entity task = RunTask(shopId, taskId);
+
+            Assert.Equal((int)DownloadStateEnum.Completed, task.GetInt("downloadState"));
+            Entity item = new Entity("qq_item").GetFirstByWhere("shopId={0} and skuId={1}", shopId, cooperator % 100000);
+            Assert.NotNull(item);
+            Assert.Equal("红茶", item.GetString("skuTitle"));
+        }
+
+        [Fact]
+        public void PinjuOrderDownload_BringsTheShopsStoredOrdersIntoBillOrder()
+        {
+            string account = "pinju" + nick;
+            long orderId = nick % 1000000000;
+            // the sign-in dialog is shown from the UI thread (the program's main form)
+            if (uiForm == null)
+            {
+                uiForm = new Form();
+                IntPtr handle = uiForm.Handle;
+                PinjuClientFactory.Initial(uiForm);
+            }
+            Store("pinju/" + account + "/orders", new XElement("Order", new XElement("OrderId", orderId), new XElement("OrderState", 2),
+                new XElement("Created", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss")), new XElement("BuyerNick", "买家丙"), new XElement("PriceAmountByYuan", "12.5"),
+                new XElement("logistics", new XElement("FullName", "王五"), new XElement("Address", "文三路3号")),
+                new XElement("orderItemlist", new XElement("OrderItem", new XElement("ItemId", 77), new XElement("ItemTitle", "红茶"), new XElement("BuyNum", 1),
+                    new XElement("OriginalPriceByYuan", "12.5"), new XElement("TotalAmountByYuan", "12.5")))));
+            int shopId;
+            int taskId = NewDownload(SysInfoEnum.Pinju, account, null, ContentTypeEnum.Order, out shopId);
+
+            Entity task = RunTask(shopId, taskId);
+
+            Assert.Equal((int)DownloadStateEnum.Completed, task.GetInt("downloadState"));
+            Entity order = new Entity("bill_order").GetFirstByWhere("shopId={0} and orderCode={1}", shopId, orderId.ToString());
+            Assert.NotNull(order);
+            Assert.Equal("买家丙", order.GetString("buyerNick"));
+            Assert.Equal(1, new Entity("bill_orderProduct").GetCountByWhere("bill_order_id={0}", order.GetInt("id")));
+        }
+    }
+}
