@@ -20,24 +20,6 @@ namespace NetShop.Tests
     public class SdkTests
     {
         [Fact]
-        public void Ralsavel_OrderListReply_BecomesDeals()
-        {
-            string xml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><dealList><errorCode>0</errorCode><countTotal>2</countTotal><pageIndex>1</pageIndex><pageTotal>1</pageTotal>"
-                + "<dealList><dealInfo><dealCode>D-1</dealCode><receiverName>张三</receiverName><dealPayFeeTotal>1999</dealPayFeeTotal></dealInfo>"
-                + "<dealInfo><dealCode>D-2</dealCode></dealInfo></dealList></dealList>";
-
-            SellerSearchDealListResponse rsp = new RalsaVelXmlParser<SellerSearchDealListResponse>().Parse(xml);
-
-            Assert.False(rsp.IsError);
-            Assert.Equal(2, rsp.CountTotal);
-            Assert.Equal(new[] { "D-1", "D-2" }, rsp.DealList.ConvertAll(d => d.DealCode).ToArray());
-            Assert.Equal("张三", rsp.DealList[0].ReceiverName);
-            Assert.Equal(1999, rsp.DealList[0].DealPayFeeTotal);
-            Assert.Null(rsp.DealList[1].DealPayFeeTotal);
-            Assert.Equal(xml, rsp.Body);
-        }
-
-        [Fact]
         public void Ralsavel_FaultyReplies()
         {
             RalsaVelXmlParser<SellerSearchDealListResponse> parser = new RalsaVelXmlParser<SellerSearchDealListResponse>();

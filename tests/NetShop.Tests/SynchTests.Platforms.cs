@@ -32,16 +32,6 @@ namespace NetShop.Tests
             system.SetValue(null, own);
         }
 
-        /// <summary>Adds records to a collection of a platform's store (file root named as the collection).</summary>
-        private static void Store(string path, params XElement[] records)
-        {
-            string file = Path.Combine(global::PlatformServer.PlatformServer.StoreFolder, path + ".xml");
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            XElement root = File.Exists(file) ? XElement.Load(file) : new XElement(Path.GetFileName(path));
-            root.Add(records);
-            root.Save(file);
-        }
-
         /// <summary>A shop of the platform and a waiting download of it; returns the task's id.</summary>
         private static int NewDownload(SysInfoEnum sys, string username, string authCode, ContentTypeEnum content, out int shopId)
         {
@@ -77,7 +67,7 @@ namespace NetShop.Tests
             long seller = nick % 1000000000;
             LoginOnLine.PpAppId = "pp-app";
             LoginOnLine.PpSecretKey = "pp-secret";
-            Store("ralsavel/items",
+            PlatformTests.Store("ralsavel", "items",
                 new XElement("item", new XElement("itemCode", "A" + seller), new XElement("itemName", "红茶"), new XElement("itemState", "IS_FOR_SALE"),
                     new XElement("sellerUin", seller), new XElement("itemPrice", 1250), new XElement("stockCount", 5), new XElement("detailInfo", "好茶"), new XElement("payType", "PT_TENPAY")),
                 new XElement("item", new XElement("itemCode", "B" + seller), new XElement("itemName", "绿茶"), new XElement("itemState", "IS_IN_STORE"), new XElement("sellerUin", seller), new XElement("payType", "PT_COD")),
@@ -99,7 +89,7 @@ namespace NetShop.Tests
             long seller = nick % 1000000000;
             LoginOnLine.PpAppId = "pp-app";
             LoginOnLine.PpSecretKey = "pp-secret";
-            Store("ralsavel/deals",
+            PlatformTests.Store("ralsavel", "deals",
                 new XElement("dealInfo", new XElement("dealCode", "D" + seller), new XElement("dealState", "DS_WAIT_SELLER_DELIVERY"), new XElement("sellerUin", seller),
                     new XElement("buyerName", "买家乙"), new XElement("buyerUin", 4242), new XElement("createTime", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss")),
                     new XElement("receiverName", "李四"), new XElement("receiverAddress", "文二路2号"), new XElement("dealPayFeeTotal", 1250),
@@ -121,10 +111,10 @@ namespace NetShop.Tests
         public void QQProductDownload_BringsTheCooperatorsStoredSkusIntoQQItem()
         {
             long cooperator = nick % 1000000000;
-            Store("qq/cooperators", new XElement("baseInfo", new XElement("uid", cooperator), new XElement("cooperatorId", cooperator), new XElement("name", "QQ店"),
+            PlatformTests.Store("qq", "cooperators", new XElement("baseInfo", new XElement("uid", cooperator), new XElement("cooperatorId", cooperator), new XElement("name", "QQ店"),
                 new XElement("subAccountList", new XElement("subAccount", new XElement("subId", cooperator)))));
-            Store("qq/spus", new XElement("spu", new XElement("spuId", 5001), new XElement("cooperatorId", cooperator), new XElement("spuKeyAttr", "2:茶")));
-            Store("qq/skus",
+            PlatformTests.Store("qq", "spus", new XElement("spu", new XElement("spuId", 5001), new XElement("cooperatorId", cooperator), new XElement("spuKeyAttr", "2:茶")));
+            PlatformTests.Store("qq", "skus",
                 new XElement("sku", new XElement("skuId", cooperator % 100000), new XElement("cooperatorId", cooperator), new XElement("skuTitle", "红茶"), new XElement("spuId", 5001), new XElement("skuSaleAttr", "1:红"),
                     new XElement("lastUpdateTime", "2014-05-02 10:00:00"),
                     new XElement("stockList", new XElement("stock", new XElement("stockLocalcode", "S1"), new XElement("stockCount", 3), new XElement("stockSaleState", "STOCK_STATE_SELLING")))));
@@ -165,7 +155,7 @@ namespace NetShop.Tests
                 IntPtr handle = uiForm.Handle;
                 PinjuClientFactory.Initial(uiForm);
             }
-            Store("pinju/" + account + "/orders", new XElement("Order", new XElement("OrderId", orderId), new XElement("OrderState", 2),
+            PlatformTests.Store("pinju/" + account, "orders", new XElement("Order", new XElement("OrderId", orderId), new XElement("OrderState", 2),
                 new XElement("Created", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss")), new XElement("BuyerNick", "买家丙"), new XElement("PriceAmountByYuan", "12.5"),
                 new XElement("logistics", new XElement("FullName", "王五"), new XElement("Address", "文三路3号")),
                 new XElement("orderItemlist", new XElement("OrderItem", new XElement("ItemId", 77), new XElement("ItemTitle", "红茶"), new XElement("BuyNum", 1),
