@@ -1,6 +1,6 @@
 // Stand-in for Top.Api's product-library and brand calls (Taobao open-platform client library:
-// Top.Api.Request and Top.Api.Response for taobao.product.add, taobao.product.img.upload and
-// taobao.itemcats.authorize.get): the fields the project sets and reads; answers from the store.
+// Top.Api.Request and Top.Api.Response for taobao.product.add, taobao.product.img.upload,
+// taobao.products.get and taobao.itemcats.authorize.get): the fields the project sets and reads; answers from the store.
 using System.Collections.Generic;
 using System.Linq;
 using Top.Api.Domain;
@@ -93,6 +93,31 @@ namespace Top.Api.Request
         }
     }
 
+    /// <summary>产品列表 of the seller the nick names (open to anyone, no session), page by page.</summary>
+    public class ProductsGetRequest : ITopRequest<ProductsGetResponse>, IStoreRequest
+    {
+        public string Fields { get; set; }
+        public string Nick { get; set; }
+        public long? PageNo { get; set; }
+        public long? PageSize { get; set; }
+
+        public string GetApiName() { return "taobao.products.get"; }
+
+        bool IStoreRequest.NeedSession { get { return false; } }
+
+        TopResponse IStoreRequest.Answer(TopShop shop)
+        {
+            TopShop seller = TopStore.FindShopByNick(Nick);
+            if (seller == null)
+            {
+                return TopStore.Fail<ProductsGetResponse>("isv.invalid-parameter:nick", "用户不存在");
+            }
+            ProductsGetResponse response = new ProductsGetResponse();
+            response.Products = TopStore.Page(seller.Products, PageNo, PageSize, 40).Select(p => StoreXml.Select(p, Fields)).ToList();
+            return response;
+        }
+    }
+
     /// <summary>卖家被授权的品牌</summary>
     public class ItemcatsAuthorizeGetRequest : ITopRequest<ItemcatsAuthorizeGetResponse>, IStoreRequest
     {
@@ -122,6 +147,11 @@ namespace Top.Api.Response
 
     public class ProductImgUploadResponse : TopResponse
     {
+    }
+
+    public class ProductsGetResponse : TopResponse
+    {
+        public List<Product> Products { get; set; }
     }
 
     public class ItemcatsAuthorizeGetResponse : TopResponse

@@ -1,6 +1,7 @@
 using System;
 using Renrafen.CommonUtil;
 using DataUtil;
+using NetShopEngine;
 using Top.Api.Domain;
 using Top.Api.Request;
 using Top.Api.Response;
@@ -75,6 +76,64 @@ namespace NetShop.OperateUtil.Top
             {
                 dbHelper.Rollback();
                 Log.WriteLog("保存授权品牌失败" + ex);
+            }
+        }
+
+        /// <summary>
+        /// 下载网店卖家发布的产品（taobao.products.get），按产品Id更新或加入cp_item（已在淘宝上的产品，state为1）
+        /// </summary>
+        /// <param name="shopId">网店Id</param>
+        public void DoanloadOfProductAndSave(int shopId)
+        {
+            DefaultTopClientExtend client = DefaultTopClientExtendFactory.GetTopClient(shopId);
+            ProductsGetRequest req = new ProductsGetRequest();
+            req.Fields = "product_id,cid,outer_id,name,price,desc,props,binds,sale_props,customer_props,pic_url";
+            req.Nick = new Entity("sys_shop").FindByKey(shopId).GetString("username");
+            req.PageSize = 100;
+            for (req.PageNo = 1; ; req.PageNo++)
+            {
+                ProductsGetResponse response = client.ExecuteWithRetry<ProductsGetResponse>(req);
+                if (response == null || response.IsError)
+                {
+                    Log.WriteLog("获取卖家产品失败，" + (response == null ? "请求失败" : response.SubErrMsg ?? response.ErrMsg));
+                    return;
+                }
+                if (response.Products == null || response.Products.Count == 0)
+                {
+                    return;
+                }
+                foreach (Product product in response.Products)
+                {
+                    Entity cpItem = new Entity("cp_item").GetFirstByWhere("shopId={0} and productId={1}", shopId, product.ProductId);
+                    if (cpItem == null)
+                    {
+                        cpItem = new Entity("cp_item");
+                        cpItem["createdDate"] = DateTime.Now;
+                        cpItem["del"] = 0;
+                    }
+                    cpItem["shopId"] = shopId;
+                    cpItem["sysId"] = (int)SysInfoEnum.Taobao;
+                    cpItem["productId"] = product.ProductId;
+                    cpItem["sysSortId"] = product.Cid;
+                    cpItem["code"] = product.OuterId;
+                    cpItem["name"] = product.Name;
+                    cpItem["price"] = product.Price;
+                    cpItem["desc"] = product.Desc;
+                    cpItem["props"] = product.Props;
+                    cpItem["binds"] = product.Binds;
+                    cpItem["saleProps"] = product.SaleProps;
+                    cpItem["customerProps"] = product.CustomerProps;
+                    cpItem["picUrl"] = product.PicUrl;
+                    cpItem["state"] = 1;
+                    if (cpItem.GetInt("id") == 0)
+                    {
+                        cpItem.Insert();
+                    }
+                    else
+                    {
+                        cpItem.UpdateByKey();
+                    }
+                }
             }
         }
     }
