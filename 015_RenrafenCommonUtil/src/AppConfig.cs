@@ -13,6 +13,13 @@ namespace Renrafen.CommonUtil
     /// </summary>
     public class AppConfig
     {        
+            // Under mono the first HttpUtility.HtmlEncode/HtmlDecode would look up ASP.NET's encoder setting and so
+            // put ASP.NET's configuration in place of this program's .config: the sections read here would be lost.
+            static AppConfig()
+            {
+                System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
+            }
+
             #region Config of ConnString
             /// <summary>
             /// 数据库连接字符串。当前项目运行的数据库连接字符串

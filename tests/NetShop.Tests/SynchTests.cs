@@ -20,7 +20,7 @@ namespace NetShop.Tests
     /// the Taobao stand-in (stubs/TopApi, a seller's file in its store).
     /// </summary>
     [Collection("Configured database")]
-    public class SynchTests : IDisposable
+    public partial class SynchTests : IDisposable
     {
         private readonly string opened = new SqlCeConnection(AppConfig.SqlServerCe_Conn).DataSource;
         private readonly string named = AppConfig.SqlServerCeDataSource;
@@ -71,8 +71,8 @@ namespace NetShop.Tests
             }
         }
 
-        /// <summary>A Taobao seller with one trade on the platform, and its shop in sys_shop.</summary>
-        private int NewTaobaoShop(long tid)
+        /// <summary>A Taobao seller with one trade (and what else is given) on the platform, and its shop in sys_shop.</summary>
+        private int NewTaobaoShop(long tid, params XElement[] more)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(sellerFile));
             new XElement("shop",
@@ -86,7 +86,8 @@ namespace NetShop.Tests
                     new XElement("receiver_name", "张三"), new XElement("receiver_address", "文一路1号"),
                     new XElement("orders", new XElement("order", new XElement("oid", tid + 1), new XElement("num_iid", 1001),
                         new XElement("title", "红茶"), new XElement("price", "12.50"), new XElement("num", 1),
-                        new XElement("status", "WAIT_SELLER_SEND_GOODS"), new XElement("refund_status", "NO_REFUND"))))))
+                        new XElement("status", "WAIT_SELLER_SEND_GOODS"), new XElement("refund_status", "NO_REFUND"))))),
+                more)
                 .Save(sellerFile);
             Entity shop = new Entity("sys_shop");
             shop["name"] = "淘宝店";
@@ -100,14 +101,14 @@ namespace NetShop.Tests
             return shop.Insert().GetInt("id");
         }
 
-        /// <summary>A waiting order download of the shop, for one order when orderCode is given.</summary>
-        private int NewOrderDownload(int shopId, string orderCode)
+        /// <summary>A waiting download of the shop (orders unless said), for one order when orderCode is given.</summary>
+        private int NewOrderDownload(int shopId, string orderCode, ContentTypeEnum contentType = ContentTypeEnum.Order)
         {
             Entity task = new Entity("sys_downloadTask");
             task["shopId"] = shopId;
             task["shopName"] = "淘宝店";
             task["sysId"] = (int)SysInfoEnum.Taobao;
-            task["contentType"] = (int)ContentTypeEnum.Order;
+            task["contentType"] = (int)contentType;
             task["taskName"] = "下载订单";
             task["detailCreated"] = 0;
             task["downloadState"] = (int)DownloadStateEnum.WAIT_DOWNLOAD;
