@@ -7,6 +7,8 @@
 //   CONVERT(nvarchar(n), x)            -> CAST(x AS nvarchar(n));  ISNULL(a, b) -> IFNULL(a, b)
 //   x + y where a side is text         -> x || y (SQLite's + only adds numbers)
 //   N'...'                             -> '...';  DELETE table WHERE -> DELETE FROM table WHERE
+//   SELECT a.x ... ORDER BY x          -> ORDER BY a.x (SQL CE takes the select list's column; SQLite would
+//                                         find x ambiguous when two tables have it)
 //   INFORMATION_SCHEMA.X               -> the temp view information_schema_X (SqlCeSchemaViews)
 //   CREATE TABLE / ALTER TABLE ADD     -> int IDENTITY(1,1) becomes INTEGER PRIMARY KEY AUTOINCREMENT, text
 //                                         columns compare without case (COLLATE NOCASE) as in SQL CE,
@@ -50,6 +52,7 @@ namespace System.Data.SqlServerCe
             Simple(t, ref usesSchemaViews);
             Convert(t);
             Top(t);
+            OrderBy(t);
             Concat(t, paramValue);
             Ddl(t);
             StringBuilder sb = new StringBuilder(sql.Length + 16);
@@ -321,6 +324,44 @@ namespace System.Data.SqlServerCe
                     else if (depth == 0 && t[j].Is(";")) { end = j; break; }
                 }
                 t.Insert(end, new T(K.Word, " LIMIT " + limit + " "));
+            }
+        }
+
+        /// <summary>A bare name in ORDER BY that names a qualified column of its SELECT's list becomes that column.</summary>
+        private static void OrderBy(List<T> t)
+        {
+            for (int i = 0; i < t.Count; i++)
+            {
+                int by = Next(t, i);
+                if (!t[i].Is("order") || by < 0 || !t[by].Is("by")) continue;
+                int depth = 0, select = -1;
+                for (int j = i - 1; j >= 0 && select < 0 && depth >= 0; j--)
+                {
+                    if (t[j].Is(")")) depth++;
+                    else if (t[j].Is("(")) depth--;
+                    else if (depth == 0 && t[j].Is("select")) select = j;
+                }
+                if (select < 0) continue;
+                // the select list's qualified columns without an alias: a.x followed by ',' or FROM
+                Dictionary<string, string> columns = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                for (int j = select + 1; j < i && !t[j].Is("from"); j++)
+                {
+                    int dot = Next(t, j), name = dot < 0 ? -1 : Next(t, dot), after = name < 0 ? -1 : Next(t, name);
+                    if (t[j].Kind == K.Word && dot > 0 && t[dot].Is(".") && name > 0 && t[name].Kind == K.Word && after > 0 && (t[after].Is(",") || t[after].Is("from")))
+                    {
+                        columns[t[name].Text] = t[j].Text + "." + t[name].Text;
+                    }
+                }
+                for (int j = Next(t, by); j > 0 && !t[j].Is(")") && !t[j].Is(";"); j = Next(t, j))
+                {
+                    int before = Prev(t, j), after = Next(t, j);
+                    string column;
+                    if (t[j].Kind == K.Word && (t[before].Is("by") || t[before].Is(",")) && (after < 0 || !t[after].Is("."))
+                        && columns.TryGetValue(t[j].Text, out column))
+                    {
+                        t[j] = new T(K.Word, column);
+                    }
+                }
             }
         }
 

@@ -1,13 +1,21 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
 using System.Xml.Linq;
 using DataUtil;
+using NetShop.Client.Controller;
 using NetShop.OperateUtil;
 using NetShopEngine;
+using Renrafen.CommonUtil;
 using Xunit;
 
 namespace NetShop.Tests
 {
     /// <summary>
-    /// The worker's Taobao product tasks (009's TaoBaoApiDownloadOfProduct and its detail) on the stand-in's store.
+    /// The worker's Taobao product tasks (009's TaoBaoApiDownloadOfProduct and its detail, TaoBaoApiUploadOfProduct) and the
+    /// client's download of a Tmall seller's products (ShopController) on the stand-in's store.
     /// </summary>
     public partial class SynchTests
     {
@@ -28,6 +36,85 @@ namespace NetShop.Tests
             Assert.Equal("西湖龙井", item.GetString("name"));
             Assert.Equal(5, item.GetInt("nums"));
             Assert.Equal("明前茶", new Entity("sp_itemContent").GetFirstByWhere("itemId={0}", item.GetInt("id")).GetString("content"));
+        }
+
+        [Fact]
+        public void ProductUploadOfADistributedShop_StoresTheItemOnThePlatform()
+        {
+            int shopId = NewTaobaoShop(nick % 1000000000);
+            Entity sort = new Entity("sys_sysSort");
+            // a category of the vendor's base data (stubs/VendorWebServices/BaseData), one without properties
+            sort["id"] = 3;
+            sort["keys"] = "1003";
+            sort["name"] = "半身裙";
+            sort["sysId"] = (int)SysInfoEnum.Taobao;
+            sort.Insert();
+            Entity item = new Entity("sp_item");
+            foreach (string[] field in new[] { new[] { "name", "百褶半身裙" }, new[] { "newOrOld", "5" }, new[] { "price", "88.00" },
+                new[] { "province", "浙江" }, new[] { "city", "杭州" }, new[] { "sellType", "b" }, new[] { "nums", "5" },
+                new[] { "validDate", "7" }, new[] { "shipWay", "2" }, new[] { "onSell", "0" }, new[] { "code", "BQ-1" } })
+            {
+                item[field[0]] = field[1];
+            }
+            item["shopId"] = shopId;
+            item["sysId"] = (int)SysInfoEnum.Taobao;
+            int itemId = item.Insert().GetInt("id");
+            Entity itemSort = new Entity("sp_sysSort");
+            itemSort["itemId"] = itemId;
+            itemSort["sysId"] = (int)SysInfoEnum.Taobao;
+            itemSort["sysSortId"] = 3;
+            itemSort.Insert();
+            Entity content = new Entity("sp_itemContent");
+            content["itemId"] = itemId;
+            content["content"] = "春款";
+            content.Insert();
+            // a picture in the program's folder, as the item check (the assembly's folder: under the test runner its
+            // shadow copy) and the picture upload (the working folder) read it
+            new Bitmap(8, 8).Save("synch-upload.jpg", ImageFormat.Jpeg);
+            File.Copy("synch-upload.jpg", AppConfig.CurrentDomainDirectory + "synch-upload.jpg", true);
+            Entity picture = new Entity("sp_pictures");
+            picture["itemId"] = itemId;
+            picture["picIndex"] = 0;
+            picture["localPath"] = "synch-upload.jpg";
+            picture.Insert();
+            Entity task = new Entity("sys_uploadTaskDetail");
+            task["shopId"] = shopId;
+            task["contentType"] = (int)ContentTypeEnum.Product;
+            task["dataOperateCode"] = "product_add";
+            task["uploadEntityId"] = itemId;
+            task["uploadState"] = (int)UploadStateEnum.WAIT_UPLOAD;
+            task["priority"] = 3;
+            task["del"] = 0;
+            int taskId = task.Insert().GetInt("id");
+
+            task = RunTask(shopId, taskId, true);
+
+            Assert.Equal((int)UploadStateEnum.UPLOADED, task.GetInt("uploadState"));
+            XElement stored = XElement.Load(sellerFile).Element("items").Elements("item").Single();
+            Assert.Equal("百褶半身裙", (string)stored.Element("title"));
+            Assert.Equal("1003", (string)stored.Element("cid"));
+            Assert.Single(stored.Element("item_imgs").Elements("item_img"));
+            Assert.Equal((string)stored.Element("num_iid"), new Entity("sp_item").FindByKey(itemId).GetString("onlineKey"));
+            File.Delete("synch-upload.jpg");
+        }
+
+        [Fact]
+        public void SellersProductsDownloadedByTheShopController_AreInCpItem()
+        {
+            int shopId = NewTaobaoShop(nick % 1000000000, new XElement("products", new XElement("product",
+                new XElement("product_id", 9001), new XElement("cid", 1003), new XElement("outer_id", "BQ-1"),
+                new XElement("name", "百褶半身裙"), new XElement("price", "99.00"))));
+
+            ShopController controller = new ShopController();
+            controller.ExcCode = "DoanloadProduct";
+            controller.BeginExc(new object[] { shopId });
+
+            Assert.True(controller.ExcResult.ExcSuc);
+            Entity product = new Entity("cp_item").GetFirstByWhere("shopId={0} and productId={1}", shopId, 9001);
+            Assert.Equal("百褶半身裙", product.GetString("name"));
+            Assert.Equal("BQ-1", product.GetString("code"));
+            Assert.Equal(1003, product.GetInt("sysSortId"));
+            Assert.Equal(1, product.GetInt("state"));
         }
     }
 }

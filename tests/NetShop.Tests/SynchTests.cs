@@ -131,9 +131,9 @@ namespace NetShop.Tests
         /// <summary>
         /// Hands the shop to the worker as the Watch does (a DistributeShopCmd row for this process in sys_cmd,
         /// read by the worker's command reader, started after the task controller as SynchForm starts them) and lets it run until the task
-        /// reaches a final state; returns the task row.
+        /// reaches a final state; returns the task row (of sys_uploadTaskDetail for an upload).
         /// </summary>
-        private static Entity RunTask(int shopId, int taskId)
+        private static Entity RunTask(int shopId, int taskId, bool upload = false)
         {
             Entity cmd = new Entity("sys_cmd");
             cmd["acceptProcessId"] = Process.GetCurrentProcess().Id;
@@ -151,10 +151,10 @@ namespace NetShop.Tests
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(50);
-                task = new Entity("sys_downloadTask").FindByKey(taskId);
+                task = new Entity(upload ? "sys_uploadTaskDetail" : "sys_downloadTask").FindByKey(taskId);
             }
-            while (DateTime.Now < until && task.GetInt("downloadState") != (int)DownloadStateEnum.Completed
-                && task.GetInt("downloadState") != (int)DownloadStateEnum.AllFail);
+            while (DateTime.Now < until && (upload ? task.GetInt("uploadState") < (int)UploadStateEnum.UPLOADED
+                : task.GetInt("downloadState") != (int)DownloadStateEnum.Completed && task.GetInt("downloadState") != (int)DownloadStateEnum.AllFail));
             return task;
         }
 
