@@ -71,8 +71,8 @@ namespace NetShop.Tests
             }
         }
 
-        /// <summary>A Taobao seller with one trade on the platform, and its shop in sys_shop.</summary>
-        private int NewTaobaoShop(long tid)
+        /// <summary>A Taobao seller with one trade (and what else is given) on the platform, and its shop in sys_shop.</summary>
+        private int NewTaobaoShop(long tid, params XElement[] more)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(sellerFile));
             new XElement("shop",
@@ -86,7 +86,8 @@ namespace NetShop.Tests
                     new XElement("receiver_name", "张三"), new XElement("receiver_address", "文一路1号"),
                     new XElement("orders", new XElement("order", new XElement("oid", tid + 1), new XElement("num_iid", 1001),
                         new XElement("title", "红茶"), new XElement("price", "12.50"), new XElement("num", 1),
-                        new XElement("status", "WAIT_SELLER_SEND_GOODS"), new XElement("refund_status", "NO_REFUND"))))))
+                        new XElement("status", "WAIT_SELLER_SEND_GOODS"), new XElement("refund_status", "NO_REFUND"))))),
+                more)
                 .Save(sellerFile);
             Entity shop = new Entity("sys_shop");
             shop["name"] = "淘宝店";
@@ -100,14 +101,14 @@ namespace NetShop.Tests
             return shop.Insert().GetInt("id");
         }
 
-        /// <summary>A waiting order download of the shop, for one order when orderCode is given.</summary>
-        private int NewOrderDownload(int shopId, string orderCode)
+        /// <summary>A waiting download of the shop (orders unless said), for one order when orderCode is given.</summary>
+        private int NewOrderDownload(int shopId, string orderCode, ContentTypeEnum contentType = ContentTypeEnum.Order)
         {
             Entity task = new Entity("sys_downloadTask");
             task["shopId"] = shopId;
             task["shopName"] = "淘宝店";
             task["sysId"] = (int)SysInfoEnum.Taobao;
-            task["contentType"] = (int)ContentTypeEnum.Order;
+            task["contentType"] = (int)contentType;
             task["taskName"] = "下载订单";
             task["detailCreated"] = 0;
             task["downloadState"] = (int)DownloadStateEnum.WAIT_DOWNLOAD;
@@ -130,9 +131,9 @@ namespace NetShop.Tests
         /// <summary>
         /// Hands the shop to the worker as the Watch does (a DistributeShopCmd row for this process in sys_cmd,
         /// read by the worker's command reader, started after the task controller as SynchForm starts them) and lets it run until the task
-        /// reaches a final state; returns the task row.
+        /// reaches a final state; returns the task row (of sys_uploadTaskDetail for an upload).
         /// </summary>
-        private static Entity RunTask(int shopId, int taskId)
+        private static Entity RunTask(int shopId, int taskId, bool upload = false)
         {
             Entity cmd = new Entity("sys_cmd");
             cmd["acceptProcessId"] = Process.GetCurrentProcess().Id;
@@ -150,10 +151,10 @@ namespace NetShop.Tests
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(50);
-                task = new Entity("sys_downloadTask").FindByKey(taskId);
+                task = new Entity(upload ? "sys_uploadTaskDetail" : "sys_downloadTask").FindByKey(taskId);
             }
-            while (DateTime.Now < until && task.GetInt("downloadState") != (int)DownloadStateEnum.Completed
-                && task.GetInt("downloadState") != (int)DownloadStateEnum.AllFail);
+            while (DateTime.Now < until && (upload ? task.GetInt("uploadState") < (int)UploadStateEnum.UPLOADED
+                : task.GetInt("downloadState") != (int)DownloadStateEnum.Completed && task.GetInt("downloadState") != (int)DownloadStateEnum.AllFail));
             return task;
         }
 
