@@ -41,6 +41,22 @@ namespace NetShop.Client
                 MessageBox.Show("当前没有登录的主题", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
+            // 主题密码用主题登录窗体的密钥（SaveData 设置它，LoginForm1 也用它）加解密，主窗体用的是系统配置的密钥：
+            // 验证与保存在前者下进行，之后恢复后者
+            this.roleController.SaveData();
+            try
+            {
+                this.CheckAndSave();
+            }
+            finally
+            {
+                Renrafen.CommonUtil.RijndaelCrypt.Key = SysConfig.GetSysConfig("AppConfig", "LoginOnLine", "Key");
+                Renrafen.CommonUtil.RijndaelCrypt.IV = SysConfig.GetSysConfig("AppConfig", "LoginOnLine", "IV");
+            }
+        }
+
+        private void CheckAndSave()
+        {
             if (!this.roleController.isSucPwd(this.roleName, this.txtOldPwd.Text))
             {
                 MessageBox.Show("原密码不正确", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
