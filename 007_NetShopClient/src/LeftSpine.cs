@@ -441,6 +441,18 @@ namespace NetShop.Client
         }
 
         /// <summary>
+        /// 边栏的“进销存”按钮：与工具栏的“进销存”（MainForm.tsStock_Click）一样，从网店管理切过去前先过收费检查
+        /// </summary>
+        private void tsbStockBtn_Click(object sender, EventArgs e)
+        {
+            if (this.tsbShopBtn.Checked && ChargeController.NeedPayIntermediate())
+            {
+                return;
+            }
+            this.tsbStock_Click(sender, e);
+        }
+
+        /// <summary>
         /// 进销存：显示进销存树与进销存工具栏，打开进销存起始页
         /// </summary>
         public void tsbStock_Click(object sender, EventArgs e)
@@ -555,7 +567,7 @@ namespace NetShop.Client
             this.tsbStockBtn.Image = Resources.树_进销存;
             this.tsbStockBtn.Name = "tsbStock";
             this.tsbStockBtn.Text = "进销存";
-            this.tsbStockBtn.Click += new EventHandler(this.tsbStock_Click);
+            this.tsbStockBtn.Click += new EventHandler(this.tsbStockBtn_Click);
             //
             // tsbHide
             //
