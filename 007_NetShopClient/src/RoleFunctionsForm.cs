@@ -115,7 +115,18 @@ namespace NetShop.Client
                         this.myListView1.SelectedItems[0].Text = this.txtRoleName.Text;
                         roleName = this.txtRoleName.Text;
                     }
-                    this.roleController.Save(roleName, this.txtnewPwd.Text, result);
+                    // 主题密码用主题登录窗体的密钥保存（SaveData 设置它，同 RoleForm），之后恢复主窗体用的系统配置密钥；
+                    // 否则下次主题登录时 SaveData 解不开它，把它重置为 123456
+                    this.roleController.SaveData();
+                    try
+                    {
+                        this.roleController.Save(roleName, this.txtnewPwd.Text, result);
+                    }
+                    finally
+                    {
+                        RijndaelCrypt.Key = SysConfig.GetSysConfig("AppConfig", "LoginOnLine", "Key");
+                        RijndaelCrypt.IV = SysConfig.GetSysConfig("AppConfig", "LoginOnLine", "IV");
+                    }
                     this.DialogResult = DialogResult.OK;
                     this.Close();
 
