@@ -1,6 +1,4 @@
 using System;
-using System.Configuration;
-using System.Reflection;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -20,17 +18,6 @@ namespace NetShop.Tests
     public partial class SynchTests
     {
         private static Form uiForm;
-
-        static SynchTests()
-        {
-            // under mono, outside the default app domain, System.Web's first HttpUtility call (the Paipai product
-            // detail decodes the item's text with it) puts a web configuration in place of the domain's: let it
-            // happen now and put the domain's own back
-            FieldInfo system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
-            object own = system.GetValue(null);
-            System.Web.HttpUtility.HtmlDecode("");
-            system.SetValue(null, own);
-        }
 
         /// <summary>A shop of the platform and a waiting download of it; returns the task's id.</summary>
         private static int NewDownload(SysInfoEnum sys, string username, string authCode, ContentTypeEnum content, out int shopId)
