@@ -68,6 +68,8 @@ namespace NetShop.Client
             this.view = view;
             this.flpImg = this.view.ImgLinkContainer;
             this.picImg = this.view.GetPictureBox();
+            // 图片逐张同步载入：mono 的异步载入在上一张未完时再设 ImageLocation 会抛异常（.NET 则忽略）
+            this.picImg.WaitOnLoad = true;
             this.sysId = sysId;
         }
 

@@ -737,6 +737,8 @@ namespace NetShop.Client
 
                 case SysInfoEnum.Taobao:
                     ProductDetailUCLOfTaoBao detailUCLOfTaoBao = new ProductDetailUCLOfTaoBao();
+                    // 字体缩放后明细比固定的左栏宽时（mono），左栏随之放宽，图片按钮不被遮住
+                    splPrd.SplitterDistance = Math.Max(splPrd.SplitterDistance, detailUCLOfTaoBao.Width);
                     detailUCLOfTaoBao.Dock = DockStyle.Fill;
                     splPrd.Panel1.Controls.Add(detailUCLOfTaoBao);
                     this.productDetail = detailUCLOfTaoBao;

@@ -31,6 +31,8 @@ namespace NetShop.Client
             this.Text = isTmp ? "新建商品模板" : "新建商品";
             publicProductOrPrdTmpUCL.IsTmp = isTmp;
             publicProductOrPrdTmpUCL.ProductAndTmpType = productAndTmpType;
+            // 未经 InitializeByShopId 打开时（主窗口的新建商品）也列出网店，显示时选中第一个
+            publicProductOrPrdTmpUCL.BindShopComboBox();
         }
 
         /// <summary>

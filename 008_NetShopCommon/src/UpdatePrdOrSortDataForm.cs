@@ -102,7 +102,8 @@ namespace NetShop.Common
                 this.timer1.Enabled = false;
                 this.progressBar.Value = this.progressBar.Maximum;
                 this.lblInfo.Text = "更新完成";
-                this.Hide();
+                // 以对话框显示时由 DialogResult 结束（效果同 Hide；mono 只在此时让所属窗体恢复可用）
+                if (this.Modal) this.DialogResult = DialogResult.Cancel; else this.Hide();
             }
         }
         #region 静态方法 公共方法
