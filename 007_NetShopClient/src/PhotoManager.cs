@@ -68,8 +68,6 @@ namespace NetShop.Client
             this.view = view;
             this.flpImg = this.view.ImgLinkContainer;
             this.picImg = this.view.GetPictureBox();
-            // 图片逐张同步载入：mono 的异步载入在上一张未完时再设 ImageLocation 会抛异常（.NET 则忽略）
-            this.picImg.WaitOnLoad = true;
             this.sysId = sysId;
         }
 
@@ -204,7 +202,7 @@ namespace NetShop.Client
             //生成LinkLabel
             Control control = ControlService.CreateControl();
             control.Tag = new PictureInfo() { FullPath = fullPath };
-            picImg.ImageLocation = fullPath;
+            // 图片由下面的 ShowNewView 载入：mono 对同一图片框的第二次异步载入会抛异常
             flpImg.Controls.Add(control);
             //更新界面
             this.UpdateView(flpImg.Controls);
@@ -252,7 +250,7 @@ namespace NetShop.Client
             //生成LinkLabel
             Control control = ControlService.CreateControl();
             control.Tag = pictureInfo;
-            picImg.ImageLocation = pictureInfo.FullPath;
+            // 图片由下面的 ShowNewView 载入（同上）
             flpImg.Controls.Add(control);
             //更新界面
             this.UpdateView(flpImg.Controls);
