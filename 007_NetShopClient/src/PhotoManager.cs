@@ -202,7 +202,7 @@ namespace NetShop.Client
             //生成LinkLabel
             Control control = ControlService.CreateControl();
             control.Tag = new PictureInfo() { FullPath = fullPath };
-            picImg.ImageLocation = fullPath;
+            // 图片由下面的 ShowNewView 载入：mono 对同一图片框的第二次异步载入会抛异常
             flpImg.Controls.Add(control);
             //更新界面
             this.UpdateView(flpImg.Controls);
@@ -250,7 +250,7 @@ namespace NetShop.Client
             //生成LinkLabel
             Control control = ControlService.CreateControl();
             control.Tag = pictureInfo;
-            picImg.ImageLocation = pictureInfo.FullPath;
+            // 图片由下面的 ShowNewView 载入（同上）
             flpImg.Controls.Add(control);
             //更新界面
             this.UpdateView(flpImg.Controls);
