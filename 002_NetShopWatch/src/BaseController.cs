@@ -109,7 +109,7 @@ namespace NetShop.Watch
                 // name match keeps an unrelated process with the same id from being returned.
                 String processName = shopEntity.GetString("processName").ToLower().Trim();
                 Process process = Process.GetProcessById(processId);
-                if (process != null && process.ProcessName.ToLower() == processName)
+                if (process != null && NetShopEngine.ProcessUtil.GetProcessName(process).ToLower() == processName)
                 {
                     return process;
                 }

@@ -77,7 +77,7 @@ namespace NetShop.Watch
                 Entity shopEntity = new Entity("sys_shop", dbHelper);
                 shopEntity["assignState"] = 1;
                 shopEntity["processId"] = process.Id;
-                shopEntity["processName"] = process.ProcessName;
+                shopEntity["processName"] = ProcessUtil.GetProcessName(process);
                 shopEntity.UpdateByKey(shopId);
                 Process currentProcess = Process.GetCurrentProcess();
                 // For shop 12 the text is "DistributeShopCmd(SHOPID:12)". The receiving process is
@@ -85,7 +85,7 @@ namespace NetShop.Watch
                 String commandText = ProcessSycnCmdEnum.DistributeShopCmd.ToString()+"(SHOPID:"+shopId+")";
                 Entity cmdEntity = new Entity("sys_cmd", dbHelper);
                 cmdEntity["acceptProcessId"] = process.Id;
-                cmdEntity["acceptProcessName"] = process.ProcessName;
+                cmdEntity["acceptProcessName"] = ProcessUtil.GetProcessName(process);
                 cmdEntity["commandText"] =commandText;
                 cmdEntity["excState"] = 0;
                 cmdEntity["senderProcessName"] = currentProcess.ProcessName;

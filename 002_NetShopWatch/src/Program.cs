@@ -15,7 +15,7 @@ namespace NetShop.Watch
         {
             AppUtil.InitialApplication();
             //同一时间只运行一个监控服务
-            if (Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length > 1)
+            if (NetShopEngine.ProcessUtil.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length > 1)
             {
                 return;
             }

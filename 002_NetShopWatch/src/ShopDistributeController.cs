@@ -146,7 +146,7 @@ namespace NetShop.Watch
                 // on one process.
                 shopRowArr[0]["assignState"] = (int)DistributeState.Pushed;
                 shopRowArr[0]["processId"] = process.Id;
-                shopRowArr[0]["processName"] = process.ProcessName;
+                shopRowArr[0]["processName"] = ProcessUtil.GetProcessName(process);
             }
         }
 

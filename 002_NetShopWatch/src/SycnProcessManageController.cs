@@ -63,7 +63,7 @@ namespace NetShop.Watch
                 {
                     r["id"] = process.Id;
                     // ".exe" is appended for display only.
-                    r["name"] = process.ProcessName + ".exe";
+                    r["name"] = NetShopEngine.ProcessUtil.GetProcessName(process) + ".exe";
                 }
                 else
                 {

@@ -65,7 +65,7 @@ namespace NetShop.Client
         {
             // GetProcessesByName takes the name without ".exe". Any running process with that name
             // means no second copy is started.
-            Process[] processes = Process.GetProcessesByName("NetShopWatch");
+            Process[] processes = ProcessUtil.GetProcessesByName("NetShopWatch");
             if (processes.Length <= 0)
             {
                 //启动应用程序 

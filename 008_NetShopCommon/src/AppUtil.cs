@@ -452,7 +452,7 @@ namespace NetShop.Common
         /// <returns></returns>
         public static bool IsProcessExist(string processName)
         {
-            Process[] processArr = Process.GetProcessesByName(processName);
+            Process[] processArr = ProcessUtil.GetProcessesByName(processName);
             if (processArr.Length > 0)
             {
                 return true;
@@ -508,7 +508,7 @@ namespace NetShop.Common
         /// <param name="processName"></param>
         public static void KillFirstProcessByName(string processName)
         {
-            Process[] processArr = Process.GetProcessesByName(processName);
+            Process[] processArr = ProcessUtil.GetProcessesByName(processName);
             if (processArr != null && processArr.Length > 0)
             {
                 processArr[0].Kill();
@@ -530,7 +530,7 @@ namespace NetShop.Common
         /// <param name="processName"></param>
         public static void KillAllProcessByName(string processName)
         {
-            Process[] processArr = Process.GetProcessesByName(processName);
+            Process[] processArr = ProcessUtil.GetProcessesByName(processName);
             if (processArr != null && processArr.Length > 0)
             {
                 for (int i = 0; i < processArr.Length; i++)

@@ -22,7 +22,7 @@ namespace NetShop.Common
         public static void SendCmdToWatch(ProcessSycnCmd cmd)
         {
             int pid = 0;
-            Process[] prss = Process.GetProcessesByName("NetShopWatch");
+            Process[] prss = ProcessUtil.GetProcessesByName("NetShopWatch");
             if (prss == null || prss.Length <= 0)//还未启动
             {
                 // Started from the application's own folder, so the watcher executable must sit

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 
 namespace NetShopEngine
 {
@@ -33,7 +34,7 @@ namespace NetShopEngine
             {
                 try
                 {
-                    Process[] processes = Process.GetProcessesByName(name);
+                    Process[] processes = GetProcessesByName(name);
                     if (processes.Length > 0)
                     {
                         return processes[0];
@@ -45,6 +46,49 @@ namespace NetShopEngine
                 }
             }
             return null;
+        }
+
+        /// <summary>
+        /// 按程序名（不含 .exe）获取进程，含 mono 运行的程序（其进程名为 mono，见 GetProcessName）
+        /// </summary>
+        public static Process[] GetProcessesByName(string name)
+        {
+            List<Process> processes = new List<Process>(Process.GetProcessesByName(name));
+            foreach (Process process in Process.GetProcesses())
+            {
+                if (!processes.Exists(p => p.Id == process.Id)
+                    && string.Equals(GetProcessName(process), name, StringComparison.OrdinalIgnoreCase))
+                {
+                    processes.Add(process);
+                }
+            }
+            return processes.ToArray();
+        }
+
+        /// <summary>
+        /// 进程名；mono 运行的程序取其命令行中的程序文件名（不含 .exe），进程已退出时为空
+        /// </summary>
+        public static string GetProcessName(Process process)
+        {
+            try
+            {
+                string cmdline = "/proc/" + process.Id + "/cmdline";
+                if (process.ProcessName.StartsWith("mono") && File.Exists(cmdline))
+                {
+                    foreach (string arg in File.ReadAllText(cmdline).Split('\0'))
+                    {
+                        if (arg.EndsWith(".exe", StringComparison.OrdinalIgnoreCase))
+                        {
+                            return Path.GetFileNameWithoutExtension(arg);
+                        }
+                    }
+                }
+                return process.ProcessName;
+            }
+            catch (Exception)
+            {
+                return string.Empty;
+            }
         }
 
         /// <summary>
