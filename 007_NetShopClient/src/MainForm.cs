@@ -1506,7 +1506,7 @@ namespace NetShop.Client
             mainUCL.StartSynch();
             mainUCL.IsShowUpload = true;
             NodeInfoDTO dto = new NodeInfoDTO();
-            dto.ShopOptType = NodeShopOptTypeEnum.Order;
+            dto.ShopOptType = NodeShopOptTypeEnum.Upload;
             dto.Image = mainUCL.GetImageByKey("树-上传.png");
             this.mainUCL.ManualSelectTab(dto);
         }
