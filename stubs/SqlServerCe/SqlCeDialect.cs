@@ -7,6 +7,8 @@
 //   CONVERT(nvarchar(n), x)            -> CAST(x AS nvarchar(n));  ISNULL(a, b) -> IFNULL(a, b)
 //   x + y where a side is text         -> x || y (SQLite's + only adds numbers)
 //   N'...'                             -> '...';  DELETE table WHERE -> DELETE FROM table WHERE
+//   ORDER BY name                      -> ORDER BY t.name when the select list has t.name (SQL CE takes the
+//                                         select list's column; SQLite would find name ambiguous in a join)
 //   INFORMATION_SCHEMA.X               -> the temp view information_schema_X (SqlCeSchemaViews)
 //   CREATE TABLE / ALTER TABLE ADD     -> int IDENTITY(1,1) becomes INTEGER PRIMARY KEY AUTOINCREMENT, text
 //                                         columns compare without case (COLLATE NOCASE) as in SQL CE,
@@ -49,6 +51,7 @@ namespace System.Data.SqlServerCe
             List<T> t = Tokenize(sql);
             Simple(t, ref usesSchemaViews);
             Convert(t);
+            OrderBy(t);
             Top(t);
             Concat(t, paramValue);
             Ddl(t);
@@ -294,6 +297,47 @@ namespace System.Data.SqlServerCe
                 cast.Add(t[close]);
                 t.RemoveRange(i, close - i + 1);
                 t.InsertRange(i, cast);
+            }
+        }
+
+        /// <summary>ORDER BY name -> ORDER BY t.name where that SELECT's list names the column as t.name.</summary>
+        private static void OrderBy(List<T> t)
+        {
+            for (int i = 0; i < t.Count; i++)
+            {
+                int by = Next(t, i);
+                if (!t[i].Is("order") || by < 0 || !t[by].Is("by")) continue;
+                int select = i, depth = 0;
+                while (--select >= 0 && !(depth == 0 && t[select].Is("select")))
+                {
+                    if (t[select].Is(")")) depth++;
+                    else if (t[select].Is("(")) depth--;
+                }
+                Dictionary<string, string> columns = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                depth = 0;
+                for (int j = select + 1; select >= 0 && j < i && !(depth == 0 && t[j].Is("from")); j++)
+                {
+                    if (t[j].Is("(")) depth++;
+                    else if (t[j].Is(")")) depth--;
+                    int dot = Next(t, j), name = dot > 0 ? Next(t, dot) : -1, after = name > 0 ? Next(t, name) : -1;
+                    if (depth == 0 && t[j].Kind == K.Word && dot > 0 && t[dot].Is(".") && name > 0 && t[name].Kind == K.Word
+                        && (after < 0 || t[after].Is(",") || t[after].Is("from")) && (Prev(t, j) == select || t[Prev(t, j)].Is(",")))
+                    {
+                        columns[t[name].Text] = t[j].Text + "." + t[name].Text;
+                    }
+                }
+                depth = 0;
+                for (int j = Next(t, by); j > 0 && depth >= 0 && !(depth == 0 && t[j].Is(";")); j = Next(t, j))
+                {
+                    if (t[j].Is("(")) depth++;
+                    else if (t[j].Is(")")) depth--;
+                    int before = Prev(t, j), after = Next(t, j);
+                    if (depth == 0 && t[j].Kind == K.Word && columns.ContainsKey(t[j].Text) && (t[before].Is(",") || before == by)
+                        && (after < 0 || t[after].Is(",") || t[after].Is("asc") || t[after].Is("desc") || t[after].Is(")") || t[after].Is(";")))
+                    {
+                        t[j] = new T(K.Word, columns[t[j].Text]);
+                    }
+                }
             }
         }
 
