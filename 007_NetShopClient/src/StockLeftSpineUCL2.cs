@@ -40,6 +40,9 @@ namespace NetShop.Client {
                 // Selection is set before filtering. Nodes[0] is the start page ("None"), which
                 // the filter never removes.
                 this.tvStock.SelectedNode = this.tvStock.Nodes[0];
+                // Under mono Expand makes the tree's handle, which applies the selection and opens the
+                // start page, whose constructor builds a new spine: the update block keeps it from that.
+                this.tvStock.BeginUpdate();
                 foreach (TreeNode parentNode in tvStock.Nodes) {
                     parentNode.Expand();
                     // Handles a removable entry placed at the top level. In the tree built by
@@ -60,6 +63,7 @@ namespace NetShop.Client {
                     }
                     this.FindTreeNode(parentNode, isShowInitStock, isShowPurchase);
                 }
+                this.tvStock.EndUpdate();
             }
 
         }

@@ -93,6 +93,18 @@ namespace NetShop.Common
                         }
                     }
                 }
+                // 原始数据脚本 (root/data): rows a fresh database needs; on a later start they fail on
+                // their fixed keys and are passed over like the tables above.
+                foreach (XmlNode data in doc.SelectNodes("root/data"))
+                {
+                    try
+                    {
+                        dh.ExecuteNonQuery(data.InnerText);
+                    }
+                    catch
+                    {
+                    }
+                }
 
 
                 dh.Commit();

@@ -2194,6 +2194,25 @@ namespace NetShop.Common
       userName nvarchar(255)
     )</sql>
   </version>
+  <!-- 原始数据脚本：系统的编码规则（CodeGenerator 为每个用户复制一份）；id 固定，以后启动时再插入因主键冲突而略过 -->
+  <data>INSERT INTO kc_codeRule (id, codeType, [name], prefix, suffixSize, renrafenUserName) VALUES (1, 1, '货品', 'HP', 5, 'system')</data>
+  <data>INSERT INTO kc_codeRule (id, codeType, [name], prefix, suffixSize, renrafenUserName) VALUES (2, 2, '货品规格', 'GG', 5, 'system')</data>
+  <data>INSERT INTO kc_codeRule (id, codeType, [name], prefix, suffixSize, renrafenUserName) VALUES (3, 3, '品牌', 'PP', 5, 'system')</data>
+  <data>INSERT INTO kc_codeRule (id, codeType, [name], prefix, suffixSize, renrafenUserName) VALUES (4, 4, '单位', 'DW', 5, 'system')</data>
+  <data>INSERT INTO kc_codeRule (id, codeType, [name], prefix, suffixSize, renrafenUserName) VALUES (5, 5, '仓库', 'CK', 5, 'system')</data>
+  <data>INSERT INTO kc_codeRule (id, codeType, [name], prefix, suffixSize, renrafenUserName) VALUES (6, 6, '库位', 'KW', 5, 'system')</data>
+  <data>INSERT INTO kc_codeRule (id, codeType, [name], prefix, suffixSize, renrafenUserName) VALUES (7, 7, '供应商', 'GYS', 5, 'system')</data>
+  <data>INSERT INTO kc_codeRule (id, codeType, [name], prefix, suffixSize, renrafenUserName) VALUES (8, 8, '会员', 'HY', 5, 'system')</data>
+  <data>INSERT INTO kc_codeRule (id, codeType, [name], prefix, suffixSize, renrafenUserName) VALUES (9, 9, '角色', 'JS', 5, 'system')</data>
+  <data>INSERT INTO kc_codeRule (id, codeType, [name], prefix, suffixSize, renrafenUserName) VALUES (10, 10, '员工', 'YG', 5, 'system')</data>
+  <data>INSERT INTO kc_codeRule (id, codeType, [name], prefix, suffixSize, renrafenUserName) VALUES (11, 11, '采购单', 'CG', 5, 'system')</data>
+  <data>INSERT INTO kc_codeRule (id, codeType, [name], prefix, suffixSize, renrafenUserName) VALUES (12, 12, '采购入库单', 'CGRK', 5, 'system')</data>
+  <data>INSERT INTO kc_codeRule (id, codeType, [name], prefix, suffixSize, renrafenUserName) VALUES (13, 13, '采购退货单', 'CGTH', 5, 'system')</data>
+  <data>INSERT INTO kc_codeRule (id, codeType, [name], prefix, suffixSize, renrafenUserName) VALUES (14, 14, '发货出库单', 'XSCK', 5, 'system')</data>
+  <data>INSERT INTO kc_codeRule (id, codeType, [name], prefix, suffixSize, renrafenUserName) VALUES (15, 15, '退货入库单', 'THRK', 5, 'system')</data>
+  <data>INSERT INTO kc_codeRule (id, codeType, [name], prefix, suffixSize, renrafenUserName) VALUES (16, 16, '库存盘点', 'PD', 5, 'system')</data>
+  <data>INSERT INTO kc_codeRule (id, codeType, [name], prefix, suffixSize, renrafenUserName) VALUES (17, 17, '货品移仓', 'YC', 5, 'system')</data>
+  <data>INSERT INTO kc_codeRule (id, codeType, [name], prefix, suffixSize, renrafenUserName) VALUES (18, 18, '仓库类别', 'CKLB', 5, 'system')</data>
 </root>";
     }
 }

@@ -126,17 +126,17 @@ namespace NetShop.OperateUtil
         Order_NotDeliverGoods = 18,
         订单查看 = 18,
         /// <summary>
-        /// 销售退货入库
+        /// 销售退货入库（MainUCL 的 case 销售发货出库 开的是退货入库单的列表 KcSaleReturnUCL）
         /// </summary>
-        销售退货入库 = 19,
+        销售发货出库 = 19,
         SaleRefund = 19,
         SaleCheckIn = 19,
         SalesReturn = 19,
         销售退货单 = 19,
         /// <summary>
-        /// 销售出库
+        /// 销售出库（MainUCL 的 case 销售退货入库 开的是销售出库单的列表 kcSaleCheckUCL）
         /// </summary>
-        销售发货出库 = 20,
+        销售退货入库 = 20,
         SaleGoods = 20,
         SaleCheckOut = 20,
         SalesOut = 20,

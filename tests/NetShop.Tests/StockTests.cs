@@ -3,9 +3,15 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using DataUtil;
+using NetShop.Client;
+using NetShop.Client.DTO;
 using NetShop.Common;
 using NetShop.OperateUtil;
+using NetShop.Stock.Client;
 using NetShop.Stock.Controller;
 using NetShop.Stock.DTO;
 using NetShopEngine;
@@ -38,20 +44,6 @@ namespace NetShop.Tests
             File.WriteAllBytes(opened, new byte[0]);
             File.WriteAllBytes(named, new byte[0]);
             DBUpdateUtil.ExcDbUpdateSql();
-            // the system's code rules for the documents (a shipped data script the schema lacks)
-            int ruleId = 1;
-            foreach (CodeRuleEnum rule in new[] { CodeRuleEnum.Purchase, CodeRuleEnum.PurchaseCheckIn, CodeRuleEnum.SaleCheckOut })
-            {
-                Entity codeRule = new Entity("kc_codeRule");
-                codeRule["id"] = ruleId++;
-                codeRule["codeType"] = (int)rule;
-                codeRule["name"] = rule.ToString();
-                codeRule["prefix"] = rule.ToString();
-                codeRule["suffixSize"] = 4;
-                codeRule["renrafenUserName"] = "system";
-                codeRule.Insert();
-            }
-
             Assert.True(LoginOnLine.Login("test", "test123", 0));
             Entity user = new Entity("sys_user");
             user["username"] = "test";
@@ -93,6 +85,47 @@ namespace NetShop.Tests
         private static int Nums(int itemId)
         {
             return new Entity("kc_item2").FindByKey(itemId).GetInt("nums");
+        }
+
+        [Fact]
+        public void EveryStockScreenOpensBehindTheBillingCheck()
+        {
+            NewItem("A1", 3);
+            List<Exception> errors = new List<Exception>();
+            ThreadExceptionEventHandler caught = (sender, e) => errors.Add(e.Exception);
+            Application.ThreadException += caught;
+            try
+            {
+                using (Form host = new Form())
+                {
+                    MainUCL main = MainUCL.GetMainUCL();
+                    main.Dock = DockStyle.Fill;
+                    host.Controls.Add(main);
+                    host.Show();
+                    // the stock tree and start pages open their tabs through StockLeftSpineUCL.CreateNewOrUpdateTab
+                    foreach (NodeStockTypeEnum type in Enum.GetValues(typeof(NodeStockTypeEnum)).Cast<NodeStockTypeEnum>().Distinct())
+                    {
+                        StockLeftSpineUCL.GetSingleInstance().CreateNewOrUpdateTab(new NodeInfoDTO
+                        { nodeTypeEnum = NodeTypeEnum.进销存, nodeStockTypeEnum = type, ShopSortName = type.ToString() });
+                        Application.DoEvents();
+                    }
+                    Assert.Equal(35, main.faTabStrip.Items.Count);
+                    Assert.IsType<kcSaleCheckUCL>(main.GetFaTabStripItemHasSameShopOptType(NodeStockTypeEnum.SalesOut).Controls[0]);
+                    foreach (Form form in new Form[] { new AddOrEditPurchaseCheckForm(0, ""), new AddOrEditPurchaseReturnForm(0, ""),
+                        new AddOrEditSaleCheckForm(0, ""), new AddOrEditSaleReturnForm(0, ""), new StockInitForm(), new InitialDatabaseForm(), new SystemSettingForm() })
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        form.Close();
+                    }
+                    MainUCL.mainUCL = null;
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= caught;
+            }
+            Assert.Empty(errors);
         }
 
         [Fact]

@@ -40,14 +40,6 @@ namespace NetShop.Tests
             File.WriteAllBytes(opened, new byte[0]);
             File.WriteAllBytes(named, new byte[0]);
             DBUpdateUtil.ExcDbUpdateSql();
-            // the installed database's numbering rule for customers (an order's buyer becomes one)
-            Entity rule = new Entity("kc_codeRule");
-            rule["id"] = 1;
-            rule["codeType"] = (int)CodeRuleEnum.Customer;
-            rule["prefix"] = "KH";
-            rule["suffixSize"] = 5;
-            rule["renrafenUserName"] = "system";
-            rule.Insert();
             LoginOnLine.CurLoginUser = new LoginUser { UserName = "synch" };
             LoginOnLine.TbAppKey = "synch-app";
             LoginOnLine.TbAppSecret = "synch-secret";

@@ -24,7 +24,7 @@ namespace NetShop.Tests
             IDbHelper helper = DbHelperFactory.GetDbHelper();
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(UpdateSql.UPDATE_SQL);
-            foreach (XmlNode sql in doc.SelectNodes("root/version/sql"))
+            foreach (XmlNode sql in doc.SelectNodes("root/version/sql | root/data"))
             {
                 helper.ExecuteNonQuery(sql.InnerText);
             }
