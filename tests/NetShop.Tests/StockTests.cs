@@ -98,6 +98,8 @@ namespace NetShop.Tests
             {
                 using (Form host = new Form())
                 {
+                    // the main window's panel holds MainUCL; its Load (the start-up work) is not for a test, so a plain form shows it
+                    MainForm.GetMainForm();
                     MainUCL main = MainUCL.GetMainUCL();
                     main.Dock = DockStyle.Fill;
                     host.Controls.Add(main);
