@@ -25,6 +25,7 @@ namespace NetShop.Stock.Client
         private readonly DataGridView grid = new DataGridView();
         private readonly Button btnSave = new Button();
         private readonly Button btnCheck = new Button();
+        private readonly DataTable itemTable;
 
         public AddOrEditCheckForm(StockCheckTypeEnum checkType, string title, int id, string code)
         {
@@ -61,9 +62,12 @@ namespace NetShop.Stock.Client
             DataGridViewComboBoxColumn colItem = new DataGridViewComboBoxColumn();
             colItem.Name = "itemId";
             colItem.HeaderText = "商品";
-            colItem.DataSource = new Entity("kc_item2").FindDtByWhere("del=0 and renrafenUserName={0}", LoginOnLine.CurLoginUser.UserName);
-            colItem.DisplayMember = "name";
-            colItem.ValueMember = "id";
+            // the cell keeps the shown text (mono's combo cell gives back its text, not the ValueMember), so Save looks the item up by it
+            itemTable = new Entity("kc_item2").FindDtByWhere("del=0 and renrafenUserName={0}", LoginOnLine.CurLoginUser.UserName);
+            itemTable.Columns.Add("label", typeof(string), "code + ' ' + name");
+            colItem.DataSource = itemTable;
+            colItem.DisplayMember = "label";
+            colItem.ValueMember = "label";
             colItem.Width = 240;
             grid.Columns.Add(colItem);
             grid.Columns.Add("nums", "数量");
@@ -101,7 +105,7 @@ namespace NetShop.Stock.Client
             txtRemark.Text = check.GetString("remark");
             foreach (DataRow row in controller.GetItems(id).Rows)
             {
-                grid.Rows.Add(row["itemId"], row["nums"], row["price"]);
+                grid.Rows.Add(row["code"] + " " + row["name"], row["nums"], row["price"]);
             }
             bool approved = check.GetInt("state") == StockCheckController.Approved;
             grid.ReadOnly = approved;
@@ -118,7 +122,8 @@ namespace NetShop.Stock.Client
                 {
                     continue;
                 }
-                items.Add(new decimal[] { DataConvert.ToInt(row.Cells["itemId"].Value),
+                DataRow[] item = itemTable.Select("label = '" + row.Cells["itemId"].Value.ToString().Replace("'", "''") + "'");
+                items.Add(new decimal[] { item.Length > 0 ? DataConvert.ToInt(item[0]["id"]) : 0,
                     DataConvert.ToInt(row.Cells["nums"].Value), DataConvert.ToDecimal(row.Cells["price"].Value) });
             }
             id = controller.Save(id, checkType, DataConvert.ToInt(cobWarehouse.SelectedValue), DataConvert.ToInt(cobCustomer.SelectedValue), txtRemark.Text, items);
