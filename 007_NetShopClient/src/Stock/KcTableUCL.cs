@@ -22,7 +22,8 @@ namespace NetShop.Stock.Client
             this.byUser = byUser;
             this.columns = columns;
             grid.ReadOnly = false;
-            grid.AllowUserToAddRows = true;
+            // a row is added by the button: under mono the grid's own new row, on a DataTable, went astray
+            AddButton("新增", delegate { ((DataTable)grid.DataSource).Rows.Add(); });
             AddButton("保存", delegate { Save(); RefreshData(); });
             AddButton("删除", delegate
             {
