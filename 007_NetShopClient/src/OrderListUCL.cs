@@ -476,10 +476,6 @@ namespace NetShop.Client
             this.mySplitContainer1.Panel2.AutoScroll = true;
             this.mySplitContainer1.Panel2.Controls.Add(this.orderDetailUCL1);
             this.mySplitContainer1.Panel2.Controls.Add(this.myPanel2);
-            // the order's detail pane, which the list binds and reads (its designer lines were lost)
-            this.orderDetailUCL1 = new OrderDetailUCL();
-            this.orderDetailUCL1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.mySplitContainer1.Panel2.Controls.Add(this.orderDetailUCL1);
             this.mySplitContainer1.Size = new System.Drawing.Size(919, 576);
             this.mySplitContainer1.SplitterDistance = 223;
             this.mySplitContainer1.TabIndex = 0;
