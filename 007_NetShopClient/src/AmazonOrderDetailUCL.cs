@@ -104,7 +104,7 @@ namespace NetShop.Client
             orderId = Renrafen.CommonUtil.DataConvert.ToInt(drOrder["id"]);
             this.txtOrderCode.Text = drOrder["OrderCode"].ToString();
             this.txtTradeTime.Text = drOrder["TradeTime"].ToString();
-            this.txtState.Text = drOrder["orderStateName"].ToString();
+            this.txtState.Text = OrderStateDictionary.Instance.ContainsKey(OrderStatusGetter.GetOrderStatus(drOrder["state"])) ? OrderStateDictionary.Instance[OrderStatusGetter.GetOrderStatus(drOrder["state"])] : string.Empty; // the order row has no orderStateName: named from its state as OrderDetailUCL names it
             this.txtNickName.Text = drOrder["buyerNick"].ToString();
             this.txtEmail.Text = drOrder["buyerEmail"].ToString();
             this.txtTag.Text = Renrafen.CommonUtil.DataConvert.ToString(drOrder["buyerMemo"]);//购买备忘

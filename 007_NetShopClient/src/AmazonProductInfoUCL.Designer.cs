@@ -148,6 +148,7 @@ namespace NetShop.Client
       this.productProUC.IsEnable = false;
       this.productProUC.IsTmp = false;
       this.productProUC.Location = new Point(11, 16);
+      this.productProUC.MinimumSize = new Size(100, 100);
       this.productProUC.Name = "productProUC";
       this.productProUC.ProductPrice = 0.0;
       this.productProUC.ShopId = 0;

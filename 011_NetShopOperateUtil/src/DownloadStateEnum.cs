@@ -28,6 +28,7 @@ namespace NetShop.OperateUtil
         NotDowned = 0,
         New = 0,
         WaitCreateDetail = 0,
+        Downloaded = 0, // 009's Amazon order list marks each order's detail so: it waits for its items (details run from 0 only)
         /// <summary>
         /// 主任务下载中
         /// </summary>
@@ -61,7 +62,6 @@ namespace NetShop.OperateUtil
         Suc = 4,
         DownloadSuccess = 4,
         DownloadSucceed = 4,
-        Downloaded = 4,
         DOWNLOADED = 4, // 009 的明细下载成功（DownloadDataSuc）：只有“已完成”的明细才使任务完成
         DataDownloaded = 4,
         Collected = 4,

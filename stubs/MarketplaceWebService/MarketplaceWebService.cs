@@ -302,7 +302,7 @@ namespace MarketplaceWebService
             if (sku != null) info.Add(new XElement("SKU", sku));
             if (orderId != null) info.Add(new XElement("AmazonOrderID", orderId));
             results.Add(new XElement("Result", new XElement("MessageID", messageId), new XElement("ResultCode", "Error"),
-                new XElement("ResultMessageCode", code), new XElement("ResultDescription", description), info));
+                new XElement("ResultMessageCode", code), new XElement("ResultDescription", description), info.HasElements ? info : null));
         }
 
         private StoredListing Listing(string sku)

@@ -1,0 +1,231 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlServerCe;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using DataUtil;
+using MarketplaceWebService;
+using MarketplaceWebServiceOrders.Model;
+using OrderStatusEnum = MarketplaceWebServiceOrders.Model.OrderStatusEnum;
+using NetShop.Common;
+using NetShop.OperateUtil;
+using NetShop.Synch;
+using NetShopEngine;
+using Renrafen.ApiClient.Service;
+using Renrafen.CommonUtil;
+using Xunit;
+
+namespace NetShop.Tests
+{
+    /// <summary>
+    /// Amazon shops in the worker (NetShopSynch) on the configured database: a shop handed to it as the Watch
+    /// hands it, its waiting task run by the task controller through 009's Amazon task classes and 003's MWS
+    /// clients, with the MWS stand-in's local store (stubs/MarketplaceWebService, one folder per seller) as
+    /// the marketplace. The product upload is a standard-edition feature: the test's own call sets the billing
+    /// stand-in to paid for its user.
+    /// </summary>
+    [Collection("Configured database")]
+    public class AmazonSynchTests : IDisposable
+    {
+        private readonly string opened = new SqlCeConnection(AppConfig.SqlServerCe_Conn).DataSource;
+        private readonly string named = AppConfig.SqlServerCeDataSource;
+        private readonly string saved;
+        private readonly string seller = "A" + DateTime.Now.Ticks;
+        private readonly int shopId;
+
+        public AmazonSynchTests()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(opened));
+            if (File.Exists(opened))
+            {
+                saved = opened + ".test-saved";
+                File.Copy(opened, saved, true);
+            }
+            File.WriteAllBytes(opened, new byte[0]);
+            File.WriteAllBytes(named, new byte[0]);
+            DBUpdateUtil.ExcDbUpdateSql();
+            Insert("kc_codeRule", "id", 1, "codeType", (int)CodeRuleEnum.Customer, "prefix", "KH", "suffixSize", 5, "renrafenUserName", "system");
+            // the installed settings the Amazon path reads (crypt key and IV as the vendor's base data ships them)
+            int configId = 1;
+            foreach (string[] c in new[] { new[] { "AppConfig", "LoginOnLine", "Key", "YOUR_SYMMETRIC_KEY_32_CHARACTERS" },
+                new[] { "AppConfig", "LoginOnLine", "IV", "YOUR_16_CHAR_IV_" }, new[] { "AppConfig", "LoginOnLine", "AmazonMarketplaceId", "AAHKV2X7AFYLW" },
+                new[] { "Url", "Amazon", "OrderUrl", "" }, new[] { "itemNameFiter", "Amazon", "itemName", "最好,第一" } })
+            {
+                Insert("sys_sysConfig", "id", configId++, "sectionGroup", c[0], "sectionName", c[1], "configKey", c[2], "configValue", c[3], "del", 0);
+            }
+            Assert.True(LoginOnLine.Login("test", "test123", 0));
+            Insert("sys_user", "username", "test");
+            RijndaelCrypt.Key = "YOUR_SYMMETRIC_KEY_32_CHARACTERS";
+            RijndaelCrypt.IV = "YOUR_16_CHAR_IV_";
+            shopId = Insert("sys_shop", "name", "亚马逊店", "sysId", (int)SysInfoEnum.Amazon, "username", seller, "appkey", seller,
+                "appSecret", RijndaelCrypt.EncryptTo("secret-" + seller), "awsSecret", RijndaelCrypt.EncryptTo("key-" + seller),
+                "crtDate", DateTime.Now, "renrafenUserName", "test", "isDelete", 0);
+        }
+
+        public void Dispose()
+        {
+            UserService.SetPaidForTest("test", "RENRAFEN_RALSAVEL", null);
+            ProcessSycnCmdAccepter.GetAccepter("NetShopWatch").Stop();
+            Directory.Delete(MwsLocalStore.SellerFolder(seller), true);
+            SqlCeConnectionPool.CloseAllConnection();
+            File.Delete(named);
+            if (saved != null)
+            {
+                File.Copy(saved, opened, true);
+                File.Delete(saved);
+            }
+            else
+            {
+                File.Delete(opened);
+            }
+        }
+
+        private static int Insert(string table, params object[] fieldsAndValues)
+        {
+            Entity entity = new Entity(table);
+            for (int i = 0; i < fieldsAndValues.Length; i += 2)
+            {
+                entity[(string)fieldsAndValues[i]] = fieldsAndValues[i + 1];
+            }
+            return entity.Insert().GetInt("id");
+        }
+
+        /// <summary>
+        /// Hands the shop to the worker as the Watch does (a DistributeShopCmd row for this process) and lets it
+        /// run until the row of the task reaches one of the final states; returns that row.
+        /// </summary>
+        private Entity RunTask(string table, string stateField, int taskId, params int[] finalStates)
+        {
+            Insert("sys_cmd", "acceptProcessId", Process.GetCurrentProcess().Id, "commandText", "DistributeShopCmd(SHOPID:" + shopId + ")",
+                "excState", 0, "senderProcessName", "NetShopWatch", "createTime", DateTime.Now);
+            DownloadAndUploadTaskController.GetDownloadAndUploadTaskController().StartDownloadAndUpload();
+            ProcessSycnCmdAccepter.GetAccepter("NetShopWatch").Start(new ProcessSycnCmdOperater(null), "NetShopWatch");
+
+            DateTime until = DateTime.Now.AddSeconds(180);
+            Entity task;
+            do
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+                task = new Entity(table).FindByKey(taskId);
+            }
+            while (DateTime.Now < until && !finalStates.Contains(task.GetInt(stateField)));
+            return task;
+        }
+
+        /// <summary>An Amazon product as the editor saves it, in the category Beauty / BeautyMisc.</summary>
+        private int NewProduct(string code)
+        {
+            Insert("sys_sysSort", "id", 9001, "sysId", 5, "keys", "BeautyMisc", "name", "其他美容", "parentId", 9000, "parentKey", "Beauty", "levels", 2, "del", 0);
+            Insert("sys_sysProperty", "id", 90011, "sysId", 5, "sortId", 9001, "keys", "Brand", "name", "品牌", "allowNull", false, "parentId", 0, "del", 0);
+            Insert("sys_sysProperty", "id", 90012, "sysId", 5, "sortId", 9001, "keys", "Ingredients", "name", "成分", "allowNull", true, "parentId", 0, "del", 0);
+            int itemId = Insert("sp_item", "name", "玫瑰润肤霜", "code", code, "newOrOld", 1, "price", 59m, "nums", "10", "shopId", shopId, "sysId", 5,
+                "crtDate", DateTime.Now, "state", 0, "del", 0, "renrafenUserName", "test");
+            Insert("sp_sysSort", "itemId", itemId, "shopId", shopId, "sysId", 5, "sysSortId", 9001, "sysSortName", "其他美容");
+            Insert("amazon_sp_item", "itemId", itemId, "shopId", shopId, "manufacturer", "花城日化", "productIdType", "EAN", "standardProductId", "6901234567892",
+                "fulfillment", "DEFAULT", "browseNodeName1", "面霜", "browseNodeValue1", "2133400051");
+            Insert("sp_itemContent", "itemId", itemId, "content", "滋润保湿, 适合干性皮肤");
+            Insert("sp_property", "itemId", itemId, "shopId", shopId, "sysId", 5, "propertyId", 90011, "propertyKeys", "Brand", "value", "花城");
+            Insert("sp_property", "itemId", itemId, "shopId", shopId, "sysId", 5, "propertyId", 90012, "propertyKeys", "Ingredients", "value", "玫瑰精油");
+            return itemId;
+        }
+
+        /// <summary>A waiting upload task of the shop with one product detail, as the client saves an Amazon upload.</summary>
+        private int NewUpload(int itemId, string operateCode, int operateValue, string dataPart)
+        {
+            int taskId = Insert("sys_uploadTaskDetail", "shopId", shopId, "shopName", "亚马逊店", "contentType", (int)ContentTypeEnum.Product,
+                "dataName", "亚马逊商品上传", "uploadState", (int)UploadStateEnum.WaitingForUpload, "priority", 3, "createTime", DateTime.Now, "del", 0, "renrafenUserName", "test");
+            Insert("sys_uploadTaskDetailList", "shopId", shopId, "shopName", "亚马逊店", "contentType", ((int)ContentTypeEnum.Product).ToString(), "uploadTaskId", taskId,
+                "dataOperateCode", operateCode, "dataOperateValue", operateValue, "dataName", "玫瑰润肤霜", "targetId", itemId, "sysId", 5,
+                "uploadState", (int)UploadStateEnum.WaitingForUpload, "createTime", DateTime.Now, "del", 0, "dataPart", dataPart, "renrafenUserName", "test");
+            UserService.SetPaidForTest("test", "RENRAFEN_RALSAVEL", "2");
+            return taskId;
+        }
+
+        [Fact]
+        public void OrderDownload_BringsTheMarketplacesOrderAndItsItemsIntoBillOrder()
+        {
+            string orderId = "C02-" + seller.Substring(seller.Length - 7) + "-01";
+            MwsLocalStore.AddOrder(seller,
+                new Order
+                {
+                    AmazonOrderId = orderId, PurchaseDate = DateTime.UtcNow.AddHours(-3), LastUpdateDate = DateTime.UtcNow.AddHours(-2),
+                    OrderStatus = OrderStatusEnum.Unshipped, FulfillmentChannel = FulfillmentChannelEnum.MFN, ShipServiceLevel = "Std CN D2D",
+                    ShippingAddress = new Address { Name = "李四", AddressLine1 = "中山路8号", City = "杭州市", County = "西湖区", StateOrRegion = "浙江省", PostalCode = "310000", Phone = "13800000000" },
+                    OrderTotal = new Money { CurrencyCode = "CNY", Amount = "35.00" }, PaymentMethod = PaymentMethodEnum.COD, BuyerEmail = "b@example.cn", BuyerName = "李四"
+                },
+                new List<OrderItem>
+                {
+                    new OrderItem
+                    {
+                        ASIN = "B00000TEA1", SellerSKU = "TEA-1", OrderItemId = "41234", Title = "红茶", QuantityOrdered = 2, QuantityShipped = 0,
+                        ItemPrice = new Money { CurrencyCode = "CNY", Amount = "30.00" }, ShippingPrice = new Money { CurrencyCode = "CNY", Amount = "5.00" }
+                    }
+                });
+            int taskId = Insert("sys_downloadTask", "shopId", shopId, "shopName", "亚马逊店", "sysId", (int)SysInfoEnum.Amazon, "contentType", (int)ContentTypeEnum.Order,
+                "taskName", "下载订单", "detailCreated", 0, "downloadState", (int)DownloadStateEnum.WAIT_DOWNLOAD, "priority", 3, "del", 0, "createTime", DateTime.Now, "renrafenUserName", "test");
+
+            Entity task = RunTask("sys_downloadTask", "downloadState", taskId, (int)DownloadStateEnum.Completed, (int)DownloadStateEnum.AllFail);
+
+            Assert.Equal((int)DownloadStateEnum.Completed, task.GetInt("downloadState"));
+            Entity order = new Entity("bill_order").GetFirstByWhere("shopId={0} and orderCode={1}", shopId, orderId);
+            Assert.NotNull(order);
+            Assert.Equal("李四", order.GetString("receiverName"));
+            Assert.Equal(35d, order.GetDouble("payment"));
+            Assert.Equal(5d, order.GetDouble("postFee"));
+            Assert.Equal(30d, order.GetDouble("totalFee"));
+            Entity item = new Entity("bill_orderProduct").GetFirstByWhere("bill_order_id={0}", order.GetInt("id"));
+            Assert.Equal("TEA-1", item.GetString("productGUID"));
+            Assert.Equal("红茶", item.GetString("productName"));
+            Assert.Equal(2, item.GetInt("nums"));
+            Assert.Equal(15d, item.GetDouble("price"));
+        }
+
+        [Fact]
+        public void ProductUpload_SubmitsAFeedWithTheItemsFields_WhichTheMarketplaceAccepts()
+        {
+            int itemId = NewProduct("ROSE-01");
+            int taskId = NewUpload(itemId, "product_add", 1, "1");
+
+            Entity task = RunTask("sys_uploadTaskDetail", "uploadState", taskId, (int)UploadStateEnum.UPLOADED, (int)UploadStateEnum.CONNECT_FAIL);
+
+            Assert.Equal((int)UploadStateEnum.UPLOADED, task.GetInt("uploadState"));
+            Assert.Equal((int)UploadStateEnum.上传成功, new Entity("sys_uploadTaskDetailList").GetFirstByWhere("uploadTaskId={0}", taskId).GetInt("uploadState"));
+            // the feed the marketplace keeps, and its processing report
+            string feedId = task.GetString("feedSubmissionId");
+            XElement product = XDocument.Load(Path.Combine(MwsLocalStore.SellerFolder(seller), "feed_" + feedId + ".xml")).Root.Descendants("Product").Single();
+            Assert.Equal("ROSE-01", (string)product.Element("SKU"));
+            Assert.Equal("6901234567892", (string)product.Element("StandardProductID").Element("Value"));
+            XElement description = product.Element("DescriptionData");
+            Assert.Equal("玫瑰润肤霜", (string)description.Element("Title"));
+            Assert.Equal("花城", (string)description.Element("Brand"));
+            Assert.Equal("花城日化", (string)description.Element("Manufacturer"));
+            Assert.Equal("2133400051", (string)description.Element("RecommendedBrowseNode"));
+            Assert.Equal("玫瑰精油", (string)product.Element("ProductData").Element("Beauty").Descendants("Ingredients").Single());
+            XElement summary = XDocument.Load(Path.Combine(MwsLocalStore.SellerFolder(seller), "feed_" + feedId + ".result.xml")).Root.Descendants("ProcessingSummary").Single();
+            Assert.Equal("1", (string)summary.Element("MessagesSuccessful"));
+            Assert.Equal("0", (string)summary.Element("MessagesWithError"));
+        }
+
+        [Fact]
+        public void FeedErrorReportedByTheMarketplace_FailsTheUploadTask_WithTheMarketplacesMessageOnTheItem()
+        {
+            // the installed operation type of a product update (the failure is written through it)
+            Insert("sys_dataOpeType", "id", 4, "code", "product_update", "contentType", (int)ContentTypeEnum.Product, "opeType", (int)OpeTypeEnum.Upload, "name", "修改商品", "value", 4, "del", 0);
+            int itemId = NewProduct("ROSE-02");
+            // a new price for a SKU the seller has never listed: the price feed's message is refused
+            int taskId = NewUpload(itemId, "product_update", 4, "2");
+
+            Entity task = RunTask("sys_uploadTaskDetail", "uploadState", taskId, (int)UploadStateEnum.UPLOADED, (int)UploadStateEnum.CONNECT_FAIL);
+
+            Assert.Equal((int)UploadStateEnum.CONNECT_FAIL, task.GetInt("uploadState"));
+            Assert.Contains("失败1条", task.GetString("uploadFailMsg"));
+            Entity detail = new Entity("sys_uploadTaskDetailList").GetFirstByWhere("uploadTaskId={0}", taskId);
+            Assert.Equal((int)UploadStateEnum.上传失败, detail.GetInt("uploadState"));
+            Assert.Contains("ROSE-02 does not match any SKU", detail.GetString("uploadFailMsg"));
+        }
+    }
+}
