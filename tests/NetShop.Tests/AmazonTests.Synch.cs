@@ -47,7 +47,6 @@ namespace NetShop.Tests
             File.WriteAllBytes(opened, new byte[0]);
             File.WriteAllBytes(named, new byte[0]);
             DBUpdateUtil.ExcDbUpdateSql();
-            Insert("kc_codeRule", "id", 1, "codeType", (int)CodeRuleEnum.Customer, "prefix", "KH", "suffixSize", 5, "renrafenUserName", "system");
             // the installed settings the Amazon path reads (crypt key and IV as the vendor's base data ships them)
             int configId = 1;
             foreach (string[] c in new[] { new[] { "AppConfig", "LoginOnLine", "Key", "YOUR_SYMMETRIC_KEY_32_CHARACTERS" },
