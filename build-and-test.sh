@@ -6,6 +6,7 @@ dotnet build NetShop.sln -nologo -v q -clp:ErrorsOnly
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 export MONO_IOMAP=all
 set +e
+rm -f bin/test-results.xml
 xvfb-run -a mono "$runner" bin/NetShop.Tests.dll -xml bin/test-results.xml | tee bin/test-output.txt
 rc=${PIPESTATUS[0]}
 set -e
