@@ -256,7 +256,7 @@ namespace NetShop.Client
             this.UpdateView(flpImg.Controls);
             CurrentLinkLabel = control;
             control.Click += new EventHandler(control_Click);
-            ShowNewView(CurrentLinkLabel);
+            // 只由 FillPhotos 调用，载入留给其末尾的 ShowNewView：mono 对同一图片框连续的异步载入会抛异常
         }
 
         void control_Click(object sender, EventArgs e)
@@ -526,10 +526,6 @@ namespace NetShop.Client
                 this.UpdateView(flpImg.Controls);
                 if (flpImg.Controls.Count > 0)
                 {
-                    if (flpImg.Controls[0].Tag is PictureInfo)
-                    {
-                        picImg.ImageLocation = ((PictureInfo)flpImg.Controls[0].Tag).FullPath;
-                    }
                     // The first picture is selected last, overriding the selection that each Add
                     // moved to the most recently added picture.
                     ShowNewView(flpImg.Controls[0]);

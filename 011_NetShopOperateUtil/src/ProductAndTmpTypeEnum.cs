@@ -13,7 +13,7 @@ namespace NetShop.OperateUtil
         EditOnlineProduct = 5,
         EditTmpProduct = 6,
         HasTmpAndHasShop_ModifyHandFreeSell = 7,
-        ItemList = 8,
+        ItemList = EditExistProduct, // 编辑产品列表已选商品（ProductInfoUCL 字段注释之 5）：与 EditExistProduct 同值，按 Tab 加载、保存已加载的部分
         NEW_PRODUCT = 9,
         NewProduct = 10,
         NullTmpAndNullShop_FreeSell = 11,
