@@ -141,7 +141,7 @@ namespace NetShop.Synch
     }
 
     /// <summary>
-    /// 新旧程度（sp_item.newOrOld，同基础数据“xjcd”：1 全新，2 二手）
+    /// 新旧程度（拍拍 sp_item.newOrOld：1 全新，2 二手）
     /// </summary>
     public enum NewOrOldType
     {
@@ -150,13 +150,13 @@ namespace NetShop.Synch
     }
 
     /// <summary>
-    /// 新旧程度（sp_item.newOrOld）
+    /// 新旧程度（淘宝 sp_item.newOrOld，同淘宝基础数据“xjcd”与淘宝上传：5 全新，6 二手，8 闲置）
     /// </summary>
     public enum ProductNewOrOld
     {
-        New = (int)NewOrOldType.新品,
-        Old = (int)NewOrOldType.二手,
-        UnUsed = 3,
+        New = 5,
+        Old = 6,
+        UnUsed = 8,
     }
 
     /// <summary>
