@@ -28,7 +28,7 @@ namespace NetShop.OperateUtil
         PublishOnlineNoCode = 20,
         SearchNoCode = 21,
         TemplateAdd = 22,
-        TemplateDetl = 23,
+        TemplateDetl = EditTmpProduct, // 商品模板列表里编辑所选模板（ProductInfoUCL 字段注释之 6，编辑暂存的商品信息）：与 EditTmpProduct 同值
         Tmp = 24,
         创建商品模板 = 25,
         发布商品 = 26,
