@@ -25,7 +25,7 @@ namespace NetShop.Tests
             int shopId = NewTaobaoShop(nick % 1000000000, new XElement("items", new XElement("item",
                 new XElement("num_iid", 1001), new XElement("title", "西湖龙井"), new XElement("cid", 50010850),
                 new XElement("approve_status", "onsale"), new XElement("num", 5), new XElement("price", "88.00"),
-                new XElement("outer_id", "LJ-1"), new XElement("desc", "明前茶"))));
+                new XElement("outer_id", "LJ-1"), new XElement("desc", "明前茶"), new XElement("stuff_status", "new"))));
             int taskId = NewOrderDownload(shopId, null, ContentTypeEnum.Product);
 
             Entity task = RunTask(shopId, taskId);
@@ -35,6 +35,8 @@ namespace NetShop.Tests
             Assert.NotNull(item);
             Assert.Equal("西湖龙井", item.GetString("name"));
             Assert.Equal(5, item.GetInt("nums"));
+            // 全新 as the base data's xjcd item and the upload read it
+            Assert.Equal(5, item.GetInt("newOrOld"));
             Assert.Equal("明前茶", new Entity("sp_itemContent").GetFirstByWhere("itemId={0}", item.GetInt("id")).GetString("content"));
         }
 
