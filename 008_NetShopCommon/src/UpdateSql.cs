@@ -1888,7 +1888,7 @@ namespace NetShop.Common
       renrafenUserName nvarchar(255),
       shopShowUrl nvarchar(1000),
       sysId int,
-      useApi int,
+      useApi int DEFAULT 0,
       username nvarchar(255),
       VersionNo nvarchar(255)
     )</sql>
