@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
 using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
@@ -49,6 +51,22 @@ namespace NetShop.Tests
             controller.Load(out users, out site);
             Assert.Equal("test", users.Rows[0]["username"]);
             Assert.Equal("true", controller.GetUserConfig("AppConfig", "Login", "RememberPwd", "false", "test"));
+        }
+
+        [Fact]
+        public void TheNextSignInFillsARememberedPasswordAsTyped()
+        {
+            bool success;
+            string msg;
+            new LoginController().Login(new LoginDTO { UserName = "test", UserPwd = "test123", IsRememberPwd = true }, out success, out msg);
+            Assert.True(success);
+            using (NetShop.Client.LoginForm form = new NetShop.Client.LoginForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                Control pwd = (Control)typeof(NetShop.Client.LoginForm).GetField("txtPwd", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Assert.Equal("test123", pwd.Text);
+            }
         }
     }
 }
