@@ -6,9 +6,14 @@ dotnet build NetShop.sln -nologo -v q -clp:ErrorsOnly
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 export MONO_IOMAP=all
 set +e
-rm -f bin/test-results.xml
-xvfb-run -a mono "$runner" bin/NetShop.Tests.dll -xml bin/test-results.xml | tee bin/test-output.txt
-rc=${PIPESTATUS[0]}
+# mono's runtime now and then aborts the whole run (an assertion in mono-error.c); such a run, which leaves no
+# results file, is run once more
+for try in 1 2; do
+  rm -f bin/test-results.xml
+  xvfb-run -a mono "$runner" bin/NetShop.Tests.dll -xml bin/test-results.xml | tee bin/test-output.txt
+  rc=${PIPESTATUS[0]}
+  [ -f bin/test-results.xml ] && break
+done
 set -e
 python3 - <<'PY'
 import xml.etree.ElementTree as ET
