@@ -28,25 +28,13 @@ namespace NetShop.Tests
     /// stand-in to paid for its user.
     /// </summary>
     [Collection("Configured database")]
-    public class AmazonSynchTests : IDisposable
+    public class AmazonSynchTests : ConfiguredDatabase
     {
-        private readonly string opened = new SqlCeConnection(AppConfig.SqlServerCe_Conn).DataSource;
-        private readonly string named = AppConfig.SqlServerCeDataSource;
-        private readonly string saved;
         private readonly string seller = "A" + DateTime.Now.Ticks;
         private readonly int shopId;
 
         public AmazonSynchTests()
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(opened));
-            if (File.Exists(opened))
-            {
-                saved = opened + ".test-saved";
-                File.Copy(opened, saved, true);
-            }
-            File.WriteAllBytes(opened, new byte[0]);
-            File.WriteAllBytes(named, new byte[0]);
-            DBUpdateUtil.ExcDbUpdateSql();
             // the installed settings the Amazon path reads (crypt key and IV as the vendor's base data ships them)
             int configId = 1;
             foreach (string[] c in new[] { new[] { "AppConfig", "LoginOnLine", "Key", "YOUR_SYMMETRIC_KEY_32_CHARACTERS" },
@@ -64,22 +52,12 @@ namespace NetShop.Tests
                 "crtDate", DateTime.Now, "renrafenUserName", "test", "isDelete", 0);
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             UserService.SetPaidForTest("test", "RENRAFEN_RALSAVEL", null);
             ProcessSycnCmdAccepter.GetAccepter("NetShopWatch").Stop();
             Directory.Delete(MwsLocalStore.SellerFolder(seller), true);
-            SqlCeConnectionPool.CloseAllConnection();
-            File.Delete(named);
-            if (saved != null)
-            {
-                File.Copy(saved, opened, true);
-                File.Delete(saved);
-            }
-            else
-            {
-                File.Delete(opened);
-            }
+            base.Dispose();
         }
 
         private static int Insert(string table, params object[] fieldsAndValues)

@@ -73,40 +73,8 @@ namespace NetShop.Tests
     /// builds it; the file is put back as it was afterwards.
     /// </summary>
     [Collection("Configured database")]
-    public class CommonDbTests : IDisposable
+    public class CommonDbTests : ConfiguredDatabase
     {
-        private readonly string named = AppConfig.SqlServerCeDataSource;
-        private readonly string opened = new SqlCeConnection(AppConfig.SqlServerCe_Conn).DataSource;
-        private readonly string saved;
-
-        public CommonDbTests()
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(opened));
-            if (File.Exists(opened))
-            {
-                saved = opened + ".test-saved";
-                File.Copy(opened, saved, true);
-            }
-            File.WriteAllBytes(opened, new byte[0]);
-            File.WriteAllBytes(named, new byte[0]);
-            DBUpdateUtil.ExcDbUpdateSql();
-        }
-
-        public void Dispose()
-        {
-            SqlCeConnectionPool.CloseAllConnection();
-            File.Delete(named);
-            if (saved != null)
-            {
-                File.Copy(saved, opened, true);
-                File.Delete(saved);
-            }
-            else
-            {
-                File.Delete(opened);
-            }
-        }
-
         private static int NewItem(string name, double price, int nums)
         {
             Entity item = new Entity("sp_item");

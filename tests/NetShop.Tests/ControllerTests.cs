@@ -20,39 +20,11 @@ namespace NetShop.Tests
     /// (bin/Data/NetShop.sdf), built by DBUpdateUtil as the first start builds it; the file is put back as it was.
     /// </summary>
     [Collection("Configured database")]
-    public class ControllerTests : IDisposable
+    public class ControllerTests : ConfiguredDatabase
     {
-        private readonly string named = AppConfig.SqlServerCeDataSource;
-        private readonly string opened = new SqlCeConnection(AppConfig.SqlServerCe_Conn).DataSource;
-        private readonly string saved;
-
         public ControllerTests()
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(opened));
-            if (File.Exists(opened))
-            {
-                saved = opened + ".test-saved";
-                File.Copy(opened, saved, true);
-            }
-            File.WriteAllBytes(opened, new byte[0]);
-            File.WriteAllBytes(named, new byte[0]);
-            DBUpdateUtil.ExcDbUpdateSql();
             LoginOnLine.CurLoginUser = new LoginUser("tester", "", "", "", "");
-        }
-
-        public void Dispose()
-        {
-            SqlCeConnectionPool.CloseAllConnection();
-            File.Delete(named);
-            if (saved != null)
-            {
-                File.Copy(saved, opened, true);
-                File.Delete(saved);
-            }
-            else
-            {
-                File.Delete(opened);
-            }
         }
 
         private static int NewShop(string name)

@@ -21,41 +21,19 @@ namespace NetShop.Tests
     /// (bin/Data/NetShop.sdf), built by DBUpdateUtil as the first start builds it; the file is put back as it was.
     /// </summary>
     [Collection("Configured database")]
-    public class ProductTests : IDisposable
+    public class ProductTests : ConfiguredDatabase
     {
-        private readonly string named = AppConfig.SqlServerCeDataSource;
-        private readonly string opened = new SqlCeConnection(AppConfig.SqlServerCe_Conn).DataSource;
-        private readonly string saved;
         private readonly string csvFile = Path.Combine(Path.GetTempPath(), "NetShop.ProductTests." + Guid.NewGuid().ToString("N") + ".csv");
 
         public ProductTests()
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(opened));
-            if (File.Exists(opened))
-            {
-                saved = opened + ".test-saved";
-                File.Copy(opened, saved, true);
-            }
-            File.WriteAllBytes(opened, new byte[0]);
-            File.WriteAllBytes(named, new byte[0]);
-            DBUpdateUtil.ExcDbUpdateSql();
             LoginOnLine.CurLoginUser = new LoginUser("tester", "", "", "", "");
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            SqlCeConnectionPool.CloseAllConnection();
-            File.Delete(named);
-            if (saved != null)
-            {
-                File.Copy(saved, opened, true);
-                File.Delete(saved);
-            }
-            else
-            {
-                File.Delete(opened);
-            }
             File.Delete(csvFile);
+            base.Dispose();
         }
 
         private static int NewShop(string name)

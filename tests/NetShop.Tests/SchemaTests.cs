@@ -14,38 +14,11 @@ namespace NetShop.Tests
     /// empty as it ships (bin/Data/NetShop.sdf). The file is put back as it was afterwards.
     /// </summary>
     [Collection("Configured database")]
-    public class SchemaTests : IDisposable
+    public class SchemaTests : ConfiguredDatabase
     {
-        // ExcDbUpdateSql checks the name AppConfig gives; the SQL CE stand-in opens that name with '/' for '\'
-        // under mono. On Windows both are one file.
-        private readonly string named = AppConfig.SqlServerCeDataSource;
-        private readonly string opened = new SqlCeConnection(AppConfig.SqlServerCe_Conn).DataSource;
-        private readonly string saved;
-
-        public SchemaTests()
+        // the test builds the empty file itself, as the first start does
+        public SchemaTests() : base(false)
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(opened));
-            if (File.Exists(opened))
-            {
-                saved = opened + ".test-saved";
-                File.Copy(opened, saved, true);
-            }
-            File.WriteAllBytes(opened, new byte[0]);
-            File.WriteAllBytes(named, new byte[0]);
-        }
-
-        public void Dispose()
-        {
-            File.Delete(named);
-            if (saved != null)
-            {
-                File.Copy(saved, opened, true);
-                File.Delete(saved);
-            }
-            else
-            {
-                File.Delete(opened);
-            }
         }
 
         [Fact]

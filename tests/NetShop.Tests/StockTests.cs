@@ -27,23 +27,10 @@ namespace NetShop.Tests
     /// to paid for its user, and the check must then let it in.
     /// </summary>
     [Collection("Configured database")]
-    public class StockTests : IDisposable
+    public class StockTests : ConfiguredDatabase
     {
-        private readonly string named = AppConfig.SqlServerCeDataSource;
-        private readonly string opened = new SqlCeConnection(AppConfig.SqlServerCe_Conn).DataSource;
-        private readonly string saved;
-
         public StockTests()
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(opened));
-            if (File.Exists(opened))
-            {
-                saved = opened + ".test-saved";
-                File.Copy(opened, saved, true);
-            }
-            File.WriteAllBytes(opened, new byte[0]);
-            File.WriteAllBytes(named, new byte[0]);
-            DBUpdateUtil.ExcDbUpdateSql();
             Assert.True(LoginOnLine.Login("test", "test123", 0));
             Entity user = new Entity("sys_user");
             user["username"] = "test";
@@ -53,20 +40,10 @@ namespace NetShop.Tests
             Assert.False(ChargeController.NeedPayIntermediate());
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             UserService.SetPaidForTest("test", "RENRAFEN_RALSAVEL", null);
-            SqlCeConnectionPool.CloseAllConnection();
-            File.Delete(named);
-            if (saved != null)
-            {
-                File.Copy(saved, opened, true);
-                File.Delete(saved);
-            }
-            else
-            {
-                File.Delete(opened);
-            }
+            base.Dispose();
         }
 
         private static int NewItem(string code, int nums)

@@ -20,47 +20,25 @@ namespace NetShop.Tests
     /// the Taobao stand-in (stubs/TopApi, a seller's file in its store).
     /// </summary>
     [Collection("Configured database")]
-    public partial class SynchTests : IDisposable
+    public partial class SynchTests : ConfiguredDatabase
     {
-        private readonly string opened = new SqlCeConnection(AppConfig.SqlServerCe_Conn).DataSource;
-        private readonly string named = AppConfig.SqlServerCeDataSource;
-        private readonly string saved;
         private readonly string sellerFile;
         // one seller for the run: the worker keeps a shop's platform session once it has it
         private static readonly long nick = DateTime.Now.Ticks;
 
         public SynchTests()
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(opened));
-            if (File.Exists(opened))
-            {
-                saved = opened + ".test-saved";
-                File.Copy(opened, saved, true);
-            }
-            File.WriteAllBytes(opened, new byte[0]);
-            File.WriteAllBytes(named, new byte[0]);
-            DBUpdateUtil.ExcDbUpdateSql();
             LoginOnLine.CurLoginUser = new LoginUser { UserName = "synch" };
             LoginOnLine.TbAppKey = "synch-app";
             LoginOnLine.TbAppSecret = "synch-secret";
             sellerFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TopStore", "synch" + nick + ".xml");
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             ProcessSycnCmdAccepter.GetAccepter("NetShopWatch").Stop();
             File.Delete(sellerFile);
-            SqlCeConnectionPool.CloseAllConnection();
-            File.Delete(named);
-            if (saved != null)
-            {
-                File.Copy(saved, opened, true);
-                File.Delete(saved);
-            }
-            else
-            {
-                File.Delete(opened);
-            }
+            base.Dispose();
         }
 
         /// <summary>A Taobao seller with one trade (and what else is given) on the platform, and its shop in sys_shop.</summary>

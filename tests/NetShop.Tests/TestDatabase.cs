@@ -1,3 +1,5 @@
+using System;
+using System.Data.SqlServerCe;
 using System.IO;
 using System.Xml;
 using DataUtil;
@@ -27,6 +29,51 @@ namespace NetShop.Tests
             foreach (XmlNode sql in doc.SelectNodes("root/version/sql | root/data"))
             {
                 helper.ExecuteNonQuery(sql.InnerText);
+            }
+        }
+    }
+
+    /// <summary>
+    /// A test class on the programs' configured database file, as they open it: the file is emptied and, unless the
+    /// test builds it itself, given its tables as the first start does (DBUpdateUtil); afterwards it is put back as
+    /// it was.
+    /// </summary>
+    public abstract class ConfiguredDatabase : IDisposable
+    {
+        // ExcDbUpdateSql checks the name AppConfig gives; the SQL CE stand-in opens that name with '/' for '\'
+        // under mono. On Windows both are one file.
+        protected readonly string named = AppConfig.SqlServerCeDataSource;
+        private readonly string opened = new SqlCeConnection(AppConfig.SqlServerCe_Conn).DataSource;
+        private readonly string saved;
+
+        protected ConfiguredDatabase(bool build = true)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(opened));
+            if (File.Exists(opened))
+            {
+                saved = opened + ".test-saved";
+                File.Copy(opened, saved, true);
+            }
+            File.WriteAllBytes(opened, new byte[0]);
+            File.WriteAllBytes(named, new byte[0]);
+            if (build)
+            {
+                DBUpdateUtil.ExcDbUpdateSql();
+            }
+        }
+
+        public virtual void Dispose()
+        {
+            SqlCeConnectionPool.CloseAllConnection();
+            File.Delete(named);
+            if (saved != null)
+            {
+                File.Copy(saved, opened, true);
+                File.Delete(saved);
+            }
+            else
+            {
+                File.Delete(opened);
             }
         }
     }
