@@ -181,7 +181,7 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
             this.txtOrderCode.Text = order["OrderCode"].ToString();
             if (!string.IsNullOrEmpty(order["TradeTime"].ToString()))
                 this.txtTradeTime.Text = DataConvert.ToDateTime(order["TradeTime"]).ToString("yyyy-MM-dd HH:mm:ss");
-            this.txtState.Text = order["orderStateName"].ToString();             
+            this.txtState.Text = NetShop.OperateUtil.OrderStateDictionary.Instance.ContainsKey(NetShop.OperateUtil.OrderStatusGetter.GetOrderStatus(order["state"])) ? NetShop.OperateUtil.OrderStateDictionary.Instance[NetShop.OperateUtil.OrderStatusGetter.GetOrderStatus(order["state"])] : string.Empty; // the order row has no orderStateName: named from its state as OrderDetailUCL names it
             this.txtName.Text = order["buyerName"].ToString();
             this.txtMobile.Text = order["buyerPhone"].ToString();             
              
