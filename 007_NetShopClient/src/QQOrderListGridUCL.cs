@@ -130,7 +130,6 @@ namespace NetShop.Client
             this.logisticstype});
             dataGridViewCellStyle3.Alignment = DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle3.BackColor = SystemColors.Window;
-            dataGridViewCellStyle3.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
             dataGridViewCellStyle3.ForeColor = SystemColors.ControlText;
             dataGridViewCellStyle3.Padding = new Padding(5, 0, 0, 0);
             dataGridViewCellStyle3.SelectionBackColor = SystemColors.Highlight;

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Windows.Forms;
 using NetShop.Client.DTO;
 using NetShop.Common;
@@ -8,18 +11,26 @@ using NetShopEngine;
 namespace NetShop.Client.ObdeVio.Trade.UCL
 {
     /// <summary>
-    /// QQ(ObdeVio)网店的订单列表：按状态分页(QQOrderStockTabUCL)列出当前网店的订单
+    /// QQ(ObdeVio)网店的订单列表：按状态分页(QQOrderListTabUCL)列出当前网店的订单，下方是选中订单的明细；
+    /// 工具栏的批量备注、高级查询同淘宝的订单列表(OrderListUCL)
     /// </summary>
     public class QQOrderListUCL : BaseUC, ITabUCL, IOrderList
     {
-        private QQOrderStockTabUCL orderStockTabUCL;
+        private QQOrderListTabUCL orderListTabUCL;
         private NodeInfoDTO nodeInfo;
+        private SplitContainer splitContainer = new SplitContainer();
+        private Controller.OrderDetailController detailController = new Controller.OrderDetailController();
 
         public QQOrderListUCL()
         {
-            this.orderStockTabUCL = new QQOrderStockTabUCL();
-            this.orderStockTabUCL.Dock = DockStyle.Fill;
-            this.Controls.Add(this.orderStockTabUCL);
+            ToolStrip toolStrip = new ToolStrip();
+            toolStrip.GripStyle = ToolStripGripStyle.Hidden;
+            toolStrip.Items.Add("批量备注", null, tsRemark_Click);
+            toolStrip.Items.Add("高级查询", null, tsmQuerySearch_Click);
+            this.splitContainer.Dock = DockStyle.Fill;
+            this.splitContainer.Orientation = Orientation.Horizontal;
+            this.Controls.Add(this.splitContainer);
+            this.Controls.Add(toolStrip);
         }
 
         public void Initialize(NodeInfoDTO nodeInfoDTO)
@@ -33,10 +44,77 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
         public void BindingGridByTradeDTO(NodeInfoDTO nodeInfoDTO)
         {
             this.nodeInfo = nodeInfoDTO;
-            OrderListDTO orderListDTO = new OrderListDTO();
-            orderListDTO.OrderType = OrderTypeEnum.obdevio;
-            orderListDTO.ShopId = nodeInfoDTO.ShopId;
-            this.orderStockTabUCL.GetOrderListDTO(orderListDTO);
+            this.splitContainer.Panel1.Controls.Clear();
+            this.splitContainer.Panel2.Controls.Clear();
+            this.orderListTabUCL = new QQOrderListTabUCL(nodeInfoDTO.ShopId); // 网店在构造时定下，并列出待付款页
+            this.orderListTabUCL.Dock = DockStyle.Fill;
+            this.orderListTabUCL.qqOrderDetailUCL.Dock = DockStyle.Fill;
+            this.orderListTabUCL.orderListGridUCL.dgvBillList.SelectionChanged += dgvBillList_SelectionChanged;
+            this.splitContainer.Panel1.Controls.Add(this.orderListTabUCL);
+            this.splitContainer.Panel2.Controls.Add(this.orderListTabUCL.qqOrderDetailUCL);
+        }
+
+        /// <summary>
+        /// 选中的订单显示明细
+        /// </summary>
+        private void dgvBillList_SelectionChanged(object sender, EventArgs e)
+        {
+            QQOrderListGridUCL grid = this.orderListTabUCL.orderListGridUCL;
+            if (grid.isAutoSelect || grid.dgvBillList.NotCauseSelectionChanged)
+            {
+                return;
+            }
+            DataRow row = grid.dgvBillList.SelectedRows.Count > 0 ? grid.dgvBillList.SelectedRows[0].Tag as DataRow : null;
+            DataSet dsDetail = null;
+            if (row != null)
+            {
+                this.detailController.BindDetail(row["id"].ToString(), out dsDetail);
+            }
+            this.orderListTabUCL.qqOrderDetailUCL.BindOrder(dsDetail);
+        }
+
+        /// <summary>
+        /// 批量备注：勾选的订单
+        /// </summary>
+        private void tsRemark_Click(object sender, EventArgs e)
+        {
+            List<DataRow> rowList = new List<DataRow>();
+            foreach (DataGridViewRow gridRow in this.orderListTabUCL.dgvList.Rows)
+            {
+                if (Convert.ToBoolean(gridRow.Cells["checkBox"].Value))
+                {
+                    rowList.Add(gridRow.Tag as DataRow);
+                }
+            }
+            if (rowList.Count == 0)
+            {
+                MessageBox.Show("请勾选要批量备注的订单", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
+            Form.QQOrderBatchRemarkForm remarkForm = new Form.QQOrderBatchRemarkForm((int)this.nodeInfo.SysInfo);
+            remarkForm.BindGrid(rowList);
+            if (remarkForm.ShowDialog() == DialogResult.OK)
+            {
+                remarkForm.Close();
+                this.orderListTabUCL.orderListGridUCL.RefreshSpecialRows(rowList);
+            }
+        }
+
+        /// <summary>
+        /// 高级查询：本网店中合条件的订单列在当前页
+        /// </summary>
+        private void tsmQuerySearch_Click(object sender, EventArgs e)
+        {
+            Form.QQOrderQueryForm queryForm = new Form.QQOrderQueryForm();
+            if (queryForm.ShowDialog() == DialogResult.OK)
+            {
+                OrderListDTO orderlistDTO = new OrderListDTO();
+                orderlistDTO.ShopId = this.nodeInfo.ShopId;
+                orderlistDTO.OrderType = OrderTypeEnum.OrderQuery;
+                orderlistDTO.OrderQueryDTO = queryForm.Tag as OrderQueryDTO;
+                queryForm.Close();
+                this.orderListTabUCL.orderListGridUCL.BindingGrid(orderlistDTO);
+            }
         }
 
         public void RefreshTab()
