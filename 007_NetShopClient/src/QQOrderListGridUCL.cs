@@ -130,6 +130,7 @@ namespace NetShop.Client
             this.logisticstype});
             dataGridViewCellStyle3.Alignment = DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle3.BackColor = SystemColors.Window;
+            dataGridViewCellStyle3.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
             dataGridViewCellStyle3.ForeColor = SystemColors.ControlText;
             dataGridViewCellStyle3.Padding = new Padding(5, 0, 0, 0);
             dataGridViewCellStyle3.SelectionBackColor = SystemColors.Highlight;
@@ -149,7 +150,7 @@ namespace NetShop.Client
             dataGridViewCellStyle4.WrapMode = DataGridViewTriState.True;
             this.dgvBillList.RowHeadersDefaultCellStyle = dataGridViewCellStyle4;
             this.dgvBillList.RowHeadersWidth = 65;
-            this.dgvBillList.RowTemplate.Height = 18;
+            this.dgvBillList.RowTemplate.Height = 20; // under mono the cells' 宋体 (a fallback font) draws no text in 18-pixel rows
             this.dgvBillList.RowTemplate.Resizable = DataGridViewTriState.False;
             this.dgvBillList.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dgvBillList.Size = new Size(803, 142);
