@@ -1,0 +1,61 @@
+using System.Data;
+using DataUtil;
+using NetShop.Client.Controller;
+using NetShop.Client.DTO;
+using NetShop.Client.ObdeVio.Trade.UCL;
+using NetShop.OperateUtil;
+using Xunit;
+
+namespace NetShop.Tests
+{
+    /// <summary>
+    /// The QQ shop's order list (QQOrderListUCL: QQOrderListGridUCL's query, QQOrderDetailUCL).
+    /// </summary>
+    public partial class OrderTests
+    {
+        private int NewQQOrder(string orderCode)
+        {
+            Entity shop = new Entity("sys_shop");
+            shop["name"] = "QQ店";
+            shop["sysId"] = 8;
+            shop["isDelete"] = 0;
+            shop["renrafenUserName"] = "tester";
+            int qqShopId = shop.Insert().GetInt("id");
+            int orderId = NewOrder(orderCode, "王五");
+            Entity order = new Entity("bill_order").FindByKey(orderId);
+            order["shopId"] = qqShopId;
+            order.UpdateByKey();
+            return qqShopId;
+        }
+
+        [Fact]
+        public void QQOrderListShowsTheOrdersOfTheQQShop()
+        {
+            NewOrder("T-1", "张三");
+            int qqShopId = NewQQOrder("QQ-1");
+
+            OrderListController controller = new OrderListController();
+            controller.ExcCode = "GetBindingGridForQQ"; // as QQOrderListGridUCL.BindingGrid runs it
+            controller.BeginExc(new object[] { new OrderListDTO { ShopId = qqShopId, OrderType = OrderTypeEnum.Sale } });
+
+            Assert.Null(controller.ExcResult.Ex);
+            DataTable orders = (DataTable)controller.ExcResult.ResultList[0];
+            Assert.Equal(1, orders.Rows.Count);
+            Assert.Equal("QQ-1", orders.Rows[0]["orderCode"]);
+        }
+
+        [Fact]
+        public void QQOrderDetailNamesTheStateOfTheOrder()
+        {
+            NewQQOrder("QQ-2");
+            DataSet detail;
+            new OrderDetailController().BindDetail(new Entity("bill_order").GetFirstByWhere("orderCode={0}", "QQ-2").GetString("id"), out detail);
+
+            QQOrderDetailUCL detailUCL = new QQOrderDetailUCL();
+            detailUCL.BindOrder(detail); // the order row has no orderStateName column
+
+            Assert.Equal("QQ-2", detailUCL.txtOrderCode.Text);
+            Assert.Equal("等待卖家发货", detailUCL.txtState.Text);
+        }
+    }
+}
