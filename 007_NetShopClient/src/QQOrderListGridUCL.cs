@@ -150,7 +150,7 @@ namespace NetShop.Client
             dataGridViewCellStyle4.WrapMode = DataGridViewTriState.True;
             this.dgvBillList.RowHeadersDefaultCellStyle = dataGridViewCellStyle4;
             this.dgvBillList.RowHeadersWidth = 65;
-            this.dgvBillList.RowTemplate.Height = 18;
+            this.dgvBillList.RowTemplate.Height = 20; // under mono the cells' 宋体 (a fallback font) draws no text in 18-pixel rows
             this.dgvBillList.RowTemplate.Resizable = DataGridViewTriState.False;
             this.dgvBillList.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dgvBillList.Size = new Size(803, 142);
