@@ -1,10 +1,8 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Data.SqlServerCe;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using System.Xml.Linq;
 using DataUtil;
 using MarketplaceWebService;
@@ -55,7 +53,7 @@ namespace NetShop.Tests
         public override void Dispose()
         {
             UserService.SetPaidForTest("test", "RENRAFEN_RALSAVEL", null);
-            ProcessSycnCmdAccepter.GetAccepter("NetShopWatch").Stop();
+            Worker.Stop();
             Directory.Delete(MwsLocalStore.SellerFolder(seller), true);
             base.Dispose();
         }
@@ -71,21 +69,17 @@ namespace NetShop.Tests
         }
 
         /// <summary>
-        /// Hands the shop to the worker as the Watch does (a DistributeShopCmd row for this process) and lets it
-        /// run until the row of the task reaches one of the final states; returns that row.
+        /// Hands the shop to the worker (Worker.Start) and lets it run until the row of the task reaches one of the
+        /// final states; returns that row.
         /// </summary>
         private Entity RunTask(string table, string stateField, int taskId, params int[] finalStates)
         {
-            Insert("sys_cmd", "acceptProcessId", Process.GetCurrentProcess().Id, "commandText", "DistributeShopCmd(SHOPID:" + shopId + ")",
-                "excState", 0, "senderProcessName", "NetShopWatch", "createTime", DateTime.Now);
-            DownloadAndUploadTaskController.GetDownloadAndUploadTaskController().StartDownloadAndUpload();
-            ProcessSycnCmdAccepter.GetAccepter("NetShopWatch").Start(new ProcessSycnCmdOperater(null), "NetShopWatch");
+            Worker.Start(shopId);
 
             DateTime until = DateTime.Now.AddSeconds(180);
             Entity task;
             do
             {
-                Application.DoEvents();
                 System.Threading.Thread.Sleep(50);
                 task = new Entity(table).FindByKey(taskId);
             }

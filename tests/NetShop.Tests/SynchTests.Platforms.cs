@@ -1,10 +1,8 @@
-using System;
+﻿using System;
 using System.IO;
-using System.Windows.Forms;
 using System.Xml.Linq;
 using DataUtil;
 using NetShop.OperateUtil;
-using NetShop.OperateUtil.Pinju;
 using NetShopEngine;
 using Renrafen.CommonUtil;
 using Xunit;
@@ -17,8 +15,6 @@ namespace NetShop.Tests
     /// </summary>
     public partial class SynchTests
     {
-        private static Form uiForm;
-
         /// <summary>A shop of the platform and a waiting download of it; returns the task's id.</summary>
         private static int NewDownload(SysInfoEnum sys, string username, string authCode, ContentTypeEnum content, out int shopId)
         {
@@ -135,13 +131,6 @@ namespace NetShop.Tests
         {
             string account = "pinju" + nick;
             long orderId = nick % 1000000000;
-            // the sign-in dialog is shown from the UI thread (the program's main form)
-            if (uiForm == null)
-            {
-                uiForm = new Form();
-                IntPtr handle = uiForm.Handle;
-                PinjuClientFactory.Initial(uiForm);
-            }
             PlatformTests.Store("pinju/" + account, "orders", new XElement("Order", new XElement("OrderId", orderId), new XElement("OrderState", 2),
                 new XElement("Created", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss")), new XElement("BuyerNick", "买家丙"), new XElement("PriceAmountByYuan", "12.5"),
                 new XElement("logistics", new XElement("FullName", "王五"), new XElement("Address", "文三路3号")),

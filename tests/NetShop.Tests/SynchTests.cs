@@ -1,12 +1,14 @@
-using System;
+﻿using System;
 using System.Data.SqlServerCe;
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using DataUtil;
 using NetShop.Common;
 using NetShop.OperateUtil;
+using NetShop.OperateUtil.Pinju;
 using NetShop.Synch;
 using NetShopEngine;
 using Renrafen.CommonUtil;
@@ -36,7 +38,7 @@ namespace NetShop.Tests
 
         public override void Dispose()
         {
-            ProcessSycnCmdAccepter.GetAccepter("NetShopWatch").Stop();
+            Worker.Stop();
             File.Delete(sellerFile);
             base.Dispose();
         }
@@ -99,27 +101,17 @@ namespace NetShop.Tests
         }
 
         /// <summary>
-        /// Hands the shop to the worker as the Watch does (a DistributeShopCmd row for this process in sys_cmd,
-        /// read by the worker's command reader, started after the task controller as SynchForm starts them) and lets it run until the task
-        /// reaches a final state; returns the task row (of sys_uploadTaskDetail for an upload).
+        /// Hands the shop to the worker (Worker.Start) and lets it run until the task reaches a final state; returns the
+        /// task row (of sys_uploadTaskDetail for an upload).
         /// </summary>
         private static Entity RunTask(int shopId, int taskId, bool upload = false)
         {
-            Entity cmd = new Entity("sys_cmd");
-            cmd["acceptProcessId"] = Process.GetCurrentProcess().Id;
-            cmd["commandText"] = "DistributeShopCmd(SHOPID:" + shopId + ")";
-            cmd["excState"] = 0;
-            cmd["senderProcessName"] = "NetShopWatch";
-            cmd["createTime"] = DateTime.Now;
-            cmd.Insert();
-            DownloadAndUploadTaskController.GetDownloadAndUploadTaskController().StartDownloadAndUpload();
-            ProcessSycnCmdAccepter.GetAccepter("NetShopWatch").Start(new ProcessSycnCmdOperater(null), "NetShopWatch");
+            Worker.Start(shopId);
 
             DateTime until = DateTime.Now.AddSeconds(60);
             Entity task;
             do
             {
-                Application.DoEvents();
                 System.Threading.Thread.Sleep(50);
                 task = new Entity(upload ? "sys_uploadTaskDetail" : "sys_downloadTask").FindByKey(taskId);
             }
@@ -159,6 +151,63 @@ namespace NetShop.Tests
             Assert.Equal((int)DownloadStateEnum.Fail, detail.GetInt("downloadState"));
             Assert.Contains("交易不存在", detail.GetString("downloadFailMsg"));
             Assert.Equal(0, new Entity("bill_order").GetCountByWhere("shopId={0}", shopId));
+        }
+    }
+
+    /// <summary>
+    /// The worker in the test process, on a UI thread of its own as NetShopSynch's SynchForm has it: its task controller
+    /// and Pinju's sign-in timer tick in that thread's message loop (a WinForms timer ticks only on the thread that
+    /// started it, and the thread a test runs on varies).
+    /// </summary>
+    internal static class Worker
+    {
+        private static Form ui;
+
+        /// <summary>
+        /// Hands the shop to the worker as the Watch does (a DistributeShopCmd row for this process in sys_cmd) and
+        /// starts the task controller and then the command reader, as SynchForm's Load does.
+        /// </summary>
+        public static void Start(int shopId)
+        {
+            Entity cmd = new Entity("sys_cmd");
+            cmd["acceptProcessId"] = Process.GetCurrentProcess().Id;
+            cmd["commandText"] = "DistributeShopCmd(SHOPID:" + shopId + ")";
+            cmd["excState"] = 0;
+            cmd["senderProcessName"] = "NetShopWatch";
+            cmd["createTime"] = DateTime.Now;
+            cmd.Insert();
+            if (ui == null)
+            {
+                ManualResetEvent ready = new ManualResetEvent(false);
+                Thread thread = new Thread(() =>
+                {
+                    ui = new Form();
+                    IntPtr handle = ui.Handle;
+                    // as AppUtil.StartAppForm gives the program's form to the sign-in of Pinju's shops
+                    PinjuClientFactory.Initial(ui);
+                    ready.Set();
+                    while (true)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
+                });
+                thread.IsBackground = true;
+                thread.Start();
+                ready.WaitOne();
+            }
+            ui.Invoke((MethodInvoker)(() => DownloadAndUploadTaskController.GetDownloadAndUploadTaskController().StartDownloadAndUpload()));
+            ProcessSycnCmdAccepter.GetAccepter("NetShopWatch").Start(new ProcessSycnCmdOperater(null), "NetShopWatch");
+        }
+
+        /// <summary>Stops the command reader and the task controller (its tasks end) before the test's database goes.</summary>
+        public static void Stop()
+        {
+            ProcessSycnCmdAccepter.GetAccepter("NetShopWatch").Stop();
+            if (ui != null)
+            {
+                ui.Invoke((MethodInvoker)(() => DownloadAndUploadTaskController.GetDownloadAndUploadTaskController().StopDownloadAndUpload()));
+            }
         }
     }
 }
