@@ -1,4 +1,4 @@
-﻿using System;
+using System;
 using System.Data.SqlServerCe;
 using System.Diagnostics;
 using System.IO;
