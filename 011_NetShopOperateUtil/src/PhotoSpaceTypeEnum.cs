@@ -1,22 +1,20 @@
 namespace NetShop.OperateUtil
 {
     /// <summary>
-    /// 图片空间，值即 sys_pictureCategory.photoSpaceType
+    /// 图片空间，值即图片搬家所选的空间与 sys_pictureCategory.photoSpaceType：
+    /// 1 甩手掌柜图片空间，2 淘宝图片空间，3 拍拍图片空间，4 又拍图片空间，5 招财猫图片空间
     /// </summary>
-    // Taobao's picture categories are stored with photoSpaceType 2 (011 Top/TaoBaoGetPictureCategory.cs:57-67); the other
-    // spaces only have to differ. 007 ProductPhotoMoveForm names them in Chinese, CheckItemContentPic in English.
     public enum PhotoSpaceTypeEnum
     {
-        RalsavelSpace = 1,
-        拍拍图片空间 = 1,
-        RalsaVel = 1,
+        RenrafenSpace = 1,
         TaobaoSpace = 2,
         淘宝图片空间 = 2,
-        YupooSpce = 3,
-        又拍图片空间 = 3,
-        // 以下各为一值（只在内存中比较）
-        ChanxunImage = 4,
-        RenrafenSpace = 5,
-        ZenleliaSpace = 6,
+        RalsavelSpace = 3,
+        拍拍图片空间 = 3,
+        RalsaVel = 3,
+        YupooSpce = 4,
+        又拍图片空间 = 4,
+        ZenleliaSpace = 5,
+        ChanxunImage = 5,
     }
 }

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DataUtil;
+using NetShop.OperateUtil.Zenlelia;
+using Open.Zenlelia;
 using Renrafen.CommonUtil;
 
 namespace NetShop.OperateUtil
@@ -53,6 +55,8 @@ namespace NetShop.OperateUtil
             {
                 spaces.Add(new Bean("拍拍图片空间", "3"));
             }
+            spaces.Add(new Bean("又拍图片空间", "4"));
+            spaces.Add(new Bean("招财猫图片空间", "5"));
             cmbImageSpace.DataSource = spaces;
             cmbImageSpace.DisplayMember = "Name";
             cmbImageSpace.ValueMember = "Value";
@@ -76,7 +80,7 @@ namespace NetShop.OperateUtil
         }
 
         /// <summary>
-        /// 甩手掌柜图片空间存放在默认分类；淘宝、拍拍列出该网店已下载的图片分类
+        /// 甩手掌柜、又拍图片空间存放在默认分类；淘宝、拍拍列出该网店已下载的图片分类；招财猫列出登录后的图片目录
         /// </summary>
         private void BindImageSort(string imageSort)
         {
@@ -89,6 +93,17 @@ namespace NetShop.OperateUtil
                 foreach (Entity category in categorys)
                 {
                     sorts.Add(new Bean(category.GetString("categoryName"), category.GetString("categoryId")));
+                }
+            }
+            else if (space == 5)
+            {
+                IList<Dir> dirs = ZenleliaUploadPicture.GetPicDirs();
+                if (dirs != null)
+                {
+                    foreach (Dir dir in dirs)
+                    {
+                        sorts.Add(new Bean(dir.ShowText, dir.FullPath));
+                    }
                 }
             }
             else

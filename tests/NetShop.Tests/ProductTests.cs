@@ -278,5 +278,24 @@ namespace NetShop.Tests
             Assert.Equal(0, problem.GetInt("valid"));
             Assert.Contains("商品名称不能小于3个字节", problem.GetString("invalidReason"));
         }
+
+        [Fact]
+        public void PhotoMoveToYupooPutsThePictureThereAndItsAddressInTheDescription()
+        {
+            byte[] jpeg = { 0xFF, 0xD8, 0xFF, 0xE0, 7, 9 };
+            File.WriteAllBytes(csvFile + ".jpg", jpeg);
+            int itemId = SaveNewProduct(NewShop("搬家店"), "草帽", "H-1", 30m, "<img src=\"" + new Uri(csvFile + ".jpg").AbsoluteUri + "\">");
+
+            // the move form's choice of 又拍 (space 4), run as its background worker runs it
+            ProductPhotoMoveController controller = new ProductPhotoMoveController("", new List<int> { itemId }) { SpaceValue = "4", DirId = "0" };
+            controller.MovePhoto(null, new DoWorkEventArgs(null));
+            File.Delete(csvFile + ".jpg");
+
+            string content = new Entity("sp_itemContent").GetFirstByWhere("itemId={0}", new object[] { itemId }).GetString("content");
+            string url = content.Substring(10, content.Length - 12);
+            Assert.StartsWith(System.Configuration.ConfigurationManager.AppSettings["YupooPicUrl"], url);
+            global::PlatformServer.PlatformServer.Start();
+            Assert.Equal(jpeg, new System.Net.WebClient().DownloadData(url));
+        }
     }
 }

@@ -9,12 +9,16 @@ using System.Xml;
 using DataUtil;
 using NetShop.Client.Service;
 using NetShop.OperateUtil;
+using NetShop.OperateUtil.Ralsavel;
+using NetShop.OperateUtil.Top;
+using NetShop.OperateUtil.Yupoo;
+using NetShop.OperateUtil.Zenlelia;
 using Renrafen.CommonUtil;
 
 namespace NetShop.Client.Controller
 {
     /// <summary>
-    /// 商品描述图片搬家Controller：把商品描述中的图片上传到图片空间（DirId 为存放的分类），并把描述中的地址换为新地址。
+    /// 商品描述图片搬家Controller：把商品描述中的图片上传到所选的图片空间（DirId 为存放的分类），并把描述中的地址换为新地址。
     /// Init、MovePhoto、MoveCompleted 由界面的后台任务调用
     /// </summary>
     public class ProductPhotoMoveController : BaseController
@@ -178,7 +182,7 @@ namespace NetShop.Client.Controller
         }
 
         /// <summary>
-        /// 上传一张图片到图片空间，返回新地址（失败为null）
+        /// 上传一张图片到所选的图片空间（SpaceValue：1 甩手掌柜，2 淘宝，3 拍拍，4 又拍，5 招财猫），返回新地址（失败为null）
         /// </summary>
         private string UploadPicture(NetShop.OperateUtil.PhotoSpaceService.PhotoService photoService, string url)
         {
@@ -202,13 +206,34 @@ namespace NetShop.Client.Controller
                 WriteLog(ex, "读取图片失败：" + url);
                 return null;
             }
-            XmlDocument document = new XmlDocument();
-            document.LoadXml(photoService.AddUserLocalPicture(loginSequence, DataConvert.ToInt(DirId), picture, null, Path.GetExtension(url)));
-            if (!DataConvert.ToBoolean(document.SelectSingleNode("//isSuccess").InnerText))
+            string name = Path.GetFileName(url);
+            string newUrl;
+            string errorMessage;
+            switch (SpaceValue)
             {
-                return null;
+                case "2":
+                    new TaobaoUploadPicture().UploadPicture(ShopId, DataConvert.ToLong(DirId), picture, name, null, out newUrl, out errorMessage);
+                    break;
+                case "3":
+                    new RalsavelUploadPicture().UploadPicture(ShopId, DirId, picture, name, out newUrl, out errorMessage);
+                    break;
+                case "4":
+                    YupooUploadPicture yupoo = new YupooUploadPicture();
+                    yupoo.UploadPicture(yupoo.GetYupooAblum(), name, picture, url, out newUrl, out errorMessage);
+                    break;
+                case "5":
+                    newUrl = ZenleliaUploadPicture.fileUPLoad(DirId + "/", name, picture, out errorMessage);
+                    break;
+                default:
+                    XmlDocument document = new XmlDocument();
+                    document.LoadXml(photoService.AddUserLocalPicture(loginSequence, DataConvert.ToInt(DirId), picture, null, Path.GetExtension(url)));
+                    if (!DataConvert.ToBoolean(document.SelectSingleNode("//isSuccess").InnerText))
+                    {
+                        return null;
+                    }
+                    return document.SelectSingleNode("//newPicUrl").InnerText;
             }
-            return document.SelectSingleNode("//newPicUrl").InnerText;
+            return string.IsNullOrEmpty(newUrl) ? null : newUrl;
         }
 
         /// <summary>
