@@ -12,7 +12,7 @@ using Xunit;
 namespace NetShop.Tests
 {
     /// <summary>
-    /// The client's start (issue 15): the account sign-in of LoginForm through LoginController over the sign-in
+    /// The client's start: the account sign-in of LoginForm through LoginController over the sign-in
     /// stand-in (accounts.xml: test / test123), and the shop tree's data from LeftSpineController, on the
     /// program's database made here with the tables of UpdateSql.
     /// </summary>
@@ -37,7 +37,7 @@ namespace NetShop.Tests
 
             controller.Login(new LoginDTO { UserName = "test", UserPwd = "wrong", IsRememberPwd = false }, out success, out msg);
             Assert.False(success);
-            Assert.False(string.IsNullOrEmpty(msg));
+            Assert.Equal("用户名或密码错误", msg);
             DataTable users;
             string site;
             controller.Load(out users, out site);

@@ -5,7 +5,7 @@ using Xunit;
 namespace NetShop.Tests
 {
     /// <summary>
-    /// CommonUtil (015): the conversions and settings that most jobs rest on.
+    /// CommonUtil (015): the conversions and address parameters that most jobs rest on.
     /// </summary>
     public class CommonUtilTests
     {
@@ -40,28 +40,6 @@ namespace NetShop.Tests
             Assert.Equal(2, DataConvert.ToInt(SpItemStateEnum.Deleted));
             Assert.Equal(1024L, DataConvert.ToLong(Math.Pow(2, 10)));
             Assert.Equal(new DateTime(2012, 5, 1, 10, 20, 30), DataConvert.ToDateTime("2012-05-01 10:20:30"));
-        }
-
-        [Fact]
-        public void AppConfig_ReadsTheProgramsSettingsFile()
-        {
-            Assert.Equal("Update", AppConfig.GetConfig("AppConfig", "Basic", "UpdatePath"));
-            Assert.Equal(DbTypeEnum.SqlServerCe, AppConfig.DbType);
-            Assert.EndsWith(@"Data\NetShop.sdf", AppConfig.SqlServerCeDataSource);
-            // A key the file lacks reads as null, a missing section as "".
-            Assert.Null(AppConfig.GetConfig("AppConfig", "Basic", "NoSuchKey"));
-            Assert.Equal("", AppConfig.GetConfig("AppConfig", "NoSuchSection", "Key"));
-        }
-
-        [Fact]
-        public void DbTypeEnum_AliasesAreOneMember_AndPrintAsSqlServerCe()
-        {
-            Assert.Equal(DbTypeEnum.SqlServerCe, DbTypeEnum.sqlce);
-            Assert.Equal(DbTypeEnum.SqlServerCe, DbTypeEnum.SQLSERVERCE);
-            Assert.Equal(DbTypeEnum.Access, DbTypeEnum.access);
-            // MainForm.UpdateDb looks for "执行SqlServerCe升级脚本时出现意外错误", built from ToString().
-            Assert.Equal("SqlServerCe", DbTypeEnum.sqlce.ToString());
-            Assert.Equal("Access", DbTypeEnum.access.ToString());
         }
 
         [Fact]

@@ -16,7 +16,7 @@ using Xunit;
 namespace NetShop.Tests
 {
     /// <summary>
-    /// The client's controllers (issue 11) through their services on the configured database file
+    /// The client's controllers through their services on the configured database file
     /// (bin/Data/NetShop.sdf), built by DBUpdateUtil as the first start builds it; the file is put back as it was.
     /// </summary>
     [Collection("Configured database")]

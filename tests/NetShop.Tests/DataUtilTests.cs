@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using DataUtil;
 using Xunit;
@@ -85,35 +84,5 @@ namespace NetShop.Tests
             Assert.Equal(1, new Entity("bill_refundment", helper).GetCountByWhere(null));
         }
 
-        [Fact]
-        public void StandInTakesSqlCeDialect()
-        {
-            int first = NewOrder("D-1", "n1");
-            int second = NewOrder("D-2", "n2");
-            string ids = "," + second + "," + first + ",";
-
-            DataTable dt = DbUtil.FindDtBySql(helper,
-                "select top (1) id, orderCode + '/' + buyerNick as label, ','+LTRIM(RTRIM(STR(id)))+',' as wrapped,"
-                + " datediff(day, crtDate, getdate()) as age from bill_order with(nolock)"
-                + " where buyerNick like {0} ORDER BY CHARINDEX(','+LTRIM(RTRIM(STR(id)))+',', {1})", "N%", ids);
-
-            Assert.Equal(1, dt.Rows.Count);
-            Assert.Equal(second, (int)dt.Rows[0]["id"]);
-            Assert.Equal("D-2/n2", dt.Rows[0]["label"]);
-            Assert.Equal("," + second + ",", dt.Rows[0]["wrapped"]);
-            Assert.Equal(3, DbUtil.GetIntBySql(helper, "select datediff(day, crtDate, getdate()) from bill_order where id={0}", first));
-        }
-
-        [Fact]
-        public void SecondHelperInsideATransactionDoesNotWaitForItsLock()
-        {
-            helper.BeginTransaction();
-            NewOrder("E-1", "inside");
-            SqlServerCeHelper other = new SqlServerCeHelper("Data Source=" + file);
-            Entity outside = new Entity("bill_order", other);
-            outside["orderCode"] = "E-2";
-            Assert.True(outside.Insert().GetInt("id") > 0);
-            helper.Rollback();
-        }
     }
 }

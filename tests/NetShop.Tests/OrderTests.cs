@@ -16,7 +16,7 @@ using Xunit;
 namespace NetShop.Tests
 {
     /// <summary>
-    /// The order jobs (issue 16) through the order controllers on the program's database, made from UpdateSql.
+    /// The order jobs through the order controllers on the program's database, made from UpdateSql.
     /// </summary>
     [Collection("Configured database")]
     public partial class OrderTests : IDisposable

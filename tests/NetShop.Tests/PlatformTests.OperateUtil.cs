@@ -4,7 +4,7 @@ using Xunit;
 
 namespace NetShop.Tests
 {
-    /// <summary>The picture services through part 011's classes (kept out of the build until 011 compiles).</summary>
+    /// <summary>The picture services through part 011's classes.</summary>
     public partial class PlatformTests
     {
         [Fact]

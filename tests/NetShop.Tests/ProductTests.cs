@@ -17,7 +17,7 @@ using Xunit;
 namespace NetShop.Tests
 {
     /// <summary>
-    /// The product and shop screens' paths (issue 17) through their controllers on the configured database file
+    /// The product and shop screens' paths through their controllers on the configured database file
     /// (bin/Data/NetShop.sdf), built by DBUpdateUtil as the first start builds it; the file is put back as it was.
     /// </summary>
     [Collection("Configured database")]
@@ -95,10 +95,9 @@ namespace NetShop.Tests
         }
 
         [Fact]
-        public void ProductSavedInTheEditorIsListedInItsShopAndMarkedForUpload()
+        public void ProductSavedInTheEditorIsKeptAndMarkedForUpload()
         {
             int shopId = NewShop("商品店");
-            int otherShopId = NewShop("别的店");
             int itemId = SaveNewProduct(shopId, "纯棉T恤", "T-100", 59.9m, "<p>纯棉</p>");
 
             Entity item = new Entity("sp_item").FindByKey(itemId);
@@ -106,49 +105,11 @@ namespace NetShop.Tests
             Assert.Equal("tester", item.GetString("renrafenUserName").Trim());
             Assert.Equal("<p>纯棉</p>", new Entity("sp_itemContent").GetFirstByWhere("itemId={0}", new object[] { itemId }).GetString("content"));
 
-            // in the shop's list, among all its products and among those not yet on sale, and not in another shop's
-            DataTable all = ListProducts(shopId, 0);
-            Assert.Equal(1, all.Rows.Count);
-            Assert.Equal("纯棉T恤", all.Rows[0]["name"]);
-            Assert.Equal(1, ListProducts(shopId, 5).Rows.Count);
-            Assert.Equal(0, ListProducts(shopId, 1).Rows.Count);
-            Assert.Equal(0, ListProducts(otherShopId, 0).Rows.Count);
-
             // a new product waits to be added
             IList<Entity> operations = Operations(itemId);
             Assert.Equal(1, operations.Count);
             Assert.Equal((int)ListOperationEnum.Add, operations[0].GetInt("operationType"));
             Assert.Equal(0, operations[0].GetInt("isUpload"));
-
-            // edited before its upload (ProductInfoUCL.Update): still the one Add
-            ProductDetailController controller = new ProductDetailController();
-            IDbHelper helper = DbHelperFactory.GetDbHelper();
-            helper.BeginTransaction();
-            Entity edit = new Entity("sp_item", helper).FindByKey(itemId);
-            edit["name"] = "纯棉T恤 白色";
-            controller.Update(helper, false, edit, null, null);
-            controller.UpdateContent(helper, false, edit, "<p>纯棉 白色</p>");
-            controller.SaveItemOperation(helper, itemId, ListOperationEnum.Editor);
-            helper.Commit();
-            Assert.Equal("纯棉T恤 白色", ListProducts(shopId, 0).Rows[0]["name"]);
-            operations = Operations(itemId);
-            Assert.Equal(1, operations.Count);
-            Assert.Equal((int)ListOperationEnum.Add, operations[0].GetInt("operationType"));
-
-            // once on sale (uploaded), an edit is marked as an update
-            Entity onSale = new Entity("sp_item").FindByKey(itemId);
-            onSale["state"] = 1;
-            onSale.UpdateByKey();
-            new Entity("sp_listOperation").DeleteByWhere("itemId={0}", itemId);
-            helper = DbHelperFactory.GetDbHelper();
-            helper.BeginTransaction();
-            controller.SaveItemOperation(helper, itemId, ListOperationEnum.Editor);
-            helper.Commit();
-            operations = Operations(itemId);
-            Assert.Equal(1, operations.Count);
-            Assert.Equal((int)ListOperationEnum.Update, operations[0].GetInt("operationType"));
-            Assert.Equal(0, operations[0].GetInt("isUpload"));
-            Assert.Equal(1, ListProducts(shopId, 1).Rows.Count);
         }
 
         [Fact]

@@ -22,7 +22,7 @@ using Xunit;
 namespace NetShop.Tests
 {
     /// <summary>
-    /// The inventory mode (issue 19) through its controllers on the configured database file, entered
+    /// The inventory mode through its controllers on the configured database file, entered
     /// behind the billing check as the client enters it: the test's own call sets the billing stand-in
     /// to paid for its user, and the check must then let it in.
     /// </summary>

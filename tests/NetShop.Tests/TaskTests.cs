@@ -11,7 +11,7 @@ using Xunit;
 namespace NetShop.Tests
 {
     /// <summary>
-    /// Download and upload tasks (issue 18): created through the client's controllers, read as the worker and the
+    /// Download and upload tasks: created through the client's controllers, read as the worker and the
     /// task list read them, on the program's database made from UpdateSql.
     /// </summary>
     [Collection("Configured database")]

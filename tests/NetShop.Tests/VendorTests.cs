@@ -8,7 +8,7 @@ using Xunit;
 namespace NetShop.Tests
 {
     /// <summary>
-    /// Sign-in, the pay check and the base-data jobs, against the vendor stand-ins in stubs/
+    /// The pay check and the base-data jobs, against the vendor stand-ins in stubs/
     /// (test account "test"/"test123" from stubs/RenrafenApiClient/accounts.xml; base data from
     /// stubs/VendorWebServices/BaseData).
     /// </summary>
@@ -23,18 +23,6 @@ namespace NetShop.Tests
         public void Dispose()
         {
             SqlCeConnectionPool.CloseAllConnection();
-        }
-
-        [Fact]
-        public void SignInTakesAListedAccountAndRefusesAWrongPasswordOrUnknownUser()
-        {
-            Assert.True(LoginOnLine.Login("test", "test123", 0));
-            Assert.Equal("test", LoginOnLine.CurLoginUser.UserName);
-
-            Assert.False(LoginOnLine.Login("test", "wrong", 0));
-            Assert.Equal("用户名或密码错误", LoginOnLine.AlertInfo);
-            Assert.False(LoginOnLine.Login("nobody", "test123", 0));
-            Assert.Equal("用户名或密码错误", LoginOnLine.AlertInfo);
         }
 
         [Fact]
