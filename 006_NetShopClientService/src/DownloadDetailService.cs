@@ -160,7 +160,8 @@ namespace NetShop.Client.Service
                     case (int)DownloadStateEnum.DownloadFail:
                         sbSql.Append(" and downloadState<>{" + lstParams.Count + "}");
                         break;
-                    // Any value not listed matches the state exactly (EditAdd is DownloadSuccess).
+                    // EditAdd, and any value not listed, matches the state exactly.
+                    case (int)DownloadStateEnum.EditAdd:
                     default:
                         sbSql.Append(" and downloadState={" + lstParams.Count + "}");
                         break;

@@ -16,7 +16,7 @@ using NetShop.OrderCommon;
 
 namespace NetShop.Client
 {
-    public partial class AmazonOrderListUCL : BaseUC, ITabUCL, IOrderList, IBatchBillEdit
+    public partial class AmazonOrderListUCL : BaseUC, ITabUCL, IOrderList, NetShop.OrderCommon.IBatchBillEdit
     {
         #region 初始化
 
@@ -78,7 +78,7 @@ namespace NetShop.Client
             detailController = new OrderDetailController();
             setColunmSortController = new SetColunmSortController();
             this.tsbBatchEdit.BatchBillEdit = this;
-            this.tsbBatchEdit.batchEditFinish += new BatchBillEditFinishEventHandler(tssbBatch_batchEditFinish);
+            this.tsbBatchEdit.batchEditFinish += new NetShop.OrderCommon.BatchBillEditFinishEventHandler(tssbBatch_batchEditFinish);
             tsBatchBillEdit.DropDown = tsbBatchEdit.cmsBatchEdit;
             this.BindCondition();
             this.BindOrderRemarkFlag();

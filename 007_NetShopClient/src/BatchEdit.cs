@@ -17,8 +17,10 @@ namespace NetShop.Client
     /// </summary>
     public delegate void BatchEditFinishEventHandler(BatchEditTypeEnum batchEditType, IList<EntityCustom> lstNewPrdInfo);
 
-    // BatchBillEditFinishEventHandler and IBatchBillEdit, the bill counterparts, stand once: in
-    // NetShop.OrderCommon (004), where the batch bill editors are.
+    /// <summary>
+    /// Same shape as the product version, but for bills (orders).
+    /// </summary>
+    public delegate void BatchBillEditFinishEventHandler(BatchBillEditTypeEnum batchEditType, IList<EntityCustom> lstNewBillInfo);
 
     /// <summary>
     /// Implemented by a product list that a batch edit works on.
@@ -30,6 +32,18 @@ namespace NetShop.Client
         /// after a true result.
         /// </summary>
         bool GetSelectedPrdIds(out List<int> lstPrdIds);
+
+        NetShopEngine.SysInfoEnum SysInfo { get; }
+        int ShopId { get; }
+    }
+
+    /// <summary>
+    /// Bill counterpart of IBatchEdit. A second interface with the same name exists in
+    /// NetShop.OrderCommon.
+    /// </summary>
+    public interface IBatchBillEdit
+    {
+        bool GetSelectedBillIds(out List<int> lstBillIds);
 
         NetShopEngine.SysInfoEnum SysInfo { get; }
         int ShopId { get; }

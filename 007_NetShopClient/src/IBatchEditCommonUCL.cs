@@ -32,6 +32,29 @@ namespace NetShop.Client
         void Reset();
     }
 
-    // IBatchBillEditUCL and IBatchBillEditCommonUCL stand once: in NetShop.OrderCommon (004).
+    /// <summary>
+    /// Also declared in NetShop.OrderCommon. The two types are distinct despite the identical
+    /// members.
+    /// </summary>
+    public interface IBatchBillEditUCL
+    {
+        void Preview();
+        void Reset();
+
+        void Save(
+            out IList<EntityCustom> lstNewPrdInfo,
+            out List<int> lstCheckFailIds,
+            out bool isContinue);
+
+    }
+
+    /// <summary>
+    /// Duplicate of the OrderCommon interface, under the NetShop.Client namespace.
+    /// </summary>
+    public interface IBatchBillEditCommonUCL
+    {
+        void TrySave(IList<EntityCustom> lstNewBatchEditInfo, out string checkResult, out List<int> lstCheckFailIds);
+        void Reset();
+    }
 
 }

@@ -257,9 +257,9 @@ namespace NetShop.Client
                 if (remPwd == "true")
                 {
                     // Items are DataRowView rows of the table bound in LoginForm_Load, so the
-                    // "password" column (the ValueMember) holds the saved password, Base16 as LoginService stores it.
+                    // "password" column (the ValueMember) holds the saved password for that entry.
                     DataRowView drv = (DataRowView)this.cobUser.Items[index];
-                    this.txtPwd.Text = Base16.FromBase16((string)drv["password"]);
+                    this.txtPwd.Text = (string)drv["password"];
                     this.chkRememberPwd.Checked = true;
                 }
             }

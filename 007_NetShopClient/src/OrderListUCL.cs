@@ -19,7 +19,7 @@ namespace NetShop.Client
     /// <summary>
     /// 订单列表
     /// </summary>
-    public class OrderListUCL : BaseUC, ITabUCL, IBatchBillEdit, IOrderList
+    public class OrderListUCL : BaseUC, ITabUCL, NetShop.OrderCommon.IBatchBillEdit, IOrderList
     {
         private System.ComponentModel.IContainer components;
         private NetShop.Controls.MySplitContainer mySplitContainer1;
@@ -1073,7 +1073,7 @@ namespace NetShop.Client
             // The batch-edit drop-down gets this control as its IBatchBillEdit source. Its finish
             // event updates the print-state cells of the edited rows.
             tsbBathEdit.BatchBillEdit = this;
-            tsbBathEdit.batchEditFinish += new BatchBillEditFinishEventHandler(tssbBatch_batchEditFinish);
+            tsbBathEdit.batchEditFinish += new NetShop.OrderCommon.BatchBillEditFinishEventHandler(tssbBatch_batchEditFinish);
             // The context menu's batch item reuses the toolbar drop-down's menu, so both places
             // show the same entries.
             tsBatchBillEdit.DropDown = tsbBathEdit.cmsBatchEdit;

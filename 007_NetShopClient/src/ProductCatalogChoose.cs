@@ -405,7 +405,7 @@ namespace NetShop.Client
             IList<Entity> _list;
             if (sysId != 0)
             {
-                _list = new Entity("sys_sysSort").FindByWhere("sysId=" + sysId + " and parentId=" + parentId + " and del=0");
+                _list = new Entity("sys_sysSort").FindByWhere("sysId=" + sysId + "and parentId=" + parentId + " and del=0");
             }
             else
             {

@@ -827,10 +827,7 @@ namespace NetShop.Synch
             }
             finally
             {
-                // The finally block aborts the worker thread itself, so this method never returns
-                // normally.
-                //线程在方法返回时结束（在 mono 下线程于 finally 中中止自身会使进程崩溃）
-                //Thread.CurrentThread.Abort();
+                //线程在方法返回时结束
             }
         }
 

@@ -21,11 +21,15 @@ namespace NetShop.Client.Controller
         }
 
         /// <summary>
-        /// 加载登录过的用户和官网链接文字
+        /// 加载登录过的用户(密码还原成原文)和官网链接文字
         /// </summary>
         public void Load(out DataTable userList, out string gotoSiteText)
         {
             userList = service.GetLoginUsers();
+            foreach (DataRow row in userList.Rows)
+            {
+                row["password"] = Renrafen.CommonUtil.Base16.FromBase16(Convert.ToString(row["password"]));
+            }
             gotoSiteText = Renrafen.CommonUtil.AppConfig.GetConfig("AppConfig", "Login", "Site");
         }
 

@@ -36,7 +36,6 @@ namespace NetShopEngine
         TB = 1,
         Tb = 1,
         TaoBaoSysInfo = 1,
-        TMALL = 1,
         Tmall = 1,
         天猫 = 1,
         淘宝系列 = 1,
@@ -112,6 +111,10 @@ namespace NetShopEngine
         Jinpai = 6,
         网销系列 = 6,
         阿里巴巴 = 6,
+        /// <summary>
+        /// 天猫
+        /// </summary>
+        TMALL = 7,
         /// <summary>
         /// QQ网购
         /// </summary>

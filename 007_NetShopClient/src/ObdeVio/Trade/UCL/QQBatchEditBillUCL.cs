@@ -13,7 +13,7 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
     public partial class QQBatchEditBillUCL : UserControl, IBatchBillEditUCL
     {       
         private BatchBillEditController batchEditController;                
-        private IBatchBillEditCommonUCL batchEditUCL;
+        private NetShop.OrderCommon.IBatchBillEditCommonUCL batchEditUCL;
         private IList<EntityCustom> lstBatchEditInfo;
         //添加当前模式
         BatchBillEditTypeEnum batchEditType;
