@@ -3,11 +3,6 @@ namespace NetShop.OperateUtil
     /// <summary>
     /// 商品批量修改的修改项（控制器的 ExcCode 为其数值，不存库）
     /// </summary>
-    // One edit passes through several files that spell it their own way: the menu (007 MyBatchEditToolStripDropDownButton,
-    // AmazonBatchEditToolStripDropDownButton: 商品名称 …), the dialog (ProductBatchEditForm: Name …, its titles name each),
-    // the editor (BatchEditCommonUCL: EditName …), the service (006 BatchEditService: the columns each case selects match the
-    // editor's) and the lists that show the result (ProductListUCL: ChangeName …, AmazonProductListUCL: NAME …).
-    // Each group below is one edit; the others are one value each.
     public enum BatchEditTypeEnum
     {
         None = 0,

@@ -3,10 +3,6 @@ namespace NetShop.OperateUtil
     /// <summary>
     /// 下载任务及下载明细的状态，值即 sys_downloadTask / sys_downloadTaskDetail 的 downloadState
     /// </summary>
-    // Values from the code: the task list shows seven states (007 DownloadTaskListUCL.cs:351-405: 队列等待中,
-    // 主任务下载中, 明细下载中, 数据处理中 (the pause icon), 已完成, 下载失败, 已取消); states 0-2 are the ones the
-    // worker picks up (009 DownloadAndUploadTaskControllerService.cs:457,474), 0-3 count as unfinished and
-    // 5-6 as failed (006 DataInfoService.cs:37-40). Every other spelling is one of these seven.
     public enum DownloadStateEnum
     {
         /// <summary>
@@ -28,7 +24,7 @@ namespace NetShop.OperateUtil
         NotDowned = 0,
         New = 0,
         WaitCreateDetail = 0,
-        Downloaded = 0, // 009's Amazon order list marks each order's detail so: it waits for its items (details run from 0 only)
+        Downloaded = 0,
         /// <summary>
         /// 主任务下载中
         /// </summary>
@@ -62,7 +58,7 @@ namespace NetShop.OperateUtil
         Suc = 4,
         DownloadSuccess = 4,
         DownloadSucceed = 4,
-        DOWNLOADED = 4, // 009 的明细下载成功（DownloadDataSuc）：只有“已完成”的明细才使任务完成
+        DOWNLOADED = 4,
         DataDownloaded = 4,
         Collected = 4,
         创建完成 = 4,

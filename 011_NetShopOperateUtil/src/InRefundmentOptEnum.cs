@@ -3,10 +3,6 @@ namespace NetShop.OperateUtil
     /// <summary>
     /// 退款中订单的筛选（OrderListDTO.InRefundmentOpt）
     /// </summary>
-    // 006 OrderListService.cs:258-283 filters All, RefundInIsApprove (the seller has agreed) and RefundInIsNotApprove (waiting for
-    // the seller); 007 OrderListUCL sets 不限, 买家要求退款, 卖家要求返款 for its tree nodes, AmazonOrderListUCL WaitAgree and
-    // WaitGoodsReturn; 009's reminder compares the names' text: AutoDownloadController's Refund with its service's WaitSellerOpt
-    // and RemindMessageForm's 退款中 (one value gives one text). Undefined is the DTOs' default.
     public enum InRefundmentOptEnum
     {
         All = 0,

@@ -3,8 +3,6 @@ namespace NetShop.OperateUtil
     /// <summary>
     /// 商品的上架、下架、新增、更新、删除操作，值即 sp_listOperation.operationType 与 sp_item.operateTypes
     /// </summary>
-    // Values from the code: operationType 1 to 5 are enlist, delist, add, update and delete
-    // (011 WaitUploadDataCollection.cs:261-284; 009 TaoBaoApiUploadOfProduct.cs:70 operationType=5 for delete).
     public enum ListOperationEnum
     {
         /// <summary>

@@ -3,7 +3,6 @@ namespace NetShop.OperateUtil
     /// <summary>
     /// 本地商品待传到网店的修改，值即 sp_listOperation.operationType 与 sp_item.operateTypes 里的值
     /// </summary>
-    // 006 SameNameService.cs:111-115 drops 传淘宝 together with the product_add upload detail: the add (新增) operation.
     public enum ModifyLocalEnum
     {
         传淘宝 = (int)ListOperationEnum.Add,

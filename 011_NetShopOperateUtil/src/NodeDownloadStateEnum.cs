@@ -3,8 +3,6 @@ namespace NetShop.OperateUtil
     /// <summary>
     /// 下载任务树节点（任务列表的筛选）
     /// </summary>
-    // 007 DownloadTaskListUCL.cs:1329-1342 maps 0..3 to 明细下载 (all tasks), 正在下载, 已完成, 已失败; the
-    // service names the same four All, Ongoing, Success, Recycle (006 DownloadTaskListService.cs:92).
     public enum NodeDownloadStateEnum
     {
         /// <summary>

@@ -3,14 +3,6 @@ namespace NetShop.OperateUtil
     /// <summary>
     /// 商品树节点的商品状态，值即商品列表查询的 ItemState
     /// </summary>
-    // The product lists pass the node's value as ItemState (007 ProductListUCL.cs:151, ObdeVioProductListUCL.cs:154,
-    // AmazonProductListUCL.cs:136), which the services turn into the filter: 0 all, 1 state=1, 2 state=0, 3 state=9,
-    // 4 state=-1, 5 state=2, 6 del=1 (006 ProductListService.cs:294-338, ObdeVioProductListService.cs:30-55,
-    // LeftSpineService.cs:245-264 under its All* names); NodeProductStateGetter names the same six in that order
-    // (在售, 库存, 售完, 违规, 待上传新商品, 已删除) and 007 ProductQuerySetForm.cs:767-772 offers them as
-    // ForSell, OffShelf, SoldOut, IllegalOffShelf, WaitingUpload, Deleted. NULl is no state (007 ProgressBarUCL.cs:482).
-    // The QQ list's nodes by what they show (出售中, 已下架, 上传失败, 草稿, 已删除: ObdeVioProductListUCL.cs:406-572);
-    // deleting is final from the deleted lists (006 *ProductListController: FromIngnore, Deleted, SHOP_DEL).
     public enum NodeProductStateEnum
     {
         All = 0,

@@ -3,8 +3,6 @@ namespace NetShop.OperateUtil
     /// <summary>
     /// 网店节点下的操作类型
     /// </summary>
-    // The client's tree names them 店铺 宝贝模版 宝贝 订单 下载 上传 数据同步 平台官网 (007 MainUCL.cs:2029), the getter
-    // ProductTemplet Product Order Download Upload Synch OnLineManage ViewShop (011 NodeShopOptTypeGetter.cs:20).
     public enum NodeShopOptTypeEnum
     {
         /// <summary>

@@ -3,8 +3,6 @@ namespace NetShop.OperateUtil
     /// <summary>
     /// 上传任务树节点（任务列表的筛选）
     /// </summary>
-    // The same four as NodeDownloadStateEnum: 006 UploadTaskListService.cs:63 (All, Uploading, UploadCompleted,
-    // UploadFailer), 007 UploadTaskListUCL.cs:1044 (Running, Completed, Failed, All).
     public enum NodeUploadStateEnum
     {
         /// <summary>

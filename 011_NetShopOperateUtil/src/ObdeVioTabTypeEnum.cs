@@ -3,9 +3,6 @@ namespace NetShop.OperateUtil.Enums
     /// <summary>
     /// QQ网购商品编辑的页签（基本信息、库存、图片、描述），保存时按页签保存
     /// </summary>
-    // The tabs 007 ObdeVioProductInfoUCL.cs:402-418 reports (BaseDetail, StockInfo, Pictrues, Detail) and SaveOtherChildItemsForm
-    // lists (BaseInfoTab, StockConfigureTab, ItemPicTab, ItemDescTab) are the ones 006 ObdeVioProductInfoService.cs:212-223 saves
-    // (ItemProperty, ItemStock, UploadImage, ImageText), in that order.
     public enum ObdeVioTabTypeEnum
     {
         None = 0,

@@ -3,7 +3,6 @@ namespace NetShop.OperateUtil
     /// <summary>
     /// 订单商品状态，值即 bill_orderProduct.productState
     /// </summary>
-    // The same numbers as OrderStatusEnum for the states an order and its products share (StatusConverter.cs:16).
     public enum OrderProductStatusEnum
     {
         /// <summary>

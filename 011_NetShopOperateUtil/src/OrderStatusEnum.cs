@@ -3,12 +3,6 @@ namespace NetShop.OperateUtil
     /// <summary>
     /// 订单状态，值即 bill_order.state
     /// </summary>
-    // One order state under the names of each platform's list: the five of StatusConverter.cs:16 (WaitPayMoney,
-    // WaitSendGoods, WaitReceiving, Finished, Canceled) are the auto-download filter's (009
-    // AutoDownloadControllerService.cs:359: WaitingBuyerPay … Success, Failed), the Taobao list's (007
-    // OrderListUCL.cs:2354: 未付款 … 交易成功, 已关闭) and the Amazon list's (007 AmazonOrderListUCL.cs:1261,
-    // 009 AmazonApiDownloadOfOrder.cs:371); those switches keep the others apart. The numbers follow the order of
-    // the Taobao trade states the downloads convert (009 TaoBaoApiDownloadDetailOfOrder.cs:602-625).
     public enum OrderStatusEnum
     {
         /// <summary>

@@ -13,7 +13,7 @@ namespace NetShop.OperateUtil
         EditOnlineProduct = 5,
         EditTmpProduct = 6,
         HasTmpAndHasShop_ModifyHandFreeSell = 7,
-        ItemList = EditExistProduct, // 编辑产品列表已选商品（ProductInfoUCL 字段注释之 5）：与 EditExistProduct 同值，按 Tab 加载、保存已加载的部分
+        ItemList = EditExistProduct, // 编辑产品列表已选商品：与 EditExistProduct 同值，按 Tab 加载、保存已加载的部分
         NEW_PRODUCT = 9,
         NewProduct = 10,
         NullTmpAndNullShop_FreeSell = 11,
@@ -28,7 +28,7 @@ namespace NetShop.OperateUtil
         PublishOnlineNoCode = 20,
         SearchNoCode = 21,
         TemplateAdd = 22,
-        TemplateDetl = EditTmpProduct, // 商品模板列表里编辑所选模板（ProductInfoUCL 字段注释之 6，编辑暂存的商品信息）：与 EditTmpProduct 同值
+        TemplateDetl = EditTmpProduct, // 商品模板列表里编辑所选模板（编辑暂存的商品信息）：与 EditTmpProduct 同值
         Tmp = 24,
         创建商品模板 = 25,
         发布商品 = 26,

@@ -3,9 +3,6 @@ namespace NetShop.OperateUtil
     /// <summary>
     /// 商品状态（sp_item.state：1 出售中，0 仓库中，9 售完，-1 违规下架）与操作是否已上传（sp_listOperation.isUpload：0 待上传，1 已上传）
     /// </summary>
-    // sp_item.state as 009 SynchEnums.cs:182 reads it (009 keeps its own copy in NetShop.Synch); isUpload 0 待上传
-    // (009 BaseService.cs:668) and 1 已上传 (ConstManager.UpladSuccess); 006 ShopCopyService.cs:310 takes a product
-    // whose state is 1 as uploaded.
     public enum ProductState
     {
         在售 = 1,

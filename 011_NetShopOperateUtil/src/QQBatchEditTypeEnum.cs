@@ -3,9 +3,6 @@ namespace NetShop.OperateUtil
     /// <summary>
     /// QQ网购商品批量修改的修改项（控制器的 ExcCode 为其数值，不存库）
     /// </summary>
-    // One edit under the names of the menu (007 QQBatchEditToolStripDropDownButton: EditName … with its item texts), the dialog
-    // (QQProductBatchEditForm: BatchEdit_ProductName … with its titles), the list that shows the result (ObdeVioProductListUCL:
-    // SkuTitle …) and the service (006 QQBatchEditService: 上架商品 … by the column each case selects) is one value.
     public enum QQBatchEditTypeEnum
     {
         BatchEdit_None = 0,

@@ -3,8 +3,6 @@ namespace NetShop.OperateUtil
     /// <summary>
     /// 退款状态，值即 bill_order / bill_refundment 的 refundState
     /// </summary>
-    // OrderStateDictionary.cs:106-112 lists the seven apart; the Chinese names are the Ralsavel download's for the
-    // same states (009 RalsaVelApiDownloadOfOrderDetail.cs:843-849).
     public enum RefundStateEnum
     {
         /// <summary>

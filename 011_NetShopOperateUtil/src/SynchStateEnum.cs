@@ -3,11 +3,6 @@ namespace NetShop.OperateUtil
     /// <summary>
     /// 同步状态：店铺同步规划的状态（sys_shopSynch.state）、数据的同步标记（synchState）及同步日志的各步骤
     /// </summary>
-    // Stored values: sys_shopSynch.state 2 正在同步, 3 同步完成, 5 同步失败 (006 SynchDataService.GetSynchStateName,
-    // which also writes 2 and 3), written by 009 DownloadAndUploadTaskControllerService.cs:1240-1264 as EndDownload and
-    // DownloadFail and read by 007 SynchUCL.cs:393 as Synching; a row's synchState 0 is not yet synchronised (the same
-    // file counts synchState = 0 as left over), written by 009 AmazonApiDownloadOfProduct.cs:181 as UnSynch.
-    // The other states only name a step of the synch log (MainFormOperate.GetSynchStateNameByEnum).
     public enum SynchStateEnum
     {
         None = 0,

@@ -3,11 +3,6 @@ namespace NetShop.OperateUtil
     /// <summary>
     /// 上传任务明细的状态，值即 sys_uploadTaskDetail(List) 的 uploadState
     /// </summary>
-    // Values from the code: 0 and 6 are the ones the worker picks up (009 DownloadAndUploadTaskControllerService.cs:105),
-    // 1-2 count as unfinished and 4 as failed (006 DataInfoService.cs:46-49); the task list tells apart
-    // waiting, running, stopped, completed, failed and six Amazon feed stages (007 UploadTaskListUCL.cs:478-525).
-    // The three item-list versions of one rule (006 ProductListService.cs:1063, ObdeVioProductListService.cs:471,
-    // AmazonProductListService.cs:484) name waiting, uploading, finished-in-part, failed and succeeded.
     public enum UploadStateEnum
     {
         /// <summary>

@@ -23,7 +23,7 @@ namespace NetShopEngine
         输入验证码 = 15,
         获取列表 = 16,
         获取元素 = 17,
-        // 以下为商品的上传状态及采集方式（007 ProductListUCL.cs:2240，011 GatherTaobao.cs:23）
+        // 以下为商品的上传状态及采集方式
         Add = 101,
         Upload = 102,
         UploadFailed = 103,

@@ -3,9 +3,6 @@ namespace NetShopEngine
     /// <summary>
     /// 数据操作方向（采集、上传），亦用作 SysException 的操作类别
     /// </summary>
-    // The engine knows two directions (ParentOperater.cs:68 采集, :533 上传); every spelling of "get"
-    // (Download, 下载, GATHER, Get …) is the gather direction, every spelling of "put" (Upload, UPLOAD,
-    // Update, Add, OPE, 前台操作 …) the upload one. Undefined/Error/BaseOperate name no direction.
     public enum OpeTypeEnum
     {
         /// <summary>

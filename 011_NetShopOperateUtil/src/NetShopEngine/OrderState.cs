@@ -3,8 +3,6 @@ namespace NetShopEngine
     /// <summary>
     /// 采集、下载订单时写入的订单状态（bill_order.state，值同 OrderStatusEnum）
     /// </summary>
-    // 011 OrderStateDownload.cs:124-148 and 009 TaoBaoApiDownloadDetailOfOrder.cs:602-625 convert the same Taobao
-    // trade states, each under its own names.
     public enum OrderState
     {
         /// <summary>

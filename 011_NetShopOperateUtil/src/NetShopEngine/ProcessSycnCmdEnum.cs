@@ -3,12 +3,6 @@ namespace NetShopEngine
     /// <summary>
     /// 进程间命令（表 sys_cmd 的 commandText 以其名称开头）
     /// </summary>
-    // The senders and readers spell one command several ways: each group below is one command under
-    // several names (009 DownloadAndUploadTaskController.cs:375 sends SHOW_FORM_MONITOR, which the Watch
-    // reads as SimpleCmd and SysCmd2String, 002 ProcessSycnCmdOperater.cs:44, TaskDistributeController.cs:76;
-    // the heartbeat FeedbackLifeVlaue of 009 FeedBackToWatchController.cs:92 is looked up as
-    // CMD_TERMINAL_FEEDBACK and FeedbackCmd, 002 SycnProcessWatchService.cs:43, BaseService.cs:96; the Watch
-    // writes DistributeShopCmd, the worker reads DistributeShop, 009 ProcessSycnCmdOperater.cs:24).
     public enum ProcessSycnCmdEnum
     {
         /// <summary>

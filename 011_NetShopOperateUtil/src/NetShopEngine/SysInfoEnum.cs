@@ -3,15 +3,6 @@ namespace NetShopEngine
     /// <summary>
     /// 网店平台（系统），值即 sys_shop.sysId / sys_sysInfo.id
     /// </summary>
-    // The value is the sysId the code stores and compares. Where each comes from:
-    // 1 淘宝, 2 拍拍, 5 亚马逊, 6 品聚, 8 QQ网购: the switches over sysId in 007 DownloadTaskForm.cs:1282-1295,
-    // UploadTaskListUCL.cs:1581-1591, DownloadTaskListUCL.cs:1275-1286, UploadTaskForm.cs:649-659;
-    // SQL sysid=1 (taobao districts), sysid=2 (ralsavel districts), sysId=5 (amazon), sysId=8 (QQ ship
-    // companies); 007 ConditionUCLFactory.cs:24-37 (1, 2, 5, 8). 3 有啊 and 4 易物购/易趣 from the same
-    // switches (case 3, case 4). -1 is the stock (进销存) node (007 MainUCL.cs:430, 006 BaseService.cs:118),
-    // 0 none (009 TaskFactory.cs:18).
-    // Every other spelling is one of these platforms, named by its file: the icon or label next to it
-    // (品聚ICO, "拍拍网店：", "淘宝/天猫帐号" …), or the pair it is compared with (天猫 || 淘宝).
     public enum SysInfoEnum
     {
         /// <summary>
@@ -69,7 +60,7 @@ namespace NetShopEngine
         YouA = 3,
         CHUFADIAN = 3,
         Guangeijie = 3,
-        MayBeLine = 3, // 007 DownLoadProductForm: the one platform besides 1, 2 and 8 whose product list it treats apart (sysId 3)
+        MayBeLine = 3,
         /// <summary>
         /// 易趣
         /// </summary>

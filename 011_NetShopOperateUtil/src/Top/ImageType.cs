@@ -3,11 +3,6 @@ namespace NetShop.OperateUtil.Top
     /// <summary>
     /// 图片类型，决定 ImageOperator.GetNewFilePath 把图片放到哪个目录
     /// </summary>
-    // ImageOperator.GetNewFilePath knows three folders: productMainPic (pictures of a product, sp_pictures),
-    // prdTmpMainPic (pictures of a template, mb_pictures) and StockItemPic. Every other spelling is one of them,
-    // by the table its caller writes: 006 ProductDetailService.cs:101-111 (PRODUCT_PICTURE for sp_pictures,
-    // MODEL_PICTURE for mb_pictures), AmazonProductBaseService.cs:333-341 (N / M), 007 AmazonChildProductUCL.cs:1134-1144
-    // (ProductImage / OfficialProduct); the rest are pictures of a product the platforms' downloads save.
     public enum ImageType
     {
         /// <summary>

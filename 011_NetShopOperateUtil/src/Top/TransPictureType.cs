@@ -3,9 +3,6 @@ namespace NetShop.OperateUtil.Top
     /// <summary>
     /// 转换图片时复制还是移动原文件（ImageOperator.TransPicture）
     /// </summary>
-    // ImageOperator.TransPicture copies or moves; CopyPicture is the first value, the one 006 ProductBase.cs:731
-    // passes as default(TransPictureType). Every other spelling copies, but DownThenTrans (a downloaded file put
-    // in place: 009 RalsaVelApiDownloadDetailOfSpecificPrd.cs:762), which moves like ProductOperate.cs:1210.
     public enum TransPictureType
     {
         /// <summary>

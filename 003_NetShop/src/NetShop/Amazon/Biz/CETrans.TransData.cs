@@ -4,8 +4,7 @@ using DataUtil;
 namespace NetShop.Amazon.Biz
 {
     /// <summary>
-    /// 消费电子类目转换器的转换部分。源码中只有这个类的转换器（CETrans.cs），没有组装类目数据的部分，
-    /// 也没有消费电子类目的根请求类，所以不生成类目数据：产品只带通用字段提交（与没有转换器的类目相同）。
+    /// 消费电子类目转换器的转换部分。不生成类目数据：产品只带通用字段提交（与没有转换器的类目相同）。
     /// </summary>
     public partial class CETrans
     {

@@ -4,8 +4,7 @@ using DataUtil;
 namespace NetShop.Amazon.Biz
 {
     /// <summary>
-    /// 食品饮料类目的转换器。源码中没有这个类目的请求类，所以不生成类目数据：
-    /// 产品只带通用字段提交（与没有转换器的类目相同）。
+    /// 食品饮料类目的转换器。不生成类目数据：产品只带通用字段提交（与没有转换器的类目相同）。
     /// </summary>
     public class FoodAndBeveragesTrans : BaseTrans
     {

@@ -1,7 +1,3 @@
-// 亚马逊 feed 的类型（尺寸、计量单位、取值枚举和各类目的数据类），NetShop.Amazon.Request 中的请求类和类目转换器
-// （Biz/*Trans）用到而源码中没有声明的部分。由脚本按用法生成后手工核对：每个类、成员只有代码用到的；
-// 尺寸类是 [XmlText] 数值加 [XmlAttribute] 单位；枚举成员名即 feed 中的取值（另有 XmlEnum 的除外）；
-// 变体数据类的 Size、Color 由销售属性按名称赋值（PropertySetValueHelper.SetValues）。
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
