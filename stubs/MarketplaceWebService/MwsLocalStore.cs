@@ -66,8 +66,8 @@ namespace MarketplaceWebService
     }
 
     /// <summary>
-    /// The store's folder and files. Besides the services, a test or a setup step puts orders and catalogue
-    /// products in with AddOrder and AddProduct.
+    /// The store's folder and files. Besides the services, a test or a setup step puts orders in with
+    /// AddOrder; the catalogue products are the seller's products.xml.
     /// </summary>
     public static class MwsLocalStore
     {
@@ -141,20 +141,6 @@ namespace MarketplaceWebService
                 orders.RemoveAll(o => o.Order.AmazonOrderId == order.AmazonOrderId);
                 orders.Add(new StoredOrder { Order = order, Items = items ?? new List<OrderItem>() });
                 Save(sellerId, "orders.xml", orders);
-                return true;
-            });
-        }
-
-        /// <summary>Puts a catalogue product (with its categories) into the seller's store.</summary>
-        public static void AddProduct(string sellerId, Product product, List<Categories> categories)
-        {
-            Locked(() =>
-            {
-                string asin = product.Identifiers.MarketplaceASIN.ASIN;
-                List<StoredProduct> products = Load<StoredProduct>(sellerId, "products.xml");
-                products.RemoveAll(p => p.ASIN == asin);
-                products.Add(new StoredProduct { ASIN = asin, Product = product, Categories = categories ?? new List<Categories>() });
-                Save(sellerId, "products.xml", products);
                 return true;
             });
         }

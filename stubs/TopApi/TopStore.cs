@@ -40,7 +40,7 @@
 // The store writes a seller's file back after each add, update or delete; uploaded pictures are
 // kept under pictures\<user_id>\ in the store folder and answered as file:// addresses.
 // The app market's billing (taobao.vas.subscribe.get) is not in the files: it answers "not
-// subscribed"; only a test may set a subscription (SetSubscription).
+// subscribed".
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -136,8 +136,6 @@ namespace Top.Api
     {
         internal const string DateFormat = "yyyy-MM-dd HH:mm:ss";
         private static readonly object Sync = new object();
-        private static readonly Dictionary<string, List<ArticleUserSubscribe>> Subscriptions =
-            new Dictionary<string, List<ArticleUserSubscribe>>();
 
         internal static string Folder
         {
@@ -321,49 +319,11 @@ namespace Top.Api
         }
 
         /// <summary>
-        /// The app market's subscriptions of a seller to an article; none unless a test set one.
+        /// The app market's subscriptions of a seller to an article: none (the store keeps no billing).
         /// </summary>
         internal static List<ArticleUserSubscribe> GetSubscriptions(string nick, string articleCode)
         {
-            lock (Sync)
-            {
-                List<ArticleUserSubscribe> list;
-                if (Subscriptions.TryGetValue(nick + "\n" + articleCode, out list))
-                {
-                    return new List<ArticleUserSubscribe>(list);
-                }
-                return new List<ArticleUserSubscribe>();
-            }
-        }
-
-        /// <summary>
-        /// For tests only: records that the seller subscribed to the article's item until the deadline.
-        /// </summary>
-        internal static void SetSubscription(string nick, string articleCode, string itemCode, DateTime deadline)
-        {
-            lock (Sync)
-            {
-                string key = nick + "\n" + articleCode;
-                if (!Subscriptions.ContainsKey(key))
-                {
-                    Subscriptions[key] = new List<ArticleUserSubscribe>();
-                }
-                ArticleUserSubscribe subscribe = new ArticleUserSubscribe();
-                subscribe.ItemCode = itemCode;
-                subscribe.Deadline = deadline.ToString(DateFormat);
-                Subscriptions[key].Add(subscribe);
-            }
-        }
-
-        /// <summary>
-        /// For tests only: forgets every subscription.
-        /// </summary>
-        internal static void ClearSubscriptions()
-        {
-            lock (Sync)
-            {
-                Subscriptions.Clear();
-            }
+            return new List<ArticleUserSubscribe>();
         }
     }
 

@@ -13,7 +13,6 @@ namespace csExWB
     public delegate void BeforeNavigate2EventHandler(object sender, BeforeNavigate2EventArgs e);
     public delegate void DocumentCompleteEventHandler(object sender, DocumentCompleteEventArgs e);
     public delegate void NavigateComplete2EventHandler(object sender, NavigateComplete2EventArgs e);
-    public delegate void NewWindow3EventHandler(object sender, NewWindow3EventArgs e);
 
     public class BeforeNavigate2EventArgs : CancelEventArgs
     {
@@ -51,14 +50,7 @@ namespace csExWB
 
     public class NewWindow3EventArgs : CancelEventArgs
     {
-        public NewWindow3EventArgs(string url, string urlContext)
-        {
-            this.url = url;
-            this.urlContext = urlContext;
-        }
-
         public string url;
-        public string urlContext;
     }
 
     [ToolboxItem(true)]
@@ -72,7 +64,6 @@ namespace csExWB
         public event BeforeNavigate2EventHandler BeforeNavigate2;
         public event DocumentCompleteEventHandler DocumentComplete;
         public event NavigateComplete2EventHandler NavigateComplete2;
-        public event NewWindow3EventHandler NewWindow3;
 
         #region settings kept as given
         public bool Silent { get; set; }
