@@ -425,11 +425,15 @@ namespace NetShop.Client.Service
 
 
         //**************************************** sql server ce 重用代码 **********************************************************
-        public void CopyTable(string queryString, string destTableName)
+        public void CopyTable(string queryString, string destTableName, params object[] values)
         {
             IDataReader dr = null;
             IDbCommand sourceCommand = srcConnection.CreateCommand();
             sourceCommand.CommandText = queryString;
+            for (int i = 0; i < values.Length; i++)
+            {
+                ((SqlCeCommand)sourceCommand).Parameters.AddWithValue("@p" + i, values[i]);
+            }
             SqlCeCommand destCommand = destConnection.CreateCommand();
 
             try

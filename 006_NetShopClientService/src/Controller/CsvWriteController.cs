@@ -113,25 +113,29 @@ namespace NetShop.Client.Controller
             }
             else if (shopIds != null && shopIds.Count > 0)
             {
-                foreach (DataRow row in DbUtil.FindDtBySql("select id from sp_item where del=0 and shopId in (" + FormatIds(shopIds) + ")").Rows)
+                foreach (string shopId in shopIds)
                 {
-                    ids.Add(DataConvert.ToString(row["id"]));
+                    foreach (DataRow row in DbUtil.FindDtBySql("select id from sp_item where del=0 and shopId={0}", DataConvert.ToInt(shopId)).Rows)
+                    {
+                        ids.Add(DataConvert.ToString(row["id"]));
+                    }
                 }
             }
             OnMessageSend("正在导出商品...", 0, 8);
             string name = Path.GetFileNameWithoutExtension(filePath);
             string packDir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(packDir, name));
-            string itemIds = ids.Count > 0 ? FormatIds(ids) : "0";
+            object[] values = ids.Count > 0 ? ids.ConvertAll(id => (object)DataConvert.ToInt(id)).ToArray() : new object[] { 0 };
+            string itemIds = ParamNames(values.Length);
             ExportCsvService exporter = new ExportCsvService(ids.ToArray(), Path.Combine(packDir, name + ".sdf"), string.Empty);
             try
             {
                 string[] itemTables = { "sp_itemContent", "sp_sysSort", "sp_shopSort", "sp_property", "sp_sellProperty", "sp_pictures" };
-                exporter.CopyTable("select * from sys_shop where id in (select shopId from sp_item where id in (" + itemIds + "))", "sys_shop");
-                exporter.CopyTable("select * from sp_item where id in (" + itemIds + ")", "sp_item");
+                exporter.CopyTable("select * from sys_shop where id in (select shopId from sp_item where id in (" + itemIds + "))", "sys_shop", values);
+                exporter.CopyTable("select * from sp_item where id in (" + itemIds + ")", "sp_item", values);
                 for (int i = 0; i < itemTables.Length; i++)
                 {
-                    exporter.CopyTable("select * from " + itemTables[i] + " where itemId in (" + itemIds + ")", itemTables[i]);
+                    exporter.CopyTable("select * from " + itemTables[i] + " where itemId in (" + itemIds + ")", itemTables[i], values);
                     OnMessageSend("正在执行第 " + (i + 2) + " 步...", ids.Count, -1);
                 }
             }
@@ -156,14 +160,17 @@ namespace NetShop.Client.Controller
             return ids.Count;
         }
 
-        private static string FormatIds(IEnumerable<string> ids)
+        /// <summary>
+        /// 参数名 @p0,@p1,…（CopyTable 按序绑定其值）
+        /// </summary>
+        private static string ParamNames(int count)
         {
-            List<string> list = new List<string>();
-            foreach (string id in ids)
+            string[] names = new string[count];
+            for (int i = 0; i < count; i++)
             {
-                list.Add(DataConvert.ToInt(id).ToString());
+                names[i] = "@p" + i;
             }
-            return string.Join(",", list.ToArray());
+            return string.Join(",", names);
         }
 
         /// <summary>
