@@ -155,7 +155,7 @@ namespace NetShop.Client.Service
                     newrow["ShopId"] = shopId;
                     newrow["ContentType"] = contentType;
                     // The task name without brackets serves as the label, e.g. "(同步)运费模板" becomes
-                    // "同步运费模板". With contentType 1 the name is empty, so the label is empty.
+                    // "同步运费模板"; contentType 1 gives "同步商品详情".
                     newrow["ContentTypeName"] = GetDownloadTaskNameByContentType(contentType).Replace("(", "").Replace(")", "");
                     newrow["Content"] = dr[Field];
                     dtDelete.Rows.Add(newrow);

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Xml.Linq;
 using DataUtil;
 using NetShop.Client.Controller;
+using NetShop.Client.Service;
 using NetShop.OperateUtil;
 using NetShopEngine;
 using Renrafen.CommonUtil;
@@ -38,6 +39,35 @@ namespace NetShop.Tests
             // 全新 as the base data's xjcd item and the upload read it
             Assert.Equal(5, item.GetInt("newOrOld"));
             Assert.Equal("明前茶", new Entity("sp_itemContent").GetFirstByWhere("itemId={0}", item.GetInt("id")).GetString("content"));
+        }
+
+        [Fact]
+        public void ItemStateSyncPlan_RunsItsTaskToCompleted_AndListsTheItemThePlatformNoLongerHas()
+        {
+            int shopId = NewTaobaoShop(nick % 1000000000, new XElement("items", new XElement("item",
+                new XElement("num_iid", 1001), new XElement("title", "西湖龙井"), new XElement("approve_status", "onsale"))));
+            foreach (string[] local in new[] { new[] { "1001", "西湖龙井" }, new[] { "1002", "碧螺春" } })
+            {
+                Entity item = new Entity("sp_item");
+                item["shopId"] = shopId;
+                item["sysId"] = (int)SysInfoEnum.Taobao;
+                item["onlineKey"] = local[0];
+                item["name"] = local[1];
+                item.Insert();
+            }
+            Entity synch = new Entity("sys_shopSynch");
+            synch["shopId"] = shopId;
+            synch["state"] = 1;
+            synch["synchName"] = "仅同步商品状态";
+            synch["remark"] = 22;
+            int synchId = synch.Insert().GetInt("id");
+            SynchDataService service = new SynchDataService();
+            Assert.Equal("", service.OpenSynchDownload(new Entity("sys_shop").FindByKey(shopId), 22, synchId));
+
+            Entity task = RunTask(shopId, new Entity("sys_downloadTask").GetFirstByWhere("synchId={0}", synchId).GetInt("id"));
+
+            Assert.Equal((int)DownloadStateEnum.Completed, task.GetInt("downloadState"));
+            Assert.Equal("碧螺春", service.GetSynchDeleteData(shopId, 22).Rows.Cast<System.Data.DataRow>().Single()["Content"]);
         }
 
         [Fact]

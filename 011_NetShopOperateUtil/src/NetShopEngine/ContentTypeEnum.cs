@@ -3,13 +3,6 @@ namespace NetShopEngine
     /// <summary>
     /// 数据内容类型，值即任务行的 contentType（sys_downloadTask、sys_uploadTaskDetail、sys_shopSynch 等）
     /// </summary>
-    // Where the values come from: 1 商品 and 2 订单 are written as literals with their names
-    // (006 OrderBatchPostPrdService.cs:688-689, AppraiseService.cs:66; 007 UploadTaskForm.cs:572 product_delete
-    // with ContentType 1; 006 SynchDataService.cs:108-116 treats 1 as the items); 22 is the item-with-detail
-    // type (007 SynchUCL.cs:132 with :558 Product || ProductDetail). The other values only have to be one per
-    // thing: the switches that list them side by side (009 DownloadTaskFactory.cs, DownloadTaskDetailFactory.cs,
-    // 006 DownloadTaskService.cs:40,265, LookDownloadTaskService.cs:46, 007 DownloadTaskForm.cs:543) keep
-    // them apart; the spellings of one thing (product/ITEM/商品/TaobaoProduct …) share its value.
     public enum ContentTypeEnum
     {
         /// <summary>
@@ -36,6 +29,7 @@ namespace NetShopEngine
         ProductContent = 1,
         ShopProductList = 1,
         PRODUCT_ITEM = 1,
+        OfftineItemInfoWithDetail = 1,
         /// <summary>
         /// 订单
         /// </summary>
@@ -132,15 +126,6 @@ namespace NetShopEngine
         AfterSale = 10,
         ReturnedGoodTemslate = 10,
         /// <summary>
-        /// 商品状态
-        /// </summary>
-        ProductStatus = 11,
-        DownLoadProductState = 11,
-        SyncItemStateByNetNew = 11,
-        TaobaoChangePrdState = 11,
-        ProductStateSynch = 11,
-        ItemOpen = 11,
-        /// <summary>
         /// 商品库存
         /// </summary>
         ProductStock = 12,
@@ -195,10 +180,15 @@ namespace NetShopEngine
         STK_CAT_PROPERTY = 21,
         属性 = 21,
         /// <summary>
-        /// 商品详情
+        /// 商品状态
         /// </summary>
+        ProductStatus = 22,
+        DownLoadProductState = 22,
+        SyncItemStateByNetNew = 22,
+        TaobaoChangePrdState = 22,
+        ProductStateSynch = 22,
+        ItemOpen = 22,
         ProductDetail = 22,
-        OfftineItemInfoWithDetail = 22,
         商品详情 = 22,
         /// <summary>
         /// 可发布类目

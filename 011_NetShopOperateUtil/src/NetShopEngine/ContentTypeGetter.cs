@@ -84,8 +84,6 @@ namespace NetShopEngine
                     return "商品基础数据";
                 case ContentTypeEnum.STK_CAT_PROPERTY:
                     return "类目属性";
-                case ContentTypeEnum.ProductDetail:
-                    return "商品详情";
                 case ContentTypeEnum.CanReleaseCat:
                     return "可发布类目";
                 case ContentTypeEnum.RecycleProduct:
