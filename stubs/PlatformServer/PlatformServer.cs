@@ -97,6 +97,9 @@ namespace PlatformServer
                         case "zenlelia":
                             reply = new ZenleliaServer(request).Handle();
                             break;
+                        case "whitelist":
+                            reply = WhiteListServer.Handle(rest);
+                            break;
                         default:
                             response.StatusCode = 404;
                             response.Close();

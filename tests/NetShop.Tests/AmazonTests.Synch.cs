@@ -182,6 +182,19 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void ProductUpload_Unpaid_IsRefusedByTheBillingCheck_WhoseWhiteListIsEmpty()
+        {
+            global::PlatformServer.PlatformServer.Start();
+            int taskId = NewUpload(NewProduct("ROSE-03"), "product_add", 1, "1");
+            UserService.SetPaidForTest("test", "RENRAFEN_RALSAVEL", null);
+
+            Entity task = RunTask("sys_uploadTaskDetail", "uploadState", taskId, (int)UploadStateEnum.UPLOADED, (int)UploadStateEnum.CONNECT_FAIL);
+
+            Assert.Equal((int)UploadStateEnum.CONNECT_FAIL, task.GetInt("uploadState"));
+            Assert.Equal("亚马逊上传商品需要订购标准版", task.GetString("uploadFailMsg"));
+        }
+
+        [Fact]
         public void FeedErrorReportedByTheMarketplace_FailsTheUploadTask_WithTheMarketplacesMessageOnTheItem()
         {
             // the installed operation type of a product update (the failure is written through it)
