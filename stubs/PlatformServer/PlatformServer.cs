@@ -3,6 +3,7 @@
 // addresses of all platform stand-ins (files/, the files of the store). One HttpListener on the address
 // of appSettings key PlatformServerUrl (http://127.0.0.1:8766/); the store is the folder named by
 // appSettings key PlatformStore (relative to the program's folder), one sub-folder per platform.
+// It also serves the billing check's white list of the vendor (path whitelist/, always empty).
 // Started by `mono bin/PlatformServer.exe` (runs until stopped) or, in tests, by PlatformServer.Start().
 using System;
 using System.Configuration;

@@ -184,6 +184,7 @@ namespace NetShop.Tests
         [Fact]
         public void ProductUpload_Unpaid_IsRefusedByTheBillingCheck_WhoseWhiteListIsEmpty()
         {
+            // unpaid: the check reads the vendor's white list (PlatformServer's stand-in, empty)
             global::PlatformServer.PlatformServer.Start();
             int taskId = NewUpload(NewProduct("ROSE-03"), "product_add", 1, "1");
             UserService.SetPaidForTest("test", "RENRAFEN_RALSAVEL", null);
