@@ -362,16 +362,7 @@ namespace NetShop.Client.Service
                 
                 entity.SetValue("remark", shopDTO.Remark);
                 entity.SetValue("shopShowUrl", shopDTO.ShopAddress);
-                // sysId 1 shops are stored with an empty owner name. All other platforms take the
-                // logged-in user's name.
-                if (shopDTO.SysId != 1)
-                {
-                    entity.SetValue("renrafenUserName", LoginOnLine.CurLoginUser.UserName);
-                }
-                else
-                {
-                    entity.SetValue("renrafenUserName", string.Empty);
-                }
+                entity.SetValue("renrafenUserName", LoginOnLine.CurLoginUser.UserName);
                 
                 // 保存系统对接信息
                 entity.SetValue("useApi", shopDTO.UseApi);
@@ -818,11 +809,7 @@ namespace NetShop.Client.Service
                 entShop["isDefault"] = shopDto.IsDefault;
                 entShop["isDelete"] = false;
                 entShop["crtDate"] = DateTime.Now;
-                // Platform 1 rows get no owner name, in line with UpdateShopInfo.
-                if (shopDto.SysId != 1)
-                {
-                    entShop["renrafenUserName"] = shopDto.UserName;
-                }
+                entShop["renrafenUserName"] = LoginOnLine.CurLoginUser.UserName;
                 // The new id is written back into the DTO that was passed in.
                 shopDto.ShopId = entShop.Insert().GetInt("Id");
                 reulst = true;

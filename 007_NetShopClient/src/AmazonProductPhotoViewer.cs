@@ -44,11 +44,11 @@ namespace NetShop.Client
 
         public AmazonProductPhotoViewer(string paths, string currentPath,int itemId)
         {
+            BuildPhotoPath(paths);
             InitializeComponent();
             this.Icon = LoginOnLine.GetIcon();
             this.itemId = itemId;
             currentPhotoFilePath = currentPath;
-            BuildPhotoPath(paths);
             BuildPhotoNumber();
             //水印文字控件添加双击可修改字体，字体颜色的事件
             resizeLbl.DoubleClick += new EventHandler(resizeLbl_DoubleClick);

@@ -6,6 +6,7 @@
 //   shops.xml            <shop> records (sellerUin, shopName, ... as getShopInfo answers them)
 //   shopCategories.xml   <shopCategory> records with sellerUin; freights.xml <freight> records with sellerUin
 //   receiverAddresses.xml <receiverAddress> records with buyerUin
+//   users.xml            <user> records (uin, nickName, buyerCredit, sellerCredit as getUserInfo answers them)
 //   albums.xml           <directory> records (ID, Name, parent, sellerUin) and <picture> records (URL, parent)
 // The seller is the request's sellerUin, else the caller's uin. A list's itemState 1/2/8/9 (出售中/库内/
 // 仓库中/橱窗下架) stands for IS_FOR_SALE/IS_IN_STORE/IS_SALE_ON_TIME/IS_SOLD_OUT.
@@ -71,6 +72,9 @@ namespace PlatformServer
                 case "shop/getFreightList":
                     List<XElement> freights = store.Load("freights").Elements("freight").Where(r => XmlStore.Value(r, "sellerUin") == seller).ToList();
                     return XmlStore.Reply(root, new XElement("totalCount", freights.Count), new XElement("freightList", freights));
+                case "user/getUserInfo":
+                    XElement user = XmlStore.Find(store.Load("users"), "user", "uin", request["userUin"]);
+                    return user == null ? XmlStore.Error(root, "1", "not found: userUin=" + request["userUin"]) : XmlStore.Reply(root, XmlStore.Children(user));
                 case "user/getReceiverAddressList":
                     string buyer = request["buyerUin"];
                     return SellerList(root, "receiverAddresses", "receiverAddress", "buyerUin", buyer, "receiverAddressList", new XElement("buyerUin", buyer));

@@ -54,6 +54,18 @@ namespace NetShop.Tests
             Assert.Null(controller.GetShopEntityByShopId(shopId));
         }
 
+        [Fact]
+        public void TaobaoShopUpdatedKeepsItsOwner()
+        {
+            ShopController controller = new ShopController();
+            ShopDTO shop = controller.OnGetShopInfo(NewShop("店铺二"));
+            shop.Name = "店铺三";
+            string message;
+            controller.OnUpdateShop(shop, out message);
+            Assert.Equal(string.Empty, message);
+            Assert.Contains(controller.GetShopList(), s => s.GetInt("id") == shop.ShopId && s.GetString("name") == "店铺三");
+        }
+
         private static void NewItem(int shopId, string name, string code, int state, int del)
         {
             Entity item = new Entity("sp_item");
