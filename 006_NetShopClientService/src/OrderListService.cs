@@ -1440,8 +1440,8 @@ namespace NetShop.Client.Service
             foreach (string key in columns.Keys)
             {
                 // A column is kept only when the user config holds true for its key. With no
-                // setting, the default "false " removes it.
-                if (!DataConvert.ToBoolean(NetShop.OperateUtil.UserConfig.GetUserConfig("NetShopClient", "SetExportOrders", key, "false ")))
+                // setting it is kept, as the export settings form shows it ticked.
+                if (!DataConvert.ToBoolean(NetShop.OperateUtil.UserConfig.GetUserConfig("NetShopClient", "SetExportOrders", key, "true")))
                 {
                     ignoredKeysList.Add(key);
                 }

@@ -55,7 +55,7 @@ namespace NetShop.Client
             {
                 bool success;
                 string msg;
-                LoginDTO dto = new LoginDTO() { UserName = user, UserPwd = pwd, IsRememberPwd = false };
+                LoginDTO dto = new LoginDTO() { UserName = user, UserPwd = pwd, IsRememberPwd = this.controller.GetUserConfig("AppConfig", "Login", "RememberPwd", "false", user) == "true" };
                 this.controller.Login(dto, out success, out msg);
                 if (!success)
                 {

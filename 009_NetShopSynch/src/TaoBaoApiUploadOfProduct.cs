@@ -1037,6 +1037,7 @@ namespace NetShop.Synch
             // lstPropsInSkus. Those value Ids are then added to Props, so the update request still
             // accepts these SKUs. After a successful update, RemoveSellProperties deletes those
             // SKUs one by one.
+            if (item.Skus != null)
             foreach (Sku sku in item.Skus)
             {
                 strPropTemArr = sku.Properties.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);

@@ -31,7 +31,7 @@ namespace NetShopEngine
                 Process currentProcess = Process.GetCurrentProcess();
                 Entity cmdEntity = new Entity("sys_cmd");
                 cmdEntity["acceptProcessId"] = processId;
-                cmdEntity["acceptProcessName"] = acceptProcess.ProcessName;
+                cmdEntity["acceptProcessName"] = ProcessUtil.GetProcessName(acceptProcess);
                 cmdEntity["commandText"] = cmd.ToCommondText();
                 cmdEntity["excState"] = (int)ProcessSycnCmdExcuteState.新建;
                 cmdEntity["senderProcessName"] = currentProcess.ProcessName;
