@@ -2213,6 +2213,8 @@ namespace NetShop.Common
   <data>INSERT INTO kc_codeRule (id, codeType, [name], prefix, suffixSize, renrafenUserName) VALUES (16, 16, '库存盘点', 'PD', 5, 'system')</data>
   <data>INSERT INTO kc_codeRule (id, codeType, [name], prefix, suffixSize, renrafenUserName) VALUES (17, 17, '货品移仓', 'YC', 5, 'system')</data>
   <data>INSERT INTO kc_codeRule (id, codeType, [name], prefix, suffixSize, renrafenUserName) VALUES (18, 18, '仓库类别', 'CKLB', 5, 'system')</data>
+  <!-- 系统发货单模板：新建发货单模板以它为基础模板，模板文件是 Report\发货单.grf -->
+  <data>INSERT INTO sys_invoiceTmp (id, tmpName, isSystemTmp, [show], del) VALUES (1, '发货单', 1, 1, 0)</data>
 </root>";
     }
 }
