@@ -170,6 +170,7 @@ namespace NetShop.OrderCommon
                     // Added after the data columns, but DisplayIndex 3 places it right after the
                     // check, edit and delete columns.
                     DataGridViewLinkColumn isDefaultCol = new DataGridViewLinkColumn();
+                    this.dataGridView1.Columns.Add(isDefaultCol);
                     isDefaultCol.HeaderText = "是否为默认地址";
                     isDefaultCol.Text = "设为默认";
                     isDefaultCol.ToolTipText = "设为默认";
@@ -177,7 +178,6 @@ namespace NetShop.OrderCommon
                     isDefaultCol.Width = 100;
                     isDefaultCol.Visible = true;
                     isDefaultCol.DisplayIndex = 3;
-                    this.dataGridView1.Columns.Add(isDefaultCol);
 
                     #region 隐藏列
                 

@@ -322,7 +322,7 @@ namespace NetShop.OrderCommon
         /// <summary>
         /// 
         /// </summary>
-        private AddLgstTmpController addLgstTmpController;
+        private AddLgstTmpController addLgstTmpController = new AddLgstTmpController();
 
         /// <summary>
         /// 

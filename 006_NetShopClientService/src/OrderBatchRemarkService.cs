@@ -29,6 +29,18 @@ namespace NetShop.Client.Service
            {
                dbHelper.BeginTransaction();
                DataOpeType dataOpeType = DataOpeTypeGetter.GetDataOpeTypeByCode("order_memosetting");
+               if (isUpload)
+               {
+                   uploadTaskDetailDTO = new UploadTaskDetailDTO();
+                   uploadTaskDetailDTO.ShopID = DataConvert.ToInt(row["shopId"]);//店铺ID
+                   uploadTaskDetailDTO.DetailUrl = DataConvert.ToString(row["detailUrl"]);//任务详细URL
+                   uploadTaskDetailDTO.ContentType = 2;//任务关联表类型
+                   uploadTaskDetailDTO.DataName = DataConvert.ToString(row["orderCode"]);//被操作的数据名称
+                   uploadTaskDetailDTO.DataOperateCode = dataOpeType.Code;//当前操作数据类型的编码
+                   uploadTaskDetailDTO.DataOperateValue = dataOpeType.Value;//当前操作数据类型的值
+                   uploadTaskDetailDTO.OperateName = dataOpeType.Name;//此次操作的名称
+                   uploadTaskDetailDTO.UploadEntityId = DataConvert.ToInt(row["id"]);
+               }
                // There is one remark operation row per order. It is created on first use, and
                // later calls reset it to not uploaded and clear the last failure message.
                Entity entity = new Entity("bill_remarkOperation", dbHelper).GetFirstByWhere("bill_order_id={0}", row["id"]);
@@ -46,7 +58,6 @@ namespace NetShop.Client.Service
                else
                {
                    operateId = entity.GetInt("id");
-                   // uploadTaskDetailDTO is the field, which nothing in this class assigns.
                    if (!service.ValSaveResult(dbHelper, dataOpeType, uploadTaskDetailDTO, operateId, isUpload))
                    {
                        intCount = DataConvert.ToInt(row["id"]);

@@ -1233,6 +1233,9 @@ namespace NetShop.Client
                 case NodeOrderTypeEnum.待付款:
                     tradeDTO.OnlineOrderType = OnlineOrderTypeEnum.未付款;
                     break;
+                case NodeOrderTypeEnum.AlreadySentGoods:
+                    tradeDTO.OnlineOrderType = OnlineOrderTypeEnum.WaitBuyerConfirm;
+                    break;
                 default:
                     tradeDTO.OnlineOrderType = OnlineOrderTypeEnum.不限;
                     break;
@@ -1913,6 +1916,9 @@ namespace NetShop.Client
                     break;
                 case NodeOrderTypeEnum.待付款:
                     orderlistDTO.OnlineOrderType = OnlineOrderTypeEnum.未付款;
+                    break;
+                case NodeOrderTypeEnum.AlreadySentGoods:
+                    orderlistDTO.OnlineOrderType = OnlineOrderTypeEnum.WaitBuyerConfirm;
                     break;
                 default:
                     orderlistDTO.OnlineOrderType = OnlineOrderTypeEnum.不限;
@@ -2646,6 +2652,9 @@ namespace NetShop.Client
                     break;
                 case NodeOrderTypeEnum.待付款:
                     orderlistDTO.OnlineOrderType = OnlineOrderTypeEnum.未付款;
+                    break;
+                case NodeOrderTypeEnum.AlreadySentGoods:
+                    orderlistDTO.OnlineOrderType = OnlineOrderTypeEnum.WaitBuyerConfirm;
                     break;
                 default:
                     orderlistDTO.OnlineOrderType = OnlineOrderTypeEnum.不限;

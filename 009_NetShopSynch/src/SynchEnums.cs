@@ -257,11 +257,11 @@ namespace NetShop.Synch
     }
 
     /// <summary>
-    /// 订单的类别（bill_order.billType）
+    /// 订单的类别（bill_order.billType：0 线上订单，同 006 BillTypeEnum.OnLine）
     /// </summary>
     public enum BillType
     {
-        OrderBill = 1,
+        OrderBill = 0,
     }
 
     /// <summary>

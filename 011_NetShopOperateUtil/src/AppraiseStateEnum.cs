@@ -6,20 +6,17 @@ namespace NetShop.OperateUtil
     public enum AppraiseStateEnum
     {
         /// <summary>
-        /// 未知
-        /// </summary>
-        PlateTempletAppraise = 0,
-        /// <summary>
         /// 双方未评
         /// </summary>
         未评价 = 1,
         NotAppraise = 1,
         /// <summary>
-        /// 买家已评
+        /// 买家已评（待卖家评价）
         /// </summary>
         买家已评价 = 2,
         Buyer_Have_Evaluation_As_Sellers_Have_Not_Yet_Evaluation = 2,
         Sellers_Have_Not_Yet_Evaluation = 2,
+        PlateTempletAppraise = 2,
         /// <summary>
         /// 卖家已评
         /// </summary>

@@ -5,7 +5,7 @@ namespace NetShop.OperateUtil
     /// </summary>
     // 006 OrderListService filters by OrderDistribution (待付款, state New), OrderPay (待发货), OrderDeliver (待收货), OrderClose
     // (退款), OnlineFinsh (交易成功), OnlineClose (已关闭), RecentOnlineFinsh (待评价) and LackOfGoods; the lists name the same
-    // tabs their own way: 004 OrderListTabUCL.cs:112-190 (_Receive 待发货, _Send 待收货 … by the tab texts), 007 OrderListUCL.cs:1190-1229
+    // tabs their own way: 004 OrderListTabUCL (_Receive 待发货, _Send 待收货 … by the tab texts), 007 OrderListUCL
     // (by the tree node each is set for), 009 AutoDownloadController (Assess, SendGoods) with its service (NeedAppraise,
     // WaitSendGoods), the QQ and Amazon lists by their tab names. Names whose tab could not be told stay one value each.
     public enum OnlineOrderTypeEnum
@@ -15,6 +15,7 @@ namespace NetShop.OperateUtil
         不限 = 0,
         OrderDistribution = 1,
         _Obligation = 1,
+        S = 1,
         未付款 = 1,
         WaitBuyerPay = 1,
         WaitForPlay = 1,
@@ -26,16 +27,19 @@ namespace NetShop.OperateUtil
         SendGoods = 2,
         Deliverable = 2,
         WFH = 2,
+        WaitSellerConfirm = 2,
         OrderDeliver = 3,
         _Send = 3,
         WaitBuyerConfirm = 3,
         SendedWaitCheck = 3,
+        WQR = 3,
         OrderClose = 4,
         _Return = 4,
         退款中 = 4,
         退款中未处理 = 4,
         InRefundment = 4,
         RefundOrder = 4,
+        WaitSellerRefund = 4,
         OnlineFinsh = 5,
         _TradeSuc = 5,
         交易成功 = 5,
@@ -68,13 +72,9 @@ namespace NetShop.OperateUtil
         NotSendTradeClosed = 107,
         OutRefundment = 108,
         Pay = 109,
-        S = 110,
         Send = 111,
         Undefined = 112,
-        WQR = 113,
         WaitForPlayCashOnDelivery = 114,
-        WaitSellerConfirm = 115,
-        WaitSellerRefund = 116,
         delivergoodsorder = 117,
         forwe = 118,
         paidorder = 119,

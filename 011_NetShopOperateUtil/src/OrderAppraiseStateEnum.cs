@@ -3,8 +3,6 @@ namespace NetShop.OperateUtil
     /// <summary>
     /// 订单评价状态，值即 bill_order.appraiseState
     /// </summary>
-    // OrderStateDictionary.cs:173-177 lists the five apart; 卖家未评价 is the buyer having rated, 买家未评价 the seller.
-    // OrderOperate.cs:408-414 (appraiseStateEnum) and GatherTaobao.cs:640-656 (AppraiseStatusEnum) write the same column.
     public enum OrderAppraiseStateEnum
     {
         /// <summary>

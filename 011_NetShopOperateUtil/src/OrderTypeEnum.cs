@@ -1,15 +1,16 @@
 namespace NetShop.OperateUtil
 {
     /// <summary>
-    /// OrderTypeEnum（成员名取自调用处，各为一值）
+    /// 订单列表的查询方式（成员名取自调用处；OrderListService 按 Online、Sort 筛选）
     /// </summary>
     public enum OrderTypeEnum
     {
-        ALL = 0,
-        LocalOrder = 1,
         Online = 2,
-        OnlineOrder = 3,
-        Sale = 6,
+        // 网店订单列表：淘宝、拍拍的订单列表设 OnlineOrder，QQ 的页签设 Sale，亚马逊的页签设 ALL、节点设 LocalOrder
+        OnlineOrder = Online,
+        Sale = Online,
+        ALL = Online,
+        LocalOrder = Online,
         Sort = 7,
         // 高级查询：订单列表设 OrderQuery(淘宝、拍拍)或 QueryOrder(亚马逊)，服务按 Sort 读
         OrderQuery = Sort,

@@ -45,6 +45,17 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void QQOrderTabsCountOnlyTheirOrders()
+        {
+            int qqShopId = NewQQOrder("QQ-3"); // 等待卖家发货
+            OrderListController controller = new OrderListController();
+
+            // as QQOrderListTabUCL counts its 待发货 and 交易成功 tabs
+            Assert.Equal(1, controller.GetOrderByOrderListDTOCount(new OrderListDTO { ShopId = qqShopId, OrderType = OrderTypeEnum.Sale, OnlineOrderType = OnlineOrderTypeEnum.WaitSellerConfirm }, true));
+            Assert.Equal(0, controller.GetOrderByOrderListDTOCount(new OrderListDTO { ShopId = qqShopId, OrderType = OrderTypeEnum.Sale, OnlineOrderType = OnlineOrderTypeEnum.TradeFinished }, true));
+        }
+
+        [Fact]
         public void QQOrderDetailNamesTheStateOfTheOrder()
         {
             NewQQOrder("QQ-2");

@@ -94,13 +94,20 @@ namespace NetShop.Tests
             OrderBatchRemarkController controller = new OrderBatchRemarkController();
             controller.ExcCode = "OnCommit";
             controller.BeginExc(new object[] { dto, false });
+            dto.content = "次日发货"; // a second remark on the same orders, sent up to the shop with the base data's operation
+            Entity opeType = new Entity("sys_dataOpeType");
+            opeType["id"] = 1;
+            opeType["code"] = "order_memosetting";
+            opeType["del"] = 0;
+            opeType.Insert();
+            controller.BeginExc(new object[] { dto, true });
 
             Assert.Null(controller.ExcResult.Ex);
             Assert.Empty((List<int>)controller.ExcResult.ResultList[0]);
             foreach (string code in new[] { "R-1", "R-2" })
             {
                 Entity order = new Entity("bill_order").GetFirstByWhere("orderCode={0}", code);
-                Assert.Equal("加急发货", order.GetString("orderRemark"));
+                Assert.Equal("次日发货", order.GetString("orderRemark"));
                 Assert.Equal(1, order.GetInt("orderRemarkFlag"));
             }
         }
