@@ -317,7 +317,7 @@ namespace NetShop.OrderCommon
         /// <summary>
         /// 
         /// </summary>
-        private OrderListController orderListController;
+        private OrderListController orderListController = new OrderListController();
 
         /// <summary>
         /// 
