@@ -317,12 +317,12 @@ namespace NetShop.OrderCommon
         /// <summary>
         /// 
         /// </summary>
-        private OrderListController orderListController;
+        private OrderListController orderListController = new OrderListController();
 
         /// <summary>
         /// 
         /// </summary>
-        private AddLgstTmpController addLgstTmpController;
+        private AddLgstTmpController addLgstTmpController = new AddLgstTmpController();
 
         /// <summary>
         /// 
