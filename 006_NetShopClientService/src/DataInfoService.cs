@@ -61,7 +61,7 @@ namespace NetShop.Client.Service
         {
             // Shops are chosen by the engine's current user, while the counts above use the online
             // login user.
-            IList<Entity> shopLists = (new Entity("sys_shop")).FindByWhere(" sszgusername={0}", NetShopEngine.LoginUser.CurrentUser.UserName);
+            IList<Entity> shopLists = (new Entity("sys_shop")).FindByWhere(" renrafenUserName={0}", NetShopEngine.LoginUser.CurrentUser.UserName);
             IList<UplaodTypeDTO> dtos = new List<UplaodTypeDTO>();
 
             IList<DataOpeType> lstItemOpe = new List<DataOpeType>();

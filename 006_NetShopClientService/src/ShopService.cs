@@ -809,7 +809,11 @@ namespace NetShop.Client.Service
                 entShop["isDefault"] = shopDto.IsDefault;
                 entShop["isDelete"] = false;
                 entShop["crtDate"] = DateTime.Now;
-                entShop["renrafenUserName"] = LoginOnLine.CurLoginUser.UserName;
+                // Platform 1 rows get no owner name, in line with UpdateShopInfo.
+                if (shopDto.SysId != 1)
+                {
+                    entShop["renrafenUserName"] = shopDto.UserName;
+                }
                 // The new id is written back into the DTO that was passed in.
                 shopDto.ShopId = entShop.Insert().GetInt("Id");
                 reulst = true;

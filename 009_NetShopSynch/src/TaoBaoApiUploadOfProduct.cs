@@ -1038,29 +1038,27 @@ namespace NetShop.Synch
             // accepts these SKUs. After a successful update, RemoveSellProperties deletes those
             // SKUs one by one.
             if (item.Skus != null)
+            foreach (Sku sku in item.Skus)
             {
-                foreach (Sku sku in item.Skus)
+                strPropTemArr = sku.Properties.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
+                foreach (string valueID in strPropTemArr)
                 {
-                    strPropTemArr = sku.Properties.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
-                    foreach (string valueID in strPropTemArr)
+                    // Once a value Id has been seen in an earlier SKU, any further SKU that
+                    // contains it is also marked, without checking lstProps again. For example,
+                    // with SKUs "1:2;3:4" and "1:2;3:5", where 1:2 is not in props, both SKUs are
+                    // collected.
+                    if (lstPropsValueIdInSkus.Contains(valueID))
                     {
-                        // Once a value Id has been seen in an earlier SKU, any further SKU that
-                        // contains it is also marked, without checking lstProps again. For example,
-                        // with SKUs "1:2;3:4" and "1:2;3:5", where 1:2 is not in props, both SKUs are
-                        // collected.
-                        if (lstPropsValueIdInSkus.Contains(valueID))
-                        {
-                            if (!lstPropsInSkus.Contains(sku.Properties))
-                                lstPropsInSkus.Add(sku.Properties);
-                            continue;
-                        }
-                        if (lstProps.Contains(valueID)) continue;
-                        else
-                        {
-                            lstPropsValueIdInSkus.Add(valueID);
-                            if (!lstPropsInSkus.Contains(sku.Properties))
-                                lstPropsInSkus.Add(sku.Properties);
-                        }
+                        if (!lstPropsInSkus.Contains(sku.Properties))
+                            lstPropsInSkus.Add(sku.Properties);
+                        continue;
+                    }
+                    if (lstProps.Contains(valueID)) continue;
+                    else
+                    {
+                        lstPropsValueIdInSkus.Add(valueID);
+                        if (!lstPropsInSkus.Contains(sku.Properties))
+                            lstPropsInSkus.Add(sku.Properties);
                     }
                 }
             }

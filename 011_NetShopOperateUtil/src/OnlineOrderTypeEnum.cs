@@ -3,11 +3,6 @@ namespace NetShop.OperateUtil
     /// <summary>
     /// 网店订单列表的页签（订单查询按它筛选订单状态）
     /// </summary>
-    // 006 OrderListService filters by OrderDistribution (待付款, state New), OrderPay (待发货), OrderDeliver (待收货), OrderClose
-    // (退款), OnlineFinsh (交易成功), OnlineClose (已关闭), RecentOnlineFinsh (待评价) and LackOfGoods; the lists name the same
-    // tabs their own way: 004 OrderListTabUCL (_Receive 待发货, _Send 待收货 … by the tab texts), 007 OrderListUCL
-    // (by the tree node each is set for), 009 AutoDownloadController (Assess, SendGoods) with its service (NeedAppraise,
-    // WaitSendGoods), the QQ and Amazon lists by their tab names. Names whose tab could not be told stay one value each.
     public enum OnlineOrderTypeEnum
     {
         All = 0,

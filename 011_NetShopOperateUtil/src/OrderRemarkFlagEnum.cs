@@ -8,7 +8,7 @@ namespace NetShop.OperateUtil
     public enum OrderRemarkFlagEnum
     {
         /// <summary>
-        /// 全部（查询时不按旗帜筛选：006 OrderListService.cs:480）
+        /// 全部（查询时不按旗帜筛选）
         /// </summary>
         全部 = -1,
         All = -1,

@@ -6,7 +6,7 @@ namespace NetShop.OperateUtil
     public enum OrderTypeEnum
     {
         Online = 2,
-        // 网店订单列表：淘宝、拍拍的订单列表设 OnlineOrder，QQ 的页签设 Sale，亚马逊的页签设 ALL、节点设 LocalOrder
+        // 网店订单列表
         OnlineOrder = Online,
         Sale = Online,
         ALL = Online,

@@ -64,8 +64,7 @@ namespace NetShop.OperateUtil
         /// 修改买家地址
         /// </summary>
         EditBuyerLGTAddr = 12,
-        // The order lists' batch-edit menus (004/007 MyBatchBillEditToolStripDropDownButton, 007 AmazonOrderListUCL,
-        // QQBatchEditBillUCL) and 006 BatchBillEditService spell one edit several ways; each group is one value.
+        // Each group below is one batch edit under its several names.
         // The values are only passed in memory (the controller's ExcCode), none is stored.
         /// <summary>
         /// 快递单号（bill_order.LogisticsNo，006 BatchBillEditService 读 LogisticsNo、logisticsCompany）

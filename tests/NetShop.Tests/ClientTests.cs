@@ -47,7 +47,7 @@ namespace NetShop.Tests
             Assert.True(success);
             Assert.Equal("test", LoginOnLine.CurLoginUser.UserName);
             Assert.False(string.IsNullOrEmpty(LoginOnLine.CurLoginUser.Sequence));
-            // the account is kept for the next start's list, its password base16-coded
+            // the account is kept for the next start's list
             controller.Load(out users, out site);
             Assert.Equal("test", users.Rows[0]["username"]);
             Assert.Equal("true", controller.GetUserConfig("AppConfig", "Login", "RememberPwd", "false", "test"));

@@ -54,6 +54,21 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void DeleteSelectedRowsRenumbersRowHeaders()
+        {
+            MyDataGridViewWithCheckBox grid = GridWithRows(4);
+            grid.SortRowHeaderIndex();
+            Assert.Equal("4", grid.Rows[3].HeaderCell.Value);
+
+            grid.Rows[1].Selected = true;
+            grid.DeleteSelectedRows();
+
+            Assert.Equal(3, grid.Rows.Count);
+            Assert.Equal("r2", grid.Rows[1].Cells["name"].Value);
+            Assert.Equal(new[] { "1", "2", "3" }, new[] { grid.Rows[0].HeaderCell.Value, grid.Rows[1].HeaderCell.Value, grid.Rows[2].HeaderCell.Value });
+        }
+
+        [Fact]
         public void TabStripAddsSelectsAndCloses()
         {
             FATabStrip strip = new FATabStrip();

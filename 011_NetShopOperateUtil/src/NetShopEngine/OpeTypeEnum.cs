@@ -43,7 +43,7 @@ namespace NetShopEngine
         前台操作 = 2,
         Product = 2,
         /// <summary>
-        /// 下载列表采集（TranslateProduct.cs:175 以它为 sp_listOperation 的 operationType，与上架、下架等 1-5 分开）
+        /// 下载列表采集（sp_listOperation 的 operationType，与上架、下架等 1-5 分开）
         /// </summary>
         DownloadListGathering = 6,
     }
