@@ -6,7 +6,7 @@ namespace NetShop.Client.Service
     // 各服务所用、别处未声明的枚举。值即各服务写入、比较的列值，来处写在各枚举的注释里。
 
     /// <summary>
-    /// 订单状态（bill_order.state）：值同下载订单时写入的 NetShopEngine.OrderState（009 TaoBaoApiDownloadDetailOfOrder.OrderStateConvert）
+    /// 订单状态（bill_order.state）：值同下载订单时写入的 NetShopEngine.OrderState
     /// </summary>
     public enum OnlineOrderState
     {
@@ -25,8 +25,7 @@ namespace NetShop.Client.Service
     }
 
     /// <summary>
-    /// 退款状态（bill_refundment.refundState：0 等卖家同意，1 卖家拒绝，2 等买家退货，3 等卖家确认收货，4 退款成功，5 退款关闭；
-    /// 009 TaoBaoApiDownloadDetailOfOrder.RefundStateConvert）
+    /// 退款状态（bill_refundment.refundState：0 等卖家同意，1 卖家拒绝，2 等买家退货，3 等卖家确认收货，4 退款成功，5 退款关闭）
     /// </summary>
     public enum RefundState
     {
@@ -61,7 +60,7 @@ namespace NetShop.Client.Service
     }
 
     /// <summary>
-    /// 单据类型（bill_order.billType）：下载、导入的网店订单都记 0（009 各订单下载、011 OrderOperate）
+    /// 单据类型（bill_order.billType）：下载、导入的网店订单都记 0
     /// </summary>
     public enum BillTypeEnum
     {

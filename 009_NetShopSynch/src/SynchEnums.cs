@@ -257,7 +257,7 @@ namespace NetShop.Synch
     }
 
     /// <summary>
-    /// 订单的类别（bill_order.billType：0 线上订单，同 006 BillTypeEnum.OnLine）
+    /// 订单的类别（bill_order.billType：0 线上订单）
     /// </summary>
     public enum BillType
     {

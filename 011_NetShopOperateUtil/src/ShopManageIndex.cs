@@ -67,7 +67,7 @@ namespace NetShop.OperateUtil
         // Each group below is one batch edit under its several names.
         // The values are only passed in memory (the controller's ExcCode), none is stored.
         /// <summary>
-        /// 快递单号（bill_order.LogisticsNo，006 BatchBillEditService 读 LogisticsNo、logisticsCompany）
+        /// 快递单号（bill_order.LogisticsNo、logisticsCompany）
         /// </summary>
         LogisticsNo = 13,
         修改快递单号 = 13,

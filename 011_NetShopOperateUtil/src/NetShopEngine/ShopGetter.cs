@@ -5,7 +5,6 @@ namespace NetShopEngine
     /// <summary>
     /// 店铺（sys_shop）的读取
     /// </summary>
-    // In NetShopEngine: the one namespace every caller's usings name (007 ExportCSVForm.cs has no NetShop.OperateUtil).
     public class ShopGetter
     {
         /// <summary>
