@@ -1682,6 +1682,7 @@ namespace NetShop.Common
       del int DEFAULT 0,
       enumItemName nvarchar(255),
       enumTypeCode nvarchar(255),
+      [sequence] int,
       [value] nvarchar(1000)
     )</sql>
     <sql>CREATE TABLE sys_enumItemRel (

@@ -113,23 +113,23 @@ namespace NetShop.Synch
             {
                 case "STATE_POL_WAIT_PAY": ////未付款
                     {
-                        return 0;
+                        return 1;
                     }
                 case "STATE_WAIT_SHIPPING":   //等待发货
                     {
-                        return 1;
+                        return 2;
                     }
                 case "STATE_WAIT_CONFIRM":  //等待确认收货
                     {
-                        return 2;
+                        return 3;
                     }
                 case "STATE_DEAL_SUCCESS":    //交易成功
                     {
-                        return 3;
+                        return 4;
                     }
                 case "STATE_DEAL_CLOSE":   //交易关闭
                     {
-                        return 4;
+                        return 5;
                     }
             }
             return 0;

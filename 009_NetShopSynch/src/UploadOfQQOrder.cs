@@ -73,7 +73,7 @@ namespace NetShop.Synch
                             {
                                 // The order is updated before the upload detail. If the second
                                 // update fails, the order already shows as shipped.
-                                e2["state"] = 2;
+                                e2["state"] = 3;
                                 e2["deliveryTime"] = DateTime.Now;
                                 e2["modifyTime"] = DateTime.Now;
                                 e2.UpdateByKey();

@@ -87,10 +87,10 @@ namespace NetShop.Synch.Presenter.Upload.Api.Ralsavel
                         {
                             if (!res.IsError)
                             {
-                                // Runs only after the platform accepts: the order moves to state 2
+                                // Runs only after the platform accepts: the order moves to state 3
                                 // (awaiting receipt confirmation) and every product line moves to
                                 // productState 4.
-                                billOrder["state"] = 2; //修改订单状态
+                                billOrder["state"] = 3; //修改订单状态
                                 billOrder["deliveryTime"] = DateTime.Now;
                                 billOrder["modifyTime"] = DateTime.Now;
                                 billOrder.UpdateByKey(); //见订单发货后的状态置为待确认收货
