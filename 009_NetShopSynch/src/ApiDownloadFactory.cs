@@ -109,6 +109,8 @@ namespace NetShop.Synch
                     {
                         case SysInfoEnum.Taobao:
                             return new TaoBaoApiDownloadOfReceiverAddress();
+                        case SysInfoEnum.Ralsavel:
+                            return new RalsaVelApiDownloadOfReceiverAddress();
                     }
                     break;
                 case ContentTypeEnum.ReciverAddress://收件人

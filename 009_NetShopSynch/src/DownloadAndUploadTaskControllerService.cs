@@ -1169,7 +1169,6 @@ namespace NetShop.Synch
                     RemoveSynchTaskId(shopId, taskId, shopSynchId, contentType);
                     break;
                 case (int)DownloadStateEnum.SucceedSomeAndFailSome:
-                case (int)DownloadStateEnum.AllFail:
                     SetSynchFail(shopId, taskId, shopSynchId, contentType);
                     break;
                 default: break;

@@ -35,7 +35,6 @@ namespace NetShop.OperateUtil
             instance[DownloadStateEnum.已完成] = "已完成";
             instance[DownloadStateEnum.下载失败] = "下载失败";
             instance[DownloadStateEnum.已取消] = "已取消";
-            instance[DownloadStateEnum.SucceedSomeAndFailSome] = "部分下载失败";
         }
     }
 }

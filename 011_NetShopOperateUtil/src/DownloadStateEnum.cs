@@ -73,6 +73,7 @@ namespace NetShop.OperateUtil
         Fail = 5,
         DownloadFail = 5,
         DOWNLOAD_FAIL = 5,
+        SucceedSomeAndFailSome = 5,
         AllFail = 5,
         EditFail = 5,
         LOGIN_EXCEPTION = 5,
@@ -85,10 +86,6 @@ namespace NetShop.OperateUtil
         DEL = 6,
         STOP_DOWNLOAD = 6,
         Expire = 6,
-        /// <summary>
-        /// 部分下载失败
-        /// </summary>
-        SucceedSomeAndFailSome = 7,
         EditAdd = 8,
     }
 }

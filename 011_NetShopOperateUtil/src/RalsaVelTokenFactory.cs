@@ -58,6 +58,7 @@ namespace NetShop.OperateUtil
                 }
                 token = CreateRalsaVelToken(shop.GetString("userName"), authCode);
                 tokens[shopId] = token;
+                Ralsavel.RalsavelBaseData.Singleton().DownloadBaseData(shop);
                 return token;
             }
         }

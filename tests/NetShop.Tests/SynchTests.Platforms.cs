@@ -64,6 +64,7 @@ namespace NetShop.Tests
             Assert.Equal(2, new Entity("sp_item").GetCountByWhere("shopId={0}", shopId));
             Entity item = new Entity("sp_item").GetFirstByWhere("shopId={0} and onlineKey={1}", shopId, "A" + seller);
             Assert.Equal("红茶", item.GetString("name"));
+            Assert.Equal(1, new Entity("sys_pictureCategory").GetCountByWhere("shopId={0} and photoSpaceType=3", shopId));
         }
 
         [Fact]
