@@ -316,10 +316,11 @@ namespace NetShop.Client.Service
                 etDownloadTaskDetail["downloadState"] = (int)DownloadStateEnum.WaitCreateDetail;
                 etDownloadTaskDetail["downloadFailMsg"] = DBNull.Value;
                 etDownloadTaskDetail["stateChangeTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                // Only details in the Delete or Pause state are restarted; finished or running
+                // Details in the Delete, Pause or Fail state are restarted; finished or running
                 // details keep their state. There is no space before "and" or "or": the SQL text
                 // reads "...=12and (downloadState=3or ...".
                 etDownloadTaskDetail.UpdateByWhere("downloadTaskId=" + taskId + "and (downloadState=" + (int)DownloadStateEnum.Delete + "or downloadState=" + (int)DownloadStateEnum.Pause + ")");
+                etDownloadTaskDetail.UpdateByWhere("downloadTaskId={0} and downloadState={1}", taskId, (int)DownloadStateEnum.Fail);
                 idb.Commit();
             }
             catch (Exception ex)
