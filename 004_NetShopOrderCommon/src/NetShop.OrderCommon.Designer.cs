@@ -1129,9 +1129,9 @@ namespace NetShop.OrderCommon
         private void InitialDeliveryTemplate()
         {
             List<DeliveryTemplateDTO> systmpList = deliveryTmpController.GetSystemTmpList(false);
-            cmbDeliveryTmpList.DataSource = systmpList;
             this.cmbDeliveryTmpList.DisplayMember = "TmpName";
             this.cmbDeliveryTmpList.ValueMember = "TmpId";
+            cmbDeliveryTmpList.DataSource = systmpList;
             if (cmbDeliveryTmpList.Items.Count > 0)
             {
                 if (!string.IsNullOrEmpty(selecDeliveryTemplateName))

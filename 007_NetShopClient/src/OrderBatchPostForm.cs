@@ -430,6 +430,7 @@ namespace NetShop.Client
                         OrderSaveMessageDTO needDeliveDto = new OrderSaveMessageDTO();
                         DataGridViewComboBoxCell cell = row.Cells["logistics"] as DataGridViewComboBoxCell;
                         needDeliveDto.logisticsCompanyId = DataConvert.ToInt(row.Cells["logistics"].Value);
+                        string sName = DataConvert.ToString(((DataTable)cell.DataSource).Select("id=" + needDeliveDto.logisticsCompanyId)[0]["name"]);
                         // The free text replaces the carrier name only on sysId 5 and only when
                         // the chosen entry is a "其他" one. In every other case the display name of
                         // the selected entry is sent.
@@ -441,11 +442,11 @@ namespace NetShop.Client
                             }
                             else
                             {
-                                needDeliveDto.logisticsCompany = DataConvert.ToString(row.Cells["logistics"].FormattedValue);
+                                needDeliveDto.logisticsCompany = sName;
                             }
                         }
                         else
-                            needDeliveDto.logisticsCompany = DataConvert.ToString(row.Cells["logistics"].FormattedValue);
+                            needDeliveDto.logisticsCompany = sName;
                         needDeliveDto.deliveryAddress = this.deliveryAddress;
                         needDeliveDto.deliveryAddressId = this.deliveryAddressId;
                         needDeliveDto.logisticsNo = DataConvert.ToString(row.Cells["logisticsNo"].Value);

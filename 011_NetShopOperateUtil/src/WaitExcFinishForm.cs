@@ -102,7 +102,7 @@ namespace NetShop.OperateUtil
         {
             if (!this.thread.IsAlive && !this.waitExc.InExc)
             {
-                this.Close();
+                this.DialogResult = DialogResult.Cancel;
                 return;
             }
             int max = this.progressBar.Maximum;
