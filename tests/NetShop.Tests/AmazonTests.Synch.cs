@@ -19,11 +19,8 @@ using Xunit;
 namespace NetShop.Tests
 {
     /// <summary>
-    /// Amazon shops in the worker (NetShopSynch) on the configured database: a shop handed to it as the Watch
-    /// hands it, its waiting task run by the task controller through 009's Amazon task classes and 003's MWS
-    /// clients, with the MWS stand-in's local store (stubs/MarketplaceWebService, one folder per seller) as
-    /// the marketplace. The product upload is a standard-edition feature: the test's own call sets the billing
-    /// stand-in to paid for its user.
+    /// Amazon shops in the worker: a waiting task run through 009's Amazon task classes against the MWS
+    /// stand-in's store. The product upload is paid: the test's own call sets the billing stand-in to paid.
     /// </summary>
     [Collection("Configured database")]
     public class AmazonSynchTests : ConfiguredDatabase

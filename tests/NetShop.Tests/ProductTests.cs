@@ -17,8 +17,7 @@ using Xunit;
 namespace NetShop.Tests
 {
     /// <summary>
-    /// The product and shop screens' paths through their controllers on the configured database file
-    /// (bin/Data/NetShop.sdf), built by DBUpdateUtil as the first start builds it; the file is put back as it was.
+    /// The product and shop screens' paths through their controllers on the configured database file.
     /// </summary>
     [Collection("Configured database")]
     public class ProductTests : ConfiguredDatabase

@@ -17,9 +17,8 @@ using Xunit;
 namespace NetShop.Tests
 {
     /// <summary>
-    /// The worker (NetShopSynch) on the configured database: a shop handed to it by a DistributeShopCmd row,
-    /// as the Watch writes it, and a waiting download task of that shop run by its task controller through
-    /// the Taobao stand-in (stubs/TopApi, a seller's file in its store).
+    /// The worker (NetShopSynch): a shop handed to it as the Watch does, and its waiting task run through the
+    /// Taobao stand-in.
     /// </summary>
     [Collection("Configured database")]
     public partial class SynchTests : ConfiguredDatabase
@@ -155,9 +154,8 @@ namespace NetShop.Tests
     }
 
     /// <summary>
-    /// The worker in the test process, on a UI thread of its own as NetShopSynch's SynchForm has it: its task controller
-    /// and Pinju's sign-in timer tick in that thread's message loop (a WinForms timer ticks only on the thread that
-    /// started it, and the thread a test runs on varies).
+    /// The worker in the test process, on a UI thread of its own as SynchForm has it: its task controller and
+    /// Pinju's sign-in timer tick in that thread's message loop.
     /// </summary>
     internal static class Worker
     {

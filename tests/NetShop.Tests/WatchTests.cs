@@ -14,8 +14,7 @@ using Xunit;
 namespace NetShop.Tests
 {
     /// <summary>
-    /// NetShopWatch's jobs on the configured database (every table made by DBUpdateUtil, as at a start), signed in
-    /// as "watchtest": handing shops to NetShopSynch workers, and letting a limited number of tasks run.
+    /// NetShopWatch's jobs, signed in as "watchtest": handing shops to workers, letting a limited number of tasks run.
     /// </summary>
     [Collection("Configured database")]
     public class WatchTests : IDisposable
