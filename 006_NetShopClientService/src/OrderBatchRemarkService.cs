@@ -54,6 +54,11 @@ namespace NetShop.Client.Service
                    entity["isUpload"] = 0;
                    entity["modifyTime"] = DateTime.Now;
                    operateId = entity.Insert().GetInt("id");
+                   if (isUpload)
+                   {
+                       uploadTaskDetailDTO.OperateId = operateId;
+                       service.InsertTask(dbHelper, uploadTaskDetailDTO);
+                   }
                }
                else
                {

@@ -93,13 +93,14 @@ namespace NetShop.Tests
 
             OrderBatchRemarkController controller = new OrderBatchRemarkController();
             controller.ExcCode = "OnCommit";
-            controller.BeginExc(new object[] { dto, false });
-            dto.content = "次日发货"; // a second remark on the same orders, sent up to the shop with the base data's operation
-            Entity opeType = new Entity("sys_dataOpeType");
+            Entity opeType = new Entity("sys_dataOpeType"); // both remarks sent up to the shop with the base data's operation
             opeType["id"] = 1;
             opeType["code"] = "order_memosetting";
             opeType["del"] = 0;
             opeType.Insert();
+            controller.BeginExc(new object[] { dto, true });
+            Assert.Equal(2, new Entity("sys_uploadTaskDetail").GetCountByWhere("dataOperateCode={0}", "order_memosetting"));
+            dto.content = "次日发货"; // a second remark on the same orders
             controller.BeginExc(new object[] { dto, true });
 
             Assert.Null(controller.ExcResult.Ex);

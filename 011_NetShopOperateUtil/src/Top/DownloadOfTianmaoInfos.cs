@@ -42,6 +42,10 @@ namespace NetShop.OperateUtil.Top
         /// <param name="shopId">网店Id</param>
         public void DoanloadOfBrandAndSave(int shopId)
         {
+            if (new Entity("sys_shop").FindByKey(shopId).GetInt("sysId") != (int)SysInfoEnum.Taobao)
+            {
+                return;
+            }
             DefaultTopClientExtend client = DefaultTopClientExtendFactory.GetTopClient(shopId);
             ItemcatsAuthorizeGetRequest req = new ItemcatsAuthorizeGetRequest();
             req.Fields = "brand.vid,brand.name,brand.pid,brand.prop_name";
