@@ -64,6 +64,7 @@ namespace PlatformServer
                     return Get(root, "deals", "dealInfo", "dealCode");
                 case "deal/sellerConsignDealItem":
                 case "deal/modifySellerNote":
+                case "evaluation/evaluateDeal":
                     return ModifyDeal(root);
                 case "shop/getShopInfo":
                     return Get(root, "shops", "shop", "sellerUin");
