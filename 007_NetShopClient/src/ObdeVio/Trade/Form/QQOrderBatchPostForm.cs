@@ -674,6 +674,7 @@ namespace NetShop.Client.ObdeVio.Trade.Form
                         OrderSaveMessageDTO dto = new OrderSaveMessageDTO();
                         dto.logisticsCompanyId = DataConvert.ToInt(row.Cells["logistics"].Value);
                         dto.logisticsType = DataConvert.ToInt(row.Cells["logisticsTypeName"].Value);
+                        string sName = DataConvert.ToString(((DataTable)((DataGridViewComboBoxCell)row.Cells["logistics"]).DataSource).Select("id=" + dto.logisticsCompanyId)[0]["name"]);
                         // The free-text company name is used only while the selected company is a
                         // catch-all "其他/其它" entry. Otherwise the combo's display text is saved,
                         // which is blank for the id 0 entry.
@@ -685,12 +686,12 @@ namespace NetShop.Client.ObdeVio.Trade.Form
                             }
                             else
                             {
-                                dto.logisticsCompany = DataConvert.ToString(row.Cells["logistics"].FormattedValue);
+                                dto.logisticsCompany = sName;
                             }
                         }
                         else
                         {
-                            dto.logisticsCompany = DataConvert.ToString(row.Cells["logistics"].FormattedValue);
+                            dto.logisticsCompany = sName;
                         }
                         dto.deliveryAddress = this.deliveryAddress;
                         dto.deliveryAddressId = this.deliveryAddressId;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
@@ -12,7 +13,7 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
 {
     /// <summary>
     /// QQ(ObdeVio)网店的订单列表：按状态分页(QQOrderListTabUCL)列出当前网店的订单，下方是选中订单的明细；
-    /// 工具栏的批量备注、高级查询同淘宝的订单列表(OrderListUCL)
+    /// 工具栏的批量备注、高级查询、批量发货同淘宝的订单列表(OrderListUCL)
     /// </summary>
     public class QQOrderListUCL : BaseUC, ITabUCL, IOrderList
     {
@@ -27,6 +28,7 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
             toolStrip.GripStyle = ToolStripGripStyle.Hidden;
             toolStrip.Items.Add("批量备注", null, tsRemark_Click);
             toolStrip.Items.Add("高级查询", null, tsmQuerySearch_Click);
+            toolStrip.Items.Add("批量发货", null, tsDeliveryProduct_Click);
             this.splitContainer.Dock = DockStyle.Fill;
             this.splitContainer.Orientation = Orientation.Horizontal;
             this.Controls.Add(this.splitContainer);
@@ -114,6 +116,47 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
                 orderlistDTO.OrderQueryDTO = queryForm.Tag as OrderQueryDTO;
                 queryForm.Close();
                 this.orderListTabUCL.orderListGridUCL.BindingGrid(orderlistDTO);
+            }
+        }
+
+        /// <summary>
+        /// 批量发货：勾选的待发货订单，货到付款的只计数
+        /// </summary>
+        private void tsDeliveryProduct_Click(object sender, EventArgs e)
+        {
+            ArrayList orderCodes = new ArrayList();
+            List<DataRow> rowList = new List<DataRow>();
+            int hasDelivery = 0;
+            bool isChecked = false;
+            foreach (DataGridViewRow gridRow in this.orderListTabUCL.dgvList.Rows)
+            {
+                if (!Convert.ToBoolean(gridRow.Cells["checkBox"].Value)) continue;
+                isChecked = true;
+                DataRow row = gridRow.Tag as DataRow;
+                if (OrderStatusGetter.GetOrderStatus(row["state"]) != OrderStatusEnum.已付款未发货) continue;
+                if (row["payAcountType"].ToString() == "1")
+                {
+                    hasDelivery++;
+                    continue;
+                }
+                orderCodes.Add(row["orderCode"].ToString());
+                rowList.Add(row);
+            }
+            if (!isChecked)
+            {
+                MessageBox.Show("请勾选要批量发货的订单", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
+            if (orderCodes.Count + hasDelivery == 0)
+            {
+                MessageBox.Show("请确保所选的订单都为待发货状态", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
+            Form.QQOrderBatchPostForm postForm = new Form.QQOrderBatchPostForm(orderCodes, this.nodeInfo.ShopId, 0, hasDelivery);
+            if (postForm.ShowDialog() == DialogResult.OK)
+            {
+                postForm.Close();
+                this.orderListTabUCL.orderListGridUCL.RefreshSpecialRows(rowList);
             }
         }
 
