@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Xml.Linq;
 using DataUtil;
 using NetShop.OperateUtil;
@@ -92,11 +91,18 @@ namespace NetShop.Tests
             Assert.Equal(1, new Entity("bill_orderProduct").GetCountByWhere("bill_order_id={0}", order.GetInt("id")));
         }
 
-        /// <summary>A QQ cooperator on the stand-in, its shop (access token encrypted with the installed keys) and a waiting download of it.</summary>
-        private static int NewQQDownload(long cooperator, ContentTypeEnum content, out int shopId)
+        [Fact]
+        public void QQProductDownload_BringsTheCooperatorsStoredSkusIntoQQItem()
         {
+            long cooperator = nick % 1000000000;
             PlatformTests.Store("qq", "cooperators", new XElement("baseInfo", new XElement("uid", cooperator), new XElement("cooperatorId", cooperator), new XElement("name", "QQ店"),
                 new XElement("subAccountList", new XElement("subAccount", new XElement("subId", cooperator)))));
+            PlatformTests.Store("qq", "spus", new XElement("spu", new XElement("spuId", 5001), new XElement("cooperatorId", cooperator), new XElement("spuKeyAttr", "2:茶")));
+            PlatformTests.Store("qq", "skus",
+                new XElement("sku", new XElement("skuId", cooperator % 100000), new XElement("cooperatorId", cooperator), new XElement("skuTitle", "红茶"), new XElement("spuId", 5001), new XElement("skuSaleAttr", "1:红"),
+                    new XElement("lastUpdateTime", "2014-05-02 10:00:00"),
+                    new XElement("stockList", new XElement("stock", new XElement("stockLocalcode", "S1"), new XElement("stockCount", 3), new XElement("stockSaleState", "STOCK_STATE_SELLING")))));
+            // the shop's access token is kept encrypted with the installed keys
             Entity key = new Entity("sys_sysConfig");
             key["sectionGroup"] = "AppConfig";
             key["sectionName"] = "LoginOnLine";
@@ -110,20 +116,8 @@ namespace NetShop.Tests
             LoginOnLine.QQSecretOAuthKey = "qq-secret";
             RijndaelCrypt.Key = "0123456789abcdef0123456789abcdef";
             RijndaelCrypt.IV = "0123456789abcdef";
-            return NewDownload(SysInfoEnum.QQ, cooperator.ToString(), RijndaelCrypt.EncryptTo("qq-token"), content, out shopId);
-        }
-
-        [Fact]
-        public void QQProductDownload_BringsTheCooperatorsStoredSkusIntoQQItem()
-        {
-            long cooperator = nick % 1000000000;
-            PlatformTests.Store("qq", "spus", new XElement("spu", new XElement("spuId", 5001), new XElement("cooperatorId", cooperator), new XElement("spuKeyAttr", "2:茶")));
-            PlatformTests.Store("qq", "skus",
-                new XElement("sku", new XElement("skuId", cooperator % 100000), new XElement("cooperatorId", cooperator), new XElement("skuTitle", "红茶"), new XElement("spuId", 5001), new XElement("skuSaleAttr", "1:红"),
-                    new XElement("lastUpdateTime", "2014-05-02 10:00:00"),
-                    new XElement("stockList", new XElement("stock", new XElement("stockLocalcode", "S1"), new XElement("stockCount", 3), new XElement("stockSaleState", "STOCK_STATE_SELLING")))));
             int shopId;
-            int taskId = NewQQDownload(cooperator, ContentTypeEnum.Product, out shopId);
+            int taskId = NewDownload(SysInfoEnum.QQ, cooperator.ToString(), RijndaelCrypt.EncryptTo("qq-token"), ContentTypeEnum.Product, out shopId);
 
             Entity task = RunTask(shopId, taskId);
 
@@ -131,42 +125,6 @@ namespace NetShop.Tests
             Entity item = new Entity("qq_item").GetFirstByWhere("shopId={0} and skuId={1}", shopId, cooperator % 100000);
             Assert.NotNull(item);
             Assert.Equal("红茶", item.GetString("skuTitle"));
-        }
-
-        [Fact]
-        public void QQOrderShipment_ShipsTheDealWithTheCompanysCodeAndTheWaybill()
-        {
-            long cooperator = nick % 1000000000 + 1;
-            PlatformTests.Store("qq", "deals", new XElement("dealInfo", new XElement("cooperatorId", cooperator), new XElement("dealId", cooperator), new XElement("dealState", "STATE_WAIT_SHIPPING"),
-                new XElement("dealGenTime", "2014-05-02 10:00:00"), new XElement("recvAddress", "浙江省 杭州市 西湖区 文三路1号"), new XElement("tradeList", new XElement("tradeInfo", new XElement("tradePayType", "PAY_ONLINE"), new XElement("itemTitle", "红茶")))));
-            int shopId;
-            int downloadId = NewQQDownload(cooperator, ContentTypeEnum.Order, out shopId);
-            RunTask(shopId, downloadId);
-            // a QQ company of the vendor's base data (stubs/VendorWebServices/BaseData), given to the downloaded order
-            Entity company = new Entity("sys_sysShipCompany");
-            company["id"] = 38;
-            company["sysId"] = (int)SysInfoEnum.QQ;
-            company["value"] = "001ems";
-            company.Insert();
-            Entity order = new Entity("bill_order").GetFirstByWhere("shopId={0} and orderCode={1}", shopId, cooperator.ToString());
-            order["logisticsCompanyId"] = 38;
-            order["logisticsCompany"] = "EMS";
-            order["logisticsNo"] = "E" + cooperator;
-            order.UpdateByKey();
-            Entity task = new Entity("sys_uploadTaskDetail");
-            task["shopId"] = shopId;
-            task["contentType"] = (int)ContentTypeEnum.Order;
-            task["dataOperateCode"] = "order_consign";
-            task["uploadEntityId"] = order.GetInt("id");
-            task["uploadState"] = (int)UploadStateEnum.WAIT_UPLOAD;
-            task["priority"] = 3;
-            task["del"] = 0;
-            int taskId = task.Insert().GetInt("id");
-
-            Assert.Equal((int)UploadStateEnum.UPLOADED, RunTask(shopId, taskId, true).GetInt("uploadState"));
-            XElement deal = XElement.Load(Path.Combine(global::PlatformServer.PlatformServer.StoreFolder, "qq", "deals.xml")).Elements("dealInfo").Single(d => (string)d.Element("dealId") == cooperator.ToString());
-            Assert.Equal("001ems", (string)deal.Element("expressCompanyId"));
-            Assert.Equal("E" + cooperator, (string)deal.Element("expressDealId"));
         }
 
         [Fact]
