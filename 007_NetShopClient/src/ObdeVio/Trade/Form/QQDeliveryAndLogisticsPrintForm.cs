@@ -78,6 +78,33 @@ namespace NetShop.Client.ObdeVio.Trade.Form
         private MyButton btnClose;
 
         /// <summary>
+        /// 选中订单的快递单和发货单套打
+        /// </summary>
+        public QQDeliveryAndLogisticsPrintForm(int sysId, int shopId, List<int> orderIds)
+        {
+            this._sysId = sysId;
+            this._shopId = shopId;
+            this._orderEntities = new List<Entity>();
+            foreach (int orderId in orderIds)
+            {
+                Entity order = new Entity("bill_order").FindByKey(orderId);
+                if (order != null)
+                {
+                    this._orderEntities.Add(order);
+                }
+            }
+            this._logisticsReport = new grproLib.GridppReportClass();
+            this._logisticsReport.FetchRecord += new grproLib.GRFetchRecordEventHandler(_logisticsReport_FetchRecord);
+            this._deliveryReport = new grproLib.GridppReportClass();
+            this._deliveryReport.FetchRecord += new grproLib.GRFetchRecordEventHandler(_deliveryReport_FetchRecord);
+            InitializeComponent();
+            this.Load += new EventHandler(this.DeliveryAndLogisticsPrintForm_Load);
+            this.FormClosing += new FormClosingEventHandler(this.DeliveryAndLogisticsPrintForm_FormClosing);
+            this.robPrintCombine.CheckedChanged += new EventHandler(this.robPrintCombine_CheckedChanged);
+            this.cobTmpList.SelectedIndexChanged += new EventHandler(this.cobTmpList_SelectedIndexChanged);
+        }
+
+        /// <summary>
         /// Loaded from the controller on first access and cached. If the lookup returns null, it is
         /// tried again on every access.
         /// </summary>
@@ -487,7 +514,11 @@ namespace NetShop.Client.ObdeVio.Trade.Form
             {
                 _logisticsReport.Printer.PaperOrientation = grproLib.GRPaperOrientation.grpoPortrait;
             }
-            _logisticsReport.Print(false);
+            // The express bill prints in QQOrdersLogisticsPrintForm2, which also writes the waybill numbers.
+            if (new QQOrdersLogisticsPrintForm2(_controller, _orderEntities, _deliveryAddressDto, _selectedLogisticsTemplateDTO, _logisticsCompanyId, _shopId, _sysId).ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
             // Locks the print type, sender and waybill settings once the waybill is printed, so
             // the delivery note uses the same grouping and address. It also enables the
             // delivery-note step.

@@ -44,7 +44,8 @@ namespace NetShop.Client.ObdeVio.Trade.Form
             // chkAutoGenerateMailNo_CheckedChanged toggles them.
             this.txtLgstNum.Enabled = false;
             this.cobRude.Enabled = false;
-            this.Report_FetchRecord();
+            this.Report = new grproLib.GridppReportClass();
+            this.Report.FetchRecord += new grproLib.GRFetchRecordEventHandler(this.Report_FetchRecord);
 
         }
 
@@ -92,8 +93,8 @@ namespace NetShop.Client.ObdeVio.Trade.Form
 
         #region 报表操作
         /// <summary>
-        /// Runs only from the constructor, so the records reflect the merge mode and orientation as
-        /// they stand at that point.
+        /// Runs when the report asks for its records at print, with the merge mode and orientation
+        /// as they stand then.
         /// </summary>
         void Report_FetchRecord()
         {
@@ -685,6 +686,16 @@ namespace NetShop.Client.ObdeVio.Trade.Form
 
         private void QQOrdersLogisticsPrintForm2_Load(object sender, EventArgs e)
         {
+            this.txtPrinter.Text = UserConfig.GetUserConfig("NetShopClient", "ExpressPrint", "Printer", "", LoginOnLine.CurLoginUser.UserName.Trim());
+            if (Renrafen.CommonUtil.DataConvert.ToBoolean(UserConfig.GetUserConfig("NetShopClient", "ExpressPrint", "MergePrint", "true", LoginOnLine.CurLoginUser.UserName.Trim())))
+            {
+                this.robPrintCombine.Checked = true;
+            }
+            else
+            {
+                this.robPrintSeparate.Checked = true;
+                this.robPrintCombine_CheckedChanged(null, null);
+            }
         }
 
         private void btnManTempList_Click(object sender, EventArgs e)
@@ -701,7 +712,7 @@ namespace NetShop.Client.ObdeVio.Trade.Form
         #region 变量
         private bool isDeliveryPrinted;
         private bool deliveryPrinted;
-        private OrderListController controller;
+        private OrderListController controller = new OrderListController();
         private Entity _shop;
 
         #endregion

@@ -27,6 +27,7 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
             toolStrip.GripStyle = ToolStripGripStyle.Hidden;
             toolStrip.Items.Add("批量备注", null, tsRemark_Click);
             toolStrip.Items.Add("高级查询", null, tsmQuerySearch_Click);
+            toolStrip.Items.Add("套打", null, tsPrintLogisticsAndDelivery_Click);
             this.splitContainer.Dock = DockStyle.Fill;
             this.splitContainer.Orientation = Orientation.Horizontal;
             this.Controls.Add(this.splitContainer);
@@ -115,6 +116,28 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
                 queryForm.Close();
                 this.orderListTabUCL.orderListGridUCL.BindingGrid(orderlistDTO);
             }
+        }
+
+        /// <summary>
+        /// 套打：勾选订单的快递单和发货单
+        /// </summary>
+        private void tsPrintLogisticsAndDelivery_Click(object sender, EventArgs e)
+        {
+            List<int> orderIds = new List<int>();
+            foreach (DataGridViewRow gridRow in this.orderListTabUCL.dgvList.Rows)
+            {
+                if (Convert.ToBoolean(gridRow.Cells["checkBox"].Value))
+                {
+                    orderIds.Add(Convert.ToInt32((gridRow.Tag as DataRow)["id"]));
+                }
+            }
+            if (orderIds.Count == 0)
+            {
+                MessageBox.Show("请勾选要打印的发货单的订单", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
+            new Form.QQDeliveryAndLogisticsPrintForm((int)this.nodeInfo.SysInfo, this.nodeInfo.ShopId, orderIds).ShowDialog();
+            this.orderListTabUCL.orderListGridUCL.RefreshSpecialRows(orderIds);
         }
 
         public void RefreshTab()
