@@ -13,7 +13,7 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
 {
     /// <summary>
     /// QQ(ObdeVio)网店的订单列表：按状态分页(QQOrderListTabUCL)列出当前网店的订单，下方是选中订单的明细；
-    /// 工具栏的批量备注、高级查询、批量发货同淘宝的订单列表(OrderListUCL)
+    /// 工具栏的批量备注、高级查询、批量发货、套打同淘宝的订单列表(OrderListUCL)
     /// </summary>
     public class QQOrderListUCL : BaseUC, ITabUCL, IOrderList
     {
@@ -29,6 +29,7 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
             toolStrip.Items.Add("批量备注", null, tsRemark_Click);
             toolStrip.Items.Add("高级查询", null, tsmQuerySearch_Click);
             toolStrip.Items.Add("批量发货", null, tsDeliveryProduct_Click);
+            toolStrip.Items.Add("套打", null, tsPrintLogisticsAndDelivery_Click);
             this.splitContainer.Dock = DockStyle.Fill;
             this.splitContainer.Orientation = Orientation.Horizontal;
             this.Controls.Add(this.splitContainer);
@@ -158,6 +159,28 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
                 postForm.Close();
                 this.orderListTabUCL.orderListGridUCL.RefreshSpecialRows(rowList);
             }
+        }
+
+        /// <summary>
+        /// 套打：勾选订单的快递单和发货单
+        /// </summary>
+        private void tsPrintLogisticsAndDelivery_Click(object sender, EventArgs e)
+        {
+            List<int> orderIds = new List<int>();
+            foreach (DataGridViewRow gridRow in this.orderListTabUCL.dgvList.Rows)
+            {
+                if (Convert.ToBoolean(gridRow.Cells["checkBox"].Value))
+                {
+                    orderIds.Add(Convert.ToInt32((gridRow.Tag as DataRow)["id"]));
+                }
+            }
+            if (orderIds.Count == 0)
+            {
+                MessageBox.Show("请勾选要打印的发货单的订单", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
+            new Form.QQDeliveryAndLogisticsPrintForm((int)this.nodeInfo.SysInfo, this.nodeInfo.ShopId, orderIds).ShowDialog();
+            this.orderListTabUCL.orderListGridUCL.RefreshSpecialRows(orderIds);
         }
 
         public void RefreshTab()
