@@ -81,14 +81,7 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
         /// </summary>
         private void tsRemark_Click(object sender, EventArgs e)
         {
-            List<DataRow> rowList = new List<DataRow>();
-            foreach (DataGridViewRow gridRow in this.orderListTabUCL.dgvList.Rows)
-            {
-                if (Convert.ToBoolean(gridRow.Cells["checkBox"].Value))
-                {
-                    rowList.Add(gridRow.Tag as DataRow);
-                }
-            }
+            List<DataRow> rowList = GetCheckedRows();
             if (rowList.Count == 0)
             {
                 MessageBox.Show("请勾选要批量备注的订单", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -126,14 +119,11 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
         private void tsDeliveryProduct_Click(object sender, EventArgs e)
         {
             ArrayList orderCodes = new ArrayList();
+            List<DataRow> checkedRows = GetCheckedRows();
             List<DataRow> rowList = new List<DataRow>();
             int hasDelivery = 0;
-            bool isChecked = false;
-            foreach (DataGridViewRow gridRow in this.orderListTabUCL.dgvList.Rows)
+            foreach (DataRow row in checkedRows)
             {
-                if (!Convert.ToBoolean(gridRow.Cells["checkBox"].Value)) continue;
-                isChecked = true;
-                DataRow row = gridRow.Tag as DataRow;
                 if (OrderStatusGetter.GetOrderStatus(row["state"]) != OrderStatusEnum.已付款未发货) continue;
                 if (row["payAcountType"].ToString() == "1")
                 {
@@ -143,7 +133,7 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
                 orderCodes.Add(row["orderCode"].ToString());
                 rowList.Add(row);
             }
-            if (!isChecked)
+            if (checkedRows.Count == 0)
             {
                 MessageBox.Show("请勾选要批量发货的订单", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
@@ -166,14 +156,7 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
         /// </summary>
         private void tsPrintLogisticsAndDelivery_Click(object sender, EventArgs e)
         {
-            List<int> orderIds = new List<int>();
-            foreach (DataGridViewRow gridRow in this.orderListTabUCL.dgvList.Rows)
-            {
-                if (Convert.ToBoolean(gridRow.Cells["checkBox"].Value))
-                {
-                    orderIds.Add(Convert.ToInt32((gridRow.Tag as DataRow)["id"]));
-                }
-            }
+            List<int> orderIds = GetCheckedRows().ConvertAll(row => Convert.ToInt32(row["id"]));
             if (orderIds.Count == 0)
             {
                 MessageBox.Show("请勾选要打印的发货单的订单", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -181,6 +164,22 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
             }
             new Form.QQDeliveryAndLogisticsPrintForm((int)this.nodeInfo.SysInfo, this.nodeInfo.ShopId, orderIds).ShowDialog();
             this.orderListTabUCL.orderListGridUCL.RefreshSpecialRows(orderIds);
+        }
+
+        /// <summary>
+        /// 当前页勾选的订单
+        /// </summary>
+        private List<DataRow> GetCheckedRows()
+        {
+            List<DataRow> rowList = new List<DataRow>();
+            foreach (DataGridViewRow gridRow in this.orderListTabUCL.dgvList.Rows)
+            {
+                if (Convert.ToBoolean(gridRow.Cells["checkBox"].Value))
+                {
+                    rowList.Add(gridRow.Tag as DataRow);
+                }
+            }
+            return rowList;
         }
 
         public void RefreshTab()
