@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
 using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
@@ -55,6 +57,47 @@ namespace NetShop.Tests
             Assert.Equal((int)DownloadStateEnum.Wait, waiting[0].GetInt("downloadState"));
             NetShop.Synch.DownloadTaskDTO condition = new NetShop.Synch.DownloadTaskService().GetConditionByTaskId(waiting[0].GetInt("id"), ContentTypeEnum.Product);
             Assert.Equal("1", condition.DownloadProductDTO.ProductStatus);
+        }
+
+        [Fact]
+        public void EachChoiceOfTheDownloadForm_GivesATaskOfItsTagsNumber_ThatTheWorkerCanRun()
+        {
+            // the six choices of 下载 ▸ 新建, with the Tags the form gives them, and their condition
+            // controls as the form makes them (ConditionUCLFactory) for the Taobao shop
+            // (the product and order controls list the states of the shipped base data's sys_enumItem)
+            string[] rows = System.IO.File.ReadAllLines(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VendorStandIn/BaseData/sys_enumItem.txt"));
+            string[] columns = rows[0].Split('|');
+            for (int r = 1; r < rows.Length; r++)
+            {
+                string[] values = rows[r].Split('|');
+                Entity item = new Entity("sys_enumItem");
+                for (int c = 0; c < values.Length; c++)
+                {
+                    item[columns[c]] = values[c];
+                }
+                item.Insert();
+            }
+            using (NetShop.Client.DownloadTaskForm form = new NetShop.Client.DownloadTaskForm())
+            {
+                Control choices = (Control)typeof(NetShop.Client.DownloadTaskForm).GetField("panelDownloadType", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                MethodInfo conditionFor = typeof(NetShop.Client.DownloadTaskForm).Assembly.GetType("NetShop.Client.ConditionUCLFactory").GetMethod("GetConditionUCL");
+                List<int> tags = new List<int>();
+                foreach (Control choice in choices.Controls)
+                {
+                    if (!(choice is RadioButton))
+                    {
+                        continue;
+                    }
+                    int tag = (int)choice.Tag;
+                    tags.Add(tag);
+                    NetShop.Client.BaseConditionUCL condition = (NetShop.Client.BaseConditionUCL)conditionFor.Invoke(null,
+                        new object[] { ContentTypeGetter.GetContentType(tag), shopId, (int)SysInfoEnum.Taobao });
+                    ContentTypeEnum type = condition.GetConditions().DownloadType;
+                    Assert.Equal(tag, (int)type);
+                    Assert.NotNull(NetShop.Synch.ApiDownloadFactory.GetApiDownload(type, SysInfoEnum.Taobao));
+                }
+                Assert.Equal(6, tags.Count);
+            }
         }
 
         [Fact]

@@ -48,51 +48,29 @@ namespace NetShopEngine
         AmazonOrder = 2,
         YouaOrder = 2,
         /// <summary>
-        /// 自定义分类
+        /// 自定义分类（任务工厂里与 Category 分列的一种）
         /// </summary>
-        ShopSort = 3,
-        shopSort = 3,
-        SHOPSORT = 3,
         SortDefined = 3,
-        下载自定义分类 = 3,
-        店铺自定义分类 = 3,
-        CustomClass = 3,
-        SellSortTB = 3,
-        Sort = 3,
         /// <summary>
         /// 类目
         /// </summary>
-        Category = 4,
-        TaobaoCategory = 4,
-        ProductCategory = 4,
         Catalog = 4,
         分类 = 4,
         STK_CATEGORY = 4,
         /// <summary>
-        /// 运费模板
+        /// 自定义分类
         /// </summary>
-        ShipTemplate = 5,
-        shipTemplate = 5,
-        SHIPTEMPLATE = 5,
-        ShipTemplete = 5,
-        JdFreight = 5,
-        ProductTemplet = 5,
-        DownloadShipTemplate = 5,
-        下载运费模板 = 5,
-        ShopShip = 5,
-        Ship = 5,
-        ExpressRule = 5,
-        ShippingFee = 5,
-        /// <summary>
-        /// 地址库
-        /// </summary>
-        Address = 6,
-        JdAddress = 6,
-        SHIPADDRESS = 6,
-        ShipAddress = 6,
-        DownAddressList = 6,
-        GetShipAddress = 6,
-        SellerAddress = 6,
+        ShopSort = 6,
+        shopSort = 6,
+        SHOPSORT = 6,
+        下载自定义分类 = 6,
+        店铺自定义分类 = 6,
+        CustomClass = 6,
+        SellSortTB = 6,
+        Sort = 6,
+        Category = 6,
+        TaobaoCategory = 6,
+        ProductCategory = 6,
         /// <summary>
         /// 历史商品
         /// </summary>
@@ -117,14 +95,27 @@ namespace NetShopEngine
         Buyer = 9,
         TbMatchDeliveryAddress = 9,
         /// <summary>
-        /// 售后模板
+        /// 运费模板
         /// </summary>
-        AfterSaleTemplate = 10,
-        AfterSaleTemplet = 10,
-        JdAfterSaleTemplate = 10,
-        DownAfterSaleTemplate = 10,
-        AfterSale = 10,
-        ReturnedGoodTemslate = 10,
+        ShipTemplate = 10,
+        shipTemplate = 10,
+        SHIPTEMPLATE = 10,
+        ShipTemplete = 10,
+        JdFreight = 10,
+        ProductTemplet = 10,
+        DownloadShipTemplate = 10,
+        下载运费模板 = 10,
+        ShopShip = 10,
+        Ship = 10,
+        ExpressRule = 10,
+        ShippingFee = 10,
+        /// <summary>
+        /// 抓取商品
+        /// </summary>
+        SpecificProduct = 11,
+        SpecificPrd = 11,
+        抓取商品 = 11,
+        SNATCH = 11,
         /// <summary>
         /// 商品库存
         /// </summary>
@@ -137,12 +128,15 @@ namespace NetShopEngine
         ObdeVioStock = 12,
         Inventory = 12,
         /// <summary>
-        /// 抓取商品
+        /// 地址库
         /// </summary>
-        SpecificProduct = 13,
-        SpecificPrd = 13,
-        抓取商品 = 13,
-        SNATCH = 13,
+        Address = 13,
+        JdAddress = 13,
+        SHIPADDRESS = 13,
+        ShipAddress = 13,
+        DownAddressList = 13,
+        GetShipAddress = 13,
+        SellerAddress = 13,
         /// <summary>
         /// 网店地址
         /// </summary>
@@ -208,9 +202,14 @@ namespace NetShopEngine
         /// </summary>
         Warehouse = 26,
         /// <summary>
-        /// QQ网购商品
+        /// 售后模板
         /// </summary>
-        ObdeVioItem = 27,
+        AfterSaleTemplate = 27,
+        AfterSaleTemplet = 27,
+        JdAfterSaleTemplate = 27,
+        DownAfterSaleTemplate = 27,
+        AfterSale = 27,
+        ReturnedGoodTemslate = 27,
         /// <summary>
         /// QQ网购档口
         /// </summary>
@@ -255,6 +254,10 @@ namespace NetShopEngine
         /// 订单物流
         /// </summary>
         OrderLogistics = 38,
+        /// <summary>
+        /// QQ网购商品
+        /// </summary>
+        ObdeVioItem = 39,
         /// <summary>
         /// 套餐模板
         /// </summary>

@@ -48,7 +48,7 @@ namespace NetShopEngine
                     return "订单";
                 case ContentTypeEnum.ShopSort:
                     return "自定义分类";
-                case ContentTypeEnum.Category:
+                case ContentTypeEnum.Catalog:
                     return "类目";
                 case ContentTypeEnum.ShipTemplate:
                     return "运费模板";
