@@ -83,10 +83,10 @@ namespace NetShop.Synch
             Entity whereEntity = receiverAddressEntity.GetFirstByWhere("shopId={0} and addressOnlineKey={1}", this.DownloadTask.ShopId, receiverAddress.ContactId);
             // 如果原来存在，但没有下载到，后来保存的一次的，在保存前删掉
             Entity receiverAddressEntity2 = new Entity("bill_deliveryAddress", dbhelper);
-            // Any row with the same contact id in any shop is deleted first. If it is the row just
-            // found in this shop, it is removed and then written again through the update path.
+            // A row with the same contact id in another shop is deleted first; this shop's own row
+            // is kept and updated below.
             Entity whereEntity2 = receiverAddressEntity2.GetFirstByWhere("addressOnlineKey={0}", receiverAddress.ContactId);
-            if (whereEntity2 != null)
+            if (whereEntity2 != null && (whereEntity == null || whereEntity2.GetInt("id") != whereEntity.GetInt("id")))
             {
                 whereEntity2.DeleteByKey();
             }

@@ -42,6 +42,32 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void AddressDownloadRunAgain_KeepsTheShopsAddress()
+        {
+            int shopId = NewTaobaoShop(nick % 1000000000, new XElement("addresses", new XElement("address_result",
+                new XElement("contact_id", 501), new XElement("contact_name", "李四"), new XElement("area_id", 330106),
+                new XElement("addr", "文三路3号"))));
+            // the area and its city as the base data's sys_sysDistrict has them
+            foreach (object[] district in new[] { new object[] { 2, "杭州市", "330100", 0 }, new object[] { 3, "西湖区", "330106", 2 } })
+            {
+                Entity row = new Entity("sys_sysDistrict");
+                row["id"] = district[0];
+                row["sysid"] = (int)SysInfoEnum.Taobao;
+                row["district"] = district[1];
+                row["districtCode"] = district[2];
+                row["parentId"] = district[3];
+                row.Insert();
+            }
+
+            // 新建网店's address task, then the same download again from 下载 ▸ 新建
+            foreach (ContentTypeEnum address in new[] { ContentTypeEnum.Address, ContentTypeEnum.ShipAddress })
+            {
+                Assert.Equal((int)DownloadStateEnum.Completed, RunTask(shopId, NewOrderDownload(shopId, null, address)).GetInt("downloadState"));
+            }
+            Assert.Equal("李四", new Entity("bill_deliveryAddress").FindByWhere("shopId={0}", shopId).Single().GetString("contact"));
+        }
+
+        [Fact]
         public void ItemStateSyncPlan_RunsItsTaskToCompleted_AndListsTheItemThePlatformNoLongerHas()
         {
             int shopId = NewTaobaoShop(nick % 1000000000, new XElement("items", new XElement("item",
