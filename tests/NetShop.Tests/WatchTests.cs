@@ -49,14 +49,18 @@ namespace NetShop.Tests
         public void TwoShopsOfOnePlatformEachGetTheirOwnWorkerAndItsDistributeCommand()
         {
             int[] shops = { NewShop("a"), NewShop("b") };
-            // The controller starts "NetShopSynch.exe", looked up (under mono) in the current folder, then on the
-            // PATH: a script of that name, first on the PATH, stands in for the worker.
+            // The controller starts "NetShopSynch.exe", looked up (under mono) in the current folder: a script of that
+            // name, in a folder of its own made the current one, stands in for the worker; it goes on as a program of
+            // the same name (a copy of sleep) a moment later, so that its process is named NetShopSynch, as the real
+            // worker's is once it has started.
             string dir = Path.Combine(Path.GetTempPath(), "watchtest-" + self);
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "NetShopSynch.exe"), "#!/bin/sh\nexec sleep 60\n");
+            Directory.CreateDirectory(Path.Combine(dir, "worker"));
+            File.WriteAllText(Path.Combine(dir, "NetShopSynch.exe"), "#!/bin/sh\nsleep 1\nexec \"$(dirname \"$0\")/worker/NetShopSynch.exe\" 60\n");
             Process.Start("chmod", "+x " + Path.Combine(dir, "NetShopSynch.exe")).WaitForExit();
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", dir + Path.PathSeparator + path);
+            File.Delete(Path.Combine(dir, "worker/NetShopSynch.exe"));
+            File.Copy("/bin/sleep", Path.Combine(dir, "worker/NetShopSynch.exe"));
+            string folder = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
             ShopDistributeController controller = ShopDistributeController.GetSingleInstance();
             try
             {
@@ -65,11 +69,13 @@ namespace NetShop.Tests
                 {
                     Thread.Sleep(200);
                 }
+                // the next pass finds each shop's worker by the name stored for it and starts no other
+                Thread.Sleep(8000);
             }
             finally
             {
                 controller.Stop();
-                Environment.SetEnvironmentVariable("PATH", path);
+                Environment.CurrentDirectory = folder;
             }
 
             Entity first = new Entity("sys_shop").FindByKey(shops[0]);
@@ -78,10 +84,12 @@ namespace NetShop.Tests
             foreach (Entity shop in new[] { first, second })
             {
                 Assert.Equal(1, shop.GetInt("assignState"));
+                Assert.Equal("NetShopSynch", shop.GetString("processName"));
                 string command = ProcessSycnCmdEnum.DistributeShopCmd + "(SHOPID:" + shop.GetInt("id") + ")";
+                Assert.Equal(1, new Entity("sys_cmd").GetCountByWhere("commandText={0} and senderProcessId={1}", command, self));
                 Assert.Equal(1, new Entity("sys_cmd").GetCountByWhere("acceptProcessId={0} and commandText={1} and excState=0 and senderProcessId={2}",
                     shop.GetInt("processId"), command, self));
-                // The worker started may already have ended (a real NetShopSynch.exe in bin/ ends without a Watch).
+                // The stand-in worker is ended.
                 foreach (Process worker in Process.GetProcesses())
                 {
                     if (worker.Id == shop.GetInt("processId") && !worker.HasExited)

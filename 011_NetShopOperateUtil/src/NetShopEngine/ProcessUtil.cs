@@ -66,12 +66,17 @@ namespace NetShopEngine
         }
 
         /// <summary>
-        /// 进程名；mono 运行的程序取其命令行中的程序文件名（不含 .exe），进程已退出时为空
+        /// 进程名；本程序启动的进程取启动时的程序文件名（子进程刚启动时 /proc 中还是父进程的命令行），
+        /// mono 运行的程序取其命令行中的程序文件名（不含 .exe），进程已退出时为空
         /// </summary>
         public static string GetProcessName(Process process)
         {
             try
             {
+                if (!string.IsNullOrEmpty(process.StartInfo.FileName))
+                {
+                    return Path.GetFileNameWithoutExtension(process.StartInfo.FileName);
+                }
                 string cmdline = "/proc/" + process.Id + "/cmdline";
                 if (process.ProcessName.StartsWith("mono") && File.Exists(cmdline))
                 {
