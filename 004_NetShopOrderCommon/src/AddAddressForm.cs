@@ -72,7 +72,8 @@ namespace NetShop.OrderCommon
             txtTelephone.Text = DataConvert.ToString(dr["telephone"]);
             txtMobile.Text = DataConvert.ToString(dr["mobile"]);
             txtCompanyName.Text = DataConvert.ToString(dr["companyName"]);
-            SelectValue(cobProvince, DataConvert.ToString(dr["province"]));
+            Entity province = new Entity("sys_sysDistrict").FindByKey(DataConvert.ToInt(dr["province"]));
+            SelectValue(cobProvince, province == null ? string.Empty : province.GetString("districtCode"));
             SelectValue(cobCity, DataConvert.ToString(dr["city"]));
             SelectValue(cobDistrict, DataConvert.ToString(dr["district"]));
         }
@@ -148,7 +149,9 @@ namespace NetShop.OrderCommon
             }
             entity["contact"] = txtContact.Text.Trim();
             entity["deliveryName"] = txtContact.Text.Trim();
-            entity["province"] = GetValue(cobProvince);
+            // 省存其地区行的 ID（发货单、快递单按 ID 取省名，与下载的地址相同），市、区存地区编码
+            Entity province = new Entity("sys_sysDistrict").GetFirstByWhere("sysId={0} and districtCode={1}", this.sysId, GetValue(cobProvince));
+            entity["province"] = province == null ? string.Empty : province.GetString("id");
             entity["city"] = GetValue(cobCity);
             entity["district"] = GetValue(cobDistrict);
             entity["streetAddress"] = txtStreetAddress.Text.Trim();

@@ -397,6 +397,9 @@ namespace NetShop.OrderCommon
                     // lookup by name ignores case. Cells["ID"] below works the same way.
                     dto.IsDefault = this.dataGridView1.Rows[i].Cells["isDefault"].Value.ToString();
                     dto.StreetAddress = dataGridView1.Rows[i].Cells["streetAddress"].Value.ToString();
+                    dto.Province = DataConvert.ToString(dataGridView1.Rows[i].Cells["province"].Value);
+                    dto.City = DataConvert.ToString(dataGridView1.Rows[i].Cells["city"].Value);
+                    dto.District = DataConvert.ToString(dataGridView1.Rows[i].Cells["district"].Value);
                     if (this.dataGridView1.Rows[i].Tag != null)
                     {
                         DataRow dr = this.dataGridView1.Rows[i].Tag as DataRow;
@@ -477,7 +480,6 @@ namespace NetShop.OrderCommon
                 dto.Mobile = this.dataGridView1.Rows[0].Cells["mobile"].Value.ToString();
                 dto.IsDefault = this.dataGridView1.Rows[0].Cells["isDefault"].Value.ToString();
                 dto.StreetAddress = dataGridView1.Rows[0].Cells["streetAddress"].Value.ToString();
-                // Only this path fills Province, City and District, taken from the hidden columns.
                 dto.Province = DataConvert.ToString(dataGridView1.Rows[0].Cells["province"].Value);
                 dto.City = DataConvert.ToString(dataGridView1.Rows[0].Cells["city"].Value);
                 dto.District = DataConvert.ToString(dataGridView1.Rows[0].Cells["district"].Value);

@@ -120,6 +120,13 @@ namespace NetShop.Synch
                             return new DownloadOfQQReciverAddress();
                     }
                     break;
+                case ContentTypeEnum.CanReleaseCat://可发布类目
+                    switch (sysInfo)
+                    {
+                        case SysInfoEnum.QQ:
+                            return new DownloadOfQQPrecedence();
+                    }
+                    break;
             }
             return null;
         }

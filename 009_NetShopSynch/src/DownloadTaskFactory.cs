@@ -118,6 +118,9 @@ namespace NetShop.Synch
                     return new DownloadTaskOfQQ();
                 case ContentTypeEnum.SellerAddress:
                     return new DownloadTaskOfQQ();
+                case ContentTypeEnum.CanReleaseCat:
+                    // 可发布类目 is QQ's alone; its API download does the work.
+                    return new DownloadTaskOfQQ();
                 default:
                     break;
             }

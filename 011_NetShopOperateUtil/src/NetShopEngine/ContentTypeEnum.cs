@@ -126,6 +126,10 @@ namespace NetShopEngine
         商品_商品库存同步 = 12,
         StockProduct = 12,
         ObdeVioStock = 12,
+        /// <summary>
+        /// 仓库（新建网店的“下载仓库”，与网店设置的“下载仓库” DownStock 是同一下载）
+        /// </summary>
+        Warehouse = 12,
         Inventory = 12,
         /// <summary>
         /// 地址库
@@ -197,10 +201,6 @@ namespace NetShopEngine
         /// 收货地址
         /// </summary>
         ReciverAddress = 25,
-        /// <summary>
-        /// 仓库
-        /// </summary>
-        Warehouse = 26,
         /// <summary>
         /// 售后模板
         /// </summary>

@@ -90,8 +90,6 @@ namespace NetShopEngine
                     return "回收站商品";
                 case ContentTypeEnum.ReciverAddress:
                     return "收货地址";
-                case ContentTypeEnum.Warehouse:
-                    return "仓库";
                 case ContentTypeEnum.ObdeVioItem:
                     return "QQ网购商品";
                 case ContentTypeEnum.ObdeVioStallBo:

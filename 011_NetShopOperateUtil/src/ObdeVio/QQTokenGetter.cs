@@ -319,7 +319,7 @@ namespace NetShop.OperateUtil.ObdeVio
             {
                 _dicQQToken[shopId] = frm.Token;
                 shop["Authcode"] = RijndaelCrypt.EncryptTo(frm.Token);
-                shop.UpdateByKey();// 先AuthCode保存到数据库中，防止用户取消授权时，丢失authCode
+                SaveAuthCode(shop);// 先AuthCode保存到数据库中，防止用户取消授权时，丢失authCode
 
                 QQBaseDataService.Singleton().DownloadBaseData(shop);
                 QQRereshService.Singleton().AddShopToRefresh(shop);
@@ -333,6 +333,15 @@ namespace NetShop.OperateUtil.ObdeVio
             }
             
             SetGetAuthCodeRs(shopId, error);
+        }
+        /// <summary>
+        /// 只把授权码写回网店记录：整条写回会用打开授权窗口前读出的值覆盖监控程序此间写入的分配信息
+        /// </summary>
+        private static void SaveAuthCode(Entity shop)
+        {
+            Entity update = new Entity("sys_shop");
+            update["Authcode"] = shop["Authcode"];
+            update.UpdateByKey(shop.GetInt("id"));
         }
         private static void SetGetAuthCodeRs(int shopId, string error)
         {
@@ -372,7 +381,7 @@ namespace NetShop.OperateUtil.ObdeVio
                     _dicQQToken[shopId] = frm.Token;
 
                     shop["Authcode"] = RijndaelCrypt.EncryptTo(frm.Token);
-                    shop.UpdateByKey();// 先AuthCode保存到数据库中，防止用户取消授权时，丢失authCode
+                    SaveAuthCode(shop);// 先AuthCode保存到数据库中，防止用户取消授权时，丢失authCode
 
                     UpdateUserShop(shop);
 
