@@ -159,5 +159,39 @@ namespace NetShop.Tests
                 .Where(f => f.LastWriteTime >= before).OrderBy(f => f.LastWriteTime).Last().FullName;
             Assert.Contains("收货人 (0,0): 王小二", File.ReadAllText(printed));
         }
+        [Fact]
+        public void SenderSavedInTheAddressDialogPrintsWithItsProvinceAndCity()
+        {
+            // the base data's province, city and district (their ids come with the base data)
+            string[][] districts = { new[] { "浙江省", "330000" }, new[] { "杭州市", "330100" }, new[] { "西湖区", "330106" } };
+            for (int i = 0; i < districts.Length; i++)
+            {
+                Entity row = new Entity("sys_sysDistrict");
+                row["id"] = i + 1;
+                row["sysId"] = 1;
+                row["district"] = districts[i][0];
+                row["districtCode"] = districts[i][1];
+                row["parentId"] = i;
+                row["del"] = 0;
+                row.Insert();
+            }
+            NetShop.OrderCommon.AddAddressForm form = new NetShop.OrderCommon.AddAddressForm(shopId, 1);
+            Func<string, object> field = name => typeof(NetShop.OrderCommon.AddAddressForm)
+                .GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+            ((System.Windows.Forms.ComboBox)field("cobProvince")).SelectedValue = "330000";
+            ((System.Windows.Forms.ComboBox)field("cobCity")).SelectedValue = "330100";
+            ((System.Windows.Forms.ComboBox)field("cobDistrict")).SelectedValue = "330106";
+            ((System.Windows.Forms.Control)field("txtContact")).Text = "发货人";
+            ((System.Windows.Forms.Control)field("txtStreetAddress")).Text = "文一路1号";
+            ((System.Windows.Forms.Control)field("txtMobile")).Text = "13800000000";
+            typeof(NetShop.OrderCommon.AddAddressForm).GetMethod("btnOK_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(form, new object[] { null, EventArgs.Empty });
+
+            // the sender as the print forms load it
+            DeliveryAddressDTO sender = new DeliveryAndLogisticsPrintController().GetDeliveryAddressDto(((DeliveryAddressDTO)form.Tag).ID);
+            Assert.Equal("浙江省", sender.Province);
+            Assert.Equal("杭州市", sender.City);
+            Assert.Equal("西湖区", sender.District);
+        }
     }
 }

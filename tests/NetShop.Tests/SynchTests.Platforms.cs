@@ -18,17 +18,7 @@ namespace NetShop.Tests
         /// <summary>A shop of the platform and a waiting download of it; returns the task's id.</summary>
         private static int NewDownload(SysInfoEnum sys, string username, string authCode, ContentTypeEnum content, out int shopId)
         {
-            global::PlatformServer.PlatformServer.Start();
-            Entity shop = new Entity("sys_shop");
-            shop["name"] = sys + "店";
-            shop["sysId"] = (int)sys;
-            shop["username"] = username;
-            shop["authCode"] = authCode;
-            shop["crtDate"] = DateTime.Now.AddDays(30);
-            shop["expiresDate"] = DateTime.Now.AddDays(30);
-            shop["renrafenUserName"] = "synch";
-            shop["del"] = 0;
-            shopId = shop.Insert().GetInt("id");
+            shopId = NewShop(sys, username, authCode);
             Entity task = new Entity("sys_downloadTask");
             task["shopId"] = shopId;
             task["shopName"] = sys + "店";
@@ -42,6 +32,22 @@ namespace NetShop.Tests
             task["createTime"] = DateTime.Now;
             task["renrafenUserName"] = "synch";
             return task.Insert().GetInt("id");
+        }
+
+        /// <summary>A shop of the platform, with its platform stand-in started; returns its id.</summary>
+        private static int NewShop(SysInfoEnum sys, string username, string authCode)
+        {
+            global::PlatformServer.PlatformServer.Start();
+            Entity shop = new Entity("sys_shop");
+            shop["name"] = sys + "店";
+            shop["sysId"] = (int)sys;
+            shop["username"] = username;
+            shop["authCode"] = authCode;
+            shop["crtDate"] = DateTime.Now.AddDays(30);
+            shop["expiresDate"] = DateTime.Now.AddDays(30);
+            shop["renrafenUserName"] = "synch";
+            shop["del"] = 0;
+            return shop.Insert().GetInt("id");
         }
 
         [Fact]
@@ -91,18 +97,14 @@ namespace NetShop.Tests
             Assert.Equal(1, new Entity("bill_orderProduct").GetCountByWhere("bill_order_id={0}", order.GetInt("id")));
         }
 
-        [Fact]
-        public void QQProductDownload_BringsTheCooperatorsStoredSkusIntoQQItem()
+        /// <summary>
+        /// The cooperator in the QQ stand-in's store, and the QQ app's keys: a shop's access token is kept encrypted
+        /// with the installed keys.
+        /// </summary>
+        private static void UseQQCooperator(long cooperator)
         {
-            long cooperator = nick % 1000000000;
             PlatformTests.Store("qq", "cooperators", new XElement("baseInfo", new XElement("uid", cooperator), new XElement("cooperatorId", cooperator), new XElement("name", "QQ店"),
                 new XElement("subAccountList", new XElement("subAccount", new XElement("subId", cooperator)))));
-            PlatformTests.Store("qq", "spus", new XElement("spu", new XElement("spuId", 5001), new XElement("cooperatorId", cooperator), new XElement("spuKeyAttr", "2:茶")));
-            PlatformTests.Store("qq", "skus",
-                new XElement("sku", new XElement("skuId", cooperator % 100000), new XElement("cooperatorId", cooperator), new XElement("skuTitle", "红茶"), new XElement("spuId", 5001), new XElement("skuSaleAttr", "1:红"),
-                    new XElement("lastUpdateTime", "2014-05-02 10:00:00"),
-                    new XElement("stockList", new XElement("stock", new XElement("stockLocalcode", "S1"), new XElement("stockCount", 3), new XElement("stockSaleState", "STOCK_STATE_SELLING")))));
-            // the shop's access token is kept encrypted with the installed keys
             Entity key = new Entity("sys_sysConfig");
             key["sectionGroup"] = "AppConfig";
             key["sectionName"] = "LoginOnLine";
@@ -116,6 +118,40 @@ namespace NetShop.Tests
             LoginOnLine.QQSecretOAuthKey = "qq-secret";
             RijndaelCrypt.Key = "0123456789abcdef0123456789abcdef";
             RijndaelCrypt.IV = "0123456789abcdef";
+        }
+
+        [Fact]
+        public void NewQQShopsFirstTasks_BringItsPublishableCategoriesAndWarehouses()
+        {
+            long cooperator = nick % 1000000000 + 1;
+            PlatformTests.Store("qq", "precedences", new XElement("precedence", new XElement("cooperatorId", cooperator), new XElement("categoryId", 7001)));
+            PlatformTests.Store("qq", "stores", new XElement("storeInfo", new XElement("cooperatorId", cooperator), new XElement("storeHouseId", 11), new XElement("storeHouseName", "杭州仓")));
+            UseQQCooperator(cooperator);
+            int shopId = NewShop(SysInfoEnum.QQ, cooperator.ToString(), RijndaelCrypt.EncryptTo("qq-token"));
+
+            // as 新建网店 makes them for a QQ shop: 可发布类目 and 仓库
+            new NetShop.Client.Service.ShopService().CreateDownloadTaskAfterNewShop(shopId, false, false);
+
+            System.Data.DataTable tasks = new Entity("sys_downloadTask").FindDtByWhere("shopId={0}", shopId);
+            Assert.Equal(2, tasks.Rows.Count);
+            foreach (System.Data.DataRow created in tasks.Rows)
+            {
+                Assert.Equal((int)DownloadStateEnum.Completed, RunTask(shopId, Convert.ToInt32(created["id"])).GetInt("downloadState"));
+            }
+            Assert.Equal(1, new Entity("qq_precedence").GetCountByWhere("shopId={0} and keys={1}", shopId, "7001"));
+            Assert.Equal(1, new Entity("qq_stockInfo").GetCountByWhere("shopId={0} and storeHouseName={1}", shopId, "杭州仓"));
+        }
+
+        [Fact]
+        public void QQProductDownload_BringsTheCooperatorsStoredSkusIntoQQItem()
+        {
+            long cooperator = nick % 1000000000;
+            PlatformTests.Store("qq", "spus", new XElement("spu", new XElement("spuId", 5001), new XElement("cooperatorId", cooperator), new XElement("spuKeyAttr", "2:茶")));
+            PlatformTests.Store("qq", "skus",
+                new XElement("sku", new XElement("skuId", cooperator % 100000), new XElement("cooperatorId", cooperator), new XElement("skuTitle", "红茶"), new XElement("spuId", 5001), new XElement("skuSaleAttr", "1:红"),
+                    new XElement("lastUpdateTime", "2014-05-02 10:00:00"),
+                    new XElement("stockList", new XElement("stock", new XElement("stockLocalcode", "S1"), new XElement("stockCount", 3), new XElement("stockSaleState", "STOCK_STATE_SELLING")))));
+            UseQQCooperator(cooperator);
             int shopId;
             int taskId = NewDownload(SysInfoEnum.QQ, cooperator.ToString(), RijndaelCrypt.EncryptTo("qq-token"), ContentTypeEnum.Product, out shopId);
 
