@@ -26,7 +26,8 @@ namespace NetShop.Synch
                 dto.ContentType = this.DownloadTask.ContentType;
                 dto.TaskId = this.DownloadTask.TaskId;
                 dto.Priority = this.DownloadTask.Priority;
-                dto.DataName = DataConvert.ToString(row["sortname"]) == string.Empty ? DataConvert.ToString(row["keys"]) : DataConvert.ToString(row["sortname"]);
+                string sortName = DataConvert.ToString(row["sortname"]);
+                dto.DataName = sortName == string.Empty ? DataConvert.ToString(row["keys"]) : sortName;
                 dtds.Add(dto);
             }
             new DownloadTaskDetailService().SaveDownloadTaskDetail(dtds, DownloadStateEnum.Finished);
