@@ -68,8 +68,9 @@ namespace MarketplaceWebService
 
         private string Seller(string merchant)
         {
-            if (string.IsNullOrEmpty(accessKeyId) || string.IsNullOrEmpty(secretAccessKey))
-                throw new MarketplaceWebServiceException("InvalidAccessKeyId", "The AWS Access Key Id you provided does not exist in our records.");
+            string[] keyError = MwsLocalStore.KeyError(accessKeyId, secretAccessKey);
+            if (keyError != null)
+                throw new MarketplaceWebServiceException(keyError[0], keyError[1]);
             if (string.IsNullOrEmpty(merchant))
                 throw new MarketplaceWebServiceException("InvalidParameterValue", "Merchant is required.");
             return merchant;

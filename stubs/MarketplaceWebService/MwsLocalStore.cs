@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
+using System.Linq;
 using System.Xml.Serialization;
 using MarketplaceWebServiceOrders.Model;
 using MarketplaceWebServiceProducts.Model;
@@ -83,6 +84,19 @@ namespace MarketplaceWebService
                 if (string.IsNullOrEmpty(folder)) folder = "MwsLocalStore";
                 return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder);
             }
+        }
+
+        /// <summary>
+        /// The error code and message that MWS answers for these keys: an access key id is 20 letters and digits,
+        /// a secret access key 40 characters; null when both are well formed.
+        /// </summary>
+        internal static string[] KeyError(string accessKeyId, string secretAccessKey)
+        {
+            if (accessKeyId == null || accessKeyId.Length != 20 || !accessKeyId.All(c => c < 128 && char.IsLetterOrDigit(c)))
+                return new[] { "InvalidAccessKeyId", "The AWS Access Key Id you provided does not exist in our records." };
+            if (secretAccessKey == null || secretAccessKey.Length != 40)
+                return new[] { "SignatureDoesNotMatch", "The request signature we calculated does not match the signature you provided. Check your AWS Secret Access Key and signing method." };
+            return null;
         }
 
         public static string SellerFolder(string sellerId)

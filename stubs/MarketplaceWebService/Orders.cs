@@ -322,8 +322,9 @@ namespace MarketplaceWebServiceOrders
 
         private List<StoredOrder> Orders(string sellerId)
         {
-            if (string.IsNullOrEmpty(accessKeyId) || string.IsNullOrEmpty(secretAccessKey))
-                throw new MarketplaceWebServiceOrdersException("InvalidAccessKeyId", "The AWS Access Key Id you provided does not exist in our records.");
+            string[] keyError = MwsLocalStore.KeyError(accessKeyId, secretAccessKey);
+            if (keyError != null)
+                throw new MarketplaceWebServiceOrdersException(keyError[0], keyError[1]);
             if (string.IsNullOrEmpty(sellerId))
                 throw new MarketplaceWebServiceOrdersException("InvalidParameterValue", "SellerId is required.");
             return MwsLocalStore.Locked(() => MwsLocalStore.Load<StoredOrder>(sellerId, "orders.xml"));

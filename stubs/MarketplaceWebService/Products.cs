@@ -313,8 +313,9 @@ namespace MarketplaceWebServiceProducts
 
         private List<StoredProduct> Products(string sellerId)
         {
-            if (string.IsNullOrEmpty(accessKeyId) || string.IsNullOrEmpty(secretAccessKey))
-                throw new MarketplaceWebServiceProductsException("InvalidAccessKeyId", "The AWS Access Key Id you provided does not exist in our records.");
+            string[] keyError = MwsLocalStore.KeyError(accessKeyId, secretAccessKey);
+            if (keyError != null)
+                throw new MarketplaceWebServiceProductsException(keyError[0], keyError[1]);
             if (string.IsNullOrEmpty(sellerId))
                 throw new MarketplaceWebServiceProductsException("InvalidParameterValue", "SellerId is required.");
             return MwsLocalStore.Locked(() => MwsLocalStore.Load<StoredProduct>(sellerId, "products.xml"));

@@ -43,7 +43,7 @@ namespace NetShop.Tests
             RijndaelCrypt.Key = "YOUR_SYMMETRIC_KEY_32_CHARACTERS";
             RijndaelCrypt.IV = "YOUR_16_CHAR_IV_";
             shopId = Insert("sys_shop", "name", "亚马逊店", "sysId", (int)SysInfoEnum.Amazon, "username", seller, "appkey", seller,
-                "appSecret", RijndaelCrypt.EncryptTo("secret-" + seller), "awsSecret", RijndaelCrypt.EncryptTo("key-" + seller),
+                "appSecret", RijndaelCrypt.EncryptTo(new string('s', 40)), "awsSecret", RijndaelCrypt.EncryptTo("AKEY0123456789ABCDEF"),
                 "crtDate", DateTime.Now, "renrafenUserName", "test", "isDelete", 0);
         }
 

@@ -1,7 +1,9 @@
+using System.Reflection;
 using System.Threading;
 using DataUtil;
 using NetShop.Common;
 using NetShop.OperateUtil;
+using Renrafen.CommonUtil;
 using Renrafen.ApiClient.Service;
 using Xunit;
 
@@ -67,6 +69,25 @@ namespace NetShop.Tests
 
             Assert.Equal("连衣裙", new Entity("sys_sysSort").FindByKey(2).GetString("name"));
             Assert.Equal("杭州市", new Entity("sys_sysDistrict").FindByKey(2).GetString("district"));
+        }
+
+        [Fact]
+        public void NewAmazonShopsKeyCheck_PassesOnTheShippedBaseData()
+        {
+            BaseDataUpdateLoadsTheShippedRows();
+            MethodInfo check = typeof(NetShop.Client.ShopDialog).GetMethod("CheckAmazon", BindingFlags.NonPublic | BindingFlags.Instance);
+            object[] args = { "A1KEYCHECK", RijndaelCrypt.EncryptTo("AKEY0123456789ABCDEF"), RijndaelCrypt.EncryptTo(new string('s', 40)), "" };
+            try
+            {
+                Assert.True((bool)check.Invoke(new NetShop.Client.ShopDialog(), args));
+                args[1] = RijndaelCrypt.EncryptTo("AKEY0123456789ABCDE");
+                Assert.False((bool)check.Invoke(new NetShop.Client.ShopDialog(), args));
+                Assert.Equal("输入的AWS访问密钥有误", args[3]);
+            }
+            finally
+            {
+                System.IO.Directory.Delete(MarketplaceWebService.MwsLocalStore.SellerFolder("A1KEYCHECK"), true);
+            }
         }
 
         [Fact]
