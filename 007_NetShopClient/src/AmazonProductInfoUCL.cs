@@ -628,6 +628,7 @@ namespace NetShop.Client
             // not yet saved. The tab controls must write into these entities before CheckData
             // reads them.
             prdInfo.GetPrdOrTmpInfoEntity(this.isTmp, itemId, ref sp_item, ref sp_itemContent, ref amazonItem, ref itemWarranty, ref itemWarnings, ref itemKeyWords);
+            listSysSort.Clear();
             amazonProductDetailUCL1.GetDataByEntity(this.isTmp, ref sp_item, ref amazonItem, ref itemWarranty, ref listSysSort, ref lstPictureInfo);
             amazonProductDescAndFeatureUCL1.GetDataByEntity(ref sp_itemContent, ref itemKeyWords);
             amazonProductKeywordUCL1.GetDataByEntity(ref itemKeyWords);
@@ -686,6 +687,7 @@ namespace NetShop.Client
             bool isUpdate = false;
             AmazonProductDetailController prdInfo = new AmazonProductDetailController();
             prdInfo.GetPrdOrTmpInfoEntity(this.isTmp, itemId, ref sp_item, ref sp_itemContent, ref amazonItem, ref itemWarranty, ref itemWarnings, ref itemKeyWords);
+            listSysSort.Clear();
             amazonProductDetailUCL1.GetDataByEntity(this.isTmp, ref sp_item, ref amazonItem, ref itemWarranty, ref listSysSort, ref lstPictureInfo);
             amazonProductDescAndFeatureUCL1.GetDataByEntity(ref sp_itemContent, ref itemKeyWords);
             amazonProductKeywordUCL1.GetDataByEntity(ref itemKeyWords);
