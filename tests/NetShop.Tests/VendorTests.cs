@@ -75,6 +75,8 @@ namespace NetShop.Tests
         public void NewAmazonShopsKeyCheck_PassesOnTheShippedBaseData()
         {
             BaseDataUpdateLoadsTheShippedRows();
+            RijndaelCrypt.Key = SysConfig.GetSysConfig("AppConfig", "LoginOnLine", "Key");
+            RijndaelCrypt.IV = SysConfig.GetSysConfig("AppConfig", "LoginOnLine", "IV");
             MethodInfo check = typeof(NetShop.Client.ShopDialog).GetMethod("CheckAmazon", BindingFlags.NonPublic | BindingFlags.Instance);
             object[] args = { "A1KEYCHECK", RijndaelCrypt.EncryptTo("AKEY0123456789ABCDEF"), RijndaelCrypt.EncryptTo(new string('s', 40)), "" };
             try
