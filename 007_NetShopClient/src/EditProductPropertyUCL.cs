@@ -999,6 +999,11 @@ namespace NetShop.Client
         #region 控件事件
         private void dgv_sort_SelectionChanged(object sender, EventArgs e)
         {
+            // Mono's grid clears its selection again after Load (binding context) and when disposed
+            if (this.dgv_sort.SelectedRows.Count == 0)
+            {
+                return;
+            }
             this.sysSortId = this.dgv_sort.SelectedRows[0].Cells["sortId"].Value.ToString();
             this.sysSortName = this.dgv_sort.SelectedRows[0].Cells["sortName"].Value.ToString();
             this.sysSortProductEntities = this.dgv_sort.SelectedRows[0].Tag as IList<EntityCustom>;
