@@ -368,7 +368,6 @@ namespace NetShop.Client.Service
             switch (batchEditType)
             {
                 case BatchEditTypeEnum.ParentSort:
-                case BatchEditTypeEnum.Category:
                 case BatchEditTypeEnum.Brand:
                 case BatchEditTypeEnum.ItemType:
                 case BatchEditTypeEnum.SortProperty:

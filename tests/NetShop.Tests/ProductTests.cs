@@ -150,6 +150,30 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void BatchRecommendInWindowSetsBothProducts()
+        {
+            int shopId = NewShop("橱窗店");
+            int first = SaveNewProduct(shopId, "草帽", "H-1", 30m, "帽");
+            int second = SaveNewProduct(shopId, "毛线帽", "H-2", 40m, "帽");
+
+            // 其它 ▸ 橱窗推荐 ▸ 推荐 (MyBatchEditToolStripDropDownButton.BatchEditDirect): the rows, isRmd set on each, saved
+            BatchEditController controller = new BatchEditController();
+            controller.ExcCode = "GetBatchEditInfo";
+            controller.BeginExc(new object[] { new List<int> { first, second }, 1, BatchEditTypeEnum.橱窗推荐 });
+            IList<EntityCustom> rows = (IList<EntityCustom>)controller.ExcResult.ResultList[0];
+            Assert.Equal(2, rows.Count);
+            foreach (EntityCustom row in rows)
+            {
+                row["isRmd"] = "true";
+            }
+            controller.ExcCode = ((int)BatchEditTypeEnum.橱窗推荐).ToString();
+            controller.BeginExc(new object[] { rows, false });
+            Assert.True(controller.ExcResult.ExcSuc);
+            Assert.Equal("true", new Entity("sp_item").FindByKey(first).GetString("isRmd"));
+            Assert.Equal("true", new Entity("sp_item").FindByKey(second).GetString("isRmd"));
+        }
+
+        [Fact]
         public void CsvExportThenImportKeepsEachField()
         {
             int fromShopId = NewShop("导出店");

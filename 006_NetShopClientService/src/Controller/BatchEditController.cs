@@ -31,6 +31,26 @@ namespace NetShop.Client.Controller
             return service.GetBatchEditInfo(lstPrdIds, sysId, batchEditType);
         }
 
+        /// <summary>
+        /// 直接修改的项（其它菜单的是/否）在服务中没有自己的分支：按 State 读出商品行，写回 sp_item
+        /// </summary>
+        private static BatchEditTypeEnum ServiceType(BatchEditTypeEnum batchEditType)
+        {
+            switch (batchEditType)
+            {
+                case BatchEditTypeEnum.发票:
+                case BatchEditTypeEnum.售后服务:
+                case BatchEditTypeEnum.橱窗推荐:
+                case BatchEditTypeEnum.七天退货:
+                case BatchEditTypeEnum.会员打折:
+                case BatchEditTypeEnum.自动发布:
+                case BatchEditTypeEnum.虚拟商品:
+                case BatchEditTypeEnum.货到付款:
+                    return BatchEditTypeEnum.State;
+            }
+            return batchEditType;
+        }
+
         public Dictionary<string, string> GetDicFPAndBX()
         {
             return service.GetDicFPAndBX();
@@ -50,7 +70,7 @@ namespace NetShop.Client.Controller
         {
             if (excCode == "GetBatchEditInfo")
             {
-                return new List<object> { service.GetBatchEditInfo(args[0] as List<int>, DataConvert.ToInt(args[1]), (BatchEditTypeEnum)args[2]) };
+                return new List<object> { service.GetBatchEditInfo(args[0] as List<int>, DataConvert.ToInt(args[1]), ServiceType((BatchEditTypeEnum)args[2])) };
             }
             if (excCode == "wb_DocumentCompleted")
             {
@@ -64,7 +84,7 @@ namespace NetShop.Client.Controller
                 return new List<object> { lstInfo };
             }
 
-            BatchEditTypeEnum batchEditType = BatchEditTypeGetter.GetBatchEditType(DataConvert.ToInt(excCode));
+            BatchEditTypeEnum batchEditType = ServiceType(BatchEditTypeGetter.GetBatchEditType(DataConvert.ToInt(excCode)));
             IList<EntityCustom> lstResult = new List<EntityCustom>();
             List<int> lstFailIds = new List<int>();
             CurProgress = 0;
