@@ -34,6 +34,10 @@ namespace NetShop.Client.DTO
         /// </summary>
         public string OperateName { get; set; }
         /// <summary>
+        /// 数据操作代码
+        /// </summary>
+        public string DataOperateCode { get; set; }
+        /// <summary>
         /// The list is null unless a caller assigns it.
         /// </summary>
         public IList<WaitUploadDataDTO> amazonUploadTaskList { get; set; }

@@ -305,12 +305,13 @@ namespace NetShop.Client.Service
         /// <returns>新生成任务的主键</returns>
         public int SaveAmazonTask(IDbHelper dbHelper, AmazonUploadTaskDTO amazonUploadTaskDTO)
         {
-            // Main-table row for a marketplace batch. dataOperateCode, operateId and
-            // uploadEntityId are not set, and the detail rows point back to this row.
+            // Main-table row for a marketplace batch. operateId and uploadEntityId are not set,
+            // and the detail rows point back to this row.
             Entity entity = new Entity("sys_uploadTaskDetail", dbHelper);//任务明细表
             entity["shopId"] = amazonUploadTaskDTO.ShopId;
             entity["shopName"] = amazonUploadTaskDTO.ShopName;
             entity["contentType"] = amazonUploadTaskDTO.ContentType;
+            entity["dataOperateCode"] = amazonUploadTaskDTO.DataOperateCode;
             entity["dataName"] = amazonUploadTaskDTO.DataName;
             entity["operateName"] = amazonUploadTaskDTO.OperateName;
             entity["uploadState"] = UploadStateEnum.WaitingForUpload;

@@ -249,7 +249,7 @@ namespace NetShop.Synch
 
        /// <summary>
        /// Parses the stored report stream for the given submission. With no errors, every order is
-       /// marked shipped (bill_order.state 2, products 4) and every upload row is marked 3.
+       /// marked shipped (bill_order.state 3, products 4) and every upload row is marked 3.
        /// Otherwise the orders named in the report are marked 4 and removed from the list, the rest
        /// are marked shipped, and an exception is thrown.
        /// </summary>
@@ -288,7 +288,7 @@ namespace NetShop.Synch
                                            if (entBillOrder != null)
                                            {
                                                id = entBillOrder.GetInt("id");
-                                               entBillOrder["state"] = 2;
+                                               entBillOrder["state"] = 3;
                                                entBillOrder["deliveryTime"] = DateTime.Now;
                                                entBillOrder["modifyTime"] = DateTime.Now;
                                                entBillOrder.UpdateByKey();
@@ -397,7 +397,7 @@ namespace NetShop.Synch
                                                            if (entBillOrder != null)
                                                            {
                                                                id = entBillOrder.GetInt("id");
-                                                               entBillOrder["state"] = 2;
+                                                               entBillOrder["state"] = 3;
                                                                entBillOrder["deliveryTime"] = DateTime.Now;
                                                                entBillOrder["modifyTime"] = DateTime.Now;
                                                                entBillOrder.UpdateByKey();

@@ -25,7 +25,7 @@ namespace NetShop.OperateUtil
         WaitSendGoods = 2,
         WaitingSellerSend = 2,
         Waiting_For_Sending = 2,
-        NoFH = 2,
+        WaitDelivery = 2,
         已付款未发货 = 2,
         Unshipped = 2,
         /// <summary>
@@ -74,7 +74,7 @@ namespace NetShop.OperateUtil
         /// <summary>
         /// 等待配送
         /// </summary>
-        WaitDelivery = 11,
+        NoFH = 11,
         /// <summary>
         /// 买家已收货
         /// </summary>

@@ -142,7 +142,7 @@ namespace NetShop.Client.Controller
         }
 
         /// <summary>
-        /// 创建上传任务：亚马逊店铺的商品数据合为每店铺一个任务，其它数据一条一个任务
+        /// 创建上传任务：亚马逊店铺的商品数据、订单数据各合为每店铺一个任务，其它数据一条一个任务
         /// </summary>
         private void SaveTasks(IList<WaitUploadDataDTO> lstWaitUploadData)
         {
@@ -155,19 +155,21 @@ namespace NetShop.Client.Controller
                 foreach (WaitUploadDataDTO dto in lstWaitUploadData)
                 {
                     Entity shop = GetShopInfoByShopId(dto.ShopId);
-                    if (shop != null && shop.GetInt("sysId") == (int)SysInfoEnum.Amazon && dto.ContentType == 1)
+                    if (shop != null && shop.GetInt("sysId") == (int)SysInfoEnum.Amazon && (dto.ContentType == 1 || dto.ContentType == 2))
                     {
-                        if (!dicAmazonTask.ContainsKey(dto.ShopId))
+                        int key = dto.ShopId * 10 + dto.ContentType;
+                        if (!dicAmazonTask.ContainsKey(key))
                         {
                             AmazonUploadTaskDTO amazonTask = new AmazonUploadTaskDTO();
                             amazonTask.ShopId = dto.ShopId;
                             amazonTask.ShopName = dto.ShopName;
                             amazonTask.ContentType = dto.ContentType;
                             amazonTask.OperateName = dto.OperateName;
+                            amazonTask.DataOperateCode = dto.DataOperateCode;
                             amazonTask.amazonUploadTaskList = new List<WaitUploadDataDTO>();
-                            dicAmazonTask[dto.ShopId] = new List<AmazonUploadTaskDTO> { amazonTask };
+                            dicAmazonTask[key] = new List<AmazonUploadTaskDTO> { amazonTask };
                         }
-                        dicAmazonTask[dto.ShopId][0].amazonUploadTaskList.Add(dto);
+                        dicAmazonTask[key][0].amazonUploadTaskList.Add(dto);
                     }
                     else
                     {
@@ -177,7 +179,7 @@ namespace NetShop.Client.Controller
                 }
                 foreach (IList<AmazonUploadTaskDTO> tasks in dicAmazonTask.Values)
                 {
-                    tasks[0].DataName = "上传商品（" + tasks[0].amazonUploadTaskList.Count + "个）";
+                    tasks[0].DataName = (tasks[0].ContentType == 1 ? "上传商品（" : "发货（") + tasks[0].amazonUploadTaskList.Count + "个）";
                 }
                 service.SaveTask(dbHelper, dicAmazonTask);
                 dbHelper.Commit();
