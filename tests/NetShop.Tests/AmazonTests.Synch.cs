@@ -7,6 +7,8 @@ using System.Xml.Linq;
 using DataUtil;
 using MarketplaceWebService;
 using MarketplaceWebServiceOrders.Model;
+using NetShop.Client.Controller;
+using NetShop.Client.DTO;
 using OrderStatusEnum = MarketplaceWebServiceOrders.Model.OrderStatusEnum;
 using NetShop.Common;
 using NetShop.OperateUtil;
@@ -208,6 +210,32 @@ namespace NetShop.Tests
             Entity detail = new Entity("sys_uploadTaskDetailList").GetFirstByWhere("uploadTaskId={0}", taskId);
             Assert.Equal((int)UploadStateEnum.上传失败, detail.GetInt("uploadState"));
             Assert.Contains("ROSE-02 does not match any SKU", detail.GetString("uploadFailMsg"));
+        }
+
+        [Fact]
+        public void Shipping_SendsTheCarrierAndWaybillInTheFulfillmentFeed_AndTheOrderIsShipped()
+        {
+            Insert("sys_dataOpeType", "id", 2, "code", "order_consign", "contentType", (int)ContentTypeEnum.Order, "opeType", (int)OpeTypeEnum.OPE, "name", "发货", "value", 2, "del", 0);
+            string orderCode = "C02-" + seller.Substring(seller.Length - 7) + "-02";
+            MwsLocalStore.AddOrder(seller, new Order { AmazonOrderId = orderCode, PurchaseDate = DateTime.UtcNow.AddHours(-3), LastUpdateDate = DateTime.UtcNow.AddHours(-2), OrderStatus = OrderStatusEnum.Unshipped },
+                new List<OrderItem> { new OrderItem { ASIN = "B00000TEA1", SellerSKU = "TEA-1", OrderItemId = "41235", QuantityOrdered = 1, QuantityShipped = 0 } });
+            int orderId = Insert("bill_order", "shopId", shopId, "orderCode", orderCode, "state", 2, "del", 0, "renrafenUserName", "test");
+            Insert("bill_orderProduct", "bill_order_id", orderId, "productSellProperty", "41235", "nums", 1);
+
+            // as the ship form (OrderBatchPostForm) saves a row with a company and waybill, then creates its upload task
+            Dictionary<int, UploadStateEnum> started;
+            List<WaitUploadDataDTO> waiting = new OrderBatchPostPrdController().SaveDelivery(new List<OrderSaveMessageDTO> {
+                new OrderSaveMessageDTO { id = orderId.ToString(), logisticsCompanyId = 49, logisticsCompany = "顺丰速运", logisticsNo = "SF1000001" } }, "亚马逊店", 5, out started);
+            new UploadTaskController { ExcCode = "save" }.BeginExc(new object[] { waiting });
+            int taskId = new Entity("sys_uploadTaskDetail").GetFirstByWhere("shopId={0} and contentType={1}", shopId, (int)ContentTypeEnum.Order).GetInt("id");
+
+            Entity task = RunTask("sys_uploadTaskDetail", "uploadState", taskId, (int)UploadStateEnum.UPLOADED, (int)UploadStateEnum.CONNECT_FAIL);
+
+            Assert.Equal((int)UploadStateEnum.UPLOADED, task.GetInt("uploadState"));
+            XElement data = XDocument.Load(Path.Combine(MwsLocalStore.SellerFolder(seller), "feed_" + task.GetString("feedSubmissionId") + ".xml")).Root.Descendants("FulfillmentData").Single();
+            Assert.Equal("顺丰速运", (string)data.Element("CarrierName"));
+            Assert.Equal("SF1000001", (string)data.Element("ShipperTrackingNumber"));
+            Assert.Equal((int)NetShop.OperateUtil.OrderStatusEnum.Shipped, new Entity("bill_order").FindByKey(orderId).GetInt("state"));
         }
     }
 }
