@@ -72,9 +72,9 @@ namespace NetShop.Client
         /// <param name="batchEditType">批量编辑的种类</param>
         private void InitializeControls(IList<EntityCustom> lstBatchEditInfo, SysInfoEnum sysInfo, int shopId, BatchEditTypeEnum batchEditType)
         {
-            // Taobao gets its own set of editors and titles. A type missing from the switch for
+            // Amazon gets its own set of editors and titles. A type missing from the switch for
             // the current platform gets no editor and keeps the designer title.
-            if (sysInfo == SysInfoEnum.Taobao)
+            if (sysInfo == SysInfoEnum.Amazon)
             {
                 switch (batchEditType)
                 {
@@ -107,7 +107,7 @@ namespace NetShop.Client
                         break;
                     case BatchEditTypeEnum.Category:
                         this.Text = "批量修改商品类目";
-                        // Taobao category edits drop rows whose parentid is above 0. Removal is
+                        // Amazon category edits drop rows whose parentid is above 0. Removal is
                         // done on the caller's own list, so the caller sees it shrink. The i--
                         // keeps the row that shifts into slot i from being skipped. For example,
                         // after removing index 2, the old index 3 becomes index 2 and must be
@@ -132,7 +132,7 @@ namespace NetShop.Client
                         break;
                     case BatchEditTypeEnum.Description:
                         this.Text = "批量修改商品描述";
-                        // Same child-row filter as for Category. Only these two Taobao types apply
+                        // Same child-row filter as for Category. Only these two Amazon types apply
                         // it, and every other type keeps child rows.
                         for (int i = 0; i < lstBatchEditInfo.Count; i++)
                         {
@@ -236,8 +236,8 @@ namespace NetShop.Client
                         break;
                     case BatchEditTypeEnum.Description:
                         this.Text = "批量修改商品描述";
-                        // Outside Taobao, descriptions use EditDescription, which takes no shopId.
-                        // Taobao uses the common editor instead.
+                        // Outside Amazon, descriptions use EditDescription, which takes no shopId.
+                        // Amazon uses the common editor instead.
                         batchEditUCL = new EditDescription(lstBatchEditInfo, sysInfo, batchEditType);
                         break;
                     case BatchEditTypeEnum.ShopProperty:

@@ -150,6 +150,18 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void BatchEditFormGivesEachPlatformItsOwnEditors()
+        {
+            // Taobao's 商家编码 and Amazon's 制造商 open their titled editors
+            using (NetShop.Client.ProductBatchEditForm taobao = new NetShop.Client.ProductBatchEditForm(new List<EntityCustom>(), SysInfoEnum.Taobao, 0, BatchEditTypeEnum.OuterId))
+            using (NetShop.Client.ProductBatchEditForm amazon = new NetShop.Client.ProductBatchEditForm(new List<EntityCustom>(), SysInfoEnum.Amazon, 0, BatchEditTypeEnum.Maker))
+            {
+                Assert.Equal("批量修改商家编码", taobao.Text);
+                Assert.Equal("批量修改商品制造商", amazon.Text);
+            }
+        }
+
+        [Fact]
         public void CsvExportThenImportKeepsEachField()
         {
             int fromShopId = NewShop("导出店");
