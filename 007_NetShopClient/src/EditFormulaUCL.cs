@@ -193,13 +193,23 @@ namespace NetShop.Client
     /// </summary>
     public class EditPriceUCL : EditFormulaUCL
     {
+        CheckProductOfAmazon checkProductOfAmazon;
+
         public EditPriceUCL(SysInfoEnum sysInfo)
             : base(sysInfo)
         {
+            if (sysInfo == SysInfoEnum.Amazon)
+            {
+                checkProductOfAmazon = new CheckProductOfAmazon();
+            }
         }
 
         protected override string Check(string value)
         {
+            if (checkProductOfAmazon != null)
+            {
+                return checkProductOfAmazon.CheckSpPrice(value);
+            }
             return checkProduct.CheckSpPrice(value);
         }
 
