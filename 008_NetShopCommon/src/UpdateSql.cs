@@ -101,7 +101,6 @@ namespace NetShop.Common
       shopid int
     )</sql>
     <sql>CREATE TABLE amazon_sp_item (
-      id int IDENTITY(1,1) PRIMARY KEY,
       batteriesIncluded nvarchar(255),
       batteriesNumber nvarchar(255),
       batteriesRequired nvarchar(255),
@@ -122,7 +121,7 @@ namespace NetShop.Common
       ionCellsNumer nvarchar(255),
       isDiscontinued bit,
       itemHeight nvarchar(255),
-      itemId int,
+      itemId int PRIMARY KEY,
       itemLength nvarchar(255),
       itemLengthUnit nvarchar(255),
       itemWeight nvarchar(255),
