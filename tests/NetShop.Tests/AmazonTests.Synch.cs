@@ -237,5 +237,45 @@ namespace NetShop.Tests
             Assert.Equal("SF1000001", (string)data.Element("ShipperTrackingNumber"));
             Assert.Equal((int)NetShop.OperateUtil.OrderStatusEnum.Shipped, new Entity("bill_order").FindByKey(orderId).GetInt("state"));
         }
+
+        [Fact]
+        public void ExpressBill_WritesTheAmazonCompanyAndWaybillToTheOrder_OnlyOncePaid()
+        {
+            // the base data (shipping companies, the white list), as every start loads it
+            UpdateDataForm update = UpdateDataForm.GetSingleInstance();
+            update.DownloadOrUpdateBaseData();
+            while (update.InUpdate)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+            // a template of 顺丰速运 (sys_shipCompany 1) on the shipped 快递单.grf (read from the assembly's folder: under the
+            // test runner its shadow copy), with the labels the print reads
+            Directory.CreateDirectory(AppConfig.CurrentDomainDirectory + "Report");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Report", "快递单.grf"), AppConfig.CurrentDomainDirectory + "Report\\快递单.grf", true);
+            Insert("sys_shipTemplate", "id", 10000, "shipCompanyId", 1, "shipCompanyName", "快递单", "isBase", 0, "show", true, "del", 0);
+            int labelId = 10000;
+            foreach (string label in new[] { "商家编码", "商品名称", "数量/总计", "销售属性（仅显示值）", "商品简称" })
+            {
+                Insert("sys_shipTemplateLable", "id", labelId++, "sys_shipTemplate_id", 10000, "name", label, "show", false);
+            }
+            int orderId = Insert("bill_order", "shopId", shopId, "orderCode", "C02-1234567-03", "state", 2, "receiverName", "李四", "del", 0, "renrafenUserName", "test");
+
+            // the list's 套打 (AmazonOrderListUCL.tsPrintlogisc_Click) with a printer and the first waybill number; 打印 unpaid, then paid
+            NetShop.OrderCommon.OrdersLogisticsPrintForm2 print = new NetShop.OrderCommon.OrdersLogisticsPrintForm2((int)SysInfoEnum.Amazon, shopId, new List<int> { orderId }, false, false);
+            print.Show();
+            Func<string, System.Reflection.FieldInfo> field = name => print.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            ((System.Windows.Forms.Control)field("txtPrinter").GetValue(print)).Text = "快递打印机";
+            ((System.Windows.Forms.Control)field("txtLgstNum").GetValue(print)).Text = "SF1000003";
+            System.Reflection.MethodInfo click = print.GetType().GetMethod("btnPrint_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            click.Invoke(print, new object[] { null, EventArgs.Empty });
+            Assert.Equal("", new Entity("bill_order").FindByKey(orderId).GetString("logisticsNo"));
+            UserService.SetPaidForTest("test", "RENRAFEN_RALSAVEL", "2");
+            click.Invoke(print, new object[] { null, EventArgs.Empty });
+
+            Entity order = new Entity("bill_order").FindByKey(orderId);
+            Assert.Equal(49, order.GetInt("logisticsCompanyId"));
+            Assert.Equal("顺丰速运", order.GetString("logisticsCompany"));
+            Assert.Equal("SF1000003", order.GetString("logisticsNo"));
+        }
     }
 }
