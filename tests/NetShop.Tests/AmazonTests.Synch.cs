@@ -271,6 +271,7 @@ namespace NetShop.Tests
             Assert.Equal("", new Entity("bill_order").FindByKey(orderId).GetString("logisticsNo"));
             UserService.SetPaidForTest("test", "RENRAFEN_RALSAVEL", "2");
             click.Invoke(print, new object[] { null, EventArgs.Empty });
+            print.Close();
 
             Entity order = new Entity("bill_order").FindByKey(orderId);
             Assert.Equal(49, order.GetInt("logisticsCompanyId"));
