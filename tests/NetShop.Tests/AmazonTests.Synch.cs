@@ -242,12 +242,7 @@ namespace NetShop.Tests
         public void ExpressBill_WritesTheAmazonCompanyAndWaybillToTheOrder_OnlyOncePaid()
         {
             // the base data (shipping companies, the white list), as every start loads it
-            UpdateDataForm update = UpdateDataForm.GetSingleInstance();
-            update.DownloadOrUpdateBaseData();
-            while (update.InUpdate)
-            {
-                System.Threading.Thread.Sleep(100);
-            }
+            TestDatabase.LoadBaseData();
             // a template of 顺丰速运 (sys_shipCompany 1) on the shipped 快递单.grf (read from the assembly's folder: under the
             // test runner its shadow copy), with the labels the print reads
             Directory.CreateDirectory(AppConfig.CurrentDomainDirectory + "Report");

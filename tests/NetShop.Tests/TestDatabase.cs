@@ -31,6 +31,17 @@ namespace NetShop.Tests
                 helper.ExecuteNonQuery(sql.InnerText);
             }
         }
+
+        /// <summary>The vendor's base data, loaded as every start loads it (UpdateDataForm); waits up to a minute.</summary>
+        public static void LoadBaseData()
+        {
+            UpdateDataForm form = UpdateDataForm.GetSingleInstance();
+            form.DownloadOrUpdateBaseData();
+            for (int i = 0; i < 600 && form.InUpdate; i++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+        }
     }
 
     /// <summary>

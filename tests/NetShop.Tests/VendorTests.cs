@@ -1,5 +1,4 @@
 using System.Reflection;
-using System.Threading;
 using DataUtil;
 using NetShop.Common;
 using NetShop.OperateUtil;
@@ -60,12 +59,7 @@ namespace NetShop.Tests
         public void BaseDataUpdateLoadsTheShippedRows()
         {
             Assert.True(LoginOnLine.Login("test", "test123", 0));
-            UpdateDataForm form = UpdateDataForm.GetSingleInstance();
-            form.DownloadOrUpdateBaseData();
-            for (int i = 0; i < 600 && form.InUpdate; i++)
-            {
-                Thread.Sleep(100);
-            }
+            TestDatabase.LoadBaseData();
 
             Assert.Equal("连衣裙", new Entity("sys_sysSort").FindByKey(2).GetString("name"));
             Assert.Equal("杭州市", new Entity("sys_sysDistrict").FindByKey(2).GetString("district"));
