@@ -87,8 +87,10 @@ namespace NetShop.Client.Service
                 }
                 else
                 {
-                    if (i == endIndx + 1)
+                    // 部分匹配失败时，从该匹配首字符的下一个字符重新查找
+                    if (j > 0)
                     {
+                        i = startIndx;
                         j = 0;
                     }
                     continue;

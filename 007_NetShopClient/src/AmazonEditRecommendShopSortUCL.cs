@@ -70,12 +70,10 @@ namespace NetShop.Client
             AmazonProductCatalogChoose form = new AmazonProductCatalogChoose();
             if (DialogResult.OK == form.ShowDialog(this))
             {
-                int sortId = form.SortId;
-
                 this.txtBroweNode1.Text = form.SortName;
-                // Tag keeps the chosen id as an int, and TrySave stores its string form.
+                // Tag keeps the chosen category's browse node (its keys), which TrySave stores.
                 // Cancelling the dialog keeps the previous choice.
-                this.txtBroweNode1.Tag = sortId;
+                this.txtBroweNode1.Tag = form.SortKey;
             }
 
         }
@@ -85,10 +83,8 @@ namespace NetShop.Client
             AmazonProductCatalogChoose form = new AmazonProductCatalogChoose();
             if (DialogResult.OK == form.ShowDialog(this))
             {
-                int sortId = form.SortId;
-
                 this.txtBroweNode2.Text = form.SortName;
-                this.txtBroweNode2.Tag = sortId;
+                this.txtBroweNode2.Tag = form.SortKey;
             }
         }
     }

@@ -69,11 +69,11 @@ namespace NetShop.Client
             checkResult = string.Empty; lstCheckFailIds = new List<int>();
             string rtn = string.Empty;
             // The old price is read per item from priceRise, so formula results differ between
-            // items. A non-numeric stored value makes Convert.ToDecimal throw.
+            // items. An empty stored value (as on downloaded items) counts as 0.
             foreach (EntityCustom ec in lstNewBatchEditInfo)
             {
                 //开始计算
-                decimal oldPrice = Convert.ToDecimal(ec.GetString("priceRise"));
+                decimal oldPrice = DataConvert.ToDecimal(ec.GetString("priceRise"));
                 if (this.rdoNewPrice.Checked)
                 {
                     newPrice = this.txtNewPrice.Text.Trim();

@@ -174,6 +174,36 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void BatchPriceRiseEditTakesADownloadedItemWithoutOne()
+        {
+            // 拍卖加价幅度 (EditPriceRise) on a downloaded item, whose priceRise is empty
+            EntityCustom row = new EntityCustom();
+            row["id"] = 1;
+            using (NetShop.Client.EditPriceRise editor = new NetShop.Client.EditPriceRise(SysInfoEnum.Taobao))
+            {
+                editor.Controls["txtNewPrice"].Text = "2";
+                string checkResult;
+                List<int> failIds;
+                editor.TrySave(new List<EntityCustom> { row }, out checkResult, out failIds);
+                Assert.Equal(string.Empty, checkResult);
+            }
+            Assert.Equal("2", row.GetString("priceRise"));
+        }
+
+        [Fact]
+        public void DescriptionFindAndReplaceReplacesEachWordFoundAndNothingMore()
+        {
+            // 描述 ▸ 查找并替换 (EditDescription), with 忽略空格符 on and off
+            foreach (bool ignoreBlank in new[] { true, false })
+            {
+                EntityCustom row = new EntityCustom();
+                row["TmpDescription"] = "Pleated skirt description, long description";
+                new EditDescriptionController(new List<EntityCustom> { row }).ExeFindReplace(false, false, ignoreBlank, false, "description", "text V12");
+                Assert.Equal("Pleated skirt text V12, long text V12", row.GetString("TmpDescription"));
+            }
+        }
+
+        [Fact]
         public void BatchEditFormGivesEachPlatformItsOwnEditors()
         {
             // Taobao's 商家编码 and Amazon's 制造商 open their titled editors
