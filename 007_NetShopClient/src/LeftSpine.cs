@@ -261,7 +261,16 @@ namespace NetShop.Client
 
             NodeInfoDTO product = this.NewNode(id, sysInfo, sysId, NodeShopOptTypeEnum.宝贝);
             product.ProductState = NodeProductStateEnum.所有商品;
-            shopNode.Nodes.Add(this.CreateNode(NodeShopOptTypeGetter.GetNodeShopOptTypeName(NodeShopOptTypeEnum.宝贝, sysInfo), this.GetImageKey(NodeShopOptTypeEnum.宝贝), product));
+            TreeNode productNode = this.CreateNode(NodeShopOptTypeGetter.GetNodeShopOptTypeName(NodeShopOptTypeEnum.宝贝, sysInfo), this.GetImageKey(NodeShopOptTypeEnum.宝贝), product);
+            // 亚马逊的列表与服务只共有“已删除商品”一个状态
+            NodeProductStateEnum[] productStates = sysInfo == SysInfoEnum.亚马逊 ? new NodeProductStateEnum[] { NodeProductStateEnum.HasDelete } : new NodeProductStateEnum[] { NodeProductStateEnum.OnSell, NodeProductStateEnum.InStore, NodeProductStateEnum.HasSell, NodeProductStateEnum.HasQuestion, NodeProductStateEnum.WaitUpload, NodeProductStateEnum.HasDelete };
+            foreach (NodeProductStateEnum productState in productStates)
+            {
+                NodeInfoDTO child = this.NewNode(id, sysInfo, sysId, NodeShopOptTypeEnum.宝贝);
+                child.ProductState = productState;
+                productNode.Nodes.Add(this.CreateNode(NodeProductStateGetter.GetNodeProductStateName(productState), this.GetImageKey(productState), child));
+            }
+            shopNode.Nodes.Add(productNode);
 
             // 商品模板只有淘宝、拍拍与亚马逊的列表
             if (sysInfo == SysInfoEnum.淘宝 || sysInfo == SysInfoEnum.拍拍 || sysInfo == SysInfoEnum.亚马逊)
@@ -384,7 +393,7 @@ namespace NetShop.Client
                         foreach (TreeNode stateNode in optNode.Nodes)
                         {
                             NodeInfoDTO state = stateNode.Tag as NodeInfoDTO;
-                            if (state.OrderType == nodeInfoDTO.OrderType && state.DownloadState == nodeInfoDTO.DownloadState && state.UploadState == nodeInfoDTO.UploadState)
+                            if (state.ProductState == nodeInfoDTO.ProductState && state.OrderType == nodeInfoDTO.OrderType && state.DownloadState == nodeInfoDTO.DownloadState && state.UploadState == nodeInfoDTO.UploadState)
                             {
                                 found = stateNode;
                                 break;

@@ -1,6 +1,12 @@
+using System;
 using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using DataUtil;
+using NetShop.Client;
 using NetShop.Client.Controller;
+using NetShop.Client.DTO;
 using NetShop.OperateUtil;
 using NetShopEngine;
 using Xunit;
@@ -26,6 +32,43 @@ namespace NetShop.Tests
             Assert.Equal(2, shops.Rows.Count);
             Assert.Equal("店铺二", shops.Rows[0]["name"]);
             Assert.Equal("店铺一", shops.Rows[1]["name"]);
+        }
+
+        [Fact]
+        public void TheShopTreesOnSaleNodeOpensAListThatDelistsTheSelectedItem()
+        {
+            Assert.True(LoginOnLine.Login("test", "test123", 0));
+            TestDatabase.LoadBaseData();
+            NewShop("test", "店铺一", 0, 0);
+            Entity item = new Entity("sp_item");
+            item["shopId"] = new Entity("sys_shop").GetFirstByWhere("name={0}", "店铺一").GetInt("id");
+            item["sysId"] = 1;
+            item["name"] = "在售的裙子";
+            item["state"] = 1;
+            item["del"] = 0;
+            item["modifyDate"] = DateTime.Now;
+            item.Insert();
+            using (Form host = new Form())
+            {
+                MainForm.GetMainForm();
+                MainUCL main = MainUCL.GetMainUCL();
+                main.Dock = DockStyle.Fill;
+                host.Controls.Add(main);
+                host.Show();
+                main.leftSpine.InitializeTreeView();
+                TreeNode products = main.leftSpine.tvShop.Nodes[0].Nodes[0];
+                main.leftSpine.tvShop.SelectedNode = products.Nodes.Cast<TreeNode>().Single(n => ((NodeInfoDTO)n.Tag).ProductState == NodeProductStateEnum.OnSell);
+                Application.DoEvents();
+                ProductListUCL list = (ProductListUCL)main.faTabStrip.SelectedItem.Controls[0];
+                DataGridView grid = (DataGridView)typeof(ProductListUCL).GetField("dgvPrd", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list);
+                grid.Rows[0].Selected = true;
+                ToolStripButton onSell = (ToolStripButton)typeof(ProductListUCL).GetField("tsOnSell", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list);
+                Assert.Equal("下架", onSell.Text);
+                Assert.True(onSell.Enabled);
+                // unselected first: disposing the form clears a selected row, which runs SetControlsEnabled on disposed controls
+                grid.ClearSelection();
+                MainUCL.mainUCL = null;
+            }
         }
 
         private static void NewShop(string user, string name, int isDefault, int isDelete)
