@@ -34,6 +34,8 @@ namespace NetShop.Client
 			// 
 			// progressBar
 			// 
+			this.progressBar.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+			| System.Windows.Forms.AnchorStyles.Right)));
 			this.progressBar.Location = new System.Drawing.Point(10, 28);
 			this.progressBar.Maximum = 1000;
 			this.progressBar.Name = "progressBar";
@@ -153,6 +155,7 @@ namespace NetShop.Client
 			// 
 			// btnCheck
 			// 
+			this.btnCheck.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
 			this.btnCheck.Location = new System.Drawing.Point(635, 27);
 			this.btnCheck.Name = "btnCheck";
 			this.btnCheck.Size = new System.Drawing.Size(70, 23);
@@ -163,6 +166,7 @@ namespace NetShop.Client
 			// 
 			// btnFiter
 			// 
+			this.btnFiter.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
 			this.btnFiter.Location = new System.Drawing.Point(710, 27);
 			this.btnFiter.Name = "btnFiter";
 			this.btnFiter.Size = new System.Drawing.Size(75, 23);

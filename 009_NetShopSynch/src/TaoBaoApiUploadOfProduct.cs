@@ -1529,7 +1529,7 @@ namespace NetShop.Synch
             IList<Entity> lstEntPictures = entPictures.FindByWhere(strWhere, UploadTask.UploadEntityId);
             foreach (Entity ent in lstEntPictures)
             {
-                localPath = ent.GetString("localpath");
+                localPath = AppConfig.CurrentDomainDirectory + ent.GetString("localpath");
 
                 FileInfo fileInfo = new FileInfo(localPath);//构造文件信息，用于修改图片大小
                 if (lstEntPictures.IndexOf(ent) == 0)

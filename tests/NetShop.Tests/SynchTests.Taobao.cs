@@ -126,10 +126,11 @@ namespace NetShop.Tests
             content["itemId"] = itemId;
             content["content"] = "春款";
             content.Insert();
-            // a picture in the program's folder, as the item check (the assembly's folder: under the test runner its
-            // shadow copy) and the picture upload (the working folder) read it
+            // a picture only in the program's folder (the assembly's folder: under the test runner its shadow copy), where
+            // the item check and the picture upload read it
             new Bitmap(8, 8).Save("synch-upload.jpg", ImageFormat.Jpeg);
             File.Copy("synch-upload.jpg", AppConfig.CurrentDomainDirectory + "synch-upload.jpg", true);
+            File.Delete("synch-upload.jpg");
             Entity picture = new Entity("sp_pictures");
             picture["itemId"] = itemId;
             picture["picIndex"] = 0;
@@ -153,7 +154,6 @@ namespace NetShop.Tests
             Assert.Equal("1003", (string)stored.Element("cid"));
             Assert.Single(stored.Element("item_imgs").Elements("item_img"));
             Assert.Equal((string)stored.Element("num_iid"), new Entity("sp_item").FindByKey(itemId).GetString("onlineKey"));
-            File.Delete("synch-upload.jpg");
         }
 
         [Fact]
