@@ -481,6 +481,7 @@ namespace NetShop.Client
                         aPiucl.InitializeBySysId((int)NetShopEngine.SysInfoEnum.AMAZON);
                     }
                     break;
+                case SysInfoEnum.RALSAVEL:
                 case SysInfoEnum.TMALL:
                 case SysInfoEnum.TAOBAO:
                     //只加载一次

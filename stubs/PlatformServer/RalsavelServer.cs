@@ -1,7 +1,8 @@
 // Stand-in of Paipai's open API server (what Open.Ralsavel's ApiClient posts to, path
 // ralsavel/<business>/<operation>.xhtml), on the store PlatformStore\ralsavel\ (see XmlStore.cs):
-//   items.xml            <item> records (itemCode, itemLocalCode, itemName, itemState, categoryId, sellerUin,
-//                        stockCount, itemPrice, picLink, lastToSaleTime, detailInfo, ... as getItem answers them)
+//   items.xml            <item> records (itemCode, itemLocalCode, itemName, itemState, categoryId (shop category ids,
+//                        ',' between), classId, sellerUin, stockCount, itemPrice (fen), sellerPayFreight (1 seller,
+//                        2 buyer, else a freight's freightId), picLink, lastToSaleTime, detailInfo, ... as getItem answers them)
 //   deals.xml            <dealInfo> records (dealCode, dealState, createTime, sellerUin, receiver..., itemList/itemInfo)
 //   shops.xml            <shop> records (sellerUin, shopName, ... as getShopInfo answers them)
 //   shopCategories.xml   <shopCategory> records with sellerUin; freights.xml <freight> records with sellerUin
@@ -48,7 +49,7 @@ namespace PlatformServer
                     return ItemList(root);
                 case "item/getItem":
                 case "item/getItemDetailInfo":
-                    return Get(root, "items", "item", request["itemCode"] != null ? "itemCode" : "itemLocalCode");
+                    return Get(root, "items", "item", request["itemCode"] != null ? "itemCode" : "itemLocalCode", "customAttr");
                 case "item/addItem":
                     return AddItem(root);
                 case "item/modifyItem":
@@ -87,14 +88,15 @@ namespace PlatformServer
             return XmlStore.Error(root, "404", "no such operation: " + op);
         }
 
-        private string Get(string root, string collection, string recordName, string key)
+        /// <summary>The record's fields; those named in always are answered empty when the record has none.</summary>
+        private string Get(string root, string collection, string recordName, string key, params string[] always)
         {
             XElement record = XmlStore.Find(store.Load(collection), recordName, key, request[key]);
             if (record == null)
             {
                 return XmlStore.Error(root, "1", "not found: " + key + "=" + request[key]);
             }
-            return XmlStore.Reply(root, XmlStore.Children(record));
+            return XmlStore.Reply(root, XmlStore.Children(record), always.Where(f => record.Element(f) == null).Select(f => new XElement(f, "")));
         }
 
         private string SellerList(string root, string collection, string recordName, string key, string value, string listName, XElement head)
@@ -126,7 +128,7 @@ namespace PlatformServer
         {
             XElement items = store.Load("items");
             XElement item = new XElement("item", new XElement("itemCode", Guid.NewGuid().ToString("N").ToUpper()));
-            XmlStore.Set(item, request, NotStored);
+            SetItem(item, NotStored);
             string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             item.SetElementValue("createTime", now);
             item.SetElementValue("lastModifyTime", now);
@@ -146,10 +148,36 @@ namespace PlatformServer
                 return XmlStore.Error(root, "1", "not found: " + key + "=" + request[key]);
             }
             string pic = SavePictures(item);
-            XmlStore.Set(item, request, NotStored.Concat(new[] { "index", "stockStr" }).ToArray());
+            SetItem(item, NotStored.Concat(new[] { "index", "stockStr" }).ToArray());
             item.SetElementValue("lastModifyTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
             store.Save(items);
             return XmlStore.Reply(root, item.Element("itemCode"), item.Element("itemLocalCode"), item.Element("itemState"), new XElement("picLink", pic));
+        }
+
+        /// <summary>Writes an upload's fields into the item as getItem answers them: stockInfo (price,count,...; the first
+        /// stock's) as itemPrice and stockCount; sellerPayFreight 0 (buyer) as 2, a template (freightId above 0) as its id;
+        /// categoryId the shop category ids it names ("," names none).</summary>
+        private void SetItem(XElement item, string[] skip)
+        {
+            XmlStore.Set(item, request, skip.Concat(new[] { "stockInfo" }).ToArray());
+            if (request["stockInfo"] != null)
+            {
+                string[] stock = request["stockInfo"].Split(',');
+                item.SetElementValue("itemPrice", stock[0]);
+                item.SetElementValue("stockCount", stock[1]);
+            }
+            if (XmlStore.ToInt(request["freightId"], 0) > 0)
+            {
+                item.SetElementValue("sellerPayFreight", request["freightId"]);
+            }
+            else if (request["sellerPayFreight"] == "0")
+            {
+                item.SetElementValue("sellerPayFreight", 2);
+            }
+            if (request["categoryId"] != null)
+            {
+                item.SetElementValue("categoryId", string.Join(",", request["categoryId"].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)));
+            }
         }
 
         /// <summary>Keeps the uploaded pictures: the main one (index 0) as picLink, others as picLink&lt;index&gt;,

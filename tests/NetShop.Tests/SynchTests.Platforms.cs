@@ -74,6 +74,45 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void PaipaiItemChangedAndUploaded_KeepsItsPriceAndCountWhenDownloadedAgain()
+        {
+            long seller = nick % 1000000000 + 2;
+            LoginOnLine.PpAppId = "pp-app";
+            LoginOnLine.PpSecretKey = "pp-secret";
+            // the Paipai categories and editor codes, as every start loads them
+            TestDatabase.LoadBaseData();
+            PlatformTests.Store("ralsavel", "items",
+                new XElement("item", new XElement("itemCode", "P" + seller), new XElement("itemName", "乌龙茶"), new XElement("itemState", "IS_FOR_SALE"), new XElement("sellerUin", seller),
+                    new XElement("classId", 20102), new XElement("itemPrice", 1250), new XElement("stockCount", 5), new XElement("sellerPayFreight", 2), new XElement("detailInfo", "好茶"), new XElement("payType", "PT_TENPAY")));
+            int shopId;
+            int taskId = NewDownload(SysInfoEnum.Ralsavel, seller.ToString(), "pp-token", ContentTypeEnum.Product, out shopId);
+            Entity download = RunTask(shopId, taskId);
+            Entity item = new Entity("sp_item").GetFirstByWhere("shopId={0} and onlineKey={1}", shopId, "P" + seller);
+            item["price"] = 95;
+            item["nums"] = 18;
+            item.UpdateByKey();
+            Entity upload = new Entity("sys_uploadTaskDetail");
+            upload["shopId"] = shopId;
+            upload["contentType"] = (int)ContentTypeEnum.Product;
+            upload["dataOperateCode"] = "product_update";
+            upload["uploadEntityId"] = item.GetInt("id");
+            upload["uploadState"] = (int)UploadStateEnum.WAIT_UPLOAD;
+            upload["priority"] = 3;
+            upload["del"] = 0;
+            Assert.Equal((int)UploadStateEnum.UPLOADED, RunTask(shopId, upload.Insert().GetInt("id"), true).GetInt("uploadState"));
+
+            download["downloadState"] = (int)DownloadStateEnum.WAIT_DOWNLOAD;
+            download["detailCreated"] = 0;
+            download.UpdateByKey();
+            Assert.Equal((int)DownloadStateEnum.Completed, RunTask(shopId, taskId).GetInt("downloadState"));
+
+            item = new Entity("sp_item").FindByKey(item.GetInt("id"));
+            Assert.Equal(95, item.GetDouble("price"));
+            Assert.Equal(18, item.GetInt("nums"));
+            Assert.Equal(2, item.GetInt("shipWay"));
+        }
+
+        [Fact]
         public void PaipaiOrderDownload_BringsTheSellersStoredDealsIntoBillOrder()
         {
             long seller = nick % 1000000000;
