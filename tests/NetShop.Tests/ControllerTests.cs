@@ -163,5 +163,39 @@ namespace NetShop.Tests
             Assert.Equal("店铺四", orders.Rows[0]["shopName"]);
             Assert.Equal(1, controller.GetOrderByOrderListDTOCount(query));
         }
+
+        [Fact]
+        public void DownloadedQQSkuOpenedInTheEditorAndSavedKeepsItsStockRowDispatchTimeAndPictures()
+        {
+            Entity item = new Entity("qq_item");
+            item["isParent"] = 0;
+            item["skuTitle"] = "红茶";
+            int itemId = item.Insert().GetInt("id");
+            Entity stock = new Entity("qq_itemStock");
+            stock["itemId"] = itemId;
+            stock["price"] = 1200;
+            stock["stockSaleState"] = "STOCK_STATE_SELLING";
+            stock["stockestimatedispatch"] = "2-3";
+            stock.Insert();
+            for (int i = 0; i < 4; i++)
+            {
+                // as the download keeps a sku's pictures: by address, no local file
+                Entity pic = new Entity("qq_itemPic");
+                pic["itemId"] = itemId;
+                pic["picIndex"] = i;
+                pic["picType"] = 1;
+                pic["localUrl"] = "";
+                pic["url"] = "http://127.0.0.1:8766/files/qq/" + i + ".jpg";
+                pic.Insert();
+            }
+
+            ObdeVioProductInfoController controller = new ObdeVioProductInfoController();
+            NetShop.Client.DTO.ObdeVio.ObdeVioItemEntityDTO view = controller.GetEditItemViewEntity(itemId);
+            Assert.True(view.StockInfoList[0].Id > 0); // the editor's 库存配置 shows saved rows only
+            Assert.True(controller.SaveChildItem(controller.GetQQItemTables(view)));
+
+            Assert.Equal("2-3", new Entity("qq_itemStock").GetFirstByWhere("itemId={0}", itemId).GetString("stockestimatedispatch"));
+            Assert.Equal(4, new Entity("qq_itemPic").GetCountByWhere("itemId={0} and picType=1 and url like 'http%'", itemId));
+        }
     }
 }

@@ -81,7 +81,9 @@ namespace NetShop.Client.Controller
                     }
                     Entity pic = new Entity("qq_itemPic");
                     pic["picIndex"] = i;
-                    pic["localUrl"] = itemInfo.ItemPictures[i];
+                    bool isUrl = itemInfo.ItemPictures[i].ToLower().StartsWith("http");
+                    pic[isUrl ? "url" : "localUrl"] = itemInfo.ItemPictures[i];
+                    pic["picType"] = isUrl ? 1 : 0;
                     tables.ItemPicList.Add(pic);
                 }
             }
@@ -129,6 +131,7 @@ namespace NetShop.Client.Controller
                 entity["stockCount"] = stock.Count;
                 entity["price"] = stock.Price;
                 entity["stockLocalcode"] = stock.LocalCode;
+                entity["stockestimatedispatch"] = stock.EstimateDispatch;
                 list.Add(entity);
             }
             return list;
@@ -155,7 +158,7 @@ namespace NetShop.Client.Controller
             dto.ItemPictures = new string[pics.Count];
             for (int i = 0; i < pics.Count; i++)
             {
-                dto.ItemPictures[i] = pics[i].GetString("localUrl");
+                dto.ItemPictures[i] = string.IsNullOrEmpty(pics[i].GetString("localUrl")) ? pics[i].GetString("url") : pics[i].GetString("localUrl");
             }
 
             dto.PropertyList = new List<PropertyItemDTO>();
@@ -169,12 +172,16 @@ namespace NetShop.Client.Controller
             {
                 StockInfoDTO stockInfo = new StockInfoDTO();
                 stockInfo.ItemStockId = stock.GetInt("id");
+                stockInfo.Id = stock.GetInt("id");
                 stockInfo.StockInfoId = stock.GetInt("stockInfoId");
                 stockInfo.StockHouseId = stock.GetInt("stockhouseId");
                 stockInfo.SaleState = stock.GetString("stockSaleState");
                 stockInfo.Count = stock.GetInt("stockCount");
                 stockInfo.Price = stock.GetInt("price");
                 stockInfo.LocalCode = stock.GetString("stockLocalcode");
+                stockInfo.EstimateDispatch = stock.GetString("stockestimatedispatch");
+                Entity storeHouse = new Entity("qq_stockInfo").FindByKey(stockInfo.StockInfoId);
+                stockInfo.Name = storeHouse == null ? string.Empty : storeHouse.GetString("storeHouseName");
                 dto.StockInfoList.Add(stockInfo);
             }
             return dto;

@@ -66,12 +66,16 @@ namespace SelneNo.Request
             return parameters;
         }
         /// <summary>
-        /// The key "pic" is the form field name for the image; it is added even when Pic is null.
+        /// The key "pic" is the form field name for the image; it is added only when there is a file
+        /// (a picture sent by Url has none).
         /// </summary>
         public override IDictionary<string, FileItem> GetFileParameters()
         {
             Dictionary<string, FileItem> fileParams = new Dictionary<string, FileItem>();
-            fileParams.Add("pic", this.Pic);
+            if (this.Pic != null)
+            {
+                fileParams.Add("pic", this.Pic);
+            }
             return fileParams;
         }
 
