@@ -116,8 +116,11 @@ namespace NetShopEngine
         QQ = 8,
         Qq = 8,
         QQShop = 8,
-        Dangdang = 8,
-        Yihaodian = 8,
         当当网 = 8,
+        /// <summary>
+        /// 当当、一号店：本版本没有的平台（属性下载跳过它们，不能与 QQ网购 同值）
+        /// </summary>
+        Dangdang = 9,
+        Yihaodian = 10,
     }
 }
