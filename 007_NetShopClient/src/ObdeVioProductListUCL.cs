@@ -181,6 +181,8 @@ namespace NetShop.Client
             if (dicIdAndEntPrd.ContainsKey(prdId))
             {
                 entPrd = dicIdAndEntPrd[prdId];
+                operateTypes = entPrd.GetString("operateTypes");
+                node.Cells["operateTypes"].Value = operateTypes;
                 if (!string.IsNullOrEmpty(operateTypes))
                 {
                     node.DefaultCellStyle.ForeColor = Color.Blue;

@@ -226,7 +226,14 @@ namespace NetShop.Synch
             if (string.IsNullOrEmpty(error))
             {
                 //删除操作队列
+                Entity entListOperation = new Entity("sp_listOperation").FindByKey(optId);
                 new Entity("sp_listOperation").DeleteByKey(optId);
+                // The finished operation's type leaves the item's "|"-separated operateTypes (the
+                // cases below save the item), so the list no longer offers the item for upload.
+                if (entQQItem != null && entListOperation != null)
+                {
+                    entQQItem["operateTypes"] = string.Join("|", Array.FindAll<string>(entQQItem.GetString("operateTypes").Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries), delegate(string type) { return type != entListOperation.GetString("operationType"); }));
+                }
                 switch (operateCode)
                 {
                     case "product_enlist":  //商品上架
