@@ -38,7 +38,9 @@
 //     <products><product><product_id/><cid/><outer_id/><name/>..</product></products>   products the seller published
 //   </shop>
 // The store writes a seller's file back after each add, update or delete; uploaded pictures are
-// kept under pictures\<user_id>\ in the store folder and answered as file:// addresses.
+// kept under PlatformStore\taobao\pictures\<user_id>\ (setting PlatformStore, relative to the output
+// folder) and answered as their addresses PlatformServerUrl + files/taobao/pictures/<user_id>/<file>,
+// served by stubs/PlatformServer.
 // The app market's billing (taobao.vas.subscribe.get) is not in the files: it answers "not
 // subscribed".
 using System;
@@ -112,11 +114,11 @@ namespace Top.Api
         /// </summary>
         internal string SavePicture(string name, byte[] content)
         {
-            string folder = Path.Combine(Path.Combine(TopStore.Folder, "pictures"), User == null ? "0" : User.UserId.ToString());
+            string user = User == null ? "0" : User.UserId.ToString();
+            string folder = Path.Combine(Path.Combine(Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["PlatformStore"]), "taobao"), "pictures"), user);
             Directory.CreateDirectory(folder);
-            string path = Path.Combine(folder, name);
-            File.WriteAllBytes(path, content);
-            return new Uri(path).AbsoluteUri;
+            File.WriteAllBytes(Path.Combine(folder, name), content);
+            return ConfigurationManager.AppSettings["PlatformServerUrl"] + "files/taobao/pictures/" + user + "/" + name;
         }
     }
 

@@ -154,6 +154,10 @@ namespace NetShop.Tests
             Assert.Equal("1003", (string)stored.Element("cid"));
             Assert.Single(stored.Element("item_imgs").Elements("item_img"));
             Assert.Equal((string)stored.Element("num_iid"), new Entity("sp_item").FindByKey(itemId).GetString("onlineKey"));
+            // the next product download fetches the uploaded picture from its address and keeps the item's picture row
+            global::PlatformServer.PlatformServer.Start();
+            Assert.Equal((int)DownloadStateEnum.Completed, RunTask(shopId, NewOrderDownload(shopId, null, ContentTypeEnum.Product)).GetInt("downloadState"));
+            Assert.Equal(1, new Entity("sp_pictures").GetCountByWhere("itemId={0}", itemId));
         }
 
         [Fact]
