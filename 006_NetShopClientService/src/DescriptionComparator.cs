@@ -74,7 +74,7 @@ namespace NetShop.Client.Service
                     if (j == 0) startIndx = i;
                     if (j == fragmentArray.Length - 1)
                     {
-                        string ma = source.Substring(startIndx, endIndx - startIndx+ 1);
+                        string ma = new string(sourceArray, startIndx, endIndx - startIndx + 1);
 
                         resultlist.Add(ma);
                         j = 0;

@@ -198,8 +198,12 @@ namespace NetShop.Tests
             {
                 EntityCustom row = new EntityCustom();
                 row["TmpDescription"] = "Pleated skirt description, long description";
-                new EditDescriptionController(new List<EntityCustom> { row }).ExeFindReplace(false, false, ignoreBlank, false, "description", "text V12");
+                // a Taobao description (HTML) often begins with a line break
+                EntityCustom html = new EntityCustom();
+                html["TmpDescription"] = "\n<p>Velvet skirt description</p>";
+                new EditDescriptionController(new List<EntityCustom> { row, html }).ExeFindReplace(false, false, ignoreBlank, false, "description", "text V12");
                 Assert.Equal("Pleated skirt text V12, long text V12", row.GetString("TmpDescription"));
+                Assert.Equal("\n<p>Velvet skirt text V12</p>", html.GetString("TmpDescription"));
             }
         }
 
