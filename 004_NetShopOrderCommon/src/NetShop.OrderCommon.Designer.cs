@@ -1465,6 +1465,7 @@ namespace NetShop.OrderCommon
                         deliveryNoForSeparate = string.Empty;
                         foreach (DataUtil.Entity ent in _receiverInfo3Orders[hashKey])
                         {
+                            ent["deliveryPrintNo"] = hashKey;
                             ent["modifytime"] = DateTime.Now;
                             ent.UpdateByKey();
                         }

@@ -160,6 +160,29 @@ namespace NetShop.Tests
             Assert.Contains("收货人 (0,0): 王小二", File.ReadAllText(printed));
         }
         [Fact]
+        public void SeparatePrintGivesEachOrderItsOwnWaybill()
+        {
+            int first = NewOrder("S-1", "张三");
+            int second = NewOrder("S-2", "李四");
+            // 套打 (OrderListUCL.tsPrintLogisticsAndDelivery_Click) with 分开打印, an EMS template and the first waybill number
+            NetShop.OrderCommon.DeliveryAndLogisticsPrintForm print = new NetShop.OrderCommon.DeliveryAndLogisticsPrintForm(2, shopId, new List<int> { first, second });
+            Func<string, object> field = name => print.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(print);
+            ((System.Windows.Forms.RadioButton)field("robPrintSeparate")).Checked = true;
+            ((System.Windows.Forms.ComboBox)field("cobTmpList")).Items.Add("EMS");
+            ((System.Windows.Forms.ComboBox)field("cobTmpList")).SelectedIndex = 0;
+            ((System.Windows.Forms.Control)field("txtLgstNum")).Text = "660015000011";
+            // the grouping, then 打印快递单's SavePrintNo and 打印发货单's SaveOrderInfo
+            foreach (string step in new[] { "robPrintCombine_CheckedChanged", "SavePrintNo", "SaveOrderInfo" })
+            {
+                System.Reflection.MethodInfo method = print.GetType().GetMethod(step, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                method.Invoke(print, method.GetParameters().Length == 0 ? null : new object[] { null, EventArgs.Empty });
+            }
+
+            Assert.Equal("660015000011", new Entity("bill_order").FindByKey(first).GetString("logisticsNo"));
+            Assert.Equal("660015000111", new Entity("bill_order").FindByKey(second).GetString("logisticsNo")); // EMS: serial +1, its check digit
+        }
+
+        [Fact]
         public void SenderSavedInTheAddressDialogPrintsWithItsProvinceAndCity()
         {
             // the base data's province, city and district (their ids come with the base data)
