@@ -160,12 +160,12 @@ namespace NetShop.Synch
     }
 
     /// <summary>
-    /// 上架方式（sp_item.onSell：0 立即，1 定时，2 放入仓库）
+    /// 上架方式（拍拍 sp_item.onSell：1 立即，2 放入仓库，3 定时）
     /// </summary>
     public enum SellState
     {
-        立即销售 = 0,
-        定时销售 = 1,
+        立即销售 = 1,
+        定时销售 = 3,
         暂时隐藏 = 2,
     }
 
@@ -221,11 +221,11 @@ namespace NetShop.Synch
     }
 
     /// <summary>
-    /// 是否使用运费模板（sp_item.useShipTpl）
+    /// 是否使用运费模板（拍拍 sp_item.useShipTpl：1 使用，2 不使用）
     /// </summary>
     public enum UseShipTplType
     {
-        否 = 0,
+        否 = 2,
         是 = 1,
     }
 

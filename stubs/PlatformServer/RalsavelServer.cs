@@ -49,7 +49,7 @@ namespace PlatformServer
                     return ItemList(root);
                 case "item/getItem":
                 case "item/getItemDetailInfo":
-                    return Get(root, "items", "item", request["itemCode"] != null ? "itemCode" : "itemLocalCode", "customAttr");
+                    return Get(root, "items", "item", request["itemCode"] != null ? "itemCode" : "itemLocalCode", "customAttr", "payType");
                 case "item/addItem":
                     return AddItem(root);
                 case "item/modifyItem":
@@ -156,7 +156,7 @@ namespace PlatformServer
 
         /// <summary>Writes an upload's fields into the item as getItem answers them: stockInfo (price,count,...; the first
         /// stock's) as itemPrice and stockCount; sellerPayFreight 0 (buyer) as 2, a template (freightId above 0) as its id;
-        /// categoryId the shop category ids it names ("," names none).</summary>
+        /// categoryId the shop category ids it names ("," names none); an itemState IS_IN_STORE (the seller's delist) as stateCode 12.</summary>
         private void SetItem(XElement item, string[] skip)
         {
             XmlStore.Set(item, request, skip.Concat(new[] { "stockInfo" }).ToArray());
@@ -177,6 +177,10 @@ namespace PlatformServer
             if (request["categoryId"] != null)
             {
                 item.SetElementValue("categoryId", string.Join(",", request["categoryId"].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)));
+            }
+            if (request["itemState"] == "IS_IN_STORE")
+            {
+                item.SetElementValue("stateCode", 12);
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Xml.Linq;
 using DataUtil;
 using NetShop.OperateUtil;
@@ -110,6 +111,37 @@ namespace NetShop.Tests
             Assert.Equal(95, item.GetDouble("price"));
             Assert.Equal(18, item.GetInt("nums"));
             Assert.Equal(2, item.GetInt("shipWay"));
+        }
+
+        [Fact]
+        public void PaipaiOnSaleItemWithBuyersFees_UploadedAsANewItem_GoesUpForSaleWithItsFees()
+        {
+            long seller = nick % 1000000000 + 4;
+            LoginOnLine.PpAppId = "pp-app";
+            LoginOnLine.PpSecretKey = "pp-secret";
+            TestDatabase.LoadBaseData();
+            PlatformTests.Store("ralsavel", "items",
+                new XElement("item", new XElement("itemCode", "F" + seller), new XElement("itemName", "普洱"), new XElement("itemState", "IS_FOR_SALE"), new XElement("sellerUin", seller),
+                    new XElement("classId", 20102), new XElement("itemPrice", 1250), new XElement("stockCount", 5), new XElement("sellerPayFreight", 2), new XElement("mailPrice", 600),
+                    new XElement("expressPrice", 1000), new XElement("emsPrice", 2000), new XElement("detailInfo", "好茶"), new XElement("payType", "PT_TENPAY")));
+            int shopId;
+            int taskId = NewDownload(SysInfoEnum.Ralsavel, seller.ToString(), "pp-token", ContentTypeEnum.Product, out shopId);
+            RunTask(shopId, taskId);
+            // the downloaded item (立即上架, buyer pays) goes up again as a new item, as its copy does
+            Entity upload = new Entity("sys_uploadTaskDetail");
+            upload["shopId"] = shopId;
+            upload["contentType"] = (int)ContentTypeEnum.Product;
+            upload["dataOperateCode"] = "product_add";
+            upload["uploadEntityId"] = new Entity("sp_item").GetFirstByWhere("shopId={0}", shopId).GetInt("id");
+            upload["uploadState"] = (int)UploadStateEnum.WAIT_UPLOAD;
+            upload["priority"] = 3;
+            upload["del"] = 0;
+            Assert.Equal((int)UploadStateEnum.UPLOADED, RunTask(shopId, upload.Insert().GetInt("id"), true).GetInt("uploadState"));
+
+            XElement added = XElement.Load(Path.Combine(global::PlatformServer.PlatformServer.StoreFolder, "ralsavel", "items.xml")).Elements("item")
+                .Single(i => (string)i.Element("sellerUin") == seller.ToString() && (string)i.Element("itemCode") != "F" + seller);
+            Assert.Equal("IS_FOR_SALE", (string)added.Element("itemState"));
+            Assert.Equal("600", (string)added.Element("mailPrice"));
         }
 
         [Fact]

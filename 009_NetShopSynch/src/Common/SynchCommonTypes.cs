@@ -16,12 +16,12 @@ namespace NetShop.Common
     }
 
     /// <summary>
-    /// 上架方式（sp_item.onSell：0 立即，1 定时，2 放入仓库）
+    /// 上架方式（拍拍 sp_item.onSell：1 立即，2 放入仓库，3 定时）
     /// </summary>
     public enum OnSell
     {
-        Yes = 0,
-        TimeOn = 1,
+        Yes = 1,
+        TimeOn = 3,
         Not = 2,
     }
 
