@@ -100,7 +100,7 @@ namespace NetShop.Client.Service
                     itemid=entItem.GetInt("parentid");
                 }
                     string strSql = "select a.*,b.valuetype,b.name as proName from "
-                                       + "qq_itemproperty a inner join sys_sysproperty b on a.propertyid=b.id where a.itemid={0} and a.sszgusername={1}";
+                                       + "qq_itemproperty a inner join sys_sysproperty b on a.propertyid=b.id where a.itemid={0} and a.renrafenUserName={1}";
                     return DbUtil.FindBySql(strSql, itemid, LoginUser.CurrentUser.UserName);
             }
             return null;

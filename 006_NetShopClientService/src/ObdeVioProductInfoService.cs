@@ -40,7 +40,7 @@ namespace NetShop.Client.Service
             {
                 return null;
             }
-            return new Entity("qq_stockInfo").FindDtByWhere("shopid={0} and sszgusername={1}", shopid, NetShopEngine.LoginUser.CurrentUser.UserName);
+            return new Entity("qq_stockInfo").FindDtByWhere("shopid={0} and renrafenUserName={1}", shopid, NetShopEngine.LoginUser.CurrentUser.UserName);
         }
 
         /// <summary>
@@ -294,7 +294,7 @@ namespace NetShop.Client.Service
             itemDetail["Id"] = new Entity("Qq_itemDetail", dbHelper).FindFirstIdByWhere("itemId=" + qqItemId);
             itemDetail["Modifytime"] = DateTime.Now;
             itemDetail["Itemid"] = qqItemId;
-            itemDetail["Sszgusername"] = NetShopEngine.LoginUser.CurrentUser.UserName;
+            itemDetail["renrafenUserName"] = NetShopEngine.LoginUser.CurrentUser.UserName;
             itemDetail.InsertOrUpdateByKey();
         }
 
@@ -318,7 +318,7 @@ namespace NetShop.Client.Service
                 item.DbHelper = dbHelper;
                 item["Modifytime"] = DateTime.Now;
                 item["Itemid"] = qqItemId;
-                item["Sszgusername"] = NetShopEngine.LoginUser.CurrentUser.UserName;
+                item["renrafenUserName"] = NetShopEngine.LoginUser.CurrentUser.UserName;
                 item.Insert();
             }
         }
@@ -343,7 +343,7 @@ namespace NetShop.Client.Service
                 item.DbHelper = dbHelper;
                 item["Itemid"] = qqItemId;
                 item["Modifytime"] = DateTime.Now;
-                item["Sszgusername"] = NetShopEngine.LoginUser.CurrentUser.UserName;
+                item["renrafenUserName"] = NetShopEngine.LoginUser.CurrentUser.UserName;
                 item["Ismodified"] = 1;
                 item.Insert();
             }
@@ -362,7 +362,7 @@ namespace NetShop.Client.Service
                 item.DbHelper = dbHelper;
                 item["Itemid"] = qqItemId;
                 item["Modifytime"] = DateTime.Now;
-                item["Sszgusername"] = NetShopEngine.LoginUser.CurrentUser.UserName;
+                item["renrafenUserName"] = NetShopEngine.LoginUser.CurrentUser.UserName;
                 item["Ismodified"] = 1;
                 item.Insert();
             }
@@ -388,7 +388,7 @@ namespace NetShop.Client.Service
                 item.DbHelper = dbHelper;
                 item["Itemid"] = qqItemId;
                 item["Modifytime"] = DateTime.Now;
-                item["Sszgusername"] = NetShopEngine.LoginUser.CurrentUser.UserName;
+                item["renrafenUserName"] = NetShopEngine.LoginUser.CurrentUser.UserName;
                 item["Ismodified"] = 1;
                 item.Insert();
             }
@@ -431,7 +431,7 @@ namespace NetShop.Client.Service
                     item["Price"] = saveEntity["Price"];
                     item["Stockestimatedispatch"] = saveEntity["Stockestimatedispatch"];
                     item["Modifytime"] = DateTime.Now;
-                    item["Sszgusername"] = NetShopEngine.LoginUser.CurrentUser.UserName;
+                    item["renrafenUserName"] = NetShopEngine.LoginUser.CurrentUser.UserName;
                     item["Ismodified"] = 1;
                     item.UpdateByKey();
                 }
@@ -515,7 +515,7 @@ namespace NetShop.Client.Service
                     parentQQitem["Shopid"] = shopId;
                     parentQQitem["skuTitle"] = qqItemTables.Item.GetString("skuTitle");
                     parentQQitem["sysSortId"] = sortid;
-                    parentQQitem["Sszgusername"] = LoginOnLine.CurLoginUser.UserName;
+                    parentQQitem["renrafenUserName"] = LoginOnLine.CurLoginUser.UserName;
                     parentQQitem["Parentid"] = 0;
                     parentQQitem["Spuid"] = key.SpuId;
                     parentQQitem["Isparent"] = 1;
@@ -586,7 +586,7 @@ namespace NetShop.Client.Service
                 item.DbHelper = dbHelper;
                 item["Itemid"] = qqItemId;
                 item["Modifytime"] = DateTime.Now;
-                item["Sszgusername"] = NetShopEngine.LoginUser.CurrentUser.UserName;
+                item["renrafenUserName"] = NetShopEngine.LoginUser.CurrentUser.UserName;
                 item["Ismodified"] = 1;
                 item.Insert();
             }
@@ -610,7 +610,7 @@ namespace NetShop.Client.Service
                 item.DbHelper = dbHelper;
                 item["Itemid"] = qqItemId;
                 item["Modifytime"] = DateTime.Now;
-                item["Sszgusername"] = NetShopEngine.LoginUser.CurrentUser.UserName;
+                item["renrafenUserName"] = NetShopEngine.LoginUser.CurrentUser.UserName;
                 item["Ismodified"] = 1;
                 item.Insert();
             }
@@ -634,7 +634,7 @@ namespace NetShop.Client.Service
                 item.DbHelper = dbHelper;
                 item["Itemid"] = qqItemId;
                 item["Modifytime"] = DateTime.Now;
-                item["Sszgusername"] = NetShopEngine.LoginUser.CurrentUser.UserName;
+                item["renrafenUserName"] = NetShopEngine.LoginUser.CurrentUser.UserName;
                 item["Ismodified"] = 1;
                 item.Insert();
             }
@@ -755,7 +755,7 @@ namespace NetShop.Client.Service
             itemDetail["skuid"] = skuid;
             itemDetail["Modifytime"] = DateTime.Now;
             itemDetail["Itemid"] = qqItemId;
-            itemDetail["Sszgusername"] = NetShopEngine.LoginUser.CurrentUser.UserName;
+            itemDetail["renrafenUserName"] = NetShopEngine.LoginUser.CurrentUser.UserName;
             itemDetail.Insert();
         }
 
@@ -780,7 +780,7 @@ namespace NetShop.Client.Service
                 item["skuid"] = skuid;
                 item["Modifytime"] = DateTime.Now;
                 item["Itemid"] = qqItemId;
-                item["Sszgusername"] = NetShopEngine.LoginUser.CurrentUser.UserName;
+                item["renrafenUserName"] = NetShopEngine.LoginUser.CurrentUser.UserName;
                 // The same entity objects are reused for each child. Because localUrl is
                 // overwritten here, the next child is given the path produced for the previous
                 // one.
@@ -874,7 +874,7 @@ namespace NetShop.Client.Service
             }
             // A non-null result means a sale-property row already exists for this child under this
             // parent and user.
-            Entity entity = new Entity("qq_sellproperty").GetFirstByWhere("itemid={0} and childitemid={1} and sszgusername={2}", parentid, id, LoginOnLine.CurLoginUser.UserName);
+            Entity entity = new Entity("qq_sellproperty").GetFirstByWhere("itemid={0} and childitemid={1} and renrafenUserName={2}", parentid, id, LoginOnLine.CurLoginUser.UserName);
             return entity;
         }
         #endregion

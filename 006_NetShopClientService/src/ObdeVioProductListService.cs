@@ -270,7 +270,7 @@ namespace NetShop.Client.Service {
                         // For a top-level item the delete cascades to every child owned by the
                         // current user.
                         if (entPrd.GetInt("parentid") <= 0) {
-                            IList<Entity> childGoodsList = new Entity("qq_item", dbHelper).FindByWhere("parentid={0} and sszgusername={1}", new object[] { itemId, LoginOnLine.CurLoginUser.UserName });
+                            IList<Entity> childGoodsList = new Entity("qq_item", dbHelper).FindByWhere("parentid={0} and renrafenUserName={1}", new object[] { itemId, LoginOnLine.CurLoginUser.UserName });
                             if (childGoodsList != null && childGoodsList.Count > 0) {
                                 foreach (Entity entPrdChilds in childGoodsList) {
                                     int childItemId = entPrdChilds.GetInt("id");
@@ -281,7 +281,7 @@ namespace NetShop.Client.Service {
                                     // queued, so the next upload removes them from the shop.
                                     if (isUpload == "upload") {
                                         //设置颜色尺寸表里的stockSaleState,让上传的时候删除
-                                        IList<Entity> lstEnt = new Entity("qq_itemStock", dbHelper).FindByWhere("itemid={0} and sszgusername={1}", new object[] { childItemId, LoginOnLine.CurLoginUser.UserName });
+                                        IList<Entity> lstEnt = new Entity("qq_itemStock", dbHelper).FindByWhere("itemid={0} and renrafenUserName={1}", new object[] { childItemId, LoginOnLine.CurLoginUser.UserName });
                                         if (lstEnt != null) {
                                             foreach (Entity ent in lstEnt) {
                                                 ent["stockSaleState"] = "STOCK_STATE_DELETE";
@@ -319,7 +319,7 @@ namespace NetShop.Client.Service {
 
                         }
                         else if (isUpload == "upload") {
-                            IList<Entity> lstEnt = new Entity("qq_itemStock", dbHelper).FindByWhere("itemid={0} and sszgusername={1}", new object[] { itemId, LoginOnLine.CurLoginUser.UserName });
+                            IList<Entity> lstEnt = new Entity("qq_itemStock", dbHelper).FindByWhere("itemid={0} and renrafenUserName={1}", new object[] { itemId, LoginOnLine.CurLoginUser.UserName });
                             if (lstEnt != null) {
                                 foreach (Entity ent in lstEnt) {
                                     ent["stockSaleState"] = "STOCK_STATE_DELETE";
@@ -372,7 +372,7 @@ namespace NetShop.Client.Service {
             IDbHelper dbHelper = DbHelperFactory.GetDbHelper();
 
             List<int> lstPrdId = new List<int>();
-            string whereLstChildItem = string.Format("parentid={0} and sszgusername='{1}'", prdIdAndParentid.Key, (LoginOnLine.CurLoginUser.UserName ?? string.Empty).Replace("'", "''"));
+            string whereLstChildItem = string.Format("parentid={0} and renrafenUserName='{1}'", prdIdAndParentid.Key, (LoginOnLine.CurLoginUser.UserName ?? string.Empty).Replace("'", "''"));
             IList<int> lstChildItem = new Entity("qq_item", dbHelper).FindIdsByWhere(whereLstChildItem);
             if (prdIdAndParentid.Value.Count == 0 || lstChildItem.Count == prdIdAndParentid.Value.Count) {
                 lstPrdId.Add(prdIdAndParentid.Key);
@@ -391,7 +391,7 @@ namespace NetShop.Client.Service {
                         // For a parent, each child is purged first. The parent row is then removed
                         // only if no child rows are left.
                         if (entPrd.GetInt("parentid") <= 0) {
-                            IList<Entity> childGoodsList = new Entity("qq_item", dbHelper).FindByWhere("parentid={0} and sszgusername={1}", new object[] { entPrd.GetInt("id"), LoginOnLine.CurLoginUser.UserName });
+                            IList<Entity> childGoodsList = new Entity("qq_item", dbHelper).FindByWhere("parentid={0} and renrafenUserName={1}", new object[] { entPrd.GetInt("id"), LoginOnLine.CurLoginUser.UserName });
                             if (childGoodsList != null && childGoodsList.Count > 0) {
                                 foreach (Entity entChildItem in childGoodsList) {
                                     entDelOperateEnt = new Entity("sys_uploadTaskDetailList", dbHelper).GetFirstByWhere(operateEntContentWhere, new object[] { entChildItem.GetInt("id"), (int)ProductOperationEnum.Item });

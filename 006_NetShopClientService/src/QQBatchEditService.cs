@@ -406,14 +406,14 @@ namespace NetShop.Client.Service
                     entProperty["Iskeyproperty"] = entPro["isSellPro"];
                     entProperty["Issellproperty"] = entPro["propertyType"];
                     entProperty["Ismodified"] = 1;
-                    entProperty["Sszgusername"] = LoginOnLine.CurLoginUser.UserName;
+                    entProperty["renrafenUserName"] = LoginOnLine.CurLoginUser.UserName;
                     entProperty.Insert();
                 }
             }
             EntityCustom entCus = new EntityCustom();
             // This read runs through the caller's dbHelper, so it sees its own uncommitted
             // changes. Committing is left to the caller.
-            string stTypes = DbUtil.GetStringBySql(dbHelper, "select operateTypes from QQ_item where id={0} and sszgusername={1} and del=0", new object[] { productId, LoginOnLine.CurLoginUser.UserName });
+            string stTypes = DbUtil.GetStringBySql(dbHelper, "select operateTypes from QQ_item where id={0} and renrafenUserName={1} and del=0", new object[] { productId, LoginOnLine.CurLoginUser.UserName });
             entCus["operateTypes"] = stTypes;
             entCus["id"] = productId;
             entCus["modifytime"] = DateTime.Now;
@@ -596,7 +596,7 @@ namespace NetShop.Client.Service
                 throw ex;
             }
             //最后更新操作记录
-            string stUpdateTypes = DbUtil.GetStringBySql("select operateTypes from qq_item where id={0} and sszgusername={1} and del=0", new object[] { productId, LoginOnLine.CurLoginUser.UserName });
+            string stUpdateTypes = DbUtil.GetStringBySql("select operateTypes from qq_item where id={0} and renrafenUserName={1} and del=0", new object[] { productId, LoginOnLine.CurLoginUser.UserName });
             entCus["operateTypes"] = stUpdateTypes;
             return entCus;
         }

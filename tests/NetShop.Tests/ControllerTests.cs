@@ -197,5 +197,26 @@ namespace NetShop.Tests
             Assert.Equal("2-3", new Entity("qq_itemStock").GetFirstByWhere("itemId={0}", itemId).GetString("stockestimatedispatch"));
             Assert.Equal(4, new Entity("qq_itemPic").GetCountByWhere("itemId={0} and picType=1 and url like 'http%'", itemId));
         }
+
+        [Fact]
+        public void DownloadedQQSpusOnlySkuDeletedIsDeletedWithItsParent()
+        {
+            // as the QQ download writes a spu and its sku
+            Entity spu = new Entity("qq_item");
+            spu["parentid"] = 0;
+            spu["del"] = 0;
+            spu["renrafenUserName"] = "tester";
+            int spuId = spu.Insert().GetInt("id");
+            Entity sku = new Entity("qq_item");
+            sku["parentid"] = spuId;
+            sku["del"] = 0;
+            sku["renrafenUserName"] = "tester";
+            int skuId = sku.Insert().GetInt("id");
+
+            Assert.True(new ObdeVioProductListService().DeleteItemList(new KeyValuePair<int, List<int>>(spuId, new List<int> { skuId }), ""));
+
+            Assert.Equal(1, new Entity("qq_item").FindByKey(spuId).GetInt("del"));
+            Assert.Equal(1, new Entity("qq_item").FindByKey(skuId).GetInt("del"));
+        }
     }
 }
