@@ -48,16 +48,7 @@ namespace NetShop.Client.Controller
         /// </summary>
         public QQItemTablesDTO GetAddQQItemTables(ObdeVioItemEntityDTO itemInfo)
         {
-            QQItemTablesDTO tables = GetQQItemTables(itemInfo);
-            if (itemInfo.DicStockInfoList != null)
-            {
-                tables.DicItemStockList = new Dictionary<ObdeVioItemSellPropertyDTO, IList<Entity>>();
-                foreach (KeyValuePair<ObdeVioItemSellPropertyDTO, IList<StockInfoDTO>> kvp in itemInfo.DicStockInfoList)
-                {
-                    tables.DicItemStockList[kvp.Key] = ToStockEntities(kvp.Value);
-                }
-            }
-            return tables;
+            return GetQQItemTables(itemInfo);
         }
 
         /// <summary>
@@ -104,6 +95,14 @@ namespace NetShop.Client.Controller
             }
 
             tables.ItemStockList = ToStockEntities(itemInfo.StockInfoList);
+            if (itemInfo.DicStockInfoList != null)
+            {
+                tables.DicItemStockList = new Dictionary<ObdeVioItemSellPropertyDTO, IList<Entity>>();
+                foreach (KeyValuePair<ObdeVioItemSellPropertyDTO, IList<StockInfoDTO>> kvp in itemInfo.DicStockInfoList)
+                {
+                    tables.DicItemStockList[kvp.Key] = ToStockEntities(kvp.Value);
+                }
+            }
             if (tables.ItemDetail != null && itemInfo.QQSellProperty != null)
             {
                 tables.ItemDetail["skuid"] = itemInfo.QQSellProperty["skuid"];
