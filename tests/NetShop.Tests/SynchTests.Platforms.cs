@@ -92,15 +92,7 @@ namespace NetShop.Tests
             item["price"] = 95;
             item["nums"] = 18;
             item.UpdateByKey();
-            Entity upload = new Entity("sys_uploadTaskDetail");
-            upload["shopId"] = shopId;
-            upload["contentType"] = (int)ContentTypeEnum.Product;
-            upload["dataOperateCode"] = "product_update";
-            upload["uploadEntityId"] = item.GetInt("id");
-            upload["uploadState"] = (int)UploadStateEnum.WAIT_UPLOAD;
-            upload["priority"] = 3;
-            upload["del"] = 0;
-            Assert.Equal((int)UploadStateEnum.UPLOADED, RunTask(shopId, upload.Insert().GetInt("id"), true).GetInt("uploadState"));
+            Assert.Equal((int)UploadStateEnum.UPLOADED, RunTask(shopId, NewProductUpload(shopId, item.GetInt("id"), "product_update"), true).GetInt("uploadState"));
 
             download["downloadState"] = (int)DownloadStateEnum.WAIT_DOWNLOAD;
             download["detailCreated"] = 0;
@@ -128,15 +120,7 @@ namespace NetShop.Tests
             int taskId = NewDownload(SysInfoEnum.Ralsavel, seller.ToString(), "pp-token", ContentTypeEnum.Product, out shopId);
             RunTask(shopId, taskId);
             // the downloaded item (立即上架, buyer pays) goes up again as a new item, as its copy does
-            Entity upload = new Entity("sys_uploadTaskDetail");
-            upload["shopId"] = shopId;
-            upload["contentType"] = (int)ContentTypeEnum.Product;
-            upload["dataOperateCode"] = "product_add";
-            upload["uploadEntityId"] = new Entity("sp_item").GetFirstByWhere("shopId={0}", shopId).GetInt("id");
-            upload["uploadState"] = (int)UploadStateEnum.WAIT_UPLOAD;
-            upload["priority"] = 3;
-            upload["del"] = 0;
-            Assert.Equal((int)UploadStateEnum.UPLOADED, RunTask(shopId, upload.Insert().GetInt("id"), true).GetInt("uploadState"));
+            Assert.Equal((int)UploadStateEnum.UPLOADED, RunTask(shopId, NewProductUpload(shopId, new Entity("sp_item").GetFirstByWhere("shopId={0}", shopId).GetInt("id"), "product_add"), true).GetInt("uploadState"));
 
             XElement added = XElement.Load(Path.Combine(global::PlatformServer.PlatformServer.StoreFolder, "ralsavel", "items.xml")).Elements("item")
                 .Single(i => (string)i.Element("sellerUin") == seller.ToString() && (string)i.Element("itemCode") != "F" + seller);

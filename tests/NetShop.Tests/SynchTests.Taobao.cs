@@ -136,17 +136,7 @@ namespace NetShop.Tests
             picture["picIndex"] = 0;
             picture["localPath"] = "synch-upload.jpg";
             picture.Insert();
-            Entity task = new Entity("sys_uploadTaskDetail");
-            task["shopId"] = shopId;
-            task["contentType"] = (int)ContentTypeEnum.Product;
-            task["dataOperateCode"] = "product_add";
-            task["uploadEntityId"] = itemId;
-            task["uploadState"] = (int)UploadStateEnum.WAIT_UPLOAD;
-            task["priority"] = 3;
-            task["del"] = 0;
-            int taskId = task.Insert().GetInt("id");
-
-            task = RunTask(shopId, taskId, true);
+            Entity task = RunTask(shopId, NewProductUpload(shopId, itemId, "product_add"), true);
 
             Assert.Equal((int)UploadStateEnum.UPLOADED, task.GetInt("uploadState"));
             XElement stored = XElement.Load(sellerFile).Element("items").Elements("item").Single();

@@ -99,6 +99,20 @@ namespace NetShop.Tests
             return taskId;
         }
 
+        /// <summary>A waiting product upload task of the shop for one item, as the client queues it.</summary>
+        private static int NewProductUpload(int shopId, int itemId, string operateCode)
+        {
+            Entity task = new Entity("sys_uploadTaskDetail");
+            task["shopId"] = shopId;
+            task["contentType"] = (int)ContentTypeEnum.Product;
+            task["dataOperateCode"] = operateCode;
+            task["uploadEntityId"] = itemId;
+            task["uploadState"] = (int)UploadStateEnum.WAIT_UPLOAD;
+            task["priority"] = 3;
+            task["del"] = 0;
+            return task.Insert().GetInt("id");
+        }
+
         /// <summary>
         /// Hands the shop to the worker (Worker.Start) and lets it run until the task reaches a final state; returns the
         /// task row (of sys_uploadTaskDetail for an upload).
