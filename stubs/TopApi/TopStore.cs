@@ -115,7 +115,7 @@ namespace Top.Api
         internal string SavePicture(string name, byte[] content)
         {
             string user = User == null ? "0" : User.UserId.ToString();
-            string folder = Path.Combine(Path.Combine(Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["PlatformStore"]), "taobao"), "pictures"), user);
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["PlatformStore"], "taobao", "pictures", user);
             Directory.CreateDirectory(folder);
             File.WriteAllBytes(Path.Combine(folder, name), content);
             return ConfigurationManager.AppSettings["PlatformServerUrl"] + "files/taobao/pictures/" + user + "/" + name;
