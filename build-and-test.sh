@@ -13,8 +13,8 @@ xvfb=$!
 while [ ! -s bin/xvfb-display ] && kill -0 $xvfb 2>/dev/null; do sleep 0.2; done
 export DISPLAY=:$(cat bin/xvfb-display)
 set +e
-# mono's runtime now and then aborts the whole run (an assertion in mono-error.c), or hangs in it; such a run, which
-# leaves no results file, is run once more
+# mono's runtime now and then aborts the whole run (an assertion in mono-error.c); such a run, like one that outlasts
+# its bound, leaves no results file and is run once more
 for try in 1 2; do
   rm -f bin/test-results.xml
   timeout -k 60 1800 mono "$runner" bin/NetShop.Tests.dll -xml bin/test-results.xml | tee bin/test-output.txt
