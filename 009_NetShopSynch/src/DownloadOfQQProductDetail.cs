@@ -107,6 +107,7 @@ namespace NetShop.Synch
                                 parentItem["spuInfo"] = strQQItemSpuName;
                                 parentItem["skuInfo"] = "";
                                 parentItem["spuId"] = getSKUInfoResponse.SpuId;
+                                parentItem["sysSortId"] = sortId;
                                 parentItem["shopid"] = DownloadTaskDetail.ShopId;
                                 parentItem["modifytime"] = DateTime.Now;
                                 parentItem["del"] = 0;

@@ -6,7 +6,7 @@
 //   skuPics.xml       <skuPic> records (skuId, picIndex, picDesc, url)
 //   deals.xml         <dealInfo> records (dealId, dealState, dealGenTime, lastUpdateTime, recv..., tradeList/tradeInfo)
 //   stores.xml        <storeInfo> records; cooperators.xml <baseInfo> records (uid = cooperatorId, name, ...)
-//   precedences.xml   <precedence> records; spus.xml <spu> records (spuId, ...); shopCategories.xml <shopCategory>
+//   precedences.xml   <precedence> records; spus.xml <spu> records (spuId, classId, spuKeyAttr, skuList/apiSku, ...); shopCategories.xml <shopCategory>
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -115,15 +115,35 @@ namespace PlatformServer
             return XmlStore.Reply(root, new XElement("totalNum", total), new XElement("skuList", page));
         }
 
+        /// <summary>A new sku goes under the cooperator's spu of its classId whose spuKeyAttr pairs all stand in
+        /// attr (in any order); the other pairs of attr are its saleAttr/skuSaleAttr, and the spu's skuList names it.</summary>
         private string AddSku(string root)
         {
+            string[] attr = (request["attr"] ?? string.Empty).Split('|');
+            XElement spus = store.Load("spus");
+            XElement spu = spus.Elements("spu").FirstOrDefault(s => XmlStore.Value(s, "cooperatorId") == cooperator && XmlStore.Value(s, "classId") == request["classId"]
+                && (XmlStore.Value(s, "spuKeyAttr") ?? string.Empty).Split('|').All(attr.Contains));
+            if (spu == null)
+            {
+                return XmlStore.Error(root, "1", "no spu of classId " + request["classId"] + " with the key attributes of attr=" + request["attr"]);
+            }
+            string saleAttr = string.Join("|", attr.Except(XmlStore.Value(spu, "spuKeyAttr").Split('|')));
             XElement skus = store.Load("skus");
             long next = skus.Elements("sku").Select(s => (long)XmlStore.ToInt(XmlStore.Value(s, "skuId"), 0)).DefaultIfEmpty(100000).Max() + 1;
             XElement sku = new XElement("sku", new XElement("skuId", next));
             XmlStore.Set(sku, request, NotStored);
+            sku.SetElementValue("spuId", XmlStore.Value(spu, "spuId"));
+            sku.SetElementValue("saleAttr", saleAttr);
+            sku.SetElementValue("skuSaleAttr", saleAttr);
             sku.SetElementValue("lastUpdateTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
             skus.Add(sku);
             store.Save(skus);
+            if (spu.Element("skuList") == null)
+            {
+                spu.Add(new XElement("skuList"));
+            }
+            spu.Element("skuList").Add(new XElement("apiSku", new XElement("cooperatorId", cooperator), new XElement("skuId", next), spu.Element("spuId"), new XElement("skuSaleAttr", saleAttr)));
+            store.Save(spus);
             return XmlStore.Reply(root, sku.Element("skuId"), sku.Element("skuLocalCode"));
         }
 

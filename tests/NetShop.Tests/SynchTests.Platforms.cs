@@ -160,19 +160,23 @@ namespace NetShop.Tests
         {
             PlatformTests.Store("qq", "cooperators", new XElement("baseInfo", new XElement("uid", cooperator), new XElement("cooperatorId", cooperator), new XElement("name", "QQ店"),
                 new XElement("subAccountList", new XElement("subAccount", new XElement("subId", cooperator)))));
-            Entity key = new Entity("sys_sysConfig");
-            key["sectionGroup"] = "AppConfig";
-            key["sectionName"] = "LoginOnLine";
-            key["configKey"] = "Key";
-            key["configValue"] = "0123456789abcdef0123456789abcdef";
-            key.Insert();
-            key["configKey"] = "IV";
-            key["configValue"] = "0123456789abcdef";
-            key.Insert();
+            // the shop's token is read with the first Key and IV rows: the base data's, once it is loaded
+            if (new Entity("sys_sysConfig").GetFirstByWhere("configKey={0}", "Key") == null)
+            {
+                Entity key = new Entity("sys_sysConfig");
+                key["sectionGroup"] = "AppConfig";
+                key["sectionName"] = "LoginOnLine";
+                key["configKey"] = "Key";
+                key["configValue"] = "0123456789abcdef0123456789abcdef";
+                key.Insert();
+                key["configKey"] = "IV";
+                key["configValue"] = "0123456789abcdef";
+                key.Insert();
+            }
             LoginOnLine.QQAppOAuthID = "qq-app";
             LoginOnLine.QQSecretOAuthKey = "qq-secret";
-            RijndaelCrypt.Key = "0123456789abcdef0123456789abcdef";
-            RijndaelCrypt.IV = "0123456789abcdef";
+            RijndaelCrypt.Key = SysConfig.GetSysConfig("AppConfig", "LoginOnLine", "Key");
+            RijndaelCrypt.IV = SysConfig.GetSysConfig("AppConfig", "LoginOnLine", "IV");
         }
 
         [Fact]
@@ -216,6 +220,30 @@ namespace NetShop.Tests
             Entity item = new Entity("qq_item").GetFirstByWhere("shopId={0} and skuId={1}", shopId, cooperator % 100000);
             Assert.NotNull(item);
             Assert.Equal("红茶", item.GetString("skuTitle"));
+        }
+
+        [Fact]
+        public void QQNewProductWithADownloadedSpusKeyProperties_FindsThatSpuInTheFormsOrder()
+        {
+            long cooperator = nick % 1000000000 + 5;
+            // the QQ category 茶叶 (20002) and its properties 1 品牌, 2 产地, 3 规格, as every start loads them
+            TestDatabase.LoadBaseData();
+            PlatformTests.Store("qq", "spus", new XElement("spu", new XElement("spuId", 5002), new XElement("cooperatorId", cooperator), new XElement("classId", 20002), new XElement("spuKeyAttr", "1:102|2:龙坞"),
+                new XElement("skuList", new XElement("apiSku", new XElement("skuId", cooperator % 100000), new XElement("spuId", 5002), new XElement("skuSaleAttr", "3:301")))));
+            PlatformTests.Store("qq", "skus", new XElement("sku", new XElement("skuId", cooperator % 100000), new XElement("cooperatorId", cooperator), new XElement("skuTitle", "龙井"),
+                new XElement("classId", 20002), new XElement("spuId", 5002), new XElement("skuSaleAttr", "3:301"), new XElement("lastUpdateTime", "2014-05-02 10:00:00")));
+            UseQQCooperator(cooperator);
+            int shopId;
+            int taskId = NewDownload(SysInfoEnum.QQ, cooperator.ToString(), RijndaelCrypt.EncryptTo("qq-token"), ContentTypeEnum.Product, out shopId);
+            Assert.Equal((int)DownloadStateEnum.Completed, RunTask(shopId, taskId).GetInt("downloadState"));
+
+            // 新建 ▸ 茶叶 ▸ 品牌 狮峰, 产地 龙坞: the form sends its key properties in its own order
+            int tea = new Entity("sys_sysSort").GetFirstByWhere("sysId=8 and keys={0}", "20002").GetInt("id");
+            NetShop.Client.Controller.ObdeVioEditKeyPropertyController controller = new NetShop.Client.Controller.ObdeVioEditKeyPropertyController { ExcCode = "GetQQSpuSalesAttr" };
+            controller.BeginExc(new object[] { tea, "产地:龙坞|品牌:狮峰", "2:龙坞|1:102", shopId });
+
+            Assert.Equal(string.Empty, controller.ExcResult.ResultList[0]);
+            Assert.Equal(5002, ((SelneNo.Domain.Spu)controller.ExcResult.ResultList[1]).SpuId);
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 using DataUtil;
 using NetShop.Client.Service;
@@ -78,15 +79,20 @@ namespace NetShop.Client.Controller
                     }
                 case "GetQQSpuSalesAttr":
                     {
-                        // 本地已有同类目、同关键属性商品的SPU时，按SPU编号取SPU的销售属性和SKU
+                        // 本地已有同类目、同关键属性商品的SPU时，按SPU编号取SPU的销售属性和SKU。
+                        // 关键属性"名称:值"对的顺序不论（窗体与下载的顺序不同）
                         int categoryId = DataConvert.ToInt(args[0]);
-                        Entity item = new Entity("qq_item").GetFirstByWhere("syssortid={0} and spuinfo={1} and spuid>0", categoryId, DataConvert.ToString(args[1]));
+                        IEnumerable<string> keyPro = DataConvert.ToString(args[1]).Split('|').OrderBy(pair => pair);
+                        Entity item = new Entity("qq_item").FindByWhere("syssortid={0} and spuid>0", categoryId)
+                            .FirstOrDefault(parent => parent.GetString("spuinfo").Split('|').OrderBy(pair => pair).SequenceEqual(keyPro));
                         if (item == null)
                         {
                             return new List<object> { "未找到关键属性对应的SPU", null };
                         }
                         FetchSpuInfoRequest fetch = new FetchSpuInfoRequest();
-                        fetch.CategoryId = categoryId;
+                        // 平台的类目编号（本地类目的keys）
+                        Entity sort = GetSortInfoBySortId(categoryId);
+                        fetch.CategoryId = sort == null ? 0 : DataConvert.ToLong(sort.GetString("keys"));
                         fetch.SpuId = item.GetLong("spuid");
                         FetchSpuInfoResponse spuInfo = new QQAPIService().FetchSpuInfo(fetch, DataConvert.ToInt(args[3]));
                         if (spuInfo == null || spuInfo.IsError)
