@@ -82,7 +82,7 @@ namespace NetShop.Client.Controller
                         // 本地已有同类目、同关键属性商品的SPU时，按SPU编号取SPU的销售属性和SKU。
                         // 关键属性"名称:值"对的顺序不论（窗体与下载的顺序不同）
                         int categoryId = DataConvert.ToInt(args[0]);
-                        IEnumerable<string> keyPro = DataConvert.ToString(args[1]).Split('|').OrderBy(pair => pair);
+                        List<string> keyPro = DataConvert.ToString(args[1]).Split('|').OrderBy(pair => pair).ToList();
                         Entity item = new Entity("qq_item").FindByWhere("syssortid={0} and spuid>0", categoryId)
                             .FirstOrDefault(parent => parent.GetString("spuinfo").Split('|').OrderBy(pair => pair).SequenceEqual(keyPro));
                         if (item == null)
