@@ -279,10 +279,9 @@ namespace NetShop.Synch
                         propertyEntity.Insert();
                     }
                 }
-                // There is one sell-property row per child, keyed by childItemId through the
-                // itemId column filter. On insert, itemId is set to the parent id, and childItemId
-                // points to the child.
-                Entity currentQQSellPropertyEntity = new Entity("qq_sellProperty").GetFirstByWhere("itemId= {0} and renrafenUserName = {1}", childId, LoginOnLine.CurLoginUser.UserName);
+                // There is one sell-property row per child, found by childItemId. On insert,
+                // itemId is set to the parent id, and childItemId points to the child.
+                Entity currentQQSellPropertyEntity = new Entity("qq_sellProperty").GetFirstByWhere("childItemId= {0} and renrafenUserName = {1}", childId, LoginOnLine.CurLoginUser.UserName);
                 if (currentQQSellPropertyEntity == null)
                 {
                     if (childQQItemSellPropertyEntity != null)
@@ -414,6 +413,7 @@ namespace NetShop.Synch
             qqItemDetailEntity["skuUse"] = getSKUDetailResponse.SkuUse;
             qqItemDetailEntity["skuComment"] = getSKUDetailResponse.SkuComment;
             qqItemDetailEntity["modifytime"] = DateTime.Now;
+            qqItemDetailEntity["renrafenUserName"] = LoginOnLine.CurLoginUser.UserName;
             return qqItemDetailEntity;
         }
         /// <summary>

@@ -18,6 +18,10 @@ namespace PlatformServer
     {
         private static readonly string[] NotStored = { "appOAuthID", "uin", "accessToken" };
 
+        /// <summary>The fields of an addSKU stockInfo value, in the order the client joins them with |^|.</summary>
+        private static readonly string[] StockFields = { "stockhouseId", "stockLocalcode", "stockLocalBarcode", "primeCost", "price", "stockCount",
+            "restrictedAreas", "stocklimitrule", "stockSaleState", "stockestimatedispatch", "virtualStockCount", "virtualStockestimatedispatch" };
+
         private readonly FormRequest request;
 
         private readonly XmlStore store = new XmlStore("qq");
@@ -116,7 +120,8 @@ namespace PlatformServer
         }
 
         /// <summary>A new sku goes under the cooperator's spu of its classId whose spuKeyAttr pairs all stand in
-        /// attr (in any order); the other pairs of attr are its saleAttr/skuSaleAttr, and the spu's skuList names it.</summary>
+        /// attr (in any order); the other pairs of attr are its saleAttr/skuSaleAttr, and the spu's skuList names it.
+        /// Each stockInfo value of the request is one stockList/stock.</summary>
         private string AddSku(string root)
         {
             string[] attr = (request["attr"] ?? string.Empty).Split('|');
@@ -131,7 +136,8 @@ namespace PlatformServer
             XElement skus = store.Load("skus");
             long next = skus.Elements("sku").Select(s => (long)XmlStore.ToInt(XmlStore.Value(s, "skuId"), 0)).DefaultIfEmpty(100000).Max() + 1;
             XElement sku = new XElement("sku", new XElement("skuId", next));
-            XmlStore.Set(sku, request, NotStored);
+            XmlStore.Set(sku, request, NotStored.Concat(new[] { "stockInfo" }).ToArray());
+            sku.Add(new XElement("stockList", (request.Fields.GetValues("stockInfo") ?? new string[0]).Select(Stock)));
             sku.SetElementValue("spuId", XmlStore.Value(spu, "spuId"));
             sku.SetElementValue("saleAttr", saleAttr);
             sku.SetElementValue("skuSaleAttr", saleAttr);
@@ -145,6 +151,13 @@ namespace PlatformServer
             spu.Element("skuList").Add(new XElement("apiSku", new XElement("cooperatorId", cooperator), new XElement("skuId", next), spu.Element("spuId"), new XElement("skuSaleAttr", saleAttr)));
             store.Save(spus);
             return XmlStore.Reply(root, sku.Element("skuId"), sku.Element("skuLocalCode"));
+        }
+
+        /// <summary>One stockList/stock of a stockInfo value: its fields under their names, a field sent as NULL left out.</summary>
+        private static XElement Stock(string stockInfo)
+        {
+            string[] values = stockInfo.Split(new[] { "|^|" }, StringSplitOptions.None);
+            return new XElement("stock", StockFields.Zip(values, (name, value) => new XElement(name, value)).Where(field => field.Value != "NULL"));
         }
 
         private string ModifySku(string root)
