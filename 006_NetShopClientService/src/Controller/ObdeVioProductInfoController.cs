@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 
 using DataUtil;
 using NetShop.Client.DTO;
 using NetShop.Client.DTO.ObdeVio;
 using NetShop.Client.Service;
+using NetShop.OperateUtil.Top;
 using Newtonsoft.Json;
 
 namespace NetShop.Client.Controller
@@ -72,8 +74,14 @@ namespace NetShop.Client.Controller
                     }
                     Entity pic = new Entity("qq_itemPic");
                     pic["picIndex"] = i;
-                    bool isUrl = itemInfo.ItemPictures[i].ToLower().StartsWith("http");
-                    pic[isUrl ? "url" : "localUrl"] = itemInfo.ItemPictures[i];
+                    string picture = itemInfo.ItemPictures[i];
+                    bool isUrl = picture.ToLower().StartsWith("http");
+                    if (!isUrl && Path.IsPathRooted(picture))
+                    {
+                        // 本地图片复制到程序的图片文件夹下，保存其相对路径
+                        picture = new ImageOperator().TransPicture(picture, itemInfo.QQItem.GetInt("shopId"), itemInfo.QQItem.GetInt("id"), ImageType.OriginalImage);
+                    }
+                    pic[isUrl ? "url" : "localUrl"] = picture;
                     pic["picType"] = isUrl ? 1 : 0;
                     tables.ItemPicList.Add(pic);
                 }
