@@ -1880,11 +1880,13 @@ namespace NetShop.Client
 
             try
             {
-                Image _image = Image.FromFile(fileName);
-                Size size = _image.Size;
-                // Image.FromFile keeps the file locked until the image is disposed, so the image
-                // is released before the file is opened again to read its length.
-                _image.Dispose();
+                // 经文件流读取：mono 的 libgdiplus 打不开已保存图片 Windows 式的相对路径（pic\...）
+                Size size;
+                using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+                using (Image _image = Image.FromStream(stream))
+                {
+                    size = _image.Size;
+                }
 
                 // Both sides must be at least 400 pixels, so 800x399 is rejected.
                 if (size.Width < 400 || size.Height < 400)

@@ -852,11 +852,14 @@ namespace NetShop.Common
                     return "不存在";
                 }
 
-                // The image is disposed right after its size is read, since Image.FromFile keeps
-                // the file open until then.
-                Image Image = Image.FromFile(fileName);
-                Size size = Image.Size;
-                Image.Dispose();
+                // The image and its file are closed right after its size is read.
+                // 经文件流读取：mono 的 libgdiplus 打不开程序文件夹下 Windows 式的路径（bin\pic\...）
+                Size size;
+                using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+                using (Image Image = Image.FromStream(stream))
+                {
+                    size = Image.Size;
+                }
 
                 // 400 pixels is the smallest width and height accepted.
                 if (size.Width < 400)
