@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlServerCe;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using DataUtil;
 using NetShop.Client.Controller;
@@ -196,6 +198,31 @@ namespace NetShop.Tests
 
             Assert.Equal("2-3", new Entity("qq_itemStock").GetFirstByWhere("itemId={0}", itemId).GetString("stockestimatedispatch"));
             Assert.Equal(4, new Entity("qq_itemPic").GetCountByWhere("itemId={0} and picType=1 and url like 'http%'", itemId));
+        }
+
+        [Fact]
+        public void QQSkuPictureFromDiskSavedInTheEditorIsCopiedUnderTheProgramFolderAndPassesTheCheck()
+        {
+            Entity item = new Entity("qq_item");
+            item["isParent"] = 0;
+            item["shopId"] = 7;
+            int itemId = item.Insert().GetInt("id");
+            string picked = Path.Combine(Path.GetTempPath(), "qq-picked-" + Guid.NewGuid().ToString("N") + ".jpg");
+            new Bitmap(500, 500).Save(picked, ImageFormat.Jpeg);
+
+            // as 图片管理 hands them: a file picked from disk by its full path, and network pictures
+            ObdeVioProductInfoController controller = new ObdeVioProductInfoController();
+            NetShop.Client.DTO.ObdeVio.ObdeVioItemEntityDTO view = controller.GetEditItemViewEntity(itemId);
+            view.ItemPictures = new[] { picked, "http://127.0.0.1:8766/files/qq/1.jpg", "http://127.0.0.1:8766/files/qq/2.jpg", "http://127.0.0.1:8766/files/qq/3.jpg" };
+            NetShop.Client.DTO.ObdeVio.QQItemTablesDTO tables = controller.GetQQItemTables(view);
+            string check = string.Empty;
+            new CheckProductOfObdeVio().ValidatorMainPicture(tables.ItemPicList, ref check, "&"); // the picture part of the save's CheckQQItem
+            Assert.Equal(string.Empty, check);
+            Assert.True(controller.SaveChildItem(tables));
+
+            string localUrl = new Entity("qq_itemPic").GetFirstByWhere("itemId={0} and picType=0", itemId).GetString("localUrl");
+            Assert.False(Path.IsPathRooted(localUrl));
+            Assert.True(File.Exists(AppConfig.CurrentDomainDirectory + localUrl));
         }
 
         [Fact]
