@@ -247,6 +247,59 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void QQSkuAddedUnderADownloadedSpuAndUploaded_KeepsItsStockThroughDownloads_WithOneDetailAndSellPropertyRowPerSku()
+        {
+            long cooperator = nick % 1000000000 + 6;
+            long skuId = cooperator % 100000;
+            TestDatabase.LoadBaseData();
+            PlatformTests.Store("qq", "spus", new XElement("spu", new XElement("spuId", 5003), new XElement("cooperatorId", cooperator), new XElement("classId", 20002), new XElement("spuKeyAttr", "1:102|2:龙坞"),
+                new XElement("skuList", new XElement("apiSku", new XElement("skuId", skuId), new XElement("spuId", 5003), new XElement("skuSaleAttr", "3:301")))),
+                new XElement("spu", new XElement("spuId", 5004), new XElement("cooperatorId", cooperator), new XElement("classId", 20002), new XElement("spuKeyAttr", "1:101|2:龙坞")));
+            PlatformTests.Store("qq", "skus",
+                new XElement("sku", new XElement("skuId", skuId), new XElement("cooperatorId", cooperator), new XElement("skuTitle", "龙井"), new XElement("classId", 20002), new XElement("spuId", 5003),
+                    new XElement("skuSaleAttr", "3:301"), new XElement("skuLocalCode", "V12"), new XElement("marketPrice", 12000), new XElement("skuDetail", "好茶"), new XElement("lastUpdateTime", "2014-05-02 10:00:00"),
+                    new XElement("stockList", new XElement("stock", new XElement("stockhouseId", 1012), new XElement("stockLocalcode", "V12-LW1-S"), new XElement("price", 4800), new XElement("stockCount", 3),
+                        new XElement("stockSaleState", "STOCK_STATE_SELLING"), new XElement("stockestimatedispatch", "2-3")))),
+                // a sku of another spu, never opened in the editor
+                new XElement("sku", new XElement("skuId", skuId + 1), new XElement("cooperatorId", cooperator), new XElement("skuTitle", "龙井"), new XElement("classId", 20002), new XElement("spuId", 5004),
+                    new XElement("skuSaleAttr", "3:301"), new XElement("lastUpdateTime", "2014-05-02 10:00:00")));
+            PlatformTests.Store("qq", "skuPics", Enumerable.Range(0, 4).Select(i => new XElement("skuPic", new XElement("cooperatorId", cooperator), new XElement("skuId", skuId), new XElement("picIndex", i),
+                new XElement("url", "http://127.0.0.1:8766/files/qq/" + i + ".jpg"))).ToArray());
+            UseQQCooperator(cooperator);
+            int shopId;
+            int taskId = NewDownload(SysInfoEnum.QQ, cooperator.ToString(), RijndaelCrypt.EncryptTo("qq-token"), ContentTypeEnum.Product, out shopId);
+            Entity download = RunTask(shopId, taskId);
+            // 新增规格 on the downloaded sku: 250克, 6 at 95.00, 库存编码 V12-LW2-S ▸ 保存 ▸ 上传
+            NetShop.Client.Controller.ObdeVioProductInfoController controller = new NetShop.Client.Controller.ObdeVioProductInfoController();
+            NetShop.Client.DTO.ObdeVio.ObdeVioItemEntityDTO view = controller.GetEditItemViewEntity(new Entity("qq_item").GetFirstByWhere("shopId={0} and skuId={1}", shopId, skuId).GetInt("id"));
+            view.DicStockInfoList = new System.Collections.Generic.Dictionary<NetShop.Client.DTO.ObdeVioItemSellPropertyDTO, System.Collections.Generic.IList<NetShop.Client.DTO.ObdeVio.StockInfoDTO>>
+            {
+                { new NetShop.Client.DTO.ObdeVioItemSellPropertyDTO { SkuSaleAttr = "3:302", SkuSaleInfo = "规格:250克", State = 2 },
+                  new[] { new NetShop.Client.DTO.ObdeVio.StockInfoDTO { StockHouseId = 1012, SaleState = "STOCK_STATE_SELLING", Count = 6, Price = 9500, LocalCode = "V12-LW2-S", EstimateDispatch = "2-3" } } }
+            };
+            Assert.True(controller.SaveChildItem(controller.GetQQItemTables(view)));
+            int added = new Entity("qq_item").GetFirstByWhere("shopId={0} and state=2", shopId).GetInt("id");
+            Assert.Equal((int)UploadStateEnum.UPLOADED, RunTask(shopId, NewProductUpload(shopId, added, "product_add"), true).GetInt("uploadState"));
+
+            for (int i = 0; i < 2; i++)
+            {
+                download["downloadState"] = (int)DownloadStateEnum.WAIT_DOWNLOAD;
+                download["detailCreated"] = 0;
+                download.UpdateByKey();
+                Assert.Equal((int)DownloadStateEnum.Completed, RunTask(shopId, taskId).GetInt("downloadState"));
+            }
+
+            Assert.Equal(1, new Entity("qq_item").FindByKey(added).GetInt("state"));
+            Entity stock = new Entity("qq_itemStock").GetFirstByWhere("itemId={0}", added);
+            Assert.Equal("9500/6/V12-LW2-S", stock.GetInt("price") + "/" + stock.GetInt("stockCount") + "/" + stock.GetString("stockLocalcode"));
+            foreach (Entity sku in new Entity("qq_item").FindByWhere("shopId={0} and isParent=0", shopId))
+            {
+                Assert.Equal(1, new Entity("qq_itemDetail").GetCountByWhere("itemId={0}", sku.GetInt("id")));
+                Assert.Equal(1, new Entity("qq_sellProperty").GetCountByWhere("childItemId={0}", sku.GetInt("id")));
+            }
+        }
+
+        [Fact]
         public void PinjuOrderDownload_BringsTheShopsStoredOrdersIntoBillOrder()
         {
             string account = "pinju" + nick;
