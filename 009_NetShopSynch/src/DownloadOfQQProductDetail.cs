@@ -383,7 +383,8 @@ namespace NetShop.Synch
                     itemPicEntity = new Entity("qq_itemPic", dbhelper);
                     itemPicEntity["skuId"] = picEntity.SkuId;
                     itemPicEntity["picIndex"] = picEntity.PicIndex;
-                    itemPicEntity["picType"] = picEntity.PicType;
+                    // A downloaded picture has only its address: picType 1 (url), not the platform's kind of picture.
+                    itemPicEntity["picType"] = 1;
                     itemPicEntity["picDesc"] = picEntity.PicDesc;
                     itemPicEntity["localUrl"] = "";
                     itemPicEntity["url"] = picEntity.Url;

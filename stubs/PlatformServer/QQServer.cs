@@ -206,7 +206,7 @@ namespace PlatformServer
             pics.Elements("skuPic").Where(p => XmlStore.Value(p, "skuId") == request["skuId"] && XmlStore.Value(p, "picIndex") == request["index"]).Remove();
             string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             pics.Add(new XElement("skuPic", new XElement("cooperatorId", cooperator), new XElement("skuId", request["skuId"]), new XElement("picIndex", request["index"]),
-                new XElement("picType", request["option"]), new XElement("picDesc", request["skuPicDesc"]), new XElement("uploadTime", now),
+                new XElement("picType", 0), new XElement("picDesc", request["skuPicDesc"]), new XElement("uploadTime", now),
                 new XElement("lastUpdateTime", now), new XElement("url", url)));
             store.Save(pics);
             return XmlStore.Reply(root);
