@@ -223,6 +223,29 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void QQSkuPicturesDownloadedAsMainPictures_PassTheUploadsPictureCheck()
+        {
+            long cooperator = nick % 1000000000 + 7;
+            long skuId = cooperator % 100000;
+            PlatformTests.Store("qq", "spus", new XElement("spu", new XElement("spuId", 5005), new XElement("cooperatorId", cooperator), new XElement("spuKeyAttr", "2:茶")));
+            PlatformTests.Store("qq", "skus", new XElement("sku", new XElement("skuId", skuId), new XElement("cooperatorId", cooperator), new XElement("skuTitle", "红茶"), new XElement("spuId", 5005),
+                new XElement("skuSaleAttr", "1:红"), new XElement("lastUpdateTime", "2014-05-02 10:00:00")));
+            // as the platform gives them: picType 0, 主图 (the kind of picture), with a url
+            PlatformTests.Store("qq", "skuPics", Enumerable.Range(0, 4).Select(i => new XElement("skuPic", new XElement("cooperatorId", cooperator), new XElement("skuId", skuId), new XElement("picIndex", i),
+                new XElement("picType", 0), new XElement("url", "http://127.0.0.1:8766/files/qq/" + i + ".jpg"))).ToArray());
+            UseQQCooperator(cooperator);
+            int shopId;
+            int taskId = NewDownload(SysInfoEnum.QQ, cooperator.ToString(), RijndaelCrypt.EncryptTo("qq-token"), ContentTypeEnum.Product, out shopId);
+            Assert.Equal((int)DownloadStateEnum.Completed, RunTask(shopId, taskId).GetInt("downloadState"));
+
+            // the qq_itemPic rows as the upload loads them for its CheckQQItem
+            int itemId = new Entity("qq_item").GetFirstByWhere("shopId={0} and skuId={1}", shopId, skuId).GetInt("id");
+            string check = string.Empty;
+            new NetShop.Common.CheckProductOfObdeVio().ValidatorMainPicture(new Entity("qq_itemPic").FindByWhere("itemId = {0}", itemId), ref check, "&");
+            Assert.Equal(string.Empty, check);
+        }
+
+        [Fact]
         public void QQNewProductWithADownloadedSpusKeyProperties_FindsThatSpuInTheFormsOrder()
         {
             long cooperator = nick % 1000000000 + 5;
