@@ -123,6 +123,7 @@ namespace DataUtil
             }
             if (this.IfExistTable(tableName))
             {
+                this.GetColumns();
                 if (tableColumns.ContainsKey(tableName))
                 {
                     // The stored field names are lowercase, so the lowercased fieldName can be
@@ -1032,6 +1033,7 @@ namespace DataUtil
                         this.isBusying = false;
                         if (this.oleTrans != null)
                         {
+                            oleTransList.Remove(this.oleTrans);
                             this.oleTrans.Dispose();
                         }
                         this.oleTrans = null;
@@ -1119,6 +1121,10 @@ namespace DataUtil
                     {
                         this.oleConn.Dispose();
                         this.oleConn = null;
+                    }
+                    if (this.oleTrans != null)
+                    {
+                        oleTransList.Remove(this.oleTrans);
                     }
                     this.oleTrans = null;
                 }
@@ -1334,31 +1340,34 @@ namespace DataUtil
         /// <returns></returns>
         private void GetPrimary_Keys()
         {
-            if (tablePrimaryKeys.Count > 0)
+            lock (lockObj)
             {
-                return;
-            }
-            DataTable dt = this.GetSchemaTable(OleDbSchemaGuid.Primary_Keys, null);
-            int i = dt.Rows.Count;
-            if (i > 0)
-            {
-                string tableName = null;
-                IList<string> primaryKeyFields = null;
-                for (int k = 0; k < i; k++)
+                if (tablePrimaryKeys.Count > 0)
                 {
-                    // A table's primary-key columns appear as several rows, so they are added to
-                    // one list per lowercase table name.
-                    tableName = dt.Rows[k]["TABLE_NAME"].ToString().Trim().ToLower();
-                    if (tablePrimaryKeys.ContainsKey(tableName))
+                    return;
+                }
+                DataTable dt = this.GetSchemaTable(OleDbSchemaGuid.Primary_Keys, null);
+                int i = dt.Rows.Count;
+                if (i > 0)
+                {
+                    string tableName = null;
+                    IList<string> primaryKeyFields = null;
+                    for (int k = 0; k < i; k++)
                     {
-                        primaryKeyFields = (List<string>)tablePrimaryKeys[tableName];
-                        primaryKeyFields.Add(dt.Rows[k]["COLUMN_NAME"].ToString().ToLower().Trim());
-                    }
-                    else
-                    {
-                        primaryKeyFields = new List<string>();
-                        primaryKeyFields.Add(dt.Rows[k]["COLUMN_NAME"].ToString().ToLower().Trim());
-                        tablePrimaryKeys.Add(tableName, primaryKeyFields);
+                        // A table's primary-key columns appear as several rows, so they are added to
+                        // one list per lowercase table name.
+                        tableName = dt.Rows[k]["TABLE_NAME"].ToString().Trim().ToLower();
+                        if (tablePrimaryKeys.ContainsKey(tableName))
+                        {
+                            primaryKeyFields = (List<string>)tablePrimaryKeys[tableName];
+                            primaryKeyFields.Add(dt.Rows[k]["COLUMN_NAME"].ToString().ToLower().Trim());
+                        }
+                        else
+                        {
+                            primaryKeyFields = new List<string>();
+                            primaryKeyFields.Add(dt.Rows[k]["COLUMN_NAME"].ToString().ToLower().Trim());
+                            tablePrimaryKeys.Add(tableName, primaryKeyFields);
+                        }
                     }
                 }
             }
@@ -1444,6 +1453,10 @@ namespace DataUtil
 	        {
 		        case 3:
                     return DbType.Int32;
+                case 2:
+                    return DbType.Int16;
+                case 4:
+                    return DbType.Single;
                 case 5:
                     return DbType.Double;
                 case 6:
@@ -1454,8 +1467,12 @@ namespace DataUtil
                     return DbType.Boolean;
                 case 128:
                     return DbType.Object;
+                case 17:
+                    return DbType.Byte;
                 case 130:
                     return DbType.String;
+                case 131:
+                    return DbType.Decimal;
 		        default:
                     return DbType.String;
 	        }   
@@ -1586,7 +1603,7 @@ namespace DataUtil
                     oleCmd.Transaction = this.oleTrans;
                 }
                 oleCmd.Connection = this.oleConn;
-                oleCmd.CommandText = "SELECT * FROM " + tableName;
+                oleCmd.CommandText = "SELECT * FROM [" + tableName + "]";
                 // KeyInfo asks the provider for key and auto-increment details in the schema
                 // table. The reader is closed in finally without reading any rows.
                 oleDR = oleCmd.ExecuteReader(CommandBehavior.KeyInfo);
@@ -1716,19 +1733,25 @@ namespace DataUtil
                 // connection on each call. If this method is called inside an existing
                 // transaction, it nests, and the Commit here only decrements the counter.
                 this.BeginTransaction();
-                this.GetTablesAndViews();
+                lock (lockObj)
+                {
+                    if (tableColumns.Count == 0)
+                    {
+                        this.GetTablesAndViews();
                 
-                string tableName = null;
-                //定义架构
-                for (int i = 0; i < tables.Count; i++)
-                {
-                    tableName = tables[i];
-                    this.GetColumnsIntenal(tableName);
-                }
-                for (int i = 0; i < views.Count; i++)
-                {
-                    tableName = views[i];
-                    this.GetColumnsIntenal(tableName);
+                        string tableName = null;
+                        //定义架构
+                        for (int i = 0; i < tables.Count; i++)
+                        {
+                            tableName = tables[i];
+                            this.GetColumnsIntenal(tableName);
+                        }
+                        for (int i = 0; i < views.Count; i++)
+                        {
+                            tableName = views[i];
+                            this.GetColumnsIntenal(tableName);
+                        }
+                    }
                 }
                 this.Commit();
             }
@@ -1745,9 +1768,12 @@ namespace DataUtil
         {
             // A non-empty column cache counts as loaded. After ReloadDbSchema has cleared it, the
             // next call reads all columns again.
-            if (tableColumns.Count > 0)
+            lock (lockObj)
             {
-                return;
+                if (tableColumns.Count > 0)
+                {
+                    return;
+                }
             }
             this.GetColumnsIntenal();
         }
