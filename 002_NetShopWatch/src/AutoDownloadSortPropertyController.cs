@@ -16,6 +16,7 @@ namespace NetShop.Watch
     {
         private static AutoDownloadSortPropertyController controller = new AutoDownloadSortPropertyController();
         private Boolean inExc;
+        private volatile Thread downloadThread;
         private PropertyAndValueDownload propertyAndValueDownload;
         private AutoDownloadSortPropertyControllerService service;
 
@@ -38,6 +39,7 @@ namespace NetShop.Watch
                 {
                     Thread thread = new Thread(Download);
                     thread.IsBackground = true;
+                    this.downloadThread = thread;
                     thread.Start();
                 }
             }
@@ -69,7 +71,7 @@ namespace NetShop.Watch
                 SortTypeEnum sortTypeEnum = SortTypeEnum.System;
                 Int32 tryTimes = 0;
                 AutoDownloadSortPropertyControllerDTO dto=null;
-                while (inExc)
+                while (inExc && Thread.CurrentThread == this.downloadThread)
                 {
                     // One-second pause every round, also when idle or when nothing is pending.
                     Thread.Sleep(1000);
@@ -134,6 +136,10 @@ namespace NetShop.Watch
                         }
                         else
                         {
+                            if (Thread.CurrentThread == this.downloadThread)
+                            {
+                                this.inExc = false;
+                            }
                             break;
                         }
                     }
