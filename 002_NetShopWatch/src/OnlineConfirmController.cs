@@ -14,6 +14,7 @@ namespace NetShop.Watch
     {
         private static OnlineConfirmController controller = new OnlineConfirmController();
         private Boolean inExc;
+        private volatile Thread workThread;
         /// <summary>
         /// 确认的间隔（毫秒）
         /// </summary>
@@ -40,6 +41,7 @@ namespace NetShop.Watch
                 {
                     Thread thread = new Thread(Confirm);
                     thread.IsBackground = true;
+                    this.workThread = thread;
                     thread.Start();
                 }
             }
@@ -53,7 +55,7 @@ namespace NetShop.Watch
             try
             {
                 UserServices userServices = new UserServices();
-                while (inExc)
+                while (inExc && Thread.CurrentThread == this.workThread)
                 {
                     try
                     {
@@ -76,7 +78,10 @@ namespace NetShop.Watch
             }
             finally
             {
-                this.InExc = false;
+                if (Thread.CurrentThread == this.workThread)
+                {
+                    this.InExc = false;
+                }
             }
         }
 

@@ -28,6 +28,7 @@ namespace NetShop.Watch
         /// 是否正处于下载或者上传过程中
         /// </summary>
         private bool inExc;
+        private volatile Thread distributeThread;
         /// <summary>
         /// 是否正处于下载或者上传过程中
         /// </summary>
@@ -44,6 +45,7 @@ namespace NetShop.Watch
                 {
                     Thread th = new Thread(new ThreadStart(this.Distribute));
                     th.IsBackground = true;
+                    distributeThread = th;
                     th.Start();
                 }
             }
@@ -71,7 +73,7 @@ namespace NetShop.Watch
         {
             try
             {
-                while (inExc)
+                while (inExc && Thread.CurrentThread == distributeThread)
                 {
                     try
                     {
@@ -98,7 +100,10 @@ namespace NetShop.Watch
             finally
             {
                 // Setting false starts no thread, so leaving the loop never restarts itself.
-                InExc = false;
+                if (Thread.CurrentThread == distributeThread)
+                {
+                    InExc = false;
+                }
                 Thread.CurrentThread.Abort();
             }
 

@@ -21,6 +21,7 @@ namespace NetShop.Watch
         /// </summary>
         private static SycnProcessWatchController controller = new SycnProcessWatchController();
         private Boolean inExc;
+        private volatile Thread watchThread;
         private SycnProcessWatchService service;
         /// <summary>
         /// 构造方法
@@ -44,6 +45,7 @@ namespace NetShop.Watch
                 {
                     Thread thread = new Thread(Watch);
                     thread.IsBackground = true;
+                    this.watchThread = thread;
                     thread.Start();
                 }
             }
@@ -58,7 +60,7 @@ namespace NetShop.Watch
                 // The first pass runs one minute after start, then one minute after each pass
                 // ends.
                 Thread.Sleep(60000);
-                while (inExc)
+                while (inExc && Thread.CurrentThread == this.watchThread)
                 {
                     try 
                     { 
@@ -103,7 +105,10 @@ namespace NetShop.Watch
             finally
             {
                 // Reset so a later Start can launch a new watcher thread.
-                this.InExc=false;
+                if (Thread.CurrentThread == this.watchThread)
+                {
+                    this.InExc=false;
+                }
                 Thread.CurrentThread.Abort();
             }
         }

@@ -14,6 +14,7 @@ namespace NetShop.Watch.Controller
     {
         private static AutoCloseSafeAlertController controller = new AutoCloseSafeAlertController();
         private Boolean inExc;
+        private volatile Thread workThread;
         /// <summary>
         /// 安全警报对话框的标题
         /// </summary>
@@ -52,6 +53,7 @@ namespace NetShop.Watch.Controller
                 {
                     Thread thread = new Thread(AutoClose);
                     thread.IsBackground = true;
+                    this.workThread = thread;
                     thread.Start();
                 }
             }
@@ -64,7 +66,7 @@ namespace NetShop.Watch.Controller
         {
             try
             {
-                while (inExc)
+                while (inExc && Thread.CurrentThread == this.workThread)
                 {
                     try
                     {
@@ -102,7 +104,10 @@ namespace NetShop.Watch.Controller
             }
             finally
             {
-                this.InExc = false;
+                if (Thread.CurrentThread == this.workThread)
+                {
+                    this.InExc = false;
+                }
             }
         }
 

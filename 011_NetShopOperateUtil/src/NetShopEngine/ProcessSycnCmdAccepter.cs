@@ -75,7 +75,7 @@ namespace NetShopEngine
 
         private void Run()
         {
-            while (this.inExc)
+            while (this.inExc && Thread.CurrentThread == this.thread)
             {
                 try
                 {
