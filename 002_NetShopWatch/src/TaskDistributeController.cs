@@ -23,6 +23,7 @@ namespace NetShop.Watch
         }
 
         private bool inExc;
+        private volatile System.Threading.Thread operateThread;
 
         private static object lockObj = new object();
 
@@ -61,6 +62,7 @@ namespace NetShop.Watch
                 {
                     System.Threading.Thread trd = new System.Threading.Thread(Operate);
                     trd.IsBackground = true;
+                    this.operateThread = trd;
                     trd.Start();
                 }
 
@@ -79,7 +81,10 @@ namespace NetShop.Watch
             if (entityCmd == null) return;
 
             string taskKey = cmd.CmdParms["APPLY_EXC_TASK"];
-            this.dicWaitExcTaskCmd[taskKey] = cmd;
+            lock (lockObj)
+            {
+                this.dicWaitExcTaskCmd[taskKey] = cmd;
+            }
 
         }
 
@@ -99,6 +104,7 @@ namespace NetShop.Watch
 
         private void RemoveExcTask(string taskKey)
         {
+            lock (lockObj)
             foreach (KeyValuePair<string, DateTime> item in this.dicExcingTaskCmd)
             {
                 if (item.Key == taskKey)
@@ -277,8 +283,9 @@ namespace NetShop.Watch
 
             try
             {
-                while (this.inExc)
+                while (this.inExc && System.Threading.Thread.CurrentThread == this.operateThread)
                 {
+                    System.Threading.Monitor.Enter(lockObj);
                     try
                     {
                         if (this.dicWaitExcTaskCmd.Count <= 0)
@@ -343,6 +350,7 @@ namespace NetShop.Watch
                     }
                     finally
                     {
+                        System.Threading.Monitor.Exit(lockObj);
                         System.Threading.Thread.Sleep(500);
                     }
                 }
@@ -354,7 +362,10 @@ namespace NetShop.Watch
             }
             finally
             {
-                this.InExc = false;
+                if (System.Threading.Thread.CurrentThread == this.operateThread)
+                {
+                    this.InExc = false;
+                }
             }
 
             System.Threading.Thread.CurrentThread.Abort();
