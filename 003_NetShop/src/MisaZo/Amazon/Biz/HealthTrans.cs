@@ -352,6 +352,11 @@ namespace NetShop.Amazon.Biz
                         healthMisc.ItemDiameter = itemDiameter;
                     }
 
+                    if (baseCurveRadius.Value > 0)
+                    {
+                        healthMisc.BaseCurveRadius = baseCurveRadius;
+                    }
+
                     //警告词
                     if (!string.IsNullOrEmpty(spItemDTO.Warnings))
                     {

@@ -1465,6 +1465,7 @@ namespace NetShop.Amazon.Request
         public string[] FinishType { get; set; }
         public DateIntegerDimension LifeExpectancy { get; set; }
         public LengthDimension ItemDiameter { get; set; }
+        public LengthDimension BaseCurveRadius { get; set; }
         public string Warnings { get; set; }
         public HealthMiscVariationData VariationData { get; set; }
     }
