@@ -195,7 +195,7 @@ namespace NetShop.Amazon.Biz
                                         break;
                                     case "IsAssemblyRequired":
                                         product.IsAssemblyRequired = Renrafen.CommonUtil.DataConvert.ToBoolean(spPropertyValue);
-                                        product.IsAssemblyRequired = true;
+                                        product.IsAssemblyRequiredSpecified = true;
                                         break;
                                     case "AssemblyTime":
                                         if (Renrafen.CommonUtil.DataConvert.ToInt(spPropertyValue) > 0)

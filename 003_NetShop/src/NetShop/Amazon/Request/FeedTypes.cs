@@ -2624,6 +2624,8 @@ namespace NetShop.Amazon.Request
         public string EducationalValue { get; set; }
         public string AssemblyInstructions { get; set; }
         public bool IsAssemblyRequired { get; set; }
+        [XmlIgnore]
+        public bool IsAssemblyRequiredSpecified { get; set; }
         public ToysBabyTargetGender TargetGender { get; set; }
         [XmlIgnore]
         public bool TargetGenderSpecified { get; set; }
