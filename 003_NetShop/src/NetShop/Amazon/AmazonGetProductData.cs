@@ -7,13 +7,15 @@ using MarketplaceWebServiceProducts.Model;
 namespace NetShop.Amazon
 {
     /// <summary>
-    /// Products API 客户端：按 ASIN 取商品信息、商品类目，按 ASIN/SKU 取竞争价格。服务对象用第一次的 token 创建后重复使用。
+    /// Products API 客户端：按 ASIN 取商品信息、商品类目，按 ASIN/SKU 取竞争价格。服务对象在 token 的密钥变了时重新创建。
     /// </summary>
     public class AmazonGetProductData : AmazonDefaultClient
     {
         const string SERVICE_URL = "https://mws.amazonservices.com.cn/Products/2011-10-01";
         private MarketplaceWebServiceProducts.MarketplaceWebServiceProducts service = null;
         private MarketplaceWebServiceProductsConfig config = null;
+        private string serviceAccessKeyId = null;
+        private string serviceSecretAccessKey = null;
 
         private MarketplaceWebServiceProducts.MarketplaceWebServiceProducts GetService(AmazonToken token)
         {
@@ -22,9 +24,11 @@ namespace NetShop.Amazon
                 config = new MarketplaceWebServiceProductsConfig();
                 config.ServiceURL = SERVICE_URL;
             }
-            if (service == null)
+            if (service == null || serviceAccessKeyId != token.AccessKeyId || serviceSecretAccessKey != token.SecretAccessKey)
             {
                 service = new MarketplaceWebServiceProductsClient(APP_NAME, "2", token.AccessKeyId, token.SecretAccessKey, config);
+                serviceAccessKeyId = token.AccessKeyId;
+                serviceSecretAccessKey = token.SecretAccessKey;
             }
             return service;
         }

@@ -15,6 +15,8 @@ namespace NetShop.Amazon
         const string SERVICE_URL = "https://mws.amazonservices.com.cn/Orders/2011-01-01";
         private MarketplaceWebServiceOrders.MarketplaceWebServiceOrders service = null;
         private MarketplaceWebServiceOrdersConfig config = null;
+        private string serviceAccessKeyId = null;
+        private string serviceSecretAccessKey = null;
 
         /// <summary>
         /// The config is created once and then shared by later calls.
@@ -31,11 +33,12 @@ namespace NetShop.Amazon
         private void GetOrderService(AmazonToken token)
         {
             GetConfig();
-            if (service == null)
+            if (service == null || serviceAccessKeyId != token.AccessKeyId || serviceSecretAccessKey != token.SecretAccessKey)
             {
-                // The service is built only once, so the keys of the first token are used for
-                // every later call on this instance.
+                // The service is rebuilt whenever the token's keys differ from those it was built with.
                 service = new MarketplaceWebServiceOrdersClient(APP_NAME, "2", token.AccessKeyId, token.SecretAccessKey, config);
+                serviceAccessKeyId = token.AccessKeyId;
+                serviceSecretAccessKey = token.SecretAccessKey;
             }
         }
 

@@ -11,13 +11,15 @@ namespace NetShop.Amazon
 {
     /// <summary>
     /// Feeds and Reports API client. Each call waits through Waiting() first, and the service
-    /// object is built once from the first token.
+    /// object is built again only when a token with other keys is passed.
     /// </summary>
     public class AmazonProductClient : AmazonDefaultClient
     {
         const string SERVICE_URL = "https://mws.amazonservices.com.cn";
         private MarketplaceWebService.MarketplaceWebService marketplaceService = null;
         private MarketplaceWebServiceConfig config = null;
+        private string serviceAccessKeyId = null;
+        private string serviceSecretAccessKey = null;
 
         
 
@@ -32,15 +34,16 @@ namespace NetShop.Amazon
         }
 
         /// <summary>
-        /// This returns the cached service when there is one, so a different token on a later call
-        /// has no effect.
+        /// This returns the cached service while the token's keys are those it was built with.
         /// </summary>
         private MarketplaceWebService.MarketplaceWebService GetService(AmazonToken token)
         {
             GetConfig();
-            if (marketplaceService == null)
+            if (marketplaceService == null || serviceAccessKeyId != token.AccessKeyId || serviceSecretAccessKey != token.SecretAccessKey)
             {
                 marketplaceService = new MarketplaceWebServiceClient(token.AccessKeyId, token.SecretAccessKey, APP_NAME, "2", config);
+                serviceAccessKeyId = token.AccessKeyId;
+                serviceSecretAccessKey = token.SecretAccessKey;
             }
             return marketplaceService;
         }

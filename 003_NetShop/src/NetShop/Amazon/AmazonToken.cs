@@ -2,7 +2,7 @@ namespace NetShop.Amazon
 {
     /// <summary>
     /// Credentials and marketplace identity for one seller account. The clients build their service
-    /// object from the first token they are given and reuse it for later calls.
+    /// object from a token's keys and build it again when a token with other keys is given.
     /// </summary>
     public class AmazonToken
     {
