@@ -1073,7 +1073,7 @@ namespace NetShop.Amazon.Biz
                     return ClothingClassificationDataCupSize.F;
                 case "FF":
                     return ClothingClassificationDataCupSize.FF;
-                case "Free":
+                case "FREE":
                     return ClothingClassificationDataCupSize.Free;
                 case "G":
                     return ClothingClassificationDataCupSize.G;
