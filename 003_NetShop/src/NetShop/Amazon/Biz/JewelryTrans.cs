@@ -104,6 +104,7 @@ namespace NetShop.Amazon.Biz
                                         typeRecommendattion = false;
                                         isStoneType = true;
                                         stoneType.GemType = value;
+                                        watch.GemType = value;
                                         break;
 
                                     case "Inscription":
