@@ -243,7 +243,7 @@ namespace NetShop.Amazon.Biz
             }
 
              //设置父体变体
-            if (!string.IsNullOrEmpty(VariationTheme))
+            if (!string.IsNullOrEmpty(VariationTheme) && VariationTheme != "none")
             {
                 VariationData.Parentage = Amazon.Request.BeautyMiscVariationDataParentage.parent;
                 VariationData.VariationThemeSpecified = true;

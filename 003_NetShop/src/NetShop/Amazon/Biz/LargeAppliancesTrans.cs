@@ -83,7 +83,7 @@ namespace NetShop.Amazon.Biz
                     if (key == itemId)
                     {
                         // Clears any theme before this item's rows are read. After the loop, a
-                        // non-empty theme makes a microwave listing a variation parent.
+                        // non-empty theme other than none makes a microwave listing a variation parent.
                         VariationTheme = null;
                         foreach (Entity entPro in dicSpProperty[key])
                         {
@@ -424,7 +424,7 @@ namespace NetShop.Amazon.Biz
                 else if (keys == "MicrowaveOven")
                 {
                     //设置父体变体
-                    if (!string.IsNullOrEmpty(VariationTheme))
+                    if (!string.IsNullOrEmpty(VariationTheme) && VariationTheme != "none")
                     {
                         // A theme alone marks the listing as the variation parent. The child block
                         // below reuses the same VariationData object and overwrites Parentage.
