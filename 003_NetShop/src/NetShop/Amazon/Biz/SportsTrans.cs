@@ -384,6 +384,8 @@ namespace NetShop.Amazon.Biz
             { isCommit = true; variationData.ShaftLength = itemShaftLength; }
             if (itemTemperatureRating.Value > 0)
             { isCommit = true; variationData.TemperatureRating = itemTemperatureRating; }
+            if (itemWattage.Value > 0)
+            { isCommit = true; variationData.Wattage = itemWattage; }
             if (itemWeight.Value > 0)
             { isCommit = true; variationData.Weight = itemWeight; }
             if (itemWeightSupported.Value > 0)

@@ -2507,6 +2507,7 @@ namespace NetShop.Amazon.Request
         public LengthDimension Length { get; set; }
         public LengthDimension ShaftLength { get; set; }
         public TemperatureRatingDimension TemperatureRating { get; set; }
+        public WattageDimension Wattage { get; set; }
         public WeightDimension Weight { get; set; }
         public WeightDimension WeightSupported { get; set; }
         public LengthDimension WheelSize { get; set; }
