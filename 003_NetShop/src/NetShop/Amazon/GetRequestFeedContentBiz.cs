@@ -231,7 +231,7 @@ namespace NetShop.Amazon
             foreach (AmazonApiUploadOfOrderDTO uploadOfOrderDTO in uploadOfOrderDTOList)
             {
                 Message message = new Message();
-                message.MessageID = "1";
+                message.MessageID = (messages.Count + 1).ToString();
                 message.OperationType = MessagesMessageOperationType.Update;
                 message.OrderAcknowledgment = GetOrderAcknowledgment(uploadOfOrderDTO);
                 messages.Add(message);
@@ -247,12 +247,16 @@ namespace NetShop.Amazon
         private OrderAcknowledgement GetOrderAcknowledgment(AmazonApiUploadOfOrderDTO entUploadTaskDetail)
         {
             OrderAcknowledgement orderAcknowledgement = new OrderAcknowledgement();
-            orderAcknowledgement.AmazonOrderID = "050-1234567-1234567";
-            orderAcknowledgement.MerchantOrderID = "1234567";
+            orderAcknowledgement.AmazonOrderID = entUploadTaskDetail.OrderCode;
             orderAcknowledgement.StatusCode = OrderAcknowledgementStatusCode.Success;
-            OrderAcknowledgementItem orderAcknowledgementItem = new OrderAcknowledgementItem();
-            orderAcknowledgementItem.AmazonOrderItemCode = "";
-            orderAcknowledgement.Item[0] = orderAcknowledgementItem;
+            List<OrderAcknowledgementItem> orderAcknowledgementItemList = new List<OrderAcknowledgementItem>();
+            foreach (Entity orderProduct in entUploadTaskDetail.orderProductList)
+            {
+                OrderAcknowledgementItem orderAcknowledgementItem = new OrderAcknowledgementItem();
+                orderAcknowledgementItem.AmazonOrderItemCode = orderProduct.GetString("productSellProperty");
+                orderAcknowledgementItemList.Add(orderAcknowledgementItem);
+            }
+            orderAcknowledgement.Item = orderAcknowledgementItemList.ToArray();
             return orderAcknowledgement;
         }
         #region Product.xml信息组装
@@ -2233,9 +2237,8 @@ namespace NetShop.Amazon
             amazonEnvelope.Header = header;
             amazonEnvelope.MessageType = "ProductImage";
             List<Message> messages = new List<Message>();
-            int dicSpImageCount = 0;
-            // For each main task, one message is sent per stored image. IDs restart at 1 for every
-            // task, because they come from the image index.
+            // For each main task, one message is sent per stored image. IDs run sequentially
+            // across the whole feed.
             foreach (Entity entUploadTaskDetail in entUploadTaskDetailList)
             {
                 if (dicSpImage != null)
@@ -2245,9 +2248,6 @@ namespace NetShop.Amazon
                         //主产品图片上传
                         if (key == entUploadTaskDetail.GetInt("targetId"))
                         {
-                            // Holds the image count of the last matched main product. Child image
-                            // IDs start after this value.
-                            dicSpImageCount = dicSpImage[key].Count;
                             for (int index = 0; index < dicSpImage[key].Count; index++)
                             {
                                 // Images are sent only for tasks with a non-delete operation code
@@ -2257,7 +2257,7 @@ namespace NetShop.Amazon
                                     if (string.IsNullOrEmpty(entUploadTaskDetail.GetString("dataPart")) || entUploadTaskDetail.GetString("dataPart").Contains("4") || entUploadTaskDetail.GetString("dataPart").Contains("5"))
                                     {
                                         Message message = new Message();
-                                        message.MessageID = (index + 1).ToString();
+                                        message.MessageID = (messages.Count + 1).ToString();
                                         message.OperationType = MessagesMessageOperationType.Update;
                                         message.ProductImage = GetProductImage(entUploadTaskDetail, dicSpImage[key][index], dicSpItem);
                                         messages.Add(message);
@@ -2270,7 +2270,6 @@ namespace NetShop.Amazon
             }
             if (dicSpSellProperty != null && dicSpSellProperty.Count > 0)
             {
-                int messageId = dicSpImageCount;
                 foreach (int key in dicSpSellProperty.Keys)
                 {
                     string dataOperateCode = null;
@@ -2300,9 +2299,9 @@ namespace NetShop.Amazon
                                         for (int index = 0; index < pictruesLists.Length; index++)
                                         {
                                             Message message = new Message();
-                                            // Each child restarts at messageId + 1, because
-                                            // messageId is not advanced inside this loop.
-                                            message.MessageID = (messageId + 1 + index).ToString();
+                                            // IDs continue from the number of messages already
+                                            // in the feed.
+                                            message.MessageID = (messages.Count + 1).ToString();
                                             message.OperationType = MessagesMessageOperationType.Update;
                                             message.ProductImage = GetProductImage(pictruesLists[index].ToString(), index, entSpSellProperty);
                                             messages.Add(message);
@@ -2321,7 +2320,7 @@ namespace NetShop.Amazon
                                                 for (int index = 0; index < dicSpImage[key1].Count; index++)
                                                 {
                                                     Message message = new Message();
-                                                    message.MessageID = (messageId + 1 + index).ToString();
+                                                    message.MessageID = (messages.Count + 1).ToString();
                                                     message.OperationType = MessagesMessageOperationType.Update;
                                                     message.ProductImage = GetProductImage(dicSpImage[key][index], entSpSellProperty);
                                                     messages.Add(message);
@@ -2623,8 +2622,8 @@ namespace NetShop.Amazon
                     if (key == entUploadTaskDetai.GetInt("targetId"))
                     {
                         inventory.FulfillmentCenterID = dicAmazonSpItem[key].GetString("fulfillment");
-                        // SwitchFulfillmentTo is always sent as AFN, whichever fulfillment centre
-                        // is set.
+                        // SwitchFulfillmentTo is sent as AFN for AMAZON_CN and as MFN for any
+                        // other fulfillment centre.
                         inventory.SwitchFulfillmentToSpecified = true;
                         // For AMAZON_CN, the stock is left to the marketplace, so no quantity or
                         // restock date is sent.
@@ -2635,7 +2634,7 @@ namespace NetShop.Amazon
                         }
                         else
                         {
-                            inventory.SwitchFulfillmentTo = InventorySwitchFulfillmentTo.AFN;
+                            inventory.SwitchFulfillmentTo = InventorySwitchFulfillmentTo.MFN;
                             if (!string.IsNullOrEmpty(dicAmazonSpItem[key].GetString("restockDate")))
                             {
                                 inventory.RestockDate = dicAmazonSpItem[key].GetDate("restockDate").ToUniversalTime().ToLocalTime();
@@ -2678,7 +2677,7 @@ namespace NetShop.Amazon
                         }
                         else
                         {
-                            inventory.SwitchFulfillmentTo = InventorySwitchFulfillmentTo.AFN;
+                            inventory.SwitchFulfillmentTo = InventorySwitchFulfillmentTo.MFN;
                             if (!string.IsNullOrEmpty(entSpSellProperty.GetString("nums")))
                             {
                                 inventory.Item = entSpSellProperty.GetString("nums");

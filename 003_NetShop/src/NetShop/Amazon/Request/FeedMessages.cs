@@ -138,6 +138,7 @@ namespace NetShop.Amazon.Request
     public enum InventorySwitchFulfillmentTo
     {
         AFN,
+        MFN,
     }
 }
 
