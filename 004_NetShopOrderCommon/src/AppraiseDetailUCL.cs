@@ -138,9 +138,9 @@ namespace NetShop.OrderCommon
                 case "差评":
                     {
                         IList<string> reasons = this.GetSelectedBadReason();
-                        // One or two reasons are allowed. This check runs whatever sysId is, even
-                        // when the reason panel is hidden.
-                        if (reasons.Count <= 0)
+                        // One or two reasons are allowed. For sysId 1 the reason panel is hidden, so
+                        // no reason is required there.
+                        if (sysId != 1 && reasons.Count <= 0)
                         {
                             MessageBox.Show("请选择差评原因！", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             return false;
