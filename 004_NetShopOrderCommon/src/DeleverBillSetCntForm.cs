@@ -307,12 +307,17 @@ namespace NetShop.OrderCommon
                 default:
                     Report.DesignPaperSize = PaperSizeUser;
                     Report.DesignPaperName = "自定义";
-                    Report.DesignPaperLength = Convert.ToDouble(dto.paperHigh) / 10;
-                    Report.DesignPaperWidth = Convert.ToDouble(dto.paperWidth) / 10;
+                    double paperHigh, paperWidth;
+                    if (!double.TryParse(dto.paperHigh, out paperHigh))
+                        paperHigh = Report.DesignPaperLength * 10;
+                    if (!double.TryParse(dto.paperWidth, out paperWidth))
+                        paperWidth = Report.DesignPaperWidth * 10;
+                    Report.DesignPaperLength = paperHigh / 10;
+                    Report.DesignPaperWidth = paperWidth / 10;
                     Report.Printer.PaperSize = PaperSizeUser;
                     Report.Printer.PaperName = "自定义";
-                    Report.Printer.PaperWidth = Convert.ToDouble(dto.paperWidth) / 10;
-                    Report.Printer.PaperLength = Convert.ToDouble(dto.paperHigh) / 10;
+                    Report.Printer.PaperWidth = paperWidth / 10;
+                    Report.Printer.PaperLength = paperHigh / 10;
                     break;
                 
             }
