@@ -231,6 +231,7 @@ namespace NetShop.OrderCommon
                 {
                     foreach (DataRow dr in dt.Rows)
                     {
+                        province = null; city = null; district = null;
                         // The region names come from the in-memory table first. The city code
                         // yields the province (from "parent") and the city name, and the district
                         // code yields the district name.
@@ -450,7 +451,7 @@ namespace NetShop.OrderCommon
                 ed["isDefault"] = 1;
                 ed.UpdateByKey();
             }
-            IList<Entity> elist = ed.FindByWhere("id <>" + deliveryId);
+            IList<Entity> elist = ed.FindByWhere("id <>" + deliveryId + " and shopId =" + shopID);
             foreach (Entity e in elist)
             {
                 e["isDefault"] = 0;
