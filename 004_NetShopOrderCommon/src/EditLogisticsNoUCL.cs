@@ -518,7 +518,7 @@ namespace NetShop.OrderCommon
                             iCode = Convert.ToInt64( strDeleverCode.Substring( 1, indexLast ) );
                             for( int i = 1; i <= this.count; i++ )
                             {
-                                this.txtCodePrev.Text += strDeleverCode.Substring( 0, 1 ) + iCode.ToString() +
+                                this.txtCodePrev.Text += strDeleverCode.Substring( 0, 1 ) + iCode.ToString().PadLeft( indexLast, '0' ) +
                                                         strDeleverCode.Substring( indexLast + 1 ) + "\r\n";
                                 iCode += iDeleverCode;
                             }
@@ -529,7 +529,7 @@ namespace NetShop.OrderCommon
                         iCode = Convert.ToInt64( strDeleverCode.Substring( indexBegin + 1, indexLast - indexBegin ) );
                         for( int i = 1; i <= this.count; i++ )
                         {
-                            this.txtCodePrev.Text += strDeleverCode.Substring( 0, indexBegin + 1 ) + iCode.ToString() +
+                            this.txtCodePrev.Text += strDeleverCode.Substring( 0, indexBegin + 1 ) + iCode.ToString().PadLeft( indexLast - indexBegin, '0' ) +
                                                     strDeleverCode.Substring( indexLast + 1 ) + "\r\n";
                             iCode += iDeleverCode;
                         }
