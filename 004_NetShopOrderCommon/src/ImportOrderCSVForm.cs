@@ -143,6 +143,8 @@ namespace NetShop.OrderCommon
                 this.btnClose.Click -= this.btnClose_Click;
 	            this.btnClose.Click -= this.secondStep.CancelImport;
 	            this.btnClose.Click += this.secondStep.CancelImport;
+                this.FormClosing -= new FormClosingEventHandler(ImportCsvForm_FormClosing);
+                this.FormClosing += new FormClosingEventHandler(ImportCsvForm_FormClosing);
     			
 	            // Called only after ImportComplete and the stop handler are attached, so a
 	            // completion raised from inside this call still reaches the form.
