@@ -155,12 +155,12 @@ namespace NetShop.OrderCommon
             timerCollapse.Enabled = false;
 
             // Cancellation wins over isSuccess. isSuccess turns false only when a backend message
-            // contains 错误.
+            // contains 错误. After a cancellation only the display is reset, since CancelImport
+            // has already raised ImportComplete.
             if (e.Cancelled)
             {
                 progressBar.Value = 0;
                 lblImportting.Text = "导入被取消...";
-                ImportComplete(this, new ImportCompleteEventArgs("完成", false, this.successCount));
             }
             else if (isSuccess)
             {
@@ -212,7 +212,14 @@ namespace NetShop.OrderCommon
                     newItemIds += newId + ",";
                 }
                 newItemIds = newItemIds.TrimEnd(',');
-                txtNewItemIds.Text = newItemIds;
+                if (txtNewItemIds.InvokeRequired)
+                {
+                    this.txtNewItemIds.Invoke(new Action<string>(str => txtNewItemIds.Text = str), newItemIds);
+                }
+                else
+                {
+                    txtNewItemIds.Text = newItemIds;
+                }
             }
             if (progress != -1)
             {
