@@ -388,8 +388,8 @@ namespace NetShop.OrderCommon
             else
             {
                 grdesLib.GRSelectionObjectType bjtype = axGRDesigner1.GetObjectType();
-                if (bjtype != grdesLib.GRSelectionObjectType.mstBand
-                    && bjtype != grdesLib.GRSelectionObjectType.mstGroup
+                if ((bjtype == grdesLib.GRSelectionObjectType.mstBand
+                    || bjtype == grdesLib.GRSelectionObjectType.mstGroup)
                     && CountSelectedControl == 1)
                 {
                     MessageBox.Show("未选择页签，请选择要修改的页签", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
