@@ -170,7 +170,9 @@ namespace NetShop.OrderCommon
                         int index = 1;
                         // This keeps only the rows whose orders are still uploading and renumbers
                         // their headers from 1.
-                        foreach (DataGridViewRow row in this.dgBillList.Rows)
+                        DataGridViewRow[] gridRows = new DataGridViewRow[this.dgBillList.Rows.Count];
+                        this.dgBillList.Rows.CopyTo(gridRows, 0);
+                        foreach (DataGridViewRow row in gridRows)
                         {
                             var rowOrderId = Renrafen.CommonUtil.DataConvert.ToInt(row.Tag);
                             if (!upLoadingOrderIds.Contains(rowOrderId))
