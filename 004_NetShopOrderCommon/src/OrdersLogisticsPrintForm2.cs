@@ -545,12 +545,18 @@ namespace NetShop.OrderCommon
                 return;
             }
             // The start number is required, and checked against the company pattern, only with
-            // auto numbering on. A mismatch only asks, with No as the default.
+            // auto numbering on. A mismatch only asks, with No as the default. With several orders
+            // a shown step is required too, since the later numbers are derived with it.
             if (chkAutoGenerateMailNo.Checked)
             {
                 if (string.IsNullOrEmpty(txtLgstNum.Text))
                 {
                     MessageBox.Show("请填写起始单号");
+                    return;
+                }
+                if (cobRude.Visible && cobRude.SelectedItem == null && _orderEntities.Count > 1)
+                {
+                    MessageBox.Show("请选择运单号规则");
                     return;
                 }
                 //判断单号是否符合物流规则

@@ -348,6 +348,11 @@ namespace NetShop.Client.ObdeVio.Trade.Form
                     MessageBox.Show("请填写起始单号");
                     return;
                 }
+                if (this.cobRude.Visible && this.cobRude.SelectedItem == null && this._orderEntities.Count > 1)
+                {
+                    MessageBox.Show("请选择运单号规则");
+                    return;
+                }
                 // A start number that fails the carrier's pattern only triggers a warning; No is
                 // the default button.
                 if (!this.CheckLogisticsNo())
