@@ -176,6 +176,7 @@ namespace NetShop.OrderCommon.UCL
             BindTradeSucCount(tradeSucCountDTO);
             BindTradeClosedCount(tradeClosedCountDTO);
             this.myTabControl1.SelectedTab = this.tabSendgoods;
+            myTabControl1_SelectedIndexChanged(null, null);
         }
 
         private NetShop.Client.DTO.OrderListDTO sendgoodsCountDTO = new OrderListDTO();//待发货
