@@ -431,10 +431,10 @@ namespace NetShop.Client.Service
                     enSellPro["modifyTime"] = System.DateTime.Now;
 
                     string pictures = string.Empty;
-                    // lstPictureInfo is used here without a null check. The source paths are
+                    // A null lstPictureInfo adds no pictures. The source paths are
                     // copied through TransPicture again and joined with '|', for example
                     // "a.jpg|b.jpg". If nothing has a path, the old pictures value is kept.
-                    for (int i = 0; i < lstPictureInfo.Count; i++)
+                    for (int i = 0; lstPictureInfo != null && i < lstPictureInfo.Count; i++)
                     {
                         string picFullPath = lstPictureInfo[i].FullPath;
                         if (!string.IsNullOrEmpty(picFullPath))
