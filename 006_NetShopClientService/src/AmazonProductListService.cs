@@ -316,10 +316,10 @@ namespace NetShop.Client.Service
         /// <returns></returns>
         public bool DeleteItemList(int prdId, string isUpload)
         {
-            Entity entPrd = new Entity("sp_item").FindByKey(prdId);
+            IDbHelper dbHelper = DbHelperFactory.GetDbHelper();
+            Entity entPrd = new Entity("sp_item", dbHelper).FindByKey(prdId);
             if (entPrd == null) return true;
 
-            IDbHelper dbHelper = DbHelperFactory.GetDbHelper();
             try
             {
                 dbHelper.BeginTransaction();
@@ -560,10 +560,10 @@ namespace NetShop.Client.Service
         /// <returns></returns>
         public bool RecItemList(int prdId)
         {
-            Entity entPrd = new Entity("sp_item").FindByKey(prdId);
+            IDbHelper dbHelper = DbHelperFactory.GetDbHelper();
+            Entity entPrd = new Entity("sp_item", dbHelper).FindByKey(prdId);
             if (entPrd == null) return true;
 
-            IDbHelper dbHelper = DbHelperFactory.GetDbHelper();
             try
             {
                 // //还原代售（1）在售（2）商品标记因为有操作而还原成临时商品（3）的状态
