@@ -106,8 +106,8 @@ namespace NetShop.Client.Service
 
                 foreach (AppraiseDetailDTO detail in dto.list)
                 {
-                    // This lookup does not use the transaction helper.
-                    Entity dt = new Entity("bill_appraiseProduct").GetFirstByWhere("bill_orderProduct_id=" + detail.orderProductID);
+                    // This lookup uses the transaction helper.
+                    Entity dt = new Entity("bill_appraiseProduct", helper).GetFirstByWhere("bill_orderProduct_id=" + detail.orderProductID);
                     if (dt == null)
                     {
                         dt = new Entity("bill_appraiseProduct", helper);
