@@ -661,6 +661,10 @@ namespace NetShop.Client.Service
             for (int i = 0; i < lstPrdIds.Count;i++ )
             {
                 Entity enSySort = new Entity("sp_sysSort").GetFirstByWhere("itemId={0}", lstPrdIds[i]);
+                if (enSySort == null)
+                {
+                    continue;
+                }
                 string sortName = string.Empty;//类别名
                 int sysSortId = enSySort.GetInt("sysSortId");//系统分类id号
                 Entity enSort = GetSortInfoBySortId(sysSortId);//根据分类获取分类信息
@@ -771,7 +775,7 @@ namespace NetShop.Client.Service
             }
             Entity enItem = new Entity("sp_item", dbHelper);
             enItem["modifyDate"] = DateTime.Now;
-            if (en.GetInt("sysid") == 5)//Amazon平台
+            if (en != null && en.GetInt("sysid") == 5)//Amazon平台
             {
                 string op = string.Empty;
                 op = SaveOperation(en.GetInt("sysid"), BatchEditTypeEnum.CustomSort);
@@ -782,9 +786,9 @@ namespace NetShop.Client.Service
             }
             else
             {
-                SaveItemOperation(dbHelper, en.GetInt("itemId"), ListOperationEnum.BatchEditProduct);
+                SaveItemOperation(dbHelper, productId, ListOperationEnum.BatchEditProduct);
             }
-            SaveItemOperation(dbHelper, en.GetInt("itemId"), ListOperationEnum.BatchEditProduct);
+            SaveItemOperation(dbHelper, productId, ListOperationEnum.BatchEditProduct);
 
             EntityCustom enCus = new EntityCustom();
             string opT = DbUtil.GetStringBySql("select operateTypes from sp_item where id={0} and sszgusername={1} and del=0", productId, NetShop.OperateUtil.LoginOnLine.CurLoginUser.UserName);
@@ -804,7 +808,7 @@ namespace NetShop.Client.Service
         public EntityCustom Save(EntityCustom entCus, BatchEditTypeEnum batchEditType, bool isSaveSell)
         {
             IDbHelper dbHelper = DbHelperFactory.GetDbHelper();
-            int id = entCus.GetInt("id");
+            int id = batchEditType == BatchEditTypeEnum.Description ? entCus.GetInt("itemId") : entCus.GetInt("id");
             if (id < 0)
             {
                 return null;
