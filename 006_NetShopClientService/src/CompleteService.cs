@@ -39,11 +39,11 @@ namespace NetShop.Client.Service
             else if (!string.IsNullOrEmpty(shopId))
             {
                 string strWhere = null;
-                // Category "0" matches items with no category, or whose category list contains the
-                // digit 0 anywhere, because the pattern is not comma-delimited.
+                // Category "0" matches items with no category, whose category list is null or
+                // empty.
                 if (sortId == "0")
                 {
-                    strWhere = "sp_item.shopSortIds like '%0%' or sp_item.shopSortIds is null";
+                    strWhere = "sp_item.shopSortIds is null or sp_item.shopSortIds=''";
                 }
                 else
                 {
