@@ -180,21 +180,22 @@ namespace NetShop.Client.Service
         public LoginsiticsLabelShowDTO LableGetShow(int shipTemplateId)
         {
             // Each flag is read from the label row whose name is the given caption, so these names
-            // must match the stored label names exactly. A missing row is read through without a
-            // null check.
+            // must match the stored label names exactly. A missing row counts as not shown.
             return new LoginsiticsLabelShowDTO()
             {
-                proCodeIsShow = new Entity("sys_shipTemplateLable").GetFirstByWhere("sys_shipTemplate_id = {0} and name = {1}"
-                    , new object[] { shipTemplateId, "商家编码" }).GetBoolean("show"),
-                proNameIsShow = new Entity("sys_shipTemplateLable").GetFirstByWhere("sys_shipTemplate_id = {0} and name = {1}"
-                    , new object[] { shipTemplateId, "商品名称" }).GetBoolean("show"),
-                proNumsIsShow = new Entity("sys_shipTemplateLable").GetFirstByWhere("sys_shipTemplate_id = {0} and name = {1}"
-                    , new object[] { shipTemplateId, "数量/总计" }).GetBoolean("show"),
-                ProSellPropertyIsShow = new Entity("sys_shipTemplateLable").GetFirstByWhere("sys_shipTemplate_id = {0} and name = {1}"
-                    , new object[] { shipTemplateId, "销售属性（仅显示值）" }).GetBoolean("show"),
-                proShortNameIsShow = new Entity("sys_shipTemplateLable").GetFirstByWhere("sys_shipTemplate_id = {0} and name = {1}"
-                    , new object[] { shipTemplateId, "商品简称" }).GetBoolean("show")
+                proCodeIsShow = LabelIsShow(shipTemplateId, "商家编码"),
+                proNameIsShow = LabelIsShow(shipTemplateId, "商品名称"),
+                proNumsIsShow = LabelIsShow(shipTemplateId, "数量/总计"),
+                ProSellPropertyIsShow = LabelIsShow(shipTemplateId, "销售属性（仅显示值）"),
+                proShortNameIsShow = LabelIsShow(shipTemplateId, "商品简称")
             };
+        }
+
+        private bool LabelIsShow(int shipTemplateId, string name)
+        {
+            Entity label = new Entity("sys_shipTemplateLable").GetFirstByWhere("sys_shipTemplate_id = {0} and name = {1}"
+                , new object[] { shipTemplateId, name });
+            return label != null && label.GetBoolean("show");
         }
 
         /// <summary>

@@ -230,20 +230,25 @@ namespace NetShop.Client.Service
             return dt;
         }
         /// <summary>
-        /// Throws NullReferenceException when the template has no label with one of these names,
-        /// because GetFirstByWhere is used without a null check.
+        /// A label that the template does not have counts as not shown.
         /// </summary>
         public LoginsiticsLabelShowDTO LableGetShow(int shipTemplateId)
         {
             LoginsiticsLabelShowDTO dto = new LoginsiticsLabelShowDTO()
             {
-                proCodeIsShow = new Entity("sys_shipTemplateLable").GetFirstByWhere("sys_shipTemplate_id = {0} and name = {1}", shipTemplateId, "商家编码").GetBoolean("show"),
-                proNameIsShow = new Entity("sys_shipTemplateLable").GetFirstByWhere("sys_shipTemplate_id = {0} and name = {1}", shipTemplateId, "商品名称").GetBoolean("show"),
-                proNumsIsShow = new Entity("sys_shipTemplateLable").GetFirstByWhere("sys_shipTemplate_id = {0} and name = {1}", shipTemplateId, "数量/总计").GetBoolean("show"),
-                ProSellPropertyIsShow = new Entity("sys_shipTemplateLable").GetFirstByWhere("sys_shipTemplate_id = {0} and name = {1}", shipTemplateId, "销售属性（仅显示值）").GetBoolean("show"),
-                proShortNameIsShow = new Entity("sys_shipTemplateLable").GetFirstByWhere("sys_shipTemplate_id = {0} and name = {1}", shipTemplateId, "商品简称").GetBoolean("show")
+                proCodeIsShow = LabelIsShow(shipTemplateId, "商家编码"),
+                proNameIsShow = LabelIsShow(shipTemplateId, "商品名称"),
+                proNumsIsShow = LabelIsShow(shipTemplateId, "数量/总计"),
+                ProSellPropertyIsShow = LabelIsShow(shipTemplateId, "销售属性（仅显示值）"),
+                proShortNameIsShow = LabelIsShow(shipTemplateId, "商品简称")
             };
             return dto;
+        }
+
+        private bool LabelIsShow(int shipTemplateId, string name)
+        {
+            Entity label = new Entity("sys_shipTemplateLable").GetFirstByWhere("sys_shipTemplate_id = {0} and name = {1}", shipTemplateId, name);
+            return label != null && label.GetBoolean("show");
         }
 
         /// <summary>
