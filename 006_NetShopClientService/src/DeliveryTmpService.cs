@@ -174,8 +174,9 @@ namespace NetShop.Client.Service
                     tmpEnt = list[0];
                     if (tmpEnt.GetBoolean("isSystemTmp"))
                     {
-                        // Returning here skips Commit with the transaction still open, and TmpId
+                        // Returning here rolls back the transaction without writing, and TmpId
                         // on the DTO stays unchanged.
+                        dbHelper.Rollback();
                         return;//企业模板不能改
                     }
                     // On update only the name and modify time are written; code, show and base
