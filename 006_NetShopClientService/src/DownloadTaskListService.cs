@@ -216,9 +216,9 @@ namespace NetShop.Client.Service
                     parameters.Add((int)DownloadStateEnum.Complete);
                     break;
                 case NodeDownloadStateEnum.Recycle:
-                    // The two "<>" tests are joined with "or", so any state passes unless Expire
-                    // and Delete share a value. The Add order must match the placeholder order.
-                    sbSql.Append(" and del=0 and (downloadState<>{" + parameters.Count + "} or downloadState<>{" + (parameters.Count + 1) + "})");
+                    // The two "<>" tests are joined with "and", so only states other than Expire
+                    // and Delete pass. The Add order must match the placeholder order.
+                    sbSql.Append(" and del=0 and (downloadState<>{" + parameters.Count + "} and downloadState<>{" + (parameters.Count + 1) + "})");
                     parameters.Add((int)DownloadStateEnum.Expire);
                     parameters.Add((int)DownloadStateEnum.Delete);
                     break;
