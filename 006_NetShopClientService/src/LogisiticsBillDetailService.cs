@@ -82,6 +82,10 @@ namespace NetShop.Client.Service
             }
             if (orderCode == null)
             {
+                if (string.IsNullOrEmpty(orderIds))
+                {
+                    return null;
+                }
                 sql = sql + @" and o.id in(" + orderIds + @") order by o.tradeTime desc";
             }
             else
@@ -260,7 +264,7 @@ namespace NetShop.Client.Service
             table.TableName = "bills";
             tables.Tables.Add(table);
 
-            DataTable order = GetOrderssByBillId(billId, null); //未传入订单ID
+            DataTable order = GetOrderssByBillId(billId, null) ?? new DataTable(); //未传入订单ID
             order.TableName = "orders";
             tables.Tables.Add(order);
             return tables;
