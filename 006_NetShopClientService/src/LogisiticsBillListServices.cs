@@ -82,7 +82,14 @@ namespace NetShop.Client.Service
 
                 if (billquerydto.CreatedTimeStart != DateTime.MinValue || billquerydto.CreatedTimeEnd != DateTime.MinValue)
                 {
-                    sql = sql + " and modifyTime between '" + billquerydto.CreatedTimeStart.ToString() + "' and '" + billquerydto.CreatedTimeEnd.ToString() + "'";
+                    if (billquerydto.CreatedTimeStart != DateTime.MinValue)
+                    {
+                        sql = sql + " and modifyTime >= '" + billquerydto.CreatedTimeStart.ToString() + "'";
+                    }
+                    if (billquerydto.CreatedTimeEnd != DateTime.MinValue)
+                    {
+                        sql = sql + " and modifyTime <= '" + billquerydto.CreatedTimeEnd.ToString() + "'";
+                    }
 
                 }
                 if (!string.IsNullOrEmpty(billListDTO.BillQueryDTO.ColunmSortSQl))
@@ -170,8 +177,8 @@ namespace NetShop.Client.Service
                     {
                         System.IO.File.Delete(fileDir);
                     }
-                    tran.Commit();
                 }
+                tran.Commit();
                
             }
             catch (Exception ex)
