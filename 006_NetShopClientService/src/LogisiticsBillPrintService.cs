@@ -41,8 +41,12 @@ namespace NetShop.Client.Service
             {
                 dt = DbUtil.FindDtBySql("select t.*,c.url,c.name as companyName from sys_shipTemplate t left join sys_shipCompany c on t.shipCompanyId=c.id where shipCompanyName='" + safeCompanyName + "' and isBase=0");//user
             }
-            // Throws when no template of either kind exists for the company, because Rows[0] is
-            // read without a count check.
+            // When no template of either kind exists for the company, a DataSet with no tables is
+            // returned; the callers then keep the template they have.
+            if (dt.Rows.Count == 0)
+            {
+                return ds;
+            }
             string shipTemplateId = dt.Rows[0]["id"].ToString();
             DataTable dt1 = new DataTable("dtLabel");
             dt1.TableName = "dtLabel";
