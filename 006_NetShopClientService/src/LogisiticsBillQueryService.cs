@@ -70,9 +70,9 @@ namespace NetShop.Client.Service
                 if (orderListDTO.TradeTimeDays != 0)
                 {
 
-                    sql = sql + " and o.TradeTime between '" + orderquerydto.TradeTimeStart+"' and '"+orderquerydto.TradeTimeEnd+"'";
-                    parames.Add(orderquerydto.TradeTimeStart.ToShortDateString());
-                    parames.Add(orderquerydto.TradeTimeEnd.ToShortDateString());
+                    sql = sql + " and o.TradeTime between {0} and {1}";
+                    parames.Add(DateTime.Today.AddDays(-(double)orderListDTO.TradeTimeDays).ToShortDateString());
+                    parames.Add(DateTime.Today.AddDays(1).ToShortDateString());
 
                 }
             }
@@ -143,13 +143,13 @@ namespace NetShop.Client.Service
                 {
                     sql = sql + " and o.TradeTime between {0} and {1}";
                     parames.Add(orderquerydto.TradeTimeStart.ToShortDateString());
-                    parames.Add(orderquerydto.TradeTimeEnd.ToShortDateString());
+                    parames.Add((orderquerydto.TradeTimeEnd == DateTime.MinValue ? DateTime.MaxValue : orderquerydto.TradeTimeEnd).ToShortDateString());
                     
                 }
                 if (orderquerydto.PayTimeStart != DateTime.MinValue || orderquerydto.PayTimeEnd != DateTime.MinValue)
                 {
 
-                    sql = sql + " and o.PayTime  between {0} and {1}";
+                    sql = sql + " and o.PayTime  between {" + parames.Count + "} and {" + (parames.Count + 1) + "}";
                     parames.Add(orderquerydto.PayTimeStart.ToShortDateString());
                     parames.Add(orderquerydto.PayTimeEnd.ToShortDateString());
 
@@ -157,7 +157,7 @@ namespace NetShop.Client.Service
                 if (orderquerydto.DeliveryTimeStart != DateTime.MinValue || orderquerydto.DeliveryTimeEnd != DateTime.MinValue)
                 {
 
-                    sql = sql + " and o.DeliveryTime between {0} and {1}";
+                    sql = sql + " and o.DeliveryTime between {" + parames.Count + "} and {" + (parames.Count + 1) + "}";
                     parames.Add(orderquerydto.DeliveryTimeStart.ToShortDateString());
                     parames.Add(orderquerydto.DeliveryTimeEnd.ToShortDateString());
 
