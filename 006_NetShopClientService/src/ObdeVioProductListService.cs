@@ -225,7 +225,7 @@ namespace NetShop.Client.Service {
         /// </summary>
         public IList<Entity> GetEntSpItemList(int shopId) {
           IList<Entity> entSpItemList = new Entity("qq_item").FindByWhere("shopId = {0} " +
-                                                                           " and skuLocalCode is not null and del =0 and state=1 )",
+                                                                           " and skuLocalCode is not null and del =0 and state=1 ",
                                                                            new object[] { shopId });
             return entSpItemList;
         }
@@ -562,6 +562,7 @@ namespace NetShop.Client.Service {
 
                 dbHelper.BeginTransaction();
 
+                entPrd.DbHelper = dbHelper;
                 entPrd["del"] = 0;
                 int delOperateCode = (int)ListOperationEnum.DelOnList;
                 // This drops every DelOnList code from the "|"-separated list, and empty entries
