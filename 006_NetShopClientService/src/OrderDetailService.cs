@@ -108,9 +108,8 @@ namespace NetShop.Client.Service
         /// </summary>
         public DataTable GetNotUploadRefundOperationByRefundmentId(int refundmentId)
         {
-            // The filter is on bill_order_id, not on a refund id, and it takes only the first
-            // matching row.
-            return DbUtil.FindDtBySql("select top (1) * from bill_refundment where needRefundGoods=0 and bill_order_id=" + refundmentId);
+            // The filter is on the refund id, and only operations not yet uploaded are returned.
+            return DbUtil.FindDtBySql("select * from bill_refundOperation where isUpload=0 and bill_refundment_id={0}", refundmentId);
         }
 
         /// <summary>
@@ -365,6 +364,7 @@ namespace NetShop.Client.Service
         public bool AddNewOrder(IDbHelper dbhelper, List<OrderPropertyDTO> orderList)
         {
             int billorderId = 0;
+            bool allSaved = true;
             OrderPropertyDTO billorder = new OrderPropertyDTO();
             OrderProductPropertyDTO billorderProduct = new OrderProductPropertyDTO();
             foreach (OrderPropertyDTO order in orderList)
@@ -377,7 +377,7 @@ namespace NetShop.Client.Service
                     billorder = order;
                     // CheckIsOrderExists deletes any local copy that has the same orderCode and
                     // shopId, then always returns 0. The insert branch therefore always runs.
-                    billorderId = CheckIsOrderExists(billorder);
+                    billorderId = CheckIsOrderExists(billorder, dbhelper);
                     if (billorderId == 0)
                     {
                         Entity entity_order = new Entity("bill_order", dbhelper);
@@ -486,12 +486,12 @@ namespace NetShop.Client.Service
                 }
                 catch (Exception)
                 {
-                    // The exception is swallowed, so the method returns true even when orders
-                    // failed.
+                    // The failed order is rolled back, and the method returns false at the end.
                     dbhelper.Rollback();
+                    allSaved = false;
                 }
             }
-            return true;
+            return allSaved;
         }
 
 
@@ -499,15 +499,15 @@ namespace NetShop.Client.Service
         /// <summary>
         /// 检查本地是否存在要增加的订单，存在则删除
         /// </summary>
-        private int CheckIsOrderExists(OrderPropertyDTO orderdto)
+        private int CheckIsOrderExists(OrderPropertyDTO orderdto, IDbHelper dbhelper)
         {
             // Deletion is a physical delete, not the logical isDelete flag. Products are removed
-            // before the order that owns them.
+            // before the order that owns them, inside the caller's transaction.
             DataTable dt = new EntityCustom().FindDtBySql("select id from bill_order where orderCode = '" + EscapeSql(orderdto.orderCode) + "' and shopId= "+orderdto.shopId);
             if (dt.Rows.Count > 0)
             {
-                Entity entity_orderProduct = new Entity("bill_orderProduct");
-                Entity entity_order = new Entity("bill_order");
+                Entity entity_orderProduct = new Entity("bill_orderProduct", dbhelper);
+                Entity entity_order = new Entity("bill_order", dbhelper);
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     entity_orderProduct.DeleteByWhere("bill_order_id = " + Renrafen.CommonUtil.DataConvert.ToInt(dt.Rows[i][0].ToString()));

@@ -100,8 +100,10 @@ namespace NetShop.Client.Controller
             int count = 0;
             foreach (OrderPropertyDTO order in lstOrder)
             {
-                orderDetailService.AddNewOrder(dbHelper, new List<OrderPropertyDTO> { order });
-                count++;
+                if (orderDetailService.AddNewOrder(dbHelper, new List<OrderPropertyDTO> { order }))
+                {
+                    count++;
+                }
                 SendMessage("已导入订单" + count + "条", count, -1);
             }
             return count;
