@@ -770,7 +770,7 @@ namespace NetShop.Client.Service
         /// <param name="dto"></param>
         public void SaveAnyProductComplete(ProductCheckCompleteDTO dto)
         {
-            IList<Entity> enList = new Entity("chk_productValid").FindByWhere("productId="+dto.ProductId.ToString());
+            IList<Entity> enList = new Entity("chk_productValid").FindByWhere("productId="+dto.ProductId.ToString() + " and del=0 and renrafenUserName={0}", new object[] { LoginOnLine.CurLoginUser.UserName.ToString() });
             if (enList.Count > 0)
             {
                 foreach (Entity en in enList)
