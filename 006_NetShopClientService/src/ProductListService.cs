@@ -231,8 +231,7 @@ namespace NetShop.Client.Service
                     foreach(EntityCustom ent in lstEntity)
                     {
                         // The code and name filters are in-memory, case-sensitive substring
-                        // matches. A name is checked only when a code was given, so a name given
-                        // alone does not narrow the result.
+                        // matches. A name given alone also narrows the result.
                         if (!string.IsNullOrEmpty(searchCode))
                         {
                             if (ent.GetString("code").Contains(searchCode))
@@ -252,7 +251,10 @@ namespace NetShop.Client.Service
                         }
                         else
                         {
-                            lstRes.Add(ent);
+                            if (string.IsNullOrEmpty(searchName) || ent.GetString("name").Contains(searchName))
+                            {
+                                lstRes.Add(ent);
+                            }
                         }
                     }
                         
@@ -410,7 +412,7 @@ namespace NetShop.Client.Service
                     // A "false" choice also matches rows whose value is empty.
                     if (productListQuery.Discount.Trim().ToLower() == "false")
                     {
-                        sbFilterCondition.Append(" and (sp_item.discount='" + SqlText(productListQuery.Discount) + "' or sp_item.discount=null or sp_item.discount='')");
+                        sbFilterCondition.Append(" and (sp_item.discount='" + SqlText(productListQuery.Discount) + "' or sp_item.discount is null or sp_item.discount='')");
                     }
                     else
                     {
@@ -421,7 +423,7 @@ namespace NetShop.Client.Service
                 {
                     if (productListQuery.Discount.Trim().ToLower() == "false")
                     {
-                        sbFilterCondition.Append(" and (sp_item.payType='" + SqlText(productListQuery.Discount) + "' or sp_item.payType=null or sp_item.payType='')");
+                        sbFilterCondition.Append(" and (sp_item.payType='" + SqlText(productListQuery.Discount) + "' or sp_item.payType is null or sp_item.payType='')");
                     }
                     else
                     {
@@ -1207,6 +1209,7 @@ namespace NetShop.Client.Service
                 // is undone together if one of them throws.
                 dbHelper.BeginTransaction();
 
+                entPrd.DbHelper = dbHelper;
                 entPrd["del"] = 0;
 
                 // Only the DeleteList code is stripped from the pipe-separated operateTypes. For
