@@ -110,6 +110,7 @@ namespace NetShop.Client.Service
                             string[] type = product["operateTypes"].ToString().Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
                             type = Array.FindAll<string>(type, delegate(string type1) { return type1 != ((int)(OperateUtil.ModifyLocalEnum.传淘宝)).ToString(); });
                             product["operateTypes"] = string.Join("|", type);
+                            product.UpdateByKey();
                         }
                         new Entity("sp_listOperation", dbHelper).DeleteByWhere("itemId={0} and operationType={1}", productId, (int)OperateUtil.ModifyLocalEnum.传淘宝);
                         new Entity("sys_uploadTaskDetail", dbHelper).DeleteByWhere("dataOperateCode={0} and uploadEntityId={1}", OperateUtil.DataOperateCodeEnum.product_add.ToString(), productId);
@@ -242,6 +243,7 @@ namespace NetShop.Client.Service
                                 string[] type = dbproduct["operateTypes"].ToString().Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
                                 type = Array.FindAll<string>(type, delegate(string type1) { return type1 != ((int)(OperateUtil.ModifyLocalEnum.传淘宝)).ToString(); });
                                 dbproduct["operateTypes"] = string.Join("|", type);
+                                dbproduct.UpdateByKey();
                             }
                             new Entity("sp_listOperation", dbHelper).DeleteByWhere("itemId={0} and operationType={1}", entDTO.ProductId, (int)OperateUtil.ModifyLocalEnum.传淘宝);
                             new Entity("sys_uploadTaskDetail", dbHelper).DeleteByWhere("dataOperateCode={0} and uploadEntityId={1}", OperateUtil.DataOperateCodeEnum.product_add.ToString(), entDTO.ProductId);
