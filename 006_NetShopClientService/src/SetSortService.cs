@@ -188,11 +188,18 @@ namespace NetShop.Client.Service
             // FindDtBySql returning a table.
             if (dt.Rows.Count > 0)
             {
-                // Product-based relations are only merged when the user already has saved
-                // relations. With none, the result is an empty table, even if shared-product
-                // matches exist.
+                // With no user-saved relations, the shared-product matches form the list and
+                // the first of them is the default.
                 if (dtSortIdName.Rows.Count <= 0)
-                {                    
+                {
+                    foreach (DataRow row in dt.Rows)
+                    {
+                        curRow = dtSortIdName.NewRow();
+                        curRow["Name"] = row["name"];
+                        curRow["Id"] = row["id"];
+                        dtSortIdName.Rows.Add(curRow);
+                    }
+                    defaultSortId = DataConvert.ToInt(dt.Rows[0]["id"]);
                     return dtSortIdName;
                 }
                 // The ids already listed from user relations are kept, so that shared-product
