@@ -299,7 +299,7 @@ namespace NetShop.Client.Service
             {
                 bool isNeedCopy = true;
                 //只需要同货盘不同店铺上传的没有上传成功的需要更新，其他情况都需要拷贝
-                if (!string.IsNullOrEmpty(DataConvert.ToString(dr["kcitemid"])) || DataConvert.ToInt(dr["kcitemid"]) > 0)
+                if (!string.IsNullOrEmpty(DataConvert.ToString(dr["kcitemid"])) && DataConvert.ToInt(dr["kcitemid"]) > 0)
                 {
                     DataTable dtPrd = DbUtil.FindDtBySql("select state from sp_item where shopid={0} and sszgusername={1} and del=0 and kcitemid={2}", targetShopId, NetShopEngine.LoginUser.CurrentUser.UserName, DataConvert.ToInt(dr["kcitemid"]));
                     foreach (DataRow drTarget in dtPrd.Rows)
@@ -819,7 +819,7 @@ namespace NetShop.Client.Service
                 }
 
                 // Each batch is a separate query, and the results are joined in batch order.
-                IList<EntityCustom> lstOne = new EntityCustom().FindBySql(@"SELECT s.id AS itemId, c.id AS prdValidId, s.shopSortNames, c.productName,c.invalidReason FROM chk_productValid AS c INNER JOIN sp_item AS s ON c.productId = s.id WHERE (c.sysId = {0}) AND (c.renrafenUserName = {1}) AND (s.id IN ({2}))", shopId, NetShopEngine.LoginUser.CurrentUser.UserName, id);
+                IList<EntityCustom> lstOne = new EntityCustom().FindBySql(@"SELECT s.id AS itemId, c.id AS prdValidId, s.shopSortNames, c.productName,c.invalidReason FROM chk_productValid AS c INNER JOIN sp_item AS s ON c.productId = s.id WHERE (c.sysId = {0}) AND (c.renrafenUserName = {1}) AND (s.id IN (" + id + "))", shopId, NetShopEngine.LoginUser.CurrentUser.UserName);
                 foreach (EntityCustom entCustom in lstOne)
                 {
                     result.Add(entCustom);
