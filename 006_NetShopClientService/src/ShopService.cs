@@ -388,7 +388,7 @@ namespace NetShop.Client.Service
                     entity.SetValue("appSecret", shopDTO.AppSecret);
                     //修改为商城时，先判断是否已有一个商城网店。
                     int tmallCount = new Entity("sys_shop").GetCountByWhere((string.Format("isDelete=0 and renrafenUserName='{0}' and isTmall=1 and sysId={1}", LoginOnLine.CurLoginUser.UserName.Trim().Replace("'", "''"), sysId)));
-                    int tbCount = new Entity("sys_shop").GetCountByWhere((string.Format("isDelete=0 and renrafenUserName='{0}' and isTmall=0 and sysId={1}", LoginOnLine.CurLoginUser.UserName.Trim().Replace("'", "''"), sysId)));
+                    int tbCount = new Entity("sys_shop").GetCountByWhere((string.Format("isDelete=0 and renrafenUserName='{0}' and isTmall=0 and sysId={1} and id<>{2}", LoginOnLine.CurLoginUser.UserName.Trim().Replace("'", "''"), sysId, shopDTO.ShopId)));
                     // Changing a shop to a mall shop is refused when the user already has a mall
                     // shop on this platform.
                     if (tmallCount > 0 && !isTmall && shopDTO.IsTmall)
@@ -398,7 +398,7 @@ namespace NetShop.Client.Service
                         error = "淘宝商城店只允许建一个";
                         return error;
                     }
-                    // The same change is also refused when ordinary shops exist on this platform.
+                    // The same change is also refused when other ordinary shops exist on this platform.
                     if (!isTmall && shopDTO.IsTmall && tbCount > 0)
                     {
                         dbHelper.Rollback();
