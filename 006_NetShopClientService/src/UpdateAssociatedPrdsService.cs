@@ -209,10 +209,10 @@ namespace NetShop.Client.Service
                                         {
                                             string[] propVal = skuSplitVal.Split(':');
 
-                                            // Only entries with more than four colon-separated
+                                            // Only entries with at least four colon-separated
                                             // fields are kept, and fields 2 and 3 are kept from
                                             // each. Anything shorter is dropped from sellProInfos.
-                                            if (propVal.Length > 4)
+                                            if (propVal.Length >= 4)
                                             {
                                                 sell_proInfos += propVal[2] + ":" + propVal[3] + "|";
                                             }
