@@ -187,7 +187,7 @@ namespace NetShop.Client.Service
         private NetShop.OperateUtil.UploadStateEnum UpdateTask(UploadDetailDTO uploadDetailDTO, IDbHelper dbHelper)
         {
             Dictionary<int, int> dicStateCount = this.GetCountByUploadDetailDTO(uploadDetailDTO, dbHelper);
-            Entity entUploadTask = new Entity("sys_uploadTaskDetailList", dbHelper).FindByKey(uploadDetailDTO.CurrentUploadTaskId);
+            Entity entUploadTask = new Entity("sys_uploadTaskDetail", dbHelper).FindByKey(uploadDetailDTO.CurrentUploadTaskId);
             NetShop.OperateUtil.UploadStateEnum taskuploadstate = UploadStateGetter.GetUploadState(entUploadTask.GetInt("uploadState"));
 
             NetShop.OperateUtil.UploadStateEnum stateneed = (OperateUtil.UploadStateEnum)(-1);
@@ -335,7 +335,7 @@ namespace NetShop.Client.Service
                 entUploadTaskDetail.DeleteByKey(uploadDetailId);
 
                 Entity entTask = new Entity("sys_uploadTaskDetail", dbHelper).FindByKey(uploadDetailDTO.CurrentUploadTaskId);
-                entTask["remark"] = GetUploadStatus(DataConvert.ToInt(uploadDetailDTO.CurrentUploadTaskId));
+                entTask["remark"] = GetUploadStatus(DataConvert.ToInt(uploadDetailDTO.CurrentUploadTaskId), dbHelper);
                 entTask["modifyTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 entTask["stateChangeTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 entTask.UpdateByKey();
@@ -350,13 +350,13 @@ namespace NetShop.Client.Service
             }
         }
 
-        private string GetUploadStatus(int taskId)
+        private string GetUploadStatus(int taskId, IDbHelper dbHelper)
         {
             string sql = @"select count(*) as statecount,uploadState from sys_uploadTaskDetailList
                                 where uploadTaskId=" + taskId + " and del=0" + @"
                                 group by uploadState";
 
-            DataTable dt = DbUtil.FindDtBySql(sql);
+            DataTable dt = DbUtil.FindDtBySql(dbHelper, sql);
             int keyoprationsucc = OperateUtil.UploadStateEnum.上次传送成功.GetHashCode();
             int countsucc = GetUploadTaskDetailStateCount(dt, new int[] { keyoprationsucc });
 
@@ -387,7 +387,7 @@ namespace NetShop.Client.Service
                 UpdateTask(uploadDetailDTO, dbHelper);
 
                 Entity entTask = new Entity("sys_uploadTaskDetail", dbHelper).FindByKey(uploadDetailDTO.CurrentUploadTaskId);
-                entTask["remark"] = GetUploadStatus(DataConvert.ToInt(uploadDetailDTO.CurrentUploadTaskId));
+                entTask["remark"] = GetUploadStatus(DataConvert.ToInt(uploadDetailDTO.CurrentUploadTaskId), dbHelper);
                 entTask["modifyTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 entTask["stateChangeTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 entTask.UpdateByKey();
