@@ -95,9 +95,8 @@ namespace NetShop.Client.Service
             }
             string sqloper = "select task.*,shop.sysId from sys_uploadTaskDetail task inner join sys_shop shop on task.shopid=shop.id " +
                 " where task.renrafenUserName='" + LoginOnLine.CurLoginUser.UserName.Trim().Replace("'", "''") + "' and task.shopId in(" + shopId + ") and task.stateChangeTime > '" + dtm.ToString("yyyy-MM-dd HH:mm:ss") + "' and task.stateChangeTime < '" + dt.ToString("yyyy-MM-dd HH:mm:ss") + "'";
-            // Unlike the main query, a ShopId of "0" is not skipped here and becomes the filter
-            // shopId=0.
-            if (!string.IsNullOrEmpty(uploadTaskListDTO.ShopId))
+            // Like the main query, a ShopId of "0" means no shop filter.
+            if (!string.IsNullOrEmpty(uploadTaskListDTO.ShopId) && uploadTaskListDTO.ShopId != "0")
             {
                 sqloper = sqloper + " and task.shopId=" + ToIdList(uploadTaskListDTO.ShopId);
             }
@@ -268,8 +267,8 @@ namespace NetShop.Client.Service
             {
                 helper.BeginTransaction();
                 Entity entity = new Entity(@"sys_uploadTaskDetail", helper).FindByKey(row["id"]);
-                // An id that is no longer present does nothing, and Commit is never called on this
-                // path.
+                // An id that is no longer present does nothing; the transaction is still
+                // committed.
                 if (entity != null)
                 {
                     int shopType = 0;
@@ -317,8 +316,8 @@ namespace NetShop.Client.Service
                         UploadStateEnum uploadState = OperateUtil.UploadStateGetter.GetUploadState(entity.GetInt("uploadState"));
                         int uploadId = entity.GetInt("id");
                         IList<Entity> dt = new List<Entity>();
-                        // This lookup is built without the transaction helper.
-                        dt = new Entity("sys_uploadTaskDetailList").FindByWhere("uploadTaskId={0}", uploadId);
+                        // This lookup is built with the transaction helper.
+                        dt = new Entity("sys_uploadTaskDetailList", helper).FindByWhere("uploadTaskId={0}", uploadId);
                         // Detail rows are deleted only when the task is not completed; the parent
                         // task row below is deleted in either case.
                         if (dt.Count > 0 && uploadState != UploadStateEnum.UploadCompleted)
@@ -353,8 +352,8 @@ namespace NetShop.Client.Service
                         entity.DeleteByKey(row["id"]);
 
                     }
-                    helper.Commit();
                 }
+                helper.Commit();
             }
             catch (Exception ex)
             {
