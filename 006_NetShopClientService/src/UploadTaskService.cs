@@ -453,9 +453,9 @@ namespace NetShop.Client.Service
             }
             else
             {
-                // With an empty id list, values stays null and TrimEnd would throw a
-                // NullReferenceException. Callers need to pass at least one id.
-                string values = null;
+                // With an empty id list, values stays empty and the group is skipped by the
+                // empty check below.
+                string values = string.Empty;
                 foreach (int tag in itemIdList)
                 {
                     values += tag.ToString() + ",";
@@ -606,8 +606,8 @@ namespace NetShop.Client.Service
             }
             else
             {
-                // An empty id list leaves values null, so TrimEnd throws here as well.
-                string values = null;
+                // An empty id list leaves values empty, so the group is skipped here as well.
+                string values = string.Empty;
                 foreach (int tag in amazonItemIdList)
                 {
                     values += tag.ToString() + ",";
