@@ -50,7 +50,7 @@ namespace NetShop.Client
             // without a lookup.
             if (list.Count == 1 && string.IsNullOrEmpty(list[0].GetString("onlinekey")))
             {
-                string asin = this.GetResultData(list[0].GetString("code"), shopId);
+                string asin = this.GetResultData(list[0].GetString("code"), shopId) ?? string.Empty;
                 if (!this.codeList.Contains(asin))
                 {
                     this.codeList.Add(asin);
