@@ -1208,7 +1208,7 @@ namespace NetShop.Client
             else
             {
                 //先批量赋值给临时数据表
-                var sqlWhere = string.Format("sysId={0} and itemId={1} and state=0 or state is null", sysId, itemId);
+                var sqlWhere = string.Format("sysId={0} and itemId={1} and (state=0 or state is null)", sysId, itemId);
                 var physicalTable = string.Empty;
                 if (isTmp)
                 {
@@ -1378,7 +1378,7 @@ namespace NetShop.Client
                         if (childItemEnt != null)
                         {
                             childItemEnt["name"] = HttpUtility.UrlDecode(dataItem.Name); ;
-                            childItemEnt["price"] = dataItem.SalePrice;//这里的价格为价格
+                            childItemEnt["price"] = dataItem.Price;//这里的价格为价格
                             childItemEnt["nums"] = dataItem.Nums;
                             childItemEnt["code"] = dataItem.Code;
                             childItemEnt["modifyDate"] = DateTime.Now;
