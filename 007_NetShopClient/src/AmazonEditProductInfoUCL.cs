@@ -63,6 +63,7 @@ namespace NetShop.Client
         private int shopId;
         private int sysId;
         public int itemId;
+        private bool forceReload;
 
         public event EditPrdInfoSuccessEventHandler EditPrdInfoSuccess
         {
@@ -108,8 +109,8 @@ namespace NetShop.Client
             this.itemId = itemId;
             // Returns early when the child already shows this item, so the failure reason and
             // linked products are not reloaded. The three fields above are still updated first.
-            // While the child holds the same item, RefreshControl reloads nothing.
-            if (itemId == this.amazonProductInfoUCL.itemId)
+            // RefreshControl always reloads, even while the child holds the same item.
+            if (!forceReload && itemId == this.amazonProductInfoUCL.itemId)
             {
                 return;
             }
@@ -189,7 +190,15 @@ namespace NetShop.Client
             // template.
             if (itemId != 0)
             {
-                FillControl(shopId, sysId, itemId,false);
+                forceReload = true;
+                try
+                {
+                    FillControl(shopId, sysId, itemId,false);
+                }
+                finally
+                {
+                    forceReload = false;
+                }
             }
         }
 

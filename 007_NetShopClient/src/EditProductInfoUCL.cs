@@ -205,6 +205,8 @@ namespace NetShop.Client
         {
             if (itemId != 0)
             {
+                // The child is cleared first, so the same item is read again.
+                productInfoUCL.ItemId = 0;
                 FillControl(this.shopId, this.sysId, this.itemId);
             }
         }
