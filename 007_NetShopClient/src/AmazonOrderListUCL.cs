@@ -1059,19 +1059,19 @@ namespace NetShop.Client
                     DataRow curRow = dgvRow.Tag as DataRow;
                     if (dgBillList.Columns[e.ColumnIndex].Name == "remarkFlag")
                     {
-                        // Uses currentRow, the row loaded by dgBillList_SelectionChanged.
-                        AmazonOrderRemarkForm amazonOrderRemearkForm = new AmazonOrderRemarkForm((int)currentRow["id"], currentRow["detailUrl"].ToString());
+                        // Uses curRow, the row that was clicked.
+                        AmazonOrderRemarkForm amazonOrderRemearkForm = new AmazonOrderRemarkForm((int)curRow["id"], curRow["detailUrl"].ToString());
                         if (amazonOrderRemearkForm.ShowDialog() == DialogResult.OK)
                         {
                             amazonOrderRemearkForm.Close();
                             specialRows = new List<DataRow>();
-                            specialRows.Add(currentRow);
+                            specialRows.Add(curRow);
                             orderListGridUCL.RefreshSpecialRows(specialRows);
                         }
                     }
                     else if (dgBillList.Columns[e.ColumnIndex].Name == "handle")
                     {
-                        string oderCode = dgBillList.SelectedRows[0].Cells["code"].Value.ToString();
+                        string oderCode = dgvRow.Cells["code"].Value.ToString();
                         // OrderUrl is a format string with {0} for the order code. With no
                         // setting, an empty address is passed on.
                         string url = SysConfig.GetSysConfig("Url", "Amazon", "OrderUrl");
