@@ -89,6 +89,7 @@ namespace NetShop.Client
                         imgPath = imgPath + FileUtil.GetNewFileName() + "." + FileUtil.GetFileExt(sourceFileName);
                         string desFileName = currentDirectory + imgPath;
 
+                        ValidatePhotoSize(sourceFileName);
                         File.Copy(sourceFileName, desFileName);
 
                         Add(imgPath);
