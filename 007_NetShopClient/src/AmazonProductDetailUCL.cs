@@ -839,7 +839,8 @@ namespace NetShop.Client
                         if (control.Text.Trim() == string.Empty)
                         {
                             e.Handled = true;
-                            control.Text = "0.0 ";
+                            control.Text = "0.";
+                            control.SelectionStart = control.Text.Length;
                         }
                     }
                 }
