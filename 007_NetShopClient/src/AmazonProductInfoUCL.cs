@@ -37,6 +37,9 @@ namespace NetShop.Client
         DataUtil.Entity itemWarnings = null;
         DataUtil.Entity itemKeyWords = null;
         List<PictureInfo> lstPictureInfo = new List<PictureInfo>();
+        List<ProductProItem> childProList = null;
+        List<ProductSellProItem> childSellProList = null;
+        bool childIsNoCode = false;
 
         #endregion
 
@@ -433,12 +436,14 @@ namespace NetShop.Client
                             sellProList.Add(p);
                         }
                     }
-                    // The handler captures the property and variant lists built above. It fills
-                    // the child control once that control raises InitCustomPro.
-                    this.amazonChildProductUCL1.InitCustomPro += () =>
-                    {
-                        amazonChildProductUCL1.InitialAmazonSellProperties(proList, sellProList, isNoCode);
-                    };
+                    // The property and variant lists built above are kept for the handler, which
+                    // fills the child control once that control raises InitCustomPro. The child
+                    // clears the event once filled, so the handler is attached again, only once.
+                    this.childProList = proList;
+                    this.childSellProList = sellProList;
+                    this.childIsNoCode = isNoCode;
+                    this.amazonChildProductUCL1.InitCustomPro -= amazonChildProductUCL1_InitCustomPro;
+                    this.amazonChildProductUCL1.InitCustomPro += amazonChildProductUCL1_InitCustomPro;
                 }
             }
             // With no sort, the child control gets an empty URL and its SysSortId is reset to 0.
@@ -447,6 +452,8 @@ namespace NetShop.Client
             {
                 amazonChildProductUCL1.Request(sysSortId, "");
                 amazonChildProductUCL1.SysSortId = 0;
+                this.childProList = null;
+                this.childSellProList = null;
             }
         }
 
@@ -1075,6 +1082,15 @@ namespace NetShop.Client
 
         private void productProUC_SysSortChanged(object sender, SysSortEventArgs e)
         {
+        }
+
+        private void amazonChildProductUCL1_InitCustomPro()
+        {
+            if (this.childProList == null || this.childSellProList == null)
+            {
+                return;
+            }
+            amazonChildProductUCL1.InitialAmazonSellProperties(this.childProList, this.childSellProList, this.childIsNoCode);
         }
 
         /// <summary>
