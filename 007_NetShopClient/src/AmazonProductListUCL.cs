@@ -1063,10 +1063,7 @@ namespace NetShop.Client
                     MessageBox.Show("请选择待上传的商品");
                     return;
                 }
-                foreach (DataGridViewRow row in tgvPrd.SelectedRows)
-                {
-                    lstSelectedPrdIds.Add(DataConvert.ToInt(row.Cells["id"].Value));
-                }
+                lstSelectedPrdIds.Add(DataConvert.ToInt(item.Cells["id"].Value));
 
                 IList<DataOpeType> listOpeType = new List<DataOpeType>();
                 IList<DataOpeType> lst = DataOpeTypeGetter.GetList(ContentTypeEnum.ITEM, OpeTypeEnum.UPLOAD);
@@ -1078,7 +1075,10 @@ namespace NetShop.Client
                 var uploadTypeDTO = new UplaodTypeDTO();
                 uploadTypeDTO.ContentType = ContentTypeEnum.ITEM;
                 uploadTypeDTO.ListDataOpeType = listOpeType;
-                listUploadTypeDTO.Add(uploadTypeDTO);
+                if (listUploadTypeDTO.Count == 0)
+                {
+                    listUploadTypeDTO.Add(uploadTypeDTO);
+                }
             }
 
             IList<Entity> entShopIList = new Entity("sys_shop").FindByWhere("id=" + ShopId);
@@ -1327,7 +1327,7 @@ namespace NetShop.Client
                     for (int j = 0; j < strSort.Length; j++)
                     {
                         string[] sortString = strSort[j].ToString().Split(',');
-                        if (colunmSortSQl == null)
+                        if (string.IsNullOrEmpty(colunmSortSQl))
                         {
                             if (int.Parse(sortString[1].ToString()) >= 0)
                             {
