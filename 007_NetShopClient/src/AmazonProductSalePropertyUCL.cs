@@ -134,8 +134,8 @@ namespace NetShop.Client
                 cmbMfrWarrantyType.SelectedValue = ItemWarranty.GetString("mfrWarrantyType");
                 txtMfrWarrantyLabor.Text = ItemWarranty.GetString("mfrWarrantyLabor");
                 txtMfrWarrantyParts.Text = ItemWarranty.GetString("mfrWarrantyParts");
-                txtLegalDisclaimer.Text = itemWarnings.GetString("legalDisclaimer");
-                txtWarnings.Text = itemWarnings.GetString("warnings");
+                txtLegalDisclaimer.Text = itemWarnings != null ? itemWarnings.GetString("legalDisclaimer") : "";
+                txtWarnings.Text = itemWarnings != null ? itemWarnings.GetString("warnings") : "";
             }
             else
             {
