@@ -138,6 +138,12 @@ namespace NetShop.Client
             DataTable data = controller.GetThemeProperties(DataConvert.ToInt(cmbTheme.SelectedValue));
             if (data == null || data.Rows.Count == 0)
             {
+                foreach (DataGridViewRow emptyRow in dgvProperties.Rows)
+                {
+                    DataGridViewComboBoxCell emptyCell = emptyRow.Cells["targetSellPro"] as DataGridViewComboBoxCell;
+                    emptyCell.Value = null;
+                    emptyCell.DataSource = null;
+                }
                 return;
             }
 
