@@ -304,6 +304,8 @@ namespace NetShop.Client
             this.dto.ShopID = this.shopId;
             //检查数据
             Boolean flag = true;
+            if (deatillist == null)
+                return;
             // Stops at the first row whose CheckDTO fails. Nothing is built or committed in that
             // case.
             foreach (AppraiseDetailUCL info in deatillist)
@@ -349,11 +351,12 @@ namespace NetShop.Client
         /// <param name="enableSave">是否能保存</param>
         public void AfterCommit(Exception ex, bool enableSave)
         {
-            // The two checks are independent. A false enableSave shows its warning, and if ex is
-            // still null, DialogResult.OK is set anyway, which closes a modal dialog.
-            if(!enableSave)
+            // A false enableSave with no exception shows its warning and returns without setting
+            // DialogResult. Otherwise a null ex sets DialogResult.OK, which closes a modal dialog.
+            if(!enableSave && ex == null)
             {
                 MessageBox.Show("当前操作已有任务正在上传，请稍后再保存", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
             }
             if (ex == null)
             {
