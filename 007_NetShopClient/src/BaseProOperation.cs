@@ -133,7 +133,7 @@ namespace NetShop.Client
                 relPath = "";
                 // A value that starts with a drive letter, such as C:\..., is treated as a local
                 // file path.
-                isImgUrl = Regex.IsMatch(propertyVal, @"[a-zA-Z]\:\\.*");
+                isImgUrl = Regex.IsMatch(propertyVal, @"[a-zA-Z]\:\\.*") && FileUtil.IsImage(propertyVal);
                 if (isImgUrl && FileUtil.IsImage(propertyVal))
                 {
                     string basedir = AppConfig.CurrentDomainDirectory;
@@ -153,7 +153,7 @@ namespace NetShop.Client
                 en["itemId"] = itemId;
                 en["shopId"] = shopId;
                 en["propertyId"] = item.PropertyId;
-                // For a local path, both name and value hold the relative path of the copy instead
+                // For a local image path, both name and value hold the relative path of the copy instead
                 // of the decoded text.
                 en["name"] = isImgUrl ? relPath : HttpUtility.UrlDecode(item.Name);
                 en["sysId"] = sysId;

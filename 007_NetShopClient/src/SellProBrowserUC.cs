@@ -358,12 +358,10 @@ namespace NetShop.Client
                 }
                 string val = HttpUtility.UrlDecode(item.Value);
                 string picFile = "";
-                // Any value containing a drive-letter path such as "C:\…" counts as a picture. An
-                // image file is copied under the application directory to pic\yyyy\MM\dd\<new
+                // A value containing a drive-letter path such as "C:\…" to an image counts as a
+                // picture. It is copied under the application directory to pic\yyyy\MM\dd\<new
                 // name>.<ext>, and that relative path replaces both name and value.
-                bool isPicFile = System.Text.RegularExpressions.Regex.IsMatch(val, @"[a-zA-Z]\:\\.*");
-                // When the value looks like a path but is not an image, isPicFile stays true and
-                // picFile stays "", so name and value are stored as empty strings.
+                bool isPicFile = System.Text.RegularExpressions.Regex.IsMatch(val, @"[a-zA-Z]\:\\.*") && Renrafen.CommonUtil.FileUtil.IsImage(val);
                 if (isPicFile && Renrafen.CommonUtil.FileUtil.IsImage(val))
                 {
                     string oldPath = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory;
@@ -1109,9 +1107,8 @@ namespace NetShop.Client
                 string val = HttpUtility.UrlDecode(item.Value);
                 string picFile = "";
                 // Same picture handling as the Taobao save: a drive-letter image path is copied to
-                // pic\yyyy\MM\dd\ and stored relative, and a non-image path stores empty name and
-                // value.
-                bool isPicFile = System.Text.RegularExpressions.Regex.IsMatch(val, @"[a-zA-Z]\:\\.*");
+                // pic\yyyy\MM\dd\ and stored relative, and a non-image path is stored as typed.
+                bool isPicFile = System.Text.RegularExpressions.Regex.IsMatch(val, @"[a-zA-Z]\:\\.*") && Renrafen.CommonUtil.FileUtil.IsImage(val);
                 if (isPicFile && Renrafen.CommonUtil.FileUtil.IsImage(val))
                 {
                     string oldPath = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory;
