@@ -292,14 +292,14 @@ namespace NetShop.Client
             //埋点记录
             var sourceShopInfo = new Entity("sys_shop").FindByKey(sourceShopId);
             var targetShopInfo = new Entity("sys_shop").FindByKey(targetShopId);
+            var sourcePlatformId = sourceShopInfo == null ? 0 : sourceShopInfo.GetInt("sysId");
+            var targetPlatformId = targetShopInfo == null ? 0 : targetShopInfo.GetInt("sysId");
             if (sourceShopInfo == null || targetShopInfo == null)
             {
-                return;
+                // 店铺信息不存在时不记录埋点
             }
-            var sourcePlatformId = sourceShopInfo.GetInt("sysId");
-            var targetPlatformId = targetShopInfo.GetInt("sysId");
             //店铺复制（批量复制）为站内复制
-            if (sourceShopId == targetShopId)
+            else if (sourceShopId == targetShopId)
             {
                 OperateRecordOpt.AddOperateRecord(0, OperateRecordOpt.UserOperateEnum.店铺商品批量复制站内复制);
             }
