@@ -241,7 +241,7 @@ namespace NetShop.Client
                     continue;
                 }
 
-                string moveShopSortIds = row.Cells["MoveShopCategoryId"].Value.ToString();
+                string moveShopSortIds = Convert.ToString(row.Cells["MoveShopCategoryId"].Value);
                 productSortIds = new string[0];
                 canShow = false;
                 if (!string.IsNullOrEmpty(moveShopSortIds))
