@@ -183,6 +183,7 @@ namespace NetShop.Client
         {
             if (transferFinish)
             {
+                this.progressBar.Maximum = moveProductController.MaxProgress;
                 this.progressBar.Value = moveProductController.MaxProgress;
                 timer1.Enabled = false;
                 if (dicPrdIdAndName != null && dicPrdIdAndName.Count > 0)
