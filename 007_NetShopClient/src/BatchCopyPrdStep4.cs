@@ -760,7 +760,7 @@ namespace NetShop.Client
                 // A combo cell's value must be one of its items, or the grid raises DataError. So
                 // the chosen category is first added to this row's list, and only when its id is
                 // not already there.
-                if (showValue.Select("sortId=" + productCatalogChoose.SortId).Length <= 0)
+                if (showValue.Select(string.Format("sortId='{0}'", productCatalogChoose.SortId)).Length <= 0)
                 {
                     DataRow row = showValue.NewRow();
                     row["sortName"] = productCatalogChoose.SortName;
