@@ -105,9 +105,9 @@ namespace NetShop.Client
                 // ",3,12,", which contains ",12," but not ",2,".
                 shopSortIds = "," + shopSortIds + ",";
                 string strTmpId = string.Empty;
-                // This searches by node Name. Nodes built in AddChildNode never set Name, so the
-                // empty key is meant to gather every node at any depth.
-                TreeNode[] NodeArray = this.tvShopSorts.Nodes.Find("", true);
+                // This gathers every node at any depth.
+                List<TreeNode> NodeArray = new List<TreeNode>();
+                CollectNodes(this.tvShopSorts.Nodes, NodeArray);
                 foreach (TreeNode node in NodeArray)
                 {
                     strTmpId = DataConvert.ToString(node.Tag);
@@ -118,6 +118,15 @@ namespace NetShop.Client
                 }
             }
             autoCheck = false;
+        }
+
+        private void CollectNodes(TreeNodeCollection nodes, List<TreeNode> result)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                result.Add(node);
+                CollectNodes(node.Nodes, result);
+            }
         }
 
         private void lblHelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
