@@ -151,7 +151,21 @@ namespace NetShop.Client
 
             GetCompetitivePricingForSKURequest.ASINList = ASINlistType;
             List<GetCompetitivePricingForASINResult> getCompetitivePricingForSKUResultList = null;
-            getCompetitivePricingForSKUResultList = amazonGetProductData.GetCompetitivePricingForASIN( GetCompetitivePricingForSKURequest,  amazonToken);
+            try
+            {
+                getCompetitivePricingForSKUResultList = amazonGetProductData.GetCompetitivePricingForASIN( GetCompetitivePricingForSKURequest,  amazonToken);
+            }
+            catch (Exception ex)
+            {
+                Renrafen.CommonUtil.Log.WriteLog(ex.Message);
+                this.dgvDownloadData.ResumeLayout();
+                return;
+            }
+            if (getCompetitivePricingForSKUResultList == null)
+            {
+                this.dgvDownloadData.ResumeLayout();
+                return;
+            }
 
             foreach (var getCompetitivePricingForSKUResult in getCompetitivePricingForSKUResultList)
             {
@@ -301,7 +315,7 @@ namespace NetShop.Client
             List<GetCompetitivePricingForSKUResult> getCompetitivePricingForSKUResultList = null;
             try
             {
-                // Only the SKU request is guarded. A failure is logged, and the grid stays cleared
+                // The SKU request is guarded. A failure is logged, and the grid stays cleared
                 // instead of showing stale rows.
                 getCompetitivePricingForSKUResultList = amazonGetProductData.GetCompetitivePricingForSKU(GetCompetitivePricingForSKURequest, amazonToken);
             }
@@ -309,6 +323,11 @@ namespace NetShop.Client
             {
                 Renrafen.CommonUtil.Log.WriteLog(ex.Message);
                 // Layout must be resumed on the early return too, or the grid stays suspended.
+                this.dgvComprices.ResumeLayout();
+                return;
+            }
+            if (getCompetitivePricingForSKUResultList == null)
+            {
                 this.dgvComprices.ResumeLayout();
                 return;
             }
