@@ -73,6 +73,7 @@ namespace NetShop.Client
             if ((int)SysInfoEnum.亚马逊 == sysId)
             {
                 tssbAmazonBatch.BatchEdit = this;
+                tssbAmazonBatch.batchEditFinish -= new BatchEditFinishEventHandler(tssbBatch_batchEditFinish);
                 tssbAmazonBatch.batchEditFinish += new BatchEditFinishEventHandler(tssbBatch_batchEditFinish);
 
                 // The strip is emptied and refilled so only the button matching the shop's system
@@ -83,6 +84,7 @@ namespace NetShop.Client
             else
             {
                 tssbBatch.BatchEdit = this;
+                tssbBatch.batchEditFinish -= new BatchEditFinishEventHandler(tssbBatch_batchEditFinish);
                 tssbBatch.batchEditFinish += new BatchEditFinishEventHandler(tssbBatch_batchEditFinish);
 
                 this.toolStrip1.Items.Clear();
@@ -926,7 +928,7 @@ namespace NetShop.Client
                 if (shopId == 0)
                 {
                     shopId = realShopId;
-                    shopName = dr.Cells["shopName"].Value.ToString();
+                    shopName = DataConvert.ToString(dr.Cells["shopName"].Value);
                 }
                 else if (realShopId != shopId)
                 {
