@@ -96,8 +96,10 @@ namespace NetShop.Client
         //开始\结束检测
         private void btnCheck_Click(object sender, EventArgs e)
         {
+            checkComputerWayController.MessageSend -= new CheckComputerWayController.MessageEventHandler(myClass_MessageSend);
             checkComputerWayController.MessageSend += new CheckComputerWayController.MessageEventHandler(myClass_MessageSend);
 
+            checkComputerWayController.MessageCompletedSend -= new CheckComputerWayController.MessageEventHandler(myClass_MessageCompletedSend);
             checkComputerWayController.MessageCompletedSend += new CheckComputerWayController.MessageEventHandler(myClass_MessageCompletedSend);
 
             BackgroundWorker b = new BackgroundWorker();          
@@ -107,6 +109,7 @@ namespace NetShop.Client
             {
                 lb_title.Text = "正在检测：";
                 progressBar.Value = 0;
+                computerCheckOver = false;
                 myTimer1.Start();
                 this.btnCheck.Text = "停止";
                 // Stop(false) is called before MyComputerCheck starts the check; the stop branch
