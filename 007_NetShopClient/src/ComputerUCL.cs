@@ -230,6 +230,8 @@ namespace NetShop.Client
 
         private void btnCheck_Click(object sender, EventArgs e)
         {
+            checkComputerWayController.MessageSend -= new CheckComputerWayController.MessageEventHandler(myClass_MessageSend);
+            checkComputerWayController.MessageCompletedSend -= new CheckComputerWayController.MessageEventHandler(myClass_MessageCompletedSend);
             checkComputerWayController.MessageSend += new CheckComputerWayController.MessageEventHandler(myClass_MessageSend);
             checkComputerWayController.MessageCompletedSend += new CheckComputerWayController.MessageEventHandler(myClass_MessageCompletedSend);
 
