@@ -170,8 +170,8 @@ namespace NetShop.Client
                         if (receiver.Length > 2)
                         {
                             billDetaiDt.Rows[number]["buyerName"] = receiver[2];
-                            billDetaiDt.Rows[number]["receiverPhone"] = receiver[3];
-                            billDetaiDt.Rows[number]["recMobile"] = receiver[4];
+                            billDetaiDt.Rows[number]["receiverPhone"] = receiver.Length > 3 ? receiver[3] : "";
+                            billDetaiDt.Rows[number]["recMobile"] = receiver.Length > 4 ? receiver[4] : "";
                         }
                         else
                         {
@@ -228,8 +228,8 @@ namespace NetShop.Client
                     {
                         billDetaiDt.Rows[number]["buyerName"] = receiver[2];
                         billDetaiDt.Rows[number]["buyerAccount"] = "";
-                        billDetaiDt.Rows[number]["receiverPhone"] = receiver[3];
-                        billDetaiDt.Rows[number]["recMobile"] = receiver[4];
+                        billDetaiDt.Rows[number]["receiverPhone"] = receiver.Length > 3 ? receiver[3] : "";
+                        billDetaiDt.Rows[number]["recMobile"] = receiver.Length > 4 ? receiver[4] : "";
                     }
                     else
                     {
@@ -307,6 +307,7 @@ namespace NetShop.Client
             PageSettings pageSettings = new PageSettings();
             pageSettings.Landscape = isTransverse;//横向
             pDoc.DefaultPageSettings = pageSettings;
+            DefaultPageSettingsBound = pDoc.DefaultPageSettings.Bounds;
             curIndex = 0;
         }
 
@@ -527,7 +528,7 @@ namespace NetShop.Client
                     }
                 }
                 // 一个列头超长！
-                if (x + colLengths[i] > ye)
+                if (x + colLengths[i] > xe)
                 {
                     break;
                 }
@@ -578,7 +579,7 @@ namespace NetShop.Client
                 e.Graphics.DrawLine(linePen, 40, y, x, y);
                 // Stops adding rows once y passes the limit, keeping one font line plus 30 units
                 // free.
-                if (y > xe - printFont.Height - 30)//空出打印空间
+                if (y > ye - printFont.Height - 30)//空出打印空间
                 {
                     break;
                 }
@@ -596,7 +597,7 @@ namespace NetShop.Client
             #endregion
 
             #region 跨页流程控制
-            if (y > xe - printFont.Height - 30)//空出打印空间
+            if (y > ye - printFont.Height - 30)//空出打印空间
             {
                 columnCount2++;
                 if (rowCount2 != 0)

@@ -218,8 +218,8 @@ namespace NetShop.Client
                         {
                             billdDetailDTO.receiverName = ReceiverInfo[2];
                             billdDetailDTO.receiverAddress = ReceiverInfo[0];
-                            billdDetailDTO.receiverPhone = ReceiverInfo[3];
-                            billdDetailDTO.receiverMobile = ReceiverInfo[4];
+                            billdDetailDTO.receiverPhone = ReceiverInfo.Length > 3 ? ReceiverInfo[3] : "";
+                            billdDetailDTO.receiverMobile = ReceiverInfo.Length > 4 ? ReceiverInfo[4] : "";
                             billdDetailDTO.receiverZip = ReceiverInfo[1];
                         }
                         else
@@ -268,8 +268,8 @@ namespace NetShop.Client
                     {
                         billdDetailDTO.receiverName = ReceiverInfo[2];
                         billdDetailDTO.receiverAddress = ReceiverInfo[0];
-                        billdDetailDTO.receiverPhone = ReceiverInfo[3];
-                        billdDetailDTO.receiverMobile = ReceiverInfo[4];
+                        billdDetailDTO.receiverPhone = ReceiverInfo.Length > 3 ? ReceiverInfo[3] : "";
+                        billdDetailDTO.receiverMobile = ReceiverInfo.Length > 4 ? ReceiverInfo[4] : "";
                         billdDetailDTO.receiverZip = ReceiverInfo[1];
                     }
                     else
