@@ -101,7 +101,10 @@ namespace NetShop.Client
             }
             // Setting the index raises SelectedIndexChanged, which runs ChangePage and this method
             // again. The second pass sets the same index and does not repeat.
-            this.cobPic.SelectedIndex = this.curIndex - 1;
+            if (this.totalCount > 0)
+            {
+                this.cobPic.SelectedIndex = this.curIndex - 1;
+            }
         }
 
         private void btnFirstPic_Click(object sender, EventArgs e)
