@@ -584,7 +584,7 @@ namespace NetShop.Client
                     {
                         if (logisiticsBillPrintSettingDTO.showSellerName)
                         {
-                            newRow["saleName"] = addAddressDTO.Contact;
+                            newRow["saleName"] = addAddressDTO.DeliveryName;
                         }
                         if (logisiticsBillPrintSettingDTO.showSellerPhone || logisiticsBillPrintSettingDTO.showBuyerMobile)
                         {
@@ -972,6 +972,10 @@ namespace NetShop.Client
                                     "是：全部重新生成；否：仅生成未生成过的订单", "已有订单存在打印编号", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.No)
                     {
                         isReGetCode = false;
+                    }
+                    else
+                    {
+                        isReGetCode = true;
                     }
                 }
                 isCombine = true;
