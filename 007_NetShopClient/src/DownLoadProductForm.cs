@@ -394,6 +394,8 @@ namespace NetShop.Client
         private void ShopSelectedChange(int shopId, int sysId)
         {
             // This rebinds every list from the stored ShopID and sysId fields.
+            this.ShopID = shopId;
+            this.sysId = sysId;
             this.Initial();
         }
 
