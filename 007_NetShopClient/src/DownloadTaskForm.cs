@@ -342,9 +342,13 @@ namespace NetShop.Client
         /// </summary>
         private void GetSelectedShop()
         {
-            // Relies on the entity list in Tag having the same order as the bound bean list, and
-            // on a shop being selected.
+            // Relies on the entity list in Tag having the same order as the bound bean list. With
+            // no shop selected the current values are kept.
             int index = this.coblDownloadShop.SelectedIndex;
+            if (index < 0)
+            {
+                return;
+            }
             IList<DataUtil.Entity> dataList = this.coblDownloadShop.Tag as IList<DataUtil.Entity>;
             this.shopId = dataList[index].GetInt("id");
             this.shopName = dataList[index].GetString("name");
@@ -1487,7 +1491,7 @@ namespace NetShop.Client
             }
             if (sysId == 8)
             {
-                sysName = "ObdeVio";
+                sysName = "obdevio";
             }
             bool chk = false;
             bool canAutoDownload = System.Convert.ToBoolean(downloadTaskController.GetUserConfig(sysName, "AutoDownloadOrder", "AutoDownload", "true"));
