@@ -705,19 +705,19 @@ namespace NetShop.Client
             int firstRow = 0;
             int lastRow = 0;
 
-            // GetFirstRow returns -1 when no row is displayed, for example on an empty grid. In
-            // that case nothing is requested from the controller on this tick. Rows hidden by
-            // DisplaySynchTask are not Displayed, so their ids are never sent.
+            // GetFirstRow returns -1 when no row is displayed. On an empty grid the controller is
+            // still asked, so that new tasks get bound; otherwise nothing is requested on this
+            // tick. Rows hidden by DisplaySynchTask are not Displayed, so their ids are never sent.
             firstRow = dgvDownloadTastList.Rows.GetFirstRow(DataGridViewElementStates.Displayed);
             lastRow = dgvDownloadTastList.Rows.GetLastRow(DataGridViewElementStates.Displayed);
 
-            if (firstRow < 0)
+            if (firstRow < 0 && dgvDownloadTastList.Rows.Count > 0)
             {
                 return;
             }
             // Builds a comma list of the visible rows' ids. For example, rows 12, 15 and 18 on
             // screen give "12,15,18".
-            for (int i = firstRow; i <= lastRow; i++)
+            for (int i = firstRow; i >= 0 && i <= lastRow; i++)
             {
                 DataGridViewRow row = dgvDownloadTastList.Rows[i];
                 
