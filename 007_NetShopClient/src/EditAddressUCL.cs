@@ -85,15 +85,17 @@ namespace NetShop.Client
         {
             AddressTree treeAddress = new AddressTree((int)sysInfo);
             treeAddress.ShowDialog();
-            selectCityRow = treeAddress.SelectedCity;
-            selectProvinceRow = treeAddress.SelectedProince;
+            DataRow pickedCityRow = treeAddress.SelectedCity;
+            DataRow pickedProvinceRow = treeAddress.SelectedProince;
             // A form shown with ShowDialog is not disposed on close, so it is released here once
             // its selections are read.
             treeAddress.Dispose();
 
-            // The text changes only when both rows came back; otherwise the previous text stays.
-            if (selectCityRow != null && selectProvinceRow != null)
+            // The text and rows change only when both rows came back; otherwise the previous ones stay.
+            if (pickedCityRow != null && pickedProvinceRow != null)
             {
+                selectCityRow = pickedCityRow;
+                selectProvinceRow = pickedProvinceRow;
                 this.txtAddress.Text = selectCityRow["address"].ToString();
             }
         }
