@@ -87,9 +87,9 @@ namespace NetShop.Client
         /// </summary>
         public void Reset()
         {
-            // Selects the first entry; on an empty list, setting index 0 throws
-            // ArgumentOutOfRangeException.
-            this.cmbAfterSale.SelectedIndex = 0;
+            // Selects the first entry; on an empty list nothing is selected.
+            if (this.cmbAfterSale.Items.Count > 0)
+                this.cmbAfterSale.SelectedIndex = 0;
         }
     }
 }
