@@ -444,8 +444,8 @@ namespace NetShop.Client
                 temp.UpdateByKey();
             }
             // deliveryId is an int, so concatenating it into the filter needs no quoting. For
-            // example, 42 gives "id <>42".
-            IList<Entity> list = temp.FindByWhere("id <>" + deliveryId);
+            // example, 42 gives "id <>42", followed by the shop condition.
+            IList<Entity> list = temp.FindByWhere("id <>" + deliveryId + " and shopId =" + shopID);
             foreach (Entity entity in list)
             {
                 entity["isDefault"] = 0;
