@@ -125,8 +125,9 @@ namespace NetShop.Client
                 if (result != null)
                 {
                     if (!result.ExcSuc)
-                        throw result.Ex;
-                    lstBatchEditInfo = result.ResultList[0] as IList<EntityCustom>;
+                        ExceptionLog.WriteLog(result.Ex);
+                    else
+                        lstBatchEditInfo = result.ResultList[0] as IList<EntityCustom>;
                 }
                 for (int i = 0; i < lstBatchEditInfo.Count; i++)
                 {
@@ -545,13 +546,10 @@ namespace NetShop.Client
             }
             EntityCustom[] ecs = new EntityCustom[lstBatchEditInfo.Count];
             lstBatchEditInfo.CopyTo(ecs, 0);
+            // Every item is removed: the failed ones are replaced by their reloaded copies below.
             foreach (EntityCustom ec in ecs)
             {
-                prdId = ec.GetInt("itemId");
-                if (!lstSaveFailIds.Contains(prdId))
-                {
-                    lstBatchEditInfo.Remove(ec);
-                }
+                lstBatchEditInfo.Remove(ec);
             }
             // The failed ids are reloaded as fresh description edit data and appended to the
             // working list.

@@ -116,13 +116,16 @@ namespace NetShop.Client
                 {
                     if (!batchResult.ExcSuc)
                     {
-                        // This runs inside a browser event handler and nothing here catches the
-                        // exception.
-                        throw batchResult.Ex;
+                        // This runs inside a browser event handler, so the failure is logged and
+                        // the list passed to the constructor is kept.
+                        NetShopEngine.ExceptionLog.WriteLog(batchResult.Ex);
                     }
-                    // The controller returns the list to use from here on, and this replaces the
-                    // list passed to the constructor.
-                    lstBatchEditInfo = batchResult.ResultList[0] as IList<EntityCustom>;
+                    else
+                    {
+                        // The controller returns the list to use from here on, and this replaces
+                        // the list passed to the constructor.
+                        lstBatchEditInfo = batchResult.ResultList[0] as IList<EntityCustom>;
+                    }
                 }
                 for (int i = 0; i < lstBatchEditInfo.Count; i++)
                 {
