@@ -37,6 +37,7 @@ namespace NetShop.Client
         IList<EntityCustom> sysSortProductEntities;
         private Controller.BaseController baseController;
         public bool isSaved;
+        private bool savePropertyFailed;
         /// <summary>
         /// 构造函数，将选择的商品按类目分组加载到类目表格中
         /// </summary>
@@ -822,8 +823,8 @@ namespace NetShop.Client
                                         {
                                             continue;
                                         }
-                                        propertyName = ((TextBox)cl).Text;
-                                        if (!propertyName.Equals("不打算修改") && !string.IsNullOrEmpty(propertyName))
+                                        string childText = ((TextBox)cl).Text;
+                                        if (!childText.Equals("不打算修改") && !string.IsNullOrEmpty(childText))
                                         {
                                             continue;
                                         }
@@ -848,8 +849,8 @@ namespace NetShop.Client
                                         {
                                             continue;
                                         }
-                                        propertyName = ((ComboBox)cl).Text;
-                                        if (!propertyName.Equals("不打算修改") && !string.IsNullOrEmpty(propertyName))
+                                        string childText = ((ComboBox)cl).Text;
+                                        if (!childText.Equals("不打算修改") && !string.IsNullOrEmpty(childText))
                                         {
                                             continue;
                                         }
@@ -938,8 +939,8 @@ namespace NetShop.Client
                                             {
                                                 continue;
                                             }
-                                            propertyName = ((TextBox)cl).Text;
-                                            if (!propertyName.Equals("不打算修改") && !string.IsNullOrEmpty(propertyName))
+                                            string childText = ((TextBox)cl).Text;
+                                            if (!childText.Equals("不打算修改") && !string.IsNullOrEmpty(childText))
                                             {
                                                 continue;
                                             }
@@ -1027,6 +1028,7 @@ namespace NetShop.Client
         private void SaveProperty(Dictionary<int, IList<int>> prdIdListDir, Dictionary<int, IList<EditSortPropertyDTO>> proValuesDir, out IList<EntityCustom> lstNewPrdInfo, out List<int> lstSaveFailIds)
         {
             int totalCount = 0;
+            savePropertyFailed = false;
             lstNewPrdInfo = new List<EntityCustom>();
             lstSaveFailIds = new List<int>();
             foreach (KeyValuePair<int, IList<int>> kvp in prdIdListDir)
@@ -1069,9 +1071,10 @@ namespace NetShop.Client
             }
             catch (Exception ex)
             {
-                // A failure is shown here and not rethrown, so Save continues with empty result
+                // A failure is shown here and not rethrown, so Save stops with empty result
                 // lists.
                 MessageBox.Show("保存批量修改失败，" + ex.Message, "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                savePropertyFailed = true;
                 return;
 
             }
@@ -1114,7 +1117,7 @@ namespace NetShop.Client
         {
             try
             {
-                if (e.RowIndex >= 0 && this.dgv_sort.Columns[e.ColumnIndex].Name == "look")
+                if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && this.dgv_sort.Columns[e.ColumnIndex].Name == "look")
                 {
                     // BindGridView always stores a List<EntityCustom> in the row Tag, so this cast
                     // matches.
@@ -1229,6 +1232,10 @@ namespace NetShop.Client
             }
 
             SaveProperty(prdIdListDir, proValuesDir, out lstNewPrdInfo, out lstCheckFailIds);
+            if (savePropertyFailed)
+            {
+                return;
+            }
             // Marks this category as done for IsAllEdit and the final loop below.
             this.dgv_sort.SelectedRows[0].DefaultCellStyle.BackColor = Color.LightGreen;
             // After the last row, selection jumps back to the first category not yet green.

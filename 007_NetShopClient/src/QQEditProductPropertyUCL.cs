@@ -1106,7 +1106,7 @@ namespace NetShop.Client
         {
             try
             {
-                if (e.RowIndex >= 0 && this.dgv_sort.Columns[e.ColumnIndex].Name == "look")
+                if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && this.dgv_sort.Columns[e.ColumnIndex].Name == "look")
                 {
                     // The Tag was set from a List<EntityCustom> in GetSelectedSysSortProduct, so
                     // this cast holds for rows built by BindGridView.
