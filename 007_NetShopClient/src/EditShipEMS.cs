@@ -84,7 +84,7 @@ namespace NetShop.Client
             foreach (EntityCustom batchInfo in lstNewBatchEditInfo)
             {
                 //获取邮费
-                decimal ems = Convert.ToDecimal(batchInfo.GetString("shipEMS"));
+                decimal ems = this.rdoNewPrice.Checked ? 0 : Convert.ToDecimal(batchInfo.GetString("shipEMS"));
 
                 // The same entered fee applies to every row, so it is checked again for each row
                 // with the same input.

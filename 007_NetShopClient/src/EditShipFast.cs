@@ -80,9 +80,9 @@ namespace NetShop.Client
             double divide = 0;
             foreach (EntityCustom entity in lstNewBatchEditInfo)
             {
-                // The current fee is read even in new-price mode, and text that is not a number
+                // The current fee is read only outside new-price mode, and text that is not a number
                 // throws FormatException here.
-                originalStartPrice = Convert.ToDecimal(entity.GetString("shipFast"));
+                originalStartPrice = rdoNewPrice.Checked ? 0 : Convert.ToDecimal(entity.GetString("shipFast"));
                 if (rdoNewPrice.Checked)
                 {
                     // The same typed value is checked and applied to every entity.
