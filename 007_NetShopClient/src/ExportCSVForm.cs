@@ -198,8 +198,8 @@ namespace NetShop.Client
                 btnClose.Visible = true;
                 shopsEnt.RemoveAt(0);
                 btnNext.Text = "下一步";
-                treeStep.SelectedNode = treeStep.SelectedNode.PrevNode;
-                currentSetp--;
+                treeStep.SelectedNode = treeStep.Nodes[1].Nodes[0];
+                currentSetp = 2;
                 secondStep.EnableNextButton();
             }
         }
