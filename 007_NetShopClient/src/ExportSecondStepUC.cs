@@ -439,15 +439,18 @@ namespace NetShop.Client
                         {
                             // Ids are a comma-separated list. Example: ",12,34," gives
                             // {"12","34"}, and the row stays visible only for category 12 or 34.
-                            // Uncategorised rows carry "-3", so they match a category whose id is
-                            // "-3".
+                            // Uncategorised rows carry "-3"; under "未分类" (-1) only they, and rows
+                            // with "0", stay visible.
                             tempShopCategory = selectSourceShopProductRow.Cells["ShopCategoryIds"].Value.ToString().TrimStart(',');
                             tempShopCategory = tempShopCategory.TrimEnd(',');
-                            if (shopCategory.Equals("-1") && (!string.IsNullOrEmpty(tempShopCategory)) && (!tempShopCategory.Equals("0")))
+                            if (shopCategory.Equals("-1"))
                             {
-                                selectSourceShopProductRow.Visible = false;
-                                selectSourceShopProductRow.Cells["CheckBox"].Value = false;
-                                return;
+                                if ((!string.IsNullOrEmpty(tempShopCategory)) && (!tempShopCategory.Equals("0")) && (!tempShopCategory.Equals("-3")))
+                                {
+                                    selectSourceShopProductRow.Visible = false;
+                                    selectSourceShopProductRow.Cells["CheckBox"].Value = false;
+                                }
+                                continue;
                             }
                             shopCategoryList = tempShopCategory.Split(',');
                             a.Clear();
