@@ -646,7 +646,7 @@ namespace NetShop.Client
             }
 
             // Index 0 or 1 returns the first visible tab, and an index at or beyond the number of
-            // visible tabs returns the last one. Otherwise the nearest visible tab below index is
+            // tabs returns the last visible one. Otherwise the nearest visible tab below index is
             // returned, or null if there is none.
             if (index <= 1)
             {
@@ -658,7 +658,7 @@ namespace NetShop.Client
                 index = this.Count;
             }
 
-            if (index >= vc)
+            if (index >= this.Count)
             {
                 return this.LastVisible;
             }
