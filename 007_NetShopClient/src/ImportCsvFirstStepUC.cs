@@ -715,6 +715,7 @@ namespace NetShop.Client
 				// not recognized, and EnableImportBtn uses it to choose between its two sets of
 				// rules.
 				selectSysId = 0;
+				isTaoBao5 = false;
 				txtCsvPath.Text = fileDialog.FileName;
 				this.selectedFile = fileDialog.FileName;
 
