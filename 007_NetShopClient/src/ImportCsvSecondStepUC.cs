@@ -160,7 +160,7 @@ namespace NetShop.Client
                 lblImportting.Text = "导入被取消...";
                 return;
             }
-            if (isSuccess)
+            if (isSuccess && e.Error == null)
             {
                 // The summary names only the first chosen shop. Its Name holds the shop id as a
                 // string, so the list must contain at least one entry here.
@@ -198,7 +198,14 @@ namespace NetShop.Client
                     ids = ids + id + ",";
                 }
                 ids = ids.TrimEnd(new char[] { ',' });
-                txtNewItemIds.Text = ids;
+                if (txtNewItemIds.InvokeRequired)
+                {
+                    txtNewItemIds.Invoke(new Action<string>(str => txtNewItemIds.Text = str), new object[] { ids });
+                }
+                else
+                {
+                    txtNewItemIds.Text = ids;
+                }
             }
             // A maxProgress of -1 means the maximum stays unchanged.
             if (maxProgress != -1)
