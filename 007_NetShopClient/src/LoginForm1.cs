@@ -147,7 +147,7 @@ namespace NetShop.Client
             if (!string.IsNullOrEmpty(roleId))
             {
                 var isRemberPwd = controller.GetUserConfig("AppConfig", "RoleLogin", "RememberPwd", "false");
-                if (isRemberPwd == "true")
+                if (isRemberPwd == "true" && controller.GetUserConfig("NetShopClient", roleId, roleId, "false") == "true")
                 {
                     var drv = (DataRowView)this.cobUser.Items[index];
                     if (string.IsNullOrEmpty(RijndaelCrypt.DecryptTo((string)drv["rolePwd"])))
