@@ -290,7 +290,7 @@ namespace NetShop.Client
                 }
                 // Target ids are built without surrounding commas. An empty cell yields no ids, so
                 // such a row shows only under "查看全部".
-                string shopCategoryIds = dr.Cells["MoveShopCategoryId"].Value.ToString();
+                string shopCategoryIds = Convert.ToString(dr.Cells["MoveShopCategoryId"].Value);
                 string[] cateIds = new string[0];
                 bool isBelong = false;
                 if (!string.IsNullOrEmpty(shopCategoryIds))
