@@ -314,7 +314,7 @@ namespace NetShop.Client
                     }
                     // A combo cell's Value must be one of its data source's sortId values, so the
                     // chosen category is added to the list before Value is set below.
-                    if (dataSource.Select("sortId=" + productCatalogChoose.SortId).Length <= 0)
+                    if (dataSource.Select(string.Format("sortId='{0}'", productCatalogChoose.SortId)).Length <= 0)
                     {
                         //如果不存在该类目则为绑定的数据源中添加一下类目来源
                         DataRow dr = dataSource.NewRow();
