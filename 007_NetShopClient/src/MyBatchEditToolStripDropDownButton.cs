@@ -977,7 +977,7 @@ namespace NetShop.Client
             // also the one used for ExcCode.
             Dictionary<string, object> dicFiledNameAndValue = new Dictionary<string, object>();
             dicFiledNameAndValue.Add("isAutoPub", "false");
-            BatchEditDirect(BatchEditTypeEnum.橱窗推荐, dicFiledNameAndValue);
+            BatchEditDirect(BatchEditTypeEnum.自动发布, dicFiledNameAndValue);
         }
 
         /// <summary>
