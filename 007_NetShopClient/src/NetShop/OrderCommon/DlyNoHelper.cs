@@ -170,7 +170,7 @@ namespace NetShop.OrderCommon
             string tempStr = "";
             // The check digit comes from the decremented serial, whose last digits are the ones
             // GetSFWorkNoNext inspects when stepping forward from it, so n5 undoes that step.
-            string newstrRight = (Convert.ToUInt64(no.Substring(0, 11)) - 1).ToString();
+            string newstrRight = (Convert.ToUInt64(no.Substring(0, 11)) - 1).ToString().PadLeft(11, '0');
 
             return tempStr + newstrRight + n5(newstrRight.Substring(newstrRight.Length - 2), no.Substring(11, 1), newstrRight.Substring(newstrRight.Length - 3, 1));
         }
