@@ -82,8 +82,8 @@ namespace NetShop.Client.ObdeVio.Trade.Form
             getTextCount();
         }
         /// <summary>
-        /// The enableSave and ex checks are independent, so one call can show the upload message
-        /// and still set DialogResult. Setting DialogResult closes a modal dialog and returns OK to
+        /// When saving is disabled, only the upload message is shown and DialogResult stays unset.
+        /// Setting DialogResult closes a modal dialog and returns OK to
         /// the caller.
         /// </summary>
         public void AfterCommit(Exception ex, bool enableSave)
@@ -91,6 +91,7 @@ namespace NetShop.Client.ObdeVio.Trade.Form
             if (!enableSave)
             {
                 MessageBox.Show("当前操作已有任务正在上传，请稍后再保存。", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
             }
 
             if (ex == null)
