@@ -1103,9 +1103,16 @@ namespace NetShop.Client
             }
             catch (Exception err)
             {
-                // A failed save does not end the method; the failure count and the retry prompt
-                // below still run.
+                // A failed save does not end the method; every product sent counts as failed, and
+                // the failure count and the retry prompt below still run.
                 MessageBox.Show("保存批量修改失败，" + err.Message, "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                foreach (EntityCustom entity in lstBatchEditInfo_Copy)
+                {
+                    if (!lstSaveFailIds.Contains(entity.GetInt("id")))
+                    {
+                        lstSaveFailIds.Add(entity.GetInt("id"));
+                    }
+                }
             }
 
             int failCount = lstSaveFailIds.Count;

@@ -206,6 +206,13 @@ namespace NetShop.Client
             catch (Exception ex)
             {
                 MessageBox.Show("保存批量修改失败，" + ex.Message, "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                foreach (EntityCustom entity in lstToSave)
+                {
+                    if (!lstSaveFailIds.Contains(entity.GetInt(KeyField)))
+                    {
+                        lstSaveFailIds.Add(entity.GetInt(KeyField));
+                    }
+                }
             }
 
             if (lstSaveFailIds.Count <= 0)

@@ -642,6 +642,13 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
             catch (Exception ex)
             {
                 MessageBox.Show("保存批量修改失败，" + ex.Message, "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                foreach (EntityCustom info in this.lstBatchEditInfo_Copy)
+                {
+                    if (!lstSaveFailIds.Contains(info.GetInt("id")))
+                    {
+                        lstSaveFailIds.Add(info.GetInt("id"));
+                    }
+                }
             }
 
             int failCount = lstSaveFailIds.Count;
