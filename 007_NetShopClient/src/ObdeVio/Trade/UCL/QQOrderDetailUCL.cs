@@ -314,7 +314,10 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
             }
             else if (DataConvert.ToInt(order["logisticstype"]) == 2)
             {
-                this.cmbShipWay.SelectedIndex = 1;
+                if (this.cmbShipWay.SelectedIndex == 1)
+                    this.cmbShipWay_SelectedValueChanged(this.cmbShipWay, EventArgs.Empty);
+                else
+                    this.cmbShipWay.SelectedIndex = 1;
             }
             else if (DataConvert.ToInt(order["logisticstype"]) == 3)
             {
@@ -365,6 +368,8 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
 
             // deliveryPrdDTO seeds both address dialogs, and btnSave_Click saves the receiver and
             // delivery fields from it rather than from the text boxes.
+            if (deliveryPrdDTO == null)
+                deliveryPrdDTO = new DeliveryProductDTO();
             deliveryPrdDTO.receiverDistrict = DataConvert.ToString( order["receiverDistrict"]);
             deliveryPrdDTO.receiverDistrictID = DataConvert.ToInt(order["receiverDistrictID"]);
             deliveryPrdDTO.receiverAddress = DataConvert.ToString(order["receiverStreetAddress"]);
