@@ -387,7 +387,8 @@ namespace NetShop.Client
 
         private void btnClose_Click(object sender, EventArgs e)
         {
-            Close();
+            if (Close != null)
+                Close();
         }
 
         public void RefreshControl()
@@ -395,6 +396,7 @@ namespace NetShop.Client
             if (itemId != 0)
             {
                 // Refreshing always reloads as a non-temporary product.
+                obdeVioProductInfoUCL1.itemId = 0;
                 FillControl(shopId, sysId, itemId, false);
             }
         }
