@@ -302,6 +302,7 @@ namespace NetShop.Client
                 }
                 else
                 {
+                    dbHelper.Rollback();
                     return false;
                 }
 
@@ -353,7 +354,11 @@ namespace NetShop.Client
             {
                 dbHelper.BeginTransaction();
 
-                controller.SaveChildItem(qqItemTables);
+                if (!controller.SaveChildItem(qqItemTables))
+                {
+                    dbHelper.Rollback();
+                    return false;
+                }
 
                 // The items picked in the dialog are saved from the same tables, in the same
                 // transaction as the item.
