@@ -270,7 +270,7 @@ namespace NetShop.Client
         /// <summary>
         /// A new value replaces the child properties. Panels whose Parentid equals this property's
         /// id are removed, then the children for the new value are inserted right after this panel.
-        /// Only direct children are matched.
+        /// Descendants of removed panels are removed as well.
         /// </summary>
         void combox_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -278,6 +278,8 @@ namespace NetShop.Client
             if (comboBox.SelectedValue != null)
             {
                 KeyValuePair<Entity, IList<Entity>> keyValue = (KeyValuePair<Entity, IList<Entity>>)comboBox.Tag;
+                List<int> removedIds = new List<int>();
+                removedIds.Add(keyValue.Key.GetInt("id"));
                 for (int i = 0; i < flpKeyProperty.Controls.Count; i++)
                 {
                     // pnlSellMsg and pnlBtn also have two children, but neither child is a combo
@@ -288,8 +290,9 @@ namespace NetShop.Client
                         if (controlComboBox != null)
                         {
                             KeyValuePair<Entity, IList<Entity>> existKeyValue = (KeyValuePair<Entity, IList<Entity>>)controlComboBox.Tag;
-                            if (keyValue.Key.GetInt("id") == existKeyValue.Key.GetInt("Parentid"))
+                            if (removedIds.Contains(existKeyValue.Key.GetInt("Parentid")))
                             {
+                                removedIds.Add(existKeyValue.Key.GetInt("id"));
                                 flpKeyProperty.Controls.RemoveAt(i);
                                 // Step back so the child that shifts into slot i is checked too.
                                 i--;
@@ -301,8 +304,9 @@ namespace NetShop.Client
                             if (textEdit != null)
                             {
                                 KeyValuePair<Entity, IList<Entity>> existKeyValue = (KeyValuePair<Entity, IList<Entity>>)textEdit.Tag;
-                                if (keyValue.Key.GetInt("id") == existKeyValue.Key.GetInt("Parentid"))
+                                if (removedIds.Contains(existKeyValue.Key.GetInt("Parentid")))
                                 {
+                                    removedIds.Add(existKeyValue.Key.GetInt("id"));
                                     flpKeyProperty.Controls.RemoveAt(i);
                                     i--; 
                                 }
@@ -595,6 +599,9 @@ namespace NetShop.Client
                     string proNameValueStr = string.Empty;
                     string spukeyattr = string.Empty;
                     this.SaveKeyPro(out spukeyattr, out proNameStr, out proNameValueStr, out spusalesattr);
+                    _skuAttr = spusalesattr;
+                    _spuAttr = spukeyattr;
+                    _spuAttrInfo = proNameStr;
                     return;
                 }
                 else
@@ -1190,15 +1197,15 @@ namespace NetShop.Client
                     //判断已存在的数据中是否是待选择数据的子集
                     string[] arraySellPro = skusalesattr.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                     // A combination also counts as existing when every one of its pairs occurs as
-                    // text inside a single existing key. The test is a substring search over the
-                    // whole key, not a pair-by-pair comparison. An empty combination never counts
+                    // a pair of a single existing key. The test compares whole pairs of the key.
+                    // An empty combination never counts
                     // as existing.
                     bool isExist = false;
                     foreach (string key in existSellProInShop.Keys)
                     {
                         foreach (string item in arraySellPro)
                         {
-                            if (!key.Contains(item))
+                            if (Array.IndexOf(key.Split('|'), item) < 0)
                             {
                                 isExist = false;
                                 break;
@@ -1584,7 +1591,8 @@ namespace NetShop.Client
                 MessageBox.Show("请选择类目");
                 return;
             }
-            // _spuAttr is set only by btnSellPro_Click or by the edit setup.
+            // _spuAttr is set by btnSellPro_Click, by BindSellProIng when the category has no
+            // sales properties, or by the edit setup.
             if (string.IsNullOrEmpty(_spuAttr))
             {
                 MessageBox.Show("信息填写不完整，或者已经在选择的销售属性上发布过商品");
