@@ -903,6 +903,7 @@ namespace NetShop.Client
                     dataTypeModel.ContentType = ContentTypeEnum.Item;
                     dataTypeModel.ListDataOpeType = lstOpeTypeModel;
                     lstDataTypeModel.Add(dataTypeModel);
+                    break;
                 }
             }
 
