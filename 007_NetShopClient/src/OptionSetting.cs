@@ -11,7 +11,8 @@ namespace NetShop.Client
 {
     public partial class OptionSetting : BaseForm
     {
-        AutoDownloadOrderUCL autoDownloadOrderUCL;
+        // One marketplace panel per stock type, so each keeps its edits until OK saves them.
+        System.Collections.Generic.Dictionary<int, AutoDownloadOrderUCL> autoDownloadOrderUCLs = new System.Collections.Generic.Dictionary<int, AutoDownloadOrderUCL>();
         BasicSettingUCL basicSettingUCL = null;
         SystemSettingUCL systemSettingUCL = null;
         DataBakSettingUCL databakSetting = null;
@@ -66,8 +67,7 @@ namespace NetShop.Client
 
         /// <summary>
         /// Each panel is created and loaded once, in its own short transaction, and only hidden and
-        /// shown again afterwards. The exception is the marketplace panel: one instance is shared,
-        /// so it is reloaded on every selection for the chosen marketplace.
+        /// shown again afterwards; each marketplace has its own panel.
         /// </summary>
         private void tvOptions_AfterSelect(object sender, TreeViewEventArgs e)
         {
@@ -133,20 +133,17 @@ namespace NetShop.Client
                     // The marketplace stockType values are expected to be above zero.
                     if (iType > 0)
                     {
-                        if (autoDownloadOrderUCL == null)
+                        AutoDownloadOrderUCL autoDownloadOrderUCL;
+                        if (!autoDownloadOrderUCLs.TryGetValue(iType, out autoDownloadOrderUCL))
                         {
                             autoDownloadOrderUCL = new AutoDownloadOrderUCL();
+                            autoDownloadOrderUCLs.Add(iType, autoDownloadOrderUCL);
                             this.panelOption.Controls.Add(autoDownloadOrderUCL);
                             autoDownloadOrderUCL.LoadSetting(dbHelper, iType);
                             autoDownloadOrderUCL.OptionSettingNeedSave += new OptionSettingNeedSaveEventHandler(OptionSettingUCL_OptionSettingNeedSave);
                         }
                         else
-                        {
                             autoDownloadOrderUCL.Visible = true;
-                            // The shared panel is loaded again so that it shows the newly chosen
-                            // marketplace.
-                            autoDownloadOrderUCL.LoadSetting(dbHelper, iType);
-                        }
 
                         currentUCL = autoDownloadOrderUCL;
                         btnApply.Enabled = autoDownloadOrderUCL.isNeedSave;
