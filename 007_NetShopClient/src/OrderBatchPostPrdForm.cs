@@ -65,12 +65,12 @@ namespace NetShop.Client
         public OrderBatchPostPrdForm(ArrayList orderCodes, int shopId)
         {
             InitializeComponent();
+            Entity entity = orderBatchPostPrdController.GetShopInfoByShopId(shopId);
+            if (entity != null) SysId = entity["sysId"].ToString();
             //绑定物流公司
             BindLogisticsCompany();
             InitializeLogisticsUcl(orderCodes);
             this.orderCodes = orderCodes;
-            Entity entity = orderBatchPostPrdController.GetShopInfoByShopId(shopId);
-            if (entity != null) SysId = entity["sysId"].ToString();
         }
         /// <summary>
         /// 发货信息数据传输对象
@@ -476,12 +476,10 @@ namespace NetShop.Client
                     Control[] contlArr = this.Controls.Find("batchLogisticsUcl", true);
                     foreach (Control item in contlArr)
                     {
-                        if (item.Name == "txtDeliveryAddress")
+                        BatchLogisticsUCL batchLus = item as BatchLogisticsUCL;
+                        if (batchLus != null && deliveryAddressId == 0)
                         {
-                            if (item.Tag != null)
-                            {
-                                deliveryAddressId = DataConvert.ToInt(item.Tag);
-                            }
+                            deliveryAddressId = batchLus.GetValue().DeliveryAddressId;
                         }
                         //遍历所有的快递单号和转运公司 
                         Control[] logisNo = item.Controls.Find("txtLogisticsNo", true);
@@ -564,9 +562,11 @@ namespace NetShop.Client
             {
                 BatchLogisticsUCL batchLus = item as BatchLogisticsUCL;
                 BatchLogisticsUclDTO source = batchLus.GetValue();
-                // Holds the value from the last group visited, including one that broke the loop.
-                // Every message below is shown only when that group uses logistics.
-                LogisticsType = source.IsLogistics;
+                // Groups without logistics are skipped. The flag is set once a group using
+                // logistics is checked, so the messages below are shown for it.
+                if (!source.IsLogistics)
+                    continue;
+                LogisticsType = true;
                 if (source.ShipCompanyId == 0)
                 {
                     comNull = true;//物流公司为空
