@@ -212,9 +212,9 @@ namespace NetShop.Client
                 dtpTimeEnd.Checked = true;
 
                 dtpTimeEnd.Value = System.DateTime.Now;//结束时间默认为当天日期
-                // Three months back plus one day keeps the default range inside the 90-day limit,
-                // since a full three months would include one day too many.
-                dtpTimeStar.Value = System.DateTime.Now.AddMonths(-3).AddDays(1); //buy.com时间最多支持90天,直接找三个月的订单会多一天
+                // Eighty-nine days back keeps the default range, counting both ends, inside the
+                // 90-day limit whatever the lengths of the preceding months.
+                dtpTimeStar.Value = System.DateTime.Now.AddDays(-89); //buy.com时间最多支持90天
             }
             else
             {
@@ -364,7 +364,7 @@ namespace NetShop.Client
             }
             else
             {
-                AppUtil.SelectCobItem((this.cmbSalesServiceState as ComboBox), "-1");
+                AppUtil.SelectCobItem((this.cmbSalesServiceState as ComboBox), "0");
             }
 
             if (!string.IsNullOrEmpty(dto.ComplainState))
@@ -394,7 +394,14 @@ namespace NetShop.Client
             }
             if (!string.IsNullOrEmpty(dto.EndTime))
             {
-                this.dtpTimeEnd.Text = dto.EndTime;
+                if (sysId != 3)
+                {
+                    this.dtpTimeEnd.Value = DateTime.Parse(dto.EndTime).AddDays(-1);
+                }
+                else
+                {
+                    this.dtpTimeEnd.Text = dto.EndTime;
+                }
 
                 dtpTimeEnd.Checked = true;
 
