@@ -1999,14 +1999,14 @@ namespace NetShop.Client
 
                         if (dgBillList.Columns[e.ColumnIndex].Name == "remarkFlag")
                         {
-                            OrderRemarkForm orderRemarkForm = new OrderRemarkForm((int)currentRow["id"],
-                                currentRow["detailUrl"].ToString());
+                            OrderRemarkForm orderRemarkForm = new OrderRemarkForm((int)dr["id"],
+                                dr["detailUrl"].ToString());
 
                             if (orderRemarkForm.ShowDialog() == DialogResult.OK)
                             {
                                 orderRemarkForm.Close();
                                 specialRows = new List<System.Data.DataRow>();
-                                specialRows.Add(currentRow);
+                                specialRows.Add(dr);
                                 RefreshSpecialRows(specialRows);
                                 return;
                             }
@@ -2024,7 +2024,7 @@ namespace NetShop.Client
                                 }
                                 else
                                 {
-                                    controller.OnCheckOrderDetail(currentRow, ref url);
+                                    controller.OnCheckOrderDetail(dr, ref url);
                                 }
                                
                                 CommonMethod.OpenUrlUseRenrafenBrowser(url, "订单", sysShopId);
@@ -2034,14 +2034,14 @@ namespace NetShop.Client
                             {
                                 if (dgBillList.Rows[e.RowIndex].Cells["detailUrl"].Value != null)
                                 {
-                                    AfterCheckOrderDetail(dgBillList.Rows[e.RowIndex].Cells["detailUrl"].Value.ToString(), currentRow);
+                                    AfterCheckOrderDetail(dgBillList.Rows[e.RowIndex].Cells["detailUrl"].Value.ToString(), dr);
                                     return;
                                 }
                                 else
                                 {
                                     string url = null;
-                                    controller.OnCheckOrderDetail(currentRow, ref url);
-                                    AfterCheckOrderDetail(url, currentRow);
+                                    controller.OnCheckOrderDetail(dr, ref url);
+                                    AfterCheckOrderDetail(url, dr);
                                 }
                             }
                         }
@@ -2175,7 +2175,7 @@ namespace NetShop.Client
         public void AfterCheckOrderDetail(string url, System.Data.DataRow currRow)
         {
             string tradeCode = currRow["orderCode"].ToString();
-            int shopId = (int)currentRow["shopId"];
+            int shopId = (int)currRow["shopId"];
             Dictionary<string, string> dic = new Dictionary<string, string>();
             dic.Add("ORDERCODE", tradeCode);
             CommonMethod.OpenFlowUseRenrafenBrowser(shopId, ContentTypeEnum.订单, 3, url, "订单" + tradeCode, dic);
