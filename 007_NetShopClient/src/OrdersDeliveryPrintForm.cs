@@ -71,6 +71,7 @@ namespace NetShop.Client
         private LogisiticsBillPrintSettingDTO dto;
         private OrderListController orderController;
         private int curIndex;
+        private int goodsBeginRow;
         private bool isPreview;
         private bool isCombine;
 
@@ -145,8 +146,8 @@ namespace NetShop.Client
             combinedBills = 1;
             totalBills = orderID.Length;
             string userName = LoginOnLine.CurLoginUser.UserName.Trim();
-            // A saved printer name is only shown in the text box. When none is saved, the text box
-            // shows the document's current printer instead.
+            // A saved printer name is shown in the text box and used for printing. When none is
+            // saved, the text box shows the document's current printer instead.
             string PrinterName = UserConfig.GetUserConfig("NetShopClient", "DeliveryPrint", "Printer", "", userName);
             if (string.IsNullOrEmpty(PrinterName))
             {
@@ -155,6 +156,7 @@ namespace NetShop.Client
             else
             {
                 txtPrinter.Text = PrinterName;
+                pDoc.PrinterSettings.PrinterName = PrinterName;
             }
 
             // A missing or empty setting means combined printing. Setting Checked fires the radio
@@ -195,8 +197,8 @@ namespace NetShop.Client
                 robTransverse.Checked = true;
             }
 
-            actualBills = combinedBills;
-            isCombine = true;
+            actualBills = robPrintCombine.Checked ? combinedBills : totalBills;
+            isCombine = robPrintCombine.Checked;
             // dto must be loaded before any page is drawn, because PrintPage reads it without a
             // null check.
             GetSettings();
@@ -418,13 +420,14 @@ namespace NetShop.Client
             pDoc.DefaultPageSettings.Margins.Top = 0;
             pDoc.DefaultPageSettings.Margins.Left = 0;
             curIndex = 0;
+            goodsBeginRow = 0;
         }
         
         private void pDoc_PrintPage(object sender, PrintPageEventArgs e)
         {
 
             int intPageCount = 0, intPageLines = 40, intYAxis = 40;
-            int intBeginCell = 0, intBeginRow = 0;
+            int intBeginCell = 0, intBeginRow = goodsBeginRow;
             int intXAxis, yAxis, intSpacingHeight, intStringX;
             int height = yAxis = intYAxis;
             intXAxis = intPageLines;
@@ -433,8 +436,8 @@ namespace NetShop.Client
             int height2 = intYAxis;
             // These two values come from the cached printer bounds. Columns stop before passing
             // width, and rows stop near height3.
-            int width = DefaultPageSettingsBound.Bottom;
-            int height3 = DefaultPageSettingsBound.Right;
+            int width = isTransverse ? DefaultPageSettingsBound.Bottom : DefaultPageSettingsBound.Right;
+            int height3 = isTransverse ? DefaultPageSettingsBound.Right : DefaultPageSettingsBound.Bottom;
             //对每张发货单备注进行设置
             orderCode = billDetaiDt.Rows[curIndex]["orderCode"].ToString();
             deliveryTime = billDetaiDt.Rows[curIndex]["deliveryTime"].ToString();
@@ -629,6 +632,7 @@ namespace NetShop.Client
                 if (yAxis > (height3 - printFont.Height - 30)) { break; }
 
             }
+            goodsBeginRow = loop2 + 1 < printedTable.Rows.Count ? loop2 + 1 : 0;
             intXAxis = intYAxis;
             for (int loop1 = height2; loop1 < intBeginCell; loop1++)
             {
@@ -767,19 +771,28 @@ namespace NetShop.Client
                 e.Graphics.DrawString(text, printFont, brush, xAxis, DefaultPageSettingsBound.Height - 50);
             }
 
+            if (goodsBeginRow > 0)
             {
-                LogisiticsBillDetailDTO detailDto=new LogisiticsBillDetailDTO();
-                // In combined mode there is only one bill row, so curIndex is 0 and only the first
-                // selected order gets its send date here. In separate mode this relies on
-                // billDetaiDt rows being in the same order as orderID. int.Parse throws a
-                // FormatException on a non-numeric id.
-                detailDto.id =int.Parse(orderID[curIndex]);
-                detailDto.sendDate = deliveryTime;
+                e.HasMorePages = true;
+                return;
+            }
 
-                Exception ex2 = null;
-                // PrintPage also runs while the preview renders, so a preview writes the send date
-                // to the store just as a real print does.
-                controller.OnEditLogisticsDetail(detailDto, ref ex2);
+            if (!isPreview)
+            {
+                // In combined mode every order on the bill gets the send date. In separate mode
+                // this relies on billDetaiDt rows being in the same order as orderID. int.Parse
+                // throws a FormatException on a non-numeric id.
+                string[] sentIds = isCombine ? orderID : new string[] { orderID[curIndex] };
+                foreach (string sentId in sentIds)
+                {
+                    LogisiticsBillDetailDTO detailDto=new LogisiticsBillDetailDTO();
+                    detailDto.id =int.Parse(sentId);
+                    detailDto.sendDate = deliveryTime;
+
+                    Exception ex2 = null;
+                    // Only a real print writes the send date to the store; a preview does not.
+                    controller.OnEditLogisticsDetail(detailDto, ref ex2);
+                }
             }
             curIndex++;
             // The last bill row ends the job. Any other outcome keeps it going, and this overrides
