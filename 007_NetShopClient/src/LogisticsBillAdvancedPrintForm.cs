@@ -418,9 +418,7 @@ namespace NetShop.Client
 
                             if (ent != null)
                             {
-                                // In separate mode buyerCustom1 carries the order's buyerAddress;
-                                // combine mode reads buyerCustom1.
-                                billDetaiDt.Rows[index]["buyerCustom1"] = ent.GetString("buyerAddress");
+                                billDetaiDt.Rows[index]["buyerCustom1"] = ent.GetString("buyerCustom1");
                                 billDetaiDt.Rows[index]["buyerCustom2"] = ent.GetString("buyerCustom2");
                                 billDetaiDt.Rows[index]["buyerCustom3"] = ent.GetString("buyerCustom3");
                             }
@@ -1299,9 +1297,8 @@ namespace NetShop.Client
                         {
                             List<int> entlist = new List<int>();
                             entlist.Add(tempEnt.GetInt("id"));
-                            // Members are gathered by a different comparison than the key:
-                            // buyernick, receivername and buyeraddress. Each pass queries the
-                            // database once per other order, so n orders cost about n² lookups.
+                            // Members are the other orders with the same key. Each pass queries
+                            // the database once per other order, so n orders cost about n² lookups.
                             for (int j = 0; j < orderCodes.Count; j++)
                             {
                                 // Codes are compared as strings, so the starting order is not
@@ -1313,7 +1310,7 @@ namespace NetShop.Client
                                 if (tempEntList2 != null && tempEntList2.Count > 0)
                                 {
                                     tempEnt2 = tempEntList2[0];
-                                    if (tempEnt.GetString("buyernick") == tempEnt2.GetString("buyernick") && tempEnt.GetString("receivername") == tempEnt2.GetString("receivername") && tempEnt.GetString("buyeraddress") == tempEnt2.GetString("buyeraddress")) //根据买家昵称、收货人姓名和买家地址信息进行订单合并
+                                    if (key == tempEnt2.GetString("buyerAccount") + "&" + tempEnt2.GetString("receivername") + "&" + tempEnt2.GetString("receiverStreetAddress"))
                                     {
                                         entlist.Add(tempEnt2.GetInt("id"));
                                     }

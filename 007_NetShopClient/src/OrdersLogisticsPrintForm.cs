@@ -1086,10 +1086,9 @@ namespace NetShop.Client
                             List<int> list = new List<int>();
                             list.Add(DataConvert.ToInt(orderID[i]));
                             // The group starts with the order that created the key, then adds
-                            // every other selected order whose buyernick, receivername and
-                            // buyeraddress equal this one's. Each new key costs one lookup per
-                            // selected order, so 100 orders with distinct keys mean 100 + 100×100
-                            // = 10,100 FindByKey calls.
+                            // every other selected order with the same key. Each new key costs
+                            // one lookup per selected order, so 100 orders with distinct keys mean
+                            // 100 + 100×100 = 10,100 FindByKey calls.
                             for (int j = 0; j < orderID.Length; j++)
                             {
                                 Entity entNext = new Entity("bill_order").FindByKey(orderID[j]);
@@ -1097,9 +1096,8 @@ namespace NetShop.Client
                                 {
                                     if (orderID[i].ToString() != orderID[j].ToString())
                                     {
-                                        if (entCur.GetString("buyernick") == entNext.GetString("buyernick")
-                                            && entCur.GetString("receivername") == entNext.GetString("receivername")
-                                            && entCur.GetString("buyeraddress") == entNext.GetString("buyeraddress"))
+                                        if (key == entNext.GetString("buyerAccount") + "&" + entNext.GetString("receivername") + "&"
+                                            + entNext.GetString("receiverStreetAddress"))
                                         {
                                             list.Add(entNext.GetInt("id"));
                                         }

@@ -948,7 +948,7 @@ namespace NetShop.Client
                             billDetaiDt.Rows[currRowNum]["buyerAccount"] = orderEnt.GetString("buyerAccount");
                             if (orderEnt != null)
                             {
-                                billDetaiDt.Rows[currRowNum]["buyerCustom1"] = orderEnt.GetString("buyerAddress");
+                                billDetaiDt.Rows[currRowNum]["buyerCustom1"] = orderEnt.GetString("buyerCustom1");
                                 billDetaiDt.Rows[currRowNum]["buyerCustom2"] = orderEnt.GetString("buyerCustom2");
                                 billDetaiDt.Rows[currRowNum]["buyerCustom3"] = orderEnt.GetString("buyerCustom3");
                             }
@@ -1744,7 +1744,7 @@ namespace NetShop.Client
         /// <summary>
         /// Groups orders for merged printing. An order starts a new group when its
         /// account&amp;name&amp;street tag is not yet a key. The other members of that group are
-        /// then chosen by equal buyernick, receivername and buyeraddress, not by the tag. Orders
+        /// then the orders with the same tag. Orders
         /// whose tag already exists add no group, and orders missing from bill_order are skipped.
         /// </summary>
         private void robPrintCombine_CheckedChanged(object sender, EventArgs e)
@@ -1777,7 +1777,8 @@ namespace NetShop.Client
                             // group.
                             if (orderID[i].ToString() != orderID[j].ToString())
                             {
-                                if (ent.GetString("buyernick") == ent1.GetString("buyernick") && ent.GetString("receivername") == ent1.GetString("receivername") && ent.GetString("buyeraddress") == ent1.GetString("buyeraddress"))
+                                string tag1 = ent1.GetString("buyerAccount") + "&" + ent1.GetString("receivername") + "&" + ent1.GetString("receiverStreetAddress");
+                                if (tag == tag1)
                                 {
                                     id.Add(ent1.GetInt("id"));
                                 }
@@ -2038,8 +2039,11 @@ namespace NetShop.Client
                 if (!string.IsNullOrEmpty(cobTmpListNo))
                 {
                     Entity ent = new Entity("sys_shipCompany").GetFirstByWhere("name={0} ", new object[] { cobTmpListNo });
-                    int shipCompanyId = ent.GetInt("id");
-                    shipTemplate = new Entity("sys_shipTemplate").GetFirstByWhere("shipCompanyId={0}", new object[] { shipCompanyId });
+                    if (ent != null)
+                    {
+                        int shipCompanyId = ent.GetInt("id");
+                        shipTemplate = new Entity("sys_shipTemplate").GetFirstByWhere("shipCompanyId={0}", new object[] { shipCompanyId });
+                    }
                 }
                 if (!string.IsNullOrEmpty(cobTmpListNo))
                 {
@@ -2047,7 +2051,7 @@ namespace NetShop.Client
                     {
                         if (lgstTmpDTO[i].LogisticsCode.Contains(cobTmpListNo))
                         {
-                            this.cobTmpList.SelectedText = lgstTmpDTO[i].LogisticsCode;
+                            this.cobTmpList.SelectedIndex = i;
                             return;
                         }
                         else if (shipTemplate != null)
