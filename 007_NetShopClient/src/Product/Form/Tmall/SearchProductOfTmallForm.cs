@@ -46,7 +46,7 @@ namespace NetShop.Client.Product.Form.Tmall
             this.sortId = searchProductOfTmall.sortId;
             this.productNum = searchProductOfTmall.productNum;
             this.cpItemId = searchProductOfTmall.cpItemId;
-            this.Close();
+            base.OnClosed(e);
         }
     }
 }
