@@ -302,6 +302,10 @@ namespace NetShop.Client.Product.UCL.TmallUCL
                 this.DtP_DateTime.Checked = true;
                 this.DtP_DateTime.Text = cpItemEntity.GetString("marketDate");
             }
+            else
+            {
+                this.DtP_DateTime.Checked = false;
+            }
             this.photoManager.FillPhotos(lstPictureInfo);
             // Refreshes the buttons so they match the photo selection after FillPhotos.
             this.SetBtnEnable();
