@@ -175,6 +175,7 @@ namespace NetShop.Client.Product.UCL.TmallUCL
                     sellProBrowserUC.SysSortId = sysSortId;
                     return;
                 }
+                return;
             }
             sellProBrowserUC.Request("");
         }
@@ -652,8 +653,8 @@ namespace NetShop.Client.Product.UCL.TmallUCL
             // that id.
             int sortId = this.productBaseController.GetSortIdByKeys(DataConvert.ToInt(item["sysSortId"]), 1);
             this.productProUC.SetSysSortId(sortId);
-            // This writes the field directly, so htmlEditor1.ShopId keeps its earlier value.
-            this.shopId = DataConvert.ToInt(item["shopId"]);
+            // This goes through the property, so htmlEditor1.ShopId is updated too.
+            this.ShopId = DataConvert.ToInt(item["shopId"]);
             this.sysId = DataConvert.ToInt(item["sysId"]);
 
             this.productProUC.SetCobProductNum(DataConvert.ToString(item["code"]), this.shopId);
