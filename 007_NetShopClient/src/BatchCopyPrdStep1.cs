@@ -217,12 +217,13 @@ namespace NetShop.Client
             }
             if (isNotValid && targetShop.GetInt("sysid") != 3)
             {
-                if (isPressUp)
+                if (isPressUp && this.cmbTargetShopCategory.SelectedIndex > 0)
                 {
                     this.cmbTargetShopCategory.SelectedIndex = this.cmbTargetShopCategory.SelectedIndex - 1;
                 }
                 else
                 {
+                    isPressUp = false;
                     this.cmbTargetShopCategory.SelectedIndex = this.cmbTargetShopCategory.SelectedIndex + 1;
                 }
             }

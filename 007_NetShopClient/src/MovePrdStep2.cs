@@ -269,12 +269,13 @@ namespace NetShop.Client
                 // is skipped: to the previous item after an Up key, to the next one otherwise.
                 // Assigning SelectedIndex raises this handler again, which checks the new entry
                 // the same way. Shops whose sysid is 3 may keep a parent selected.
-                if (isPressUp)
+                if (isPressUp && cmbTargetShopCategory.SelectedIndex > 0)
                 {
                     cmbTargetShopCategory.SelectedIndex = cmbTargetShopCategory.SelectedIndex - 1;
                 }
                 else
                 {
+                    isPressUp = false;
                     cmbTargetShopCategory.SelectedIndex = cmbTargetShopCategory.SelectedIndex + 1;
                 }
             }

@@ -117,7 +117,7 @@ namespace NetShop.Client
                 // When sysId is 3, a parent category may stay selected.
                 if (sysId != 3)
                 {
-                    if (isPressUp)
+                    if (isPressUp && cmbShopCategory.SelectedIndex > 0)
                     {
                         // Setting SelectedIndex re-enters this handler. A run of parent nodes is
                         // skipped one at a time, and isPressUp stays set until the innermost call
@@ -126,6 +126,7 @@ namespace NetShop.Client
                     }
                     else
                     {
+                        isPressUp = false;
                         cmbShopCategory.SelectedIndex = cmbShopCategory.SelectedIndex + 1;
                     }
                 }
@@ -360,6 +361,8 @@ namespace NetShop.Client
             }
 
 
+            chkChangePrdState.Checked = dto.ISChangePrdState == true;
+
             // Labels are skipped so they stay readable. Every other control, including the
             // checkbox, follows enabled.
             foreach (Control con in this.Controls)
@@ -373,12 +376,11 @@ namespace NetShop.Client
 
             // This runs after the loop, so the recommend combo's state follows the restored
             // status.
-            if (((DataRowView)cmbProductStatus.SelectedItem)["EnumItemName"].ToString() == "仓库中的商品"
-                || ((DataRowView)cmbProductStatus.SelectedItem)["EnumItemName"].ToString() == "待你处理的违规商品"
-                || ((DataRowView)cmbProductStatus.SelectedItem)["EnumItemName"].ToString() == "全部")
+            if (((DataRowView)cmbProductStatus.SelectedItem)["EnumItemName"].ToString() != "出售中的商品"
+                && ((DataRowView)cmbProductStatus.SelectedItem)["EnumItemName"].ToString() != "全部")
                 cmbRecommend.Enabled = false;
             else
-                cmbRecommend.Enabled = true;
+                cmbRecommend.Enabled = enabled;
         }
 
         private void chkChangePrdState_CheckedChanged(object sender, EventArgs e)
