@@ -1107,11 +1107,12 @@ namespace NetShop.Client
                         else
                         {
                             // A point typed into an empty box is swallowed, and the text becomes
-                            // "0.0 " instead.
+                            // "0." instead, with the caret at the end.
                             if (control.Text.Trim() == string.Empty)
                             {
                                 e.Handled = true;
-                                control.Text = "0.0 ";
+                                control.Text = "0.";
+                                control.SelectionStart = control.Text.Length;
                             }
                         }
                     }
