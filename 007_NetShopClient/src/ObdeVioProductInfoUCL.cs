@@ -1598,7 +1598,8 @@ namespace NetShop.Client
                     // A point typed into a blank box is swallowed and a starting value is written
                     // instead.
                     e.Handled = true;
-                    txt.Text = "0.0 ";
+                    txt.Text = "0.";
+                    txt.SelectionStart = txt.Text.Length;
                 }
             }
         }

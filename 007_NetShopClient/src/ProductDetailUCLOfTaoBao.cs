@@ -1214,7 +1214,8 @@ namespace NetShop.Client
                     else if (control.Text.Trim() == String.Empty)
                     {
                         e.Handled = true;
-                        control.Text = "0.0 ";
+                        control.Text = "0.";
+                        control.SelectionStart = control.Text.Length;
                     }
                 }
             }

@@ -216,10 +216,11 @@ namespace NetShop.Client.Product.UCL.TmallUCL
                         }
                         else if (control.Text.Trim() == string.Empty)
                         {
-                            // A point typed into an empty box is dropped and the text becomes "0.0
-                            // " instead, so typing never leaves a bare leading point.
+                            // A point typed into an empty box is dropped and the text becomes "0."
+                            // instead, so typing never leaves a bare leading point.
                             e.Handled = true;
-                            control.Text = "0.0 ";
+                            control.Text = "0.";
+                            control.SelectionStart = control.Text.Length;
                         }
                     }
                 }
