@@ -77,7 +77,7 @@ namespace NetShop.Client
                         MyStateTreeNode node = Tn as MyStateTreeNode;
                         string TString = null;
                         GetTowCheck(node, ref TString);
-                        if (string.IsNullOrEmpty(TString))
+                        if (!string.IsNullOrEmpty(TString))
                         {
                             if (string.IsNullOrEmpty(pid))
                             {
