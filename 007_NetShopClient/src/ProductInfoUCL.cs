@@ -466,6 +466,12 @@ namespace NetShop.Client
 
         private string foodSecuritySort = string.Empty;//食品相关类别
         public Entity foodEnt;
+
+        private List<ProductProItem> taobaoProList;
+        private List<ProductSellProItem> taobaoSellProList;
+        private List<ProductProItem> ralsavelBasicProList;
+        private List<ProductProItem> ralsavelCustProList;
+        private List<ProductSellProItem> ralsavelSellProList;
         #endregion
 
         #region 对外公布属性
@@ -953,9 +959,9 @@ namespace NetShop.Client
             }
             else if (tabPage == tabPrdAss)
             {
-                // Calls RefreshSort directly so productProUC.SysSortId is set before the
+                // Loads the base tab first so productProUC.SysSortId is set before the
                 // related-items list is built for that category.
-                RefreshSort(currentSysId, itemId);
+                LoadTabPage(tabPrdBase);
                 LoadSellProperty();
                 productAssociationUCL1.Initial(shopId, productProUC.SysSortId, itemId);
                 dicTabPageAndLoadState[tabPrdAss] = true;
@@ -1064,19 +1070,28 @@ namespace NetShop.Client
 
             // The lists are built now and handed to the page only when sellProBrowserUC raises
             // these events.
-            sellProBrowserUC.InitSellPro += delegate
-            {
-                sellProBrowserUC.InitialTaobaoSellProperties(list);
+            taobaoProList = list;
+            taobaoSellProList = lstPrdSellProItem;
+            // sellProBrowserUC clears each event once it has used it, so the handler is removed
+            // and attached again: it stays attached once, with the latest lists.
+            sellProBrowserUC.InitSellPro -= sellProBrowserUC_InitSellPro;
+            sellProBrowserUC.InitSellPro += sellProBrowserUC_InitSellPro;
+            sellProBrowserUC.InitSellProValue -= sellProBrowserUC_InitSellProValue;
+            sellProBrowserUC.InitSellProValue += sellProBrowserUC_InitSellProValue;
+        }
 
-                //初始化属性信息
-            };
+        private void sellProBrowserUC_InitSellPro()
+        {
+            sellProBrowserUC.InitialTaobaoSellProperties(taobaoProList);
 
-            sellProBrowserUC.InitSellProValue += delegate
-            {
-                sellProBrowserUC.InitialTaobaoSellPropertyValue(lstPrdSellProItem);
+            //初始化属性信息
+        }
 
-                //初始化属性值信息
-            };
+        private void sellProBrowserUC_InitSellProValue()
+        {
+            sellProBrowserUC.InitialTaobaoSellPropertyValue(taobaoSellProList);
+
+            //初始化属性值信息
         }
 
         private void LoadRalsavelSellProperty(bool isTmp, int itemId)
@@ -1144,18 +1159,26 @@ namespace NetShop.Client
                 lstPrdSellProItem.Add(item1);
             }
 
-            sellProBrowserUC.InitRalsavelCustomPro += delegate
-            {
-                //加载基本属性
-                sellProBrowserUC.InitialRalsavelSellProperties(basicProList);
-                //加载自定义属性
-                sellProBrowserUC.InitialRalsavelCustomProperty(custProList);
-            };
+            ralsavelBasicProList = basicProList;
+            ralsavelCustProList = custProList;
+            ralsavelSellProList = lstPrdSellProItem;
+            sellProBrowserUC.InitRalsavelCustomPro -= sellProBrowserUC_InitRalsavelCustomPro;
+            sellProBrowserUC.InitRalsavelCustomPro += sellProBrowserUC_InitRalsavelCustomPro;
+            sellProBrowserUC.InitSellProContent -= sellProBrowserUC_InitSellProContent;
+            sellProBrowserUC.InitSellProContent += sellProBrowserUC_InitSellProContent;
+        }
 
-            sellProBrowserUC.InitSellProContent += delegate
-            {
-                sellProBrowserUC.InitialRalsavelSellPropertyContent(lstPrdSellProItem);
-            };
+        private void sellProBrowserUC_InitRalsavelCustomPro()
+        {
+            //加载基本属性
+            sellProBrowserUC.InitialRalsavelSellProperties(ralsavelBasicProList);
+            //加载自定义属性
+            sellProBrowserUC.InitialRalsavelCustomProperty(ralsavelCustProList);
+        }
+
+        private void sellProBrowserUC_InitSellProContent()
+        {
+            sellProBrowserUC.InitialRalsavelSellPropertyContent(ralsavelSellProList);
         }
 
         /// <summary>
