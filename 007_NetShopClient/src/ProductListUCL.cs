@@ -1262,10 +1262,7 @@ namespace NetShop.Client
                     {
                         prodIds = prodIds + "," + DataConvert.ToString(row.Cells["id"].Value);
                     }
-                    foreach (DataGridViewRow item in this.dgvPrd.SelectedRows)
-                    {
-                        lstSelectedPrdIds.Add(DataConvert.ToInt(item.Cells["id"].Value));
-                    }
+                    lstSelectedPrdIds.Add(DataConvert.ToInt(row.Cells["id"].Value));
                     IList<DataOpeType> listDataOpeTypeTmp = DataOpeTypeGetter.GetList(ContentTypeEnum.SpItem, OpeTypeEnum.Update);
                     IList<DataOpeType> listDataOpeType = new List<DataOpeType>();
                     foreach (DataOpeType item in listDataOpeTypeTmp)
@@ -1275,7 +1272,10 @@ namespace NetShop.Client
                     UplaodTypeDTO uplaodTypeDTO = new UplaodTypeDTO();
                     uplaodTypeDTO.ContentType = ContentTypeEnum.SpItem;
                     uplaodTypeDTO.ListDataOpeType = listDataOpeType;
-                    lstUplaodTypeDTO.Add(uplaodTypeDTO);
+                    if (lstUplaodTypeDTO.Count == 0)
+                    {
+                        lstUplaodTypeDTO.Add(uplaodTypeDTO);
+                    }
                 }
             }
 
