@@ -19,6 +19,7 @@ namespace NetShop.Client
         private bool isTmp;
 
         private int sysId = 0;
+        private int lastShopId = 0;
 
         public ProductAndTmpTypeEnum ProductAndTmpType
         {
@@ -319,11 +320,12 @@ namespace NetShop.Client
             {
                 Entity entity2 = productBaseController.TranslateProductEntity(null, Entity,ShopId);
                 productInfoUCL.FillControls(entity2, newSysId, productInfoUCL.LstPictureInfo);
-                    if(this.ShopId!=shopId)
+                    if(this.lastShopId!=shopId)
                        productInfoUCL.RemoveShopSort();
             }
 
             productInfoUCL.ShopId = shopId;
+            this.lastShopId = shopId;
 
             // InitializeControls sets only the field, so the mode reaches productInfoUCL here.
             productInfoUCL.ProductAndTmpType = productAndTmpType;
