@@ -814,11 +814,11 @@ namespace NetShop.Client
         {
             Action<List<int>> dealGrid = null;
 
-            this.dgvMovePhotoList.Rows.Clear();
             if (this.dgvMovePhotoList.InvokeRequired)
             {
                 dealGrid = ((List<int> list) =>
                 {
+                    this.dgvMovePhotoList.Rows.Clear();
                     foreach (int proId in list)
                     {
                         DataUtil.Entity entity = new DataUtil.Entity("sp_item").FindByKey(proId);
@@ -845,6 +845,7 @@ namespace NetShop.Client
             }
             else
             {
+                this.dgvMovePhotoList.Rows.Clear();
                 foreach (int proId in this.list)
                 {
                     DataUtil.Entity entity = new DataUtil.Entity("sp_item").FindByKey(proId);
