@@ -639,7 +639,7 @@ namespace NetShop.Client
                     foreach (string p in pKArr)
                     {
                         string[] pKVArr = p.Split(':');
-                        if (pKVArr[0] == "0" || string.IsNullOrEmpty(pKVArr[0]))
+                        if (pKVArr[0] != "0" && !string.IsNullOrEmpty(pKVArr[0]))
                         {
                             ProductProItem pkItem = new ProductProItem();
                             pkItem.Name = productBaseController.GetPropertyName(DataConvert.ToInt(pKVArr[0]));
