@@ -117,6 +117,7 @@ namespace NetShop.Client{
         private int checkType = 0;
 		public void CheckPrd(int type,bool fiter, int checkType, IList<ProductFiterDTO> list,IList<CheckFiterDTO> ListDTO)
 		{
+			prdCheck.MessageSend -= new CheckProductWayController.MessageEventHandler(myClass_MessageSend);
 			prdCheck.MessageSend += new CheckProductWayController.MessageEventHandler(myClass_MessageSend);
 			BackgroundWorker bgw = new BackgroundWorker();
 			// The button text is the run state: 检测 means idle and starts a run, 停止 means running
@@ -136,7 +137,7 @@ namespace NetShop.Client{
                     var dlgProductFiter = new ProductFiterForm(type);//filter
                     var result = dlgProductFiter.ShowDialog();
                     if (result == DialogResult.OK)
-                    {   checkType = 0;
+                    {   this.checkType = checkType = 0;
                         this.PublicList = null;
                         this.PublicListDTO = null;
                         lb_timeTitle.Text = "已用时间：";
@@ -431,6 +432,7 @@ namespace NetShop.Client{
             while (isStart != "检测")
             {
                 isStart = btnCheck.Text;
+                Application.DoEvents();
             }
             PublicListDTO = ListDTO;
             checkType = 1;
