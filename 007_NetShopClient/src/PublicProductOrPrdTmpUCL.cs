@@ -498,7 +498,7 @@ namespace NetShop.Client
                         {
                             if (sysId == 0)
                             {
-                                productInfoUCL.InitializeUCLBySysId(shopTypeSysId);
+                                pUCL.InitializeUCLBySysId(shopTypeSysId);
 
                                 sysId = shopTypeSysId;
 
