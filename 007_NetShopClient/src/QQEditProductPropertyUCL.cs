@@ -171,6 +171,8 @@ namespace NetShop.Client
         /// </summary>
         public bool isSaved = false;
 
+        private bool saveFailed = false;
+
         public void InitProperty()
         {
             // Reset to null so that a category with no editable top-level properties leaves no
@@ -846,8 +848,8 @@ namespace NetShop.Client
                                                             // other than "不打算修改" or empty text.
                                                             if (nullable == "true")
                                                             {
-                                                                name = ((TextBox)cc).Text;
-                                                                if (name.Equals("不打算修改") || string.IsNullOrEmpty(name))
+                                                                string childText = ((TextBox)cc).Text;
+                                                                if (childText.Equals("不打算修改") || string.IsNullOrEmpty(childText))
                                                                 {
                                                                     message = "“" + a[3] + "”必须填写";
                                                                     break;
@@ -871,8 +873,8 @@ namespace NetShop.Client
                                                             string nullable = a[4];
                                                             if (nullable == "true")
                                                             {
-                                                                name = ((ComboBox)cc).Text;
-                                                                if (name.Equals("不打算修改") || string.IsNullOrEmpty(name))
+                                                                string childText = ((ComboBox)cc).Text;
+                                                                if (childText.Equals("不打算修改") || string.IsNullOrEmpty(childText))
                                                                 {
                                                                     message = "“" + a[3] + "”必须填写";
                                                                     break;
@@ -944,8 +946,8 @@ namespace NetShop.Client
                                                         string nullable = a[4];
                                                         if (nullable == "true")
                                                         {
-                                                            name = ((TextBox)cc).Text;
-                                                            if (name.Equals("不打算修改")||string.IsNullOrEmpty(name))
+                                                            string childText = ((TextBox)cc).Text;
+                                                            if (childText.Equals("不打算修改")||string.IsNullOrEmpty(childText))
                                                             {
                                                                 message = "“" + a[3] + "”必须填写";
                                                                 break;
@@ -1034,6 +1036,7 @@ namespace NetShop.Client
         private void SaveProperty(Dictionary<int, IList<int>> prdIdListDir, Dictionary<int, IList<EditSortPropertyDTO>> proValuesDir, out IList<EntityCustom> lstNewPrdInfo, out List<int> lstSaveFailIds)
         {
             int totalCount = 0;
+            saveFailed = false;
             lstNewPrdInfo = new List<EntityCustom>();
             lstSaveFailIds = new List<int>();
             foreach (KeyValuePair<int, IList<int>> p in prdIdListDir)
@@ -1070,6 +1073,7 @@ namespace NetShop.Client
             catch (Exception e)
             {
                 MessageBox.Show("保存批量修改失败，" + e.Message, "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                saveFailed = true;
             }
         }
 
@@ -1223,9 +1227,11 @@ namespace NetShop.Client
                 return;
             }
 
-            // SaveProperty reports its own errors in a message box and does not throw, so the code
-            // below runs after a failed save as well.
+            // SaveProperty reports its own errors in a message box and does not throw; after a
+            // failed save the row is left unmarked.
             SaveProperty(prdIdListDir, proValuesDir, out  lstNewPrdInfo, out  lstCheckFailIds);
+            if (saveFailed)
+                return;
 
             // LightGreen is the saved mark. IsAllEdit and the search for the next unsaved row test
             // for it, and the header label explains it to the user.
