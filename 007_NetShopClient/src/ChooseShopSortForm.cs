@@ -217,7 +217,7 @@ namespace NetShop.Client
                 TreeNode noneNode = tvShopSorts.Nodes[count - 1];
                 // When the last root node ("uncategorized") is checked, every other choice is
                 // cleared. When anything else is checked, "uncategorized" is cleared.
-                if (e.Node.Index == count - 1)
+                if (e.Node == noneNode)
                 {
                     TreeNode tmpNode = null;
                     for (int i = 0; i < count - 1; i++)

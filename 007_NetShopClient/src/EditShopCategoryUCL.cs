@@ -94,7 +94,7 @@ namespace NetShop.Client
             if (e.Node.Checked)
             {
                 TreeNode lastNode = tvShopSorts.Nodes[count - 1];
-                if (e.Node.Index == count - 1)
+                if (e.Node == lastNode)
                 {
                     TreeNode otherNode = null;
                     for (int i = 0; i < count - 1; i++)

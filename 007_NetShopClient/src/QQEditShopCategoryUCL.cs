@@ -116,7 +116,7 @@ namespace NetShop.Client
             if (e.Node.Checked)
             {
                 TreeNode tn = this.tvShopSorts.Nodes[count - 1];//获取最后一个
-                if (e.Node.Index == count - 1)//最后一个
+                if (e.Node == tn)//最后一个
                 {
                     //取消其他一级分类及其子节点的选中状态
                     TreeNode otherNode = null;
