@@ -98,7 +98,7 @@ namespace NetShop.Client
                     checkResult = checkPrice;
                     // A rejected code clears stockLocalcode. count has already advanced, so later
                     // items keep their own numbers.
-                    lstCheckFailIds.Add(itemInfo.GetInt("id"));
+                    lstCheckFailIds.Add(itemInfo.GetInt("itemStockId"));
                     itemInfo["stockLocalcode"] = null;
                     continue;
                 }
