@@ -179,7 +179,7 @@ namespace NetShop.Client
             //结束时间 
             if (!string.IsNullOrEmpty(dto.EndTime))
             {
-                this.dtpTimeEnd.Text = dto.EndTime;
+                this.dtpTimeEnd.Text = DateTime.Parse(dto.EndTime).AddDays(-1).ToString("yyyy-MM-dd");
                 this.dtpTimeEnd.Checked = true;
             }
             else
