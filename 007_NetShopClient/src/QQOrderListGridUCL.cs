@@ -670,7 +670,7 @@ namespace NetShop.Client
                         //操作类型
                         tagDR["operateTypes"] = dr["operateTypes"];
                         //实付金额
-                        if (!string.IsNullOrEmpty(DataConvert.ToString(Math.Round(Convert.ToDouble(dr["totalFee"]), 2))))
+                        if (!string.IsNullOrEmpty(dr["totalFee"].ToString()))
                         {
                             gridrow.Cells["totalFee"].Value = Math.Round(Convert.ToDouble(dr["totalFee"]), 2);
                             tagDR["totalFee"] = Math.Round(Convert.ToDouble(dr["totalFee"]), 2);
@@ -678,7 +678,7 @@ namespace NetShop.Client
                         else
                         {
                             gridrow.Cells["totalFee"].Value = null;
-                            tagDR["totalFee"] = null;
+                            tagDR["totalFee"] = DBNull.Value;
                         }
                         //设置状态
                         gridrow.Cells["state"].Value = OrderStateDictionary.Instance[OrderStatusGetter.GetOrderStatus(dr["state"])];
