@@ -137,10 +137,12 @@ namespace NetShop.Client
         }
 
         /// <summary>
-        /// The parameters are not used. Both lists reload for the shopId given at construction.
+        /// Stores the given shop and platform, then reloads both lists for that shop.
         /// </summary>
         public override void ShopSelectedChange(int shopId, int sysId)
         {
+            this.shopId = shopId;
+            this.sysId = sysId;
             InitStockState();
             InitCacategory();
         }
@@ -220,7 +222,7 @@ namespace NetShop.Client
             if (!string.IsNullOrEmpty(this.cmbShopSort.SelectedValue.ToString())
                 && this.cmbShopSort.SelectedValue.ToString() != "全部")
             {
-                this.cmbProductStatus.SelectedText = "";
+                AppUtil.SelectCobItem(this.cmbProductStatus, "全部");
                 this.cmbProductStatus.Enabled = false;
             }
             else
