@@ -355,6 +355,8 @@ namespace NetShop.Client
 
                 int type = 0;
 
+                this.isNew = myListView1.SelectedItems[0].Tag == null;
+                this.roleId = 0;
                 // Items added by btnAdd have no Tag, so this block is skipped for them.
                 if (myListView1.SelectedItems[0].Tag != null)
                 {
@@ -450,19 +452,12 @@ namespace NetShop.Client
                         functionId = DataConvert.ToInt(functionRow["id"]);
                         checkBox.Checked = false;
                         checkBox.Enabled = true;
-                        if (type != temptype)
-                        {
-                            // Only functions outside the role's own type get the group handler.
-                            // Ticking one of them ticks or clears every box in the same panel.
-                            checkBox.CheckedChanged += new EventHandler(CheckBox_CheckedChanged);
-                        }
                         foreach (string s in functions)
                         {
                             if (DataConvert.ToInt(s) == functionId)
                             {
-                                // For a box with the group handler, setting Checked here already
-                                // fires it. So one granted function of another type ticks its
-                                // whole panel.
+                                // The group handler is attached only after this loop, so setting
+                                // Checked here ticks just this box.
                                 checkBox.Checked = true;
                                 if (type != temptype)
                                 {
@@ -472,6 +467,12 @@ namespace NetShop.Client
                                 checkBox.Enabled = false;// 如果是该角色的功能则设置为不能编辑
                                 break;
                             }
+                        }
+                        if (type != temptype)
+                        {
+                            // Only functions outside the role's own type get the group handler.
+                            // Ticking one of them ticks or clears every box in the same panel.
+                            checkBox.CheckedChanged += new EventHandler(CheckBox_CheckedChanged);
                         }
                     }
                 }
