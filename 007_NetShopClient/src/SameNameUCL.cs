@@ -384,8 +384,10 @@ namespace NetShop.Client
                 {
                     // FromFile keeps the file open until the image is disposed. The cell holds a
                     // scaled copy.
-                    System.Drawing.Image img = System.Drawing.Image.FromFile(imagePath);
-                    dr.Cells["image"].Value = new System.Drawing.Bitmap(img, size.Width, size.Height);
+                    using (System.Drawing.Image img = System.Drawing.Image.FromFile(imagePath))
+                    {
+                        dr.Cells["image"].Value = new System.Drawing.Bitmap(img, size.Width, size.Height);
+                    }
                 }
                 // This needs a selected group row. It is reached from SelectionChanged only after
                 // that check.
