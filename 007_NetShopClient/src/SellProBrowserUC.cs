@@ -759,9 +759,8 @@ namespace NetShop.Client
                 ralsavelPropertySellList = new List<ProductSellProItem>();
             }
 
-            // valueId is never reset between values. When a value matches no "c1".."c23" row,
-            // valueId keeps whatever the previous value set, and the SKU filter and SaleAttr below
-            // use that.
+            // valueId is reset for each value without a name. When such a value matches no
+            // "c1".."c23" row, valueId stays empty, and the SKU filter and SaleAttr below use that.
             string valueId = string.Empty;
             IList<DataUtil.Entity> list;
             int nameIndex = 0;
@@ -864,6 +863,7 @@ namespace NetShop.Client
                         }
                         else
                         {
+                            valueId = string.Empty;
                             //如果类型是颜色分类判断是否属于自定义选项
                             for (int j = 1; j < 24; j++)
                             {
@@ -912,11 +912,13 @@ namespace NetShop.Client
                         foreach (ProductSellProItem selItem in wait_propvalue)
                         {
                             selItem.SellInfos = selItem.SellInfos + sellstr + "|";
-                            // sysNameList[nameIndex - 1][0] needs the LIKE lookup above to have
-                            // found at least one row for this property. SaleAttr gets
+                            // When the LIKE lookup above found no row for this property, no
+                            // SaleAttr entry is added. Otherwise SaleAttr gets
                             // "keys:valueId|" when the value text equals the alias, and
                             // "keys:valueId?alias|" otherwise.
-                            if (propEnt.GetString("customPropertyValue") == propEnt.GetString("customPropertyAliasName"))
+                            if (sysNameList[(nameIndex - 1)].Count == 0)
+                                selItem.SaleAttr += string.Empty;
+                            else if (propEnt.GetString("customPropertyValue") == propEnt.GetString("customPropertyAliasName"))
                                 selItem.SaleAttr += sysNameList[(nameIndex - 1)][0].GetString("keys") + ":" + valueId + "|";
                             else selItem.SaleAttr += sysNameList[(nameIndex - 1)][0].GetString("keys") + ":" + valueId + "?" +
                             propEnt.GetString("customPropertyAliasName") + "|";
