@@ -259,7 +259,7 @@ namespace NetShop.Client
                 return;
             }
             key = key.Replace("%", "");
-            this.txtKey.Text = key;
+            this.txtKey.Text = this.txtKey.Text.Replace("%", "");
             DataRow[] rows = dtValue.Select("name like '%" + key + "%'");                        
             this.BindTree(rows);
         }
