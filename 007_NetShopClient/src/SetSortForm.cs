@@ -124,8 +124,7 @@ namespace NetShop.Client
             grdSortRelList.ReadOnly = false;
             foreach (DataGridViewColumn column in grdSortRelList.Columns)
             {
-                if (column.Name != "sortName2")
-                    column.ReadOnly = true;
+                column.ReadOnly = column.Name != "sortName2";
             }
 
         }
