@@ -895,7 +895,7 @@ namespace NetShop.Client
                 e.Cancel = true;
             }
             //单例
-            shopDoctorForm = null;
+            if (!e.Cancel) shopDoctorForm = null;
         }
 
         private int ShopAutoCheckFrom()
