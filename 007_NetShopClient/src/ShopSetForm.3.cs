@@ -755,6 +755,7 @@ namespace NetShop.Client
                             if (DeleteShop(this.shopId))
                             {
                                 NodeInfoDTO currentNode = new NodeInfoDTO();
+                                currentNode.ShopId = this.shopId;
                                 currentNode.SysInfo = SysInfoGetter.GetSysInfo(this.sysId);
 
                                 NetShop.Client.Main.Form.UpdateShop shop = new NetShop.Client.Main.Form.UpdateShop();
