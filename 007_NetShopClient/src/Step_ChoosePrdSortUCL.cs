@@ -448,7 +448,7 @@ namespace NetShop.Client
                     }
                     // A category already in the drop-down list is not added again, so each list
                     // holds each sortId at most once; the cell value is set either way.
-                    DataRow[] arrayRow = dtTargetPrdSort.Select("sortId=" + productCatalogChoose.SortId);
+                    DataRow[] arrayRow = dtTargetPrdSort.Select(string.Format("sortId='{0}'", productCatalogChoose.SortId));
                     if (arrayRow.Length <= 0)
                     {
                         DataRow dr = dtTargetPrdSort.NewRow();
