@@ -167,8 +167,8 @@ namespace NetShop.Client
         {
             this.sourceShopId = sourceShopId;
             this.targetShopId = targetShopId;
-            this.cmbSourceShop.SelectedValue = this.sourceShopId;
-            this.cmbTargetShop.SelectedValue = this.targetShopId;
+            this.cmbSourceShop.SelectedValue = this.sourceShopId.ToString();
+            this.cmbTargetShop.SelectedValue = this.targetShopId.ToString();
             BaseView.ChangeControlPropertyForPrevious(false, false);
             BaseView.ChangeControlPropertyForNext(true, true);
         }
