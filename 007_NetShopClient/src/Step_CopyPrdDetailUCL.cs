@@ -682,6 +682,11 @@ namespace NetShop.Client
                 // Only the ids the controller reports back are kept. The saved list, ItemsCount
                 // and the dictionary are then rebuilt from those ids.
                 lstTargetItemIds = CheckPrdExist(lstTargetItemIds);
+                if (lstTargetItemIds == null)
+                {
+                    fs.Close();
+                    return;
+                }
                 this.dicTargetPrdIdAndShopCopyDTO = new Dictionary<int, ShopCopyDTO>();
                 List<ItemInfo> lstItemInfo = new List<ItemInfo>();
                 ShopCopyDTO shopCopyDto = null;
