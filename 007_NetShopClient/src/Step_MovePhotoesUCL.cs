@@ -65,8 +65,13 @@ namespace NetShop.Client
 
             this.lblTargetShop.Text = shopName;
             // CheckDescPhotoes returns null when nothing comes back; BindDataGrid then leaves the
-            // grid unchanged.
+            // grid unchanged. It hands back the wizard's own dictionary, so this step keeps a copy:
+            // a row removed here is still uploaded by the next step.
             dicPrdInfo = CheckDescPhotoes(dicTargetPrdIdAndShopCopyDTO);
+            if (dicPrdInfo != null)
+            {
+                dicPrdInfo = new Dictionary<int, ShopCopyDTO>(dicPrdInfo);
+            }
             BindDataGrid(dicPrdInfo);
         }
         #endregion 初始化界面
@@ -245,6 +250,10 @@ namespace NetShop.Client
                 List<int> ids = GetSelectPrdIds();
                 foreach (int id in ids)
                 {
+                    if (dicPrdInfo != null)
+                    {
+                        dicPrdInfo.Remove(id);
+                    }
                     foreach (DataGridViewRow dgRow in ddgvMoveList.Rows)
                     {
                         // Removing a row changes the Rows collection, so the inner loop stops at
