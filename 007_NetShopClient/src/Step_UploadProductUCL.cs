@@ -277,7 +277,7 @@ namespace NetShop.Client
             }
             // Done once every product is counted as succeeded or failed. The timer is stopped
             // before GoNext so that no later tick refreshes a step that has already been left.
-            if ((dicTargetPrdIdAndShopCopyDTO.Count - suscount - errcount) == 0)
+            if ((dicTargetPrdIdAndShopCopyDTO.Count - suscount - errcount) <= 0)
             {
                 pgbUploadPrd.Value = 100;
                 //使Back和Next按钮可用
