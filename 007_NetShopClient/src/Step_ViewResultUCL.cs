@@ -306,6 +306,8 @@ namespace NetShop.Client
             formw.BeginExc(this, new object[] { lstPrdId });
 
             int index = 1;
+            if (this.ExcResult.ResultList.Count < 2)
+                return;
             // Index 1 is the check dictionary because CheckProduct adds the incomplete flag first
             // and the dictionary second; changing that order makes this cast yield null.
             Dictionary<int, string> checkResult = (this.ExcResult.ResultList[1] as Dictionary<int, string>);
