@@ -624,9 +624,13 @@ namespace NetShop.Client
             //如果存在就加载格式文件中的配置
             if (System.IO.File.Exists(filePath))
             {
-                // One report object serves every template link. Each load replaces the layout that
+                // The report field serves every template link. Each load replaces the layout that
                 // the previous designer session left in it.
                 report.LoadFromFile(filePath);
+            }
+            else
+            {
+                report = new grproLib.GridppReportClass();
             }
 
             ReportDesigner frm = new ReportDesigner();
@@ -647,6 +651,10 @@ namespace NetShop.Client
             {
                 report.LoadFromFile(filePath);
             }
+            else
+            {
+                report = new grproLib.GridppReportClass();
+            }
 
             ReportDesigner frm = new ReportDesigner();
             frm.AttachReport(report, filePath);
@@ -662,6 +670,10 @@ namespace NetShop.Client
             if (System.IO.File.Exists(filePath))
             {
                 report.LoadFromFile(filePath);
+            }
+            else
+            {
+                report = new grproLib.GridppReportClass();
             }
 
             ReportDesigner frm = new ReportDesigner();
@@ -679,6 +691,10 @@ namespace NetShop.Client
             {
                 report.LoadFromFile(filePath);
             }
+            else
+            {
+                report = new grproLib.GridppReportClass();
+            }
 
             ReportDesigner frm = new ReportDesigner();
             frm.AttachReport(report, filePath);
@@ -694,6 +710,10 @@ namespace NetShop.Client
             if (System.IO.File.Exists(filePath))
             {
                 report.LoadFromFile(filePath);
+            }
+            else
+            {
+                report = new grproLib.GridppReportClass();
             }
 
             ReportDesigner frm = new ReportDesigner();
@@ -711,6 +731,10 @@ namespace NetShop.Client
             {
                 report.LoadFromFile(filePath);
             }
+            else
+            {
+                report = new grproLib.GridppReportClass();
+            }
 
             ReportDesigner frm = new ReportDesigner();
             frm.AttachReport(report, filePath);
@@ -726,6 +750,10 @@ namespace NetShop.Client
             if (System.IO.File.Exists(filePath))
             {
                 report.LoadFromFile(filePath);
+            }
+            else
+            {
+                report = new grproLib.GridppReportClass();
             }
 
             ReportDesigner frm = new ReportDesigner();

@@ -22,8 +22,8 @@ namespace NetShop.Client {
         private IContainer components;
         private TreeView tvStock;
         /// <summary>
-        /// One report object is shared by every template-designer case. When a template file is
-        /// missing it is not reloaded and keeps whatever was last loaded into it.
+        /// The template report of the designer cases. Each case makes it afresh, so a template file
+        /// not made yet opens empty rather than with the layout loaded last.
         /// </summary>
         private grproLib.GridppReport report = new grproLib.GridppReportClass();
         private ImageList imgList;
@@ -286,6 +286,7 @@ namespace NetShop.Client {
                     string excelPath0 = AppConfig.CurrentDomainDirectory + @"Report\采购单.grf";
                     // The designer is opened even when the file does not exist; loading only
                     // happens for an existing file.
+                    this.report = new grproLib.GridppReportClass();
                     if (File.Exists(excelPath0))
                     {
                         this.report.LoadFromFile(excelPath0);                        
@@ -297,6 +298,7 @@ namespace NetShop.Client {
                     break;
                 case "PurchaseInReport":
                     string excelPath1 = AppConfig.CurrentDomainDirectory + @"Report\采购入库单.grf";
+                    this.report = new grproLib.GridppReportClass();
                     if (File.Exists(excelPath1))
                     {
                         this.report.LoadFromFile(excelPath1);
@@ -307,6 +309,7 @@ namespace NetShop.Client {
                     break;
                 case "PurchaseOutReport":
                     string excelPath2 = AppConfig.CurrentDomainDirectory + @"Report\采购退货单.grf";
+                    this.report = new grproLib.GridppReportClass();
                     if (File.Exists(excelPath2))
                     {
                         this.report.LoadFromFile(excelPath2);
@@ -317,6 +320,7 @@ namespace NetShop.Client {
                     break;
                 case "StockAdjustReport":
                     string excelPath3 = AppConfig.CurrentDomainDirectory + @"Report\调库单.grf";
+                    this.report = new grproLib.GridppReportClass();
                     if (File.Exists(excelPath3))
                     {
                         this.report.LoadFromFile(excelPath3);
@@ -327,6 +331,7 @@ namespace NetShop.Client {
                     break;
                 case "SaleInReport":
                     string excelPath4 = AppConfig.CurrentDomainDirectory + @"Report\销售退货单.grf";
+                    this.report = new grproLib.GridppReportClass();
                     if (File.Exists(excelPath4))
                     {
                         this.report.LoadFromFile(excelPath4);
@@ -337,6 +342,7 @@ namespace NetShop.Client {
                     break;
                 case "StockTakeReport":
                     string excelPath5 = AppConfig.CurrentDomainDirectory + @"Report\库存盘点.grf";
+                    this.report = new grproLib.GridppReportClass();
                     if (File.Exists(excelPath5))
                     {
                         this.report.LoadFromFile(excelPath5);
