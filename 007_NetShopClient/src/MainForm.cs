@@ -561,7 +561,7 @@ namespace NetShop.Client
                         this.tsShopSetting.Enabled = false;
                     }
 
-                    if (roleEntity.GetString("functionsIds").IndexOf("4") >= 0)//网店设置
+                    if (System.Text.RegularExpressions.Regex.IsMatch(roleEntity.GetString("functionsIds"), @"(?<!\d)4(?!\d)"))//网店设置
                     {
                         this.tsShopSetting.Enabled = true;
                     }
@@ -689,7 +689,7 @@ namespace NetShop.Client
                         MainUCL.GetMainUCL().SetShop(true);
                     }
 
-                    if (roleEntity.GetString("functionsIds").IndexOf("4") >= 0)//网店设置
+                    if (System.Text.RegularExpressions.Regex.IsMatch(roleEntity.GetString("functionsIds"), @"(?<!\d)4(?!\d)"))//网店设置
                     {
                         this.tsShopSetting.Enabled = true;
                     }
@@ -767,7 +767,7 @@ namespace NetShop.Client
                         {
                             this.tsRoleFunctions.Enabled = false;
                         }
-                        if (functionsIds.IndexOf("4") >= 0)//网店设置
+                        if (System.Text.RegularExpressions.Regex.IsMatch(functionsIds, @"(?<!\d)4(?!\d)"))//网店设置
                         {
                             this.tsShopSetting.Enabled = true;
                         }
@@ -815,7 +815,7 @@ namespace NetShop.Client
                             this.tsRollbackShop.Enabled = false;
                             MainUCL.GetMainUCL().SetShop(false);
                         }
-                        if (functionsIds.IndexOf("4") >= 0)//网店设置
+                        if (System.Text.RegularExpressions.Regex.IsMatch(functionsIds, @"(?<!\d)4(?!\d)"))//网店设置
                         {
                             this.tsShopSetting1.Enabled = true;
                         }

@@ -229,9 +229,9 @@ namespace NetShop.Client
                             {
                                 break;
                             }
-                            // Any occurrence of the character "4" in the role's functionsIds
-                            // string enables the link.
-                            if (role.GetString("functionsIds").IndexOf("4") >=0)
+                            // Function id 4 as a whole number in the role's functionsIds
+                            // enables the link.
+                            if (System.Text.RegularExpressions.Regex.IsMatch(role.GetString("functionsIds"), @"(?<!\d)4(?!\d)"))
                             { 
                                 linkLaelShopMore.Enabled = true;
                                 break;

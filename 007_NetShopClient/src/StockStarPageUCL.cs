@@ -39,11 +39,11 @@ namespace NetShop.Client
             baseController = new NetShop.Stock.Controller.BaseController();
             dataInfoController = new DataInfoController();
             roleController = new RoleController();
-            Initialize();
             #region 起始页网店信息区域动态变化
             // Baseline height of the shop strip, read from the designer size. Initialize restores
             // the strip to this value before each relayout.
             pannelShopHeight = pannelShopInfo.Height;
+            Initialize();
             // The designer wires no click handler for lklblAddNewShop. The same handler also
             // serves the dynamic "添加网店" link built in FillShops.
             lklblAddNewShop.LinkClicked+=new LinkLabelLinkClickedEventHandler(lklblAddNewShop_LinkClicked);
@@ -224,9 +224,8 @@ namespace NetShop.Client
                             }
                             else
                             {
-                                // This is a substring test on the functionsIds text, not a match
-                                // against a parsed list of ids.
-                                if (eRoleEnt.GetString("functionsIds").IndexOf("4") >= 0)//有系统设置权限
+                                // Matches id 4 as a whole number within the functionsIds text.
+                                if (System.Text.RegularExpressions.Regex.IsMatch(eRoleEnt.GetString("functionsIds"), @"(?<!\d)4(?!\d)"))//有系统设置权限
                                 {
                                     lblMore.Enabled = true;
                                 }
