@@ -244,9 +244,18 @@ namespace NetShop.Client
 
         private void btnDelete_Click(object sender, EventArgs e)
         {
-            // This check looks at highlighted rows. Which rows get deleted is decided by the
+            // This check looks at ticked boxes. Which rows get deleted is decided by the
             // ticked boxes below.
-            if (dgvDeleteData.SelectedRows.Count <= 0)
+            bool anyTicked = false;
+            foreach (DataGridViewRow tickRow in dgvDeleteData.Rows)
+            {
+                if (DataConvert.ToBoolean(tickRow.Cells["CheckBox"].Value))
+                {
+                    anyTicked = true;
+                    break;
+                }
+            }
+            if (!anyTicked)
             {
                 MessageBox.Show("请勾选需要删除的数据", "询问提示", MessageBoxButtons.OK, MessageBoxIcon.Question);
                 return;
@@ -625,8 +634,7 @@ namespace NetShop.Client
         #region 桌面末删除快捷菜单
         private void contextMenuDel_Opening(object sender, CancelEventArgs e)
         {
-            // The batch delete item is offered only when rows are highlighted, the same condition
-            // btnDelete_Click checks.
+            // The batch delete item is offered only when rows are highlighted.
             if(dgvDeleteData.SelectedRows.Count>0)
                 tsMenuItemRemoveAllMsg.Visible = true;
             else
