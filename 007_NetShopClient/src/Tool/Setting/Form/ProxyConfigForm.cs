@@ -361,18 +361,28 @@ namespace NetShop.Client.Tool.Setting.Form
             {
                 dto.IsConfig = false;
             }
-            if (!File.Exists(path))
+            try
             {
-                using (File.Create(path))
-                { }
-            }
-            StreamWriter sw = File.CreateText(path);
-            XmlSerializer serializer = new XmlSerializer(typeof(ProxyConfigDTO));
-            
-            serializer.Serialize(sw, dto);
+                if (!File.Exists(path))
+                {
+                    using (File.Create(path))
+                    { }
+                }
+                using (StreamWriter sw = File.CreateText(path))
+                {
+                    XmlSerializer serializer = new XmlSerializer(typeof(ProxyConfigDTO));
 
-            sw.Flush();
-            sw.Close();
+                    serializer.Serialize(sw, dto);
+
+                    sw.Flush();
+                    sw.Close();
+                }
+            }
+            catch (Exception ex)
+            {
+                Renrafen.CommonUtil.Log.WriteLog(ex);
+                return false;
+            }
             return true;
         }
 
