@@ -359,6 +359,9 @@ namespace NetShop.Client
             this.lblPrdName.Text = this.entPrd.GetString("name");
 
             // Disabled boxes are also skipped by the select-all, invert and clear links.
+            this.chkIsRepair.Checked = false;
+            this.chkIsRmd.Checked = false;
+            this.chkIsTicket.Checked = false;
             this.chkIsRepair.Enabled = false;
             this.chkIsRmd.Enabled = false;
             this.chkIsTicket.Enabled = false;
