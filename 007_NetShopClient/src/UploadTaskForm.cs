@@ -806,10 +806,9 @@ namespace NetShop.Client
 
             Dictionary<int, int> dicFindProd = new Dictionary<int, int>();
 
-            // checkData runs only when lstProdId has ids. If every add or edit row belongs to a
-            // sysId 5 shop, the check is skipped, dicFindProd stays empty and all those rows are
-            // dropped below.
-            if (lstProdId.Count > 0)
+            // checkData runs when lstProdId or lstOtherProdId has ids. Otherwise dicFindProd stays
+            // empty.
+            if (lstProdId.Count > 0 || lstOtherProdId.Count > 0)
             {
                 uploadTaskController.ExcCode = "checkData";
                 uploadTaskController.ExcText = uploadTaskController.ExcName = "检测可上传商品";
