@@ -1242,10 +1242,12 @@ namespace NetShop.Client
                             {
                                 rw.Cells["edit"].Value = "";
                                 rw.Cells["editOnline"].Value = "";
+                                rw.Cells["uploadState_Hide"].Value = DataConvert.ToInt(UploadStateEnum.Completed);
                                 rw.Cells["uploadState"].Value = "上传完成";
                                 rw.Cells["picUploadState"].Value = GetImageByUploadState(UploadStateEnum.Completed);
                                 rw.Cells["uploadFailMsg"].Value = "";
                                 rw.Cells["uploadFailMsg"].ToolTipText = "";
+                                ChangeToolStripMenuItemsEnableByUploadState();
                             }
                         }
                         else
