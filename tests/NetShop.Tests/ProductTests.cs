@@ -310,6 +310,23 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void SavedShopDoctorResultStaysWhenTheProductIsCheckedAgainOnItsOwn()
+        {
+            int shopId = NewShop("复查店");
+            int itemId = SaveNewProduct(shopId, "真丝睡衣", "P-1", 199m, "<p>真丝</p>");
+            NetShop.Client.Service.ProductCheckService service = new NetShop.Client.Service.ProductCheckService();
+            // the completeness result the user saved (del=1)
+            service.SaveProductComplete(new List<ProductCheckCompleteDTO> { new ProductCheckCompleteDTO { ProductId = itemId, ProductName = "真丝睡衣", ShopId = shopId, Valid = 0, InvalidReason = "没有图片" } }, 1);
+
+            // the product checked again on its own, as the shop copy checks what it copied, and found complete
+            service.SaveAnyProductComplete(new ProductCheckCompleteDTO { ProductId = itemId, ProductName = "真丝睡衣", ShopId = shopId, Valid = 1, InvalidReason = "" });
+
+            Entity saved = new Entity("chk_productValid").GetFirstByWhere("productId={0} and del=1", new object[] { itemId });
+            Assert.NotNull(saved);
+            Assert.Equal("没有图片", saved.GetString("invalidReason"));
+        }
+
+        [Fact]
         public void PhotoMoveToYupooPutsThePictureThereAndItsAddressInTheDescription()
         {
             byte[] jpeg = { 0xFF, 0xD8, 0xFF, 0xE0, 7, 9 };
