@@ -1,7 +1,10 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using DataUtil;
 using NetShop.Client.Controller;
+using NetShop.Client.DTO;
+using NetShop.Client.Service;
 using Xunit;
 
 namespace NetShop.Tests
@@ -26,6 +29,17 @@ namespace NetShop.Tests
             Assert.Equal("13800000002", order.GetString("receiverMobile"));
             Assert.Equal(10m, Renrafen.CommonUtil.DataConvert.ToDecimal(order["postFee"]));
             Assert.Equal(2, new Entity("bill_orderProduct").GetCountByWhere("bill_order_id={0}", order.GetInt("id")));
+        }
+
+        [Fact]
+        public void OrderThatFailsToSaveIsNotReportedAsSaved()
+        {
+            // an order whose one product came without a name
+            OrderPropertyDTO order = new OrderPropertyDTO { orderCode = "O-3", shopId = shopId, receiverName = "王五", renrafenUserName = "tester" };
+            order.orderProducts = new List<OrderProductPropertyDTO> { new OrderProductPropertyDTO { orderCode = "O-3", nums = 1, price = 20m } };
+
+            Assert.False(new OrderDetailService().AddNewOrder(DbHelperFactory.GetDbHelper(), new List<OrderPropertyDTO> { order }));
+            Assert.Equal(0, new Entity("bill_order").GetCountByWhere("orderCode={0} and shopId={1}", "O-3", shopId));
         }
     }
 }
