@@ -216,5 +216,17 @@ namespace NetShop.Tests
             Assert.Equal("杭州市", sender.City);
             Assert.Equal("西湖区", sender.District);
         }
+
+        [Fact]
+        public void SfNumberOfTheOrderBeforeTheTemplatesKeepsItsLeadingZero()
+        {
+            // 顺丰速运 numbers of a print run (CreateDelivertNoForm): the order printed before the one
+            // the number was typed for steps back one, and stepping forward from it gives that number again
+            System.Reflection.MethodInfo sfNumber = typeof(NetShop.OrderCommon.AddAddressForm).Assembly
+                .GetType("NetShop.OrderCommon.DlyNoHelper").GetMethod("GetSFWorkNo");
+            string before = (string)sfNumber.Invoke(null, new object[] { "012345678905", -1L });
+            Assert.Equal("012345678899", before);
+            Assert.Equal("012345678905", (string)sfNumber.Invoke(null, new object[] { before, 1L }));
+        }
     }
 }
