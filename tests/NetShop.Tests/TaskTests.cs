@@ -150,5 +150,18 @@ namespace NetShop.Tests
             Assert.Equal("product_update", tasks.Rows[0]["dataOperateCode"]);
             Assert.Equal(shopId, Convert.ToInt32(tasks.Rows[0]["shopId"]));
         }
+
+        [Fact]
+        public void DownloadFormOfAnAccountWithNoShop_TakesTheOrderChoice()
+        {
+            // 下载 ▸ 新建 before any shop is made: choosing 订单 leaves the form standing
+            LoginOnLine.CurLoginUser = new LoginUser("noshop", "", "", "", "");
+            using (NetShop.Client.DownloadTaskForm form = new NetShop.Client.DownloadTaskForm())
+            {
+                RadioButton order = (RadioButton)typeof(NetShop.Client.DownloadTaskForm).GetField("rdoOrder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                order.Checked = true;
+                Assert.True(order.Checked);
+            }
+        }
     }
 }
