@@ -191,6 +191,23 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void BatchNewExpressFeeTakesADownloadedItemWithoutOne()
+        {
+            // 快递 (EditShipFast), 新的价格 on an item whose shipFast is empty
+            EntityCustom row = new EntityCustom();
+            row["id"] = 1;
+            using (NetShop.Client.EditShipFast editor = new NetShop.Client.EditShipFast(SysInfoEnum.Taobao))
+            {
+                editor.Controls["txtNewPrice"].Text = "15";
+                string checkResult;
+                List<int> failIds;
+                editor.TrySave(new List<EntityCustom> { row }, out checkResult, out failIds);
+                Assert.Equal(string.Empty, checkResult);
+            }
+            Assert.Equal("15", row.GetString("shipFast"));
+        }
+
+        [Fact]
         public void DescriptionFindAndReplaceReplacesEachWordFoundAndNothingMore()
         {
             // 描述 ▸ 查找并替换 (EditDescription), with 忽略空格符 on and off
