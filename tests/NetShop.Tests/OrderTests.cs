@@ -228,5 +228,31 @@ namespace NetShop.Tests
             Assert.Equal("012345678899", before);
             Assert.Equal("012345678905", (string)sfNumber.Invoke(null, new object[] { before, 1L }));
         }
+
+        [Fact]
+        public void CombinedExpressPrintPutsBothOrdersOfOneReceiverOnOneWaybill()
+        {
+            // two orders of one buyer to one receiver and street, the buyer's own address given differently
+            int first = NewOrder("C-1", "张三");
+            int second = NewOrder("C-2", "张三");
+            foreach (int id in new[] { first, second })
+            {
+                Entity order = new Entity("bill_order").FindByKey(id);
+                order["buyerAccount"] = "zhangsan";
+                order["buyerAddress"] = id == first ? "北京" : "上海";
+                order.UpdateByKey();
+            }
+            // 打印快递单 (OrderBatchPostPrdForm.btnPrintExpressList_Click) with 合并打印
+            NetShop.Client.OrdersPrintForm print = new NetShop.Client.OrdersPrintForm(SysInfoEnum.Taobao);
+            Func<string, System.Reflection.FieldInfo> field = name => typeof(NetShop.Client.OrdersPrintForm).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            field("orderID").SetValue(print, new[] { first.ToString(), second.ToString() });
+            ((System.Windows.Forms.RadioButton)field("robPrintCombine").GetValue(print)).Checked = true;
+            typeof(NetShop.Client.OrdersPrintForm).GetMethod("robPrintCombine_CheckedChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(print, new object[] { null, EventArgs.Empty });
+
+            Dictionary<string, List<int>> waybills = (Dictionary<string, List<int>>)field("dicCombineEntList").GetValue(print);
+            Assert.Single(waybills);
+            Assert.Equal(new[] { first, second }, waybills.Values.Single().OrderBy(id => id));
+        }
     }
 }
