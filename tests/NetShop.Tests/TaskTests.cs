@@ -163,5 +163,31 @@ namespace NetShop.Tests
                 Assert.True(order.Checked);
             }
         }
+
+        [Fact]
+        public void OrderDownloadTaskShownAgain_KeepsItsEndDate()
+        {
+            // the order states of the shipped base data's sys_enumItem, as in the test above
+            string[] rows = System.IO.File.ReadAllLines(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VendorStandIn/BaseData/sys_enumItem.txt"));
+            string[] columns = rows[0].Split('|');
+            for (int r = 1; r < rows.Length; r++)
+            {
+                string[] values = rows[r].Split('|');
+                Entity item = new Entity("sys_enumItem");
+                for (int c = 0; c < values.Length; c++)
+                {
+                    item[columns[c]] = values[c];
+                }
+                item.Insert();
+            }
+            // 下载 ▸ 新建 ▸ 订单 for the Taobao shop with its default dates, then the task shown again
+            // from the form's list (DownloadTaskForm) and its condition read again
+            NetShop.Client.OrderConditionUCL condition = new NetShop.Client.OrderConditionUCL((int)SysInfoEnum.Taobao);
+            DownloadTaskDTO task = condition.GetConditions();
+            string endTime = task.DownloadOrderDTO.EndTime;
+            condition.DisplayCondition(task, true);
+
+            Assert.Equal(endTime, condition.GetConditions().DownloadOrderDTO.EndTime);
+        }
     }
 }
