@@ -361,5 +361,30 @@ namespace NetShop.Tests
             global::PlatformServer.PlatformServer.Start();
             Assert.Equal(jpeg, new System.Net.WebClient().DownloadData(url));
         }
+
+        [Fact]
+        public void QQSkuOfANewValueIsAddedBesideTheShopsSkuWhoseValueIdBeginsAlike()
+        {
+            // the shop's sku 颜色 12 / 尺码 5, and 红色 (value 1) with S (value 5) chosen in the QQ key-property dialog
+            NetShop.Client.ObdeVioProductKeyValueForm form = new NetShop.Client.ObdeVioProductKeyValueForm();
+            Type type = typeof(NetShop.Client.ObdeVioProductKeyValueForm);
+            System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            type.GetField("existSellProInShop", own).SetValue(form, new Dictionary<string, ObdeVioItemSellPropertyDTO> { { "31:12|20:5", new ObdeVioItemSellPropertyDTO() } });
+            List<DataTable> chosen = new List<DataTable>();
+            foreach (string[] value in new[] { new[] { "红色", "1", "颜色", "31" }, new[] { "S", "5", "尺码", "20" } })
+            {
+                DataTable table = new DataTable(); // as ObdeVioEditSellPropertyUCL.SelectSellProDT
+                table.Columns.Add("Name");
+                table.Columns.Add("Value");
+                table.Columns.Add("KeyName");
+                table.Columns.Add("KeyValue");
+                table.Rows.Add(value);
+                chosen.Add(table);
+            }
+            type.GetMethod("GetDescartList", own).Invoke(form, new object[] { chosen });
+
+            Dictionary<string, ObdeVioItemSellPropertyDTO> added = (Dictionary<string, ObdeVioItemSellPropertyDTO>)type.GetField("newAddSellPro", own).GetValue(form);
+            Assert.True(added.ContainsKey("31:1|20:5"));
+        }
     }
 }
