@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using DataUtil;
 using NetShop.Client.Controller;
@@ -67,6 +68,31 @@ namespace NetShop.Tests
 
             Assert.Equal("QQ-2", detailUCL.txtOrderCode.Text);
             Assert.Equal("等待卖家发货", detailUCL.txtState.Text);
+        }
+
+        [Fact]
+        public void QQOrderRefreshTakesAnOrderWithNoTotalFee()
+        {
+            // an order as the QQ list shows it, then the same order refreshed (RefreshSpecialRows) with no total fee
+            DataTable shown = new DataTable();
+            shown.Columns.Add("id", typeof(int));
+            shown.Columns.Add("totalFee", typeof(decimal));
+            foreach (string column in new string[] { "operateTypes", "state", "isPrinted", "isDeliveryPrinted", "sellerMessage", "buyerMessage", "deliveryPrintNo", "logisticsNo", "logisticsCompanyId", "logisticsCompany" })
+            {
+                shown.Columns.Add(column);
+            }
+            DataTable refreshed = shown.Clone();
+            DataRow row = shown.Rows.Add(7, 35.5m, "", (int)OrderStatusEnum.WaitSendGoods);
+            refreshed.Rows.Add(7, DBNull.Value, "", (int)OrderStatusEnum.WaitSendGoods);
+
+            using (NetShop.Client.QQOrderListGridUCL grid = new NetShop.Client.QQOrderListGridUCL())
+            {
+                grid.dgvBillList.Rows[grid.dgvBillList.Rows.Add()].Tag = row;
+                grid.AfterRefresh(refreshed);
+
+                Assert.Null(grid.dgvBillList.Rows[0].Cells["totalFee"].Value);
+                Assert.Equal(DBNull.Value, row["totalFee"]);
+            }
         }
     }
 }
