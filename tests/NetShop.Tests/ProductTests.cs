@@ -386,5 +386,23 @@ namespace NetShop.Tests
             Dictionary<string, ObdeVioItemSellPropertyDTO> added = (Dictionary<string, ObdeVioItemSellPropertyDTO>)type.GetField("newAddSellPro", own).GetValue(form);
             Assert.True(added.ContainsKey("31:1|20:5"));
         }
+
+        [Fact]
+        public void PriceTypedFromAPointKeepsTheDigitsAfterIt()
+        {
+            // the Taobao product editor's price box: a point typed into the empty box, then the digit after it
+            using (NetShop.Client.ProductDetailUCLOfTaoBao detail = new NetShop.Client.ProductDetailUCLOfTaoBao())
+            {
+                System.Windows.Forms.TextBox price = (System.Windows.Forms.TextBox)typeof(NetShop.Client.ProductDetailUCLOfTaoBao).GetField("txtPrice", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(detail);
+                System.Reflection.MethodInfo keyPress = typeof(NetShop.Client.ProductDetailUCLOfTaoBao).GetMethod("txtPrice_KeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                System.Windows.Forms.KeyPressEventArgs point = new System.Windows.Forms.KeyPressEventArgs('.');
+                keyPress.Invoke(detail, new object[] { price, point });
+                Assert.True(point.Handled);
+
+                // the digit goes in where the caret stands
+                price.Text = price.Text.Insert(price.SelectionStart, "5");
+                Assert.Equal(0.5m, decimal.Parse(price.Text, System.Globalization.CultureInfo.InvariantCulture));
+            }
+        }
     }
 }
