@@ -68,5 +68,43 @@ namespace NetShop.Tests
                 Assert.Equal("test123", pwd.Text);
             }
         }
+
+        [Fact]
+        public void ThemeSettingsTickJustTheFunctionsOfTheChosenRole()
+        {
+            // two shop functions, and a role of another type that holds only the second
+            foreach (string name in new string[] { "宝贝管理", "订单管理" })
+            {
+                Entity function = new Entity("sys_functions");
+                function["name"] = name;
+                function["type"] = 2;
+                function["del"] = 0;
+                function.Insert();
+            }
+            Entity role = new Entity("sys_role");
+            role["roleName"] = "客服";
+            role["roleCode"] = "NetRole";
+            role["roleType"] = 0;
+            role["functionsIds"] = new Entity("sys_functions").GetFirstByWhere("name={0}", "订单管理").GetString("id");
+            role["del"] = 0;
+            role.Insert();
+
+            // 主题设置: the role chosen in the list
+            using (NetShop.Client.RoleFunctionsForm form = new NetShop.Client.RoleFunctionsForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                ListView roles = (ListView)typeof(NetShop.Client.RoleFunctionsForm).GetField("myListView1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                roles.Items[0].Selected = true;
+                Application.DoEvents();
+
+                Control shopFunctions = (Control)typeof(NetShop.Client.RoleFunctionsForm).GetField("FlpNetShop", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Assert.Equal(2, shopFunctions.Controls.Count);
+                foreach (CheckBox box in shopFunctions.Controls)
+                {
+                    Assert.Equal(box.Text == "订单管理", box.Checked);
+                }
+            }
+        }
     }
 }
