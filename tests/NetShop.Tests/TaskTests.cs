@@ -189,5 +189,54 @@ namespace NetShop.Tests
 
             Assert.Equal(endTime, condition.GetConditions().DownloadOrderDTO.EndTime);
         }
+
+        [Fact]
+        public void UploadButtonOfTheUploadForm_KeepsAnEditedProductOfAnAmazonShop()
+        {
+            // an Amazon shop beside the Taobao one, the product-update operation, and a product of
+            // the Amazon shop edited in the list
+            Entity amazon = new Entity("sys_shop");
+            amazon["name"] = "卓越小铺";
+            amazon["sysId"] = (int)SysInfoEnum.Amazon;
+            amazon["isDelete"] = 0;
+            amazon["renrafenUserName"] = "tasktest";
+            int amazonShopId = amazon.Insert().GetInt("id");
+            Entity opeType = new Entity("sys_dataOpeType");
+            opeType["id"] = 4;
+            opeType["contentType"] = (int)ContentTypeEnum.Product;
+            opeType["opeType"] = (int)OpeTypeEnum.Upload;
+            opeType["value"] = 4;
+            opeType["code"] = "product_update";
+            opeType["name"] = "编辑";
+            opeType["sequence"] = 2;
+            opeType["del"] = 0;
+            opeType.Insert();
+            Entity item = new Entity("sp_item");
+            item["shopId"] = amazonShopId;
+            item["name"] = "普洱茶饼 357克";
+            item["onlineKey"] = "B00X";
+            item["nums"] = 5;
+            item["del"] = 0;
+            item["renrafenUserName"] = "tasktest";
+            int itemId = item.Insert().GetInt("id");
+            Entity edit = new Entity("sp_listOperation");
+            edit["itemId"] = itemId;
+            edit["shopId"] = amazonShopId;
+            edit["onlineKey"] = "B00X";
+            edit["operationType"] = 4;
+            edit["isupload"] = 0;
+            edit["modifyTime"] = DateTime.Now;
+            edit.Insert();
+
+            // 立即上传 of the upload form (all shops, new and edited products) lists what it may upload
+            using (NetShop.Client.UploadTaskForm form = new NetShop.Client.UploadTaskForm(false))
+            {
+                typeof(NetShop.Client.UploadTaskForm).GetMethod("btnUpload_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(form, new object[] { form, EventArgs.Empty });
+                DataGridView grid = (DataGridView)typeof(NetShop.Client.UploadTaskForm).GetField("dgvUploadData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Assert.Equal(1, grid.Rows.Count);
+                Assert.Equal(itemId, ((WaitUploadDataDTO)grid.Rows[0].Tag).UploadEntityId);
+            }
+        }
     }
 }
