@@ -181,6 +181,25 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void InventoryFeed_KeepsAnItemTheShopShipsItselfWithTheMerchant_AndSendsItsStock()
+        {
+            int itemId = NewProduct("ROSE-05");
+            Entity detail = new Entity("sys_uploadTaskDetailList");
+            detail["targetId"] = itemId;
+            detail["dataOperateCode"] = "product_update";
+            detail["dataPart"] = "3";
+
+            Stream feed = new NetShop.Amazon.GetRequestFeedContentBiz().GetUploadStream(new List<Entity> { detail },
+                new Dictionary<int, Entity> { { itemId, new Entity("sp_item").FindByKey(itemId) } }, null, null,
+                new Dictionary<int, Entity> { { itemId, new Entity("amazon_sp_item").GetFirstByWhere("itemId={0}", itemId) } },
+                null, null, null, null, null, null, null, ProductMessageType.Inventory);
+
+            XElement inventory = XDocument.Load(feed).Root.Descendants("Inventory").Single();
+            Assert.Equal("10", (string)inventory.Element("Quantity"));
+            Assert.Equal("MFN", (string)inventory.Element("SwitchFulfillmentTo"));
+        }
+
+        [Fact]
         public void ProductUpload_Unpaid_IsRefusedByTheBillingCheck_WhoseWhiteListIsEmpty()
         {
             // unpaid: the check reads the vendor's white list (PlatformServer's stand-in, empty)

@@ -8,6 +8,8 @@ using DataUtil;
 using NetShop.Amazon;
 using NetShop.Amazon.Biz;
 using NetShop.Amazon.Request;
+using NetShop.Common;
+using NetShop.OperateUtil;
 using Xunit;
 
 namespace NetShop.Tests
@@ -112,6 +114,36 @@ namespace NetShop.Tests
             // without sell properties the item is the variation parent
             data = new SortTransFactory().GetTrans("Beauty").TransData("BeautyMisc", 7, properties, null, null, null, new SpItemDTO());
             Assert.Equal("parent", (string)Feed(data).Descendants("Parentage").Single());
+        }
+
+        [Fact]
+        public void AToyThatNeedsNoAssemblyIsSentAsNotRequiringIt()
+        {
+            Dictionary<int, IList<Entity>> properties = new Dictionary<int, IList<Entity>>
+            {
+                { 7, new List<Entity> { Row("sp_property", "propertyKeys", "IsAssemblyRequired", "value", "false") } }
+            };
+            object data = new SortTransFactory().GetTrans("ToysBaby").TransData("ToysAndGames", 7, properties, null, null, null, new SpItemDTO());
+
+            Assert.Equal("false", (string)Feed(data).Descendants("IsAssemblyRequired").SingleOrDefault());
+        }
+
+        [Fact]
+        public void OrderAcknowledgementFeedCarriesEachOrderAndItsItems_OneMessageIdPerOrder()
+        {
+            List<AmazonApiUploadOfOrderDTO> orders = new List<AmazonApiUploadOfOrderDTO>
+            {
+                new AmazonApiUploadOfOrderDTO { OrderCode = "050-1111111-1111111",
+                    orderProductList = new List<Entity> { Row("bill_orderProduct", "productSellProperty", "11111111111111", "nums", "1") } },
+                new AmazonApiUploadOfOrderDTO { OrderCode = "050-2222222-2222222",
+                    orderProductList = new List<Entity> { Row("bill_orderProduct", "productSellProperty", "22222222222222", "nums", "1"),
+                        Row("bill_orderProduct", "productSellProperty", "33333333333333", "nums", "2") } }
+            };
+            XElement feed = XDocument.Load(new GetRequestFeedContentBiz().GetUploadStream(orders, ProductMessageType.OrderAcknowledgment)).Root;
+
+            Assert.Equal(new[] { "1", "2" }, feed.Descendants("MessageID").Select(e => (string)e));
+            Assert.Equal(new[] { "050-1111111-1111111", "050-2222222-2222222" }, feed.Descendants("AmazonOrderID").Select(e => (string)e));
+            Assert.Equal(new[] { "11111111111111", "22222222222222", "33333333333333" }, feed.Descendants("AmazonOrderItemCode").Select(e => (string)e));
         }
     }
 }
