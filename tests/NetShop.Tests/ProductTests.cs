@@ -404,5 +404,89 @@ namespace NetShop.Tests
                 Assert.Equal(0.5m, decimal.Parse(price.Text, System.Globalization.CultureInfo.InvariantCulture));
             }
         }
+
+        [Fact]
+        public void AmazonThemeChangedToOneWithoutAttributesSavesNoMappingOfTheOldTheme()
+        {
+            // an Amazon category with the themes Color (attribute 颜色) and Size (no attributes)
+            Insert("sys_sysProperty", "id", 100, "sortId", 50, "keys", "VariationTheme", "name", "VariationTheme");
+            Insert("sys_sysPropertyValue", "id", 200, "propertyId", 100, "name", "Color");
+            Insert("sys_sysPropertyValue", "id", 201, "propertyId", 100, "name", "Size");
+            Insert("sys_sysProperty", "id", 300, "parentProValueId", 200, "name", "颜色");
+            ShopCopyDTO copy = new ShopCopyDTO
+            {
+                TargetPrdSortId = 50,
+                DicSellProNameAndProId = new Dictionary<string, int> { { "颜色分类", 1627207 } }
+            };
+
+            using (NetShop.Client.AmazonThemeAndPropertiesForm form = new NetShop.Client.AmazonThemeAndPropertiesForm(copy, null))
+            {
+                Func<string, object> field = name => typeof(NetShop.Client.AmazonThemeAndPropertiesForm)
+                    .GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                System.Windows.Forms.ComboBox theme = (System.Windows.Forms.ComboBox)field("cmbTheme");
+                System.Windows.Forms.DataGridView grid = (System.Windows.Forms.DataGridView)field("dgvProperties");
+                theme.SelectedValue = 200;
+                grid.Rows[0].Cells["targetSellPro"].Value = 300;
+                // the user then picks the theme without attributes and clicks OK
+                theme.SelectedValue = 201;
+                typeof(NetShop.Client.AmazonThemeAndPropertiesForm).GetMethod("btnOK_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(form, new object[] { null, EventArgs.Empty });
+
+                Assert.Equal(201, form.TransSellProToAmazonInfo.ThemeId);
+                Assert.Equal(0, form.TransSellProToAmazonInfo.DicFromProIdAndToProId[1627207]);
+            }
+        }
+
+        private static void Insert(string table, params object[] fieldsAndValues)
+        {
+            Entity entity = new Entity(table);
+            for (int i = 0; i < fieldsAndValues.Length; i += 2)
+            {
+                entity[(string)fieldsAndValues[i]] = fieldsAndValues[i + 1];
+            }
+            entity.Insert();
+        }
+
+        /// <summary>The properties as the product editor's property page hands them over.</summary>
+        private class EditorProperties : NetShop.Client.BaseProOperation
+        {
+            private readonly List<NetShop.Client.ProductProItem> list;
+
+            public EditorProperties(List<NetShop.Client.ProductProItem> list)
+            {
+                this.list = list;
+                sysId = 1;
+            }
+
+            public override string Check(string splitChar, decimal price, string isCheckNew)
+            {
+                return string.Empty;
+            }
+
+            public override List<NetShop.Client.ProductProItem> GetBasicProperties()
+            {
+                return list;
+            }
+        }
+
+        [Fact]
+        public void PropertyNamingAFileThatIsNoPictureIsSavedAsTyped()
+        {
+            int shopId = NewShop("属性店");
+            int itemId = SaveNewProduct(shopId, "打印机", "P-1", 300m, "<p>打印机</p>");
+            EditorProperties properties = new EditorProperties(new List<NetShop.Client.ProductProItem>
+            {
+                new NetShop.Client.ProductProItem { PropertyId = 20000, Name = "驱动", Value = @"D:\驱动\setup.exe" }
+            });
+
+            IDbHelper helper = DbHelperFactory.GetDbHelper();
+            helper.BeginTransaction();
+            properties.SaveProperties(helper, false, shopId, itemId);
+            helper.Commit();
+
+            Entity saved = new Entity("sp_property").GetFirstByWhere("itemId={0}", new object[] { itemId });
+            Assert.Equal("驱动", saved.GetString("name"));
+            Assert.Equal(@"D:\驱动\setup.exe", saved.GetString("value"));
+        }
     }
 }
