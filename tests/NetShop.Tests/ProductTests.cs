@@ -174,6 +174,43 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void BatchDescriptionEditIsRecordedOnTheEditedProduct()
+        {
+            int shopId = NewShop("描述店");
+            SaveNewProduct(shopId, "围巾", "D-1", 30m, "围巾");
+            // a downloaded item without a description, so the next product's description row has another id than the product
+            Entity downloaded = new Entity("sp_item");
+            downloaded["shopId"] = shopId;
+            downloaded["sysId"] = 1;
+            downloaded["name"] = "手套";
+            downloaded["state"] = 1;
+            downloaded["del"] = 0;
+            int other = downloaded.Insert().GetInt("id");
+            int edited = SaveNewProduct(shopId, "毛衣", "D-3", 90m, "毛衣");
+            Entity onSale = new Entity("sp_item").FindByKey(edited);
+            onSale["state"] = 1;
+            onSale.UpdateByKey();
+            // uploaded: its Add done
+            new Entity("sp_listOperation").DeleteByWhere("itemId={0}", edited);
+
+            // 描述 (EditDescription): the rows, the new description, saved
+            BatchEditController controller = new BatchEditController();
+            controller.ExcCode = "GetBatchEditInfo";
+            controller.BeginExc(new object[] { new List<int> { edited }, 1, BatchEditTypeEnum.Description });
+            IList<EntityCustom> rows = (IList<EntityCustom>)controller.ExcResult.ResultList[0];
+            Assert.Equal(1, rows.Count);
+            rows[0]["TmpDescription"] = "<p>羊毛</p>";
+            controller.ExcCode = ((int)BatchEditTypeEnum.Description).ToString();
+            controller.BeginExc(new object[] { rows, false });
+            Assert.True(controller.ExcResult.ExcSuc);
+
+            Assert.Equal("<p>羊毛</p>", new Entity("sp_itemContent").GetFirstByWhere("itemId={0}", new object[] { edited }).GetString("content"));
+            // the edited product waits to be updated, the other one is left alone
+            Assert.Contains(Operations(edited), op => op.GetInt("operationType") == (int)ListOperationEnum.Update && op.GetInt("isUpload") == 0);
+            Assert.Empty(Operations(other));
+        }
+
+        [Fact]
         public void BatchPriceRiseEditTakesADownloadedItemWithoutOne()
         {
             // 拍卖加价幅度 (EditPriceRise) on a downloaded item, whose priceRise is empty
