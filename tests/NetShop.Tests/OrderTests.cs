@@ -254,5 +254,23 @@ namespace NetShop.Tests
             Assert.Single(waybills);
             Assert.Equal(new[] { first, second }, waybills.Values.Single().OrderBy(id => id));
         }
+
+        [Fact]
+        public void DeliveryTemplateSavedAfterOneNamedLikeTheSystemTemplateIsKept()
+        {
+            // 发货单模板 ▸ 新建 (AddDelivertyTmpForm) named as the fresh database's system template 发货单, which stays
+            // as it is, then a template of the user's own
+            DeliveryTmpController controller = new DeliveryTmpController();
+            controller.OnSave(new DeliveryTemplateDTO { TmpName = "发货单", BaseTmpId = 1, BaseTmpName = "发货单", Show = true });
+            controller.OnSave(new DeliveryTemplateDTO { TmpName = "我的发货单", BaseTmpId = 1, BaseTmpName = "发货单", Show = true });
+
+            // as another program reads the database
+            int count = -1;
+            System.Threading.Thread reader = new System.Threading.Thread(() =>
+                count = new Entity("sys_invoiceTmp").GetCountByWhere("tmpName={0}", "我的发货单"));
+            reader.Start();
+            reader.Join();
+            Assert.Equal(1, count);
+        }
     }
 }
