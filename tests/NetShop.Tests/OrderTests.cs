@@ -272,5 +272,38 @@ namespace NetShop.Tests
             reader.Join();
             Assert.Equal(1, count);
         }
+
+        [Fact]
+        public void BatchWaybillNumbersKeepTheZerosAfterTheLetters()
+        {
+            // a courier template of the user's own and two orders to different buyers
+            Entity template = new Entity("sys_shipTemplate");
+            template["shipCompanyName"] = "测试快递";
+            template["isBase"] = 0;
+            template["show"] = true;
+            template["del"] = 0;
+            template.Insert();
+            List<EntityCustom> rows = new List<EntityCustom>();
+            foreach (string buyer in new[] { "张三", "李四" })
+            {
+                EntityCustom row = new EntityCustom();
+                row["buyernick"] = buyer;
+                row["receivername"] = buyer;
+                row["buyeraddress"] = "人民路1号";
+                rows.Add(row);
+            }
+            // 批量修改 ▸ 运单号 (BatchEditBillForm): the first number, step 1, then 确定
+            NetShop.OrderCommon.EditLogisticsNoUCL edit = new NetShop.OrderCommon.EditLogisticsNoUCL(rows);
+            Func<string, object> field = name => typeof(NetShop.OrderCommon.EditLogisticsNoUCL)
+                .GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(edit);
+            ((System.Windows.Forms.ComboBox)field("cobRude")).SelectedItem = "1";
+            ((System.Windows.Forms.Control)field("txtLgstNum")).Text = "EA000123456CN";
+            string checkResult;
+            List<int> failIds;
+            ((NetShop.OrderCommon.IBatchBillEditCommonUCL)edit).TrySave(rows, out checkResult, out failIds);
+
+            Assert.Equal("EA000123456CN", rows[0].GetString("LogisticsNo"));
+            Assert.Equal("EA000123457CN", rows[1].GetString("LogisticsNo"));
+        }
     }
 }
