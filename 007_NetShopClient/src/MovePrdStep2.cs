@@ -269,12 +269,13 @@ namespace NetShop.Client
                 // is skipped: to the previous item after an Up key, to the next one otherwise.
                 // Assigning SelectedIndex raises this handler again, which checks the new entry
                 // the same way. Shops whose sysid is 3 may keep a parent selected.
-                if (isPressUp)
+                if (isPressUp && cmbTargetShopCategory.SelectedIndex > 0)
                 {
                     cmbTargetShopCategory.SelectedIndex = cmbTargetShopCategory.SelectedIndex - 1;
                 }
                 else
                 {
+                    isPressUp = false;
                     cmbTargetShopCategory.SelectedIndex = cmbTargetShopCategory.SelectedIndex + 1;
                 }
             }
@@ -290,7 +291,7 @@ namespace NetShop.Client
                 }
                 // Target ids are built without surrounding commas. An empty cell yields no ids, so
                 // such a row shows only under "查看全部".
-                string shopCategoryIds = dr.Cells["MoveShopCategoryId"].Value.ToString();
+                string shopCategoryIds = Convert.ToString(dr.Cells["MoveShopCategoryId"].Value);
                 string[] cateIds = new string[0];
                 bool isBelong = false;
                 if (!string.IsNullOrEmpty(shopCategoryIds))

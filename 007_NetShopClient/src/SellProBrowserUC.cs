@@ -358,12 +358,10 @@ namespace NetShop.Client
                 }
                 string val = HttpUtility.UrlDecode(item.Value);
                 string picFile = "";
-                // Any value containing a drive-letter path such as "C:\…" counts as a picture. An
-                // image file is copied under the application directory to pic\yyyy\MM\dd\<new
+                // A value containing a drive-letter path such as "C:\…" to an image counts as a
+                // picture. It is copied under the application directory to pic\yyyy\MM\dd\<new
                 // name>.<ext>, and that relative path replaces both name and value.
-                bool isPicFile = System.Text.RegularExpressions.Regex.IsMatch(val, @"[a-zA-Z]\:\\.*");
-                // When the value looks like a path but is not an image, isPicFile stays true and
-                // picFile stays "", so name and value are stored as empty strings.
+                bool isPicFile = System.Text.RegularExpressions.Regex.IsMatch(val, @"[a-zA-Z]\:\\.*") && Renrafen.CommonUtil.FileUtil.IsImage(val);
                 if (isPicFile && Renrafen.CommonUtil.FileUtil.IsImage(val))
                 {
                     string oldPath = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory;
@@ -761,9 +759,8 @@ namespace NetShop.Client
                 ralsavelPropertySellList = new List<ProductSellProItem>();
             }
 
-            // valueId is never reset between values. When a value matches no "c1".."c23" row,
-            // valueId keeps whatever the previous value set, and the SKU filter and SaleAttr below
-            // use that.
+            // valueId is reset for each value without a name. When such a value matches no
+            // "c1".."c23" row, valueId stays empty, and the SKU filter and SaleAttr below use that.
             string valueId = string.Empty;
             IList<DataUtil.Entity> list;
             int nameIndex = 0;
@@ -866,6 +863,7 @@ namespace NetShop.Client
                         }
                         else
                         {
+                            valueId = string.Empty;
                             //如果类型是颜色分类判断是否属于自定义选项
                             for (int j = 1; j < 24; j++)
                             {
@@ -914,11 +912,13 @@ namespace NetShop.Client
                         foreach (ProductSellProItem selItem in wait_propvalue)
                         {
                             selItem.SellInfos = selItem.SellInfos + sellstr + "|";
-                            // sysNameList[nameIndex - 1][0] needs the LIKE lookup above to have
-                            // found at least one row for this property. SaleAttr gets
+                            // When the LIKE lookup above found no row for this property, no
+                            // SaleAttr entry is added. Otherwise SaleAttr gets
                             // "keys:valueId|" when the value text equals the alias, and
                             // "keys:valueId?alias|" otherwise.
-                            if (propEnt.GetString("customPropertyValue") == propEnt.GetString("customPropertyAliasName"))
+                            if (sysNameList[(nameIndex - 1)].Count == 0)
+                                selItem.SaleAttr += string.Empty;
+                            else if (propEnt.GetString("customPropertyValue") == propEnt.GetString("customPropertyAliasName"))
                                 selItem.SaleAttr += sysNameList[(nameIndex - 1)][0].GetString("keys") + ":" + valueId + "|";
                             else selItem.SaleAttr += sysNameList[(nameIndex - 1)][0].GetString("keys") + ":" + valueId + "?" +
                             propEnt.GetString("customPropertyAliasName") + "|";
@@ -1109,9 +1109,8 @@ namespace NetShop.Client
                 string val = HttpUtility.UrlDecode(item.Value);
                 string picFile = "";
                 // Same picture handling as the Taobao save: a drive-letter image path is copied to
-                // pic\yyyy\MM\dd\ and stored relative, and a non-image path stores empty name and
-                // value.
-                bool isPicFile = System.Text.RegularExpressions.Regex.IsMatch(val, @"[a-zA-Z]\:\\.*");
+                // pic\yyyy\MM\dd\ and stored relative, and a non-image path is stored as typed.
+                bool isPicFile = System.Text.RegularExpressions.Regex.IsMatch(val, @"[a-zA-Z]\:\\.*") && Renrafen.CommonUtil.FileUtil.IsImage(val);
                 if (isPicFile && Renrafen.CommonUtil.FileUtil.IsImage(val))
                 {
                     string oldPath = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory;

@@ -216,5 +216,94 @@ namespace NetShop.Tests
             Assert.Equal("杭州市", sender.City);
             Assert.Equal("西湖区", sender.District);
         }
+
+        [Fact]
+        public void SfNumberOfTheOrderBeforeTheTemplatesKeepsItsLeadingZero()
+        {
+            // 顺丰速运 numbers of a print run (CreateDelivertNoForm): the order printed before the one
+            // the number was typed for steps back one, and stepping forward from it gives that number again
+            System.Reflection.MethodInfo sfNumber = typeof(NetShop.OrderCommon.AddAddressForm).Assembly
+                .GetType("NetShop.OrderCommon.DlyNoHelper").GetMethod("GetSFWorkNo");
+            string before = (string)sfNumber.Invoke(null, new object[] { "012345678905", -1L });
+            Assert.Equal("012345678899", before);
+            Assert.Equal("012345678905", (string)sfNumber.Invoke(null, new object[] { before, 1L }));
+        }
+
+        [Fact]
+        public void CombinedExpressPrintPutsBothOrdersOfOneReceiverOnOneWaybill()
+        {
+            // two orders of one buyer to one receiver and street, the buyer's own address given differently
+            int first = NewOrder("C-1", "张三");
+            int second = NewOrder("C-2", "张三");
+            foreach (int id in new[] { first, second })
+            {
+                Entity order = new Entity("bill_order").FindByKey(id);
+                order["buyerAccount"] = "zhangsan";
+                order["buyerAddress"] = id == first ? "北京" : "上海";
+                order.UpdateByKey();
+            }
+            // 打印快递单 (OrderBatchPostPrdForm.btnPrintExpressList_Click) with 合并打印
+            NetShop.Client.OrdersPrintForm print = new NetShop.Client.OrdersPrintForm(SysInfoEnum.Taobao);
+            Func<string, System.Reflection.FieldInfo> field = name => typeof(NetShop.Client.OrdersPrintForm).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            field("orderID").SetValue(print, new[] { first.ToString(), second.ToString() });
+            ((System.Windows.Forms.RadioButton)field("robPrintCombine").GetValue(print)).Checked = true;
+            typeof(NetShop.Client.OrdersPrintForm).GetMethod("robPrintCombine_CheckedChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(print, new object[] { null, EventArgs.Empty });
+
+            Dictionary<string, List<int>> waybills = (Dictionary<string, List<int>>)field("dicCombineEntList").GetValue(print);
+            Assert.Single(waybills);
+            Assert.Equal(new[] { first, second }, waybills.Values.Single().OrderBy(id => id));
+        }
+
+        [Fact]
+        public void DeliveryTemplateSavedAfterOneNamedLikeTheSystemTemplateIsKept()
+        {
+            // 发货单模板 ▸ 新建 (AddDelivertyTmpForm) named as the fresh database's system template 发货单, which stays
+            // as it is, then a template of the user's own
+            DeliveryTmpController controller = new DeliveryTmpController();
+            controller.OnSave(new DeliveryTemplateDTO { TmpName = "发货单", BaseTmpId = 1, BaseTmpName = "发货单", Show = true });
+            controller.OnSave(new DeliveryTemplateDTO { TmpName = "我的发货单", BaseTmpId = 1, BaseTmpName = "发货单", Show = true });
+
+            // as another program reads the database
+            int count = -1;
+            System.Threading.Thread reader = new System.Threading.Thread(() =>
+                count = new Entity("sys_invoiceTmp").GetCountByWhere("tmpName={0}", "我的发货单"));
+            reader.Start();
+            reader.Join();
+            Assert.Equal(1, count);
+        }
+
+        [Fact]
+        public void BatchWaybillNumbersKeepTheZerosAfterTheLetters()
+        {
+            // a courier template of the user's own and two orders to different buyers
+            Entity template = new Entity("sys_shipTemplate");
+            template["shipCompanyName"] = "测试快递";
+            template["isBase"] = 0;
+            template["show"] = true;
+            template["del"] = 0;
+            template.Insert();
+            List<EntityCustom> rows = new List<EntityCustom>();
+            foreach (string buyer in new[] { "张三", "李四" })
+            {
+                EntityCustom row = new EntityCustom();
+                row["buyernick"] = buyer;
+                row["receivername"] = buyer;
+                row["buyeraddress"] = "人民路1号";
+                rows.Add(row);
+            }
+            // 批量修改 ▸ 运单号 (BatchEditBillForm): the first number, step 1, then 确定
+            NetShop.OrderCommon.EditLogisticsNoUCL edit = new NetShop.OrderCommon.EditLogisticsNoUCL(rows);
+            Func<string, object> field = name => typeof(NetShop.OrderCommon.EditLogisticsNoUCL)
+                .GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(edit);
+            ((System.Windows.Forms.ComboBox)field("cobRude")).SelectedItem = "1";
+            ((System.Windows.Forms.Control)field("txtLgstNum")).Text = "EA000123456CN";
+            string checkResult;
+            List<int> failIds;
+            ((NetShop.OrderCommon.IBatchBillEditCommonUCL)edit).TrySave(rows, out checkResult, out failIds);
+
+            Assert.Equal("EA000123456CN", rows[0].GetString("LogisticsNo"));
+            Assert.Equal("EA000123457CN", rows[1].GetString("LogisticsNo"));
+        }
     }
 }

@@ -174,6 +174,43 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void BatchDescriptionEditIsRecordedOnTheEditedProduct()
+        {
+            int shopId = NewShop("描述店");
+            SaveNewProduct(shopId, "围巾", "D-1", 30m, "围巾");
+            // a downloaded item without a description, so the next product's description row has another id than the product
+            Entity downloaded = new Entity("sp_item");
+            downloaded["shopId"] = shopId;
+            downloaded["sysId"] = 1;
+            downloaded["name"] = "手套";
+            downloaded["state"] = 1;
+            downloaded["del"] = 0;
+            int other = downloaded.Insert().GetInt("id");
+            int edited = SaveNewProduct(shopId, "毛衣", "D-3", 90m, "毛衣");
+            Entity onSale = new Entity("sp_item").FindByKey(edited);
+            onSale["state"] = 1;
+            onSale.UpdateByKey();
+            // uploaded: its Add done
+            new Entity("sp_listOperation").DeleteByWhere("itemId={0}", edited);
+
+            // 描述 (EditDescription): the rows, the new description, saved
+            BatchEditController controller = new BatchEditController();
+            controller.ExcCode = "GetBatchEditInfo";
+            controller.BeginExc(new object[] { new List<int> { edited }, 1, BatchEditTypeEnum.Description });
+            IList<EntityCustom> rows = (IList<EntityCustom>)controller.ExcResult.ResultList[0];
+            Assert.Equal(1, rows.Count);
+            rows[0]["TmpDescription"] = "<p>羊毛</p>";
+            controller.ExcCode = ((int)BatchEditTypeEnum.Description).ToString();
+            controller.BeginExc(new object[] { rows, false });
+            Assert.True(controller.ExcResult.ExcSuc);
+
+            Assert.Equal("<p>羊毛</p>", new Entity("sp_itemContent").GetFirstByWhere("itemId={0}", new object[] { edited }).GetString("content"));
+            // the edited product waits to be updated, the other one is left alone
+            Assert.Contains(Operations(edited), op => op.GetInt("operationType") == (int)ListOperationEnum.Update && op.GetInt("isUpload") == 0);
+            Assert.Empty(Operations(other));
+        }
+
+        [Fact]
         public void BatchPriceRiseEditTakesADownloadedItemWithoutOne()
         {
             // 拍卖加价幅度 (EditPriceRise) on a downloaded item, whose priceRise is empty
@@ -188,6 +225,23 @@ namespace NetShop.Tests
                 Assert.Equal(string.Empty, checkResult);
             }
             Assert.Equal("2", row.GetString("priceRise"));
+        }
+
+        [Fact]
+        public void BatchNewExpressFeeTakesADownloadedItemWithoutOne()
+        {
+            // 快递 (EditShipFast), 新的价格 on an item whose shipFast is empty
+            EntityCustom row = new EntityCustom();
+            row["id"] = 1;
+            using (NetShop.Client.EditShipFast editor = new NetShop.Client.EditShipFast(SysInfoEnum.Taobao))
+            {
+                editor.Controls["txtNewPrice"].Text = "15";
+                string checkResult;
+                List<int> failIds;
+                editor.TrySave(new List<EntityCustom> { row }, out checkResult, out failIds);
+                Assert.Equal(string.Empty, checkResult);
+            }
+            Assert.Equal("15", row.GetString("shipFast"));
         }
 
         [Fact]
@@ -310,6 +364,23 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void SavedShopDoctorResultStaysWhenTheProductIsCheckedAgainOnItsOwn()
+        {
+            int shopId = NewShop("复查店");
+            int itemId = SaveNewProduct(shopId, "真丝睡衣", "P-1", 199m, "<p>真丝</p>");
+            NetShop.Client.Service.ProductCheckService service = new NetShop.Client.Service.ProductCheckService();
+            // the completeness result the user saved (del=1)
+            service.SaveProductComplete(new List<ProductCheckCompleteDTO> { new ProductCheckCompleteDTO { ProductId = itemId, ProductName = "真丝睡衣", ShopId = shopId, Valid = 0, InvalidReason = "没有图片" } }, 1);
+
+            // the product checked again on its own, as the shop copy checks what it copied, and found complete
+            service.SaveAnyProductComplete(new ProductCheckCompleteDTO { ProductId = itemId, ProductName = "真丝睡衣", ShopId = shopId, Valid = 1, InvalidReason = "" });
+
+            Entity saved = new Entity("chk_productValid").GetFirstByWhere("productId={0} and del=1", new object[] { itemId });
+            Assert.NotNull(saved);
+            Assert.Equal("没有图片", saved.GetString("invalidReason"));
+        }
+
+        [Fact]
         public void PhotoMoveToYupooPutsThePictureThereAndItsAddressInTheDescription()
         {
             byte[] jpeg = { 0xFF, 0xD8, 0xFF, 0xE0, 7, 9 };
@@ -326,6 +397,133 @@ namespace NetShop.Tests
             Assert.StartsWith(System.Configuration.ConfigurationManager.AppSettings["YupooPicUrl"], url);
             global::PlatformServer.PlatformServer.Start();
             Assert.Equal(jpeg, new System.Net.WebClient().DownloadData(url));
+        }
+
+        [Fact]
+        public void QQSkuOfANewValueIsAddedBesideTheShopsSkuWhoseValueIdBeginsAlike()
+        {
+            // the shop's sku 颜色 12 / 尺码 5, and 红色 (value 1) with S (value 5) chosen in the QQ key-property dialog
+            NetShop.Client.ObdeVioProductKeyValueForm form = new NetShop.Client.ObdeVioProductKeyValueForm();
+            Type type = typeof(NetShop.Client.ObdeVioProductKeyValueForm);
+            System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            type.GetField("existSellProInShop", own).SetValue(form, new Dictionary<string, ObdeVioItemSellPropertyDTO> { { "31:12|20:5", new ObdeVioItemSellPropertyDTO() } });
+            List<DataTable> chosen = new List<DataTable>();
+            foreach (string[] value in new[] { new[] { "红色", "1", "颜色", "31" }, new[] { "S", "5", "尺码", "20" } })
+            {
+                DataTable table = new DataTable(); // as ObdeVioEditSellPropertyUCL.SelectSellProDT
+                table.Columns.Add("Name");
+                table.Columns.Add("Value");
+                table.Columns.Add("KeyName");
+                table.Columns.Add("KeyValue");
+                table.Rows.Add(value);
+                chosen.Add(table);
+            }
+            type.GetMethod("GetDescartList", own).Invoke(form, new object[] { chosen });
+
+            Dictionary<string, ObdeVioItemSellPropertyDTO> added = (Dictionary<string, ObdeVioItemSellPropertyDTO>)type.GetField("newAddSellPro", own).GetValue(form);
+            Assert.True(added.ContainsKey("31:1|20:5"));
+        }
+
+        [Fact]
+        public void PriceTypedFromAPointKeepsTheDigitsAfterIt()
+        {
+            // the Taobao product editor's price box: a point typed into the empty box, then the digit after it
+            using (NetShop.Client.ProductDetailUCLOfTaoBao detail = new NetShop.Client.ProductDetailUCLOfTaoBao())
+            {
+                System.Windows.Forms.TextBox price = (System.Windows.Forms.TextBox)typeof(NetShop.Client.ProductDetailUCLOfTaoBao).GetField("txtPrice", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(detail);
+                System.Reflection.MethodInfo keyPress = typeof(NetShop.Client.ProductDetailUCLOfTaoBao).GetMethod("txtPrice_KeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                System.Windows.Forms.KeyPressEventArgs point = new System.Windows.Forms.KeyPressEventArgs('.');
+                keyPress.Invoke(detail, new object[] { price, point });
+                Assert.True(point.Handled);
+
+                // the digit goes in where the caret stands
+                price.Text = price.Text.Insert(price.SelectionStart, "5");
+                Assert.Equal(0.5m, decimal.Parse(price.Text, System.Globalization.CultureInfo.InvariantCulture));
+            }
+        }
+
+        [Fact]
+        public void AmazonThemeChangedToOneWithoutAttributesSavesNoMappingOfTheOldTheme()
+        {
+            // an Amazon category with the themes Color (attribute 颜色) and Size (no attributes)
+            Insert("sys_sysProperty", "id", 100, "sortId", 50, "keys", "VariationTheme", "name", "VariationTheme");
+            Insert("sys_sysPropertyValue", "id", 200, "propertyId", 100, "name", "Color");
+            Insert("sys_sysPropertyValue", "id", 201, "propertyId", 100, "name", "Size");
+            Insert("sys_sysProperty", "id", 300, "parentProValueId", 200, "name", "颜色");
+            ShopCopyDTO copy = new ShopCopyDTO
+            {
+                TargetPrdSortId = 50,
+                DicSellProNameAndProId = new Dictionary<string, int> { { "颜色分类", 1627207 } }
+            };
+
+            using (NetShop.Client.AmazonThemeAndPropertiesForm form = new NetShop.Client.AmazonThemeAndPropertiesForm(copy, null))
+            {
+                Func<string, object> field = name => typeof(NetShop.Client.AmazonThemeAndPropertiesForm)
+                    .GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                System.Windows.Forms.ComboBox theme = (System.Windows.Forms.ComboBox)field("cmbTheme");
+                System.Windows.Forms.DataGridView grid = (System.Windows.Forms.DataGridView)field("dgvProperties");
+                theme.SelectedValue = 200;
+                grid.Rows[0].Cells["targetSellPro"].Value = 300;
+                // the user then picks the theme without attributes and clicks OK
+                theme.SelectedValue = 201;
+                typeof(NetShop.Client.AmazonThemeAndPropertiesForm).GetMethod("btnOK_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(form, new object[] { null, EventArgs.Empty });
+
+                Assert.Equal(201, form.TransSellProToAmazonInfo.ThemeId);
+                Assert.Equal(0, form.TransSellProToAmazonInfo.DicFromProIdAndToProId[1627207]);
+            }
+        }
+
+        private static void Insert(string table, params object[] fieldsAndValues)
+        {
+            Entity entity = new Entity(table);
+            for (int i = 0; i < fieldsAndValues.Length; i += 2)
+            {
+                entity[(string)fieldsAndValues[i]] = fieldsAndValues[i + 1];
+            }
+            entity.Insert();
+        }
+
+        /// <summary>The properties as the product editor's property page hands them over.</summary>
+        private class EditorProperties : NetShop.Client.BaseProOperation
+        {
+            private readonly List<NetShop.Client.ProductProItem> list;
+
+            public EditorProperties(List<NetShop.Client.ProductProItem> list)
+            {
+                this.list = list;
+                sysId = 1;
+            }
+
+            public override string Check(string splitChar, decimal price, string isCheckNew)
+            {
+                return string.Empty;
+            }
+
+            public override List<NetShop.Client.ProductProItem> GetBasicProperties()
+            {
+                return list;
+            }
+        }
+
+        [Fact]
+        public void PropertyNamingAFileThatIsNoPictureIsSavedAsTyped()
+        {
+            int shopId = NewShop("属性店");
+            int itemId = SaveNewProduct(shopId, "打印机", "P-1", 300m, "<p>打印机</p>");
+            EditorProperties properties = new EditorProperties(new List<NetShop.Client.ProductProItem>
+            {
+                new NetShop.Client.ProductProItem { PropertyId = 20000, Name = "驱动", Value = @"D:\驱动\setup.exe" }
+            });
+
+            IDbHelper helper = DbHelperFactory.GetDbHelper();
+            helper.BeginTransaction();
+            properties.SaveProperties(helper, false, shopId, itemId);
+            helper.Commit();
+
+            Entity saved = new Entity("sp_property").GetFirstByWhere("itemId={0}", new object[] { itemId });
+            Assert.Equal("驱动", saved.GetString("name"));
+            Assert.Equal(@"D:\驱动\setup.exe", saved.GetString("value"));
         }
     }
 }

@@ -1465,6 +1465,7 @@ namespace NetShop.Amazon.Request
         public string[] FinishType { get; set; }
         public DateIntegerDimension LifeExpectancy { get; set; }
         public LengthDimension ItemDiameter { get; set; }
+        public LengthDimension BaseCurveRadius { get; set; }
         public string Warnings { get; set; }
         public HealthMiscVariationData VariationData { get; set; }
     }
@@ -2506,6 +2507,7 @@ namespace NetShop.Amazon.Request
         public LengthDimension Length { get; set; }
         public LengthDimension ShaftLength { get; set; }
         public TemperatureRatingDimension TemperatureRating { get; set; }
+        public WattageDimension Wattage { get; set; }
         public WeightDimension Weight { get; set; }
         public WeightDimension WeightSupported { get; set; }
         public LengthDimension WheelSize { get; set; }
@@ -2623,6 +2625,8 @@ namespace NetShop.Amazon.Request
         public string EducationalValue { get; set; }
         public string AssemblyInstructions { get; set; }
         public bool IsAssemblyRequired { get; set; }
+        [XmlIgnore]
+        public bool IsAssemblyRequiredSpecified { get; set; }
         public ToysBabyTargetGender TargetGender { get; set; }
         [XmlIgnore]
         public bool TargetGenderSpecified { get; set; }
