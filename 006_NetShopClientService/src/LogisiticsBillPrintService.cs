@@ -234,25 +234,12 @@ namespace NetShop.Client.Service
             return dt;
         }
         /// <summary>
-        /// A label that the template does not have counts as not shown.
+        /// The same flags as DeliveryAndLogisticsPrintService reads; a label that the template does
+        /// not have counts as not shown.
         /// </summary>
         public LoginsiticsLabelShowDTO LableGetShow(int shipTemplateId)
         {
-            LoginsiticsLabelShowDTO dto = new LoginsiticsLabelShowDTO()
-            {
-                proCodeIsShow = LabelIsShow(shipTemplateId, "商家编码"),
-                proNameIsShow = LabelIsShow(shipTemplateId, "商品名称"),
-                proNumsIsShow = LabelIsShow(shipTemplateId, "数量/总计"),
-                ProSellPropertyIsShow = LabelIsShow(shipTemplateId, "销售属性（仅显示值）"),
-                proShortNameIsShow = LabelIsShow(shipTemplateId, "商品简称")
-            };
-            return dto;
-        }
-
-        private bool LabelIsShow(int shipTemplateId, string name)
-        {
-            Entity label = new Entity("sys_shipTemplateLable").GetFirstByWhere("sys_shipTemplate_id = {0} and name = {1}", shipTemplateId, name);
-            return label != null && label.GetBoolean("show");
+            return new DeliveryAndLogisticsPrintService().LableGetShow(shipTemplateId);
         }
 
         /// <summary>
