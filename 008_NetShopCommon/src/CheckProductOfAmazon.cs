@@ -1322,7 +1322,7 @@ namespace NetShop.Common
 
         /// <summary>
         /// Runs the selected field checks, then the category and attribute checks when dataPart is
-        /// empty or contains "1". The attribute messages are appended to the field messages with
+        /// empty or contains "0", "1" or "5". The attribute messages are appended to the field messages with
         /// the same separator.
         /// </summary>
         public string CheckAll(Entity entPrd, Entity entAmazonitem, Entity entAmazonItemWarranty, Entity entAmazonItemWarnings, Entity entAmazonItemKeyWords, Dictionary<int, string> dicPicture, string spContent, string dataPart, string chars)
@@ -1333,7 +1333,7 @@ namespace NetShop.Common
 
 
             //2检查关于属性的部分，如果商品分类没问题则检查商品属性的相关配置。
-            if (string.IsNullOrEmpty(dataPart) || dataPart.Contains("1"))
+            if (string.IsNullOrEmpty(dataPart) || dataPart.Contains("0") || dataPart.Contains("1") || dataPart.Contains("5"))
             {
                 errors = CheckProductSortAndPro(entPrd, errors, chars);
             }
