@@ -359,11 +359,12 @@ namespace NetShop.Common
         public string CheckSpPriceRise(string spPriceRise)
         {
             // An empty price step is allowed. Any value greater than 0 passes.
+            double priceRise;
             if (string.IsNullOrEmpty(spPriceRise))
             {
                 return "";
             }
-            else if (Convert.ToDouble(spPriceRise) <= 0)
+            else if (!double.TryParse(spPriceRise, out priceRise) || priceRise <= 0)
             {
                 return "加价幅度必须为大于0的整数";
             }
