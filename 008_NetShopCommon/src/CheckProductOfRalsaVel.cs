@@ -1204,18 +1204,21 @@ namespace NetShop.Common
                 if (dtProConfig.Rows.Count > 0)
                 {
                     int proConfigNums = 0;
+                    bool lowPrice = false;
                     foreach (DataRow dataRow in dtProConfig.Rows)
                     {
-                        if (Convert.ToDecimal(dataRow["price"]) < 0.1M)
+                        if (!lowPrice && Convert.ToDecimal(dataRow["price"]) < 0.1M)
                         {
                             mess = syscaption + "库存配置中的所有配置项价格必须大于等于0.1";
-                            break;
+                            result = this.Check(result, mess, chars);
+                            lowPrice = true;
                         }
                         proConfigNums += Convert.ToInt32(dataRow["nums"]);
                     }
                     if (proConfigNums <= 0)
                     {
                         mess = syscaption + "库存配置中至少要有一个配置项的数量大于0";
+                        result = this.Check(result, mess, chars);
                     }
 
                     dtRow = dtProConfig.Select("price>0 or nums>0");
