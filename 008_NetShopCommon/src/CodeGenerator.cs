@@ -36,6 +36,8 @@ namespace NetShop.Common
         {
             string code = string.Empty;
 
+            lock (lockObject)
+            {
             bool isUsed = true;
             int index = 0;
             while (isUsed && index < 20000)
@@ -57,6 +59,7 @@ namespace NetShop.Common
 
             SaveCode(codeRuleEnum, code);
             return code;
+            }
         }
 
         /// <summary>
