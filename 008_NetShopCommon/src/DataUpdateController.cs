@@ -116,21 +116,21 @@ namespace NetShop.Common
             //修改历史的销售单支付金额
             if (lastVersionInt < 32007)
             {
-                string hasUpdate = UserConfig.GetUserConfig("AppConfig", "DataUpdate", lastVersionInt.ToString(), "false");
+                string hasUpdate = UserConfig.GetUserConfig("AppConfig", "DataUpdate", lastVersionInt.ToString() + "d", "false");
                 if (hasUpdate == "false")
                 {
                     service.UpdateData32007(ref progressBarValue, ref updateInfo);
-                    UserConfig.SetUserConfig("AppConfig", "DataUpdate", lastVersionInt.ToString(), "true");
+                    UserConfig.SetUserConfig("AppConfig", "DataUpdate", lastVersionInt.ToString() + "d", "true");
                 }
             }
 
             //v3.2.032版本修改销售单商品金额
             if (lastVersionInt < 32203)
             {
-                if (UserConfig.GetUserConfig("AppConfig", "DataUpdate", lastVersionInt.ToString(), "false") == "false")
+                if (UserConfig.GetUserConfig("AppConfig", "DataUpdate", lastVersionInt.ToString() + "e", "false") == "false")
                 {
                     service.UpdateData32203(ref progressBarValue, ref updateInfo);
-                    UserConfig.SetUserConfig("AppConfig", "DataUpdate", lastVersionInt.ToString(), "true");
+                    UserConfig.SetUserConfig("AppConfig", "DataUpdate", lastVersionInt.ToString() + "e", "true");
                 }
             }
         }
