@@ -443,9 +443,11 @@ namespace NetShop.Common
                             }
                             curSql = curNode.InnerText;
                             XmlAttribute attAllowFail = curNode.Attributes["allowFail"];
+                            bool curSuc = false;
                             try
                             {
                                 helper.ExecuteNonQuery(curSql);
+                                curSuc = true;
                             }
                             catch (Exception e)
                             {
@@ -460,13 +462,13 @@ namespace NetShop.Common
                             }
                             finally
                             {
-                                if (attAllowFail == null)
+                                if (curSuc && attAllowFail == null)
                                 {
                                     attAllowFail = doc.CreateAttribute("allowFail");
                                     attAllowFail.Value = "true";
                                     curNode.Attributes.Append(attAllowFail);
                                 }
-                                else
+                                else if (curSuc)
                                 {
                                     attAllowFail.Value = "true";
                                 }
