@@ -56,16 +56,19 @@ namespace NetShop.Common
         public List<Bean> GetEnumItemList(NetShopEngine.SysInfoEnum sysInfoEnum,string enumTypeCode)
         {
             List<Bean> list=null;
-            if(dictEnumItem.ContainsKey(sysInfoEnum))
+            lock (lockObj)
             {
-                if (dictEnumItem[sysInfoEnum].ContainsKey(enumTypeCode))
+                if(dictEnumItem.ContainsKey(sysInfoEnum))
                 {
-                    list = dictEnumItem[sysInfoEnum][enumTypeCode];
+                    if (dictEnumItem[sysInfoEnum].ContainsKey(enumTypeCode))
+                    {
+                        list = dictEnumItem[sysInfoEnum][enumTypeCode];
+                    }
                 }
-            }
-            else
-            {
-                dictEnumItem.Add(sysInfoEnum, new Dictionary<string, List<Bean>>());
+                else
+                {
+                    dictEnumItem.Add(sysInfoEnum, new Dictionary<string, List<Bean>>());
+                }
             }
             
             // A type with no rows yields null, which is not cached, so it is queried again on
