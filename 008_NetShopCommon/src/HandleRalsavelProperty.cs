@@ -24,8 +24,7 @@ namespace  NetShop.Common
         
         /// <summary>
         /// Builds "buyAttrs^props", with '|' between entries and "key:value" in each entry, keys
-        /// and values in lowercase hex. On any exception it returns whatever buyAttr held at that
-        /// moment, possibly partial.
+        /// and values in lowercase hex. Any exception is passed on to the caller.
         /// </summary>
         public String HandleProperty(String itemId)
         {
@@ -195,6 +194,7 @@ namespace  NetShop.Common
             }
             catch (Exception)
             {
+                throw;
             }
             return buyAttr;
         }
