@@ -27,7 +27,7 @@ namespace NetShop.Common
             // Consecutive calls on one thread are at least 15 ms apart, so each gets a later
             // millisecond timestamp prefix.
             System.Threading.Thread.Sleep(15);
-            baseStr += numStr;
+            baseStr = numStr;
             //根据基本字符串生成随机字符串
             StringBuilder sbStr = new StringBuilder();
             for (int i = 0; i < rndStrLength; i++)
@@ -46,6 +46,7 @@ namespace NetShop.Common
             // Zero or negative length throws ArgumentException and builds nothing.
             if (length > 0)
             {
+                baseStr = string.Empty;
                 if (useNum == true)
                 {
                     baseStr += numStr;
