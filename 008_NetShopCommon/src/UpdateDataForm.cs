@@ -181,8 +181,11 @@ namespace NetShop.Common
         /// </summary>
         public void DownloadOrUpdateBaseData()
         {
-            this.taskList.Add(new UpdateTask(UpdateDataTypeEnum.BaseData));
-            this.StartUpdate();
+            lock (this.taskList)
+            {
+                this.taskList.Add(new UpdateTask(UpdateDataTypeEnum.BaseData));
+                this.StartUpdate();
+            }
         }
 
         /// <summary>
@@ -191,8 +194,11 @@ namespace NetShop.Common
         public void DownloadSortProperty(int sysSortId, int toSysId)
         {
             this.toSysId = toSysId;
-            this.taskList.Add(new UpdateTask(UpdateDataTypeEnum.Property, sysSortId));
-            this.StartUpdate();
+            lock (this.taskList)
+            {
+                this.taskList.Add(new UpdateTask(UpdateDataTypeEnum.Property, sysSortId));
+                this.StartUpdate();
+            }
         }
 
         /// <summary>
@@ -249,9 +255,18 @@ namespace NetShop.Common
         /// </summary>
         private void UpdateData()
         {
-            while (this.taskList.Count > 0)
+            while (true)
             {
-                UpdateTask task = this.taskList[0];
+                UpdateTask task;
+                lock (this.taskList)
+                {
+                    if (this.taskList.Count <= 0)
+                    {
+                        this.inUpdate = false;
+                        break;
+                    }
+                    task = this.taskList[0];
+                }
                 try
                 {
                     if (task.UpdateType == UpdateDataTypeEnum.BaseData)
@@ -279,10 +294,12 @@ namespace NetShop.Common
                     // five ticks before the next task overwrites it.
                     Thread.Sleep(1 * 1000);
                 }
-                this.taskList.RemoveAt(0);
+                lock (this.taskList)
+                {
+                    this.taskList.RemoveAt(0);
+                }
             }
 
-            this.inUpdate = false;
             Thread.CurrentThread.Abort();
         }
 
