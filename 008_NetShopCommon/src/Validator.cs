@@ -76,8 +76,8 @@ namespace NetShop.Common
                 //以-开始
                 return false;
             }
-            // Not anchored: any value with a digit that doesn't start with '-' passes, e.g. "a1".
-            string pattern = @"\d+";
+            // Anchored: only a run of digits passes, e.g. "12"; "a1" does not.
+            string pattern = @"^\d+$";
             return System.Text.RegularExpressions.Regex.IsMatch(value, pattern);
         }
         /// <summary>
@@ -188,12 +188,11 @@ namespace NetShop.Common
 
             str = System.Text.RegularExpressions.Regex.Replace(str, @"(<head>).*(</head>)", string.Empty, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             // Opening tags with attributes are reduced to a bare "<script>" so the next pattern
-            // can find them; the greedy ".*" removes everything from the first opening tag to the
-            // last closing tag.
+            // can find them; the lazy ".*?" removes each block up to its own closing tag.
             str = System.Text.RegularExpressions.Regex.Replace(str, @"<( )*script([^>])*>", "<script>", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-            str = System.Text.RegularExpressions.Regex.Replace(str, @"(<script>).*(</script>)", string.Empty, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            str = System.Text.RegularExpressions.Regex.Replace(str, @"(<script>).*?(</script>)", string.Empty, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             str = System.Text.RegularExpressions.Regex.Replace(str, @"<( )*style([^>])*>", "<style>", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-            str = System.Text.RegularExpressions.Regex.Replace(str, @"(<style>).*(</style>)", string.Empty, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            str = System.Text.RegularExpressions.Regex.Replace(str, @"(<style>).*?(</style>)", string.Empty, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             str = System.Text.RegularExpressions.Regex.Replace(str, @"<( )*td([^>])*>", " ", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             str = System.Text.RegularExpressions.Regex.Replace(str, @"<( )*br( )*>", "\r", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             str = System.Text.RegularExpressions.Regex.Replace(str, @"<( )*li( )*>", "\r", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
