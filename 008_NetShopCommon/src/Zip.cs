@@ -124,7 +124,7 @@ namespace NetShop.Common
             {
                 root += Path.DirectorySeparatorChar;
             }
-            string target = Path.GetFullPath(dirToUnZip + entryPath);
+            string target = Path.GetFullPath(root + entryPath);
             // The comparison ignores case, as Windows paths do. An entry that resolves outside the
             // root throws, which stops the whole unpack.
             if (!target.StartsWith(root, StringComparison.OrdinalIgnoreCase))
