@@ -161,9 +161,9 @@ namespace NetShop.Synch
                 kcSkuEnt["skuId"] = 0;
                 kcSkuEnt["skuInfoName"] = "默认规格";
                 kcSkuEnt["barCode"] = kcItemEnt["barCode"];
-                // The default variant's virtual stock is taken from the item's highestNums, which
-                // is 10000 on a new item.
-                kcSkuEnt["virtureNums"] = kcItemEnt["highestNums"];
+                // The default variant's virtual stock is taken from the item's virtureNums, which
+                // is the imported quantity on a new item.
+                kcSkuEnt["virtureNums"] = kcItemEnt["virtureNums"];
                 kcSkuEnt["highestNums"] = 10000;
                 kcSkuEnt["lowestNums"] = 1;
                 kcSkuEnt["nums"] = kcItemEnt["nums"];
