@@ -624,7 +624,7 @@ namespace NetShop.Synch
                                                                                         // Only the first theme value found is kept for each
                                                                                         // theme property, even if a later sub-property sets
                                                                                         // a different themeValue.
-                                                                                        if (!variationThemes.ContainsKey(themePropertyId))
+                                                                                        if (!string.IsNullOrEmpty(themeValue) && !variationThemes.ContainsKey(themePropertyId))
                                                                                         {
                                                                                             variationThemes.Add(themePropertyId, themeValue);
                                                                                         }
@@ -1189,8 +1189,8 @@ namespace NetShop.Synch
             }
             else
             {
-                // Product types without a matching category fall back to fixed ids. "ABIS_BOOK"
-                // can never match here, because underscores are removed before the call.
+                // Product types without a matching category fall back to fixed ids. Names arrive
+                // with underscores removed, so the book type is matched as "ABISBOOK".
                 switch (productTypeName)
                 {
                     case "PERSONALCOMPUTER":
@@ -1237,7 +1237,7 @@ namespace NetShop.Synch
                         sysSortId = 118648;
                         sortPath = "纸制品";
                         break;
-                    case "ABIS_BOOK":
+                    case "ABISBOOK":
                         // A zero id makes callers skip the attribute step.
                         sysSortId = 0;
                         sortPath = "图书";
@@ -1551,8 +1551,9 @@ namespace NetShop.Synch
             idList.Id = reportRequestIdList;
             getReportRequestListRequest.ReportRequestIdList = idList;
 
-            // Polls the report request every 100 seconds until its status is "_DONE_" or the task
-            // stops running. If the task is stopped first, the loop exits without a finished
+            // Polls the report request every 100 seconds until its status is "_DONE_",
+            // "_DONE_NO_DATA_" or "_CANCELLED_", or the task stops running. If the task is
+            // stopped first, the loop exits without a finished
             // report, and the report list that follows may come back empty.
             while (DownloadTask.InExc)
             {
@@ -1571,7 +1572,7 @@ namespace NetShop.Synch
                         ReportRequestInfo reportRequestInfo = reportRequestInfoList[0];
                         // Only the first entry is checked, because the request filters on a single
                         // report request id, so at most one matching entry is expected.
-                        if ((reportRequestInfo != null) && (reportRequestInfo.ReportProcessingStatus == "_DONE_"))
+                        if ((reportRequestInfo != null) && (reportRequestInfo.ReportProcessingStatus == "_DONE_" || reportRequestInfo.ReportProcessingStatus == "_DONE_NO_DATA_" || reportRequestInfo.ReportProcessingStatus == "_CANCELLED_"))
                         {
                             break;
                         }
