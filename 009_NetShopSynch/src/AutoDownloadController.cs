@@ -172,7 +172,7 @@ namespace NetShop.Synch
                         curDownloadIntervalDic[key] = 0;
                         Dictionary<string, AutoDownloadControllerDTO> tmp = autoDownloadControllerService.GetAutoDownloadInfo(sysNameDic);
                         autoDownloadControllerDTODic[key]=tmp[key];
-                        if(this.maxDownloadIntervalDic.ContainsKey(key))
+                        if(tmp[key] != null && this.maxDownloadIntervalDic.ContainsKey(key))
                         {
                             // Only a platform already known to the maximum-interval table gets its
                             // maximum refreshed. Unknown keys are not added here.
@@ -218,16 +218,16 @@ namespace NetShop.Synch
                         {
                             bool isNull = false;
                             //如果网店列表不为空
-                            if (!String.IsNullOrEmpty(this.autoDownloadControllerDTODic[key].ShopIds))
+                            if (abInfo != null && !String.IsNullOrEmpty(abInfo.ShopIds))
                             {
                                 //如果是淘宝 特殊处理
                                 if (key == "taobao")
                                 {
                                     string isawaytodown = NetShop.OperateUtil.UserConfig.GetUserRemark("taobao", "AutoDownloadOrder", "AutoDownload", "true");
-                                    // The stored remark defaults to "true". Only an empty stored
-                                    // value sends taobao into the waiting state instead of
+                                    // The stored remark defaults to "true". An empty or "false"
+                                    // stored value sends taobao into the waiting state instead of
                                     // downloading.
-                                    if (!String.IsNullOrEmpty(isawaytodown))
+                                    if (!String.IsNullOrEmpty(isawaytodown) && !String.Equals(isawaytodown, "false", StringComparison.OrdinalIgnoreCase))
                                     {
                                         //开始下单
                                         DownloadOrder(this.autoDownloadControllerDTODic[key],key, out isNull);
@@ -311,14 +311,22 @@ namespace NetShop.Synch
                 // finished.
                 inOperate = true;
                 inWaitDic[key] = false;
-                // Each new run replaces the previous set of tracked task IDs.
-                dicTaskIdAndIsDownloading = new Dictionary<int, bool>();
+                // A new run starts a fresh set of tracked task IDs; tasks queued while a run is
+                // still active join that run.
+                bool newRun = dicTaskIdAndIsDownloading == null || !dicTaskIdAndIsDownloading.ContainsValue(true);
+                if (newRun)
+                {
+                    dicTaskIdAndIsDownloading = new Dictionary<int, bool>();
+                }
                 foreach (int taskId in taskIds)
                 {
-                    dicTaskIdAndIsDownloading.Add(taskId, true);
+                    dicTaskIdAndIsDownloading[taskId] = true;
                 }
 
-                downloadAndUploadTaskController.DownloadTaskStateChanged += new DownloadTaskStateChangedEventHandler(downloadTaskController_DownloadTaskStateChanged);
+                if (newRun)
+                {
+                    downloadAndUploadTaskController.DownloadTaskStateChanged += new DownloadTaskStateChangedEventHandler(downloadTaskController_DownloadTaskStateChanged);
+                }
             }
         }
 
