@@ -346,16 +346,16 @@ namespace NetShop.Synch
                                 // seller has not rated yet, and the rating window is open: 15 days
                                 // for TaoBao shops, 30 for others, counted from receipt time or
                                 // from pay time when there is no receipt time.
-                                string strSql = "select id from bill_order o where o.renrafenUserName='" + OperateUtil.LoginOnLine.CurLoginUser.UserName.Trim().Replace("'", "''") + "' and o.id=" + orderId + " and o.state = " + (int)OperateUtil.OrderStatusEnum.Has_Been_Signed +
+                                string strSql = "select o.id from bill_order o left join sys_Shop s on o.shopId=s.id where o.renrafenUserName='" + OperateUtil.LoginOnLine.CurLoginUser.UserName.Trim().Replace("'", "''") + "' and o.id=" + orderId + " and o.state = " + (int)OperateUtil.OrderStatusEnum.Has_Been_Signed +
                                     " and (o.appraiseState=" + (int)OperateUtil.AppraiseStateEnum.Sellers_Have_Not_Yet_Evaluation +
                                     " or o.appraiseState=" + (int)OperateUtil.AppraiseStateEnum.Buyer_Have_Evaluation_As_Sellers_Have_Not_Yet_Evaluation + ")" +
                                     " and datediff(day,(case when o.receiptTime is null then o.payTime else o.receiptTime end),getdate()) <= "+
                                     "(case when s.sysId="+(int)NetShop.OperateUtil.ShopSysEnum.TaoBao+
                                     " then 15 else 30 end)";
                                 IList<EntityCustom> orderList = new EntityCustom("bill_order", dbHelper).FindBySql(strSql);
-                                // An empty result means the order can still be rated, so the type
+                                // A matching row means the order can still be rated, so the type
                                 // stays pending.
-                                if (orderList.Count <= 0)
+                                if (orderList.Count > 0)
                                 {
                                     continue;
                                 }
@@ -480,11 +480,13 @@ namespace NetShop.Synch
             {
                 case "order_close":
                     NetShopEngine.DataOpeType dataOpeTypeAdjustPrice = NetShopEngine.DataOpeTypeGetter.GetDataOpeTypeByCode("order_adjustprice");
-                    // When a price change is also pending, the adjust-price branch handles the
-                    // order fields, so close leaves them alone.
+                    // When a price change is also pending, close resets curTotalFee and curPayment
+                    // here, and the adjust-price branch leaves the order fields alone.
                     if (IsContainsOpeType(opeTypes, dataOpeTypeAdjustPrice.Value.ToString()))//价格已改 「调整/运费调整/没运费/交易关闭」
                     {
-
+                        entOrder["curTotalFee"] = null;//调整后实付款
+                        entOrder["curPayment"] = null;//买家应付
+                        entOrder.UpdateByKey();
                     }
                     else//仅交易关闭 「没运费/交易关闭」
                     {
