@@ -774,6 +774,11 @@ namespace NetShop.Synch
                     this.UploadDataSuc(uploadTask);
                 }
             }
+            catch (TopApiException ex)
+            {
+                topApiEx = ex;
+                this.ExcTaskUseEngineWhenApiFailSafe(apiUpload);
+            }
             catch (Exception ex)
             {
                 ExceptionLog.WriteLog(ex);
@@ -1912,8 +1917,15 @@ namespace NetShop.Synch
             }
         }
 
+        private delegate void DownloadTaskInitialSucDel(IDownloadTask downloadTask);
+
         private void DownloadTaskInitialSuc(IDownloadTask downloadTask)
         {
+            if (WebBrowserDisposer.CommonLabel != null && WebBrowserDisposer.CommonLabel.InvokeRequired)
+            {
+                WebBrowserDisposer.CommonLabel.Invoke(new DownloadTaskInitialSucDel(DownloadTaskInitialSuc), downloadTask);
+                return;
+            }
             // The returned state is the task's new state after its details were created, and
             // listeners get that value.
             int downloadState = this.controllerService.SetDownloadTaskDetailCreated(downloadTask.TaskId);
@@ -1935,8 +1947,15 @@ namespace NetShop.Synch
             }
         }
 
+        private delegate void DownloadTaskInitialFailDel(IDownloadTask downloadTask, Exception ex);
+
         private void DownloadTaskInitialFail(IDownloadTask downloadTask, Exception ex)
         {
+            if (WebBrowserDisposer.CommonLabel != null && WebBrowserDisposer.CommonLabel.InvokeRequired)
+            {
+                WebBrowserDisposer.CommonLabel.Invoke(new DownloadTaskInitialFailDel(DownloadTaskInitialFail), downloadTask, ex);
+                return;
+            }
             string errMsg = null;
 
             if (ex != null)
@@ -1989,8 +2008,15 @@ namespace NetShop.Synch
             }
         }
 
+        private delegate void DownloadDataSucDel(IDownloadTaskDetail downloadTaskDetail);
+
         private void DownloadDataSuc(IDownloadTaskDetail downloadTaskDetail)
         {
+            if (WebBrowserDisposer.CommonLabel != null && WebBrowserDisposer.CommonLabel.InvokeRequired)
+            {
+                WebBrowserDisposer.CommonLabel.Invoke(new DownloadDataSucDel(DownloadDataSuc), downloadTaskDetail);
+                return;
+            }
             Entity downloadTaskEntity = null;
             int downloadState = this.controllerService.SetDownloadTaskDetailState(downloadTaskDetail.TaskId, downloadTaskDetail.TaskDetailId, (int)DownloadStateEnum.DOWNLOADED, null, out downloadTaskEntity);
             downloadTaskDetail.EngineCanUse = null;
@@ -2037,8 +2063,15 @@ namespace NetShop.Synch
             return hasDetailInDownloading;
         }
 
+        private delegate void DownloadDataFailDel(IDownloadTaskDetail downloadTaskDetail, Exception ex);
+
         private void DownloadDataFail(IDownloadTaskDetail downloadTaskDetail, Exception ex)
         {
+            if (WebBrowserDisposer.CommonLabel != null && WebBrowserDisposer.CommonLabel.InvokeRequired)
+            {
+                WebBrowserDisposer.CommonLabel.Invoke(new DownloadDataFailDel(DownloadDataFail), downloadTaskDetail, ex);
+                return;
+            }
             string errMsg = null;
 
             if (ex != null)
@@ -2285,8 +2318,15 @@ namespace NetShop.Synch
             }
         }
 
+        private delegate void UploadDataSucDel(IUploadTask uploadTask);
+
         private void UploadDataSuc(IUploadTask uploadTask)
         {
+            if (WebBrowserDisposer.CommonLabel != null && WebBrowserDisposer.CommonLabel.InvokeRequired)
+            {
+                WebBrowserDisposer.CommonLabel.Invoke(new UploadDataSucDel(UploadDataSuc), uploadTask);
+                return;
+            }
             this.controllerService.SetUploadTaskState(uploadTask.TaskId, (int)UploadStateEnum.UPLOADED);
             uploadTask.EngineCanUse = null;
             if (this.BusyUploadTaskDic.ContainsKey(uploadTask.TaskId))
@@ -2295,8 +2335,15 @@ namespace NetShop.Synch
             }
         }
 
+        private delegate void UploadDataFailDel(IUploadTask uploadTask, Exception ex);
+
         private void UploadDataFail(IUploadTask uploadTask, Exception ex)
         {
+            if (WebBrowserDisposer.CommonLabel != null && WebBrowserDisposer.CommonLabel.InvokeRequired)
+            {
+                WebBrowserDisposer.CommonLabel.Invoke(new UploadDataFailDel(UploadDataFail), uploadTask, ex);
+                return;
+            }
             string errMsg = null;
             if (ex != null)
             {
