@@ -85,6 +85,7 @@ namespace NetShop.Synch
                     {
                         QueryDealListV2Response response = null;
                         request.DealState = DealState;
+                        request.PageIndex = 1;
                         try
                         {
                             // This call per state only yields PageTotal. Its deals are not read,
