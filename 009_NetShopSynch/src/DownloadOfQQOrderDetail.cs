@@ -181,6 +181,7 @@ namespace NetShop.Synch
             }
             Entity e;
             decimal adjustFee;
+            List<int> matchedIds = new List<int>();
             foreach (TradeInfo commodity in response.DetailDealInfo.TradeList)
             {
                 e = new Entity("bill_orderProduct", dbhelper);
@@ -216,8 +217,8 @@ namespace NetShop.Synch
                 e.SetValue("modifyTime", DateTime.Now);
 
                 // Re-reads the existing products of this order on every line so a re-downloaded
-                // line keeps its id and is updated. Lines are matched on trimmed SKU key, so two
-                // lines with the same SKU resolve to the same existing row. When billOrderId is 0
+                // line keeps its id and is updated. Lines are matched on trimmed SKU key, and each
+                // existing row is taken by one line at most. When billOrderId is 0
                 // nothing matches and every line is inserted.
                 Entity orderProductex = new Entity("bill_orderProduct", dbhelper);
                 IList<Entity> products = orderProductex.FindByWhere("bill_order_id={0}", billOrderId);
@@ -226,9 +227,10 @@ namespace NetShop.Synch
                 {
                     foreach (Entity his in products)
                     {
-                        if (his != null && his.GetString("productOnlineKey").Trim() == e.GetString("productOnlineKey").Trim())
+                        if (his != null && his.GetString("productOnlineKey").Trim() == e.GetString("productOnlineKey").Trim() && !matchedIds.Contains(his.GetInt("id")))
                         {
                             e.SetValue("id", his.GetInt("id"));
+                            matchedIds.Add(his.GetInt("id"));
                             break;
                         }
                     }
@@ -321,9 +323,8 @@ namespace NetShop.Synch
                 }
                 else
                 {
-                    // This value is overwritten unconditionally after the if/else, so the
-                    // receiverDistrict stored is always the "province city county" string, even
-                    // when those parts are empty.
+                    // With no region names known, receiverDistrict is taken from the text before
+                    // the last space of the address.
                     orderMain.SetValue("receiverDistrict", detailDealInfo.RecvAddress.LastIndexOf(" ") > 0 ? detailDealInfo.RecvAddress.Substring(0, detailDealInfo.RecvAddress.LastIndexOf(" ")) : detailDealInfo.RecvAddress); //收件人地址地区格式
                     if (detailDealInfo.RecvAddress.LastIndexOf(" ") > 0 && (detailDealInfo.RecvAddress.Length - detailDealInfo.RecvAddress.LastIndexOf(" ") > 0))
                     {
@@ -337,9 +338,11 @@ namespace NetShop.Synch
                         orderMain.SetValue("receiverStreetAddress", detailDealInfo.RecvAddress); //收件人地址   
                     }
                 }
-                // Applies to new orders only. With no district match this stores just the two
-                // separator spaces.
-                orderMain.SetValue("receiverDistrict", province + " " + city + " " + country); //收件人地址地区格式
+                // Applies to new orders only. With no district match the value set above is kept.
+                if (!string.IsNullOrEmpty(province + city + country))
+                {
+                    orderMain.SetValue("receiverDistrict", province + " " + city + " " + country); //收件人地址地区格式
+                }
 
                 orderMain.SetValue("realPostFee", (detailDealInfo.DealShippingFee /100d).ToString());  //运费 
                 orderMain.SetValue("sellerMessage", detailDealInfo.SellerMark); //商家备注
