@@ -123,12 +123,15 @@ namespace NetShop.Synch
                 // ExcFinish handler and not here.
                 this.ControllerService.SaveSynchInfo(this, OperateUtil.SynchStateEnum.DownloadDetailing);
                 this.EngineCanUse.Gather(this.Shop, this.ContentType,ci, this.DetailUrl, true);
-                this.ControllerService.SaveSynchInfo(this, OperateUtil.SynchStateEnum.DownloadOverPsgSuc);
+                if (this.InExc)
+                    this.ControllerService.SaveSynchInfo(this, OperateUtil.SynchStateEnum.DownloadOverPsgSuc);
             }
             catch (Exception ex)
             {
                 this.InExc = false;
                 ExceptionLog.WriteLog(ex, "开始下载淘宝订单详情时出现异常");
+                if (this.EngineCanUse != null)
+                    this.EngineCanUse.ExcFinish -= new ExcFinishEventHandler(this.EngineCanUse_ExcFinish);
             }
         }
         /// <summary>
