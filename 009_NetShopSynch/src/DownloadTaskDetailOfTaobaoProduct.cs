@@ -99,9 +99,13 @@ namespace NetShop.Synch
             }
             catch (Exception ex)
             {
-                // The handler attached above is not removed here, so a later Begin on the same
-                // engine adds another copy.
+                // The handler attached above is removed here, so a later Begin on the same
+                // engine does not add another copy.
                 InExc = false;
+                if (EngineCanUse != null)
+                {
+                    EngineCanUse.ExcFinish -= new ExcFinishEventHandler(EngineCanUse_ExcFinish);
+                }
                 ExceptionLog.WriteLog(ex, "开始下载淘宝商品详情时出现异常");
             }
         }
@@ -179,8 +183,8 @@ namespace NetShop.Synch
                         if (arrRem.Length >= 2)
                         {
                             Entity ent = new Entity("sp_item").FindByKey(arrRem[1]);
-                            // When the stored item has no showUrl, neither branch runs, so no
-                            // success event is sent and InExc stays true.
+                            // When the stored item has no showUrl, the download is reported as
+                            // finished without a second gather.
                             if (ent != null && string.IsNullOrEmpty(ent.GetString("showUrl")) == false)
                             {
                                 isState = true;
@@ -188,6 +192,10 @@ namespace NetShop.Synch
                                 // The handler stays attached so that this second gather comes back
                                 // into this method with isState true.
                                 EngineCanUse.Gather(Shop, ContentType, dataOpeType, ent.GetString("showUrl"), true);//开始下载
+                            }
+                            else
+                            {
+                                SuccessInitial();
                             }
                         }
                         else
