@@ -74,11 +74,20 @@ namespace NetShop.Synch
             // ContentType is set on this instance.
             dataOpeType = NetShopEngine.DataOpeTypeGetter.GetDataOpeType(NetShopEngine.ContentTypeEnum.Item_ProductComplain, NetShopEngine.OpeTypeEnum.Download, 4);
             this.ControllerService.SaveSynchInfo(this, SynchStateEnum.SynchBeginDownloadDetail);
-            this.EngineCanUse.Gather(this.Shop, NetShopEngine.ContentTypeEnum.Item_ProductComplain, dataOpeType, this.DetailUrl, true);
-            this.ControllerService.SaveSynchInfo(this, SynchStateEnum.SynchDownloadingDetail);
-            // InExc is set only after Gather returns, so if Gather or SaveSynchInfo throws, the
-            // flag stays false and the handler stays attached.
+            // InExc is set before Gather starts; if Gather or SaveSynchInfo throws, the
+            // flag is cleared again and the handler is detached.
             InExc = true;
+            try
+            {
+                this.ControllerService.SaveSynchInfo(this, SynchStateEnum.SynchDownloadingDetail);
+                this.EngineCanUse.Gather(this.Shop, NetShopEngine.ContentTypeEnum.Item_ProductComplain, dataOpeType, this.DetailUrl, true);
+            }
+            catch
+            {
+                InExc = false;
+                this.EngineCanUse.ExcFinish -= new NetShopEngine.ExcFinishEventHandler(EngineCanUse_ExcFinish);
+                throw;
+            }
         }
 
         /// <summary>
