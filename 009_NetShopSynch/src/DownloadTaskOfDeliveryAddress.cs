@@ -105,7 +105,18 @@ namespace NetShop.Synch
             catch (Exception ex)
             {
                 InExc = false;
+                if (this.EngineCanUse != null)
+                {
+                    this.EngineCanUse.ExcFinish -= this.EngineCanUse_ExcFinish;
+                }
                 ExceptionLog.WriteLog(ex, "开始下载地址库时出现异常");
+                if (this.DownloadInitialFinish != null)
+                {
+                    this.DownloadInitialFinish(
+                        this, new DownloadInitialFinishEventArgs(this.TaskId, false, ex));
+                }
+                ControllerService.SaveSynchInfo(this,
+                    OperateUtil.SynchStateEnum.DownloadInitialDataFailed);
             }
         }
 
