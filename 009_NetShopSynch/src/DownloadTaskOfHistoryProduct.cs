@@ -177,7 +177,16 @@ namespace NetShop.Synch
             catch (Exception e)
             {
                 InExc = false;
+                if (EngineCanUse != null)
+                {
+                    EngineCanUse.ExcFinish -= new ExcFinishEventHandler(EngineCanUse_ExcFinish);
+                }
                 ExceptionLog.WriteLog(e, "开始下载历史商品时出现异常");
+                if (DownloadInitialFinish != null)
+                {
+                    DownloadInitialFinish(this, new DownloadInitialFinishEventArgs(TaskId, false, e));
+                }
+                ControllerService.SaveSynchInfo(this, SynchStateEnum.失败);
             }
         }
         public event DownloadInitialFinishEventHandler DownloadInitialFinish;
