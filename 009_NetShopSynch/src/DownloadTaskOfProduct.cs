@@ -104,7 +104,7 @@ namespace NetShop.Synch
                 try
                 {
                     // InExc is set before Gather, so if Gather throws it is cleared again. The
-                    // handler is not detached in that case.
+                    // handler is detached in that case.
                     InExc = true;
                     this.ControllerService.SaveSynchInfo(this, SynchStateEnum.SynchStararDownloadInitial);
                     this.EngineCanUse.Gather(this.Shop, this.ContentType, this.listInitializeProcess[0],this.TaskId, false);
@@ -114,7 +114,13 @@ namespace NetShop.Synch
                 catch (Exception exc)
                 {
                     InExc = false;
+                    this.EngineCanUse.ExcFinish -= new NetShopEngine.ExcFinishEventHandler(EngineCanUse_ExcFinish);
                     NetShopEngine.ExceptionLog.WriteLog(exc, "开始下载商品时出现异常");
+                    if (this.DownloadInitialFinish != null)
+                    {
+                        this.DownloadInitialFinish(this, new DownloadInitialFinishEventArgs(TaskId, false, exc));
+                    }
+                    this.ControllerService.SaveSynchInfo(this, SynchStateEnum.SynchDownloadInitialFail);
                 }
             }
             else
