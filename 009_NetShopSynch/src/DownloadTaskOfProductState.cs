@@ -156,6 +156,9 @@ namespace NetShop.Synch
                     else
                     {
                         // Listeners hear of success only after all three types have finished.
+                        this.listDataOpeType.Add(DataOpeTypeGetter.GetDataOpeType(ContentTypeEnum.DownLoadProductState, OpeTypeEnum.Download, (int)OnSaleStateEnum.InStock));
+                        this.listDataOpeType.Add(DataOpeTypeGetter.GetDataOpeType(ContentTypeEnum.DownLoadProductState, OpeTypeEnum.Download, (int)OnSaleStateEnum.OnSale));
+                        this.listDataOpeType.Add(DataOpeTypeGetter.GetDataOpeType(ContentTypeEnum.DownLoadProductState, OpeTypeEnum.Download, (int)OnSaleStateEnum.Delete));
                         this.InExc = false;
                         this.EngineCanUse.ExcFinish -= new ExcFinishEventHandler(EngineCanUse_ExcFinish);
 
