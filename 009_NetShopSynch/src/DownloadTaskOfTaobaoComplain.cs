@@ -170,7 +170,16 @@ namespace NetShop.Synch
             catch (Exception ex)
             {
                 InExc = false;
+                if (EngineCanUse != null)
+                {
+                    EngineCanUse.ExcFinish -= EngineCanUse_ExcFinish;
+                }
                 ExceptionLog.WriteLog(ex, "下载投诉初始失败");
+                if (downloadInitialFinish != null)
+                {
+                    this.downloadInitialFinish(this, new DownloadInitialFinishEventArgs(this.TaskId, false, ex));
+                }
+                ControllerService.SaveSynchInfo(this, SynchStateEnum.InitializeException);
             }
         }
 
