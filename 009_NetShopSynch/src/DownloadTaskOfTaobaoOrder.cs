@@ -129,10 +129,16 @@ namespace NetShop.Synch
             }
             catch (Exception ex)
             {
-                // The finish handler is left subscribed and DownloadInitialFinish is not raised
-                // here; only the log records the failure.
+                // The finish handler is removed and the failure is reported as the handler
+                // reports a failed gather.
                 InExc = false;
+                EngineCanUse.ExcFinish -= EngineCanUse_ExcFinish;
                 NetShopEngine.ExceptionLog.WriteLog(ex, "开始下载淘宝订单时出现异常");
+                if (DownloadInitialFinish != null)
+                {
+                    DownloadInitialFinish(this, new DownloadInitialFinishEventArgs(TaskId, false, ex));
+                }
+                ControllerService.SaveSynchInfo(this, SynchStateEnum.ErrorDownload);
             }
         }
 
