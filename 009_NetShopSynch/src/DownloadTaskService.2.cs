@@ -418,6 +418,21 @@ namespace NetShop.Synch
             {
                 this.InsertDownloadTaskCondition(taskId, "productRecommended", downloadTaskDTO.DownloadProductDTO.IsRecommend, dbHelper);
             }
+
+            if (!string.IsNullOrEmpty(downloadTaskDTO.DownloadProductDTO.SkuId))
+            {
+                this.InsertDownloadTaskCondition(taskId, "skuId", downloadTaskDTO.DownloadProductDTO.SkuId, dbHelper);
+            }
+
+            if (!string.IsNullOrEmpty(downloadTaskDTO.DownloadProductDTO.ShopSortId))
+            {
+                this.InsertDownloadTaskCondition(taskId, "shopSortId", downloadTaskDTO.DownloadProductDTO.ShopSortId, dbHelper);
+            }
+
+            if (!string.IsNullOrEmpty(downloadTaskDTO.DownloadProductDTO.SpuId))
+            {
+                this.InsertDownloadTaskCondition(taskId, "spuId", downloadTaskDTO.DownloadProductDTO.SpuId, dbHelper);
+            }
         }
 
         /// <summary>
