@@ -368,10 +368,9 @@ namespace NetShop.Synch
                                                        Common.AmazonApiUploadOfOrderDTO item = orderList[j];
                                                        if (additionalinfo.AmazonOrderID == item.OrderCode)
                                                        {
-                                                           // The table name has a leading space and this lookup
-                                                           // does not filter by uploadTaskId. Another task's
-                                                           // row with the same targetId can be the one matched.
-                                                           Entity entity = new Entity(" sys_uploadTaskDetailList").GetFirstByWhere("targetId = {0}", new object[] { item.TargetId });
+                                                           // The table name has a leading space. The lookup is
+                                                           // limited to this task's rows.
+                                                           Entity entity = new Entity(" sys_uploadTaskDetailList").GetFirstByWhere("targetId = {0} and uploadTaskId = {1}", new object[] { item.TargetId, UploadTask.TaskId });
                                                            if (entity != null)
                                                            {
                                                                entity["uploadState"] = 4;
