@@ -133,8 +133,8 @@ namespace NetShop.Synch.Pinju
                                 orderProductId = orderProductEntity.Insert().GetInt("id");
                             }
                             // This dictionary is keyed by item id, so two line items with the same
-                            // ItemId throw on the second Add.
-                            oids_BOrderProductId.Add(DictOrderProductsAndOId[orderProductEntity], orderProductId);
+                            // ItemId keep the id of the later row.
+                            oids_BOrderProductId[DictOrderProductsAndOId[orderProductEntity]] = orderProductId;
 
                         }
 
@@ -200,20 +200,21 @@ namespace NetShop.Synch.Pinju
                 orderProduct.SetValue("adjustFee", adjustFee);
                 orderProduct.SetValue("totalPrice", orderItem.TotalAmountByYuan);
                 orderProduct.SetValue("modifyTime", DateTime.Now);
-                // DataConvert.ToInt narrows the item id to int, although oId is a long.
-                oId = DataConvert.ToInt(orderItem.ItemId);
+                // The item id is kept as a long, matching oId.
+                oId = DataConvert.ToLong(orderItem.ItemId);
 
                 //判断是否拉下来的数据（订单）里自带orderProduct的id.
                 Entity orderProductEntity = new Entity("bill_orderProduct", dbhelper);
 
-                // An existing product row is reused when its productOnlineKey (the item id)
-                // matches, so re-imports update rows instead of duplicating them.
+                // An existing product row is reused when its productOnlineKey (the item id) and
+                // its sell property match, so re-imports update rows instead of duplicating them.
                 IList<Entity> orderProductList = orderProductEntity.FindByWhere("bill_order_id={0}", new object[] { billOrderId});
                 if (orderProductList.Count > 0)
                 {
                     foreach (Entity orderPro in orderProductList)
                     {
-                        if (orderPro != null && orderPro.GetString("productOnlineKey").Trim() == orderProduct.GetString("productOnlineKey").Trim())
+                        if (orderPro != null && orderPro.GetString("productOnlineKey").Trim() == orderProduct.GetString("productOnlineKey").Trim()
+                            && orderPro.GetString("productSellProperty").Trim() == orderProduct.GetString("productSellProperty").Trim())
                         {
                             orderProduct.SetValue("id", orderPro.GetInt("id"));
                             break;
