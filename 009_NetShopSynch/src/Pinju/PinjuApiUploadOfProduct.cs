@@ -436,7 +436,8 @@ namespace NetShop.Synch.Pinju
                 // wrong row. If either count differs, every stored URL is left untouched.
                 if (picDic.Count == pictures.Count)
                 {
-                    IList<Entity> spPictures = new Entity("sp_pictures").FindByWhere("itemId = {0}", UploadTask.UploadEntityId);
+                    List<Entity> spPictures = new List<Entity>(new Entity("sp_pictures").FindByWhere("itemId = {0}", UploadTask.UploadEntityId));
+                    spPictures.Sort((a, b) => a.GetInt("picIndex").CompareTo(b.GetInt("picIndex")));
                     if (spPictures.Count == pictures.Count)
                     {
                         for (int i = 0; i < spPictures.Count; i++)
