@@ -466,9 +466,9 @@ namespace NetShop.Synch
                             strPropertyValue = strTempProperty[1].ToString();
                             string strTempProName = string.Empty;
                             string strTempProId = string.Empty;
-                            // A dash marks a multi-value entry. Each part is looked up on its own,
+                            // An "@-@" separator marks a multi-value entry. Each part is looked up on its own,
                             // and parts with no matching value row are skipped.
-                            if (strPropertyValue.IndexOf('-') >= 0)
+                            if (strPropertyValue.IndexOf("@-@", StringComparison.Ordinal) >= 0)
                             {
                                 string[] truePropertyValues = strPropertyValue.Split(new string[] { "@-@" }, StringSplitOptions.RemoveEmptyEntries);
                                 foreach (string oneTruePropertyValue in truePropertyValues)
