@@ -307,8 +307,9 @@ namespace NetShop.Synch {
                                         propertyValueMap.PId = s[0];
                                     }
                                     if(s[1].IndexOf('?') > 0) {
-                                        propertyValueMap.VId = s[1].Split(new string[] { "?" }, StringSplitOptions.RemoveEmptyEntries)[0];
-                                        propertyValueMap.AliasName = s[1].Split(new string[] { "?" }, StringSplitOptions.RemoveEmptyEntries)[1];
+                                        string[] v = s[1].Split(new string[] { "?" }, StringSplitOptions.RemoveEmptyEntries);
+                                        propertyValueMap.VId = v[0];
+                                        propertyValueMap.AliasName = v.Length > 1 ? v[1] : string.Empty;
                                     } else {
                                         propertyValueMap.VId = s[1];
                                         propertyValueMap.AliasName = string.Empty;
