@@ -204,10 +204,10 @@ namespace NetShop.Synch
                             }
                         }
                     }
-                    else
+                    else if (entsysSysSort != null)
                     {
-                        // In the same-platform path, entsysSysSort is dereferenced without a
-                        // check, so this path expects GetSortId to have found the category.
+                        // In the same-platform path, the category is recorded only when GetSortId
+                        // found it; otherwise the item keeps no sp_sysSort change.
                         entPrdTargetSort = new Entity("sp_sysSort", dbHelper).GetFirstByWhere("itemId={0}", prdId);
                         if (entPrdTargetSort == null)
                         {
