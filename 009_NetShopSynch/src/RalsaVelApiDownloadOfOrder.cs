@@ -141,10 +141,9 @@ namespace NetShop.Synch
                                     if (!string.IsNullOrEmpty(orderDto.SalesServiceState))
                                     {
                                         isFind = false;
-                                        // A deal without item details also ends the whole method,
-                                        // not just that deal.
+                                        // A deal without item details is skipped.
                                         if (dl.ItemListNew == null)
-                                            return;
+                                            continue;
                                         foreach (ItemDetail item in dl.ItemListNew)
                                         {
                                             if (!string.IsNullOrEmpty(item.RefundState))
@@ -193,6 +192,10 @@ namespace NetShop.Synch
                                     downloadTaskDetailDTO.DetailUrl = dl.DealDetailLink;
                                     lstDownloadTaskDetailDTO.Add(downloadTaskDetailDTO);
                                 }
+                            }
+                            else
+                            {
+                                throw new Exception(orderListResponse.ErrMsg);
                             }
                         }
                         else
