@@ -246,8 +246,8 @@ namespace NetShop.Synch
                         else
                         {
                             // When several districts share a name and a city, a row is taken only
-                            // if its parent's parent name equals the province. Whichever row
-                            // matches, the id written is the one from the first row.
+                            // if its parent's parent name equals the province. The id written is
+                            // the one from the matching row.
                             foreach (DataRow row in dtDistrict.Rows)
                             {
                                 int sysParentId = DataConvert.ToInt(row["parentId"]);
@@ -255,7 +255,7 @@ namespace NetShop.Synch
                                 string districtPare = DbUtil.GetStringBySql(strSqlCustle);
                                 if (districtPare == provinceName)
                                 {
-                                    apiNewItemEnt.SetValue(BillOrder.columnName.receiverDistrictId, dtDistrict.Rows[0]["id"]);
+                                    apiNewItemEnt.SetValue(BillOrder.columnName.receiverDistrictId, row["id"]);
                                     break;
                                 }
                             }
@@ -358,10 +358,9 @@ namespace NetShop.Synch
                             if (lstOldItem == null)
                             {
                                 // When the refund call succeeds but returns no item list, the
-                                // method returns here. Nothing is saved, and the customer update
-                                // and stock check at the end never run.
-                                return;
+                                // refund list stays empty and the order is still saved.
                             }
+                            else
                             foreach (ItemDetail lst in lstOldItem)
                             {
                                 if (lstOldItem.Count > 0)
@@ -475,9 +474,10 @@ namespace NetShop.Synch
                             // A refund is linked to an order item only when its DealSubCode
                             // matches an item saved in this run. A refund with no match is stored
                             // without a link row.
-                            if (dicOrderProduct.ContainsKey(key))
+                            string productKey = key.Split('\n')[0];
+                            if (dicOrderProduct.ContainsKey(productKey))
                             {
-                                int orderProductId = dicOrderProduct[key];
+                                int orderProductId = dicOrderProduct[productKey];
                                 et = new Entity(BillRefundProduct.tableName, dbHelper);
                                 et.SetValue(BillRefundProduct.columnName.bill_refundment_id, refundId);
                                 et.SetValue(BillRefundProduct.columnName.bill_orderProduct_id, orderProductId);
@@ -713,9 +713,12 @@ namespace NetShop.Synch
                     entOrderRefundNewItemList.SetValue(BillRefund.columnName.logisticsNo, ritem.BuyerConsignmentWuliu);
                     entOrderRefundNewItemList.SetValue(BillRefund.columnName.refundMessage, ritem.RefundReasonDesc);
                     entOrderRefundNewItemList.SetValue(BillRefund.columnName.modifyTime, DateTime.Now);
-                    // Refunds are keyed by DealSubCode across all items. Two refund records with
-                    // the same sub-code make Add throw.
-                    entOrderRefundItemList.Add(ritem.DealSubCode, entOrderRefundNewItemList);
+                    // Refunds are keyed by DealSubCode across all items. A further refund record
+                    // with the same sub-code gets the sub-code plus a line break and a number.
+                    string refundKey = ritem.DealSubCode;
+                    if (entOrderRefundItemList.ContainsKey(refundKey))
+                        refundKey = ritem.DealSubCode + "\n" + entOrderRefundItemList.Count;
+                    entOrderRefundItemList.Add(refundKey, entOrderRefundNewItemList);
                 }
             }
         }
