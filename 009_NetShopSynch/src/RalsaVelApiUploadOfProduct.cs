@@ -1761,7 +1761,7 @@ namespace NetShop.Synch
                     // Num, Price, SaleAttr and StockId are read directly from each sp_sellProperty
                     // row. Status is always 1, and Attr is the child property string built by
                     // GetStockAttr.
-                    stock.Price = DataConvert.ToLong(dr["price"]) * 100;
+                    stock.Price = Convert.ToInt64(DataConvert.ToDouble(dr["price"]) * 100);
                     stock.SaleAttr = DataConvert.ToString(dr["saleAttr"]);
                     stock.StockId = DataConvert.ToString(dr["code"]);
                     stock.Status = 1;
