@@ -226,6 +226,8 @@ namespace NetShop.Synch
             }
             if (this.Opacity <= 0)
             {
+                tmrFormShow.Stop();
+                tmrFormShow.Dispose();
                 Close();
             }
             ShowTime += 1;
