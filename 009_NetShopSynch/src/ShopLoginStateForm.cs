@@ -152,7 +152,8 @@ namespace NetShop.Synch
         /// <param name="e"></param>
         private void dgvShopLoginState_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (dgvShopLoginState.Columns[e.ColumnIndex].Name == "operate" &&
+            if (e.ColumnIndex >= 0 && e.RowIndex >= 0 &&
+                dgvShopLoginState.Columns[e.ColumnIndex].Name == "operate" &&
                 dgvShopLoginState[e.ColumnIndex, e.RowIndex].Value != null)
             {
 
