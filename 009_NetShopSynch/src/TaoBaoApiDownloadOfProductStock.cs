@@ -193,10 +193,10 @@ namespace NetShop.Synch
                         req.Banner = "violation_off_shelf";//淘宝平台下架，即：因为违反淘宝规则被强制下架（出售中仓库中的下架商品包含此属性）
                         break;
                     case 5:
-                        req.Banner = " regular_shelved";//系统自动下架，即：使用“一口价、拍卖”中自动上架后又被系统自动下架的商品
+                        req.Banner = "regular_shelved";//系统自动下架，即：使用“一口价、拍卖”中自动上架后又被系统自动下架的商品
                         break;
                     case 6:
-                        req.Banner = " off_shelf";//所有的下架商品包括（系统自动下架、出售中下架、库中宝贝、售完商品、淘宝平台下架）
+                        req.Banner = "off_shelf";//所有的下架商品包括（系统自动下架、出售中下架、库中宝贝、售完商品、淘宝平台下架）
                         break;
                     default:
                         break;
