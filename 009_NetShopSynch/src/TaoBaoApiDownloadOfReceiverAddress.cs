@@ -133,15 +133,19 @@ namespace NetShop.Synch
         {
             string strDataName = String.Empty;
             Entity districtEntity = new Entity("sys_sysDistrict");
-            // Unlike GetProId and GetCityId, this lookup has no null check on either district row.
+            // Like GetProId and GetCityId, a missing district row falls back to what is known.
             Entity townEntity = districtEntity.GetFirstByWhere("sysid=1 and districtCode={0}", receiverAddress.AreaId);
+            if (townEntity == null)
+            {
+                return receiverAddress.Addr + "," + receiverAddress.AreaId;
+            }
             string town = townEntity.GetString("district");
             string city = townEntity.GetString("parent");
             int cityId = townEntity.GetInt("parentId");
 
             Entity districtEntity2 = new Entity("sys_sysDistrict");
             Entity cityEntity = districtEntity2.GetFirstByWhere("sysid=1 and id={0}", cityId);
-            string province = cityEntity.GetString("parent");
+            string province = cityEntity == null ? "" : cityEntity.GetString("parent");
             // An empty province means the city row has no parent, so the name starts at the city.
             if (province == "")
             {                
