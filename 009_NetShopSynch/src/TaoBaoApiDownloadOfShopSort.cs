@@ -38,6 +38,7 @@ namespace NetShop.Synch
             {
                 if (!sellerCatListResponse.IsError)
                 {
+                    if (sellerCatListResponse.SellerCats != null)
                     foreach (var item in sellerCatListResponse.SellerCats)
                     {
                         downloadTaskDetailDto = new DownloadTaskDetailDTO();
