@@ -96,8 +96,17 @@ namespace NetShop.Synch
             catch (Exception ex)
             {
                 //出现异常 设置为已经结束运行
+                bool pending = InExc;
                 InExc = false;
+                if (EngineCanUse != null)
+                {
+                    EngineCanUse.ExcFinish -= EngineCanUse_ExcFinish;
+                }
                 ExceptionLog.WriteLog(ex, "开始上传投诉时出现异常");
+                if (pending && UploadTaskFinish != null)
+                {
+                    UploadTaskFinish(this, new UploadTaskFinishEventArgs(TaskId, false, ex));
+                }
             }
         }
 
