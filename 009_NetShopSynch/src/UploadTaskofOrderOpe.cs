@@ -149,10 +149,18 @@ namespace NetShop.Synch
             }
             catch (Exception ex)
             {
-                // No finish event is raised on this path; callers see only InExc turning false and
-                // a log entry.
+                // The handler is removed and, unless it already ran, a failed finish is raised.
+                bool pending = InExc;
                 InExc = false;
+                if (EngineCanUse != null)
+                {
+                    EngineCanUse.ExcFinish -= EngineCanUse_ExcFinish;
+                }
                 NetShopEngine.ExceptionLog.WriteLog(ex, "开始上传订单时出现异常");
+                if (pending && UploadTaskFinish != null)
+                {
+                    UploadTaskFinish(this, new UploadTaskFinishEventArgs(TaskId, false, ex));
+                }
             }
         }
         private void EngineCanUse_ExcFinish(NetShopEngine.BaseEngine engine, NetShopEngine.ExcFinishEventArgs e)
