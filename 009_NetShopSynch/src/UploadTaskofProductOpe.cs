@@ -228,10 +228,19 @@ namespace NetShop.Synch
             }
             catch (Exception ex)
             {
-                // The handler added above stays subscribed here and no finish event is raised;
-                // only InExc is reset and the error logged.
+                // The handler added above is removed, InExc is reset, the error logged and, unless
+                // the handler already ran, a failed finish is raised.
+                bool pending = InExc;
                 InExc = false;
                 NetShopEngine.ExceptionLog.WriteLog(ex, "开始上传商品时出现异常");
+                if (EngineCanUse != null)
+                {
+                    EngineCanUse.ExcFinish -= EngineCanUse_ExcFinish;
+                }
+                if (pending && UploadTaskFinish != null)
+                {
+                    UploadTaskFinish(this, new UploadTaskFinishEventArgs(TaskId, false, ex));
+                }
             }
         }
 
