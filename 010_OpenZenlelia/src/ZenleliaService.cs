@@ -37,7 +37,7 @@ namespace Open.Zenlelia
             {
                 _zenleliaUserInfo = new ZenleliaUserInfo();
                 string[] info = tempMsg.Split('`');
-                if (info.Length > 6)
+                if (info.Length >= 6)
                 {
                     _zenleliaUserInfo.User = info[0];
                     _zenleliaUserInfo.SpaceSize = DataConvert.ToInt(info[1]);
