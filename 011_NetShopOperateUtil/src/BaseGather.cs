@@ -724,9 +724,10 @@ namespace NetShop.OperateUtil
                 {
                     foreach (Entity pro in lstPrdProperty)
                     {
-                        pro["itemId"] = itemId;
-                        pro["shopId"] = Shop.GetInt("id");
-                        pro.Insert();
+                        Entity entPro = CopyPropertyEntity(helper, pro);
+                        entPro["itemId"] = itemId;
+                        entPro["shopId"] = Shop.GetInt("id");
+                        entPro.Insert();
                     }
                     translate.CreateOperation(helper, itemId, Shop.GetInt("id"));
                 }
@@ -734,9 +735,10 @@ namespace NetShop.OperateUtil
                 {
                     foreach (Entity pro in lstPrdProperty)
                     {
-                        pro["itemId"] = itemId;
-                        pro["shopId"] = -1;
-                        pro.Insert();
+                        Entity entPro = CopyPropertyEntity(helper, pro);
+                        entPro["itemId"] = itemId;
+                        entPro["shopId"] = -1;
+                        entPro.Insert();
                     }
                     int shopId = this.Shop.GetInt("id");
                     bool isbase = false;
@@ -758,6 +760,19 @@ namespace NetShop.OperateUtil
                 ExceptionLog.WriteLog(ex, "存储抓取商品信息失败");
                 throw ex;
             }
+        }
+
+        private Entity CopyPropertyEntity(IDbHelper helper, Entity pro)
+        {
+            Entity ent = new Entity(pro.TableName, helper);
+            foreach (string key in new string[] { "propertyId", "name", "value", "sysId", "shopId" })
+            {
+                if (pro[key] != null)
+                {
+                    ent[key] = pro[key];
+                }
+            }
+            return ent;
         }
 
         private IList<Entity> GetLstPrdProperty(int sortId, Dictionary<string, string> proDic)
