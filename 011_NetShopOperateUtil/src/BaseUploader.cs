@@ -893,9 +893,10 @@ namespace NetShop.OperateUtil
                 if (StringCompare.Compare(heVal, value, scEnum) || StringCompare.Compare(he.innerText, value, scEnum))
                 {
                     MyHtmlElement myHe = new MyHtmlElement(parentHe);
-                    // The option's index is written as the select's value and onchange is fired so
-                    // page scripts react; if no option matches, nothing happens.
-                    myHe.SetAttribute("value", i.ToString());
+                    // The option's value (or its text when it has none) is written as the select's
+                    // value and onchange is fired so page scripts react; if no option matches,
+                    // nothing happens.
+                    myHe.SetAttribute("value", string.IsNullOrEmpty(heVal) ? he.innerText : heVal);
                     myHe.InvokeMember("fireEvent", "onchange");
                     return;
                 }
