@@ -511,6 +511,7 @@ namespace NetShop.OperateUtil.CommonService
             {
                 string sProValue = null;
                 Entity sourceSysPro = null;
+                Entity lastSourceSysPro = null;
                 IList<Entity> desProValueList = null;
                 IList<Entity> sourProValueList = null;
                 Entity desPro = null;
@@ -588,6 +589,7 @@ namespace NetShop.OperateUtil.CommonService
                     }
 
                     //取得对应的属性值
+                    sourceSysPro = null;
                     foreach (Entity ent in spSourceSysSysProList)
                     {
                         if (spPropertyEnt.GetInt("propertyId") == ent.GetInt("id"))
@@ -599,6 +601,7 @@ namespace NetShop.OperateUtil.CommonService
                     //匹配转换后的属性
                     if (sourceSysPro != null)
                     {
+                        lastSourceSysPro = sourceSysPro;
                         //将名称转换为规格属性
                         if (string.IsNullOrEmpty(spPropertyEnt.GetString("name")))
                         {
@@ -795,7 +798,7 @@ namespace NetShop.OperateUtil.CommonService
                     }
                 }
                 //处理未被拆分的列 将对应的列转换为计量单位表中的商品值
-                GetSpPropertyByUnOpePro(dicUnOpePro, toSysId, toShopId, sourProValueList, desPro, dicProIdWithValueAndSpProperty, ref defaultValueList, sProValue, dicDesProIdAndSourSpProperty, singleProIdList, sourceSysPro, dicMatchSysSysPro, dicFidWithValueAndProIdWithProValueId);
+                GetSpPropertyByUnOpePro(dicUnOpePro, toSysId, toShopId, sourProValueList, desPro, dicProIdWithValueAndSpProperty, ref defaultValueList, sProValue, dicDesProIdAndSourSpProperty, singleProIdList, lastSourceSysPro, dicMatchSysSysPro, dicFidWithValueAndProIdWithProValueId);
                 //通过商品属性中包含的属性值获取属性ID
                 GetSpPropertyByItemName(itemName, toSysId, toSortId, dicMatchSysSysPro, spToPropertyList, dicSourceProKeyAndDesProName); 
                 //添加配对属性
@@ -1989,7 +1992,7 @@ namespace NetShop.OperateUtil.CommonService
                     onlyProValue = dicCustProValueByPid[enty.GetInt("Id")];
                     //根据值匹配目标类别下的属性值
                     desProValuesList = productDataService.ConvertPropertyToOtherSortByProName(enty.GetString("Custompropertyname"), null, toSortId, 0, null);
-                    if (desProValuesList == null || desProValuesList.Count <= 0)
+                    if ((desProValuesList == null || desProValuesList.Count <= 0) && targetSellProValueList != null)
                     {
                        
                         foreach (Entity eyt in targetSellProValueList)
@@ -2003,7 +2006,7 @@ namespace NetShop.OperateUtil.CommonService
                     }
                     // desProValuesList can still be null here when targetSellProValueList supplied
                     // no match.
-                    if (desProValuesList.Count > 0)
+                    if (desProValuesList != null && desProValuesList.Count > 0)
                     {
                         desProValue = null;
                         foreach (Entity dt in desProValuesList)
@@ -2649,10 +2652,10 @@ namespace NetShop.OperateUtil.CommonService
                             {
                                 if (dicValueAndSortId.Count <= 0 || !dicValueAndSortId.ContainsKey(row["value"].ToString()) || !dicValueAndSortId.ContainsValue(Pid))
                                 {
-                                    // Add throws on a duplicate key. The condition above lets a
-                                    // repeated value through only when Pid is not among the stored
-                                    // values, which can still reach Add with an existing key.
-                                    dicValueAndSortId.Add(row["value"].ToString(), Pid);
+                                    // The condition above lets a repeated value through only when
+                                    // Pid is not among the stored values; its entry is then
+                                    // overwritten.
+                                    dicValueAndSortId[row["value"].ToString()] = Pid;
                                     Vid = row["value"].ToString();
                                     value = row["name"].ToString();
                                     break;
@@ -2692,7 +2695,7 @@ namespace NetShop.OperateUtil.CommonService
                                 {
                                     if (dicValueAndSortId.Count <= 0 || !dicValueAndSortId.ContainsKey(row["value"].ToString()) || !dicValueAndSortId.ContainsValue(Pid))
                                     {
-                                        dicValueAndSortId.Add(row["value"].ToString(), Pid);
+                                        dicValueAndSortId[row["value"].ToString()] = Pid;
                                         Vid = row["value"].ToString();
                                         value = row["name"].ToString();
                                         break;
@@ -4483,7 +4486,7 @@ namespace NetShop.OperateUtil.CommonService
                 //如果是销售属性，需要在原始商品属性中匹配到相应的属性并替换
                 if (isSellPro == 1 && valueType == 1)
                 {
-                    DataRow[] proRows = dt.Select("valueType=2 and spname='" + proName + "'");
+                    DataRow[] proRows = dt.Select("valueType=2 and spname='" + proName.Replace("'", "''") + "'");
                     if (proRows != null && proRows.Length > 0)
                     {
                         proName = proRows[0]["value"].ToString().Trim();
@@ -4936,9 +4939,12 @@ namespace NetShop.OperateUtil.CommonService
                         String strnew = "";
                         // Pairs the i-th new id pair with the i-th name:value segment of the row.
                         // Both must have at least as many parts as there are custom properties.
-                        for (int i = 0; i < dtCusPro.Rows.Count; i++)
+                        if (arttrList.Length > 0)
                         {
-                            strnew += strEnt[i] + ":" + arttrList[i] + "|";
+                            for (int i = 0; i < dtCusPro.Rows.Count; i++)
+                            {
+                                strnew += strEnt[i] + ":" + arttrList[i] + "|";
+                            }
                         }
 
                         ent["sellProInfos"] = strnew.Trim(new char[] { '|' });
