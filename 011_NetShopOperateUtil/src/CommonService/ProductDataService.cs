@@ -17,9 +17,9 @@ namespace NetShop.OperateUtil.CommonService
     public class ProductDataService
     {
         /// <summary>
-        /// This is set only by ConvertPropertyToOtherSort. The other conversion methods and
-        /// GetProductDefaultValue use whatever instance that call left behind, so they depend on it
-        /// having run first on this object.
+        /// This is set by ConvertPropertyToOtherSort, or by GetProductDefaultValue when it is still
+        /// null. The other conversion methods use whatever instance was left behind, so they depend
+        /// on one of those having run first on this object.
         /// </summary>
         private PropertyConvert propertyConvert;
 
@@ -189,8 +189,16 @@ namespace NetShop.OperateUtil.CommonService
             if (proId > 0 && !string.IsNullOrEmpty(proValue))
             {
                 PropertyAndValueDownload(sortId);
-                // This dereferences propertyConvert without a null check, so it needs
-                // ConvertPropertyToOtherSort to have run on this instance.
+                // Builds the converter from the cached name tables when ConvertPropertyToOtherSort
+                // has not run on this instance yet.
+                if (propertyConvert == null)
+                {
+                    propertyConvert = new PropertyConvert(GetPropertyChildNameDt(),
+                                                          GetPropertyKeyNameDt(),
+                                                          GetPropertyValueKeyNameDt(),
+                                                          GetPropertyValueChildNameDt(),
+                                                          GetUserPropertyNameRelDic());
+                }
                 entity = propertyConvert.GetProductDefaultValue(proId, proValue);
             }
             return entity;
