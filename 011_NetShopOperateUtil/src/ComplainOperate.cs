@@ -248,8 +248,9 @@ namespace NetShop.OperateUtil
                     }
                     else if (oldVoucherUrls.Length < voucherUrls.Length)
                     {
-                        Array.Copy(oldVoucherUrls, voucherUrls, oldVoucherUrls.Length);
-                        gatherData["ts_tspz"] = string.Join("|", voucherUrls);
+                        Array.Resize(ref oldVoucherUrls, voucherUrls.Length);
+                        Array.Copy(voucherUrls, oldVoucherUrls, voucherUrls.Length);
+                        gatherData["ts_tspz"] = string.Join("|", oldVoucherUrls);
                     }
                 }
                 else
