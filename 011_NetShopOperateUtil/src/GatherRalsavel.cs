@@ -82,10 +82,9 @@ namespace NetShop.OperateUtil
             catch (PrdSortNotFindException ex)
             {
                 ExceptionLog.WriteLog(ex);
-                // Retries the whole selection after a missing category. Because the sort id is
-                // fixed, a category that stays missing makes this recurse until the stack
-                // overflows.
-                VtSelectSort();
+                // A missing category ends this step, because the sort id is fixed and a retry
+                // would meet the same missing category again.
+                FireNeedSetStepFinishEvent();
                 return;
             }
             if (CurContentType == ContentTypeEnum.Catalog)
@@ -224,15 +223,15 @@ namespace NetShop.OperateUtil
                         DateTime curDateTime = DateTime.Now;
                         if (sourceDate.Contains("天"))
                         {
-                            // Parses the number before "天". A value with both days and hours, such
-                            // as "13天19小时", then fails on "13天19" and falls to the catch, which
-                            // stores the current time.
+                            // Parses the number before "天". The hour count, if any, is read from
+                            // the text after "天".
                             int day = Convert.ToInt32(sourceDate.Substring(0, sourceDate.IndexOf("天")).Trim());
                             curDateTime = curDateTime.AddDays(day);
                         }
                         if (sourceDate.Contains("小时"))
                         {
-                            int hour = Convert.ToInt32(sourceDate.Substring(0, sourceDate.IndexOf("小时")).Trim());
+                            int hourStart = sourceDate.IndexOf("天") + 1;
+                            int hour = Convert.ToInt32(sourceDate.Substring(hourStart, sourceDate.IndexOf("小时") - hourStart).Trim());
                             curDateTime = curDateTime.AddHours(hour);
                         }
                         afterTranValue = curDateTime.ToString("yyyy-MM-dd HH:mm:ss");
@@ -933,7 +932,7 @@ namespace NetShop.OperateUtil
                             //在sp_property表中添加数据，不直接插入，如果有则不插入
                             propertyValueEntity = new Entity(CommonDictionary.TbSpProperty)
                                 .GetFirstByWhere(string.Format("propertyId={0} and itemId={1} and value='{2}'"
-                                , proValueEntity["propertyId"], CurStep.TmpData["productId"], interValueIdStr.Replace("'", "''")));
+                                , proValueEntity["propertyId"], CurStep.TmpData["productId"], proValueEntity.GetString("value").Replace("'", "''")));
                             if (propertyValueEntity == null)
                             {
                                 propertyValueEntity = new Entity(CommonDictionary.TbSpProperty);
