@@ -913,7 +913,7 @@ namespace NetShop.OperateUtil
         /// <summary>
         /// Splits the full-width-comma separated receiver text: name, mobile, phone, address, ...
         /// zip last. It writes receiver fields directly and returns the street part. Fewer than
-        /// four comma parts make ssh[3] throw.
+        /// four comma parts skip both address layouts.
         /// </summary>
         private string TransSHRDZ(EntityCustom cus, OperateContent content, out object afterTranValue)
         {
@@ -925,7 +925,7 @@ namespace NetShop.OperateUtil
             string result = "";
             string sql = null;
             string[] splitStr = null;
-            splitStr = ssh[3].ToString().Trim().Split(' ');
+            splitStr = ssh.Length > 3 ? ssh[3].ToString().Trim().Split(' ') : new string[0];
 
             //有些订单中采集的收货人地址不是按指定的格式来分割的
             if (splitStr.Length >= 3)
@@ -1019,7 +1019,7 @@ namespace NetShop.OperateUtil
                 // For irregular layouts the first part containing a space is taken as the address
                 // start; the two parts before it are mobile and phone and everything earlier is
                 // joined as the name.
-                if (ssh.Length >= 3)
+                if (ssh.Length > 3)
                 {
                     int index;
                     for (index = 2; index < ssh.Length; index++)
@@ -1088,9 +1088,8 @@ namespace NetShop.OperateUtil
                         if (districtIDCore > 0)
                         {
                             result = "";
-                            // This branch starts the street at word 3 even after matching the
-                            // higher level.
-                            for (int i = 3; i < strTemp.Length; i++)
+                            // After matching the higher level the street starts at word 2.
+                            for (int i = 2; i < strTemp.Length; i++)
                             {
                                 if (!String.IsNullOrEmpty(result))
                                 {
