@@ -603,6 +603,10 @@ namespace NetShop.OperateUtil
                     else
                     {
                         curIndex = dzs.Length - 1;
+                        if (savePhoneOrMobile(zip))
+                        {
+                            curIndex = dzs.Length - 2;
+                        }
                     }
 
                     //电话手机号码
@@ -647,12 +651,11 @@ namespace NetShop.OperateUtil
                         int pId = 0, cityId = 0, districtId1 = 0;
 
                         // Top-level regions (parentid 0) are matched as prefixes of the address.
-                        // The loop starts at row 1, so the first returned row is never matched.
                         string sql = "select district, id from sys_sysDistrict where  parentid = 0 and sysid ="
                             + (int)this.SysInfo + " and del=0";
 
                         DataTable dt1 = DbUtil.FindDtBySql(sql);
-                        for (int i = 1; i < dt1.Rows.Count; i++)
+                        for (int i = 0; i < dt1.Rows.Count; i++)
                         {
                             pname = dt1.Rows[i]["district"].ToString().Trim();
                             if (next.IndexOf(pname) == 0)
@@ -1016,11 +1019,6 @@ namespace NetShop.OperateUtil
                 return 3;
             }
 
-            if (v.Contains("订单确认时间"))
-            {
-                return 0;
-            }
-
             if (v.Contains("卖家发货时间"))
             {
                 return 2;
@@ -1029,6 +1027,11 @@ namespace NetShop.OperateUtil
             if (v.Contains("买家付款时间"))
             {
                 return 1;
+            }
+
+            if (v.Contains("订单确认时间"))
+            {
+                return 0;
             }
 
             return -1;
@@ -1163,9 +1166,17 @@ namespace NetShop.OperateUtil
                 int ac = pageNum - 1;
                 string newUrl = WB.MyDocument.Url.ToString();
 
-                // Everything from "&pn=" onward is replaced. The URL must already contain "&pn=",
-                // otherwise IndexOf returns -1 and Substring throws.
-                newUrl = newUrl.Substring(0, newUrl.IndexOf("&pn=")) + "&pn=" + ac;
+                // Everything from "&pn=" onward is replaced. Without "&pn=" the parameter is
+                // appended.
+                int pnIndex = newUrl.IndexOf("&pn=");
+                if (pnIndex >= 0)
+                {
+                    newUrl = newUrl.Substring(0, pnIndex) + "&pn=" + ac;
+                }
+                else
+                {
+                    newUrl = newUrl + (newUrl.IndexOf("?") >= 0 ? "&pn=" : "?pn=") + ac;
+                }
                 ((cEXWB)WB).Navigate(newUrl);
 
                 return true;
