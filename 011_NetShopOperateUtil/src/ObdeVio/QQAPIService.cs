@@ -34,15 +34,17 @@ namespace NetShop.OperateUtil.ObdeVio
 				response.ErrorMessage = "请求不能为空";
 				return false;
 			}
-            // A shopId of zero or below skips the lookup and reports success with a new, empty
-            // Sys_shop entity. The caller then reads Username and the token from that blank
-            // record.
+            // A shopId of zero or below skips the lookup and reports error code 001, the same as
+            // a shop record that is not found.
             if (shopId <= 0) 
             {
                 shop = new Entity("Sys_shop");
-                return true;
+                response = new T();
+                response.ErrorCode = "001";
+                response.ErrorMessage = "QQ网购店不存在";
+                return false;
             }
-            // FindByKey returns null when no row has this key. That is the only case mapped to
+            // FindByKey returns null when no row has this key. That case is also mapped to
             // error code 001.
             shop = shop.FindByKey(shopId);
 			if (shop == null) {
