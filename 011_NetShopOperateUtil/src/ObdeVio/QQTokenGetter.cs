@@ -207,35 +207,36 @@ namespace NetShop.OperateUtil.ObdeVio
             // cleared so the next one can start. Only the caller for that shop gets the timeout or
             // the error as an exception.
             int count = 0;
-            while (count < 240 && _currentGetToken.InExc)
+            CurrentGetToken current = _currentGetToken;
+            while (count < 240 && current != null && current.InExc)
             {
                 count++;
                 Thread.Sleep(1000);
             }
 
-            if (shopId == _currentGetToken.Shop.GetInt("Id"))
+            if (current != null && shopId == current.Shop.GetInt("Id"))
             {
                 if (count >= 240)
                 {
-                    _currentGetToken = null;
+                    Interlocked.CompareExchange(ref _currentGetToken, null, current);
 
                     throw new Exception("QQ网购接口授权超时");
                 }
 
-                if (_currentGetToken != null && !string.IsNullOrEmpty(_currentGetToken.Error))
+                if (!string.IsNullOrEmpty(current.Error))
                 {
-                    string error = _currentGetToken.Error;
+                    string error = current.Error;
 
-                    _currentGetToken = null;
+                    Interlocked.CompareExchange(ref _currentGetToken, null, current);
 
                     throw new Exception("QQ网购接口授权失败，" + error);
                 }
 
-                _currentGetToken = null;
+                Interlocked.CompareExchange(ref _currentGetToken, null, current);
             }
             else
             {
-                _currentGetToken = null;
+                Interlocked.CompareExchange(ref _currentGetToken, null, current);
             }
         }
         /// <summary>
