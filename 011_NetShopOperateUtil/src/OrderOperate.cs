@@ -261,7 +261,7 @@ namespace NetShop.OperateUtil
                     // changed here.
                     DataUtil.Entity cdataR = new DataUtil.Entity("bill_refundProduct",dbHelper).GetFirstByWhere("bill_refundment_id=" + entity.GetInt("id"));
                     
-                    DataUtil.Entity cData = new DataUtil.Entity("bill_orderProduct",dbHelper).GetFirstByWhere("id=" + cdataR.GetInt("bill_orderProduct_id"));
+                    DataUtil.Entity cData = cdataR == null ? null : new DataUtil.Entity("bill_orderProduct",dbHelper).GetFirstByWhere("id=" + cdataR.GetInt("bill_orderProduct_id"));
 
                     //卖家同意并且需要退货
                     if (Convert.ToBoolean(entity["needRefundGoods"]) && entity.GetInt("refundState") == 0)
@@ -272,12 +272,18 @@ namespace NetShop.OperateUtil
                     else
                     {
                         entity["refundState"] = RefundStateEnum.RefundSuccess;
-                        cData["productState"] = OrderProductStatusEnum.RefundmentSuccess;
+                        if (cData != null)
+                        {
+                            cData["productState"] = OrderProductStatusEnum.RefundmentSuccess;
+                        }
                     }
                     entity["modifyTime"] = DateTime.Now;
 
                     entity.UpdateByKey();
-                    cData.UpdateByKey();
+                    if (cData != null)
+                    {
+                        cData.UpdateByKey();
+                    }
                 }
 
                 IList<DataUtil.Entity> entityList = new DataUtil.Entity("bill_refundment", dbHelper).FindByWhere("bill_order_id = " + orderId);
@@ -534,6 +540,10 @@ namespace NetShop.OperateUtil
 
                 dbHelper.Commit();
             } 
+            else
+            {
+                dbHelper.Rollback();
+            }
             }
             catch(Exception ex)
             {
