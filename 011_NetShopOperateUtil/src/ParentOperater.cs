@@ -874,6 +874,8 @@ namespace NetShop.OperateUtil
         /// </summary>
         protected virtual int VtTransGatherPrdSort(EntityCustom cus, OperateContent content)
         {
+            if (cus[content.Code] == null)
+                return 0;
             var sortNameStr = cus[content.Code].ToString();
 
             string sortName;
