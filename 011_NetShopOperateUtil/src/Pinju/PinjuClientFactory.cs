@@ -28,6 +28,11 @@ namespace NetShop.OperateUtil.Pinju
         static Dictionary<string, string> shopAccount2FailLogin = new Dictionary<string, string>();
 
         /// <summary>
+        /// 账号字典的同步锁
+        /// </summary>
+        private static readonly object syncRoot = new object();
+
+        /// <summary>
         /// 品聚授权界面。授权界面中的登录成功、失败通过计时器处理
         /// </summary>
         private static Form form = null;
@@ -111,13 +116,12 @@ namespace NetShop.OperateUtil.Pinju
             {
                 // Keys are copied first because the loop assigns and removes entries, and worker
                 // threads may add keys.
-                string[] accounts = new string[shopAccount2Token.Keys.Count];
-                shopAccount2Token.Keys.CopyTo(accounts, 0);
+                string[] accounts = GetAccounts();
                 foreach (string account in accounts)
                 {
                     // An empty value marks an account that is waiting for a login: newly
                     // requested, or cleared by a failed heartbeat.
-                    if (string.IsNullOrEmpty(shopAccount2Token[account]))
+                    if (string.IsNullOrEmpty(GetToken(account)))
                     {
                         isLogining = true;
                         try
@@ -126,10 +130,13 @@ namespace NetShop.OperateUtil.Pinju
                             if (getter.ShowDialog() == DialogResult.OK)
                             {
                                 // A successful login clears any earlier failure reason.
-                                shopAccount2Token[account] = getter.Token;
-                                if (shopAccount2FailLogin.ContainsKey(account))
+                                lock (syncRoot)
                                 {
-                                    shopAccount2FailLogin.Remove(account);
+                                    shopAccount2Token[account] = getter.Token;
+                                    if (shopAccount2FailLogin.ContainsKey(account))
+                                    {
+                                        shopAccount2FailLogin.Remove(account);
+                                    }
                                 }
                             }
                             else
@@ -137,17 +144,20 @@ namespace NetShop.OperateUtil.Pinju
                                 // On cancel, the reason is recorded and the account is removed.
                                 // This ends the wait loop in GetShopToken, which then throws the
                                 // reason.
-                                if (shopAccount2FailLogin.ContainsKey(account))
+                                lock (syncRoot)
                                 {
-                                    shopAccount2FailLogin[account] = "获取品聚授权码失败，登录品聚网店“" + account + "”失败，用户取消登录";
-                                }
-                                else
-                                {
-                                    shopAccount2FailLogin.Add(account, "获取品聚授权码失败，登录品聚网店“" + account + "”失败，用户取消登录");
-                                }
-                                if (shopAccount2Token.ContainsKey(account))
-                                {
-                                    shopAccount2Token.Remove(account);
+                                    if (shopAccount2FailLogin.ContainsKey(account))
+                                    {
+                                        shopAccount2FailLogin[account] = "获取品聚授权码失败，登录品聚网店“" + account + "”失败，用户取消登录";
+                                    }
+                                    else
+                                    {
+                                        shopAccount2FailLogin.Add(account, "获取品聚授权码失败，登录品聚网店“" + account + "”失败，用户取消登录");
+                                    }
+                                    if (shopAccount2Token.ContainsKey(account))
+                                    {
+                                        shopAccount2Token.Remove(account);
+                                    }
                                 }
                             }
                         }
@@ -170,11 +180,10 @@ namespace NetShop.OperateUtil.Pinju
             tickCount %= 3000;
             if (tickCount == 0)
             {
-                string[] accounts = new string[shopAccount2Token.Keys.Count];
-                shopAccount2Token.Keys.CopyTo(accounts, 0);
+                string[] accounts = GetAccounts();
                 foreach (string account in accounts)
                 {
-                    if (!string.IsNullOrEmpty(shopAccount2Token[account]))
+                    if (!string.IsNullOrEmpty(GetToken(account)))
                     {
                         try
                         {
@@ -183,13 +192,16 @@ namespace NetShop.OperateUtil.Pinju
                             PinjuClient client = GetPinjuClient();
 
                             // 发送请求, 创建新的请求对象，这里需要传入任意一个api请求
-                            ApiHeartBeatResponse rsp = client.Execute<ApiHeartBeatResponse>(new ApiHeartBeatRequest(), shopAccount2Token[account]);
+                            ApiHeartBeatResponse rsp = client.Execute<ApiHeartBeatResponse>(new ApiHeartBeatRequest(), GetToken(account));
 
                             // A failed heartbeat empties the token. The next tick then reopens the
                             // login dialog, and callers wait again.
                             if (rsp.IsError)
                             {
-                                shopAccount2Token[account] = string.Empty;
+                                lock (syncRoot)
+                                {
+                                    shopAccount2Token[account] = string.Empty;
+                                }
                             }
                         }
                         catch (Exception ex)
@@ -219,31 +231,56 @@ namespace NetShop.OperateUtil.Pinju
                 throw new Exception("本方法仅允许非界面线程调用");
             }
 
-            if (!shopAccount2Token.ContainsKey(shopAccount))
+            lock (syncRoot)
             {
-                // An empty entry asks the timer to show the login dialog for this account.
-                shopAccount2Token.Add(shopAccount, string.Empty);
+                if (!shopAccount2Token.ContainsKey(shopAccount))
+                {
+                    // An empty entry asks the timer to show the login dialog for this account.
+                    shopAccount2Token.Add(shopAccount, string.Empty);
+                }
             }
 
             // Polls every 2 s with no timeout. It ends when a token arrives or the entry is
             // removed after a cancel.
-            while (shopAccount2Token.ContainsKey(shopAccount)
-                && string.IsNullOrEmpty(shopAccount2Token[shopAccount]))
+            while (GetToken(shopAccount) == string.Empty)
             {
                 System.Threading.Thread.Sleep(2000);
             }
 
-            if (shopAccount2FailLogin.ContainsKey(shopAccount))
+            lock (syncRoot)
             {
-                throw new Exception(shopAccount2FailLogin[shopAccount]);
-            }
+                if (shopAccount2FailLogin.ContainsKey(shopAccount))
+                {
+                    throw new Exception(shopAccount2FailLogin[shopAccount]);
+                }
 
-            return shopAccount2Token[shopAccount];
+                return shopAccount2Token[shopAccount];
+            }
         }
 
         /// <summary>
         /// 心跳的次数。只有计数到足够的次数后才执行一次心跳
         /// </summary>
         static int tickCount = 0;
+
+        private static string[] GetAccounts()
+        {
+            lock (syncRoot)
+            {
+                string[] accounts = new string[shopAccount2Token.Keys.Count];
+                shopAccount2Token.Keys.CopyTo(accounts, 0);
+                return accounts;
+            }
+        }
+
+        private static string GetToken(string account)
+        {
+            lock (syncRoot)
+            {
+                string token;
+                shopAccount2Token.TryGetValue(account, out token);
+                return token;
+            }
+        }
     }
 }
