@@ -1330,7 +1330,12 @@ namespace NetShop.OperateUtil
             for (int i=0;i<shopSortIds.Length;i++)
             {
                 sp_shopSortId = DataConvert.ToInt(shopSortIds[i]);
-                sp_shopSortName = new Entity("sys_shopSort").FindByKey(sp_shopSortId).GetString("sortName");
+                Entity sys_shopSort = new Entity("sys_shopSort").FindByKey(sp_shopSortId);
+                if (sys_shopSort == null)
+                {
+                    continue;
+                }
+                sp_shopSortName = sys_shopSort.GetString("sortName");
 
                 entityShopRel = new Entity("sp_shopSort", dbHelper);
                 entityShopRel["shopSortId"] = sp_shopSortId;
