@@ -265,6 +265,11 @@ namespace NetShop.OperateUtil.Top
                 curPic += "\\";
             }
 
+            int queryIndex = src.IndexOfAny(new char[] { '?', '#' });
+            if (queryIndex >= 0)
+            {
+                src = src.Substring(0, queryIndex);
+            }
             string fileName = System.IO.Path.GetFileNameWithoutExtension(src);
             string extensionName = System.IO.Path.GetExtension(src);
             if (string.IsNullOrEmpty(extensionName))
