@@ -89,6 +89,7 @@ namespace NetShop.OperateUtil.Top
                     Entity entNewSortPart = null;
 
                     #region
+                    if (sellCatListGetResponse.SellerCats != null)
                     foreach (SellerCat sellCatInfo in sellCatListGetResponse.SellerCats)
                     {
                         lCurApiKey = sellCatInfo.Cid;
@@ -240,10 +241,10 @@ namespace NetShop.OperateUtil.Top
                 }
                 catch (Exception err)
                 {
-                    // The error is only logged, and the response is still returned below. Callers
-                    // therefore cannot tell a failed save from a successful one.
+                    // The error is logged and null is returned, as for a failed download.
                     dbHelper.Rollback();
                     Log.WriteLog("保存网店自定义分类信息失败" + err);
+                    return null;
                 }
             }
             else
