@@ -121,6 +121,7 @@ namespace NetShop.OperateUtil
             string sql2 = "select * from sys_sysPropertyValue  where propertyId = " + prdProId;
             DataTable dtPrdSysProValue = DbUtil.FindDtBySql(dbHelper, sql2);
             DataRow dr = null;
+            DataRow drPartial = null;
             string strTmpValue;
 
             foreach (DataRow drTmp in dtPrdSysProValue.Rows)
@@ -136,11 +137,14 @@ namespace NetShop.OperateUtil
                 }
                 // An empty source name is contained in every value, so the first row always
                 // matches.
-                if (sysPropertyValue.IndexOf(strTmpValue) >= 0 || strTmpValue.IndexOf(sysPropertyValue) >= 0)
+                if (drPartial == null && (sysPropertyValue.IndexOf(strTmpValue) >= 0 || strTmpValue.IndexOf(sysPropertyValue) >= 0))
                 {
-                    dr = drTmp;  
-                    break;
+                    drPartial = drTmp;
                 }
+            }
+            if (dr == null)
+            {
+                dr = drPartial;
             }
             if (dr == null)
             {
