@@ -934,9 +934,9 @@ namespace NetShop.OperateUtil
                         }
                         if (fromParentId > 0)
                         {
-                            // The parent value is read by target property id across all of
-                            // sp_property with top (1), not limited to the new item.
-                            string toPrarentValue = DbUtil.GetStringBySql(dbHelper, "select top (1) value from sp_property where propertyId=" + fromParentId);
+                            // The parent value is read by target property id from the new item's
+                            // sp_property rows with top (1).
+                            string toPrarentValue = DbUtil.GetStringBySql(dbHelper, "select top (1) value from sp_property where itemId=" + toProductId + " and propertyId=" + fromParentId);
                             canContinue = TranslateProperty(fromLevels, fromValueType, fromProId, fromProName, fromProValue, toSysId, fromParentId, toPrarentValue,
                             out toProId, out toProName, out toProValue, out isOther, out toProValueType);
                         }
@@ -955,7 +955,7 @@ namespace NetShop.OperateUtil
                     // keep the first value.
                     if (dicToProIdAndFromProId.ContainsKey(toProId) && toProValueType == 1)     //可能会有多值属性（最好不要使用ContainsValue）
                     {
-                        int tCount = DbUtil.GetIntBySql(dbHelper, "select count(*) from sp_property where propertyId=" + toProId + " and value='" + toProValue.Replace("'", "''")
+                        int tCount = DbUtil.GetIntBySql(dbHelper, "select count(*) from sp_property where itemId=" + toProductId + " and propertyId=" + toProId + " and value='" + toProValue.Replace("'", "''")
                             + "'");
                         if (tCount <= 0)
                             InertSpProperty(dbHelper, toProductId, toShopId, toSysId, toProId, toProName, toProValue);
