@@ -373,8 +373,9 @@ namespace NetShop.OperateUtil
             string phone = uploadValue.ToString();
             string[] str = phone.Split('-');
             // Only 2 or 3 parts are filled in: "010-1234567" fills boxes 0 and 1, "010-1234567-89"
-            // fills all three. A bare number without '-' or one with 4 or more parts leaves the
-            // boxes untouched, which makes the inner length check on box 1 always true.
+            // fills all three. A bare number without '-' goes to box 1, and one with 4 or more
+            // parts leaves the boxes untouched, which makes the inner length check on box 1 always
+            // true.
             if (str.Length > 1 && str.Length<4)
             {
                 JOperate.InputValue(this.WB, curOpe.FrameUrl, "INPUT[id='address_phone0']", str[0]);
@@ -386,6 +387,10 @@ namespace NetShop.OperateUtil
                 {
                     JOperate.InputValue(this.WB, curOpe.FrameUrl, "INPUT[id='address_phone2']", str[2]);
                 }
+            }
+            else if (str.Length == 1)
+            {
+                JOperate.InputValue(this.WB, curOpe.FrameUrl, "INPUT[id='address_phone1']", str[0]);
             }
             
         }
