@@ -188,6 +188,10 @@ namespace NetShop.OperateUtil
                     }
                     listSellProValues.Add(strs);
                 }
+                else
+                {
+                    listSellProValues.Add(new string[0]);
+                }
             }
             return listSellProValues;
         }
@@ -426,7 +430,7 @@ namespace NetShop.OperateUtil
                 }
             }
             //如当前为23时55天以后那么，日期00小时00分钟，处理在上述，因日期有14天的判定
-            if (DateTime.Now.Minute > 55)
+            if (onSellDate == DateTime.Today && hour == DateTime.Now.Hour && DateTime.Now.Minute > 55)
             {
                 hour++;
             }
