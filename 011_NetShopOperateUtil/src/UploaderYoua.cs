@@ -76,8 +76,8 @@ namespace NetShop.OperateUtil
         }
 
         /// <summary>
-        /// Clicks one picker column per sort in the list, then fills columns 4 to 6 with their
-        /// first entry. Finally the Next button decides whether the chosen path is complete.
+        /// Clicks one picker column per sort in the list, then fills the remaining columns up to 6
+        /// with their first entry. Finally the Next button decides whether the chosen path is complete.
         /// </summary>
         protected override void SelectSort(IList<Entity> list)
         {
@@ -94,10 +94,10 @@ namespace NetShop.OperateUtil
                 }
             }
 
-            // SelectOneSort(i) targets #picker(i+1), so i = 3..5 covers columns 4, 5 and 6.
+            // SelectOneSort(i) targets #picker(i+1), so i = list.Count..5 covers the columns after the list up to 6.
             Thread.Sleep(500);
             //处理第三，四，五行无法选择，而第一、第二行又无法选择的情况，此时程序会停在第三行。
-            for (int i = 3; i < 6; i++)
+            for (int i = list.Count; i < 6; i++)
             {
                 SelectOneSort(i);
             }
@@ -229,9 +229,9 @@ namespace NetShop.OperateUtil
                 string path = AppConfig.CurrentDomainDirectory + lstPhotos[i];
                 if (!File.Exists(path))
                     continue;
-                // The check runs before each upload, so uploads stop after number reaches 4, which
+                // The check runs before each upload, so uploads stop after number reaches 5, which
                 // is five files.
-                if (number > 3)
+                if (number > 4)
                     return;
                 // i is the position in the original list, not the count uploaded, so skipped files
                 // leave gaps in the file-input index.
@@ -377,9 +377,11 @@ namespace NetShop.OperateUtil
             {
                 int newPage = pageNum - 1;
                 string curUrl = WB.MyDocument.Url.ToString();
-                // Expects "&pn=" to be in the URL already; if it is missing, IndexOf returns -1
-                // and Substring throws.
-                curUrl = curUrl.Substring(0, curUrl.IndexOf("&pn=")) + "&pn=" + newPage;
+                // Cuts the URL at an existing "&pn=", then appends the new pn.
+                int pnIndex = curUrl.IndexOf("&pn=");
+                if (pnIndex >= 0)
+                    curUrl = curUrl.Substring(0, pnIndex);
+                curUrl = curUrl + (curUrl.IndexOf("?") >= 0 ? "&pn=" : "?pn=") + newPage;
                 ((cEXWB)WB).Navigate(curUrl);
                 return true;
             }
