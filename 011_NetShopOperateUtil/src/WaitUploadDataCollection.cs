@@ -28,8 +28,8 @@ namespace NetShop.OperateUtil
 
         /// <summary>
         /// Loads one operation type for one shop. No connection is passed in, so a null helper goes
-        /// down to the query layer. The clearFirst flag set here is not passed on by the overload
-        /// it calls, so earlier results stay in the list.
+        /// down to the query layer. The clearFirst flag set here is passed on by the overload
+        /// it calls, so earlier results are cleared from the list.
         /// </summary>
         public void LoadWaitUploadData(DataOpeType dataOpeType, Entity shop, string mainTableIds)
         {
@@ -165,7 +165,7 @@ namespace NetShop.OperateUtil
         private void LoadWaitUploadDataInternel(IDbHelper dbHelper, ContentTypeEnum contentType, Entity shop, IList<DataOpeType> listDataOpeType,
             bool clearFirst, string mainTableIds)
         {
-            LoadWaitUploadDataInternel(dbHelper, contentType, null, shop, listDataOpeType, false, mainTableIds);
+            LoadWaitUploadDataInternel(dbHelper, contentType, null, shop, listDataOpeType, clearFirst, mainTableIds);
         }
 
 
