@@ -44,11 +44,11 @@ namespace Open.Ralsavel.Request
 
         public override IDictionary<string, string> GetParameters()
         {
-            // Each filter is added only when it is non-empty. An empty Path therefore sends no
-            // "path" parameter at all, even though an empty string denotes the root. Multi-value
+            // Each filter is added only when it is non-empty. Path is sent whenever it is set,
+            // so an empty Path requests the root. Multi-value
             // filters are comma-separated strings passed as they are.
             IDictionary<string, string> dictionary = base.GetParameters();
-            if (!string.IsNullOrEmpty(Path))
+            if (Path != null)
                 dictionary.Add("path", Path);
             if (!string.IsNullOrEmpty(InReserved))
                 dictionary.Add("inReserved", InReserved);
