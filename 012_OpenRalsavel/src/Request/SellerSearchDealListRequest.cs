@@ -125,6 +125,16 @@ namespace Open.Ralsavel.Request
                 parameters.Add("timeEnd", TimeEnd);
             if (ListItem != null)
                 parameters.Add("listItem", this.ListItem.Value.ToString());
+            if (PageSize != null)
+                parameters.Add("pageSize", this.PageSize.Value.ToString());
+            if (HistoryDeal != null)
+                parameters.Add("historyDeal", this.HistoryDeal.Value.ToString());
+            if (!string.IsNullOrEmpty(this.ItemCode))
+                parameters.Add("itemCode", ItemCode);
+            if (!string.IsNullOrEmpty(this.OrderField))
+                parameters.Add("orderField", OrderField);
+            if (OrderDesc != null)
+                parameters.Add("orderDesc", this.OrderDesc.Value.ToString());
 
             return parameters;
         }
