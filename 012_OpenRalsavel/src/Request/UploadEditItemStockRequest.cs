@@ -47,7 +47,7 @@ namespace Open.Ralsavel.Request
             }
             if (_dto.StockId != null)
             {
-                p.Add("skuId", _dto.StockId.ToString());
+                p.Add("stockId", _dto.StockId.ToString());
             }
             if(_dto.SkuId != null)
             {
