@@ -63,8 +63,9 @@ namespace Renrafen.CommonUtil
                 if (streamReader != null)
                 {
                     WriteDataToStoredFile(streamReader.BaseStream, fullFileNameToSave);
+                    return true;
                 }
-                return true;
+                return false;
             }
             catch (Exception err)
             {
@@ -166,6 +167,7 @@ namespace Renrafen.CommonUtil
             catch (Exception ex)
             {
                 Log.WriteLog(ex);
+                throw;
             }
             finally
             {
