@@ -66,6 +66,27 @@ namespace NetShop.Tests
             Assert.Equal("该Excel文件缺少以下必须列：买家联系电话、收货人详细地址、收货人手机，电话",
                 Assert.Throws<Exception>(() => ExcelOperation.ExcelToDataSet(missing, "淘宝订单")).Message);
         }
+
+        [Fact]
+        public void Zip_UnpacksIntoAFolderGivenWithoutTrailingSeparator()
+        {
+            string work = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string src = Path.Combine(work, "src");
+            Directory.CreateDirectory(Path.Combine(src, "pics"));
+            File.WriteAllText(Path.Combine(src, "shop.sdf"), "db");
+            File.WriteAllText(Path.Combine(src, "pics", "1.jpg"), "pic");
+            string zipFile = Path.Combine(work, "shop.renrafen");
+            string err;
+            Zip.PackFiles(zipFile, src, out err);
+            Assert.Null(err);
+
+            string dest = Path.Combine(work, "out");
+            IList<string> files;
+            Assert.True(Zip.UnpackFiles(zipFile, dest, out err, out files), err);
+            Assert.Equal("db", File.ReadAllText(Path.Combine(dest, "shop.sdf")));
+            Assert.Equal("pic", File.ReadAllText(Path.Combine(dest, "pics", "1.jpg")));
+            Directory.Delete(work, true);
+        }
     }
 
     /// <summary>
