@@ -165,5 +165,34 @@ namespace NetShop.Tests
             item["nums"] = 9;
             Assert.Equal("请确保商品数量与库存配置的数量之和相等", check.CheckProductSortAndPro(item, "", ";"));
         }
+
+        [Fact]
+        public void CheckProduct_StockConfigurationPriceBelowATenthIsReported()
+        {
+            Entity sort = new Entity("sys_sysSort");
+            sort["id"] = 501;
+            sort["name"] = "女装";
+            sort["sysId"] = 2;
+            sort.Insert();
+            int itemId = NewItem("连衣裙", 20, 10);
+            Entity link = new Entity("sp_sysSort");
+            link["itemId"] = itemId;
+            link["sysId"] = 2;
+            link["sysSortId"] = 501;
+            link.Insert();
+            foreach (double price in new[] { 0.05, 20 })
+            {
+                Entity sku = new Entity("sp_sellProperty");
+                sku["itemId"] = itemId;
+                sku["price"] = price;
+                sku["nums"] = 5;
+                sku.Insert();
+            }
+            ICheckProduct check = CheckProductFactory.GetCheckProduct(SysInfoEnum.RalsaVel);
+
+            string caption = SysInfoGetter.GetSysNameByEnum(SysInfoEnum.RalsaVel);
+            Assert.Equal(caption + "库存配置中的所有配置项价格必须大于等于0.1",
+                check.CheckProductSortAndPro(new Entity("sp_item").FindByKey(itemId), "", ";"));
+        }
     }
 }
