@@ -194,5 +194,14 @@ namespace NetShop.Tests
             Assert.Equal(caption + "库存配置中的所有配置项价格必须大于等于0.1",
                 check.CheckProductSortAndPro(new Entity("sp_item").FindByKey(itemId), "", ";"));
         }
+
+        [Fact]
+        public void CheckProduct_PinjuPriceStepThatIsNoNumberGetsAMessage()
+        {
+            ICheckProduct check = CheckProductFactory.GetCheckProduct(SysInfoEnum.PinJu);
+
+            Assert.Equal("加价幅度必须为大于0的整数", check.CheckSpPriceRise("五元"));
+            Assert.Equal("", check.CheckSpPriceRise("5"));
+        }
     }
 }
