@@ -343,5 +343,32 @@ namespace NetShop.Tests
             Assert.Equal("买家丙", order.GetString("buyerNick"));
             Assert.Equal(1, new Entity("bill_orderProduct").GetCountByWhere("bill_order_id={0}", order.GetInt("id")));
         }
+
+        [Fact]
+        public void PinjuOrderWithTwoVariantsOfOneItem_DownloadedTwice_KeepsOneRowPerVariant()
+        {
+            string account = "pinjuv" + nick;
+            long orderId = nick % 1000000000 + 1;
+            Func<string, XElement> variant = colour => new XElement("OrderItem", new XElement("ItemId", 78), new XElement("ItemTitle", "T恤"),
+                new XElement("ItemSkuAttributes", "颜色:" + colour), new XElement("BuyNum", 1),
+                new XElement("OriginalPriceByYuan", "30"), new XElement("TotalAmountByYuan", "30"));
+            PlatformTests.Store("pinju/" + account, "orders", new XElement("Order", new XElement("OrderId", orderId), new XElement("OrderState", 2),
+                new XElement("Created", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss")), new XElement("BuyerNick", "买家丁"), new XElement("PriceAmountByYuan", "60"),
+                new XElement("logistics", new XElement("FullName", "赵六"), new XElement("Address", "文四路4号")),
+                new XElement("orderItemlist", variant("红"), variant("绿"))));
+            int shopId;
+            int taskId = NewDownload(SysInfoEnum.Pinju, account, null, ContentTypeEnum.Order, out shopId);
+            Assert.Equal((int)DownloadStateEnum.Completed, RunTask(shopId, taskId).GetInt("downloadState"));
+
+            // the same order downloaded again by a second task of the shop
+            Entity again = new Entity("sys_downloadTask").FindByKey(taskId);
+            again["detailCreated"] = 0;
+            again["downloadState"] = (int)DownloadStateEnum.WAIT_DOWNLOAD;
+            Assert.Equal((int)DownloadStateEnum.Completed, RunTask(shopId, again.Insert().GetInt("id")).GetInt("downloadState"));
+
+            Entity order = new Entity("bill_order").GetFirstByWhere("shopId={0} and orderCode={1}", shopId, orderId.ToString());
+            Assert.Equal(new[] { "颜色:红", "颜色:绿" }, new Entity("bill_orderProduct").FindByWhere("bill_order_id={0}", order.GetInt("id"))
+                .Select(p => p.GetString("productSellProperty")).OrderBy(p => p, StringComparer.Ordinal).ToArray());
+        }
     }
 }
