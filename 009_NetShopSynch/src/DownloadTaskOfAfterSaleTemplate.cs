@@ -160,10 +160,19 @@ namespace NetShop.Synch
             }
             catch (Exception err)
             {
-                // On a throw the handler may stay attached. The next Begin then attaches a second
-                // copy, so one finish produces duplicate detail rows.
+                // On a throw the handler is detached and the failure is reported.
                 InExc = false;
+                if (EngineCanUse != null)
+                {
+                    EngineCanUse.ExcFinish -= new ExcFinishEventHandler(EngineCanUse_ExcFinish);
+                }
                 ExceptionLog.WriteLog(err, "开始下载售后服务模版时出现异常");
+                if (DownloadInitialFinish != null)
+                {
+                    DownloadInitialFinish(this, new DownloadInitialFinishEventArgs(TaskId, false, err));
+                }
+                ControllerService.SaveSynchInfo(this, SynchStateEnum.FailedDownload);
+                ControllerService.UpdateSynchTask(ShopId, TaskId, ContentType);
             }
         }
         #endregion 结束IDownloadTask 成员
