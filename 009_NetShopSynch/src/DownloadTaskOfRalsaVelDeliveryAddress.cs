@@ -90,7 +90,16 @@ namespace NetShop.Synch
             catch (Exception ex)
             {
                 this.InExc = false;
+                if (EngineCanUse != null)
+                {
+                    EngineCanUse.ExcFinish -= new ExcFinishEventHandler(EngineCanUse_ExcFinish);
+                }
                 ExceptionLog.WriteLog(ex, "开始下载拍拍发货地址时出现异常");
+                if (DownloadInitialFinish != null)
+                {
+                    DownloadInitialFinish(this, new DownloadInitialFinishEventArgs(this.TaskId, false, ex));
+                }
+                ControllerService.SaveSynchInfo(this, SynchStateEnum.InitialExit);
             }
         }
         #endregion
