@@ -116,7 +116,16 @@ namespace NetShop.Synch
             catch (Exception ex)
             {
                 InExc = false;
+                if (EngineCanUse != null)
+                {
+                    EngineCanUse.ExcFinish -= EngineCanUse_ExcFinish;
+                }
                 ExceptionLog.WriteLog(ex, "开始下载拍拍订单时出现异常");
+                if (DownloadInitialFinish != null)
+                {
+                    DownloadInitialFinish(this, new DownloadInitialFinishEventArgs(TaskId, false, ex));
+                }
+                ControllerService.SaveSynchInfo(this, SynchStateEnum.下载失败);
             }
         }
 
