@@ -91,10 +91,19 @@ namespace NetShop.Synch
             }
             catch (Exception exx)
             {
-                // Only InExc is reset here; the handler subscribed above stays attached after this
-                // failure.
+                // The handler subscribed above is detached and the failure is reported.
                 this.InExc = false;
+                if (EngineCanUse != null)
+                {
+                    EngineCanUse.ExcFinish -= new ExcFinishEventHandler(EngineCanUse_ExcFinish);
+                }
                 ExceptionLog.WriteLog(exx, "开始下载运费模版时出现异常");
+                if (DownloadInitialFinish != null)
+                {
+                    DownloadInitialFinish(this, new DownloadInitialFinishEventArgs(TaskId, false, exx));
+                }
+                ControllerService.SaveSynchInfo(this, SynchStateEnum.采集出现异常);
+                ControllerService.UpdateSynchTask(this.ShopId, this.TaskId, this.ContentType);
             }
         }
 
