@@ -129,9 +129,20 @@ namespace NetShop.Synch
             }
             catch (Exception ex)
             {
-                // A start failure is logged and not rethrown, and the handler stays attached.
+                // A start failure is logged and not rethrown; the handler is detached and the
+                // failure is reported.
                 InExc = false;
+                if (EngineCanUse != null)
+                {
+                    EngineCanUse.ExcFinish -= new ExcFinishEventHandler(EngineCanUse_ExcFinish);
+                }
                 ExceptionLog.WriteLog(ex, "开始下载自定义分类时出现异常");
+                if (DownloadInitialFinish != null)
+                {
+                    DownloadInitialFinish(this, new DownloadInitialFinishEventArgs(TaskId, false, ex));
+                }
+                ControllerService.SaveSynchInfo(this, SynchStateEnum.Error);
+                ControllerService.UpdateSynchTask(ShopId, TaskId, ContentType);
             }
         }
 
