@@ -370,5 +370,26 @@ namespace NetShop.Tests
             Assert.Equal(new[] { "颜色:红", "颜色:绿" }, new Entity("bill_orderProduct").FindByWhere("bill_order_id={0}", order.GetInt("id"))
                 .Select(p => p.GetString("productSellProperty")).OrderBy(p => p, StringComparer.Ordinal).ToArray());
         }
+
+        [Fact]
+        public void PaipaiItemWithAStockWhoseSaleValueHasNoAlias_IsDownloadedWithItsStock()
+        {
+            long seller = nick % 1000000000 + 5;
+            LoginOnLine.PpAppId = "pp-app";
+            LoginOnLine.PpSecretKey = "pp-secret";
+            PlatformTests.Store("ralsavel", "items",
+                new XElement("item", new XElement("itemCode", "S" + seller), new XElement("itemName", "围巾"), new XElement("itemState", "IS_FOR_SALE"),
+                    new XElement("sellerUin", seller), new XElement("itemPrice", 3000), new XElement("stockCount", 2), new XElement("payType", "PT_TENPAY"),
+                    new XElement("stockList", new XElement("stock", new XElement("stockId", 1), new XElement("saleAttr", "12:34?"),
+                        new XElement("stockAttr", "颜色:红"), new XElement("stockPrice", 3000), new XElement("stockCount", 2)))));
+            int shopId;
+            int taskId = NewDownload(SysInfoEnum.Ralsavel, seller.ToString(), "pp-token", ContentTypeEnum.Product, out shopId);
+
+            Entity task = RunTask(shopId, taskId);
+
+            Assert.Equal((int)DownloadStateEnum.Completed, task.GetInt("downloadState"));
+            Entity item = new Entity("sp_item").GetFirstByWhere("shopId={0} and onlineKey={1}", shopId, "S" + seller);
+            Assert.Equal(1, new Entity("sp_sellProperty").GetCountByWhere("itemId={0}", item.GetInt("id")));
+        }
     }
 }
