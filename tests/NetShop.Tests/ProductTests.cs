@@ -525,5 +525,31 @@ namespace NetShop.Tests
             Assert.Equal("驱动", saved.GetString("name"));
             Assert.Equal(@"D:\驱动\setup.exe", saved.GetString("value"));
         }
+
+        [Fact]
+        public void PastingASkuProductIntoARalsavelShopCopiesItsSkus()
+        {
+            int fromShopId = NewShop("淘宝源店");
+            int itemId = SaveNewProduct(fromShopId, "连衣裙", "Q-1", 99m, "<p>连衣裙</p>");
+            // its colour as a custom property, and one SKU with the colour as gathered from Taobao (propertyId:valueId:name)
+            Insert("sp_customProperty", "itemId", itemId, "sysId", 1, "customPropertyName", "颜色");
+            Insert("sp_customPropertyValue", "itemId", itemId, "sysId", 1, "customPropertyName", "颜色", "customPropertyValue", "红色");
+            Insert("sp_sellProperty", "itemId", itemId, "sysId", 1, "sellProInfos", "1627207:28326:红色", "price", 99m, "nums", "3");
+            string error;
+            int toShopId;
+            new ShopController().SaveShop(new ShopDTO { SysId = 2, Name = "拍拍店", UserName = "拍拍店-nick" }, out error, out toShopId);
+            Assert.Equal(string.Empty, error);
+
+            // 粘贴 in the product list (ProductListController.PastProducts)
+            ProductListController controller = new ProductListController();
+            controller.ExcCode = "PastProduct";
+            controller.BeginExc(new object[] { new List<NetShop.Client.ProductCopyInfoDTO> { new NetShop.Client.ProductCopyInfoDTO { FromShopId = fromShopId, SpItemId = itemId } }, toShopId, null, false });
+            Assert.True(controller.ExcResult.ExcSuc);
+            Assert.Equal(0, (int)controller.ExcResult.ResultList[0]);
+
+            Entity copy = new Entity("sp_item").GetFirstByWhere("shopId={0}", new object[] { toShopId });
+            Entity sku = new Entity("sp_sellProperty").GetFirstByWhere("itemId={0}", new object[] { copy.GetInt("id") });
+            Assert.Equal("3", sku.GetString("nums"));
+        }
     }
 }
