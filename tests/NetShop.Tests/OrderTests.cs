@@ -305,5 +305,27 @@ namespace NetShop.Tests
             Assert.Equal("EA000123456CN", rows[0].GetString("LogisticsNo"));
             Assert.Equal("EA000123457CN", rows[1].GetString("LogisticsNo"));
         }
+
+        [Fact]
+        public void AgreedRefundWithoutRefundItemsIsSavedAsRefunded()
+        {
+            // a refund of the whole order (no refund item rows) and the seller's 同意退款 on it, uploaded
+            int orderId = NewOrder("R-1", "张三");
+            Entity refund = new Entity("bill_refundment");
+            refund["bill_order_id"] = orderId;
+            refund["needRefundGoods"] = "false";
+            refund["refundState"] = (int)RefundStateEnum.WaitSellConfirm;
+            refund["refundValue"] = "20";
+            int refundId = refund.Insert().GetInt("id");
+            Entity operation = new Entity("bill_refundOperation");
+            operation["bill_refundment_id"] = refundId;
+            int operationId = operation.Insert().GetInt("id");
+
+            new OrderOperate().SaveUploadRs(new Entity("bill_order").FindByKey(orderId), operationId, shopId, "订单店",
+                new DataOpeType { Code = "order_selleragreebuyer", Value = 6 }, null, "R-1", new EntityCustom());
+
+            Assert.Equal((int)RefundStateEnum.RefundSuccess, new Entity("bill_refundment").FindByKey(refundId).GetInt("refundState"));
+            Assert.Equal(1, new Entity("bill_refundOperation").FindByKey(operationId).GetInt("isUpload"));
+        }
     }
 }
