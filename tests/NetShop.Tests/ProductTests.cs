@@ -551,5 +551,53 @@ namespace NetShop.Tests
             Entity sku = new Entity("sp_sellProperty").GetFirstByWhere("itemId={0}", new object[] { copy.GetInt("id") });
             Assert.Equal("3", sku.GetString("nums"));
         }
+
+        /// <summary>
+        /// A product gathered for a shop of another platform, translated there as the gather saves it
+        /// (TranslateProductService.MoveProduct in one transaction); returns the new item's id.
+        /// </summary>
+        private static int TranslateToShop(int itemId, int toShopId)
+        {
+            IDbHelper helper = DbHelperFactory.GetDbHelper();
+            helper.BeginTransaction();
+            int newId = new TranslateProductService().MoveProduct(helper, itemId, toShopId, "0");
+            helper.Commit();
+            return newId;
+        }
+
+        [Fact]
+        public void SecondProductTranslatedToAnotherPlatformKeepsBothChoicesOfItsMultiChoiceProperty()
+        {
+            // the multi-choice property 颜色 of Taobao (sysId 1) and of Paipai (sysId 2), linked as one product property
+            Insert("sys_sysProperty", "id", 700, "sysId", 1, "levels", 1, "valueType", 1, "parentId", 0, "name", "颜色");
+            Insert("sys_sysProperty", "id", 800, "sysId", 2, "levels", 1, "valueType", 1, "parentId", 0, "name", "颜色");
+            Insert("sys_prdPropertyRel", "id", 1, "prdProId", 60, "sysid", 1, "sysProId", 700, "del", 0);
+            Insert("sys_prdPropertyRel", "id", 2, "prdProId", 60, "sysid", 2, "sysProId", 800, "del", 0);
+            Insert("sys_sysPropertyValue", "id", 801, "propertyId", 800, "name", "红色", "value", "801", "del", 0, "hasChildProperty", false);
+            Insert("sys_sysPropertyValue", "id", 802, "propertyId", 800, "name", "蓝色", "value", "802", "del", 0, "hasChildProperty", false);
+            int fromShopId = NewShop("淘宝店");
+            string error;
+            int toShopId;
+            new ShopController().SaveShop(new ShopDTO { SysId = 2, Name = "拍拍店", UserName = "10001" }, out error, out toShopId);
+            Assert.Equal(string.Empty, error);
+
+            int[] newIds = new int[2];
+            for (int i = 0; i < 2; i++)
+            {
+                int itemId = SaveNewProduct(fromShopId, "衬衫" + i, "S-" + i, 80m, "<p>衬衫</p>");
+                Insert("sp_property", "itemId", itemId, "shopId", fromShopId, "sysId", 1, "propertyId", 700, "name", "红色", "value", "红色");
+                Insert("sp_property", "itemId", itemId, "shopId", fromShopId, "sysId", 1, "propertyId", 700, "name", "蓝色", "value", "蓝色");
+                newIds[i] = TranslateToShop(itemId, toShopId);
+            }
+
+            // the second product's colours are not taken for the first one's
+            List<string> values = new List<string>();
+            foreach (Entity property in new Entity("sp_property").FindByWhere("itemId={0} and propertyId={1}", new object[] { newIds[1], 800 }))
+            {
+                values.Add(property.GetString("value"));
+            }
+            values.Sort();
+            Assert.Equal(new[] { "801", "802" }, values);
+        }
     }
 }
