@@ -82,6 +82,8 @@ namespace NetShop.Synch
             {
                 // Cleared so Begin can be retried after a start failure.
                 this.InExc = false;
+                if (EngineCanUse != null)
+                    EngineCanUse.ExcFinish -= new ExcFinishEventHandler(EngineCanUse_ExcFinish);
                 ExceptionLog.WriteLog(ex, "开始下载管理首页时出现异常");
             }
         }
