@@ -82,6 +82,8 @@ namespace NetShop.Synch
             {
                 // Clearing the flag lets Begin be called again after a start error.
                 this.InExc = false;
+                if (this.EngineCanUse != null)
+                    this.EngineCanUse.ExcFinish -= new ExcFinishEventHandler(this.EngineCanUse_ExcFinish);
                 ExceptionLog.WriteLog(ex, "开始下载历史商品详情时出现异常");
             }
         }
