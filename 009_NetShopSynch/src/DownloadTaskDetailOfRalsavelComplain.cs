@@ -82,8 +82,10 @@ namespace NetShop.Synch
             }
             catch (Exception ex)
             {
-                // The handler stays subscribed if the start throws.
+                // The handler is detached if the start throws.
                 InExc = false;
+                if (EngineCanUse != null)
+                    EngineCanUse.ExcFinish -= new ExcFinishEventHandler(EngineCanUse_ExcFinish);
                 ExceptionLog.WriteLog(ex, "开始下载投诉详情时出现异常");
             }
         }
