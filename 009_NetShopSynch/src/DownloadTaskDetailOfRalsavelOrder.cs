@@ -118,9 +118,11 @@ namespace NetShop.Synch
             }
             catch (Exception eBegin)
             {
-                // Only InExc is reset here. The finish handler stays attached to the engine, and
-                // no DownloadDataFinish is raised for this failure.
+                // InExc is reset and the finish handler detached here; no DownloadDataFinish is
+                // raised for this failure.
                 InExc = false;
+                if (EngineCanUse != null)
+                    EngineCanUse.ExcFinish -= new ExcFinishEventHandler(EngineCanUse_ExcFinish);
                 ExceptionLog.WriteLog(eBegin, "开始下载拍拍订单详情时出现异常");
             }
         }
