@@ -120,6 +120,8 @@ namespace NetShop.Synch
             catch (Exception ex)
             {
                 this.InExc = false;
+                if (this.EngineCanUse != null)
+                    this.EngineCanUse.ExcFinish -= new ExcFinishEventHandler(this.EngineCanUse_ExcFinish);
                 ExceptionLog.WriteLog(ex, "开始下载拍拍商品详情时出现异常");
             }
         }
