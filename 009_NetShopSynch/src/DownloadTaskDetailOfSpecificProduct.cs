@@ -64,7 +64,7 @@ namespace NetShop.Synch
             try
             {
                 // InExc is set before anything can throw, and the catch clears it so Begin can be
-                // retried. The handler is not detached in that case.
+                // retried. The handler is detached in that case too.
                 InExc = true;
                 NetShopEngine.DataOpeType dataOpeType = null;
 
@@ -77,6 +77,8 @@ namespace NetShop.Synch
             catch (Exception ex)
             {
                 InExc = false;
+                if (this.EngineCanUse != null)
+                    this.EngineCanUse.ExcFinish -= new NetShopEngine.ExcFinishEventHandler(EngineCanUse_ExcFinish);
                 NetShopEngine.ExceptionLog.WriteLog(ex, "开始下载指定商品详情时出现异常");
             }
         }
