@@ -108,6 +108,8 @@ namespace NetShop.Synch
             {
                 // A failure while starting is only logged. No DownloadDataFinish is raised for it.
                 InExc = false;
+                if (this.EngineCanUse != null)
+                    this.EngineCanUse.ExcFinish -= this.EngineCanUse_ExcFinish;
                 ExceptionLog.WriteLog(ex, "下载投诉详情失败");
             }
         }
