@@ -81,10 +81,19 @@ namespace NetShop.Synch
             EngineCanUse.ExcFinish += new ExcFinishEventHandler(EngineCanUse_ExcFinish);
             dot = DataOpeTypeGetter.GetDataOpeType(this.ContentType, OpeTypeEnum.Gather, 1);            
             ControllerService.SaveSynchInfo(this, SynchStateEnum.DetailStart);
-            // This overload gathers from DetailUrl instead of a task id, unlike the list task.
-            EngineCanUse.Gather(this.Shop, ContentType, dot, DetailUrl,true);
-            ControllerService.SaveSynchInfo(this, SynchStateEnum.DetailInExc);
             InExc = true;
+            try
+            {
+                ControllerService.SaveSynchInfo(this, SynchStateEnum.DetailInExc);
+                // This overload gathers from DetailUrl instead of a task id, unlike the list task.
+                EngineCanUse.Gather(this.Shop, ContentType, dot, DetailUrl,true);
+            }
+            catch
+            {
+                InExc = false;
+                EngineCanUse.ExcFinish -= new ExcFinishEventHandler(EngineCanUse_ExcFinish);
+                throw;
+            }
         }
         #endregion
 
