@@ -84,11 +84,18 @@ namespace NetShop.Synch
             dot = DataOpeTypeGetter.GetDataOpeType(ContentType, OpeTypeEnum.Gather, 2);            
             //保存状态
             ControllerService.SaveSynchInfo(this, SynchStateEnum.InitialStart);
-
-            EngineCanUse.Gather(this.Shop, this.ContentType, dot,this.TaskId,true);
-
-            ControllerService.SaveSynchInfo(this, SynchStateEnum.InitialInExc);
             InExc = true;
+            try
+            {
+                ControllerService.SaveSynchInfo(this, SynchStateEnum.InitialInExc);
+                EngineCanUse.Gather(this.Shop, this.ContentType, dot,this.TaskId,true);
+            }
+            catch
+            {
+                InExc = false;
+                EngineCanUse.ExcFinish -= new ExcFinishEventHandler(EngineCanUse_ExcFinish);
+                throw;
+            }
         }
         #endregion
 
