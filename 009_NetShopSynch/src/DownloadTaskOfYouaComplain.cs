@@ -102,16 +102,25 @@ namespace NetShop.Synch
             if (listNeedToInitialize.Count > 0)
             {
                 ControllerService.SaveSynchInfo(this, SynchStateEnum.InExc);
-                //为获得投诉id，此处不能筛选
-                EngineCanUse.Gather(Shop, ContentType, listNeedToInitialize[0], TaskId, false);
-                SaveSynchInfoByCode(listNeedToInitialize[0].Code);
+                InExc = true;
+                try
+                {
+                    SaveSynchInfoByCode(listNeedToInitialize[0].Code);
+                    //为获得投诉id，此处不能筛选
+                    EngineCanUse.Gather(Shop, ContentType, listNeedToInitialize[0], TaskId, false);
+                }
+                catch
+                {
+                    InExc = false;
+                    EngineCanUse.ExcFinish -= new ExcFinishEventHandler(EngineCanUse_ExcFinish);
+                    throw;
+                }
             }
             else
             {
                 ControllerService.SaveSynchInfo(this, SynchStateEnum.SucFinish);
+                InExc = true;
             }
-
-            InExc = true;
         }
 
         private void SaveSynchInfoByCode(string dataOpeTypeCode)
@@ -214,8 +223,8 @@ namespace NetShop.Synch
                     listNeedToInitialize.Remove(Gather.DataOpeType);
                     if (listNeedToInitialize.Count > 0)
                     {
-                        EngineCanUse.Gather(Shop, ContentType, listNeedToInitialize[0], TaskId, false);
                         InExc = true;
+                        EngineCanUse.Gather(Shop, ContentType, listNeedToInitialize[0], TaskId, false);
                     }
                     else
                     {
