@@ -391,5 +391,36 @@ namespace NetShop.Tests
             Entity item = new Entity("sp_item").GetFirstByWhere("shopId={0} and onlineKey={1}", shopId, "S" + seller);
             Assert.Equal(1, new Entity("sp_sellProperty").GetCountByWhere("itemId={0}", item.GetInt("id")));
         }
+
+        [Fact]
+        public void QQOrderWithTwoLinesOfOneSku_DownloadedAgain_KeepsBothLines()
+        {
+            long cooperator = nick % 1000000000 + 13;
+            string dealId = "Q" + cooperator;
+            PlatformTests.Store("qq", "deals",
+                new XElement("dealInfo", new XElement("dealId", dealId), new XElement("cooperatorId", cooperator), new XElement("dealState", "STATE_WAIT_SHIPPING"),
+                    new XElement("dealGenTime", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss")), new XElement("recvName", "赵六"), new XElement("recvAddress", "浙江省 杭州市 文四路4号"),
+                    new XElement("tradeList",
+                        new XElement("tradeInfo", new XElement("tradeId", 9101), new XElement("skuId", 3001), new XElement("itemTitle", "红茶"), new XElement("itemSoldPrice", "1250"),
+                            new XElement("buyNum", 1), new XElement("totalFee", 1250), new XElement("tradePayType", "PAY_ONLINE")),
+                        new XElement("tradeInfo", new XElement("tradeId", 9102), new XElement("skuId", 3001), new XElement("itemTitle", "红茶"), new XElement("itemSoldPrice", "1250"),
+                            new XElement("buyNum", 2), new XElement("totalFee", 2500), new XElement("tradePayType", "PAY_ONLINE")))));
+            UseQQCooperator(cooperator);
+            int shopId;
+            int taskId = NewDownload(SysInfoEnum.QQ, cooperator.ToString(), RijndaelCrypt.EncryptTo("qq-token"), ContentTypeEnum.Order, out shopId);
+            Entity download = RunTask(shopId, taskId);
+            Assert.Equal((int)DownloadStateEnum.Completed, download.GetInt("downloadState"));
+
+            // the same order downloaded again
+            download["downloadState"] = (int)DownloadStateEnum.WAIT_DOWNLOAD;
+            download["detailCreated"] = 0;
+            download.UpdateByKey();
+            Assert.Equal((int)DownloadStateEnum.Completed, RunTask(shopId, taskId).GetInt("downloadState"));
+
+            Entity order = new Entity("bill_order").GetFirstByWhere("shopId={0} and orderCode={1}", shopId, dealId);
+            System.Collections.Generic.List<string> lines = new Entity("bill_orderProduct").FindByWhere("bill_order_id={0}", order.GetInt("id"))
+                .Select(l => l.GetString("productId") + ":" + l.GetInt("nums")).OrderBy(l => l).ToList();
+            Assert.Equal(new[] { "9101:1", "9102:2" }, lines);
+        }
     }
 }
