@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlServerCe;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -165,6 +166,20 @@ namespace NetShop.Tests
             Assert.Contains("交易不存在", detail.GetString("downloadFailMsg"));
             Assert.Equal(0, new Entity("bill_order").GetCountByWhere("shopId={0}", shopId));
         }
+
+        [Fact]
+        public void AddressWhoseAreaIsNotInTheDistrictTable_IsStillDownloaded()
+        {
+            int shopId = NewTaobaoShop(nick % 1000000000, new XElement("addresses", new XElement("address_result",
+                new XElement("contact_id", 502), new XElement("contact_name", "王五"), new XElement("area_id", 999901),
+                new XElement("addr", "文四路4号"))));
+
+            Entity task = RunTask(shopId, NewOrderDownload(shopId, null, ContentTypeEnum.Address));
+
+            Assert.Equal((int)DownloadStateEnum.Completed, task.GetInt("downloadState"));
+            Assert.Equal("王五", new Entity("bill_deliveryAddress").FindByWhere("shopId={0}", shopId).Single().GetString("contact"));
+        }
+
     }
 
     /// <summary>
