@@ -180,6 +180,39 @@ namespace NetShop.Tests
             Assert.Equal("王五", new Entity("bill_deliveryAddress").FindByWhere("shopId={0}", shopId).Single().GetString("contact"));
         }
 
+        [Fact]
+        public void PaipaiOrderWhoseItemHasTwoRefunds_IsDownloadedWithBothRefunds()
+        {
+            long seller = nick % 1000000000 + 8;
+            LoginOnLine.PpAppId = "pp-app";
+            LoginOnLine.PpSecretKey = "pp-secret";
+            // a refund the buyer cancelled, then a new one, on the deal's one item
+            PlatformTests.Store("ralsavel", "deals",
+                new XElement("dealInfo", new XElement("dealCode", "R" + seller), new XElement("dealState", "DS_WAIT_SELLER_DELIVERY"), new XElement("sellerUin", seller),
+                    new XElement("buyerName", "买家丁"), new XElement("buyerUin", 4444), new XElement("createTime", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss")),
+                    new XElement("receiverName", "孙七"), new XElement("receiverAddress", "文二路2号"), new XElement("dealPayFeeTotal", 1250),
+                    new XElement("itemList", new XElement("itemInfo", new XElement("dealSubCode", "R" + seller + "-1"), new XElement("itemCode", "A" + seller), new XElement("itemName", "红茶"),
+                        new XElement("itemDealPrice", 1250), new XElement("itemDealCount", 1), new XElement("tradePropertymask", "16384"),
+                        new XElement("refundInfoList",
+                            new XElement("refundInfo", new XElement("dealSubCode", "R" + seller + "-1"), new XElement("refundId", 71), new XElement("refundState", "DS_REFUND_CANCEL")),
+                            new XElement("refundInfo", new XElement("dealSubCode", "R" + seller + "-1"), new XElement("refundId", 72), new XElement("refundState", "DS_REFUND_WAIT_SELLER_AGREE")))))));
+            // another shop first, so this one has an id of its own: the worker keeps a Paipai shop's token, and fetches its
+            // base data once, by shop id for the whole run
+            Entity other = new Entity("sys_shop");
+            other["id"] = 80;
+            other["name"] = "其它网店";
+            other.Insert();
+            int shopId;
+            int taskId = NewDownload(SysInfoEnum.Ralsavel, seller.ToString(), "pp-token", ContentTypeEnum.Order, out shopId);
+
+            Entity task = RunTask(shopId, taskId);
+
+            Assert.Equal((int)DownloadStateEnum.Completed, task.GetInt("downloadState"));
+            Entity order = new Entity("bill_order").GetFirstByWhere("shopId={0} and orderCode={1}", shopId, "R" + seller);
+            Assert.Equal(new[] { "71", "72" }, new Entity("bill_refundment").FindByWhere("bill_order_id={0}", order.GetInt("id"))
+                .Select(r => r.GetString("refundCode")).OrderBy(c => c).ToArray());
+        }
+
     }
 
     /// <summary>
