@@ -213,6 +213,43 @@ namespace NetShop.Tests
                 .Select(r => r.GetString("refundCode")).OrderBy(c => c).ToArray());
         }
 
+        [Fact]
+        public void PaipaiItemWithAStockAtAFractionalPrice_GoesUpWithThatPriceInFen()
+        {
+            long seller = nick % 1000000000 + 10;
+            LoginOnLine.PpAppId = "pp-app";
+            LoginOnLine.PpSecretKey = "pp-secret";
+            TestDatabase.LoadBaseData();
+            PlatformTests.Store("ralsavel", "items",
+                new XElement("item", new XElement("itemCode", "S" + seller), new XElement("itemName", "白茶"), new XElement("itemState", "IS_FOR_SALE"), new XElement("sellerUin", seller),
+                    new XElement("classId", 20102), new XElement("itemPrice", 1999), new XElement("stockCount", 3), new XElement("sellerPayFreight", 2), new XElement("detailInfo", "好茶"), new XElement("payType", "PT_TENPAY")));
+            // another shop first, so this one has an id of its own: the worker keeps a Paipai shop's token, and fetches its
+            // base data once, by shop id for the whole run
+            Entity other = new Entity("sys_shop");
+            other["id"] = 90;
+            other["name"] = "其它网店";
+            other.Insert();
+            int shopId;
+            int taskId = NewDownload(SysInfoEnum.Ralsavel, seller.ToString(), "pp-token", ContentTypeEnum.Product, out shopId);
+            RunTask(shopId, taskId);
+            Entity item = new Entity("sp_item").GetFirstByWhere("shopId={0} and onlineKey={1}", shopId, "S" + seller);
+            item["isRalsavelNewStock"] = 1;
+            item.UpdateByKey();
+            Entity stock = new Entity("sp_sellProperty");
+            stock["itemId"] = item.GetInt("id");
+            stock["shopId"] = shopId;
+            stock["sysId"] = (int)SysInfoEnum.Ralsavel;
+            stock["price"] = 19.99;
+            stock["nums"] = 3;
+            stock["code"] = "S1";
+            stock.Insert();
+
+            RunTask(shopId, NewProductUpload(shopId, item.GetInt("id"), "product_update"), true);
+
+            XElement uploaded = XElement.Load(Path.Combine(global::PlatformServer.PlatformServer.StoreFolder, "ralsavel", "items.xml")).Elements("item")
+                .Single(i => (string)i.Element("itemCode") == "S" + seller);
+            Assert.Contains("\"price\":1999,", (string)uploaded.Element("stockJsonList"));
+        }
     }
 
     /// <summary>
