@@ -113,14 +113,17 @@ namespace NetShop.Synch
         private string GetDataName(Open.Ralsavel.Response.ReceiverAddress receiverAddress)
         {
             string areaInfo = string.Empty;
-            // RegionId must have a matching sysid=2 district row, and its parent city row must
-            // exist; otherwise the GetString calls fail on null.
+            // A missing district or city row falls back to what is known.
             Entity enAreaDis = new Entity("sys_sysDistrict").GetFirstByWhere("sysid=2 and districtCode={0}", receiverAddress.RegionId);
+            if (enAreaDis == null)
+            {
+                return receiverAddress.Address + "," + receiverAddress.RegionId;
+            }
             string distric = enAreaDis.GetString("district");
             string parent = enAreaDis.GetString("parent");
             int parentId = enAreaDis.GetInt("parentId");
             Entity enAreaCity = new Entity("sys_sysDistrict").GetFirstByWhere("sysid=2 and id={0}", parentId);
-            string provice = enAreaCity.GetString("parent");
+            string provice = enAreaCity == null ? "" : enAreaCity.GetString("parent");
             if (provice == "")
             {
                 areaInfo = parent + " " + distric + " " + receiverAddress.Address + "," + receiverAddress.RegionId;
@@ -134,31 +137,39 @@ namespace NetShop.Synch
 
         /// <summary>
         /// Goes district then city row and returns the city's parentId as text, which is stored as
-        /// the province value.
+        /// the province value; empty when either row is missing.
         /// </summary>
         private string GetProId(Open.Ralsavel.Response.ReceiverAddress receiverAddress)
         {
 
             string provId = string.Empty;
             Entity localData = new Entity("sys_sysDistrict").GetFirstByWhere("sysid=2 and districtCode={0}", receiverAddress.RegionId);
+            if (localData == null)
+            {
+                return provId;
+            }
             int cityId = localData.GetInt("parentId");
             Entity cityData = new Entity("sys_sysDistrict").GetFirstByWhere("sysid=2 and id={0}", cityId);
-            provId = cityData.GetString("parentId");
+            provId = cityData == null ? string.Empty : cityData.GetString("parentId");
             return provId;
         }
 
         /// <summary>
         /// Goes district then city row and returns the city's districtCode; same lookup chain as
-        /// GetProId, so the same rows must exist.
+        /// GetProId, and empty when either row is missing.
         /// </summary>
         private string GetCityId(Open.Ralsavel.Response.ReceiverAddress receiverAddress)
         {
 
             string cityId = string.Empty;
             Entity localData = new Entity("sys_sysDistrict").GetFirstByWhere("sysid=2 and districtCode={0}", receiverAddress.RegionId);
+            if (localData == null)
+            {
+                return cityId;
+            }
             int cityIdd = localData.GetInt("parentId");
             Entity cityData = new Entity("sys_sysDistrict").GetFirstByWhere("sysid=2 and id={0}", cityIdd);
-            cityId = cityData.GetString("districtCode");
+            cityId = cityData == null ? string.Empty : cityData.GetString("districtCode");
             return cityId;
         }
         #endregion
