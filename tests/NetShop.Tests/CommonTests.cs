@@ -66,6 +66,27 @@ namespace NetShop.Tests
             Assert.Equal("该Excel文件缺少以下必须列：买家联系电话、收货人详细地址、收货人手机，电话",
                 Assert.Throws<Exception>(() => ExcelOperation.ExcelToDataSet(missing, "淘宝订单")).Message);
         }
+
+        [Fact]
+        public void Zip_UnpacksIntoAFolderGivenWithoutTrailingSeparator()
+        {
+            string work = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string src = Path.Combine(work, "src");
+            Directory.CreateDirectory(Path.Combine(src, "pics"));
+            File.WriteAllText(Path.Combine(src, "shop.sdf"), "db");
+            File.WriteAllText(Path.Combine(src, "pics", "1.jpg"), "pic");
+            string zipFile = Path.Combine(work, "shop.renrafen");
+            string err;
+            Zip.PackFiles(zipFile, src, out err);
+            Assert.Null(err);
+
+            string dest = Path.Combine(work, "out");
+            IList<string> files;
+            Assert.True(Zip.UnpackFiles(zipFile, dest, out err, out files), err);
+            Assert.Equal("db", File.ReadAllText(Path.Combine(dest, "shop.sdf")));
+            Assert.Equal("pic", File.ReadAllText(Path.Combine(dest, "pics", "1.jpg")));
+            Directory.Delete(work, true);
+        }
     }
 
     /// <summary>
@@ -143,6 +164,44 @@ namespace NetShop.Tests
 
             item["nums"] = 9;
             Assert.Equal("请确保商品数量与库存配置的数量之和相等", check.CheckProductSortAndPro(item, "", ";"));
+        }
+
+        [Fact]
+        public void CheckProduct_StockConfigurationPriceBelowATenthIsReported()
+        {
+            Entity sort = new Entity("sys_sysSort");
+            sort["id"] = 501;
+            sort["name"] = "女装";
+            sort["sysId"] = 2;
+            sort.Insert();
+            int itemId = NewItem("连衣裙", 20, 10);
+            Entity link = new Entity("sp_sysSort");
+            link["itemId"] = itemId;
+            link["sysId"] = 2;
+            link["sysSortId"] = 501;
+            link.Insert();
+            foreach (double price in new[] { 0.05, 20 })
+            {
+                Entity sku = new Entity("sp_sellProperty");
+                sku["itemId"] = itemId;
+                sku["price"] = price;
+                sku["nums"] = 5;
+                sku.Insert();
+            }
+            ICheckProduct check = CheckProductFactory.GetCheckProduct(SysInfoEnum.RalsaVel);
+
+            string caption = SysInfoGetter.GetSysNameByEnum(SysInfoEnum.RalsaVel);
+            Assert.Equal(caption + "库存配置中的所有配置项价格必须大于等于0.1",
+                check.CheckProductSortAndPro(new Entity("sp_item").FindByKey(itemId), "", ";"));
+        }
+
+        [Fact]
+        public void CheckProduct_PinjuPriceStepThatIsNoNumberGetsAMessage()
+        {
+            ICheckProduct check = CheckProductFactory.GetCheckProduct(SysInfoEnum.PinJu);
+
+            Assert.Equal("加价幅度必须为大于0的整数", check.CheckSpPriceRise("五元"));
+            Assert.Equal("", check.CheckSpPriceRise("5"));
         }
     }
 }

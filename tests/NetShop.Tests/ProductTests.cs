@@ -525,5 +525,79 @@ namespace NetShop.Tests
             Assert.Equal("驱动", saved.GetString("name"));
             Assert.Equal(@"D:\驱动\setup.exe", saved.GetString("value"));
         }
+
+        [Fact]
+        public void PastingASkuProductIntoARalsavelShopCopiesItsSkus()
+        {
+            int fromShopId = NewShop("淘宝源店");
+            int itemId = SaveNewProduct(fromShopId, "连衣裙", "Q-1", 99m, "<p>连衣裙</p>");
+            // its colour as a custom property, and one SKU with the colour as gathered from Taobao (propertyId:valueId:name)
+            Insert("sp_customProperty", "itemId", itemId, "sysId", 1, "customPropertyName", "颜色");
+            Insert("sp_customPropertyValue", "itemId", itemId, "sysId", 1, "customPropertyName", "颜色", "customPropertyValue", "红色");
+            Insert("sp_sellProperty", "itemId", itemId, "sysId", 1, "sellProInfos", "1627207:28326:红色", "price", 99m, "nums", "3");
+            string error;
+            int toShopId;
+            new ShopController().SaveShop(new ShopDTO { SysId = 2, Name = "拍拍店", UserName = "拍拍店-nick" }, out error, out toShopId);
+            Assert.Equal(string.Empty, error);
+
+            // 粘贴 in the product list (ProductListController.PastProducts)
+            ProductListController controller = new ProductListController();
+            controller.ExcCode = "PastProduct";
+            controller.BeginExc(new object[] { new List<NetShop.Client.ProductCopyInfoDTO> { new NetShop.Client.ProductCopyInfoDTO { FromShopId = fromShopId, SpItemId = itemId } }, toShopId, null, false });
+            Assert.True(controller.ExcResult.ExcSuc);
+            Assert.Equal(0, (int)controller.ExcResult.ResultList[0]);
+
+            Entity copy = new Entity("sp_item").GetFirstByWhere("shopId={0}", new object[] { toShopId });
+            Entity sku = new Entity("sp_sellProperty").GetFirstByWhere("itemId={0}", new object[] { copy.GetInt("id") });
+            Assert.Equal("3", sku.GetString("nums"));
+        }
+
+        /// <summary>
+        /// A product gathered for a shop of another platform, translated there as the gather saves it
+        /// (TranslateProductService.MoveProduct in one transaction); returns the new item's id.
+        /// </summary>
+        private static int TranslateToShop(int itemId, int toShopId)
+        {
+            IDbHelper helper = DbHelperFactory.GetDbHelper();
+            helper.BeginTransaction();
+            int newId = new TranslateProductService().MoveProduct(helper, itemId, toShopId, "0");
+            helper.Commit();
+            return newId;
+        }
+
+        [Fact]
+        public void SecondProductTranslatedToAnotherPlatformKeepsBothChoicesOfItsMultiChoiceProperty()
+        {
+            // the multi-choice property 颜色 of Taobao (sysId 1) and of Paipai (sysId 2), linked as one product property
+            Insert("sys_sysProperty", "id", 700, "sysId", 1, "levels", 1, "valueType", 1, "parentId", 0, "name", "颜色");
+            Insert("sys_sysProperty", "id", 800, "sysId", 2, "levels", 1, "valueType", 1, "parentId", 0, "name", "颜色");
+            Insert("sys_prdPropertyRel", "id", 1, "prdProId", 60, "sysid", 1, "sysProId", 700, "del", 0);
+            Insert("sys_prdPropertyRel", "id", 2, "prdProId", 60, "sysid", 2, "sysProId", 800, "del", 0);
+            Insert("sys_sysPropertyValue", "id", 801, "propertyId", 800, "name", "红色", "value", "801", "del", 0, "hasChildProperty", false);
+            Insert("sys_sysPropertyValue", "id", 802, "propertyId", 800, "name", "蓝色", "value", "802", "del", 0, "hasChildProperty", false);
+            int fromShopId = NewShop("淘宝店");
+            string error;
+            int toShopId;
+            new ShopController().SaveShop(new ShopDTO { SysId = 2, Name = "拍拍店", UserName = "10001" }, out error, out toShopId);
+            Assert.Equal(string.Empty, error);
+
+            int[] newIds = new int[2];
+            for (int i = 0; i < 2; i++)
+            {
+                int itemId = SaveNewProduct(fromShopId, "衬衫" + i, "S-" + i, 80m, "<p>衬衫</p>");
+                Insert("sp_property", "itemId", itemId, "shopId", fromShopId, "sysId", 1, "propertyId", 700, "name", "红色", "value", "红色");
+                Insert("sp_property", "itemId", itemId, "shopId", fromShopId, "sysId", 1, "propertyId", 700, "name", "蓝色", "value", "蓝色");
+                newIds[i] = TranslateToShop(itemId, toShopId);
+            }
+
+            // the second product's colours are not taken for the first one's
+            List<string> values = new List<string>();
+            foreach (Entity property in new Entity("sp_property").FindByWhere("itemId={0} and propertyId={1}", new object[] { newIds[1], 800 }))
+            {
+                values.Add(property.GetString("value"));
+            }
+            values.Sort();
+            Assert.Equal(new[] { "801", "802" }, values);
+        }
     }
 }

@@ -343,5 +343,84 @@ namespace NetShop.Tests
             Assert.Equal("买家丙", order.GetString("buyerNick"));
             Assert.Equal(1, new Entity("bill_orderProduct").GetCountByWhere("bill_order_id={0}", order.GetInt("id")));
         }
+
+        [Fact]
+        public void PinjuOrderWithTwoVariantsOfOneItem_DownloadedTwice_KeepsOneRowPerVariant()
+        {
+            string account = "pinjuv" + nick;
+            long orderId = nick % 1000000000 + 1;
+            Func<string, XElement> variant = colour => new XElement("OrderItem", new XElement("ItemId", 78), new XElement("ItemTitle", "T恤"),
+                new XElement("ItemSkuAttributes", "颜色:" + colour), new XElement("BuyNum", 1),
+                new XElement("OriginalPriceByYuan", "30"), new XElement("TotalAmountByYuan", "30"));
+            PlatformTests.Store("pinju/" + account, "orders", new XElement("Order", new XElement("OrderId", orderId), new XElement("OrderState", 2),
+                new XElement("Created", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss")), new XElement("BuyerNick", "买家丁"), new XElement("PriceAmountByYuan", "60"),
+                new XElement("logistics", new XElement("FullName", "赵六"), new XElement("Address", "文四路4号")),
+                new XElement("orderItemlist", variant("红"), variant("绿"))));
+            int shopId;
+            int taskId = NewDownload(SysInfoEnum.Pinju, account, null, ContentTypeEnum.Order, out shopId);
+            Assert.Equal((int)DownloadStateEnum.Completed, RunTask(shopId, taskId).GetInt("downloadState"));
+
+            // the same order downloaded again by a second task of the shop
+            Entity again = new Entity("sys_downloadTask").FindByKey(taskId);
+            again["detailCreated"] = 0;
+            again["downloadState"] = (int)DownloadStateEnum.WAIT_DOWNLOAD;
+            Assert.Equal((int)DownloadStateEnum.Completed, RunTask(shopId, again.Insert().GetInt("id")).GetInt("downloadState"));
+
+            Entity order = new Entity("bill_order").GetFirstByWhere("shopId={0} and orderCode={1}", shopId, orderId.ToString());
+            Assert.Equal(new[] { "颜色:红", "颜色:绿" }, new Entity("bill_orderProduct").FindByWhere("bill_order_id={0}", order.GetInt("id"))
+                .Select(p => p.GetString("productSellProperty")).OrderBy(p => p, StringComparer.Ordinal).ToArray());
+        }
+
+        [Fact]
+        public void PaipaiItemWithAStockWhoseSaleValueHasNoAlias_IsDownloadedWithItsStock()
+        {
+            long seller = nick % 1000000000 + 5;
+            LoginOnLine.PpAppId = "pp-app";
+            LoginOnLine.PpSecretKey = "pp-secret";
+            PlatformTests.Store("ralsavel", "items",
+                new XElement("item", new XElement("itemCode", "S" + seller), new XElement("itemName", "围巾"), new XElement("itemState", "IS_FOR_SALE"),
+                    new XElement("sellerUin", seller), new XElement("itemPrice", 3000), new XElement("stockCount", 2), new XElement("payType", "PT_TENPAY"),
+                    new XElement("stockList", new XElement("stock", new XElement("stockId", 1), new XElement("saleAttr", "12:34?"),
+                        new XElement("stockAttr", "颜色:红"), new XElement("stockPrice", 3000), new XElement("stockCount", 2)))));
+            int shopId;
+            int taskId = NewDownload(SysInfoEnum.Ralsavel, seller.ToString(), "pp-token", ContentTypeEnum.Product, out shopId);
+
+            Entity task = RunTask(shopId, taskId);
+
+            Assert.Equal((int)DownloadStateEnum.Completed, task.GetInt("downloadState"));
+            Entity item = new Entity("sp_item").GetFirstByWhere("shopId={0} and onlineKey={1}", shopId, "S" + seller);
+            Assert.Equal(1, new Entity("sp_sellProperty").GetCountByWhere("itemId={0}", item.GetInt("id")));
+        }
+
+        [Fact]
+        public void QQOrderWithTwoLinesOfOneSku_DownloadedAgain_KeepsBothLines()
+        {
+            long cooperator = nick % 1000000000 + 13;
+            string dealId = "Q" + cooperator;
+            PlatformTests.Store("qq", "deals",
+                new XElement("dealInfo", new XElement("dealId", dealId), new XElement("cooperatorId", cooperator), new XElement("dealState", "STATE_WAIT_SHIPPING"),
+                    new XElement("dealGenTime", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss")), new XElement("recvName", "赵六"), new XElement("recvAddress", "浙江省 杭州市 文四路4号"),
+                    new XElement("tradeList",
+                        new XElement("tradeInfo", new XElement("tradeId", 9101), new XElement("skuId", 3001), new XElement("itemTitle", "红茶"), new XElement("itemSoldPrice", "1250"),
+                            new XElement("buyNum", 1), new XElement("totalFee", 1250), new XElement("tradePayType", "PAY_ONLINE")),
+                        new XElement("tradeInfo", new XElement("tradeId", 9102), new XElement("skuId", 3001), new XElement("itemTitle", "红茶"), new XElement("itemSoldPrice", "1250"),
+                            new XElement("buyNum", 2), new XElement("totalFee", 2500), new XElement("tradePayType", "PAY_ONLINE")))));
+            UseQQCooperator(cooperator);
+            int shopId;
+            int taskId = NewDownload(SysInfoEnum.QQ, cooperator.ToString(), RijndaelCrypt.EncryptTo("qq-token"), ContentTypeEnum.Order, out shopId);
+            Entity download = RunTask(shopId, taskId);
+            Assert.Equal((int)DownloadStateEnum.Completed, download.GetInt("downloadState"));
+
+            // the same order downloaded again
+            download["downloadState"] = (int)DownloadStateEnum.WAIT_DOWNLOAD;
+            download["detailCreated"] = 0;
+            download.UpdateByKey();
+            Assert.Equal((int)DownloadStateEnum.Completed, RunTask(shopId, taskId).GetInt("downloadState"));
+
+            Entity order = new Entity("bill_order").GetFirstByWhere("shopId={0} and orderCode={1}", shopId, dealId);
+            System.Collections.Generic.List<string> lines = new Entity("bill_orderProduct").FindByWhere("bill_order_id={0}", order.GetInt("id"))
+                .Select(l => l.GetString("productId") + ":" + l.GetInt("nums")).OrderBy(l => l).ToList();
+            Assert.Equal(new[] { "9101:1", "9102:2" }, lines);
+        }
     }
 }

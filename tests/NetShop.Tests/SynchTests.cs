@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlServerCe;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -164,6 +165,90 @@ namespace NetShop.Tests
             Assert.Equal((int)DownloadStateEnum.Fail, detail.GetInt("downloadState"));
             Assert.Contains("交易不存在", detail.GetString("downloadFailMsg"));
             Assert.Equal(0, new Entity("bill_order").GetCountByWhere("shopId={0}", shopId));
+        }
+
+        [Fact]
+        public void AddressWhoseAreaIsNotInTheDistrictTable_IsStillDownloaded()
+        {
+            int shopId = NewTaobaoShop(nick % 1000000000, new XElement("addresses", new XElement("address_result",
+                new XElement("contact_id", 502), new XElement("contact_name", "王五"), new XElement("area_id", 999901),
+                new XElement("addr", "文四路4号"))));
+
+            Entity task = RunTask(shopId, NewOrderDownload(shopId, null, ContentTypeEnum.Address));
+
+            Assert.Equal((int)DownloadStateEnum.Completed, task.GetInt("downloadState"));
+            Assert.Equal("王五", new Entity("bill_deliveryAddress").FindByWhere("shopId={0}", shopId).Single().GetString("contact"));
+        }
+
+        [Fact]
+        public void PaipaiOrderWhoseItemHasTwoRefunds_IsDownloadedWithBothRefunds()
+        {
+            long seller = nick % 1000000000 + 8;
+            LoginOnLine.PpAppId = "pp-app";
+            LoginOnLine.PpSecretKey = "pp-secret";
+            // a refund the buyer cancelled, then a new one, on the deal's one item
+            PlatformTests.Store("ralsavel", "deals",
+                new XElement("dealInfo", new XElement("dealCode", "R" + seller), new XElement("dealState", "DS_WAIT_SELLER_DELIVERY"), new XElement("sellerUin", seller),
+                    new XElement("buyerName", "买家丁"), new XElement("buyerUin", 4444), new XElement("createTime", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss")),
+                    new XElement("receiverName", "孙七"), new XElement("receiverAddress", "文二路2号"), new XElement("dealPayFeeTotal", 1250),
+                    new XElement("itemList", new XElement("itemInfo", new XElement("dealSubCode", "R" + seller + "-1"), new XElement("itemCode", "A" + seller), new XElement("itemName", "红茶"),
+                        new XElement("itemDealPrice", 1250), new XElement("itemDealCount", 1), new XElement("tradePropertymask", "16384"),
+                        new XElement("refundInfoList",
+                            new XElement("refundInfo", new XElement("dealSubCode", "R" + seller + "-1"), new XElement("refundId", 71), new XElement("refundState", "DS_REFUND_CANCEL")),
+                            new XElement("refundInfo", new XElement("dealSubCode", "R" + seller + "-1"), new XElement("refundId", 72), new XElement("refundState", "DS_REFUND_WAIT_SELLER_AGREE")))))));
+            // another shop first, so this one has an id of its own: the worker keeps a Paipai shop's token, and fetches its
+            // base data once, by shop id for the whole run
+            Entity other = new Entity("sys_shop");
+            other["id"] = 80;
+            other["name"] = "其它网店";
+            other.Insert();
+            int shopId;
+            int taskId = NewDownload(SysInfoEnum.Ralsavel, seller.ToString(), "pp-token", ContentTypeEnum.Order, out shopId);
+
+            Entity task = RunTask(shopId, taskId);
+
+            Assert.Equal((int)DownloadStateEnum.Completed, task.GetInt("downloadState"));
+            Entity order = new Entity("bill_order").GetFirstByWhere("shopId={0} and orderCode={1}", shopId, "R" + seller);
+            Assert.Equal(new[] { "71", "72" }, new Entity("bill_refundment").FindByWhere("bill_order_id={0}", order.GetInt("id"))
+                .Select(r => r.GetString("refundCode")).OrderBy(c => c).ToArray());
+        }
+
+        [Fact]
+        public void PaipaiItemWithAStockAtAFractionalPrice_GoesUpWithThatPriceInFen()
+        {
+            long seller = nick % 1000000000 + 10;
+            LoginOnLine.PpAppId = "pp-app";
+            LoginOnLine.PpSecretKey = "pp-secret";
+            TestDatabase.LoadBaseData();
+            PlatformTests.Store("ralsavel", "items",
+                new XElement("item", new XElement("itemCode", "S" + seller), new XElement("itemName", "白茶"), new XElement("itemState", "IS_FOR_SALE"), new XElement("sellerUin", seller),
+                    new XElement("classId", 20102), new XElement("itemPrice", 1999), new XElement("stockCount", 3), new XElement("sellerPayFreight", 2), new XElement("detailInfo", "好茶"), new XElement("payType", "PT_TENPAY")));
+            // another shop first, so this one has an id of its own: the worker keeps a Paipai shop's token, and fetches its
+            // base data once, by shop id for the whole run
+            Entity other = new Entity("sys_shop");
+            other["id"] = 90;
+            other["name"] = "其它网店";
+            other.Insert();
+            int shopId;
+            int taskId = NewDownload(SysInfoEnum.Ralsavel, seller.ToString(), "pp-token", ContentTypeEnum.Product, out shopId);
+            RunTask(shopId, taskId);
+            Entity item = new Entity("sp_item").GetFirstByWhere("shopId={0} and onlineKey={1}", shopId, "S" + seller);
+            item["isRalsavelNewStock"] = 1;
+            item.UpdateByKey();
+            Entity stock = new Entity("sp_sellProperty");
+            stock["itemId"] = item.GetInt("id");
+            stock["shopId"] = shopId;
+            stock["sysId"] = (int)SysInfoEnum.Ralsavel;
+            stock["price"] = 19.99;
+            stock["nums"] = 3;
+            stock["code"] = "S1";
+            stock.Insert();
+
+            RunTask(shopId, NewProductUpload(shopId, item.GetInt("id"), "product_update"), true);
+
+            XElement uploaded = XElement.Load(Path.Combine(global::PlatformServer.PlatformServer.StoreFolder, "ralsavel", "items.xml")).Elements("item")
+                .Single(i => (string)i.Element("itemCode") == "S" + seller);
+            Assert.Contains("\"price\":1999,", (string)uploaded.Element("stockJsonList"));
         }
     }
 
