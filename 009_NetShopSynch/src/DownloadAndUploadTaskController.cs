@@ -573,6 +573,21 @@ namespace NetShop.Synch
             }
         }
 
+        /// <summary>
+        /// Hands a call that ends a task to the UI thread (the common label), where the busy maps
+        /// are changed, when it comes from an API thread. False when it may run where it is.
+        /// </summary>
+        private static bool InvokeOnUiThread(Delegate method, params object[] args)
+        {
+            Label label = WebBrowserDisposer.CommonLabel;
+            if (label == null || !label.InvokeRequired)
+            {
+                return false;
+            }
+            label.Invoke(method, args);
+            return true;
+        }
+
         private delegate void ExcTaskUseEngineWhenApiFailDel(ITask task);
         /// <summary>
         /// Engines and WebBrowser controls must be created on the UI thread, so the fallback is
@@ -1917,13 +1932,10 @@ namespace NetShop.Synch
             }
         }
 
-        private delegate void DownloadTaskInitialSucDel(IDownloadTask downloadTask);
-
         private void DownloadTaskInitialSuc(IDownloadTask downloadTask)
         {
-            if (WebBrowserDisposer.CommonLabel != null && WebBrowserDisposer.CommonLabel.InvokeRequired)
+            if (InvokeOnUiThread(new Action<IDownloadTask>(DownloadTaskInitialSuc), downloadTask))
             {
-                WebBrowserDisposer.CommonLabel.Invoke(new DownloadTaskInitialSucDel(DownloadTaskInitialSuc), downloadTask);
                 return;
             }
             // The returned state is the task's new state after its details were created, and
@@ -1947,13 +1959,10 @@ namespace NetShop.Synch
             }
         }
 
-        private delegate void DownloadTaskInitialFailDel(IDownloadTask downloadTask, Exception ex);
-
         private void DownloadTaskInitialFail(IDownloadTask downloadTask, Exception ex)
         {
-            if (WebBrowserDisposer.CommonLabel != null && WebBrowserDisposer.CommonLabel.InvokeRequired)
+            if (InvokeOnUiThread(new Action<IDownloadTask, Exception>(DownloadTaskInitialFail), downloadTask, ex))
             {
-                WebBrowserDisposer.CommonLabel.Invoke(new DownloadTaskInitialFailDel(DownloadTaskInitialFail), downloadTask, ex);
                 return;
             }
             string errMsg = null;
@@ -2008,13 +2017,10 @@ namespace NetShop.Synch
             }
         }
 
-        private delegate void DownloadDataSucDel(IDownloadTaskDetail downloadTaskDetail);
-
         private void DownloadDataSuc(IDownloadTaskDetail downloadTaskDetail)
         {
-            if (WebBrowserDisposer.CommonLabel != null && WebBrowserDisposer.CommonLabel.InvokeRequired)
+            if (InvokeOnUiThread(new Action<IDownloadTaskDetail>(DownloadDataSuc), downloadTaskDetail))
             {
-                WebBrowserDisposer.CommonLabel.Invoke(new DownloadDataSucDel(DownloadDataSuc), downloadTaskDetail);
                 return;
             }
             Entity downloadTaskEntity = null;
@@ -2063,13 +2069,10 @@ namespace NetShop.Synch
             return hasDetailInDownloading;
         }
 
-        private delegate void DownloadDataFailDel(IDownloadTaskDetail downloadTaskDetail, Exception ex);
-
         private void DownloadDataFail(IDownloadTaskDetail downloadTaskDetail, Exception ex)
         {
-            if (WebBrowserDisposer.CommonLabel != null && WebBrowserDisposer.CommonLabel.InvokeRequired)
+            if (InvokeOnUiThread(new Action<IDownloadTaskDetail, Exception>(DownloadDataFail), downloadTaskDetail, ex))
             {
-                WebBrowserDisposer.CommonLabel.Invoke(new DownloadDataFailDel(DownloadDataFail), downloadTaskDetail, ex);
                 return;
             }
             string errMsg = null;
@@ -2318,13 +2321,10 @@ namespace NetShop.Synch
             }
         }
 
-        private delegate void UploadDataSucDel(IUploadTask uploadTask);
-
         private void UploadDataSuc(IUploadTask uploadTask)
         {
-            if (WebBrowserDisposer.CommonLabel != null && WebBrowserDisposer.CommonLabel.InvokeRequired)
+            if (InvokeOnUiThread(new Action<IUploadTask>(UploadDataSuc), uploadTask))
             {
-                WebBrowserDisposer.CommonLabel.Invoke(new UploadDataSucDel(UploadDataSuc), uploadTask);
                 return;
             }
             this.controllerService.SetUploadTaskState(uploadTask.TaskId, (int)UploadStateEnum.UPLOADED);
@@ -2335,13 +2335,10 @@ namespace NetShop.Synch
             }
         }
 
-        private delegate void UploadDataFailDel(IUploadTask uploadTask, Exception ex);
-
         private void UploadDataFail(IUploadTask uploadTask, Exception ex)
         {
-            if (WebBrowserDisposer.CommonLabel != null && WebBrowserDisposer.CommonLabel.InvokeRequired)
+            if (InvokeOnUiThread(new Action<IUploadTask, Exception>(UploadDataFail), uploadTask, ex))
             {
-                WebBrowserDisposer.CommonLabel.Invoke(new UploadDataFailDel(UploadDataFail), uploadTask, ex);
                 return;
             }
             string errMsg = null;
