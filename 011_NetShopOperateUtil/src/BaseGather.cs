@@ -724,7 +724,8 @@ namespace NetShop.OperateUtil
                 {
                     foreach (Entity pro in lstPrdProperty)
                     {
-                        Entity entPro = CopyPropertyEntity(helper, pro);
+                        Entity entPro = pro.Clone(false);
+                        entPro.DbHelper = helper;
                         entPro["itemId"] = itemId;
                         entPro["shopId"] = Shop.GetInt("id");
                         entPro.Insert();
@@ -735,7 +736,8 @@ namespace NetShop.OperateUtil
                 {
                     foreach (Entity pro in lstPrdProperty)
                     {
-                        Entity entPro = CopyPropertyEntity(helper, pro);
+                        Entity entPro = pro.Clone(false);
+                        entPro.DbHelper = helper;
                         entPro["itemId"] = itemId;
                         entPro["shopId"] = -1;
                         entPro.Insert();
@@ -760,19 +762,6 @@ namespace NetShop.OperateUtil
                 ExceptionLog.WriteLog(ex, "存储抓取商品信息失败");
                 throw ex;
             }
-        }
-
-        private Entity CopyPropertyEntity(IDbHelper helper, Entity pro)
-        {
-            Entity ent = new Entity(pro.TableName, helper);
-            foreach (string key in new string[] { "propertyId", "name", "value", "sysId", "shopId" })
-            {
-                if (pro[key] != null)
-                {
-                    ent[key] = pro[key];
-                }
-            }
-            return ent;
         }
 
         private IList<Entity> GetLstPrdProperty(int sortId, Dictionary<string, string> proDic)
