@@ -588,7 +588,7 @@ namespace NetShop.Client
         public List<ProductProItem> GetBasicProperties()
         {
             List<ProductProItem> list = null;
-            object obj = null;
+            object scriptResult = null;
 
             if (webBrowser1.MyDocument != null)
             {
@@ -596,7 +596,7 @@ namespace NetShop.Client
                 {
                     // A script failure is swallowed and leads to a null result, the same as a page
                     // without that function.
-                    obj = webBrowser1.MyDocument.InvokeScript("getAmazonBasicProperty");
+                    scriptResult = webBrowser1.MyDocument.InvokeScript("getAmazonBasicProperty");
                 }
                 catch
                 {
@@ -604,10 +604,10 @@ namespace NetShop.Client
             }
             // Null or an empty string from the page yields null, which SaveBasicProperties treats
             // as nothing to insert.
-            if (obj != null && "" != obj.ToString())
+            if (scriptResult != null && "" != scriptResult.ToString())
             {
                 JsonSerializer jsonSer = new JsonSerializer();
-                using (StringReader jsonStr = new StringReader(obj.ToString()))
+                using (StringReader jsonStr = new StringReader(scriptResult.ToString()))
                 {
                     list = jsonSer.Deserialize<List<ProductProItem>>(new JsonTextReader(jsonStr));
                 }
@@ -694,18 +694,18 @@ namespace NetShop.Client
         public List<ProductSellProItem> GetAmazonChildItem()
         {
             List<ProductSellProItem> list = null;
-            object obj = null;
+            object scriptResult = null;
             if (webBrowser1.MyDocument != null)
             {
                 // Unlike GetBasicProperties, a script failure here is not caught and reaches the
                 // caller.
-                obj = webBrowser1.MyDocument.InvokeScript("getAmazonChildItem");
+                scriptResult = webBrowser1.MyDocument.InvokeScript("getAmazonChildItem");
             }
-            if (obj != null)
+            if (scriptResult != null)
             {
 
                 JsonSerializer jsonSer = new JsonSerializer();
-                using (StringReader jsonStr = new StringReader(obj.ToString()))
+                using (StringReader jsonStr = new StringReader(scriptResult.ToString()))
                 {
                     list = jsonSer.Deserialize<List<ProductSellProItem>>(new JsonTextReader(jsonStr));
                 }
@@ -1854,16 +1854,16 @@ namespace NetShop.Client
         /// <returns></returns>
         public bool CanCut()
         {
-            bool flag = false;
+            bool enabled = false;
             try
             {
                 // A COMException from the document reports false, which disables the menu item.
-                flag = doc.queryCommandEnabled("Cut");
+                enabled = doc.queryCommandEnabled("Cut");
             }
             catch (COMException)
             {
             }
-            return flag;
+            return enabled;
         }
 
         /// <summary>
@@ -1872,15 +1872,15 @@ namespace NetShop.Client
         /// <returns></returns>
         public bool CanCopy()
         {
-            bool flag = false;
+            bool enabled = false;
             try
             {
-                flag = doc.queryCommandEnabled("Copy");
+                enabled = doc.queryCommandEnabled("Copy");
             }
             catch (COMException)
             {
             }
-            return flag;
+            return enabled;
         }
         /// <summary>
         /// 判断当前是否可以使用Paste命令
@@ -1889,15 +1889,15 @@ namespace NetShop.Client
         public bool CanPaste()
         {
 
-            bool flag = false;
+            bool enabled = false;
             try
             {
-                flag = doc.queryCommandEnabled("Paste");
+                enabled = doc.queryCommandEnabled("Paste");
             }
             catch (COMException)
             {
             }
-            return flag;
+            return enabled;
         }
         /// <summary>
         /// 判断当前是否可以使用Delete命令
@@ -1905,15 +1905,15 @@ namespace NetShop.Client
         /// <returns></returns>
         public bool CanDelete()
         {
-            bool flag = false;
+            bool enabled = false;
             try
             {
-                flag = doc.queryCommandEnabled("Delete");
+                enabled = doc.queryCommandEnabled("Delete");
             }
             catch (COMException)
             {
             }
-            return flag;
+            return enabled;
         }
         #endregion
 
