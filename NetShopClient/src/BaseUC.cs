@@ -160,20 +160,20 @@ namespace NetShop.Client
                 return string.Empty;
             }
             int length = strSource.Length;
-            int num2 = 0;
-            while ((num2 < len) && (num2 < length))
+            int pos = 0;
+            while ((pos < len) && (pos < length))
             {
                 // Decreasing len instead of adding to a counter makes each wide char use up two
                 // places of the budget.
-                if ((((strSource[num2] >= 'A') && (strSource[num2] <= 'Z')) || (strSource[num2] > '\x0080')))
+                if ((((strSource[pos] >= 'A') && (strSource[pos] <= 'Z')) || (strSource[pos] > '\x0080')))
                 {
                     len--;
                 }
-                num2++;
+                pos++;
             }
-            if (num2 < length)
+            if (pos < length)
             {
-                return (strSource.Substring(0, num2) + "...");
+                return (strSource.Substring(0, pos) + "...");
             }
             return strSource;
         }
