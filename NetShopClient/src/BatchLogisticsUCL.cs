@@ -39,22 +39,22 @@ namespace NetShop.Client
 
         public void SetValue(BatchLogisticsUclDTO dto)
         {
-            string obj = null;
+            string lastSegment = null;
             // Splits on the full-width comma used when the text is built in
-            // btnModifyReceiverInfo_Click. Split always returns at least one element, so obj is
+            // btnModifyReceiverInfo_Click. Split always returns at least one element, so lastSegment is
             // always set.
             string[] dsss = dto.ReceiverInfo.Split('，');
             if (dsss.Length > 0)
             {
-                obj = dsss[dsss.Length - 1].ToString();
+                lastSegment = dsss[dsss.Length - 1].ToString();
             }
-            // Removes the last segment and keeps it in label3.Tag. For example "A，B，C" gives obj
+            // Removes the last segment and keeps it in label3.Tag. For example "A，B，C" gives lastSegment
             // "C" and text "A，B". Replace drops every "，C" in the text, not only the last one.
             // With no comma, nothing matches and the text stays whole.
-            dto.ReceiverInfo = dto.ReceiverInfo.Replace("，" + obj, "");
+            dto.ReceiverInfo = dto.ReceiverInfo.Replace("，" + lastSegment, "");
             txtReceiverInfo.Text = dto.ReceiverInfo;
             txtReceiverInfo.Tag = dto.DistrictId;
-            label3.Tag = obj;
+            label3.Tag = lastSegment;
             // A tracking number of "0" means none and is shown as empty.
             if (dto.LogisticsNumber == "0")
             {
