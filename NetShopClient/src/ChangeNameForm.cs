@@ -43,14 +43,14 @@ namespace NetShop.Client
             // Trimmed so that leading or trailing spaces neither count toward the length nor make
             // an unchanged name look different.
             string newName = this.txt_newName.Text.ToString().Trim();
-            bool flag = true;
+            bool succeeded = true;
             string msg = null;
-            flag = this.CheckName(newName, ref msg);
-            if (flag)
+            succeeded = this.CheckName(newName, ref msg);
+            if (succeeded)
             {
                 DataUtil.Entity entity = null;
-                flag = this.presenter.SaveProductName(this.id, this.prd_id, newName, out entity);
-                if (flag)
+                succeeded = this.presenter.SaveProductName(this.id, this.prd_id, newName, out entity);
+                if (succeeded)
                 {
                     MessageBox.Show("商品改名成功。", "成功提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     // The caller reads the updated entity from Tag. Setting DialogResult closes a
@@ -72,19 +72,19 @@ namespace NetShop.Client
 
         private bool CheckName(string newName, ref string msg)
         {
-            bool flag = true;
+            bool valid = true;
             // An exact, case-sensitive comparison against the name passed in.
             if (this.prd_name == newName)
             {
                 msg = "新名称不能与原名称相同  ";
-                flag = false;
-                return flag;
+                valid = false;
+                return valid;
             }
             if (string.IsNullOrEmpty(newName))
             {
                 msg = "新名称不能为空  ";
-                flag = false;
-                return flag;
+                valid = false;
+                return valid;
             }
             // Encoding.Default is the system ANSI code page, so the limit is in bytes, not
             // characters. On a double-byte code page each Chinese character counts as two bytes,
@@ -92,26 +92,26 @@ namespace NetShop.Client
             if (Encoding.Default.GetByteCount(newName) > 60)
             {
                 msg = "商品名称不能大于30个汉字或60个字节";
-                flag = false;
-                return flag;
+                valid = false;
+                return valid;
             }
             if (Encoding.Default.GetByteCount(newName) < 3)
             {
                 msg = "商品名称不能小于2个汉字或3个字节";
-                flag = false;
+                valid = false;
             }
-            if (!flag)
+            if (!valid)
             {
-                return flag;
+                return valid;
             }
             // The uniqueness lookup runs only after every local check has passed, and any count
             // above zero is treated as a clash.
             if (this.presenter.CheckName(this.prd_id, newName) > 0)
             {
                 msg = "已存在名字为“" + newName + "”的商品";
-                flag = false;
+                valid = false;
             }
-            return flag;
+            return valid;
         }
 
         private void ChangeNameForm_Load(object sender, EventArgs e)
