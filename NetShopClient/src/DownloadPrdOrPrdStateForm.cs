@@ -216,13 +216,13 @@ namespace NetShop.Client
             // The bound table must provide the columns "id", "parentId", "SortName" and
             // "KeyInShop". This handler also runs while the list is being bound in Initial.
             int parentId = Convert.ToInt32(((DataRowView)(this.cmbShopCategory.SelectedItem))["id"]);
-            bool flag = false;
+            bool isParent = false;
 
             foreach (DataRowView dr in this.cmbShopCategory.Items)
             {
                 if (Convert.ToInt32(dr["parentId"]) == parentId)
                 {
-                    flag = true;
+                    isParent = true;
                     break;
                 }
             }
@@ -231,7 +231,7 @@ namespace NetShop.Client
             // one row in the direction of travel so that only a leaf can be picked. For sysId 3,
             // parents stay selectable. Setting SelectedIndex raises this handler again, so a run
             // of consecutive parents is stepped over, all in the same direction.
-            if (flag && sysId != 3)
+            if (isParent && sysId != 3)
             {
                 if (isPressUp == true)
                 {
