@@ -1743,8 +1743,7 @@ namespace NetShop.Client
                 // Ids are matched as exact strings. For example, "12, 15" splits into "12" and "
                 // 15", and the row with id 15 is hidden. Rows that are not listed are hidden, not
                 // removed.
-                bool flag = ids.Contains(row.Cells["id"].Value.ToString());
-                row.Visible = flag;
+                row.Visible = ids.Contains(row.Cells["id"].Value.ToString());
             }
         }
 
