@@ -223,7 +223,7 @@ namespace NetShop.Client
                                             // Amounts go into the cells as decimal. The currency
                                             // is not shown, so the figures read in the
                                             // marketplace's own currency.
-                                            drow.Cells["LandedPrice"].Value = (decimal)LandedPrice.Amount;
+                                            drow.Cells["LandedPrice"].Value = LandedPrice.Amount;
                                         }
                                     }
                                     if (Price.IsSetListingPrice())
@@ -236,7 +236,7 @@ namespace NetShop.Client
                                         }
                                         if (ListingPrice.IsSetAmount())
                                         {
-                                            drow.Cells["ListingPrice"].Value = (decimal)ListingPrice.Amount; ;
+                                            drow.Cells["ListingPrice"].Value = ListingPrice.Amount;
                                         }
                                     }
                                     if (Price.IsSetShipping())
@@ -249,8 +249,7 @@ namespace NetShop.Client
                                         }
                                         if (Shipping.IsSetAmount())
                                         {
-                                            decimal ShippingAmount = (decimal)Shipping.Amount;
-                                            drow.Cells["Shipping"].Value = (decimal)Shipping.Amount;
+                                            drow.Cells["Shipping"].Value = Shipping.Amount;
                                         }
                                     }
                                 }
@@ -381,7 +380,7 @@ namespace NetShop.Client
                                             // Cell names here end in "2" to match the second
                                             // grid's column names. Mixing them with the first
                                             // grid's names makes the lookup throw.
-                                            drow.Cells["LandedPrice2"].Value = (decimal)LandedPrice.Amount;
+                                            drow.Cells["LandedPrice2"].Value = LandedPrice.Amount;
                                         }
                                     }
                                     if (Price.IsSetListingPrice())
@@ -394,7 +393,7 @@ namespace NetShop.Client
                                         }
                                         if (ListingPrice.IsSetAmount())
                                         {
-                                            drow.Cells["ListingPrice2"].Value = (decimal)ListingPrice.Amount; ;
+                                            drow.Cells["ListingPrice2"].Value = ListingPrice.Amount;
                                         }
                                     }
                                     if (Price.IsSetShipping())
@@ -407,8 +406,7 @@ namespace NetShop.Client
                                         }
                                         if (Shipping.IsSetAmount())
                                         {
-                                            decimal ShippingAmount = (decimal)Shipping.Amount;
-                                            drow.Cells["Shipping2"].Value = (decimal)Shipping.Amount;
+                                            drow.Cells["Shipping2"].Value = Shipping.Amount;
                                         }
                                     }
                                 }
