@@ -1141,7 +1141,7 @@ namespace NetShop.Client
             this.productListController.TimerInterval = 100;
             WaitExcFinishForm waitForm = new WaitExcFinishForm();
             object[] objArray = new object[1] { propertyUc.SysSortId };
-            waitForm.BeginExc((IWaitExcFinish)this.productListController, objArray);
+            waitForm.BeginExc(this.productListController, objArray);
         }
     }
 }

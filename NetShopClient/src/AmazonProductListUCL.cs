@@ -100,7 +100,7 @@ namespace NetShop.Client
             tssbBatch.BatchEdit = this;//加载完后设置
 
             tssbBatch.batchEditFinish += new BatchEditFinishEventHandler(tssbBatch_batchEditFinish);
-            tsMenuBatchEdit.DropDown = (ToolStripDropDown)tssbBatch.cmsBatchEdit;
+            tsMenuBatchEdit.DropDown = tssbBatch.cmsBatchEdit;
 
 
           

@@ -279,7 +279,7 @@ namespace NetShop.Client
 
             Dictionary<int, Entity> hs_ShopList = new Dictionary<int, Entity>();
 
-            IList<Entity> listShop = ((BaseController)completeController).GetShopList();//获取网店列表
+            IList<Entity> listShop = completeController.GetShopList();//获取网店列表
 
             foreach (Entity entity in listShop)
             {

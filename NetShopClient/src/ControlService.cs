@@ -17,7 +17,7 @@ namespace NetShop.Client
             LinkLabel linkLabel = new LinkLabel();
             linkLabel.AutoSize = true;
             linkLabel.Margin = new Padding(2, 0, 2, 0);
-            return linkLabel as Control;
+            return linkLabel;
         }
     }
 }

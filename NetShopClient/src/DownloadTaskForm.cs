@@ -1126,7 +1126,7 @@ namespace NetShop.Client
                 // The grid row index doubles as the listDTO index. Adding and deleting update
                 // both, which keeps them in the same order.
                 rowIndex = e.RowIndex;
-                DownloadTaskDTO taskDTO = (DownloadTaskDTO)this.listDTO[rowIndex];
+                DownloadTaskDTO taskDTO = this.listDTO[rowIndex];
                 foreach (Control ctrl in this.panelDownloadType.Controls)
                 {
                     if (ctrl is MyRadioButton)
