@@ -325,7 +325,7 @@ namespace NetShop.Client
             IList<Renrafen.CommonUtil.Bean> typeitems = new List<Renrafen.CommonUtil.Bean>();
             // Index 0 means no state filter. btnSearch only reads cobState when SelectedIndex > 0,
             // so the "0" value itself is never sent.
-            typeitems.Add(new Renrafen.CommonUtil.Bean("不限", ((int)0).ToString()));
+            typeitems.Add(new Renrafen.CommonUtil.Bean("不限", 0.ToString()));
             typeitems.Add(new Renrafen.CommonUtil.Bean(NodeProductStateGetter.GetNodeProductStateName(NodeProductStateEnum.出售中), ((int)NodeProductStateEnum.出售中).ToString()));
             typeitems.Add(new Renrafen.CommonUtil.Bean(NodeProductStateGetter.GetNodeProductStateName(NodeProductStateEnum.仓库), ((int)NodeProductStateEnum.仓库).ToString()));
             typeitems.Add(new Renrafen.CommonUtil.Bean(NodeProductStateGetter.GetNodeProductStateName(NodeProductStateEnum.已删除), ((int)NodeProductStateEnum.已删除).ToString()));
