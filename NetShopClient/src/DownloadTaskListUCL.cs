@@ -1481,7 +1481,6 @@ namespace NetShop.Client
                 downloadDetailUCL1.ClealDataGridView();
 
                 Dictionary<int, ContentTypeEnum> RowID = new Dictionary<int, ContentTypeEnum>();
-                string taskName = "";
                 ContentTypeEnum contentType = new ContentTypeEnum();
                 foreach (DataGridViewRow row in dgvDownloadTastList.SelectedRows)
                 {
