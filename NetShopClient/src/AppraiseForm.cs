@@ -327,11 +327,11 @@ namespace NetShop.Client
             }
             dto.list = acList;
             Exception eDb = null;
-            // The controller may clear b through ref to report that saving is not allowed. eDb
+            // The controller may clear enableSave through ref to report that saving is not allowed. eDb
             // stays null unless the controller sets it.
-            Boolean b = true;
-            this.Controller.OnCommit(dto, isUpload, ref eDb, ref b);
-            this.AfterCommit(eDb, b);
+            Boolean enableSave = true;
+            this.Controller.OnCommit(dto, isUpload, ref eDb, ref enableSave);
+            this.AfterCommit(eDb, enableSave);
 }
 
         /// <summary>
