@@ -1432,14 +1432,14 @@ namespace NetShop.Client
                     string[] arrayShops = shops.Split(',');
                     // Unchecking rebuilds the list from the remaining ids, each followed by a
                     // comma: "3,7,9" without 7 becomes "3,9,".
-                    string ss = string.Empty;
+                    string remainingShops = string.Empty;
                     bool chkShopId = false;
                     foreach (string one in arrayShops)
                     {
                         
                         if (one != shopId)
                         {
-                            ss = ss + one + ",";
+                            remainingShops = remainingShops + one + ",";
                         }
                         else
                         {
@@ -1450,13 +1450,13 @@ namespace NetShop.Client
                     if (chkShopId)
                     {
                         // Removing the last shop stores "0" as the list and switches AutoDownload
-                        // off. For example, "7" without 7 leaves ss empty, so "0" is written.
-                        if (string.IsNullOrEmpty(ss))
+                        // off. For example, "7" without 7 leaves remainingShops empty, so "0" is written.
+                        if (string.IsNullOrEmpty(remainingShops))
                         {
-                            ss = "0";
+                            remainingShops = "0";
                             downloadTaskController.SetUserConfig(sysName, "AutoDownloadOrder", "AutoDownload", "false");
                         }  
-                        downloadTaskController.SetUserConfig(sysName, "AutoDownloadOrder", "Shops", ss);
+                        downloadTaskController.SetUserConfig(sysName, "AutoDownloadOrder", "Shops", remainingShops);
                     }
                 }
             }
