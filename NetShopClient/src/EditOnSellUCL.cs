@@ -58,26 +58,26 @@ namespace NetShop.Client
             BindEnumItem(cbxOnSell, dt, "sjsj");
             // For site 6, options whose name contains "定时" are dropped. The kept rows are copied
             // into a clone, because Clone copies the schema only and rows cannot be removed from
-            // ss while it is being enumerated.
+            // options while it is being enumerated.
             if (sysId == 6)
             {
                 if (cbxOnSell.DataSource != null)
                 {
-                    DataTable ss = (DataTable)cbxOnSell.DataSource;
-                    DataTable ss2 = ss.Clone();
-                    foreach (DataRow dr in ss.Rows)
+                    DataTable options = (DataTable)cbxOnSell.DataSource;
+                    DataTable keptOptions = options.Clone();
+                    foreach (DataRow dr in options.Rows)
                     {
                         if (Renrafen.CommonUtil.DataConvert.ToString(dr["enumItemName"]).IndexOf("定时") < 0)
                         {
-                            DataRow newDr = ss2.NewRow();
+                            DataRow newDr = keptOptions.NewRow();
                             newDr.ItemArray = dr.ItemArray;
-                            ss2.Rows.Add(newDr);
+                            keptOptions.Rows.Add(newDr);
                         }
                     }
                     // The source is cleared before the filtered table is bound, and the display
                     // and value members are set again afterwards.
                     cbxOnSell.DataSource = null;
-                    cbxOnSell.DataSource = ss2;
+                    cbxOnSell.DataSource = keptOptions;
                     cbxOnSell.DisplayMember = "enumItemName";
                     cbxOnSell.ValueMember = "value";
                 }
