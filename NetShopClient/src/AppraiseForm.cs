@@ -303,7 +303,7 @@ namespace NetShop.Client
             this.dto.DetailUrl = this.detailUrl;
             this.dto.ShopID = this.shopId;
             //检查数据
-            Boolean flag = true;
+            Boolean allValid = true;
             if (deatillist == null)
                 return;
             // Stops at the first row whose CheckDTO fails. Nothing is built or committed in that
@@ -312,12 +312,12 @@ namespace NetShop.Client
             {
                 if (!info.CheckDTO())
                 {
-                    flag = false;
+                    allValid = false;
                     break;
                 }
             }
 
-            if (!flag) 
+            if (!allValid) 
                 return;
 
             List<AppraiseDetailDTO> acList = new List<AppraiseDetailDTO>();
