@@ -469,17 +469,17 @@ namespace NetShop.Client
                 {
                     return false;
                 }
-                string[] array = webBrowser1.Url.Split('\\', '/');
-                string[] array2 = aimUrl.Split('\\', '/');
-                if (array == null || array2 == null)
+                string[] currentParts = webBrowser1.Url.Split('\\', '/');
+                string[] aimParts = aimUrl.Split('\\', '/');
+                if (currentParts == null || aimParts == null)
                 {
                     return false;
                 }
-                if (array.Length <= 0 || array2.Length <= 0)
+                if (currentParts.Length <= 0 || aimParts.Length <= 0)
                 {
                     return false;
                 }
-                if (array[array.Length - 1] == array2[array2.Length - 1])
+                if (currentParts[currentParts.Length - 1] == aimParts[aimParts.Length - 1])
                 {
                     return true;
                 }
