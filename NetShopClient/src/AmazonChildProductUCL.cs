@@ -564,15 +564,15 @@ namespace NetShop.Client
             if (this.ReadyState == IfacesEnumsStructsClasses.tagREADYSTATE.READYSTATE_COMPLETE && WBUrl.EndsWith(".html"))
             {
                 JsonSerializer json = new JsonSerializer();
-                var str = new StringBuilder();
-                var stringWriter = new StringWriter(str);
+                var listJson = new StringBuilder();
+                var listWriter = new StringWriter(listJson);
                 // Both lists reach the page as JSON strings. A null listSellPro serializes as
                 // null.
-                json.Serialize(stringWriter, list);
-                var str2 = new StringBuilder();
-                var stringWriter2 = new StringWriter(str2);
-                json.Serialize(stringWriter2, listSellPro);
-                webBrowser1.MyDocument.InvokeScript("initialAmazonSellProperty", new object[] { str.ToString(), str2.ToString(), isNoCode });
+                json.Serialize(listWriter, list);
+                var sellProJson = new StringBuilder();
+                var sellProWriter = new StringWriter(sellProJson);
+                json.Serialize(sellProWriter, listSellPro);
+                webBrowser1.MyDocument.InvokeScript("initialAmazonSellProperty", new object[] { listJson.ToString(), sellProJson.ToString(), isNoCode });
                 //页面加载不用每次都刷新
                 InitCustomPro = null;
                 InitBasicPro = null;
