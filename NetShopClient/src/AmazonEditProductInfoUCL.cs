@@ -36,10 +36,10 @@ namespace NetShop.Client
 
         public event AmazonEditProductInfoUCL.CloseEventHandler Close
         {
-            add { bt += value; }
-            remove { bt -= value; }
+            add { closeHandler += value; }
+            remove { closeHandler -= value; }
         }
-        private AmazonEditProductInfoUCL.CloseEventHandler bt;
+        private AmazonEditProductInfoUCL.CloseEventHandler closeHandler;
         private IList<DataUtil.Entity> currentKcItemList;
         public IList<DataUtil.Entity> CurrentKcItemList
         {
@@ -67,10 +67,10 @@ namespace NetShop.Client
 
         public event EditPrdInfoSuccessEventHandler EditPrdInfoSuccess
         {
-            add { bu += value; }
-            remove { bu -= value; }
+            add { editPrdInfoSuccessHandler += value; }
+            remove { editPrdInfoSuccessHandler -= value; }
         }
-        private EditPrdInfoSuccessEventHandler bu;
+        private EditPrdInfoSuccessEventHandler editPrdInfoSuccessHandler;
 
         public bool ShowUploadBalloonAfterSave
         {
@@ -240,9 +240,9 @@ namespace NetShop.Client
                         BalloonServer.ShowBalloonTip("upload", "点击这里将数据变更结果上传到网店");
                     }
 
-                    if (bu != null)
+                    if (editPrdInfoSuccessHandler != null)
                     {
-                        bu(itemId);
+                        editPrdInfoSuccessHandler(itemId);
                     }
                 }
 
@@ -279,9 +279,9 @@ namespace NetShop.Client
                             amazonUpdateAssociatedPrdsForm.ShowDialog();
                             // This is raised after the modal dialog closes, whatever the user did
                             // in it.
-                            if (bu != null)
+                            if (editPrdInfoSuccessHandler != null)
                             {
-                                bu(itemId);
+                                editPrdInfoSuccessHandler(itemId);
                             }
                         }
 
@@ -296,7 +296,7 @@ namespace NetShop.Client
         private void btnClose_Click(object sender, EventArgs e)
         {
             // Assumes a Close handler has been attached.
-            bt();
+            closeHandler();
         }
 
         #endregion
