@@ -12,17 +12,17 @@ namespace NetShop.Client
     public class AmazonPhotoManager
     {
         /// <summary>
-        /// Subscribers are stored in cp, which UpdateView invokes with the photo count.
+        /// Subscribers are stored in photoCountChangedHandler, which UpdateView invokes with the photo count.
         /// </summary>
         public event PhotoCountChangedEventHandle PhotoCountChanged
         {
             add
             {
-                cp += value;
+                photoCountChangedHandler += value;
             }
             remove
             {
-                cp -= value;
+                photoCountChangedHandler -= value;
             }
         }
         IPhotoView view = null;
@@ -30,7 +30,7 @@ namespace NetShop.Client
         Control flpImg = null;
         PictureBox picImg = null;
         Control currentPhotoLabel = null;
-        PhotoCountChangedEventHandle cp;
+        PhotoCountChangedEventHandle photoCountChangedHandler;
         int sysId;
         public AmazonPhotoManager(IPhotoView view, int sysId)
         {
@@ -354,9 +354,9 @@ namespace NetShop.Client
                 Control c = collection[i];
                 c.Text = (1 + i).ToString();
             }
-            if (cp != null)
+            if (photoCountChangedHandler != null)
             {
-                cp(collection.Count);
+                photoCountChangedHandler(collection.Count);
             }
         }
         /// <summary>
