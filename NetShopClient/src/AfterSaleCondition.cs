@@ -20,12 +20,12 @@ namespace NetShop.Client
         /// </summary>
         public override NetShop.Client.DTO.DownloadTaskDTO GetConditions()
         {
-            NetShop.Client.DTO.DownloadTaskDTO dy = new NetShop.Client.DTO.DownloadTaskDTO();
+            NetShop.Client.DTO.DownloadTaskDTO taskDTO = new NetShop.Client.DTO.DownloadTaskDTO();
 
-            dy.Address = "";
-            dy.DownloadType = NetShopEngine.ContentTypeEnum.AfterSaleTemplate;
+            taskDTO.Address = "";
+            taskDTO.DownloadType = NetShopEngine.ContentTypeEnum.AfterSaleTemplate;
 
-            return dy;
+            return taskDTO;
         }
 
         private void AfterSaleConditionUCL_Load(object sender, EventArgs e)
