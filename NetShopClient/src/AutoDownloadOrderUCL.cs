@@ -57,23 +57,23 @@ namespace NetShop.Client
             // Ids other than those listed leave the name as an empty string, and settings are then
             // read and written under that name.
             string sysName = "";
-            if (sysId == 1)
+            if (sysId == (int)SysInfoEnum.TaoBao)
             {
                 sysName = "taobao";
             }
-            else if (sysId == 2)
+            else if (sysId == (int)SysInfoEnum.Ralsavel)
             {
                 sysName = "ralsavel";
             }
-            else if (sysId == 5)
+            else if (sysId == (int)SysInfoEnum.Amazon)
             {
                 sysName = "amazon";
             }
-            else if (sysId == 6)
+            else if (sysId == (int)SysInfoEnum.PinJu)
             {
                 sysName = "pinju";
             }
-            else if (sysId == 8)
+            else if (sysId == (int)SysInfoEnum.ObdeVio)
             {
                 sysName = "obdevio";
             }
@@ -92,11 +92,11 @@ namespace NetShop.Client
 
             // System 5 gets its own captions. Ids outside 1, 2, 5, 6 and 8 keep the designer
             // captions.
-            if (sysId == 1 || sysId == 2 || sysId == 6 || sysId == 8)
+            if (sysId == (int)SysInfoEnum.TaoBao || sysId == (int)SysInfoEnum.Ralsavel || sysId == (int)SysInfoEnum.PinJu || sysId == (int)SysInfoEnum.ObdeVio)
             {
                 this.chkState_WaitPayMoney.Text = OrderStateDictionary.Instance[OrderStatusEnum.WaitPayMoney];
             }
-            else if (sysId == 5)
+            else if (sysId == (int)SysInfoEnum.Amazon)
             {
                 this.chkState_WaitPayMoney.Text = "等待中";
             }
@@ -109,7 +109,7 @@ namespace NetShop.Client
             this.chkState_Finished.Tag = (int)OrderStatusEnum.Finished;
             // The Finished box is hidden for systems 5 and 8, but a hidden box keeps its Checked
             // value. SaveSetting still checks it during validation and writes its tag.
-            if (sysId == 1 || sysId == 2 || sysId == 6)
+            if (sysId == (int)SysInfoEnum.TaoBao || sysId == (int)SysInfoEnum.Ralsavel || sysId == (int)SysInfoEnum.PinJu)
             {
                 this.chkState_Finished.Visible = true;
             }
@@ -118,21 +118,21 @@ namespace NetShop.Client
                 this.chkState_Finished.Visible = false;
             }
 
-            if (sysId == 1 || sysId == 2 || sysId == 6 || sysId == 8)
+            if (sysId == (int)SysInfoEnum.TaoBao || sysId == (int)SysInfoEnum.Ralsavel || sysId == (int)SysInfoEnum.PinJu || sysId == (int)SysInfoEnum.ObdeVio)
             {
                 this.chkState_WaitSendGoods.Text = OrderStateDictionary.Instance[OrderStatusEnum.WaitSendGoods];
             }
-            else if (sysId == 5)
+            else if (sysId == (int)SysInfoEnum.Amazon)
             {
                 this.chkState_WaitSendGoods.Text = "未发货";
             }
             this.chkState_WaitSendGoods.Tag = (int)OrderStatusEnum.WaitSendGoods;
 
-            if (sysId == 1 || sysId == 2 || sysId == 6 || sysId == 8)
+            if (sysId == (int)SysInfoEnum.TaoBao || sysId == (int)SysInfoEnum.Ralsavel || sysId == (int)SysInfoEnum.PinJu || sysId == (int)SysInfoEnum.ObdeVio)
             {
                 this.chkState_WaitReceiving.Text = OrderStateDictionary.Instance[OrderStatusEnum.WaitReceiving];
             }
-            else if (sysId == 5)
+            else if (sysId == (int)SysInfoEnum.Amazon)
             {
                 this.chkState_WaitReceiving.Text = "已发货";
             }
