@@ -1283,19 +1283,19 @@ namespace NetShop.Client
                 // Ids other than 1, 2, 5, 6 and 8 leave SysInfo at its default.
                 switch (sysId)
                 {
-                    case 1:
+                    case (int)NetShopEngine.SysInfoEnum.TAOBAO:
                         nodeInfoNewDTO.SysInfo = NetShopEngine.SysInfoEnum.TAOBAO;
                         break;
-                    case 2:
+                    case (int)NetShopEngine.SysInfoEnum.RALSAVEL:
                         nodeInfoNewDTO.SysInfo = NetShopEngine.SysInfoEnum.RALSAVEL;
                         break;
-                    case 5:
+                    case (int)NetShopEngine.SysInfoEnum.AMAZON:
                         nodeInfoNewDTO.SysInfo = NetShopEngine.SysInfoEnum.AMAZON;
                         break;
-                    case 6:
+                    case (int)NetShopEngine.SysInfoEnum.PINJU:
                         nodeInfoNewDTO.SysInfo = NetShopEngine.SysInfoEnum.PINJU;
                         break;
-                    case 8:
+                    case (int)NetShopEngine.SysInfoEnum.OBDEVIO:
                         nodeInfoNewDTO.SysInfo = NetShopEngine.SysInfoEnum.OBDEVIO;
                         break;
                 }
@@ -1362,24 +1362,24 @@ namespace NetShop.Client
         private void cb_autoDownloadOrder_CheckedChanged(object sender, EventArgs e)
         {
             string sysName = "taobao";//淘宝
-            if (sysId == 1)
+            if (sysId == (int)NetShopEngine.SysInfoEnum.TAOBAO)
             {
                 sysName = "taobao";
             }
-            else if (sysId == 2)
+            else if (sysId == (int)NetShopEngine.SysInfoEnum.RALSAVEL)
             {
                 sysName = "ralsavel";
             }
-            else if (sysId == 8)
+            else if (sysId == (int)NetShopEngine.SysInfoEnum.OBDEVIO)
             {
                 sysName = "obdevio";
             }
-            else if (sysId == 6)
+            else if (sysId == (int)NetShopEngine.SysInfoEnum.PINJU)
             {
                 sysName = "pinju";
             }
 
-            if (sysId == 5)
+            if (sysId == (int)NetShopEngine.SysInfoEnum.AMAZON)
             {
                 sysName = "amazon";
             }
@@ -1472,24 +1472,24 @@ namespace NetShop.Client
             opt.SelectTreeNode("AutoSynch");
             opt.ShowDialog();
             string sysName = "taobao";//淘宝
-            if (sysId == 1)
+            if (sysId == (int)NetShopEngine.SysInfoEnum.TAOBAO)
             {
                 sysName = "taobao";
             }
-            else if (sysId == 2)
+            else if (sysId == (int)NetShopEngine.SysInfoEnum.RALSAVEL)
             {
                 sysName = "ralsavel";
             }
-            else if (sysId == 6)
+            else if (sysId == (int)NetShopEngine.SysInfoEnum.PINJU)
             {
                 sysName = "pinju";
             }
 
-            if (sysId == 5)
+            if (sysId == (int)NetShopEngine.SysInfoEnum.AMAZON)
             {
                 sysName = "amazon";
             }
-            if (sysId == 8)
+            if (sysId == (int)NetShopEngine.SysInfoEnum.OBDEVIO)
             {
                 sysName = "obdevio";
             }
