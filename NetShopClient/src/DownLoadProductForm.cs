@@ -67,11 +67,11 @@ namespace NetShop.Client
                 // Rows with sysId 5 are dropped from the list. Only sysId 1 and 2 add an icon to
                 // the image list.
                 sId = DataConvert.ToInt(row["sysId"].ToString());
-                if (sId == 1)
+                if (sId == (int)NetShopEngine.SysInfoEnum.TaoBao)
                     imageList.Images.Add(NetShop.Client.Properties.Resources.taobao_14);
-                else if (sId == 2)
+                else if (sId == (int)NetShopEngine.SysInfoEnum.RalsaVel)
                     imageList.Images.Add(NetShop.Client.Properties.Resources.ralsavel_14);
-                else if (sId == 5) continue;
+                else if (sId == (int)NetShopEngine.SysInfoEnum.Amazon) continue;
 
                 bean = new Bean(row["name"].ToString(), row["id"].ToString());
                 beanCollection.Add(bean);
