@@ -766,13 +766,13 @@ namespace NetShop.Client
             firstRow = dgvDownloadTastList.Rows.GetFirstRow(DataGridViewElementStates.Displayed);
             lastRow = dgvDownloadTastList.Rows.GetLastRow(DataGridViewElementStates.Displayed);
 
-            Dictionary<string, DataRow> dicD = new Dictionary<string, DataRow>();
+            Dictionary<string, DataRow> taskRowsById = new Dictionary<string, DataRow>();
 
             for (int i = 0; i < dtDownloadTask.Rows.Count; i++)
             {
                 // Dictionary.Add throws ArgumentException if dtDownloadTask holds the same id
                 // twice. Every id in the refreshed table must be unique.
-                dicD.Add(dtDownloadTask.Rows[i]["id"].ToString(), dtDownloadTask.Rows[i]);
+                taskRowsById.Add(dtDownloadTask.Rows[i]["id"].ToString(), dtDownloadTask.Rows[i]);
             }
 
 
@@ -786,9 +786,9 @@ namespace NetShop.Client
                 
                 string id = dRow.Cells["id"].Value.ToString();
 
-                if (dicD.ContainsKey(id))
+                if (taskRowsById.ContainsKey(id))
                 {
-                    DataRow row = dicD[id];
+                    DataRow row = taskRowsById[id];
 
                     if (row["elapsedTime"] == DBNull.Value)
                     {
@@ -840,12 +840,12 @@ namespace NetShop.Client
             }
             #endregion
 
-            Dictionary<string, DataRow> dicC = new Dictionary<string, DataRow>();
+            Dictionary<string, DataRow> changedRowsById = new Dictionary<string, DataRow>();
 
             for (int i = 0; i < dtStateChange.Rows.Count; i++)
             {
                 // Same rule as above: a repeated id in dtStateChange throws.
-                dicC.Add(dtStateChange.Rows[i]["id"].ToString(), dtStateChange.Rows[i]);
+                changedRowsById.Add(dtStateChange.Rows[i]["id"].ToString(), dtStateChange.Rows[i]);
             }
 
             #region 状态切换的任务刷新
@@ -856,9 +856,9 @@ namespace NetShop.Client
 
                 string id = dRow.Cells["id"].Value.ToString();
 
-                if (dicC.ContainsKey(id))
+                if (changedRowsById.ContainsKey(id))
                 {
-                    DataRow row = dicC[id];
+                    DataRow row = changedRowsById[id];
 
                     if (row["elapsedTime"] == DBNull.Value)
                     {
@@ -906,7 +906,7 @@ namespace NetShop.Client
                     // without this removal every matched task would be added a second time. This
                     // also changes the table the caller passed in.
                     dtStateChange.Rows.Remove(row);
-                    dicC.Remove(id);
+                    changedRowsById.Remove(id);
                 }
             }
 
@@ -1003,11 +1003,11 @@ namespace NetShop.Client
         /// <param name="dtStateChangeDel"></param>
         private void DelDGV(DataTable dtStateChangeDel)
         {
-            Dictionary<string, DataRow> dicF = new Dictionary<string, DataRow>();
+            Dictionary<string, DataRow> removedRowsById = new Dictionary<string, DataRow>();
             for (int i = 0; i < dtStateChangeDel.Rows.Count; i++)
             {
                 // A repeated id in dtStateChangeDel throws here as well.
-                dicF.Add(dtStateChangeDel.Rows[i]["id"].ToString(), dtStateChangeDel.Rows[i]);
+                removedRowsById.Add(dtStateChangeDel.Rows[i]["id"].ToString(), dtStateChangeDel.Rows[i]);
             }
             // The loop walks backwards so that removing a row does not shift the indexes of rows
             // not yet visited.
@@ -1016,7 +1016,7 @@ namespace NetShop.Client
                 DataGridViewRow dRow = dgvDownloadTastList.Rows[i];
                 string id = dRow.Cells["id"].Value.ToString();
 
-                if (dicF.ContainsKey(id))
+                if (removedRowsById.ContainsKey(id))
                 {
                     dgvDownloadTastList.Rows.Remove(dRow);
                 }
