@@ -65,18 +65,18 @@ namespace NetShop.Client
             {
                 for (int i = 0; i < rowArray.Length; i++)
                 {
-                    DataRow row2 = table.NewRow();
-                    row2.ItemArray = rowArray[i].ItemArray;
-                    table.Rows.Add(row2);
+                    DataRow copiedRow = table.NewRow();
+                    copiedRow.ItemArray = rowArray[i].ItemArray;
+                    table.Rows.Add(copiedRow);
                 }
                 // Appends an extra item that shares the second row's value. At least two rows must
                 // match, or Rows[1] throws.
                 if (code == "yflx")
                 {
-                    DataRow row3 = table.NewRow();
-                    row3["enumItemName"] = "运费模板";
-                    row3["value"] = table.Rows[1]["value"];
-                    table.Rows.Add(row3);
+                    DataRow freightTemplateRow = table.NewRow();
+                    freightTemplateRow["enumItemName"] = "运费模板";
+                    freightTemplateRow["value"] = table.Rows[1]["value"];
+                    table.Rows.Add(freightTemplateRow);
                 }
                 cmb.DataSource = table;
                 cmb.DisplayMember = "enumItemName";
@@ -98,9 +98,9 @@ namespace NetShop.Client
                 table.Rows.Add(row);
                 for (int i = 0; i < rowArray.Length; i++)
                 {
-                    DataRow row2 = table.NewRow();
-                    row2.ItemArray = rowArray[i].ItemArray;
-                    table.Rows.Add(row2);
+                    DataRow copiedRow = table.NewRow();
+                    copiedRow.ItemArray = rowArray[i].ItemArray;
+                    table.Rows.Add(copiedRow);
                 }
                 cmb.DataSource = table;
                 cmb.DisplayMember = "enumItemName";
@@ -121,18 +121,18 @@ namespace NetShop.Client
                     // Items whose value is "3" are left out of this list.
                     if (row["value"].ToString().Trim() != "3")
                     {
-                        DataRow row2 = table.NewRow();
-                        row2.ItemArray = rowArray[i].ItemArray;
-                        table.Rows.Add(row2);
+                        DataRow copiedRow = table.NewRow();
+                        copiedRow.ItemArray = rowArray[i].ItemArray;
+                        table.Rows.Add(copiedRow);
                     }
                 }
                 // Rows[1] here is the second row kept after the value "3" filter.
                 if (code == "yflx")
                 {
-                    DataRow row3 = table.NewRow();
-                    row3["enumItemName"] = "运费模板";
-                    row3["value"] = table.Rows[1]["value"];
-                    table.Rows.Add(row3);
+                    DataRow freightTemplateRow = table.NewRow();
+                    freightTemplateRow["enumItemName"] = "运费模板";
+                    freightTemplateRow["value"] = table.Rows[1]["value"];
+                    table.Rows.Add(freightTemplateRow);
                 }
                 cmb.DataSource = table;
                 cmb.DisplayMember = "enumItemName";
