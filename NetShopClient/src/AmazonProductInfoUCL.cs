@@ -460,8 +460,7 @@ namespace NetShop.Client
 
         private void btnEditProperty_Click(object sender, EventArgs e)
         {
-            ProductProUC productProUC1 = this.productProUC;
-            ProductSortPropertyForm sortPropertyForm = new ProductSortPropertyForm(productProUC1);
+            ProductSortPropertyForm sortPropertyForm = new ProductSortPropertyForm(this.productProUC);
             sortPropertyForm.ShowDialog();
         }
 
