@@ -363,11 +363,11 @@ namespace NetShop.Client
 
         private void InitShopInfo()
         {
-            DataTable dt1 = new DataTable();
-            DataTable dt2 = new DataTable();
+            DataTable dtSys = new DataTable();
+            DataTable dtShops = new DataTable();
             // Only the second table holds the shop rows bound here.
-            shopController.Load(out dt1, out dt2);
-            cobShop.DataSource = dt2;
+            shopController.Load(out dtSys, out dtShops);
+            cobShop.DataSource = dtShops;
             cobShop.DisplayMember = "name";
             cobShop.ValueMember = "id";
             FormUtil.SelectCobItem(cobShop, shopId.ToString());
