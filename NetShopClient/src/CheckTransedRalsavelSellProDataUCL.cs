@@ -300,10 +300,10 @@ namespace NetShop.Client
             }
 
             //该部分左边实现 旧颜色panel的滚动条问题
-            Control control1 = oldColorPanel.Controls[oldColorPanel.Controls.Count - 1];
+            Control lastControl = oldColorPanel.Controls[oldColorPanel.Controls.Count - 1];
             // The last control is the last tag, or the caption when the list is empty. The
             // scrollbar shows only when it reaches past the panel's bottom.
-            if (control1.Location.Y + control1.Height > oldColorPanel.Height)
+            if (lastControl.Location.Y + lastControl.Height > oldColorPanel.Height)
             {
                 oldColorPanel.VerticalScroll.Visible = true;
             }
@@ -313,8 +313,8 @@ namespace NetShop.Client
             }
 
             //该部分右边实现 新颜色panel的滚动条问题
-            control1 = newColorPanel.Controls[newColorPanel.Controls.Count - 1];
-            if (control1.Location.Y + control1.Height > newColorPanel.Height)
+            lastControl = newColorPanel.Controls[newColorPanel.Controls.Count - 1];
+            if (lastControl.Location.Y + lastControl.Height > newColorPanel.Height)
             {
                 newColorPanel.VerticalScroll.Visible = true;
             }
@@ -325,8 +325,8 @@ namespace NetShop.Client
 
 
             //该部分左边实现 旧尺码panel的滚动条问题
-            control1 = oldSizePanel.Controls[oldSizePanel.Controls.Count - 1];
-            if (control1.Location.Y + control1.Height > oldSizePanel.Height)
+            lastControl = oldSizePanel.Controls[oldSizePanel.Controls.Count - 1];
+            if (lastControl.Location.Y + lastControl.Height > oldSizePanel.Height)
             {
                 oldSizePanel.VerticalScroll.Visible = true;
             }
@@ -336,8 +336,8 @@ namespace NetShop.Client
             }
 
             //该部分右边实现 新尺码panel的滚动条问题
-            control1 = newSizePanel.Controls[newSizePanel.Controls.Count - 1];
-            if (control1.Location.Y + control1.Height > newSizePanel.Height)
+            lastControl = newSizePanel.Controls[newSizePanel.Controls.Count - 1];
+            if (lastControl.Location.Y + lastControl.Height > newSizePanel.Height)
             {
                 newSizePanel.VerticalScroll.Visible = true;
             }
