@@ -282,34 +282,34 @@ namespace NetShop.Client
             this.dgv_itemComputer.Rows.Clear();
 
             int index = dgv_itemComputer.Rows.Add();
-            DataGridViewRow row = dgv_itemComputer.Rows[index];
-            row.HeaderCell.Value = (index + 1).ToString();
-            row.Cells["name"].Value = "检测IE浏览器的版本";
-            row.Cells["image"].Value = imageTrue;
+            DataGridViewRow versionRow = dgv_itemComputer.Rows[index];
+            versionRow.HeaderCell.Value = (index + 1).ToString();
+            versionRow.Cells["name"].Value = "检测IE浏览器的版本";
+            versionRow.Cells["image"].Value = imageTrue;
 
             index = dgv_itemComputer.Rows.Add();
-            DataGridViewRow row2 = dgv_itemComputer.Rows[index];
-            row2.HeaderCell.Value = (index + 1).ToString();
-            row2.Cells["name"].Value = "测试IE浏览器的速度";
-            row2.Cells["image"].Value = imageTrue;
+            DataGridViewRow speedRow = dgv_itemComputer.Rows[index];
+            speedRow.HeaderCell.Value = (index + 1).ToString();
+            speedRow.Cells["name"].Value = "测试IE浏览器的速度";
+            speedRow.Cells["image"].Value = imageTrue;
 
             index = dgv_itemComputer.Rows.Add();
-            DataGridViewRow row3 = dgv_itemComputer.Rows[index];
-            row3.HeaderCell.Value = (index + 1).ToString();
-            row3.Cells["name"].Value = "检测IE浏览器的缓存";
-            row3.Cells["image"].Value = imageTrue;
+            DataGridViewRow cacheRow = dgv_itemComputer.Rows[index];
+            cacheRow.HeaderCell.Value = (index + 1).ToString();
+            cacheRow.Cells["name"].Value = "检测IE浏览器的缓存";
+            cacheRow.Cells["image"].Value = imageTrue;
 
             index = dgv_itemComputer.Rows.Add();
-            DataGridViewRow row4 = dgv_itemComputer.Rows[index];
-            row4.HeaderCell.Value = (index + 1).ToString();
-            row4.Cells["name"].Value = "检测甩手掌柜上传下载最大并发任务数";
-            row4.Cells["image"].Value = imageTrue;
+            DataGridViewRow taskLimitRow = dgv_itemComputer.Rows[index];
+            taskLimitRow.HeaderCell.Value = (index + 1).ToString();
+            taskLimitRow.Cells["name"].Value = "检测甩手掌柜上传下载最大并发任务数";
+            taskLimitRow.Cells["image"].Value = imageTrue;
 
             index = dgv_itemComputer.Rows.Add();
-            DataGridViewRow row5 = dgv_itemComputer.Rows[index];
-            row5.HeaderCell.Value = (index + 1).ToString();
-            row5.Cells["name"].Value = "检测虚拟内存";
-            row5.Cells["image"].Value = imageTrue;
+            DataGridViewRow virtualMemoryRow = dgv_itemComputer.Rows[index];
+            virtualMemoryRow.HeaderCell.Value = (index + 1).ToString();
+            virtualMemoryRow.Cells["name"].Value = "检测虚拟内存";
+            virtualMemoryRow.Cells["image"].Value = imageTrue;
         }
 
         public void SetProgressBar(int value)
