@@ -1666,7 +1666,7 @@ namespace NetShop.Client
                 MessageBox.Show("请勾选要批量导出的订单", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
-            int sysid = (int)(this.sysInfo);
+            int sysid = (int)this.sysInfo;
             // Passes the list tab's selected index along with the ticked rows.
             ExportExcelForm rptDetailQuery = new ExportExcelForm(exportRows, sysid, this.uclList.myTabControl1.SelectedIndex);
             if (DialogResult.OK == rptDetailQuery.ShowDialog())

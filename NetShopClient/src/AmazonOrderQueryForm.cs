@@ -519,7 +519,7 @@ namespace NetShop.Client
                 Bean oBean = new Bean();
                 // The enum's integer is stored as text and turned back into an int by
                 // DataConvert.ToInt when the query is built.
-                oBean.Value = ((int)(ori.Key)).ToString();
+                oBean.Value = ((int)ori.Key).ToString();
                 oBean.Name = ori.Value;
                 oList.Add(oBean);
             }
@@ -535,7 +535,7 @@ namespace NetShop.Client
             foreach (KeyValuePair<OrderRemarkFlagEnum, string> ori in OrderRemarkFlagDictionary.Instance)
             {
                 Bean oBean = new Bean();
-                oBean.Value = ((int)(ori.Key)).ToString();
+                oBean.Value = ((int)ori.Key).ToString();
                 oBean.Name = ori.Value;
                 oList.Add(oBean);
             }

@@ -95,7 +95,7 @@ namespace NetShop.Client {
             this.amazonProductInfoUCL1.InitializeControl();
             // Reads the system from the hosting tab's NodeInfoDTO, not from the parameter, so the
             // control must already be placed in its tab.
-            this.amazonProductInfoUCL1.InitializeBySysId((int)(this.nodeInfoDTO.SysInfo));
+            this.amazonProductInfoUCL1.InitializeBySysId((int)this.nodeInfoDTO.SysInfo);
             BindingGrid(productTplListDTO);
         }
 
