@@ -642,38 +642,38 @@ namespace NetShop.Client
             // show false are still parsed, so they must be well formed too.
             for (int i = 0; i < this.dt.Rows.Count; i++)
             {
-                bool flag = Convert.ToBoolean(this.dt.Rows[i]["fontBold"].ToString());
-                string[] strArray = this.dt.Rows[i]["fontColorRGB"].ToString().Split(new char[] { ',' });
+                bool isBold = Convert.ToBoolean(this.dt.Rows[i]["fontBold"].ToString());
+                string[] colorParts = this.dt.Rows[i]["fontColorRGB"].ToString().Split(new char[] { ',' });
                 float emSize = float.Parse(this.dt.Rows[i]["fontHeight"].ToString());
                 byte charSet = Convert.ToByte(this.dt.Rows[i]["fontCharset"].ToString());
                 string familyName = this.dt.Rows[i]["fontName"].ToString();
-                bool flag2 = Convert.ToBoolean(this.dt.Rows[i]["fontStrikeout"].ToString());
-                bool flag3 = Convert.ToBoolean(this.dt.Rows[i]["fontUnderLine"].ToString());
-                bool flag4 = Convert.ToBoolean(this.dt.Rows[i]["fontItalic"].ToString());
-                bool flag5 = Convert.ToBoolean(this.dt.Rows[i]["show"].ToString());
-                string[] strArray2 = this.dt.Rows[i]["location"].ToString().Split(new char[] { ',' });
-                string[] strArray3 = this.dt.Rows[i]["labelSize"].ToString().Split(new char[] { ',' });
+                bool isStrikeout = Convert.ToBoolean(this.dt.Rows[i]["fontStrikeout"].ToString());
+                bool isUnderline = Convert.ToBoolean(this.dt.Rows[i]["fontUnderLine"].ToString());
+                bool isItalic = Convert.ToBoolean(this.dt.Rows[i]["fontItalic"].ToString());
+                bool isShown = Convert.ToBoolean(this.dt.Rows[i]["show"].ToString());
+                string[] locationParts = this.dt.Rows[i]["location"].ToString().Split(new char[] { ',' });
+                string[] sizeParts = this.dt.Rows[i]["labelSize"].ToString().Split(new char[] { ',' });
                 string s = string.Empty;
-                FontStyle style = flag ? FontStyle.Bold : FontStyle.Regular;
-                if (flag4)
+                FontStyle style = isBold ? FontStyle.Bold : FontStyle.Regular;
+                if (isItalic)
                 {
                     style |= FontStyle.Italic;
                 }
-                if (flag3)
+                if (isUnderline)
                 {
                     style |= FontStyle.Underline;
                 }
-                if (flag2)
+                if (isStrikeout)
                 {
                     style |= FontStyle.Strikeout;
                 }
                 Font font = new Font(familyName, emSize, style, GraphicsUnit.Point, charSet);
-                Brush brush = new SolidBrush(Color.FromArgb(int.Parse(strArray[0]), int.Parse(strArray[1]), int.Parse(strArray[2])));
+                Brush brush = new SolidBrush(Color.FromArgb(int.Parse(colorParts[0]), int.Parse(colorParts[1]), int.Parse(colorParts[2])));
                 // The offsets are rounded to whole units and added to the stored position. For
                 // example, location "100,50" with marginLeft 37.8 and marginTop 0 gives the point
                 // (138, 50).
-                Point point = new Point(Convert.ToInt32(strArray2[0]) + Convert.ToInt32(this.marginLeft), Convert.ToInt32(strArray2[1]) + Convert.ToInt32(this.marginTop));
-                System.Drawing.Size size = new System.Drawing.Size(int.Parse(strArray3[0]), int.Parse(strArray3[1]));
+                Point point = new Point(Convert.ToInt32(locationParts[0]) + Convert.ToInt32(this.marginLeft), Convert.ToInt32(locationParts[1]) + Convert.ToInt32(this.marginTop));
+                System.Drawing.Size size = new System.Drawing.Size(int.Parse(sizeParts[0]), int.Parse(sizeParts[1]));
                 RectangleF layoutRectangle = new RectangleF(point, size);
                 // A name matching no case leaves s empty, so that field prints blank.
                 string str2 = this.dt.Rows[i]["name"].ToString().Trim();
@@ -730,7 +730,7 @@ namespace NetShop.Client
                         s = this.buyerCity;
                         break;
                 }
-                if (flag5)
+                if (isShown)
                 {
                     e.Graphics.DrawString(s, font, brush, layoutRectangle);
                 }
