@@ -2364,9 +2364,9 @@ namespace NetShop.Client
             DataTable dt = this.controller.GetShopDt();
 
             // The download and upload task items are enabled only when at least one shop exists.
-            bool flag = dt.Rows.Count > 0;
-            this.tsNewDownloadTask1.Enabled = flag;
-            this.tsNewUploadTask1.Enabled = flag;
+            bool hasShop = dt.Rows.Count > 0;
+            this.tsNewDownloadTask1.Enabled = hasShop;
+            this.tsNewUploadTask1.Enabled = hasShop;
         }
 
         /// <summary>
