@@ -858,8 +858,7 @@ namespace NetShop.Client
 			string msg = string.Empty;
 
 			IList<String> files = new List<string>();
-			bool flag = Zip.UnpackFiles(fileName_Src, dirPath, out msg, out files);
-			if (!flag)
+			if (!Zip.UnpackFiles(fileName_Src, dirPath, out msg, out files))
 			{
 				MessageBox.Show("甩手掌柜数据文件损坏", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				ExceptionLog.WriteLog(msg);
