@@ -476,7 +476,7 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
         {
             // Returns false when the actual freight cannot be parsed, after focusing the box and
             // showing a message. The caller passes in the DTO to fill.
-            bool flag = true;
+            bool isValid = true;
             dto.buyerCustom1 = this.txtBuyerCustom1.Text.Trim();
             dto.buyerCustom2 = this.txtBuyerCustom2.Text.Trim();
             dto.buyerCustom3 = this.txtBuyerCustom3.Text.Trim();
@@ -491,7 +491,7 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
                 }
                 catch
                 {
-                    flag = false;
+                    isValid = false;
 
                     this.txtTruePrice.Focus();
                     this.txtTruePrice.SelectAll();
@@ -500,7 +500,7 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
 
                 dto.realPostFee = Convert.ToDecimal(string.Format("{0:f2}", tempreallpostfee.ToString()));
             }
-            return flag;
+            return isValid;
         }
         private void SetStyle()
         {
