@@ -391,18 +391,18 @@ namespace NetShop.Client
             // Moving focus off the grid ends any open cell edit, so CellEndEdit writes the typed
             // value before the rows are read below.
             btnSendGoods.Focus();
-            bool flag = true;
+            bool allRowsValid = true;
             string tips = string.Empty;
             List<OrderSaveMessageDTO> needDelive = new List<OrderSaveMessageDTO>();
             foreach (DataGridViewRow row in dgvOrderList.Rows)
             {
                 string orderCode = DataConvert.ToString(row.Cells["orderCode"].Value);
-                bool flag1 = true;
-                // Cash-on-delivery rows are turned down here and must be shipped elsewhere. flag
+                bool rowValid = true;
+                // Cash-on-delivery rows are turned down here and must be shipped elsewhere. allRowsValid
                 // is cleared, so the whole batch stops after the loop.
                 if (DataConvert.ToInt(row.Cells["payAcountType"].Value) == 3)
                 {
-                    flag = false;
+                    allRowsValid = false;
                     tips += orderCode + "不支持货到付款订单发货，请在“在线处理”中进行发货；" + Environment.NewLine;
                     row.DefaultCellStyle.BackColor = Color.Pink;
                     continue;
@@ -417,15 +417,15 @@ namespace NetShop.Client
                     // number.
                     if (string.IsNullOrEmpty(DataConvert.ToString(row.Cells["logistics"].Value)) || DataConvert.ToInt(row.Cells["logistics"].Value) <= 0)
                     {
-                        flag1 = false;
+                        rowValid = false;
                     }
                     if (string.IsNullOrEmpty(DataConvert.ToString(row.Cells["logisticsNo"].Value)))
                     {
-                        flag1 = false;
+                        rowValid = false;
                     }
                     }
 
-                    if (flag1 == true)
+                    if (rowValid == true)
                     {
                         OrderSaveMessageDTO needDeliveDto = new OrderSaveMessageDTO();
                         DataGridViewComboBoxCell cell = row.Cells["logistics"] as DataGridViewComboBoxCell;
@@ -462,14 +462,14 @@ namespace NetShop.Client
                             tips += "订单" + orderCode + "请选择物流公司和填写运单号；" + Environment.NewLine;
                         else
                             tips += "请选择物流公司和填写运单号；" + Environment.NewLine;
-                        flag = false;
+                        allRowsValid = false;
                         row.DefaultCellStyle.BackColor = Color.Pink;
                         continue;
                     }
                 }
 
             }
-            if (!flag)
+            if (!allRowsValid)
             {
                 MessageBox.Show(tips, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
