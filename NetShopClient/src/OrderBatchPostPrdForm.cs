@@ -526,7 +526,7 @@ namespace NetShop.Client
         /// <returns></returns>
         private bool CheckData()
         {
-            bool flag = true;
+            bool isComplete = true;
             foreach (Control item in this.Controls.Find("batchLogisticsUcl", true))
             {
                 BatchLogisticsUCL batchLus = item as BatchLogisticsUCL;
@@ -535,13 +535,13 @@ namespace NetShop.Client
                 // SysId converts to 5. Checking stops at the first incomplete group.
                 if (source.DeliveryAddressId == 0 && DataConvert.ToInt(SysId) != 5)
                 {
-                    flag = false;
+                    isComplete = false;
                     break;
                 }
             }
-            if (!flag)
+            if (!isComplete)
                 MessageBox.Show("请先确保发货信息完整", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-            return flag;
+            return isComplete;
         }
         /// <summary>
         /// 保存按钮事件
