@@ -1604,14 +1604,14 @@ namespace NetShop.Client
             // therefore means at least one row is highlighted.
             for (int i = 0; i < dgBillList.SelectedRows.Count; i++)
             {
-                bool flag = true;
+                bool canAppraise = true;
                 isChecked = true;
                 System.Data.DataRow row = dgBillList.SelectedRows[i].Tag as System.Data.DataRow;
                 //判断订单是否为己完成且appraiseState字段是否为未评价
-                flag = controller.GetAppraiseDate(row["id"].ToString());
+                canAppraise = controller.GetAppraiseDate(row["id"].ToString());
                 if (DataConvert.ToInt(row["state"]) == (int)OrderStatusEnum.交易成功)
                 {
-                    if (flag)
+                    if (canAppraise)
                     {
                         if (DataConvert.ToInt(row["appraiseState"]) == (int)OrderAppraiseStateEnum.卖家未评价 ||
                             DataConvert.ToInt(row["appraiseState"]) == (int)OrderAppraiseStateEnum.买家未评价)
