@@ -1705,7 +1705,7 @@ namespace NetShop.Client
         /// <param name="e"></param>
         private void tsPrintPost_Click(object sender, EventArgs e)
         {
-            bool flag = false;
+            bool resetSaleCheckCode = false;
             bool isDeliveryPrint = false;
             //是否已打印
             bool isLogisticsPrint = false;
@@ -1719,7 +1719,7 @@ namespace NetShop.Client
                 {
                     // Yes regenerates the print numbers for every order. No generates numbers only
                     // for orders that do not have one yet.
-                    flag = true;
+                    resetSaleCheckCode = true;
                 }
             }
 
@@ -1728,7 +1728,7 @@ namespace NetShop.Client
                 MessageBox.Show("请勾选要打印的发货单的订单", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
-            DeliveryPrintForm2 form = new DeliveryPrintForm2((int)SysInfo, ShopId, orderIds, flag);
+            DeliveryPrintForm2 form = new DeliveryPrintForm2((int)SysInfo, ShopId, orderIds, resetSaleCheckCode);
             if (form.ShowDialog() == DialogResult.OK)
             {
                 RefreshSpecialRows(orderIds);
@@ -2563,8 +2563,7 @@ namespace NetShop.Client
                 id = currentRow["id"].ToString();
             }
             OrderSaveMessageDTO orderSaveMessageDTO = new OrderSaveMessageDTO();
-            bool flag = orderDetailUCL1.GetSaveMessage(ref orderSaveMessageDTO);
-            if (flag)
+            if (orderDetailUCL1.GetSaveMessage(ref orderSaveMessageDTO))
             {
                 orderSaveMessageDTO.id = id;
                 detailController.SaveMessage(orderSaveMessageDTO);
