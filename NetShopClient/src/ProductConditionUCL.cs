@@ -96,7 +96,7 @@ namespace NetShop.Client
         private void cmbShopCategory_SelectedIndexChanged(object sender, EventArgs e)
         {
             int selCode = Convert.ToInt32(((DataRowView)cmbShopCategory.SelectedItem)["id"]);
-            bool flag = false;
+            bool hasChildren = false;
 
             //如果选中的为分类节点
             foreach (DataRowView drv in cmbShopCategory.Items)
@@ -107,12 +107,12 @@ namespace NetShop.Client
                 //指定ParentKey
                 if (parentKey == selCode)
                 {
-                    flag = true;
+                    hasChildren = true;
                     break;
                 }
             }
 
-            if (flag)
+            if (hasChildren)
             {
                 // When sysId is 3, a parent category may stay selected.
                 if (sysId != 3)
