@@ -1001,7 +1001,7 @@ namespace NetShop.Client
             // The first flagged field takes focus, except the product name, which always takes it.
             // Each message goes to the first branch whose keyword it contains, so order matters: a
             // message containing 价格 is matched before any freight keyword.
-            bool flag = false;
+            bool focusSet = false;
 
             // Every label is reset first so marks from an earlier submit disappear. Size and stock
             // count are reset too, but no branch below marks them.
@@ -1029,115 +1029,115 @@ namespace NetShop.Client
                         {
                             lblPrdName.ForeColor = Color.Red;
                             cmbPrdName.Focus();
-                            flag = true;
+                            focusSet = true;
                         }
                         else if (arr[i].ToString().Contains("新旧程度"))
                         {
                             lblNewOrOld.ForeColor = Color.Red;
-                            if (!flag)
+                            if (!focusSet)
                             {
                                 cmbNewOrOld.Focus();
-                                flag = true;
+                                focusSet = true;
                             }
                         }
                         else if (arr[i].ToString().Contains("商品数量"))
                         {
                             lblPrdNums.ForeColor = Color.Red;
-                            if (!flag)
+                            if (!focusSet)
                             {
                                 txtNums.Focus();
-                                flag = true;
+                                focusSet = true;
                             }
                         }
                         else if (arr[i].ToString().Contains("出售方式"))
                         {
                             lblSellType.ForeColor = Color.Red;
-                            if (!flag)
+                            if (!focusSet)
                             {
                                 cmbSellType.Focus();
-                                flag = true;
+                                focusSet = true;
                             }
                         }
                         else if (arr[i].ToString().Contains("价格"))
                         {
                             lblPrice.ForeColor = Color.Red;
-                            if (!flag)
+                            if (!focusSet)
                             {
                                 txtPrice.Focus();
-                                flag = true;
+                                focusSet = true;
                             }
                         }
                         else if (arr[i].ToString().Contains("城市") || arr[i].ToString().Contains("省份"))
                         {
                             lblProvinceAndCity.ForeColor = Color.Red;
-                            if (!flag)
+                            if (!focusSet)
                             {
                                 cmbCity.Focus();
-                                flag = true;
+                                focusSet = true;
                             }
                         }
                         else if (arr[i].ToString().Contains("运费类型"))
                         {
                             lblShipWay.ForeColor = Color.Red;
-                            if (!flag)
+                            if (!focusSet)
                             {
                                 cmbShipWay.Focus();
-                                flag = true;
+                                focusSet = true;
                             }
                         }
                         else if (arr[i].ToString().Contains("运费模板"))
                         {
                             lblShipTpl.ForeColor = Color.Red;
-                            if (!flag)
+                            if (!focusSet)
                             {
                                 cmbShipTpl.Focus();
-                                flag = true;
+                                focusSet = true;
                             }
                         }
                         else if (arr[i].ToString().Contains("平邮"))
                         {
                             lblShipSlow.ForeColor = Color.Red;
-                            if (!flag)
+                            if (!focusSet)
                             {
                                 txtShipSlow.Focus();
-                                flag = true;
+                                focusSet = true;
                             }
                         }
                         else if (arr[i].ToString().Contains("快递"))
                         {
                             lblShipFast.ForeColor = Color.Red;
-                            if (!flag)
+                            if (!focusSet)
                             {
                                 txtShipFast.Focus();
-                                flag = true;
+                                focusSet = true;
                             }
                         }
                         else if (arr[i].ToString().Contains("EMS"))
                         {
                             lblShipEMS.ForeColor = Color.Red;
-                            if (!flag)
+                            if (!focusSet)
                             {
                                 txtShipEMS.Focus();
-                                flag = true;
+                                focusSet = true;
                             }
                         }
                         else if (arr[i].ToString().Contains("上架时间"))
                         {
                             lblOnSellDay.ForeColor = Color.Red;
-                            if (!flag)
+                            if (!focusSet)
                             {
                                 cmbOnSellDay.Focus();
-                                flag = true;
+                                focusSet = true;
                             }
                         }
 
                         else if (arr[i].ToString().Contains("有效期"))
                         {
                             lblValidDate.ForeColor = Color.Red;
-                            if (!flag)
+                            if (!focusSet)
                             {
                                 cmbValidDate.Focus();
-                                flag = true;
+                                focusSet = true;
                             }
                         }
                     }
