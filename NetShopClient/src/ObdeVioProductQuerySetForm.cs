@@ -78,19 +78,19 @@ namespace NetShop.Client
                 // the entries kept.
                 if (this.txtNumMax.Text.Trim().Length > 0)
                 {
-                    int num = 0;
-                    if (!int.TryParse(this.txtNumMax.Text.Trim(), out num))
+                    int maxNum = 0;
+                    if (!int.TryParse(this.txtNumMax.Text.Trim(), out maxNum))
                     {
                         MessageBox.Show("请正确填写数量", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
                     }
 
-                    query.MaxNum = num.ToString();
+                    query.MaxNum = maxNum.ToString();
                 }
                 if (this.txtNumMin.Text.Trim().Length > 0)
                 {
-                    int num = 0;
-                    if (!int.TryParse(this.txtNumMin.Text.Trim(), out num))
+                    int minNum = 0;
+                    if (!int.TryParse(this.txtNumMin.Text.Trim(), out minNum))
                     {
                         MessageBox.Show("请正确填写数量", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
