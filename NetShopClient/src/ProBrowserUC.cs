@@ -21,10 +21,10 @@ namespace NetShop.Client
     public partial class ProBrowserUC : UserControl
     {
         private bool waitDocumentComplete = false;
-        private InitBasicProEventHandler ba;
-        private AutoFillPriceEventHandler bb;
-        private AutoFillNumsEventHandler bc;
-        private AutoChangeNumsEventHandler bd;
+        private InitBasicProEventHandler initBasicPro;
+        private AutoFillPriceEventHandler autoFillPrice;
+        private AutoFillNumsEventHandler autoFillNums;
+        private AutoChangeNumsEventHandler changeNumEnable;
 
         public bool isTmall { get; set; }
         public int shopId { get; set; }
@@ -59,30 +59,30 @@ namespace NetShop.Client
 
         /// <summary>
         /// Events are backed by private delegate fields so the control can raise them and clear
-        /// them directly, as IntialBasicProperty does with ba.
+        /// them directly, as IntialBasicProperty does with initBasicPro.
         /// </summary>
         public event InitBasicProEventHandler InitBasicPro
         {
-            add { ba += value; }
-            remove { ba -= value; }
+            add { initBasicPro += value; }
+            remove { initBasicPro -= value; }
         }
 
         public event AutoFillPriceEventHandler AutoFillPrice
         {
-            add { bb += value; }
-            remove { bb -= value; }
+            add { autoFillPrice += value; }
+            remove { autoFillPrice -= value; }
         }
 
         public event AutoFillNumsEventHandler AutoFillNums
         {
-            add { bc += value; }
-            remove { bc -= value; }
+            add { autoFillNums += value; }
+            remove { autoFillNums -= value; }
         }
 
         public event AutoChangeNumsEventHandler ChangeNumEnable
         {
-            add { bd += value; }
-            remove { bd -= value; }
+            add { changeNumEnable += value; }
+            remove { changeNumEnable -= value; }
         }
 
         private Client.Controller.ProductBaseController productBaseController;
@@ -208,8 +208,8 @@ namespace NetShop.Client
             }
             // InitBasicPro is raised on each completed page until IntialBasicProperty clears its
             // subscribers.
-            if (ba != null)
-                ba();
+            if (initBasicPro != null)
+                initBasicPro();
 
             this.lblLoading.Visible = false;
 
@@ -366,7 +366,7 @@ namespace NetShop.Client
                 InvokeScript("intialBasicProperty", new object[] { sb.ToString() });
                 // Drops every InitBasicPro subscriber once the values are pushed, so later page
                 // loads no longer raise it.
-                ba = null;
+                initBasicPro = null;
             }
 
         }
@@ -378,10 +378,10 @@ namespace NetShop.Client
         {
             // Forces isTmall before raising InitBasicPro. The next DocumentComplete recomputes it
             // from the shop type.
-            if (ba != null)
+            if (initBasicPro != null)
             {
                 isTmall = true;
-                ba();
+                initBasicPro();
             }
         }
 
@@ -835,12 +835,12 @@ namespace NetShop.Client
         public void FillPrice(decimal price)
         {
             // Raised only when there is a subscriber. The price travels boxed in Arg.
-            if (bb != null)
+            if (autoFillPrice != null)
             {
                 AutoFillEventArgs a = new AutoFillEventArgs();
                 a.Arg = price;
 
-                this.bb(this, a);
+                this.autoFillPrice(this, a);
             }
         }
 
@@ -850,12 +850,12 @@ namespace NetShop.Client
         /// <param name="nums"></param>
         public void FillNums(int nums)
         {
-            if (bc != null)
+            if (autoFillNums != null)
             {
                 AutoFillEventArgs a = new AutoFillEventArgs();
                 a.Arg = nums;
 
-                this.bc(this, a);
+                this.autoFillNums(this, a);
             }
         }
 
@@ -865,11 +865,11 @@ namespace NetShop.Client
         /// <param name="isEnable">是否开启，true为开启，false为关闭</param>
         public void AutoChangeNumEnable(bool isEnable)
         {
-            if (bd != null)
+            if (changeNumEnable != null)
             {
                 AutoEnableEventArgs a = new AutoEnableEventArgs();
                 a.Arg = isEnable;
-                this.bd(this, a);
+                this.changeNumEnable(this, a);
             }
         }
 
