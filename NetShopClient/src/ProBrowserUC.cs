@@ -837,10 +837,10 @@ namespace NetShop.Client
             // Raised only when there is a subscriber. The price travels boxed in Arg.
             if (autoFillPrice != null)
             {
-                AutoFillEventArgs a = new AutoFillEventArgs();
-                a.Arg = price;
+                AutoFillEventArgs args = new AutoFillEventArgs();
+                args.Arg = price;
 
-                this.autoFillPrice(this, a);
+                this.autoFillPrice(this, args);
             }
         }
 
@@ -852,10 +852,10 @@ namespace NetShop.Client
         {
             if (autoFillNums != null)
             {
-                AutoFillEventArgs a = new AutoFillEventArgs();
-                a.Arg = nums;
+                AutoFillEventArgs args = new AutoFillEventArgs();
+                args.Arg = nums;
 
-                this.autoFillNums(this, a);
+                this.autoFillNums(this, args);
             }
         }
 
@@ -867,9 +867,9 @@ namespace NetShop.Client
         {
             if (changeNumEnable != null)
             {
-                AutoEnableEventArgs a = new AutoEnableEventArgs();
-                a.Arg = isEnable;
-                this.changeNumEnable(this, a);
+                AutoEnableEventArgs args = new AutoEnableEventArgs();
+                args.Arg = isEnable;
+                this.changeNumEnable(this, args);
             }
         }
 
