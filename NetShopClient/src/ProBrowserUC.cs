@@ -241,8 +241,8 @@ namespace NetShop.Client
                             }
                             IHTMLElement outHtml = (IHTMLElement)myEl.HE;
                             DataTable dt = productBaseController.GetbrandByShopId(shopId);
-                            string str = string.Empty;
-                            string str2 = string.Empty;
+                            string optionsHtml = string.Empty;
+                            string selectHtml = string.Empty;
                             if (mel != null)
                             {
                                 for (int i = 0; i < dt.Rows.Count; i++)
@@ -252,11 +252,11 @@ namespace NetShop.Client
                                     // text.
                                     if (mel.GetAttribute("value") != (dt.Rows[i]["pId"].ToString() + ":" + dt.Rows[i]["vId"].ToString()))
                                     {
-                                        str += "<OPTION class=hasChildProperty value=" + dt.Rows[i]["pId"].ToString() + ":" + dt.Rows[i]["vId"].ToString() + ">" + dt.Rows[i]["vName"].ToString() + "</OPTION>";
+                                        optionsHtml += "<OPTION class=hasChildProperty value=" + dt.Rows[i]["pId"].ToString() + ":" + dt.Rows[i]["vId"].ToString() + ">" + dt.Rows[i]["vName"].ToString() + "</OPTION>";
                                     }
                                     else
                                     {
-                                        str += "<OPTION class=hasChildProperty value=" + dt.Rows[i]["pId"].ToString() + ":" + dt.Rows[i]["vId"].ToString() + " selected>" + dt.Rows[i]["vName"].ToString() + "</OPTION>";
+                                        optionsHtml += "<OPTION class=hasChildProperty value=" + dt.Rows[i]["pId"].ToString() + ":" + dt.Rows[i]["vId"].ToString() + " selected>" + dt.Rows[i]["vName"].ToString() + "</OPTION>";
                                     }
                                 }
                                 if (string.IsNullOrEmpty(mel.GetAttribute("value")))
@@ -267,17 +267,17 @@ namespace NetShop.Client
                                     // value is empty, and 其他 when it is "20000:-1". Otherwise the
                                     // brand row whose "pId:vId" equals the current value is
                                     // selected.
-                                    str2 = myEl.OuterHtml.Substring(0, myEl.OuterHtml.IndexOf('>') + 1) + "<OPTION style=\"COLOR: #999\" selected value=\"\">请选择</OPTION>" + str + "<OPTION class=hasChildProperty value=20000:-1>其他</OPTION></SELECT>";
+                                    selectHtml = myEl.OuterHtml.Substring(0, myEl.OuterHtml.IndexOf('>') + 1) + "<OPTION style=\"COLOR: #999\" selected value=\"\">请选择</OPTION>" + optionsHtml + "<OPTION class=hasChildProperty value=20000:-1>其他</OPTION></SELECT>";
                                 }
                                 else
                                 {
                                     if (mel.GetAttribute("value") == "20000:-1")
                                     {
-                                        str2 = myEl.OuterHtml.Substring(0, myEl.OuterHtml.IndexOf('>') + 1) + "<OPTION style=\"COLOR: #999\" value=\"\">请选择</OPTION>" + str + "<OPTION class=hasChildProperty value=20000:-1 selected>其他</OPTION></SELECT>";
+                                        selectHtml = myEl.OuterHtml.Substring(0, myEl.OuterHtml.IndexOf('>') + 1) + "<OPTION style=\"COLOR: #999\" value=\"\">请选择</OPTION>" + optionsHtml + "<OPTION class=hasChildProperty value=20000:-1 selected>其他</OPTION></SELECT>";
                                     }
                                     else
                                     {
-                                        str2 = myEl.OuterHtml.Substring(0, myEl.OuterHtml.IndexOf('>') + 1) + "<OPTION style=\"COLOR: #999\" value=\"\">请选择</OPTION>" + str + "<OPTION class=hasChildProperty value=20000:-1>其他</OPTION></SELECT>";
+                                        selectHtml = myEl.OuterHtml.Substring(0, myEl.OuterHtml.IndexOf('>') + 1) + "<OPTION style=\"COLOR: #999\" value=\"\">请选择</OPTION>" + optionsHtml + "<OPTION class=hasChildProperty value=20000:-1>其他</OPTION></SELECT>";
                                     }
                                 }
                             }
@@ -285,15 +285,15 @@ namespace NetShop.Client
                             {
                                 for (int i = 0; i < dt.Rows.Count; i++)
                                 {
-                                    str += "<OPTION class=hasChildProperty value=" + dt.Rows[i]["pId"].ToString() + ":" + dt.Rows[i]["vId"].ToString() + " >" + dt.Rows[i]["vName"].ToString() + "</OPTION>";
+                                    optionsHtml += "<OPTION class=hasChildProperty value=" + dt.Rows[i]["pId"].ToString() + ":" + dt.Rows[i]["vId"].ToString() + " >" + dt.Rows[i]["vName"].ToString() + "</OPTION>";
                                 }
-                                str2 = myEl.OuterHtml.Substring(0, myEl.OuterHtml.IndexOf('>') + 1) + "<OPTION style=\"COLOR: #999\" value=\"\">请选择</OPTION>" + str + "<OPTION class=hasChildProperty value=20000:-1>其他</OPTION></SELECT>";
+                                selectHtml = myEl.OuterHtml.Substring(0, myEl.OuterHtml.IndexOf('>') + 1) + "<OPTION style=\"COLOR: #999\" value=\"\">请选择</OPTION>" + optionsHtml + "<OPTION class=hasChildProperty value=20000:-1>其他</OPTION></SELECT>";
 
                             }
                             // Setting outerHTML replaces the whole element, so myEl no longer
                             // points into the page. The break stops after the first select whose
                             // property name contains 品牌.
-                            outHtml.outerHTML = str2;
+                            outHtml.outerHTML = selectHtml;
                             break;
                         }
                     }
