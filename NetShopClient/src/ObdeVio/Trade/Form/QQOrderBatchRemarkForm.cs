@@ -211,11 +211,10 @@ namespace NetShop.Client.ObdeVio.Trade.Form
 
         private void getTextCount()
         {
-            string str = null;
-            str = this.txtContent.Text.Trim();
+            string remarkText = this.txtContent.Text.Trim();
             // The label counts bytes in the system's default code page, not characters, so this
             // number can differ from the check made when saving.
-            int count = System.Text.Encoding.Default.GetBytes(str).Length;
+            int count = System.Text.Encoding.Default.GetBytes(remarkText).Length;
             this.lb_message.Text = "您已经输入了 " + count.ToString() + " 个字符,总共可以输入250字符。提示：备注内容只能自己看到。";
         }
 
