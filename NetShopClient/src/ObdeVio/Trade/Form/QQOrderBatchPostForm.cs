@@ -461,21 +461,21 @@ namespace NetShop.Client.ObdeVio.Trade.Form
                 dgvRow.Cells["realPostFee"].Value = Renrafen.CommonUtil.DataConvert.ToDecimal(dr["realpostFee"]);
                 dgvRow.Cells["logisticstype"].Value = Renrafen.CommonUtil.DataConvert.ToInt(dr["logisticstype"]);
                 dgvRow.Cells["payAcountType"].Value = Renrafen.CommonUtil.DataConvert.ToInt(dr["payAcountType"]);
-                string str1 = string.Empty;
+                string payTypeText = string.Empty;
                 // 0 is online payment and 1 is cash on delivery. Any other value shows blank.
                 switch (Renrafen.CommonUtil.DataConvert.ToInt(dr["payAcountType"]))
                 {
                     case 0:
-                        str1 = "在线支付";
+                        payTypeText = "在线支付";
                         break;
                     case 1:
-                        str1 = "货到付款";
+                        payTypeText = "货到付款";
                         break;
                     default:
-                        str1 = "";
+                        payTypeText = "";
                         break;
                 }
-                dgvRow.Cells["payAcountTypename"].Value = str1;
+                dgvRow.Cells["payAcountTypename"].Value = payTypeText;
                 dgvRow.Cells["delete"].Value = "移除";
                 // The source row stays on the grid row.
                 dgvRow.Tag = dr;
@@ -670,7 +670,7 @@ namespace NetShop.Client.ObdeVio.Trade.Form
                     //保存多个订单
                     for (int i = 0; i < orderIds.Length; i++)
                     {
-                        string str = orderIds[i];
+                        string rowOrderId = orderIds[i];
                         OrderSaveMessageDTO dto = new OrderSaveMessageDTO();
                         dto.logisticsCompanyId = DataConvert.ToInt(row.Cells["logistics"].Value);
                         dto.logisticsType = DataConvert.ToInt(row.Cells["logisticsTypeName"].Value);
@@ -696,7 +696,7 @@ namespace NetShop.Client.ObdeVio.Trade.Form
                         dto.deliveryAddress = this.deliveryAddress;
                         dto.deliveryAddressId = this.deliveryAddressId;
                         dto.logisticsNo = DataConvert.ToString(row.Cells["logisticsNo"].Value);
-                        dto.id = str;
+                        dto.id = rowOrderId;
                         // Only the first order of a row carries the actual freight, so a shared
                         // shipment is counted once. For example, ids "101,102" with freight 12
                         // save 12 and 0.
