@@ -676,8 +676,7 @@ namespace NetShop.Client
                 System.Drawing.Size size = new System.Drawing.Size(int.Parse(sizeParts[0]), int.Parse(sizeParts[1]));
                 RectangleF layoutRectangle = new RectangleF(point, size);
                 // A name matching no case leaves s empty, so that field prints blank.
-                string str2 = this.dt.Rows[i]["name"].ToString().Trim();
-                switch (str2)
+                switch (this.dt.Rows[i]["name"].ToString().Trim())
                 {
                     case "发件日期":
                         s = this.deliveryTime;
