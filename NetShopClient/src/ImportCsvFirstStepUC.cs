@@ -268,25 +268,25 @@ namespace NetShop.Client
 			foreach (DataRow dr in drs)
 			{
 				sysId = DataConvert.ToInt(dr["sysId"].ToString());
-				if (sysId == 6)
+				if (sysId == (int)SysInfoEnum.Pinju)
 				{
 					continue;
 				}
 				// Images are added in item order so the image combo can pair them with items by
 				// index.
-				if (sysId == 1)
+				if (sysId == (int)SysInfoEnum.Taobao)
 				{
 					imglist.Images.Add(NetShop.Client.Properties.Resources.taobao);
 				}
-				else if (sysId == 2)
+				else if (sysId == (int)SysInfoEnum.Ralsavel)
 				{
 					imglist.Images.Add(NetShop.Client.Properties.Resources.ralsavel);
 				}
-				else if (sysId == 5)
+				else if (sysId == (int)SysInfoEnum.Amazon)
 				{
 					imglist.Images.Add(NetShop.Client.Properties.Resources.amazon);
 				}
-				else if (sysId == 8)
+				else if (sysId == (int)SysInfoEnum.ObdeVio)
 				{
 					imglist.Images.Add(NetShop.Client.Properties.Resources.ObdeVio);
 				}
