@@ -702,26 +702,26 @@ namespace NetShop.Client
                         {
                             continue;
                         }
-                        DataGridViewRow dr1 = dgvSourceShop.Rows[i];
-                        DataGridViewRow dr2 = null;
-                        prdId = DataConvert.ToInt(dr1.Cells["ProductId"].Value);
+                        DataGridViewRow sourceRow = dgvSourceShop.Rows[i];
+                        DataGridViewRow targetRow = null;
+                        prdId = DataConvert.ToInt(sourceRow.Cells["ProductId"].Value);
                         if (dic.ContainsKey(prdId))
                         {
-                            dr2 = dic[prdId];
+                            targetRow = dic[prdId];
                         }
-                        if (dr2 == null)
+                        if (targetRow == null)
                         {
                             int index = dgvTargetShop.Rows.Add();
-                            dr2 = dgvTargetShop.Rows[index];
-                            dr2.Cells["MoveProductName"].Value = dr1.Cells["ProductName"].Value;
-                            dr2.Cells["MoveProductId"].Value = dr1.Cells["ProductId"].Value;
-                            dr2.Cells["edit"].Value = "编辑";
-                            dr2.Cells["edit"].ToolTipText = "编辑自定义分类";
+                            targetRow = dgvTargetShop.Rows[index];
+                            targetRow.Cells["MoveProductName"].Value = sourceRow.Cells["ProductName"].Value;
+                            targetRow.Cells["MoveProductId"].Value = sourceRow.Cells["ProductId"].Value;
+                            targetRow.Cells["edit"].Value = "编辑";
+                            targetRow.Cells["edit"].ToolTipText = "编辑自定义分类";
                         }
-                        dr2.Cells["MoveShopCategoryId"].Value = moveProductShopSortIds;
-                        dr2.Cells["MoveShopCategory"].Value = moveProductShopSortNames;
-                        dr2.Cells["checkBox"].Value = true;
-                        dr2.Selected = true;
+                        targetRow.Cells["MoveShopCategoryId"].Value = moveProductShopSortIds;
+                        targetRow.Cells["MoveShopCategory"].Value = moveProductShopSortNames;
+                        targetRow.Cells["checkBox"].Value = true;
+                        targetRow.Selected = true;
                     }
                 }
                 this.dgvTargetShop.SortRowHeaderIndex();
