@@ -21,7 +21,7 @@ namespace NetShop.Client
         /// <summary>
         /// 集合改变事件
         /// </summary>
-        private FATabStripItemCollectionChangeEventHandler eg;
+        private FATabStripItemCollectionChangeEventHandler collectionChanged;
 
         /// <summary>
         /// 集合改变事件
@@ -34,12 +34,12 @@ namespace NetShop.Client
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                eg = (FATabStripItemCollectionChangeEventHandler)Delegate.Combine(eg, value);
+                collectionChanged = (FATabStripItemCollectionChangeEventHandler)Delegate.Combine(collectionChanged, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                eg = (FATabStripItemCollectionChangeEventHandler)Delegate.Remove(eg, value);
+                collectionChanged = (FATabStripItemCollectionChangeEventHandler)Delegate.Remove(collectionChanged, value);
             }
         }
 
@@ -680,9 +680,9 @@ namespace NetShop.Client
         /// <param name="e"></param>
         protected virtual void OnCollectionChanged(FATabStripItemCollectionChangeEventArgs e)
         {
-            if (this.eg != null)
+            if (this.collectionChanged != null)
             {
-                this.eg(this, e);
+                this.collectionChanged(this, e);
             }
         }
 
