@@ -116,7 +116,7 @@ namespace NetShop.Client
         /// This private delegate backs the batchEditFinish event. It is invoked directly after a
         /// successful edit, with the edit type and the resulting product list.
         /// </summary>
-        private BatchEditFinishEventHandler bk;
+        private BatchEditFinishEventHandler batchEditFinishHandler;
 
         /// <summary>
         /// Raised after a dialog edit is confirmed with OK, or after a direct edit has been saved
@@ -124,8 +124,8 @@ namespace NetShop.Client
         /// </summary>
         public event BatchEditFinishEventHandler batchEditFinish
         {
-            add { bk += value; }
-            remove { bk -= value; }
+            add { batchEditFinishHandler += value; }
+            remove { batchEditFinishHandler -= value; }
         }
 
 
@@ -1098,12 +1098,12 @@ namespace NetShop.Client
             {
                 // Notifying is optional. With no subscribers, the edit is still finished but
                 // nobody is told.
-                if (bk != null)
+                if (batchEditFinishHandler != null)
                 {
                     // The edited list is read back from the form's Tag. If Tag is not that list
                     // type, subscribers receive null.
                     IList<EntityCustom> lstEntity = productBatchEdit.Tag as IList<EntityCustom>;
-                    bk(batchEditType, lstEntity);
+                    batchEditFinishHandler(batchEditType, lstEntity);
                 }
             }
         }
@@ -1170,13 +1170,13 @@ namespace NetShop.Client
                     }
 
                     // 把保存完的商品更新一下
-                    if (bk != null)
+                    if (batchEditFinishHandler != null)
                     {
                         // The first entry of ResultList is taken as the saved product list and
                         // passed to subscribers. If it is not an IList<EntityCustom>, subscribers
                         // receive null.
                         IList<EntityCustom> lstEntity = result.ResultList[0] as IList<EntityCustom>;
-                        bk(batchEditType, lstEntity);
+                        batchEditFinishHandler(batchEditType, lstEntity);
                     }
                 }
             }
