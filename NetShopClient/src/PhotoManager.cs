@@ -21,7 +21,7 @@ namespace NetShop.Client
         private Control flpImg;
         private PictureBox picImg;
         //图片数量变化的回调
-        private PhotoCountChangedEventHandle dv;
+        private PhotoCountChangedEventHandle photoCountChanged;
  
 
         /// <summary>
@@ -53,12 +53,12 @@ namespace NetShop.Client
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                dv += value;
+                photoCountChanged += value;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                dv -= value;
+                photoCountChanged -= value;
             }
         }
 
@@ -466,9 +466,9 @@ namespace NetShop.Client
             }
             // Listeners receive the new count every time the list is renumbered, which happens
             // after each add, edit-free refresh and delete.
-            if (this.dv != null)
+            if (this.photoCountChanged != null)
             {
-                dv(collection.Count);
+                photoCountChanged(collection.Count);
             }
         }
         /// <summary>
@@ -532,9 +532,9 @@ namespace NetShop.Client
                 }
             }
             //更新图片数量
-            if (dv != null)
+            if (photoCountChanged != null)
             {
-                dv(flpImg.Controls.Count);
+                photoCountChanged(flpImg.Controls.Count);
             }
 
         }
