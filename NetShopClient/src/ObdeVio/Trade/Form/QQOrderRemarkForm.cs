@@ -243,10 +243,9 @@ namespace NetShop.Client.ObdeVio.Trade.Form
         #region 获取备注字节数，还能输入的字节数
         private void getTextCount()
         {
-            string s = null;
-            s = txt_remarkContent.Text.Trim();
+            string remarkText = txt_remarkContent.Text.Trim();
 
-            int strlen = Encoding.Default.GetBytes(s).Length;
+            int strlen = Encoding.Default.GetBytes(remarkText).Length;
 
             // The count shown is in bytes, the same measure Check limits to 250.
             lb_message.Text = "您已经输入了 " + strlen.ToString() + " 个字符,总共可以输入250字符。提示：备注内容只能自己看到。";
