@@ -1027,7 +1027,7 @@ namespace NetShop.Client
                         {
                             return;
                         }
-                        if ((int)(DeleteMode)formDelete.Tag == (int)DeleteMode.OnlyNative)
+                        if ((DeleteMode)formDelete.Tag == DeleteMode.OnlyNative)
                         {
                             tag = "noUpload";
                         }
@@ -1094,7 +1094,7 @@ namespace NetShop.Client
                     {
                         return;
                     }
-                    if ((int)(DeleteMode)formDelete.Tag == (int)DeleteMode.OnlyNative)
+                    if ((DeleteMode)formDelete.Tag == DeleteMode.OnlyNative)
                     {
                         tag = "noUpload";
                     }
