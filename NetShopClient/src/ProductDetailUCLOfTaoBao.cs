@@ -850,7 +850,7 @@ namespace NetShop.Client
             {
                 DataTable dtUseShipTpl = productDetailController.GetEnumDt("syyfmb", 1);
                 DataRow[] useShipTplRows = null;
-                string useShipTplKey = ((Entity)entity).GetString("useShipTpl").Trim();
+                string useShipTplKey = entity.GetString("useShipTpl").Trim();
                 // A default whose "syyfmb" name contains 运费模板 selects the third ship way entry and
                 // returns. Otherwise the stored shipWay is selected.
                 if (!string.IsNullOrEmpty(useShipTplKey))
