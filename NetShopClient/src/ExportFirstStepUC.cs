@@ -173,53 +173,53 @@ namespace NetShop.Client
             cobTaobao.SelectedIndex = 0;
 
 
-            IList<Bean> items2 = new List<Bean>();
+            IList<Bean> ralsavelItems = new List<Bean>();
             cobRalsavel.DataSource = null;
             info = new Bean("请选择网店", "");
-            items2.Add(info);
+            ralsavelItems.Add(info);
             this.cobRalsavel.Items.Add(info);
             foreach (DataRow row in ralsavelShops)
             {
                 info = new Bean(row["name"].ToString(), row["id"].ToString());
-                items2.Add(info);
+                ralsavelItems.Add(info);
             }
             
-            cobRalsavel.DataSource = items2;
+            cobRalsavel.DataSource = ralsavelItems;
             cobRalsavel.DisplayMember = "Name";
             cobRalsavel.ValueMember = "Value";
 
             cobRalsavel.SelectedIndex = 0;
 
-            IList<Bean> items5 = new List<Bean>();
+            IList<Bean> pinjuItems = new List<Bean>();
             cobPinju.DataSource = null;
             info = new Bean("请选择网店", "");
-            items5.Add(info);
+            pinjuItems.Add(info);
             this.cobPinju.Items.Add(info);
             foreach (DataRow row in pinjuShops)
             {
                 info = new Bean(row["name"].ToString(), row["id"].ToString());
-                items5.Add(info);
+                pinjuItems.Add(info);
             }
 
-            cobPinju.DataSource = items5;
+            cobPinju.DataSource = pinjuItems;
             cobPinju.DisplayMember = "Name";
             cobPinju.ValueMember = "Value";
             // The Pinju combo is hidden in the designer, so it stays on its placeholder and never
             // adds a shop.
             cobPinju.SelectedIndex = 0;
 
-            IList<Bean> items4 = new List<Bean>();
+            IList<Bean> amazonItems = new List<Bean>();
             cobAmazon.DataSource = null;
             info = new Bean("请选择网店", "");
-            items4.Add(info);
+            amazonItems.Add(info);
             this.cobAmazon.Items.Add(info);
             foreach (DataRow row in amazonShops)
             {
                 info = new Bean(row["name"].ToString(), row["id"].ToString());
-                items4.Add(info);
+                amazonItems.Add(info);
             }
 
-            cobAmazon.DataSource = items4;
+            cobAmazon.DataSource = amazonItems;
             cobAmazon.DisplayMember = "Name";
             cobAmazon.ValueMember = "Value";
             cobAmazon.SelectedIndex = 0;
