@@ -192,8 +192,7 @@ namespace NetShop.Client
                     string payAcounttypename = string.Empty;
                     // 3 is cash on delivery, and btnSendGoods refuses those rows. Unknown values
                     // show a blank name.
-                    int temp = DataConvert.ToInt(oDr["payAcountType"]);
-                    switch (temp)
+                    switch (DataConvert.ToInt(oDr["payAcountType"]))
                     {
                         case 3:
                             payAcounttypename = "货到付款";
