@@ -614,8 +614,7 @@ namespace NetShop.Client.Product.UCL.TmallUCL
         public string CheckInfo()
         {
             //基础属性
-            string info = this.basicInfoUCLOfTmall.CheckBasicInfo();
-            return info;
+            return this.basicInfoUCLOfTmall.CheckBasicInfo();
         }
         #endregion
 
