@@ -307,8 +307,8 @@ namespace NetShop.Client
                 {
                     // Button2 makes Cancel the default, so pressing Enter does not start the batch
                     // change.
-                    DialogResult dt = MessageBox.Show("您确定要按照当前设定进行批量修改吗？", "批量修改提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
-                    if (!dt.Equals(DialogResult.OK))
+                    DialogResult result = MessageBox.Show("您确定要按照当前设定进行批量修改吗？", "批量修改提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+                    if (!result.Equals(DialogResult.OK))
                     {
                         return;
                     }
