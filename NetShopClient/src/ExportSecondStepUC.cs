@@ -424,7 +424,7 @@ namespace NetShop.Client
                     selectSourceShopProductRow.Cells["Checkbox"].Value = false;
                 }
             }            
-            ArrayList a = new ArrayList();
+            ArrayList rowCategoryIds = new ArrayList();
             string shopCategory, tempShopCategory;
             string[] shopCategoryList;
             if (dgvSourceShop.Rows.Count > 0)
@@ -453,12 +453,12 @@ namespace NetShop.Client
                                 continue;
                             }
                             shopCategoryList = tempShopCategory.Split(',');
-                            a.Clear();
+                            rowCategoryIds.Clear();
                             foreach (string temp in shopCategoryList)
                             {
-                                a.Add(temp);
+                                rowCategoryIds.Add(temp);
                             }
-                            if (!a.Contains(shopCategory))
+                            if (!rowCategoryIds.Contains(shopCategory))
                             {
                                 selectSourceShopProductRow.Visible = false;
                                 selectSourceShopProductRow.Cells["CheckBox"].Value = false;
