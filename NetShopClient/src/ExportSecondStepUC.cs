@@ -640,7 +640,7 @@ namespace NetShop.Client
                 if (Convert.ToBoolean(dgvSourceShop.Rows[i].Cells["CheckBox"].Value) && dgvSourceShop.Rows[i].Visible)
                 {
                     haveCheckedProduct = true;
-                    DataGridViewRow r = dgvSourceShop.Rows[i];
+                    DataGridViewRow sourceRow = dgvSourceShop.Rows[i];
 
                     bool existsInTargetcmbCategory = false;
 
@@ -652,7 +652,7 @@ namespace NetShop.Client
                             // The target cell holds the same object that was copied from the
                             // source cell. Reference equality therefore finds products already
                             // added from this load.
-                            if (r.Cells["ProductId"].Value == targetRow.Cells["MoveProductId"].Value)
+                            if (sourceRow.Cells["ProductId"].Value == targetRow.Cells["MoveProductId"].Value)
                             {
                                 existsInTargetcmbCategory = true;
                                 break;
@@ -662,13 +662,13 @@ namespace NetShop.Client
                     if (!existsInTargetcmbCategory)
                     {
                         int idx = dgvTargetShop.Rows.Add();
-                        DataGridViewRow t = dgvTargetShop.Rows[idx];
-                        t.Cells["MoveCheckBox"].Value = false;
+                        DataGridViewRow newRow = dgvTargetShop.Rows[idx];
+                        newRow.Cells["MoveCheckBox"].Value = false;
                         // idx + 1 is the largest number in the list, so the sort keeps the new row
                         // last.
-                        t.Cells["MoveNumber"].Value = (idx + 1);
-                        t.Cells["MoveProductName"].Value = r.Cells["ProductName"].Value;
-                        t.Cells["MoveProductId"].Value = r.Cells["ProductId"].Value;
+                        newRow.Cells["MoveNumber"].Value = (idx + 1);
+                        newRow.Cells["MoveProductName"].Value = sourceRow.Cells["ProductName"].Value;
+                        newRow.Cells["MoveProductId"].Value = sourceRow.Cells["ProductId"].Value;
                         dgvTargetShop.Sort(dgvTargetShop.Columns["MoveNumber"],
                                    System.ComponentModel.ListSortDirection.Ascending);
                     }
