@@ -619,14 +619,14 @@ namespace NetShop.Client
             Panel pl = new Panel();
             Graphics g = Graphics.FromHwnd(pl.Handle);
             IntPtr hdc = g.GetHdc(); //获取设备上下文的句柄 
-            int vertsize = GetDeviceCaps(hdc, 4); //水平宽度（毫米），4代表HORZSIZE 
-            int horzsize = GetDeviceCaps(hdc, 8); //水平宽度（像素），8代表HORZRES 
+            int widthMillimetres = GetDeviceCaps(hdc, 4); //水平宽度（毫米），4代表HORZSIZE 
+            int widthPixels = GetDeviceCaps(hdc, 8); //水平宽度（像素），8代表HORZRES 
             g.ReleaseHdc(hdc); //释放设备上下文的句柄 
 
-            // vertsize holds the width in millimetres and horzsize the width in pixels, so this
-            // returns pixels per millimetre times length. Example: 1920 pixels over 480 mm gives
+            // The two widths give pixels per millimetre, so this returns pixels per millimetre
+            // times length. Example: 1920 pixels over 480 mm gives
             // 4, so 5 mm becomes 20.
-            return ((double)horzsize / (double)vertsize) * (double)length;
+            return ((double)widthPixels / (double)widthMillimetres) * length;
         }
         [System.Runtime.InteropServices.DllImport("gdi32.dll")]
         static extern int GetDeviceCaps(IntPtr hdc, int Index);
