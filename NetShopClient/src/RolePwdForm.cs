@@ -91,8 +91,7 @@ namespace NetShop.Client
             }
             if (!this.isConfigValue)
             {
-                bool flag = this.roleController.isSucPwd(this.cobUser.Text, this.txtPwd.Text);
-                if (!flag)
+                if (!this.roleController.isSucPwd(this.cobUser.Text, this.txtPwd.Text))
                 {
                     MessageBox.Show("密码不正确", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     this.txtPwd.Focus();

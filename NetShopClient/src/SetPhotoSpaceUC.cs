@@ -123,19 +123,18 @@ namespace NetShop.Client
 
         private void cbAutoUpload_CheckedChanged(object sender, EventArgs e)
         {
-            bool flag = this.cbAutoUpload.Checked;
-            this.SetImageSpaceEnable(flag);
+            this.SetImageSpaceEnable(this.cbAutoUpload.Checked);
         }
 
         /// <summary>
         /// The space, category and force-upload options only apply to auto upload, so their enabled
         /// state follows its checkbox.
         /// </summary>
-        private void SetImageSpaceEnable(bool falg)
+        private void SetImageSpaceEnable(bool enabled)
         {
-            uploadImageSpaceUCL1.cmbImageSpace.Enabled = falg;
-            uploadImageSpaceUCL1.cmbImageSort.Enabled = falg;
-            this.cbCoerceUpload.Enabled = falg;
+            uploadImageSpaceUCL1.cmbImageSpace.Enabled = enabled;
+            uploadImageSpaceUCL1.cmbImageSort.Enabled = enabled;
+            this.cbCoerceUpload.Enabled = enabled;
         }
     }
 }
