@@ -62,14 +62,14 @@ namespace NetShop.Client
             decimal numSuffixCount = DataConvert.ToDecimal(this.numItemCodeSuffixCount.Value);
 
             int i = 0;
-            int num = lstNewBatchEditInfo.Count;
+            int itemCount = lstNewBatchEditInfo.Count;
 
             int newNumSuffixStart = (int)numSuffixStart;
             int newNumSuffixCount = (int)numSuffixCount;
             // The last suffix is start + count - 1 and must fit in the chosen number of digits.
             // For example, with 3 digits, start 995 and 10 items, the last suffix is 1004, and
             // 1004 / 1000 = 1, so the batch is rejected.
-            if (((num + newNumSuffixStart - 1) / (int)Math.Pow(10, newNumSuffixCount) != 0))
+            if (((itemCount + newNumSuffixStart - 1) / (int)Math.Pow(10, newNumSuffixCount) != 0))
             {
                 checkResult = "输入的商家编码后缀位过小";
                 lstCheckFailIds.AddRange(lstProIds);
