@@ -368,18 +368,18 @@ namespace NetShop.Client
                 }
                 if (this.dgvAddress.Columns[e.ColumnIndex].Name == "edit")
                 {
-                    bool flag = false;
+                    bool anyChecked = false;
                     List<DataRow> Info = new List<DataRow>();
                     for (int i = 0; i < dgvAddress.Rows.Count; i++)
                     {
                         if (Convert.ToBoolean(dgvAddress.Rows[i].Cells["check"].Value))
                         {
-                            flag = true;
+                            anyChecked = true;
                             DataRow dr = dgvAddress.Rows[i].Tag as DataRow;
                             Info.Add(dr);
                         }
                     }
-                    if (!flag)
+                    if (!anyChecked)
                     {
                         MessageBox.Show("请勾选要地址信息!", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
@@ -415,13 +415,13 @@ namespace NetShop.Client
                     DialogResult dr = MessageBox.Show("您确定删除地址信息吗？", "提示信息", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
                     if (dr == DialogResult.Yes)
                     {
-                        bool flag = false;
+                        bool anyChecked = false;
                         string id = null;
                         for (int i = 0; i < dgvAddress.Rows.Count; i++)
                         {
                             if (Convert.ToBoolean(dgvAddress.Rows[i].Cells["check"].Value))
                             {
-                                flag = true;
+                                anyChecked = true;
                                 // The id is read before the grid row is removed, and the stored
                                 // address is then deleted by that id.
                                 id = dgvAddress.Rows[i].Cells["ID"].Value.ToString();
@@ -433,7 +433,7 @@ namespace NetShop.Client
                         }
                         // This runs only after the user confirms. If no row is checked, nothing is
                         // removed and only the message is shown.
-                        if (!flag)
+                        if (!anyChecked)
                         {
                             MessageBox.Show("请勾选要删除的地址信息!", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             return;

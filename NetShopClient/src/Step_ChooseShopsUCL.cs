@@ -111,29 +111,29 @@ namespace NetShop.Client
         /// </summary>
         public bool CanExitShopCopy()
         {
-            bool flag = true;
+            bool canExit = true;
             if (MessageBox.Show("您确定不进行网店复制吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.No)
             {
-                flag = false;
+                canExit = false;
             }
-            return flag;
+            return canExit;
         }
 
         public bool CanGotoNext()
         {
             this.isReDownloadPrd = true;
-            bool flag = this.ValidateShop();
+            bool shopsValid = this.ValidateShop();
             // Asks only when validation passed and the source shop already has products. Otherwise
             // re-download stays true.
-            if (flag && this.shopCopyController.IsShopHavePrd(this.sourceShopId))
+            if (shopsValid && this.shopCopyController.IsShopHavePrd(this.sourceShopId))
             {
-                string text = "您是否需要重新下载【" + this.cmbSourceShop.Text + "】的全部商品，" + Environment.NewLine + "然后在复制到【" + this.cmbTargetShop.Text + "】？";
-                if (MessageBox.Show(text, "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.No)
+                string question = "您是否需要重新下载【" + this.cmbSourceShop.Text + "】的全部商品，" + Environment.NewLine + "然后在复制到【" + this.cmbTargetShop.Text + "】？";
+                if (MessageBox.Show(question, "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.No)
                 {
                     this.isReDownloadPrd = false;
                 }
             }
-            return flag;
+            return shopsValid;
         }
 
         public bool IsReDownloadPrd()

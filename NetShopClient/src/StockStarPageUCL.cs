@@ -69,7 +69,7 @@ namespace NetShop.Client
         {
             // False only when there are no shops. Stays true if an exception is caught after the
             // check.
-            bool flag = true;
+            bool hasShops = true;
             try
             {
                 DataTable dtShops = dataInfoController.GetShopDt();
@@ -78,7 +78,7 @@ namespace NetShop.Client
                 {
                     innerPannelNoShop.Visible = true;
                     innerPannelShops.Visible = false;
-                    flag = false;
+                    hasShops = false;
                 }
                 else
                 {
@@ -244,7 +244,7 @@ namespace NetShop.Client
             {
                 ExceptionLog.WriteLog("填充网店信息时失败：" + ex);
             }
-            return flag;
+            return hasShops;
         }
 
         /// <summary>
