@@ -540,8 +540,8 @@ namespace NetShop.Client
 
             if (sender is MyCheckBox)
             {
-                bool temp = (sender as MyCheckBox).Checked;
-                this.isCheckedOthers = temp;
+                bool isChecked = (sender as MyCheckBox).Checked;
+                this.isCheckedOthers = isChecked;
                 Control parent = (sender as MyCheckBox).Parent;
                 // Setting a box to the value it already has raises no CheckedChanged. That is why
                 // the cascade through sibling handlers stops after one pass.
@@ -549,7 +549,7 @@ namespace NetShop.Client
                 {
                     if (item is MyCheckBox)
                     {
-                        (item as MyCheckBox).Checked = temp;
+                        (item as MyCheckBox).Checked = isChecked;
                     }
                 }
 

@@ -699,10 +699,10 @@ namespace NetShop.Client
                     // name and no value column is set.
                     if (HttpUtility.UrlDecode(item.Value).StartsWith("c"))
                     {
-                        String temp = HttpUtility.UrlDecode(item.Value).Substring(HttpUtility.UrlDecode(item.Value).IndexOf('c') + 1);
+                        String colourSuffix = HttpUtility.UrlDecode(item.Value).Substring(HttpUtility.UrlDecode(item.Value).IndexOf('c') + 1);
                         IList<DataUtil.Entity> name = new DataUtil.Entity("sys_sysPropertyValue").
                             FindByWhere("sysId = " + sysId + " and sortId = " + sortId + " and name ='自定义颜色"
-                            + temp.Replace("'", "''") + "'");
+                            + colourSuffix.Replace("'", "''") + "'");
                         if (name.Count > 0)
                         {
                             propEnt["name"] = name[0].GetString("name");
@@ -893,17 +893,17 @@ namespace NetShop.Client
                         //比较销售属性值与PP时保存的值，然后修改销售属性SKU信息
                         List<ProductSellProItem> wait_propvalue = ralsavelPropertySellList.FindAll(delegate(ProductSellProItem p)
                         {
-                            string[] temp = p.SellProInfos.Split('_');
-                            if (temp[nameIndex] == valueId)
+                            string[] parts = p.SellProInfos.Split('_');
+                            if (parts[nameIndex] == valueId)
                             {
-                                return (temp[nameIndex] == valueId);
+                                return (parts[nameIndex] == valueId);
                             }
-                            else if (temp[nameIndex].StartsWith("c"))
+                            else if (parts[nameIndex].StartsWith("c"))
                             {
                                 // A 'c' part is turned into a number by adding 752 to the digits
                                 // after the 'c', then compared as text with valueId. For example,
                                 // "c3" gives 755 and matches only when valueId is "755".
-                                int id = 752 + Renrafen.CommonUtil.DataConvert.ToInt(temp[nameIndex].Substring(temp[nameIndex].IndexOf('c') + 1));
+                                int id = 752 + Renrafen.CommonUtil.DataConvert.ToInt(parts[nameIndex].Substring(parts[nameIndex].IndexOf('c') + 1));
                                 return id.ToString() == valueId;
                             }
                             return false;
