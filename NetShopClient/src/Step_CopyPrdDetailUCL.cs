@@ -153,8 +153,7 @@ namespace NetShop.Client
             this.shopCopyController.CurOpereateInfo = "正在检测检测商品完整性，请稍候";
 
             WaitExcFinishForm waitForm = new WaitExcFinishForm();
-            object[] obj = new object[] { lstPrdId };
-            waitForm.BeginExc(this.shopCopyController, obj);
+            waitForm.BeginExc(this.shopCopyController, new object[] { lstPrdId });
 
             // The grid is rebuilt from the controller after the check, so rows for products that
             // now pass disappear.
@@ -351,8 +350,7 @@ namespace NetShop.Client
             this.shopCopyController.CurOpereateInfo = "正在检测商品是否存在，请稍候";
 
             WaitExcFinishForm waitForm = new WaitExcFinishForm();
-            object[] obj = new object[] { lstProductIds };
-            waitForm.BeginExc(this.shopCopyController, obj);
+            waitForm.BeginExc(this.shopCopyController, new object[] { lstProductIds });
             
             // The result is read from Tag right after BeginExc returns. This relies on BeginExc
             // returning only after the operation has finished.
