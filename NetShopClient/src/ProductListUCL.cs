@@ -1626,8 +1626,8 @@ namespace NetShop.Client
                 return;
             }
 
-            bool isTrue = this.controller.OnSaveClose(downloadTaskDetailDTOList, shopId, (int)this.nodeInfoDTO.SysInfo, creIfAbsent);
-            if (!isTrue)
+            bool saved = this.controller.OnSaveClose(downloadTaskDetailDTOList, shopId, (int)this.nodeInfoDTO.SysInfo, creIfAbsent);
+            if (!saved)
             {
                 MessageBox.Show("重新下载失败");
             }

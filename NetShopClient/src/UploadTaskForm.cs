@@ -532,8 +532,7 @@ namespace NetShop.Client
                 this.uploadTaskController.SetToolTip("没有待上传任务", this, 80, 165);
                 return;
             }
-            bool b = NoSelectSetToolTip();
-            if (!b)
+            if (!NoSelectSetToolTip())
                 return;
             IList<WaitUploadDataDTO> lstWaitUploadDataDTO = new List<WaitUploadDataDTO>();
             int intDel = 0;
@@ -665,8 +664,7 @@ namespace NetShop.Client
         private void btnDeleteSelect_Click(object sender, EventArgs e)
         {
             
-            bool b = NoSelectSetToolTip();
-            if (!b)
+            if (!NoSelectSetToolTip())
                 return;
             DeleteData();
         }
