@@ -479,7 +479,7 @@ namespace NetShop.Client
             // once and the editor is not reloaded for each added row. It is cleared only after
             // ClearSelection below.
             isAutoSelect = true;
-            string str = string.Empty;
+            string operateTypes = string.Empty;
             if (this.dgvPrd.Rows.Count > 0)
             {
                 this.dgvPrd.Rows.Clear();
@@ -539,14 +539,14 @@ namespace NetShop.Client
                 }
                 dr.Cells["operateTypes"].Value = row["operateTypes"].ToString();
 
-                int s = 0;
+                int state = 0;
                 if (!string.IsNullOrEmpty(row["state"].ToString()))
                 {
-                    s = Convert.ToInt32(row["state"]);
+                    state = Convert.ToInt32(row["state"]);
                 }
                 // Rows whose state is 2 get no link text in the view column. All other rows show
                 // the row's view value.
-                if (s == 2)
+                if (state == 2)
                 {
                     dr.Cells["view"].Value = null;
                 }
@@ -557,8 +557,8 @@ namespace NetShop.Client
 
                 // A non-empty operateTypes marks a row blue. The same test enables 上传到网店 in
                 // ChangeDisplayMenu.
-                str = dr.Cells["operateTypes"].Value.ToString().Trim();
-                if (!string.IsNullOrEmpty(str))
+                operateTypes = dr.Cells["operateTypes"].Value.ToString().Trim();
+                if (!string.IsNullOrEmpty(operateTypes))
                 {
                     dr.DefaultCellStyle.ForeColor = Color.Blue;
                 }
@@ -596,11 +596,11 @@ namespace NetShop.Client
 
         private void ProductListUCL_Load(object sender, EventArgs e)
         {
-            string s = string.Empty;
+            string operateTypes = string.Empty;
             foreach (DataGridViewRow item in this.dgvPrd.Rows)
             {
-                s = item.Cells["operateTypes"].Value.ToString().Trim();
-                if (!string.IsNullOrEmpty(s))
+                operateTypes = item.Cells["operateTypes"].Value.ToString().Trim();
+                if (!string.IsNullOrEmpty(operateTypes))
                 {
                     item.DefaultCellStyle.ForeColor = Color.Blue;
                 }
@@ -1169,15 +1169,15 @@ namespace NetShop.Client
                 return;
             }
             this.editProductInfoUCL.ShowOrClearSaveMessage(false);
-            int i = this.dgvPrd.SelectedRows.Count;
+            int selectedCount = this.dgvPrd.SelectedRows.Count;
             // Button states are updated before the editor is filled. With several rows selected,
             // the editor keeps whatever it last showed.
             this.SetControlsEnabled();
-            if (i == 0)
+            if (selectedCount == 0)
             {
                 this.editProductInfoUCL.ClearData();
             }
-            else if (i == 1)
+            else if (selectedCount == 1)
             {
                 // A cell's Visible follows its column, so in the stock list, where the view column
                 // is hidden, the editor opens with isEdit false.
