@@ -834,15 +834,15 @@ namespace NetShop.Client
                                               //得到文本框
                                                     if (cc is TextBox)
                                                     {
-                                                        string[] a = cc.Name.Split('_');
-                                                        string sortId = a[1];//此类目Id。
-                                                        if (a.Length < 5)
+                                                        string[] nameParts = cc.Name.Split('_');
+                                                        string sortId = nameParts[1];//此类目Id。
+                                                        if (nameParts.Length < 5)
                                                             continue;
                                                         //判断父值是否相同
-                                                        string parentId = a[2];
+                                                        string parentId = nameParts[2];
                                                         if (parentId == propertyId)
                                                         {
-                                                            string nullable = a[4];
+                                                            string nullable = nameParts[4];
                                                             // "true" here means the child property does not
                                                             // allow null. Its editor must then hold something
                                                             // other than "不打算修改" or empty text.
@@ -851,7 +851,7 @@ namespace NetShop.Client
                                                                 string childText = ((TextBox)cc).Text;
                                                                 if (childText.Equals("不打算修改") || string.IsNullOrEmpty(childText))
                                                                 {
-                                                                    message = "“" + a[3] + "”必须填写";
+                                                                    message = "“" + nameParts[3] + "”必须填写";
                                                                     break;
                                                                 }
                                                                 else
@@ -862,21 +862,21 @@ namespace NetShop.Client
                                                     //得到子属性下拉框
                                                     else if (cc is ComboBox)
                                                     {
-                                                        string[] a = cc.Name.Split('_');
-                                                        string sortId = a[1];//此类目Id。
-                                                        if (a.Length < 5)
+                                                        string[] nameParts = cc.Name.Split('_');
+                                                        string sortId = nameParts[1];//此类目Id。
+                                                        if (nameParts.Length < 5)
                                                             continue;
                                                         //判断父值是否相同
-                                                        string parentId = a[2];
+                                                        string parentId = nameParts[2];
                                                         if (parentId == propertyId)
                                                         {
-                                                            string nullable = a[4];
+                                                            string nullable = nameParts[4];
                                                             if (nullable == "true")
                                                             {
                                                                 string childText = ((ComboBox)cc).Text;
                                                                 if (childText.Equals("不打算修改") || string.IsNullOrEmpty(childText))
                                                                 {
-                                                                    message = "“" + a[3] + "”必须填写";
+                                                                    message = "“" + nameParts[3] + "”必须填写";
                                                                     break;
                                                                 }
                                                                 else
@@ -935,21 +935,21 @@ namespace NetShop.Client
                                                 //得到文本框
                                                 if (cc is TextBox)
                                                 {
-                                                    string[] a = cc.Name.Split('_');
-                                                    string sortId = a[1];//此类目Id。
-                                                    if (a.Length < 4)
+                                                    string[] nameParts = cc.Name.Split('_');
+                                                    string sortId = nameParts[1];//此类目Id。
+                                                    if (nameParts.Length < 4)
                                                         continue;
                                                     //判断父值是否相同
-                                                    string parentId = a[2];
+                                                    string parentId = nameParts[2];
                                                     if (parentId == propertyId)
                                                     {
-                                                        string nullable = a[4];
+                                                        string nullable = nameParts[4];
                                                         if (nullable == "true")
                                                         {
                                                             string childText = ((TextBox)cc).Text;
                                                             if (childText.Equals("不打算修改")||string.IsNullOrEmpty(childText))
                                                             {
-                                                                message = "“" + a[3] + "”必须填写";
+                                                                message = "“" + nameParts[3] + "”必须填写";
                                                                 break;
                                                             }
                                                             else
@@ -1056,8 +1056,7 @@ namespace NetShop.Client
                 controller.MaxProgress = totalCount;
 
                 WaitExcFinishForm wff = new WaitExcFinishForm();
-                object[] p = new object[] {  prdIdListDir, proValuesDir, shopId };
-                wff.BeginExc(controller, p);
+                wff.BeginExc(controller, new object[] {  prdIdListDir, proValuesDir, shopId });
                 ExcResult wcf = wff.Tag as ExcResult;
                 if (wcf != null)
                 {
