@@ -714,7 +714,6 @@ namespace NetShop.Client
                 ProductProItem pdItem = new ProductProItem() { PropertyId = 0, Name = "*目录*", Value = AppConfig.CurrentDomainDirectory };
                 proItems.Add(pItem);
                 proItems.Add(pdItem);
-                string s = "";
                 foreach (DataRow dr in dtPrdPropetry.Rows)
                 {
                     ProductProItem proItem = new ProductProItem();
@@ -727,7 +726,6 @@ namespace NetShop.Client
                         proItem.Value = dr["value"].ToString();
                         proItem.NewName = dr["aliasName"].ToString();
                         proItems.Add(proItem);
-                        s += proItem.PropertyId.ToString().Replace("_" + proItem.Value, "") + "|";
                     }
                 }
                 operation.InitializeBasicProSync(proItems);
