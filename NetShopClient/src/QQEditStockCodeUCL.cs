@@ -63,13 +63,13 @@ namespace NetShop.Client
             decimal suffixjSum = DataConvert.ToDecimal(numItemCodeSuffixCount.Value);
             int count = 0;
             int listStockNum = lstNewBatchEditInfo.Count;
-            int i = (int)suffixi;
-            int j = (int)suffixjSum;
+            int suffixStart = (int)suffixi;
+            int suffixDigits = (int)suffixjSum;
 
-            // The last suffix must fit in j digits. For 5 items starting at 98 with 2 digits,
+            // The last suffix must fit in suffixDigits digits. For 5 items starting at 98 with 2 digits,
             // 98+5-1=102 and 102/100=1, so the input is rejected. With 0 digits, any last suffix
             // above 0 fails.
-            if ((listStockNum + i - 1) / (int)Math.Pow(10, j) != 0)
+            if ((listStockNum + suffixStart - 1) / (int)Math.Pow(10, suffixDigits) != 0)
             {
                 checkResult = "输入的商家编码后缀位过小";
                 lstCheckFailIds.AddRange(lstItemStockId);
@@ -88,10 +88,10 @@ namespace NetShop.Client
                 
                 // The prefix is used untrimmed, although the emptiness check above trims it.
                 suffix = txtItemCodePrefix.Text;
-                string t = "000000000";
-                // The format is j zeros, so j must stay within the 9 characters of t. For example,
+                string zeros = "000000000";
+                // The format is suffixDigits zeros, so suffixDigits must stay within the 9 characters of zeros. For example,
                 // prefix "AB", 3 digits and start 7 give "AB007", "AB008" and so on.
-                suffix += (suffixi + count++).ToString(t.Substring(0, (int)suffixjSum));
+                suffix += (suffixi + count++).ToString(zeros.Substring(0, (int)suffixjSum));
                 checkPrice = checkProduct.CheckSpCode(suffix);
                 if (!string.IsNullOrEmpty(checkPrice))
                 {
