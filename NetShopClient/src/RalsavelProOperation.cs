@@ -18,17 +18,17 @@ namespace NetShop.Client
             // ValidateProperties returns errors joined by '|'. Empty entries are dropped before
             // they are re-joined with splitChar.
             string errorInfos = base.ctr.ValidateProperties();
-            string str = null;
+            string joinedErrors = null;
             if (!string.IsNullOrEmpty(errorInfos))
             {
                 errorInfos = string.Join(splitChar, errorInfos.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries));
-                str = errorInfos + splitChar;
+                joinedErrors = errorInfos + splitChar;
             }
-            if (str != null)
+            if (joinedErrors != null)
             {
                 // With a one-character splitChar, the separator added above is cut off again. For
                 // example "a|b" with "," gives "a,b".
-                return str.Substring(0, str.Length - 1);
+                return joinedErrors.Substring(0, joinedErrors.Length - 1);
             }
             return string.Empty;
         }

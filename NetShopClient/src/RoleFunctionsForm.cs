@@ -438,7 +438,7 @@ namespace NetShop.Client
         {
             MyCheckBox checkBox;
             DataRow functionRow;
-            int temptype = 0;
+            int functionType = 0;
             int functionId = 0;
             foreach (Control item in controls)
             {
@@ -448,7 +448,7 @@ namespace NetShop.Client
                     if (checkBox.Tag != null)
                     {
                         functionRow = checkBox.Tag as DataRow;
-                        temptype = DataConvert.ToInt(functionRow["type"]);
+                        functionType = DataConvert.ToInt(functionRow["type"]);
                         functionId = DataConvert.ToInt(functionRow["id"]);
                         checkBox.Checked = false;
                         checkBox.Enabled = true;
@@ -459,7 +459,7 @@ namespace NetShop.Client
                                 // The group handler is attached only after this loop, so setting
                                 // Checked here ticks just this box.
                                 checkBox.Checked = true;
-                                if (type != temptype)
+                                if (type != functionType)
                                 {
                                     break;
                                 }
@@ -468,7 +468,7 @@ namespace NetShop.Client
                                 break;
                             }
                         }
-                        if (type != temptype)
+                        if (type != functionType)
                         {
                             // Only functions outside the role's own type get the group handler.
                             // Ticking one of them ticks or clears every box in the same panel.
