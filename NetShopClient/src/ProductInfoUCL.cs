@@ -358,7 +358,7 @@ namespace NetShop.Client
 
         #region Event
 
-        public event EditPrdInfoSuccessEventHandler EditPrdInfoSuccess;//DTS2014031808555
+        public event EditPrdInfoSuccessEventHandler EditPrdInfoSuccess;
 
         private void productProUC_SysSortChanged(object sender, SysSortEventArgs e)
         {
@@ -676,7 +676,7 @@ namespace NetShop.Client
                 if (!tabBase.Contains(tabFoodSecurity))
                 {
                     tabBase.TabPages.Add(tabFoodSecurity);
-                    //DTS2014050202353,当添加食品相关的界面时，将食品相关的界面插入到关联商品界面的上面
+                    //当添加食品相关的界面时，将食品相关的界面插入到关联商品界面的上面
                     if (tabBase.TabPages.Contains(tabPrdAss))
                     {
                         // Add always appends, so the last two pages are swapped to put the food
@@ -822,7 +822,7 @@ namespace NetShop.Client
             // Old-style RalsaVel sell data must be converted before the sell tab can be used. OK
             // reloads the tab with a forced sell-page reload. Cancel moves back to the base tab,
             // which raises tabBase_SelectedIndexChanged again. Both paths skip normal loading.
-            if (itemId != 0 && tabBase.SelectedTab == tabSellProp && currentSysId == (int)SysInfoEnum.RalsaVel && spEntity != null && spEntity.GetInt("isRalsavelNewStock") == 0)//DTS2014021905921 修改已有的宝贝时，如果是拍拍系统，并且是旧版的拍拍销售属性，进行销售属性转换
+            if (itemId != 0 && tabBase.SelectedTab == tabSellProp && currentSysId == (int)SysInfoEnum.RalsaVel && spEntity != null && spEntity.GetInt("isRalsavelNewStock") == 0)//修改已有的宝贝时，如果是拍拍系统，并且是旧版的拍拍销售属性，进行销售属性转换
             {
                 IList<DataUtil.Entity> customPropertyValueList1 = null;
                 //判断是否存在于满足这些要求的SKU，如果存在的话就弹出转换窗口，否则就不弹出
@@ -1233,7 +1233,7 @@ namespace NetShop.Client
                 }
             }
 
-            if (itemId != 0 && tabBase.SelectedTab == tabSellProp && currentSysId == (int)SysInfoEnum.RalsaVel && spEntity != null && spEntity.GetInt("isRalsavelNewStock") == 0)//DTS2014021905921 修改已有的宝贝使用拍拍属性转换
+            if (itemId != 0 && tabBase.SelectedTab == tabSellProp && currentSysId == (int)SysInfoEnum.RalsaVel && spEntity != null && spEntity.GetInt("isRalsavelNewStock") == 0)//修改已有的宝贝使用拍拍属性转换
             {
                 IList<DataUtil.Entity> customPropertyValueList1 = null;
                 if (!string.IsNullOrEmpty(customPropertyNameSql))
@@ -2165,7 +2165,7 @@ namespace NetShop.Client
             object[] pramas = new object[] { productProUCtemp.SysSortId };
             waitExcFinish.BeginExc(productListController, pramas);
         } 
-        #region dts2014071111306
+        #region 对外公布的控件与选中商品
 
         /// <summary>
         /// 销售属性浏览控件:对外公布
