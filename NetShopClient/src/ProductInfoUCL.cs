@@ -1650,7 +1650,7 @@ namespace NetShop.Client
 
                 // Runs only after the transaction has been committed.
                 var spShop = new Entity("sys_shop").FindByKey(entity.GetInt("shopId"));
-                if (productProUC.SysId == 1 && spShop.GetInt("isTmall") == 1)
+                if (productProUC.SysId == (int)SysInfoEnum.Taobao && spShop.GetInt("isTmall") == 1)
                 {
                     GenerateTmallProduct generateTmallProduct = new GenerateTmallProduct();
                     generateTmallProduct.GenerateTmallProductByTaobaoSpEntity(entity);
