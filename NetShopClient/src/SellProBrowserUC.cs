@@ -249,15 +249,15 @@ namespace NetShop.Client
             // Returns null when there is no document or the script returns nothing. The save
             // methods treat null as "nothing selected".
             List<ProductProItem> list = null;
-            string re = string.Empty;
+            string scriptResult = string.Empty;
             if (wbSellProperty.Document != null)
             {
-                re = this.InvokeScript("getTaobaoSellProperty");
+                scriptResult = this.InvokeScript("getTaobaoSellProperty");
             }
-            if (!string.IsNullOrEmpty(re))
+            if (!string.IsNullOrEmpty(scriptResult))
             {
                 JsonSerializer js = new JsonSerializer();
-                using (StringReader txt = new StringReader(re))
+                using (StringReader txt = new StringReader(scriptResult))
                 {
                     list = js.Deserialize<List<ProductProItem>>(
                     new JsonTextReader(txt));
@@ -273,15 +273,15 @@ namespace NetShop.Client
         public List<ProductSellProItem> GetTaobaoSellPropertyValue()
         {
             List<ProductSellProItem> list = null;
-            string re = string.Empty;
+            string scriptResult = string.Empty;
             if (wbSellProperty.Document != null)
             {
-                re = this.InvokeScript("getTaobaoSellPropertyValue");
+                scriptResult = this.InvokeScript("getTaobaoSellPropertyValue");
             }
-            if (!string.IsNullOrEmpty(re))
+            if (!string.IsNullOrEmpty(scriptResult))
             {
                 JsonSerializer js = new JsonSerializer();
-                using (StringReader txt = new StringReader(re))
+                using (StringReader txt = new StringReader(scriptResult))
                 {
                     list = js.Deserialize<List<ProductSellProItem>>(
                     new JsonTextReader(txt));
@@ -553,15 +553,15 @@ namespace NetShop.Client
         public List<ProductProItem> GetRalsavelSellProperty()
         {
             List<ProductProItem> list = null;
-            string re = string.Empty;
+            string scriptResult = string.Empty;
             if (wbSellProperty.Document != null)
             {
-                re = this.InvokeScript("getRalsaVelSellProperty");
+                scriptResult = this.InvokeScript("getRalsaVelSellProperty");
             }
-            if (!string.IsNullOrEmpty(re))
+            if (!string.IsNullOrEmpty(scriptResult))
             {
                 JsonSerializer js = new JsonSerializer();
-                using (StringReader txt = new StringReader(re))
+                using (StringReader txt = new StringReader(scriptResult))
                 {
                     list = js.Deserialize<List<ProductProItem>>(
                     new JsonTextReader(txt));
@@ -577,10 +577,10 @@ namespace NetShop.Client
         {
             // No Document check is needed here, because InvokeScript turns a missing Document into
             // an empty string, which gives null.
-            string re = this.InvokeScript("getRalsaVelCustomProperty");
-            if (!string.IsNullOrEmpty(re))
+            string scriptResult = this.InvokeScript("getRalsaVelCustomProperty");
+            if (!string.IsNullOrEmpty(scriptResult))
             {
-                return re.Split('|');
+                return scriptResult.Split('|');
             }
             return null;
         }
@@ -591,15 +591,15 @@ namespace NetShop.Client
         public List<ProductProItem> GetRalsavelCustomPropertyValue()
         {
             List<ProductProItem> list = null;
-            string re = string.Empty;
+            string scriptResult = string.Empty;
             if (wbSellProperty.Document != null)
             {
-                re = this.InvokeScript("getRalsaVelCustomPropertyValue");
+                scriptResult = this.InvokeScript("getRalsaVelCustomPropertyValue");
             }
-            if (!string.IsNullOrEmpty(re))
+            if (!string.IsNullOrEmpty(scriptResult))
             {
                 JsonSerializer js = new JsonSerializer();
-                using (StringReader txt = new StringReader(re))
+                using (StringReader txt = new StringReader(scriptResult))
                 {
                     list = js.Deserialize<List<ProductProItem>>(
                     new JsonTextReader(txt));
@@ -614,15 +614,15 @@ namespace NetShop.Client
         public List<ProductSellProItem> GetRalsavelSellPropertyContent()
         {
             List<ProductSellProItem> list = null;
-            string re = string.Empty;
+            string scriptResult = string.Empty;
             if (wbSellProperty.Document != null)
             {
-                re = this.InvokeScript("getRalsaVelCustomPropertyContent");
+                scriptResult = this.InvokeScript("getRalsaVelCustomPropertyContent");
             }
-            if (!string.IsNullOrEmpty(re))
+            if (!string.IsNullOrEmpty(scriptResult))
             {
                 JsonSerializer js = new JsonSerializer();
-                using (StringReader txt = new StringReader(re))
+                using (StringReader txt = new StringReader(scriptResult))
                 {
                     list = js.Deserialize<List<ProductSellProItem>>(
                     new JsonTextReader(txt));
@@ -1005,15 +1005,15 @@ namespace NetShop.Client
         public List<ProductProItem> GetPinjuSellProperty()
         {
             List<ProductProItem> list = null;
-            string re = string.Empty;
+            string scriptResult = string.Empty;
             if (wbSellProperty.Document != null)
             {
-                re = this.InvokeScript("getPinjuSellProperty");
+                scriptResult = this.InvokeScript("getPinjuSellProperty");
             }
-            if (!string.IsNullOrEmpty(re))
+            if (!string.IsNullOrEmpty(scriptResult))
             {
                 JsonSerializer js = new JsonSerializer();
-                using (StringReader txt = new StringReader(re))
+                using (StringReader txt = new StringReader(scriptResult))
                 {
                     list = js.Deserialize<List<ProductProItem>>(
                     new JsonTextReader(txt));
@@ -1029,15 +1029,15 @@ namespace NetShop.Client
         public List<ProductSellProItem> GetPinjuSellPropertyValue()
         {
             List<ProductSellProItem> list = null;
-            string re = string.Empty;
+            string scriptResult = string.Empty;
             if (wbSellProperty.Document != null)
             {
-                re = this.InvokeScript("getPinjuSellPropertyValue");
+                scriptResult = this.InvokeScript("getPinjuSellPropertyValue");
             }
-            if (!string.IsNullOrEmpty(re))
+            if (!string.IsNullOrEmpty(scriptResult))
             {
                 JsonSerializer js = new JsonSerializer();
-                using (StringReader txt = new StringReader(re))
+                using (StringReader txt = new StringReader(scriptResult))
                 {
                     list = js.Deserialize<List<ProductSellProItem>>(
                     new JsonTextReader(txt));
@@ -1264,18 +1264,18 @@ namespace NetShop.Client
         {
             // Any script exception, including a missing Document, is swallowed. Both that case and
             // a script that returns nothing give an empty string, never null.
-            string re = string.Empty;
-            object rea = null;
+            string scriptResult = string.Empty;
+            object returned = null;
             try
             {
-                rea = wbSellProperty.Document.InvokeScript(scriptName);
+                returned = wbSellProperty.Document.InvokeScript(scriptName);
             }
             catch { }
-            if (rea != null)
+            if (returned != null)
             {
-                re = rea.ToString();
+                scriptResult = returned.ToString();
             }
-            return re;
+            return scriptResult;
         }
         /// <summary>
         /// 执行JS脚本函数
@@ -1285,18 +1285,18 @@ namespace NetShop.Client
         /// <returns></returns>
         private string InvokeScript(string scriptName, object[] args)
         {
-            string re = string.Empty;
-            object rea = null;
+            string scriptResult = string.Empty;
+            object returned = null;
             try
             {
-                rea = wbSellProperty.Document.InvokeScript(scriptName, args);
+                returned = wbSellProperty.Document.InvokeScript(scriptName, args);
             }
             catch { }
-            if (rea != null)
+            if (returned != null)
             {
-                re = rea.ToString();
+                scriptResult = returned.ToString();
             }
-            return re;
+            return scriptResult;
         }
         #endregion
 
