@@ -355,11 +355,11 @@ namespace NetShop.Client{
         /// <summary>
         /// 类型（1.不合理商品 2.无效图片）
         /// </summary>
-		public void SetMsgText(int type1)
+		public void SetMsgText(int newType)
 		{
             // Stores the type that myClass_MessageSend and the Start methods use. All result
             // labels stay hidden until a run reports.
-            type = type1;
+            type = newType;
 			SetMsgText();
 		}
 
