@@ -33,7 +33,6 @@ namespace NetShop.Client
             {
                 //下载类
                 DownloadTaskDTO downdto = new DownloadTaskDTO();
-                DownLoadOrderDTO dtoa = new DownLoadOrderDTO();
 
                 downdto.DownloadShopID = this.shopId;
                 Entity currentshopa = ShopGetter.GetShopById(this.shopId);
@@ -245,7 +244,6 @@ namespace NetShop.Client
             {
                 //下载类
                 DownloadTaskDTO downdto = new DownloadTaskDTO();
-                DownLoadOrderDTO dtoa = new DownLoadOrderDTO();
 
                 downdto.DownloadShopID = this.shopId;
                 Entity currentshopa = ShopGetter.GetShopById(this.shopId);
@@ -494,7 +492,6 @@ namespace NetShop.Client
             {
                 //下载类
                 DownloadTaskDTO downdto = new DownloadTaskDTO();
-                DownLoadOrderDTO dtoa = new DownLoadOrderDTO();
 
                 downdto.DownloadShopID = this.shopId;
                 Entity currentshopa = ShopGetter.GetShopById(this.shopId);
@@ -665,7 +662,6 @@ namespace NetShop.Client
             {
                 //下载类
                 DownloadTaskDTO downdto = new DownloadTaskDTO();
-                DownLoadOrderDTO dtoa = new DownLoadOrderDTO();
 
                 downdto.DownloadShopID = this.shopId;
                 Entity currentshopa = ShopGetter.GetShopById(this.shopId);

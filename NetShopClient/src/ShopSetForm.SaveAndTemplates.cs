@@ -645,7 +645,6 @@ namespace NetShop.Client
             try
             {
                 DownloadTaskDTO task = new DownloadTaskDTO();
-                DownLoadOrderDTO DownLoadOrderDTO = new DownLoadOrderDTO();
 
                 task.DownloadShopID = shopId;
                 // GetShopById returning null throws here. That exception lands in the catch, which
@@ -749,7 +748,6 @@ namespace NetShop.Client
             try
             {
                 DownloadTaskDTO task = new DownloadTaskDTO();
-                DownLoadOrderDTO DownLoadOrderDTO = new DownLoadOrderDTO();
 
                 task.DownloadShopID = shopId;
                 task.DownloadShopName = NetShopEngine.ShopGetter.GetShopById(shopId).GetString("name");  //将下载店铺名称存进去
