@@ -1592,7 +1592,6 @@ namespace NetShop.Client
         {
             // This value is passed to OnSaveClose as its creIfAbsent argument.
             bool creIfAbsent = true;//指定重复时是否覆盖商品
-            bool downloadImg = false;
 
             List<DownloadTaskDetailDTO> downloadTaskDetailDTOList = new List<DownloadTaskDetailDTO>();
             DownloadTaskDetailDTO downloadTaskDetailDto = null;
