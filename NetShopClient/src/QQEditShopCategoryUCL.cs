@@ -146,15 +146,15 @@ namespace NetShop.Client
             if (node.Nodes.Count > 0)
             {
 
-                TreeNodeCollection aa = null;
-                aa = node.Nodes;
+                TreeNodeCollection childNodes = null;
+                childNodes = node.Nodes;
                 //根节点下的同级节点的子节点
-                foreach (MyStateTreeNode cc in aa)
+                foreach (MyStateTreeNode child in childNodes)
                 {
                     //取消该节点下子节点的选中状态
-                    if (cc.Checked)
+                    if (child.Checked)
                     {
-                        cc.Checked = false;
+                        child.Checked = false;
                     }
                 }
             }
@@ -179,25 +179,25 @@ namespace NetShop.Client
         /// </summary>
         public void GetSelectedShopSortsInfo(MyStateTreeNode node, ref Dictionary<int, string> dicShopSortIdAndName)
         {
-            TreeNodeCollection aa = null;
+            TreeNodeCollection childNodes = null;
             if (node == null)
             {
-                aa = tvShopSorts.Nodes;
+                childNodes = tvShopSorts.Nodes;
             }
             else
             {
-                aa = node.Nodes;
+                childNodes = node.Nodes;
                 //是selectedNode
-                if (aa.Count == 0 && node.CheckState == CheckState.Checked)
+                if (childNodes.Count == 0 && node.CheckState == CheckState.Checked)
                 {
                     dicShopSortIdAndName.Add(DataConvert.ToInt(node.Tag), node.Text);
                     return;
                 }
             }
 
-            foreach (MyStateTreeNode cc in aa)
+            foreach (MyStateTreeNode child in childNodes)
             {
-                GetSelectedShopSortsInfo(cc, ref dicShopSortIdAndName);
+                GetSelectedShopSortsInfo(child, ref dicShopSortIdAndName);
             }
 
         }
