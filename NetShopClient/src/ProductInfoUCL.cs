@@ -1281,8 +1281,7 @@ namespace NetShop.Client
 
         private void btnEditProperty_Click(object sender, EventArgs e)
         {
-            ProductProUC productProUC1 = this.productProUC;
-            ProductSortPropertyForm frm = new ProductSortPropertyForm(productProUC1);
+            ProductSortPropertyForm frm = new ProductSortPropertyForm(this.productProUC);
             frm.ShowDialog();
         }
 
@@ -1711,7 +1710,7 @@ namespace NetShop.Client
                         // gives "a&b", and an empty msg plus "b" gives "b".
                         msg += string.IsNullOrEmpty(msg) ? errorProperty : "&" + errorProperty;
                     }
-                    string msg1 = string.Empty;
+                    string sellPropertyError = string.Empty;
                     if (sysId == (int)SysInfoEnum.Taobao)
                     {
                         if (tabBase.Contains(tabFoodSecurity))
@@ -1724,17 +1723,17 @@ namespace NetShop.Client
                             }
                         }
                         //淘宝销售属性
-                        msg1 = sellProBrowserUC.CheckTaobaoSellProperty(price);
+                        sellPropertyError = sellProBrowserUC.CheckTaobaoSellProperty(price);
                     }
                     else if (sysId == (int)SysInfoEnum.RalsaVel)
                     {
                         //拍拍销售属性
-                        msg1 = sellProBrowserUC.CheckRalsavelSellProperty(price);
+                        sellPropertyError = sellProBrowserUC.CheckRalsavelSellProperty(price);
                     }
 
-                    if (msg1.Length > 0)
+                    if (sellPropertyError.Length > 0)
                     {
-                        msg += string.IsNullOrEmpty(msg) ? msg1 : "&" + msg1;
+                        msg += string.IsNullOrEmpty(msg) ? sellPropertyError : "&" + sellPropertyError;
                     }
 
                     #endregion
