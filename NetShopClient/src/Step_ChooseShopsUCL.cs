@@ -50,54 +50,54 @@ namespace NetShop.Client
             IList<Entity> shopList = this.shopCopyController.GetShopList();
             if (shopList != null)
             {
-                IList<Bean> list2 = new List<Bean>();
-                ImageList list3 = new ImageList();
+                IList<Bean> shopItems = new List<Bean>();
+                ImageList shopIcons = new ImageList();
                 // This null placeholder lines Tag up with the blank item inserted next.
                 // ValidateShop treats a null entry as nothing chosen.
                 shopList.Insert(0, null);
-                list2.Insert(0, new Bean("", ""));
-                list3.Images.Add(Properties.Resources.blank);
+                shopItems.Insert(0, new Bean("", ""));
+                shopIcons.Images.Add(Properties.Resources.blank);
                 foreach (Entity entity in shopList)
                 {
                     if (entity != null)
                     {
-                        int @int = entity.GetInt("sysid");
-                        string str = string.Empty;
+                        int sysId = entity.GetInt("sysid");
+                        string namePrefix = string.Empty;
                         // Only these four systems get an icon and a name prefix. Other systems get
                         // neither.
-                        switch (SysInfoGetter.GetSysInfo(@int))
+                        switch (SysInfoGetter.GetSysInfo(sysId))
                         {
                             case SysInfoEnum.PP:
-                                list3.Images.Add(Properties.Resources.ralsavel);
-                                str = "拍拍网店：";
+                                shopIcons.Images.Add(Properties.Resources.ralsavel);
+                                namePrefix = "拍拍网店：";
                                 break;
 
                             case SysInfoEnum.TB:
-                                list3.Images.Add(Properties.Resources.taobao);
-                                str = "淘宝网店：";
+                                shopIcons.Images.Add(Properties.Resources.taobao);
+                                namePrefix = "淘宝网店：";
                                 break;
 
                             case SysInfoEnum.AMAZON:
-                                list3.Images.Add(Properties.Resources.amazon);
-                                str = "卓越网店：";
+                                shopIcons.Images.Add(Properties.Resources.amazon);
+                                namePrefix = "卓越网店：";
                                 break;
 
                             case SysInfoEnum.Easybuy:
-                                list3.Images.Add(Properties.Resources.品聚ICO);
-                                str = "品聚网店：";
+                                shopIcons.Images.Add(Properties.Resources.品聚ICO);
+                                namePrefix = "品聚网店：";
                                 break;
                         }
                         // The item value is the shop's "id" as a string. The shown text is the
                         // prefix followed by the shop name.
-                        Bean item = new Bean(str + entity.GetString("name"), entity.GetString("id"));
-                        list2.Add(item);
+                        Bean item = new Bean(namePrefix + entity.GetString("name"), entity.GetString("id"));
+                        shopItems.Add(item);
                     }
                 }
                 comboBox.Tag = shopList;
-                comboBox.DataSource = list2;
+                comboBox.DataSource = shopItems;
                 comboBox.DisplayMember = "Name";
                 comboBox.ValueMember = "Value";
-                comboBox.ImageList = list3;
+                comboBox.ImageList = shopIcons;
                 // Selects the blank entry, so a freshly bound list starts with no shop chosen.
                 if (comboBox.Items.Count >= 1)
                 {
