@@ -310,16 +310,16 @@ namespace NetShop.Client
                     productInfoUCL.RefreshSort(newSysId);
                     // Entity still stamps the old sysId here, so the translation starts from the
                     // previous platform. sysId must only be updated after this.
-                    Entity entity2 = productBaseController.TranslateProductEntity(null, Entity,ShopId);
-                    productInfoUCL.FillControls(entity2, newSysId, productInfoUCL.LstPictureInfo);                   
+                    Entity translatedEntity = productBaseController.TranslateProductEntity(null, Entity,ShopId);
+                    productInfoUCL.FillControls(translatedEntity, newSysId, productInfoUCL.LstPictureInfo);                   
                 }
 
                 this.sysId = newSysId;
             }
             else
             {
-                Entity entity2 = productBaseController.TranslateProductEntity(null, Entity,ShopId);
-                productInfoUCL.FillControls(entity2, newSysId, productInfoUCL.LstPictureInfo);
+                Entity translatedEntity = productBaseController.TranslateProductEntity(null, Entity,ShopId);
+                productInfoUCL.FillControls(translatedEntity, newSysId, productInfoUCL.LstPictureInfo);
                     if(this.lastShopId!=shopId)
                        productInfoUCL.RemoveShopSort();
             }

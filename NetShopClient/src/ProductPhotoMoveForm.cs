@@ -417,10 +417,10 @@ namespace NetShop.Client
                     }
             });
 
-            BaseController controller1 = new BaseController();
+            BaseController configController = new BaseController();
             // When nothing is saved, the defaults are space "1" and category "0".
-            string space = controller1.GetUserConfig(shopId.ToString(), "PictureMove", "pictureSpace", "1");
-            string storeSort = controller1.GetUserConfig(shopId.ToString(), "PictureMove", "StoreSort", "0");
+            string space = configController.GetUserConfig(shopId.ToString(), "PictureMove", "pictureSpace", "1");
+            string storeSort = configController.GetUserConfig(shopId.ToString(), "PictureMove", "StoreSort", "0");
             uploadImageSpaceUCL1.SetImageSpaceAndSort(shopId, space, storeSort, true, true);
             this.shopId = shopId;
         }

@@ -144,7 +144,7 @@ namespace NetShop.Client{
                         lb_time.Text = "00:00:00";
                         IsUnableNum = 0;
                         sameCodeNum = 0;
-                        var list1 = dlgProductFiter.listProductFiterDTO;
+                        var productFilters = dlgProductFiter.listProductFiterDTO;
                         dlgProductFiter.Close();
                         progressBar.Value = 0;
                         myTimer1.Start();
@@ -156,7 +156,7 @@ namespace NetShop.Client{
                         // Listeners get the start notice (code 1) after old data for this type is
                         // deleted and before the worker starts.
                         MessageRunSend(null, new NewEventArgs(1, type, checkType));
-                        prdCheck.SetProductFiter(list1);
+                        prdCheck.SetProductFiter(productFilters);
                         prdCheck.MyProductCheck(bgw, type, checkType,ListDTO);
                     }
                 }
