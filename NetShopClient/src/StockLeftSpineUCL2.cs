@@ -283,72 +283,72 @@ namespace NetShop.Client {
                 case "PurchaseReport":
                     // The concatenation relies on CurrentDomainDirectory ending with a path
                     // separator, because "Report\" is appended directly.
-                    string excelPath0 = AppConfig.CurrentDomainDirectory + @"Report\采购单.grf";
+                    string purchaseReportPath = AppConfig.CurrentDomainDirectory + @"Report\采购单.grf";
                     // The designer is opened even when the file does not exist; loading only
                     // happens for an existing file.
                     this.report = new grproLib.GridppReportClass();
-                    if (File.Exists(excelPath0))
+                    if (File.Exists(purchaseReportPath))
                     {
-                        this.report.LoadFromFile(excelPath0);                        
+                        this.report.LoadFromFile(purchaseReportPath);                        
                     }
                     form = new NetShop.Common.ReportDesigner();
-                    form.AttachReport(this.report, excelPath0);                    
+                    form.AttachReport(this.report, purchaseReportPath);                    
                     // Modal: selection handling waits here until the designer is closed.
                     form.ShowDialog();
                     break;
                 case "PurchaseInReport":
-                    string excelPath1 = AppConfig.CurrentDomainDirectory + @"Report\采购入库单.grf";
+                    string purchaseInReportPath = AppConfig.CurrentDomainDirectory + @"Report\采购入库单.grf";
                     this.report = new grproLib.GridppReportClass();
-                    if (File.Exists(excelPath1))
+                    if (File.Exists(purchaseInReportPath))
                     {
-                        this.report.LoadFromFile(excelPath1);
+                        this.report.LoadFromFile(purchaseInReportPath);
                     }
                     form = new NetShop.Common.ReportDesigner();
-                    form.AttachReport(this.report, excelPath1);
+                    form.AttachReport(this.report, purchaseInReportPath);
                     form.ShowDialog();
                     break;
                 case "PurchaseOutReport":
-                    string excelPath2 = AppConfig.CurrentDomainDirectory + @"Report\采购退货单.grf";
+                    string purchaseOutReportPath = AppConfig.CurrentDomainDirectory + @"Report\采购退货单.grf";
                     this.report = new grproLib.GridppReportClass();
-                    if (File.Exists(excelPath2))
+                    if (File.Exists(purchaseOutReportPath))
                     {
-                        this.report.LoadFromFile(excelPath2);
+                        this.report.LoadFromFile(purchaseOutReportPath);
                     }
                     form = new NetShop.Common.ReportDesigner();
-                    form.AttachReport(this.report, excelPath2);
+                    form.AttachReport(this.report, purchaseOutReportPath);
                     form.ShowDialog();
                     break;
                 case "StockAdjustReport":
-                    string excelPath3 = AppConfig.CurrentDomainDirectory + @"Report\调库单.grf";
+                    string stockAdjustReportPath = AppConfig.CurrentDomainDirectory + @"Report\调库单.grf";
                     this.report = new grproLib.GridppReportClass();
-                    if (File.Exists(excelPath3))
+                    if (File.Exists(stockAdjustReportPath))
                     {
-                        this.report.LoadFromFile(excelPath3);
+                        this.report.LoadFromFile(stockAdjustReportPath);
                     }
                     form = new NetShop.Common.ReportDesigner();
-                    form.AttachReport(this.report, excelPath3);
+                    form.AttachReport(this.report, stockAdjustReportPath);
                     form.ShowDialog();
                     break;
                 case "SaleInReport":
-                    string excelPath4 = AppConfig.CurrentDomainDirectory + @"Report\销售退货单.grf";
+                    string saleInReportPath = AppConfig.CurrentDomainDirectory + @"Report\销售退货单.grf";
                     this.report = new grproLib.GridppReportClass();
-                    if (File.Exists(excelPath4))
+                    if (File.Exists(saleInReportPath))
                     {
-                        this.report.LoadFromFile(excelPath4);
+                        this.report.LoadFromFile(saleInReportPath);
                     }
                     form = new NetShop.Common.ReportDesigner();
-                    form.AttachReport(this.report, excelPath4);
+                    form.AttachReport(this.report, saleInReportPath);
                     form.ShowDialog();
                     break;
                 case "StockTakeReport":
-                    string excelPath5 = AppConfig.CurrentDomainDirectory + @"Report\库存盘点.grf";
+                    string stockTakeReportPath = AppConfig.CurrentDomainDirectory + @"Report\库存盘点.grf";
                     this.report = new grproLib.GridppReportClass();
-                    if (File.Exists(excelPath5))
+                    if (File.Exists(stockTakeReportPath))
                     {
-                        this.report.LoadFromFile(excelPath5);
+                        this.report.LoadFromFile(stockTakeReportPath);
                     }
                     form = new NetShop.Common.ReportDesigner();
-                    form.AttachReport(this.report, excelPath5);
+                    form.AttachReport(this.report, stockTakeReportPath);
                     form.ShowDialog();
                     break;
                 case "ReportInfo"://报表资料
