@@ -519,7 +519,7 @@ namespace NetShop.Client
                 dgvPropertyValues.Height += dgvPropertyValues.Rows[index].Height;
 
                 //移动行以下的控件
-                DataGridViewRow row1;
+                DataGridViewRow taggedRow;
                 // Editors are not hosted in cells. They float over the grid at fixed pixel
                 // positions, and each one is tagged with its row. Inserting a row moves later rows
                 // down in the grid but not their controls, so every control that now sits above
@@ -527,10 +527,10 @@ namespace NetShop.Client
                 // created sits inside its row and is left where it is.
                 foreach (Control c in dgvPropertyValues.Controls)
                 {
-                    row1 = c.Tag as DataGridViewRow;
-                    if (row1 != null && row1.Index != -1)
+                    taggedRow = c.Tag as DataGridViewRow;
+                    if (taggedRow != null && taggedRow.Index != -1)
                     {
-                        r = dgvPropertyValues.GetRowDisplayRectangle(dgvPropertyValues.Rows.IndexOf(row1), false);
+                        r = dgvPropertyValues.GetRowDisplayRectangle(dgvPropertyValues.Rows.IndexOf(taggedRow), false);
                         if (c.Top < r.Top)
                         {
                             c.Top += dgvPropertyValues.Rows[index].Height;
@@ -796,7 +796,7 @@ namespace NetShop.Client
             string message =string.Empty;
             string value=null;
             string name=null;
-            string[] ss=null;
+            string[] parts=null;
             string propertyId=null;
             EditSortPropertyDTO sortPro=null;
             //判断dgv不为空
@@ -809,8 +809,8 @@ namespace NetShop.Client
                          //下拉框
                         if (c is ComboBox)
                         {
-                            ss=c.Name.Split('_');
-                            propertyId = ss[1];
+                            parts=c.Name.Split('_');
+                            propertyId = parts[1];
                             value = ((ComboBox)c).SelectedValue.ToString();
                             name = ((ComboBox)c).Text;
 
@@ -906,8 +906,8 @@ namespace NetShop.Client
                                 continue;
                             // The panel's property id is read from the name of the "不打算修改" box,
                             // chkUnselect_{propertyId}.
-                            ss = ((CheckBox)c.Controls[0]).Name.Split('_');
-                            propertyId = ss[1];
+                            parts = ((CheckBox)c.Controls[0]).Name.Split('_');
+                            propertyId = parts[1];
                             sortPro = new EditSortPropertyDTO();
                             sortPro.SysId = SysId;
                             sortPro.PropertyId = DataConvert.ToInt(propertyId);
@@ -916,12 +916,12 @@ namespace NetShop.Client
                             list.Add(sortPro);
                             foreach (CheckBox chk in c.Controls)
                             {
-                                ss = chk.Name.Split('_');
+                                parts = chk.Name.Split('_');
                                 if (chk.Checked&&chk.Text!="不打算修改")
                                 {
-                                    propertyId = ss[1];
-                                    name = ss[2];
-                                    value = ss[3];
+                                    propertyId = parts[1];
+                                    name = parts[2];
+                                    value = parts[3];
                                     //查找子属性
                                     string filter = string.Format("parentId={0}", propertyId);
                                     DataRow[] rs = dtProperty.Select(filter);
@@ -976,7 +976,7 @@ namespace NetShop.Client
                             //文本框
                         else if (c is TextBox)
                         {
-                            ss = c.Name.Split('_');
+                            parts = c.Name.Split('_');
                             // Trimmed before the comparison, so surrounding spaces do not hide the
                             // "不打算修改" marker.
                             value = ((TextBox)c).Text.Trim();
@@ -985,7 +985,7 @@ namespace NetShop.Client
 
                             name = string.Empty;
 
-                            propertyId = ss[1];
+                            propertyId = parts[1];
                             sortPro = new EditSortPropertyDTO();
                             sortPro.SysId = SysId;
                             sortPro.PropertyId = DataConvert.ToInt(propertyId);

@@ -1315,8 +1315,8 @@ namespace NetShop.Client
             //生成属性值
             for (int i = 1; i < attrList.Count; i++)
             {
-                string[] model2 = attrList[i].Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
-                modelList = JoinPart(modelList, model2);
+                string[] attrValues = attrList[i].Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+                modelList = JoinPart(modelList, attrValues);
             }
             return modelList;
         }
