@@ -200,35 +200,35 @@ namespace NetShop.Client
                         }
                     }
 
-                    int row2 = this.dgvAddress.Rows.Add();
-                    DataGridViewRow drow2 = this.dgvAddress.Rows[row2];
+                    int rowIndex = this.dgvAddress.Rows.Add();
+                    DataGridViewRow gridRow = this.dgvAddress.Rows[rowIndex];
 
-                    drow2.Cells["id"].Value = DataConvert.ToString(dr["id"]);                 //ID
-                    drow2.Cells["contact"].Value = DataConvert.ToString(dr["contact"]);       //联系人
+                    gridRow.Cells["id"].Value = DataConvert.ToString(dr["id"]);                 //ID
+                    gridRow.Cells["contact"].Value = DataConvert.ToString(dr["contact"]);       //联系人
                     // Parts that were not found join as empty strings. For example, province "A"
                     // and city "B" with no district give "A B ".
-                    drow2.Cells["address"].Value = Province + " " + City + " " + Disy;               //地区
-                    drow2.Cells["streetAddress"].Value = DataConvert.ToString(dr["streetAddress"]);//详细地址
-                    drow2.Cells["zip"].Value = DataConvert.ToString(dr["zip"]);               //邮编
-                    drow2.Cells["telphont"].Value = DataConvert.ToString(dr["telephone"]);    //固定电话
-                    drow2.Cells["mobile"].Value = DataConvert.ToString(dr["mobile"]);    //手机
-                    drow2.Cells["edit"].Value = "编辑";
-                    drow2.Cells["del"].Value = "删除";
+                    gridRow.Cells["address"].Value = Province + " " + City + " " + Disy;               //地区
+                    gridRow.Cells["streetAddress"].Value = DataConvert.ToString(dr["streetAddress"]);//详细地址
+                    gridRow.Cells["zip"].Value = DataConvert.ToString(dr["zip"]);               //邮编
+                    gridRow.Cells["telphont"].Value = DataConvert.ToString(dr["telephone"]);    //固定电话
+                    gridRow.Cells["mobile"].Value = DataConvert.ToString(dr["mobile"]);    //手机
+                    gridRow.Cells["edit"].Value = "编辑";
+                    gridRow.Cells["del"].Value = "删除";
 
                     if (DataConvert.ToBoolean(dr["isDefault"]))
                     {
-                        drow2.Cells["isdefault"].Value = "默认地址";
+                        gridRow.Cells["isdefault"].Value = "默认地址";
                     }
                     else
                     {
-                        drow2.Cells["isdefault"].Value = "设为默认地址";
+                        gridRow.Cells["isdefault"].Value = "设为默认地址";
                     }
-                    drow2.Cells["Deliverer"].Value = DataConvert.ToString(dr["DeliveryName"]);     //发货人
+                    gridRow.Cells["Deliverer"].Value = DataConvert.ToString(dr["DeliveryName"]);     //发货人
 
                     // The source DataRow stays on the grid row because the edit handler passes
                     // these rows to AddAddressForm.
-                    drow2.Tag = dr;
-                    this.dgvAddress.Rows[row2].Tag = dr;
+                    gridRow.Tag = dr;
+                    this.dgvAddress.Rows[rowIndex].Tag = dr;
 
                 }
                 this.dgvAddress.ClearSelection();
