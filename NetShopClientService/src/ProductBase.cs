@@ -1434,7 +1434,7 @@ namespace NetShop.Client.Service
                         string dataOpeCode = ListOperationGetter.GetListOperationCode(listOperationEnum);
                         int lastOperateId = lastSp_listOperation.GetInt("id");
                         selectWhere = string.Format("dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and uploadState={3}"
-                            , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim(), (int)UploadStateEnum.Ready);
+                            , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim(), (int)UploadStateEnum.Ready);
                         Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                         if (uploadTaskEntity != null)
                         {
@@ -1459,7 +1459,7 @@ namespace NetShop.Client.Service
                 // operation having been handed to upload. In that case it is left alone and the
                 // new operation is queued alongside it.
                 selectWhere = string.Format("dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and (uploadState={3} or uploadState={4} or uploadState={5} or uploadState={6})"
-                    , onSellDataOpeCode, onSellOpeId, ((string)LoginOnLine.CurLoginUser.UserName).Trim()
+                    , onSellDataOpeCode, onSellOpeId, LoginOnLine.CurLoginUser.UserName.Trim()
                     , (int)UploadStateEnum.Ready, (int)UploadStateEnum.UpSuccess, (int)UploadStateEnum.UpFail, (int)UploadStateEnum.Insert);
                 Entity uploadTaskOnSellEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                 if (uploadTaskOnSellEntity != null)
@@ -1473,7 +1473,7 @@ namespace NetShop.Client.Service
                             string dataOpeCode = ListOperationGetter.GetListOperationCode(listOperationEnum);
                             int lastOperateId = lastSp_listOperation.GetInt("id");
                             selectWhere = string.Format("dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and uploadState={3}"
-                                , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim(), (int)UploadStateEnum.Ready);
+                                , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim(), (int)UploadStateEnum.Ready);
                             Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                             if (uploadTaskEntity != null)
                             {
@@ -1535,7 +1535,7 @@ namespace NetShop.Client.Service
                 int lastOperateId = sp_listOperation.GetInt("id");
                 selectWhere = "dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and (uploadState={3} or uploadState={4})";
                 selectWhere = string.Format(selectWhere
-                    , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim()
+                    , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim()
                     , (int)UploadStateEnum.Ready, (int)UploadStateEnum.Computer);
                 Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                 if (uploadTaskEntity == null)
@@ -1579,7 +1579,7 @@ namespace NetShop.Client.Service
                 int lastOperateId = sp_listOperation.GetInt("id");
                 selectWhere = "dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and (uploadState={3} or uploadState={4}) and shopid={5}";
                 selectWhere = string.Format(selectWhere
-                    , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim()
+                    , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim()
                     , (int)UploadStateEnum.Ready, (int)UploadStateEnum.Computer, iShopId);
                 Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                 if (uploadTaskEntity == null)
@@ -1619,7 +1619,7 @@ namespace NetShop.Client.Service
                 int lastOperateId = sp_listOperation.GetInt("id");
                 selectWhere = "dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}'";
                 selectWhere = string.Format(selectWhere
-                    , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim());
+                    , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim());
                 Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                 if (uploadTaskEntity != null)
                 {
@@ -1701,7 +1701,7 @@ namespace NetShop.Client.Service
                     string dataOpeCode = ListOperationGetter.GetListOperationCode(listOperationEnum);
                     int lastOperateId = sp_listOperation.GetInt("id");
                     selectWhere = string.Format("dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and uploadState={3}"
-                        , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim(), (int)UploadStateEnum.Ready);
+                        , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim(), (int)UploadStateEnum.Ready);
                     Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                     if (uploadTaskEntity != null)
                     {
@@ -1733,7 +1733,7 @@ namespace NetShop.Client.Service
                 int lastOperateId = sp_listOperation.GetInt("id");
                 selectWhere = "dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and shopid={3}";
                 selectWhere = string.Format(selectWhere
-                    , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim(), iShopId);
+                    , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim(), iShopId);
                 Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                 if (uploadTaskEntity != null)
                 {
@@ -1806,7 +1806,7 @@ namespace NetShop.Client.Service
                     string dataOpeCode = ListOperationGetter.GetListOperationCode(listOperationEnum);
                     int lastOperateId = sp_listOperation.GetInt("id");
                     selectWhere = string.Format("dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and uploadState={3} and shopid={4}"
-                        , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim(), (int)UploadStateEnum.Ready, iShopId);
+                        , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim(), (int)UploadStateEnum.Ready, iShopId);
                     Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                     if (uploadTaskEntity != null)
                     {
@@ -1838,7 +1838,7 @@ namespace NetShop.Client.Service
                 int lastOperateId = sp_listOperation.GetInt("id");
                 selectWhere = "dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}'";
                 selectWhere = string.Format(selectWhere
-                    , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim());
+                    , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim());
                 Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                 if (uploadTaskEntity == null)
                 {
@@ -1886,7 +1886,7 @@ namespace NetShop.Client.Service
                             string dataOpeCode = ListOperationGetter.GetListOperationCode(listOperationEnum);
                             int lastOperateId = sp_listOperation.GetInt("id");
                             selectWhere = string.Format("dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and uploadState={3}"
-                                , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim(), (int)UploadStateEnum.Ready);
+                                , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim(), (int)UploadStateEnum.Ready);
                             Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                             if (uploadTaskEntity != null)
                             {
@@ -1952,7 +1952,7 @@ namespace NetShop.Client.Service
                 int lastOperateId = sp_listOperation.GetInt("id");
                 selectWhere = "dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}'";
                 selectWhere = string.Format(selectWhere
-                    , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim());
+                    , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim());
                 Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                 if (uploadTaskEntity == null)
                 {
@@ -1997,7 +1997,7 @@ namespace NetShop.Client.Service
                             string dataOpeCode = ListOperationGetter.GetListOperationCode(listOperationEnum);
                             int lastOperateId = sp_listOperation.GetInt("id");
                             selectWhere = string.Format("dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and uploadState={3}"
-                                , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim(), (int)UploadStateEnum.Ready);
+                                , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim(), (int)UploadStateEnum.Ready);
                             Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                             if (uploadTaskEntity != null)
                             {
@@ -2059,7 +2059,7 @@ namespace NetShop.Client.Service
                 int lastOperateId = sp_listOperation.GetInt("id");
                 selectWhere = "dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and shopid={3}";
                 selectWhere = string.Format(selectWhere
-                    , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim(), iShopId);
+                    , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim(), iShopId);
                 Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                 if (uploadTaskEntity == null)
                 {
@@ -2104,7 +2104,7 @@ namespace NetShop.Client.Service
                             string dataOpeCode = ListOperationGetter.GetListOperationCode(listOperationEnum);
                             int lastOperateId = sp_listOperation.GetInt("id");
                             selectWhere = string.Format("dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and uploadState={3} and shopid={4}"
-                                , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim(), (int)UploadStateEnum.Ready, iShopId);
+                                , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim(), (int)UploadStateEnum.Ready, iShopId);
                             Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                             if (uploadTaskEntity != null)
                             {
