@@ -311,7 +311,7 @@ namespace NetShop.Client.Service
                 etDownloadTask["downloadFailMsg"] = DBNull.Value;
                 etDownloadTask["modifyTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 etDownloadTask["stateChangeTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                etDownloadTask.UpdateByKey((object)taskId);
+                etDownloadTask.UpdateByKey(taskId);
 
                 etDownloadTaskDetail["downloadState"] = (int)DownloadStateEnum.WaitCreateDetail;
                 etDownloadTaskDetail["downloadFailMsg"] = DBNull.Value;
@@ -346,7 +346,7 @@ namespace NetShop.Client.Service
                 etDownloadTask["downloadState"] = (int)DownloadStateEnum.Pause;
                 etDownloadTask["modifyTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 etDownloadTask["stateChangeTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                etDownloadTask.UpdateByKey((object)taskId);
+                etDownloadTask.UpdateByKey(taskId);
 
                 etDownloadTaskDetail["downloadState"] = (int)DownloadStateEnum.Pause;
                 etDownloadTaskDetail["stateChangeTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
@@ -381,7 +381,7 @@ namespace NetShop.Client.Service
                 etDownloadTask["del"] = 1;
                 etDownloadTask["modifyTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 etDownloadTask["stateChangeTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                etDownloadTask.UpdateByKey((object)taskId);
+                etDownloadTask.UpdateByKey(taskId);
 
                 Entity etDownloadTaskDetail = new Entity("sys_downloadTaskDetail", idb);
                 etDownloadTaskDetail["del"] = 1;
@@ -421,7 +421,7 @@ namespace NetShop.Client.Service
                 etDownloadTask["del"] = 0;
                 etDownloadTask["modifyTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 etDownloadTask["stateChangeTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                etDownloadTask.UpdateByKey((object)taskId);
+                etDownloadTask.UpdateByKey(taskId);
 
                 Entity etDownloadTaskDetail = new Entity("sys_downloadTaskDetail",idb);
                 etDownloadTaskDetail["del"] = 0;
@@ -503,7 +503,7 @@ namespace NetShop.Client.Service
                     etDownloadTask["modifyTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                     etDownloadTask["stateChangeTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                     etDownloadTask["del"] = 0;
-                    etDownloadTask.UpdateByKey((object)taskId);
+                    etDownloadTask.UpdateByKey(taskId);
 
                     etDownloadTaskDetail["downloadState"] = (int)DownloadStateEnum.WaitCreateDetail;
                     etDownloadTaskDetail["downloadFailMsg"] = DBNull.Value;
@@ -523,7 +523,7 @@ namespace NetShop.Client.Service
                     etDownloadTask["modifyTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                     etDownloadTask["stateChangeTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                     etDownloadTask["del"] = 0;
-                    etDownloadTask.UpdateByKey((object)taskId);
+                    etDownloadTask.UpdateByKey(taskId);
                     etDownloadTaskDetail.DeleteByWhere("downloadTaskId=" + taskId);
                 }
                 idb.Commit();

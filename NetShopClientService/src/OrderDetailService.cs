@@ -473,7 +473,7 @@ namespace NetShop.Client.Service
                             // same row, so only the last part remains.
                             if (orderProductItem.id > 0)
                             {
-                                entity_orderProduct.UpdateByKey((object)orderProductItem.id);
+                                entity_orderProduct.UpdateByKey(orderProductItem.id);
                             }
                             else
                             {
