@@ -133,10 +133,10 @@ namespace NetShop.Client.Service
         /// <returns></returns>
         public bool SetSameNameProduct(string prd_id, ref Entity redundancyProduct)
         {
-            bool flag = false;
+            bool saved = false;
             if (string.IsNullOrEmpty(prd_id))
             {
-                return flag;
+                return saved;
             }
             IDbHelper dbHelper = DbHelperFactory.GetDbHelper();
             try
@@ -188,16 +188,16 @@ namespace NetShop.Client.Service
                     redundancyProduct = ent_dnproduct;
                 }
                 dbHelper.Commit();
-                flag = true;
+                saved = true;
             }
             catch (Exception ex)
             {
                 dbHelper.Rollback();
                 NetShopEngine.ExceptionLog.WriteLog(ex, "删除同名商品测数据失败");
-                flag = true;
+                saved = true;
                 throw ex;
             }
-            return flag;
+            return saved;
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace NetShop.Client.Service
         {
             #region 删除第一步骤
             IDbHelper dbHelper = DbHelperFactory.GetDbHelper();
-            bool flag;
+            bool deleted;
             try
             {
                 dbHelper.BeginTransaction();
@@ -278,16 +278,16 @@ namespace NetShop.Client.Service
                     }
                 }
                 dbHelper.Commit();
-                flag = true;
+                deleted = true;
             }
             catch (Exception ex)
             {
                 NetShopEngine.ExceptionLog.WriteLog(ex, "删除同名商品测数据失败");
                 dbHelper.Rollback();
-                flag = false;
+                deleted = false;
             }
             #endregion
-            return flag;
+            return deleted;
         }
 
         /// <summary>
