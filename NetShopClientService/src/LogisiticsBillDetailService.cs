@@ -121,8 +121,8 @@ namespace NetShop.Client.Service
             table.Columns.Add(dataColumProName);
             string productName = "";
             DataRow dr = null;
-            bool flag = false;
-            bool flag2 = true;
+            bool newOrderStarted = false;
+            bool singleProduct = true;
             foreach (DataRow item in dtNew.Rows)
             {
                 if (dr == null)
@@ -134,13 +134,13 @@ namespace NetShop.Client.Service
                 {
                     if (dr["id"].ToString() == item["id"].ToString())
                     {
-                        flag = false;
-                        if (flag == false && flag2 != false)
+                        newOrderStarted = false;
+                        if (newOrderStarted == false && singleProduct != false)
                         {
                             productName = "[多件] " + productName + " + " + item["productName"];
-                            flag2 = false;
+                            singleProduct = false;
                         }
-                        else if (flag == false && flag2 == false)
+                        else if (newOrderStarted == false && singleProduct == false)
                         {
                             productName = productName + " + " + item["productName"];
                         }
@@ -150,8 +150,8 @@ namespace NetShop.Client.Service
                         table.Rows[keyValue[dr["id"].ToString()]]["productName"] = productName;
                         dr = item;
                         productName = item["productName"].ToString();
-                        flag = true;
-                        flag2 = true;
+                        newOrderStarted = true;
+                        singleProduct = true;
                     }
                 }
                 if (dtNew.Rows.IndexOf(item) == dtNew.Rows.Count - 1)
