@@ -431,16 +431,16 @@ namespace NetShop.Client.Service
         /// <returns></returns>
         public bool PropertyHasChildProperty(string propertyId)
         {
-            bool flag = false;
+            bool isChild = false;
             try
             {
-                flag = DbUtil.GetStringBySql("select parentId from sys_sysProperty where id=" + ToSqlId(propertyId)) != "0";
+                isChild = DbUtil.GetStringBySql("select parentId from sys_sysProperty where id=" + ToSqlId(propertyId)) != "0";
             }
             catch (Exception ex)
             {
                 ExceptionLog.WriteLog(ex);
             }
-            return flag;
+            return isChild;
         }
 
         public string GetPropertyFinalValue(int sysId, string sortId, string value)

@@ -56,7 +56,7 @@ namespace NetShop.Client.Service
         {
             // Stays 0 unless an appraisal already exists and ValSaveResult returns false; then it
             // carries this order's id back to the caller.
-            int flag = 0;
+            int failedOrderId = 0;
             IDbHelper dbHelper = DbHelperFactory.GetDbHelper();
             try
             {
@@ -115,7 +115,7 @@ namespace NetShop.Client.Service
                     //验证是否有记录
                     if (!service.ValSaveResult(dbHelper,dataOpeType, uploadTaskDetailDTO, operateId, isUpload))
                     {
-                        flag = DataConvert.ToInt(row["id"]);
+                        failedOrderId = DataConvert.ToInt(row["id"]);
                     }
                     ent["modifyTime"] = DateTime.Now;
                     ent["uploadFailMsg"] = "";
@@ -192,7 +192,7 @@ namespace NetShop.Client.Service
                 NetShopEngine.ExceptionLog.WriteLog(ex, "批量评价失败,");
                 throw ex;
             }
-            return flag;
+            return failedOrderId;
         }
 }
 }
