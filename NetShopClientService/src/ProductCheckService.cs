@@ -516,7 +516,7 @@ namespace NetShop.Client.Service
         /// <returns></returns>
         public bool SaveProductPicInfo(IList<IList<ProductCheckPicUrlDTO>> listCount)
         {
-            bool flag = false;
+            bool saved = false;
             IList<ProductCheckPicUrlDTO> list = new List<ProductCheckPicUrlDTO>();
             IDbHelper dh = DbHelperFactory.GetDbHelper();
             // The transaction opens before the try, so a failure in BeginTransaction is not rolled
@@ -575,7 +575,7 @@ namespace NetShop.Client.Service
                 }
 
                 dh.Commit();
-                flag = true;
+                saved = true;
             }
             catch (Exception ex)
             {
@@ -583,7 +583,7 @@ namespace NetShop.Client.Service
                 ExceptionLog.WriteLog(ex, "保存商品检测图片失败");
                 throw ex;
             }
-            return flag;
+            return saved;
         }
 
         public int GetProductCompleteContentCount(IList<ProductFiterDTO> listFiter)

@@ -211,22 +211,22 @@ namespace NetShop.Client.Service
             {
                 stateneed = OperateUtil.UploadStateEnum.上次传送成功;
             }
-            bool flag = false;
+            bool changed = false;
             //有需要改变的东西  新的状态不等于等会存储进去的
             if (stateneed != (OperateUtil.UploadStateEnum)(-1) && stateneed != taskuploadstate)
             {
                 entUploadTask["uploadState"] = stateneed;
 
-                flag = true;
+                changed = true;
             }
             //没有传送失败的明细时 清空失败信息
             if (dicStateCount[((int)NetShop.OperateUtil.UploadStateEnum.上次传送失败)] == 0 && entUploadTask["uploadFailMsg"] != System.DBNull.Value)
             {
                 entUploadTask["uploadFailMsg"] = System.DBNull.Value;
-                flag = true;
+                changed = true;
             }
 
-            if (flag)
+            if (changed)
             {
                 entUploadTask["modifyTime"] = DateTime.Now;
                 entUploadTask.UpdateByKey();
