@@ -45,16 +45,16 @@ namespace NetShop.Client.Service
                 for (int k = 1; k <= strBeginIndex; k++)
                 {
                     string strTemp = null;
-                    int num = 0;
+                    int batchEnd = 0;
                     if (totalPrd > k * limitCount)
                     {
-                        num = k * limitCount;
+                        batchEnd = k * limitCount;
                     }
                     else
                     {
-                        num = totalPrd;
+                        batchEnd = totalPrd;
                     }
-                    for (int or = (k - 1) * limitCount; or < num; or++)
+                    for (int or = (k - 1) * limitCount; or < batchEnd; or++)
                     {
                         strTemp += "," + lstPrdIds[or];
                         strTemp = strTemp.TrimStart(',');//遍历获得以','隔开的字符串

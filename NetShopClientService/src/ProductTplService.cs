@@ -273,16 +273,16 @@ namespace NetShop.Client.Service
                             custom.GetString("customPropertyName");
                             string tmpid = resultCustom.GetString("id");
                             string customPropertyStr = "";
-                            foreach (Entity obj in ProCustomPropertyValue)
+                            foreach (Entity productValue in ProCustomPropertyValue)
                             {
-                                if (obj["customPropertyName"].ToString() == customProperty["customPropertyName"].ToString())
+                                if (productValue["customPropertyName"].ToString() == customProperty["customPropertyName"].ToString())
                                 {
                                     Entity customValue = new Entity("mb_customPropertyValue", dbhelper);
                                     customValue["customPropertyId"] = custom.GetInt("id");
                                     customValue["itemId"] = tmpItemId;                  //itemid
-                                    customValue["sysId"] = obj["sysid"];
-                                    customValue["customPropertyName"] = obj["customPropertyName"];
-                                    customValue["customPropertyValue"] = obj["customPropertyValue"];
+                                    customValue["sysId"] = productValue["sysid"];
+                                    customValue["customPropertyName"] = productValue["customPropertyName"];
+                                    customValue["customPropertyValue"] = productValue["customPropertyValue"];
                                     customValue["modifyTime"] = System.DateTime.Now;
                                     Entity resultCustomValue = customValue.Insert();
                             
@@ -307,9 +307,9 @@ namespace NetShop.Client.Service
                            var customPropertyValue = DataConvert.ToString(tmp["sellProInfos"]);
                            // Only entries with more than four ':'-separated parts are kept,
                            // reduced to their 3rd and 4th parts; shorter entries are dropped.
-                           var array = customPropertyValue.Split('|');
+                           var sellProEntries = customPropertyValue.Split('|');
                            string shopStr = "";
-                           foreach (string customvalue in array)
+                           foreach (string customvalue in sellProEntries)
                            {
                                var targetResult = customvalue.Split(':');
                                if (targetResult.Length > 4)
