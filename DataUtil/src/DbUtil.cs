@@ -211,8 +211,8 @@ namespace DataUtil
             StringBuilder sb = new StringBuilder();
             foreach (object value in values)
             {
-                string text = DataConvert.ToString(value);
-                if (ignoreEmpty && text.Trim().Length == 0)
+                string valueText = DataConvert.ToString(value);
+                if (ignoreEmpty && valueText.Trim().Length == 0)
                 {
                     continue;
                 }
@@ -222,15 +222,15 @@ namespace DataUtil
                 }
                 if (wrapChar == WrapCharType.InvertedComma)
                 {
-                    sb.Append('\'').Append(text.Replace("'", "''")).Append('\'');
+                    sb.Append('\'').Append(valueText.Replace("'", "''")).Append('\'');
                 }
                 else if (wrapChar == WrapCharType.DoubleQuotationMarks)
                 {
-                    sb.Append('"').Append(text).Append('"');
+                    sb.Append('"').Append(valueText).Append('"');
                 }
                 else
                 {
-                    sb.Append(text);
+                    sb.Append(valueText);
                 }
             }
             return sb.ToString();
@@ -334,7 +334,7 @@ namespace DataUtil
             {
                 return DBNull.Value;
             }
-            string text = value is string ? ((string)value).Trim() : null;
+            string trimmedText = value is string ? ((string)value).Trim() : null;
             switch (type)
             {
                 case DbType.String:
@@ -355,14 +355,14 @@ namespace DataUtil
                 case DbType.Int32:
                 case DbType.Int64:
                     long number;
-                    if (text != null && text.Length > 0 && !long.TryParse(text, out number))
+                    if (trimmedText != null && trimmedText.Length > 0 && !long.TryParse(trimmedText, out number))
                     {
                         return value;
                     }
                     return type == DbType.Int64 ? (object)DataConvert.ToLong(value) : (object)DataConvert.ToInt(value);
                 case DbType.Boolean:
-                    bool flag;
-                    if (text != null && text.Length > 0 && !bool.TryParse(text, out flag) && !long.TryParse(text, out number))
+                    bool boolean;
+                    if (trimmedText != null && trimmedText.Length > 0 && !bool.TryParse(trimmedText, out boolean) && !long.TryParse(trimmedText, out number))
                     {
                         return value;
                     }
@@ -372,7 +372,7 @@ namespace DataUtil
                 case DbType.Double:
                 case DbType.Single:
                     decimal amount;
-                    if (text != null && text.Length > 0 && !decimal.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out amount))
+                    if (trimmedText != null && trimmedText.Length > 0 && !decimal.TryParse(trimmedText, NumberStyles.Float, CultureInfo.CurrentCulture, out amount))
                     {
                         return value;
                     }
@@ -380,13 +380,13 @@ namespace DataUtil
                 case DbType.DateTime:
                 case DbType.Date:
                     DateTime date;
-                    if (text != null)
+                    if (trimmedText != null)
                     {
-                        if (text.Length == 0)
+                        if (trimmedText.Length == 0)
                         {
                             return DBNull.Value;
                         }
-                        return DateTime.TryParse(text, out date) ? (object)date : value;
+                        return DateTime.TryParse(trimmedText, out date) ? (object)date : value;
                     }
                     return value;
                 default:

@@ -813,11 +813,11 @@ namespace DataUtil
         {
             string keyName = this.KeyName;
             Field keyField = FindField(this.TableFields, keyName);
-            string text = key as string;
-            if (text != null && text.IndexOf(',') >= 0)
+            string keyText = key as string;
+            if (keyText != null && keyText.IndexOf(',') >= 0)
             {
                 StringBuilder names = new StringBuilder();
-                foreach (string one in text.Split(','))
+                foreach (string one in keyText.Split(','))
                 {
                     if (one.Trim().Length == 0)
                     {
