@@ -580,12 +580,12 @@ namespace NetShop.Client.Service
                 return "null";
             }
             // Surrounding quotes are stripped, so values that were already quoted are accepted.
-            string text = value.Trim().Trim('\'').Trim();
+            string dateText = value.Trim().Trim('\'').Trim();
             DateTime date;
             // The current culture is tried first, matching user-typed dates, with invariant
             // culture as the fallback.
-            if (DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out date)
-                || DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
+            if (DateTime.TryParse(dateText, CultureInfo.CurrentCulture, DateTimeStyles.None, out date)
+                || DateTime.TryParse(dateText, CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
             {
                 // A fixed, culture-independent format with milliseconds, for example '2013-05-01
                 // 08:30:00.000'.

@@ -52,12 +52,12 @@ namespace Renrafen.CommonUtil
         /// </summary>
         public static void WriteLog(string message, Exception ex)
         {
-            string text = message == null ? "" : message + ",";
+            string logText = message == null ? "" : message + ",";
             if (ex != null)
             {
-                text += ex.GetType().FullName + ":" + ex.Message + "\r\n" + ex.StackTrace;
+                logText += ex.GetType().FullName + ":" + ex.Message + "\r\n" + ex.StackTrace;
             }
-            WriteLog(text);
+            WriteLog(logText);
         }
 
         /// <summary>

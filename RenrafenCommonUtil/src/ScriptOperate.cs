@@ -39,12 +39,12 @@ namespace Renrafen.CommonUtil
             if ((strValue != null) && (strValue.Length > 0))
             {
                 builder.Append("?");
-                for (int num = 0; num < strValue.Length; num++)
+                for (int i = 0; i < strValue.Length; i++)
                 {
                     // Entries are joined with "&" as given, e.g. {"a=1","b=2"} gives url?a=1&b=2.
                     // Only script escaping is applied, not URL encoding.
-                    builder.Append(HttpUtility.JavaScriptStringEncode(strValue[num]));
-                    if (num < (strValue.Length - 1))
+                    builder.Append(HttpUtility.JavaScriptStringEncode(strValue[i]));
+                    if (i < (strValue.Length - 1))
                     {
                         builder.Append("&");
                     }

@@ -321,8 +321,8 @@ namespace NetShop.Client.Controller
                             EntityCustom content = service.GetMoveProductInfo(kvp.Key);
                             Entity product = new Entity("sp_item").FindByKey(kvp.Key);
                             Entity shop = product == null ? null : GetShopInfoByShopId(product.GetInt("shopId"));
-                            int num = content == null || shop == null ? 0 : CheckItemContentPic.GetPhotoNumWhichCanMove(content.GetString("content"), PhotoSpaceTypeEnum.RenrafenSpace, shop, false);
-                            kvp.Value.Result = num > 0 ? "有" + num + "张图片需要搬家" : string.Empty;
+                            int movablePhotoCount = content == null || shop == null ? 0 : CheckItemContentPic.GetPhotoNumWhichCanMove(content.GetString("content"), PhotoSpaceTypeEnum.RenrafenSpace, shop, false);
+                            kvp.Value.Result = movablePhotoCount > 0 ? "有" + movablePhotoCount + "张图片需要搬家" : string.Empty;
                         }
                         return new List<object> { dic };
                     }
