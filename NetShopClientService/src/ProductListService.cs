@@ -435,22 +435,22 @@ namespace NetShop.Client.Service
             if (productListQuery.ShopSort != null && productListQuery.ShopSort.Count > 0)
             {
                 string shopSortWhere = null;
-                foreach (int ss in productListQuery.ShopSort)
+                foreach (int selectedSortId in productListQuery.ShopSort)
                 {
                     // A selected sort that has children is replaced by its child ids. A leaf sort
                     // is matched directly. An id of 0 or below selects items with no sort at all.
-                    string sql = @"select id from sys_shopSort with(nolock) where parentId=" + ss;
-                    DataTable dtSmallEdition = DbUtil.FindDtBySql(sql);
-                    if (dtSmallEdition.Rows.Count == 0)
+                    string sql = @"select id from sys_shopSort with(nolock) where parentId=" + selectedSortId;
+                    DataTable dtChildSorts = DbUtil.FindDtBySql(sql);
+                    if (dtChildSorts.Rows.Count == 0)
                     {
                          
                         if (string.IsNullOrEmpty(shopSortWhere))
                         {
-                            if (ss > 0)
+                            if (selectedSortId > 0)
                             {
                                 // The id is wrapped in commas to match the comma-wrapped
                                 // shopSortIds format written by SaveShopSort.
-                                shopSortWhere = " sp_item.shopSortIds like '%," + ss + ",%'";
+                                shopSortWhere = " sp_item.shopSortIds like '%," + selectedSortId + ",%'";
                             }
                             else
                             {
@@ -459,9 +459,9 @@ namespace NetShop.Client.Service
                         }
                         else
                         {
-                            if (ss > 0)
+                            if (selectedSortId > 0)
                             {
-                                shopSortWhere += " or sp_item.shopSortIds like '%," + ss + ",%'";
+                                shopSortWhere += " or sp_item.shopSortIds like '%," + selectedSortId + ",%'";
                             }
                             else
                             {
@@ -471,7 +471,7 @@ namespace NetShop.Client.Service
                     }
                     else
                     {
-                        foreach (DataRow dr in dtSmallEdition.Rows)
+                        foreach (DataRow dr in dtChildSorts.Rows)
                         {
                             int shopSortId = DataConvert.ToInt(dr["id"]);
                             if (string.IsNullOrEmpty(shopSortWhere))
