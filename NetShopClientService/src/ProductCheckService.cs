@@ -177,7 +177,7 @@ namespace NetShop.Client.Service
                         foreach (ProductFiterStateDTO stateItem in proStateList)
                         {
                             string sortIds = stateItem.SortId;
-                            string ss = null;
+                            string sortCondition = null;
                             if (!string.IsNullOrEmpty(sortIds))
                             {
                                 string[] ps = sortIds.Split(',');
@@ -186,49 +186,49 @@ namespace NetShop.Client.Service
                                     // Throws on a non-numeric category id. A value of 0 or below
                                     // means "uncategorised".
                                     int sort = Convert.ToInt32(sortId);
-                                    string ssss = null;
+                                    string sortTerm = null;
                                     //非未分类
                                     if (sort > 0)
                                     {
                                         // shopSortIds holds comma-wrapped ids, for example
                                         // ",12,34,", so matching ",12," avoids hitting 112 or 123.
-                                        ssss = @"({0}.shopSortIds like '%," + DbUtil.OerateSpecialChar(sortId) + @",%')";
+                                        sortTerm = @"({0}.shopSortIds like '%," + DbUtil.OerateSpecialChar(sortId) + @",%')";
                                         //未分类==空的情况
                                     }
                                     else
                                     {
                                         // Uncategorised covers both NULL and empty, since either
                                         // can mean no category.
-                                        ssss = @"({0}.shopSortIds is null or  {0}.shopSortIds='')";
+                                        sortTerm = @"({0}.shopSortIds is null or  {0}.shopSortIds='')";
                                     }
-                                    if (string.IsNullOrEmpty(ss))
+                                    if (string.IsNullOrEmpty(sortCondition))
                                     {
-                                        ss = ssss;
+                                        sortCondition = sortTerm;
                                     }
                                     else
                                     {
-                                        ss =ss+ " or " + ssss;
+                                        sortCondition =sortCondition+ " or " + sortTerm;
                                     }                                   
                                 }
                             }
 
                             if (string.IsNullOrEmpty(shoStr))
                             {
-                                if (!string.IsNullOrEmpty(ss))
+                                if (!string.IsNullOrEmpty(sortCondition))
                                 {
                                     // States are OR-combined across state entries. Within one
                                     // entry, the state list is ANDed with the OR of its
                                     // categories, for example (state in (1,2) and (cat 5 or cat
                                     // 7)).
-                                    shoStr = @"({0}.state in (" + ToIdList(stateItem.ProductState.ToString()) + @") and (" + ss +"))";
+                                    shoStr = @"({0}.state in (" + ToIdList(stateItem.ProductState.ToString()) + @") and (" + sortCondition +"))";
                                 }
                                 else { shoStr = @"({0}.state in (" + ToIdList(stateItem.ProductState.ToString()) + @"))"; }
                             }
                             else
                             {
-                                if (!string.IsNullOrEmpty(ss))
+                                if (!string.IsNullOrEmpty(sortCondition))
                                 {
-                                    shoStr =shoStr+ @" or ({0}.state in (" + ToIdList(stateItem.ProductState.ToString()) + @") and (" + ss + "))";
+                                    shoStr =shoStr+ @" or ({0}.state in (" + ToIdList(stateItem.ProductState.ToString()) + @") and (" + sortCondition + "))";
                                 }
                                 else { shoStr =shoStr+ @" or ({0}.state in (" + ToIdList(stateItem.ProductState.ToString()) + @"))"; }
                             }
@@ -383,40 +383,40 @@ namespace NetShop.Client.Service
                         foreach (ProductFiterStateDTO stateItem in proStateList)
                         {
                             string sortIds = stateItem.SortId;
-                            string ss=null;
+                            string sortCondition=null;
                             if (!string.IsNullOrEmpty(sortIds))
                             {
                                 string[] ps = sortIds.Split(',');
                                 foreach (string sortId in ps)
                                 {
                                     int sort = Convert.ToInt32(sortId);
-                                    string ssss = null;
+                                    string sortTerm = null;
                                     if (sort > 0)
                                     {
                                         // Matches the comma-wrapped shopSortIds form, so ",12,"
                                         // does not hit 112.
-                                        ssss = @"sp_item.shopSortIds like '%," + DbUtil.OerateSpecialChar(sortId) + @",%'";
+                                        sortTerm = @"sp_item.shopSortIds like '%," + DbUtil.OerateSpecialChar(sortId) + @",%'";
                                     }
                                     else
                                     {
-                                        ssss = @"(sp_item.shopSortIds is null or  sp_item.shopSortIds='')";
+                                        sortTerm = @"(sp_item.shopSortIds is null or  sp_item.shopSortIds='')";
                                     }
-                                    if (string.IsNullOrEmpty(ss))
+                                    if (string.IsNullOrEmpty(sortCondition))
                                     {
-                                        ss = ssss;
+                                        sortCondition = sortTerm;
                                     }
                                     else
                                     {
-                                        ss =ss+ " or " + ssss;
+                                        sortCondition =sortCondition+ " or " + sortTerm;
                                     }
                                 }
                             }
 
                             if (string.IsNullOrEmpty(shoStr))
                             {
-                                if (!string.IsNullOrEmpty(ss))
+                                if (!string.IsNullOrEmpty(sortCondition))
                                 {
-                                    shoStr = @"(sp_item.state in (" + ToIdList(stateItem.ProductState.ToString()) + @") and (" + ss +"))";
+                                    shoStr = @"(sp_item.state in (" + ToIdList(stateItem.ProductState.ToString()) + @") and (" + sortCondition +"))";
                                 }
                                 else { 
                                     shoStr = @"(sp_item.state in (" + ToIdList(stateItem.ProductState.ToString()) + @"))"; 
@@ -424,9 +424,9 @@ namespace NetShop.Client.Service
                             }
                             else
                             {
-                                if (!string.IsNullOrEmpty(ss))
+                                if (!string.IsNullOrEmpty(sortCondition))
                                 {
-                                    shoStr =shoStr+ @" or (sp_item.state in (" + ToIdList(stateItem.ProductState.ToString()) + @") and (" + ss + "))";
+                                    shoStr =shoStr+ @" or (sp_item.state in (" + ToIdList(stateItem.ProductState.ToString()) + @") and (" + sortCondition + "))";
                                 }
                                 else { shoStr =shoStr+ @" or (sp_item.state in (" + ToIdList(stateItem.ProductState.ToString()) + @"))"; }
                             }
