@@ -20,20 +20,20 @@ namespace NetShop.Client.Service
             // Only shops of the signed-in user that are not deleted count; quotes in the user name
             // are doubled so the name stays inside the string literal.
             IList<Entity> lstShops = new Entity("sys_shop").FindByWhere("isDelete=0 and renrafenUserName='" + LoginOnLine.CurLoginUser.UserName.Trim().Replace("'", "''") + "'");
-            string s = DbUtil.ConnectValuesWithComma(lstShops, "id", WrapCharType.None, true);
-            if (string.IsNullOrEmpty(s))
+            string shopIds = DbUtil.ConnectValuesWithComma(lstShops, "id", WrapCharType.None, true);
+            if (string.IsNullOrEmpty(shopIds))
             {
                 // With no shops the list is just "0", so the "shopId in(...)" filters built from
                 // it stay valid SQL instead of becoming "in()".
-                s = "0";
+                shopIds = "0";
             }
             else
             {
                 // Shop id 0 is always appended, so tasks not tied to any shop still match. For
                 // example shops 5 and 9 give "5,9,0".
-                s = s + ",0";
+                shopIds = shopIds + ",0";
             }
-            return s;
+            return shopIds;
         }
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace NetShop.Client.Service
         {
             // The shop list is pasted into the SQL text as written, not passed as a parameter; it
             // holds only ids read from sys_shop plus 0.
-            string s = GetShops();
+            string shopIds = GetShops();
             string sql = null;
             List<object> parameters = new List<object>();
             // Placeholder {0} is always the user name; every later filter takes parameters.Count
@@ -68,11 +68,11 @@ namespace NetShop.Client.Service
                 }
                 // If no entry parses, the filter becomes "id in (0)", which keeps the SQL valid.
                 string idList = validIds.Count > 0 ? string.Join(",", validIds) : "0";
-                sql = "select d.* from sys_downloadTask  as d with(nolock)  where d.renrafenUserName={0} and shopId in(" + s + ") and id in (" + idList + ")";
+                sql = "select d.* from sys_downloadTask  as d with(nolock)  where d.renrafenUserName={0} and shopId in(" + shopIds + ") and id in (" + idList + ")";
             }
             else
             {
-                sql = "select d.* from sys_downloadTask  as d with(nolock) where d.renrafenUserName={0} and shopId in(" + s + ")";
+                sql = "select d.* from sys_downloadTask  as d with(nolock) where d.renrafenUserName={0} and shopId in(" + shopIds + ")";
             }
             // A shop id of "0" or empty means every shop, so no shop filter is added.
             if (!string.IsNullOrEmpty(downloadTaskListDTO.ShopId) && downloadTaskListDTO.ShopId != "0")
@@ -120,10 +120,10 @@ namespace NetShop.Client.Service
         /// <returns></returns>
         public DataTable GetDownloadTaskStateUpdateDTO(DownloadTaskListDTO downloadTaskListDTO)
         {
-            string s = GetShops();
+            string shopIds = GetShops();
             // Returns only tasks whose stateChangeTime falls in the last 3 seconds, so a caller
             // polling about every 3 seconds sees each state change roughly once.
-            StringBuilder sbSql = new StringBuilder("select * from sys_downloadTask with(nolock) where renrafenUserName={0} and shopId in(" + s + ") and stateChangeTime > {1} and stateChangeTime < {2}");
+            StringBuilder sbSql = new StringBuilder("select * from sys_downloadTask with(nolock) where renrafenUserName={0} and shopId in(" + shopIds + ") and stateChangeTime > {1} and stateChangeTime < {2}");
             List<object> parameters = new List<object>();
             parameters.Add(LoginOnLine.CurLoginUser.UserName.Trim());
             // Both bounds come from separate DateTime.Now calls. The window is open at both ends,
@@ -178,10 +178,10 @@ namespace NetShop.Client.Service
         /// <returns></returns>
         public DataTable GetDownloadTaskStateUpdateNeedDel(DownloadTaskListDTO downloadTaskListDTO)
         {
-            string s = GetShops();
+            string shopIds = GetShops();
             // Same 3-second stateChangeTime window as GetDownloadTaskStateUpdateDTO, but each
             // state filter below is the reverse of that method's.
-            StringBuilder sbSql = new StringBuilder("select * from sys_downloadTask with(nolock) where renrafenUserName={0} and shopId in(" + s + ") and stateChangeTime > {1} and stateChangeTime < {2}");
+            StringBuilder sbSql = new StringBuilder("select * from sys_downloadTask with(nolock) where renrafenUserName={0} and shopId in(" + shopIds + ") and stateChangeTime > {1} and stateChangeTime < {2}");
             List<object> parameters = new List<object>();
             parameters.Add(LoginOnLine.CurLoginUser.UserName.Trim());
             parameters.Add(DateTime.Now.AddSeconds(-3));
@@ -236,10 +236,10 @@ namespace NetShop.Client.Service
         public DataTable GetDownloadTaskByDownloadTaskListDTO(DownloadTaskListDTO downloadTaskListDTO)
         {
             // Same query as the overload that takes ids, without the id filter.
-            string s = GetShops();
+            string shopIds = GetShops();
             List<object> parameters = new List<object>();
             parameters.Add(LoginOnLine.CurLoginUser.UserName.Trim());
-            string sql = "select d.* from sys_downloadTask  as d with(nolock) where d.renrafenUserName={0} and shopId in(" + s + ")";
+            string sql = "select d.* from sys_downloadTask  as d with(nolock) where d.renrafenUserName={0} and shopId in(" + shopIds + ")";
             if (!string.IsNullOrEmpty(downloadTaskListDTO.ShopId) && downloadTaskListDTO.ShopId != "0")
             {
                 sql += " and d.shopId={" + parameters.Count + "}";
@@ -450,25 +450,25 @@ namespace NetShop.Client.Service
                 // Shop list built the same way as in GetShops, including the extra 0 for tasks
                 // with no shop.
                 var lstShops = new Entity("sys_shop").FindByWhere("isDelete=0 and renrafenUserName='" + LoginOnLine.CurLoginUser.UserName.Trim().Replace("'", "''") + "'");
-                string s = DbUtil.ConnectValuesWithComma(lstShops, "id", WrapCharType.None, true);
-                if (string.IsNullOrEmpty(s))
+                string shopIds = DbUtil.ConnectValuesWithComma(lstShops, "id", WrapCharType.None, true);
+                if (string.IsNullOrEmpty(shopIds))
                 {
-                    s = "0";
+                    shopIds = "0";
                 }
                 else
                 {
-                    s = s + ",0";
+                    shopIds = shopIds + ",0";
                 }
 
                 // This entity is created without idb, so it may not join the transaction; a
                 // rollback might not undo this delete.
                 Entity et = new Entity("sys_downloadTask");
-                et.DeleteByWhere("del=1 and renrafenUserName='" + LoginOnLine.CurLoginUser.UserName.Trim().Replace("'", "''") + "' and shopId in(" + s + ")");
+                et.DeleteByWhere("del=1 and renrafenUserName='" + LoginOnLine.CurLoginUser.UserName.Trim().Replace("'", "''") + "' and shopId in(" + shopIds + ")");
 
                 Entity etDetail = new Entity("sys_downloadTaskDetail",idb);
                 // Only rows already marked del=1 are purged. Errors are logged but not rethrown,
                 // so callers are not told of a failure.
-                etDetail.DeleteByWhere("del=1 and renrafenUserName='" + LoginOnLine.CurLoginUser.UserName.Trim().Replace("'", "''") + "' and shopId in(" + s + ")");
+                etDetail.DeleteByWhere("del=1 and renrafenUserName='" + LoginOnLine.CurLoginUser.UserName.Trim().Replace("'", "''") + "' and shopId in(" + shopIds + ")");
                 idb.Commit();
             }
             catch(Exception ex)
@@ -576,21 +576,21 @@ namespace NetShop.Client.Service
             // Empties the whole sys_synchInfo table, for every synchType, so each message is
             // returned once and older ones past the 30 are dropped.
             DbUtil.GetObjectBySql(sqlDel);
-            string s = "";
+            string messages = "";
             // The loop runs backwards so the messages come out oldest first, separated by a blank
             // line.
             for (int i = etLst.Count - 1; i >= 0; i--)
             {
-                if (s == "")
+                if (messages == "")
                 {
-                    s = etLst[i].GetString("synchInfo");
+                    messages = etLst[i].GetString("synchInfo");
                 }
                 else
                 {
-                    s = s + Environment.NewLine + Environment.NewLine + etLst[i].GetString("synchInfo");
+                    messages = messages + Environment.NewLine + Environment.NewLine + etLst[i].GetString("synchInfo");
                 }
             }
-            return s;
+            return messages;
         }
 
         /// <summary>
@@ -601,10 +601,10 @@ namespace NetShop.Client.Service
         {
             DateTime modifyTimeStart = DateTime.Now.AddSeconds(-30);
             DateTime modifyTimeEnd = DateTime.Now;
-            string s = GetShops();
+            string shopIds = GetShops();
             // Messages are shown only while this user has a task in the Doing or Fail state;
             // otherwise the method returns an empty string without querying messages.
-            string sqlData = "select count(id) from sys_downloadTask where downloadState in(" + (int)DownloadStateEnum.Doing + "," + (int)DownloadStateEnum.Fail + ") and renrafenUserName='" + LoginOnLine.CurLoginUser.UserName.Trim().Replace("'", "''") + "' and shopId in(" + s + ")";
+            string sqlData = "select count(id) from sys_downloadTask where downloadState in(" + (int)DownloadStateEnum.Doing + "," + (int)DownloadStateEnum.Fail + ") and renrafenUserName='" + LoginOnLine.CurLoginUser.UserName.Trim().Replace("'", "''") + "' and shopId in(" + shopIds + ")";
             int count = DbUtil.GetIntBySql(sqlData);
             if(count == 0)
             {
