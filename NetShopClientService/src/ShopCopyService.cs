@@ -512,7 +512,7 @@ namespace NetShop.Client.Service
             int sysid = DbUtil.GetIntBySql("select sysId from sys_shop where id={0}", shopid);
             // Platform 5 keeps feed submission ids on the header and a list of child rows. Other
             // platforms use one detail row.
-            if (sysid == 5)
+            if (sysid == (int)SysEnum.Amazon)
             {
                 IDbHelper dbhelper = DbHelperFactory.GetDbHelper();
                 uploadTaskDetailEn.DbHelper = dbhelper;
