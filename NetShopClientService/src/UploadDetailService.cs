@@ -191,23 +191,23 @@ namespace NetShop.Client.Service
             NetShop.OperateUtil.UploadStateEnum taskuploadstate = UploadStateGetter.GetUploadState(entUploadTask.GetInt("uploadState"));
 
             NetShop.OperateUtil.UploadStateEnum stateneed = (OperateUtil.UploadStateEnum)(-1);
-            if (dicStateCount[((int)NetShop.OperateUtil.UploadStateEnum.正在传送)] != 0)
+            if (dicStateCount[(int)NetShop.OperateUtil.UploadStateEnum.正在传送] != 0)
             {
                 stateneed = OperateUtil.UploadStateEnum.正在传送;
             }
-            else if (dicStateCount[((int)NetShop.OperateUtil.UploadStateEnum.待传送)] != 0) //上次是失败的话 这时将主标状态变为未传送 
+            else if (dicStateCount[(int)NetShop.OperateUtil.UploadStateEnum.待传送] != 0) //上次是失败的话 这时将主标状态变为未传送 
             {
                 stateneed = OperateUtil.UploadStateEnum.待传送;
             }
-            else if (dicStateCount[((int)NetShop.OperateUtil.UploadStateEnum.传送图片中)] != 0)
+            else if (dicStateCount[(int)NetShop.OperateUtil.UploadStateEnum.传送图片中] != 0)
             {
                 stateneed = OperateUtil.UploadStateEnum.传送图片中;
             }
-            else if (dicStateCount[((int)NetShop.OperateUtil.UploadStateEnum.上次传送失败)] != 0 && dicStateCount[((int)NetShop.OperateUtil.UploadStateEnum.上次传送成功)] == 0)
+            else if (dicStateCount[(int)NetShop.OperateUtil.UploadStateEnum.上次传送失败] != 0 && dicStateCount[(int)NetShop.OperateUtil.UploadStateEnum.上次传送成功] == 0)
             {
                 stateneed = OperateUtil.UploadStateEnum.上次传送失败;
             }
-            else if (dicStateCount[((int)NetShop.OperateUtil.UploadStateEnum.上次传送失败)] == 0 && dicStateCount[((int)NetShop.OperateUtil.UploadStateEnum.上次传送成功)] != 0)
+            else if (dicStateCount[(int)NetShop.OperateUtil.UploadStateEnum.上次传送失败] == 0 && dicStateCount[(int)NetShop.OperateUtil.UploadStateEnum.上次传送成功] != 0)
             {
                 stateneed = OperateUtil.UploadStateEnum.上次传送成功;
             }
@@ -220,7 +220,7 @@ namespace NetShop.Client.Service
                 changed = true;
             }
             //没有传送失败的明细时 清空失败信息
-            if (dicStateCount[((int)NetShop.OperateUtil.UploadStateEnum.上次传送失败)] == 0 && entUploadTask["uploadFailMsg"] != System.DBNull.Value)
+            if (dicStateCount[(int)NetShop.OperateUtil.UploadStateEnum.上次传送失败] == 0 && entUploadTask["uploadFailMsg"] != System.DBNull.Value)
             {
                 entUploadTask["uploadFailMsg"] = System.DBNull.Value;
                 changed = true;
