@@ -257,13 +257,13 @@ namespace NetShop.Client.Service
                 int newId = en.Insert().GetInt("id");
                 newPropId = newId;
 
-                Entity en_2 = new Entity("sp_customPropertyValue");
-                en_2["itemId"] = cpValueDTO.itemId;
-                en_2["sysId"] = cpValueDTO.sysId;
-                en_2["customPropertyId"] = newId;
-                en_2["customPropertyName"] = cpValueDTO.customPropertyName;
-                en_2["customPropertyValue"] = cpValueDTO.customPropertyValue;
-                newPropValueId = en_2.Insert().GetInt("id");
+                Entity valueEntity = new Entity("sp_customPropertyValue");
+                valueEntity["itemId"] = cpValueDTO.itemId;
+                valueEntity["sysId"] = cpValueDTO.sysId;
+                valueEntity["customPropertyId"] = newId;
+                valueEntity["customPropertyName"] = cpValueDTO.customPropertyName;
+                valueEntity["customPropertyValue"] = cpValueDTO.customPropertyValue;
+                newPropValueId = valueEntity.Insert().GetInt("id");
 
                 helper.Commit();
             }
@@ -280,13 +280,13 @@ namespace NetShop.Client.Service
             newPropValueId = 0;
             try
             {
-                Entity en_2 = new Entity("sp_customPropertyValue");
-                en_2["itemId"] = cpValueDTO.itemId;
-                en_2["sysId"] = cpValueDTO.sysId;
-                en_2["customPropertyId"] = propertyId;
-                en_2["customPropertyName"] = cpValueDTO.customPropertyName;
-                en_2["customPropertyValue"] = cpValueDTO.customPropertyValue;
-                newPropValueId = en_2.Insert().GetInt("id");
+                Entity valueEntity = new Entity("sp_customPropertyValue");
+                valueEntity["itemId"] = cpValueDTO.itemId;
+                valueEntity["sysId"] = cpValueDTO.sysId;
+                valueEntity["customPropertyId"] = propertyId;
+                valueEntity["customPropertyName"] = cpValueDTO.customPropertyName;
+                valueEntity["customPropertyValue"] = cpValueDTO.customPropertyValue;
+                newPropValueId = valueEntity.Insert().GetInt("id");
             }
             catch (Exception ex)
             {
