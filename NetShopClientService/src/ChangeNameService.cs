@@ -57,9 +57,9 @@ namespace NetShop.Client.Service
                         // The id is concatenated straight into the filter, so it relies on the
                         // stored redundancyProductId being a plain value.
                         IList<Entity> sameNameProducts = new Entity("chk_sameNameProduct", dbHelper).FindByWhere("redundancyProductId=" + redundancyProductId);
-                        foreach (Entity ent3 in sameNameProducts)
+                        foreach (Entity sameNameProduct in sameNameProducts)
                         {
-                            ent3.DeleteByKey();
+                            sameNameProduct.DeleteByKey();
                         }
                         entRedundancyProduct.DeleteByKey();
                     }
@@ -142,9 +142,9 @@ namespace NetShop.Client.Service
                     if (productCount == 1) //当冗余组只剩一个商品时，清除该冗余组
                     {
                         IList<Entity> sameNameProducts = new Entity("chk_sameNameProduct", dbHelper).FindByWhere("redundancyProductId=" + redundancyProductId);
-                        foreach (Entity ent3 in sameNameProducts)
+                        foreach (Entity sameNameProduct in sameNameProducts)
                         {
-                            ent3.DeleteByKey();
+                            sameNameProduct.DeleteByKey();
                         }
                         entRedundancyProduct.DeleteByKey();
                     }

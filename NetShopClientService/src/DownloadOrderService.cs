@@ -46,19 +46,19 @@ namespace NetShop.Client.Service
             {
                 if ( entity.GetString("value").Trim().ToLower()=="unshipped" )
                 {
-                    DataRow row2 = dt.NewRow();
-                    row2["value"] = entity.GetString("value").Trim();
-                    row2["enumItemName"] = "未发货和部分发货";
-                    dt.Rows.Add(row2);
+                    DataRow stateRow = dt.NewRow();
+                    stateRow["value"] = entity.GetString("value").Trim();
+                    stateRow["enumItemName"] = "未发货和部分发货";
+                    dt.Rows.Add(stateRow);
                 }
                 else if(entity.GetString("value").Trim().ToLower()=="partiallyshipped" )
                    continue ;
                 else
                 {
-                    DataRow row2 = dt.NewRow();
-                    row2["value"] = entity.GetString("value").Trim();
-                    row2["enumItemName"] = entity.GetString("enumItemName").Trim();
-                    dt.Rows.Add(row2);
+                    DataRow stateRow = dt.NewRow();
+                    stateRow["value"] = entity.GetString("value").Trim();
+                    stateRow["enumItemName"] = entity.GetString("enumItemName").Trim();
+                    dt.Rows.Add(stateRow);
                 }
               
             }

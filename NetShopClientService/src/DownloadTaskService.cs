@@ -689,10 +689,10 @@ namespace NetShop.Client.Service
                 {
                     if (entitySysEnumType.GetString("value").Trim().ToLower() == "unshipped")
                     {
-                        DataRow dataRowMore12 = dtBind.NewRow() ;
-                        dataRowMore12["value"] = entitySysEnumType.GetString("value").Trim();
-                        dataRowMore12["enumItemName"] = "未发货和部分发货";
-                         dtBind.Rows.Add(dataRowMore12);
+                        DataRow stateRow = dtBind.NewRow() ;
+                        stateRow["value"] = entitySysEnumType.GetString("value").Trim();
+                        stateRow["enumItemName"] = "未发货和部分发货";
+                         dtBind.Rows.Add(stateRow);
                     }
                     else if (entitySysEnumType.GetString("value").Trim().ToLower() == "partiallyshipped")
                     {
@@ -702,10 +702,10 @@ namespace NetShop.Client.Service
                     }
                     else
                     {
-                        DataRow dataRowMore12 = dtBind.NewRow();
-                        dataRowMore12["value"] = entitySysEnumType.GetString("value").Trim();
-                        dataRowMore12["enumItemName"] = entitySysEnumType.GetString("enumItemName").Trim();
-                         dtBind.Rows.Add(dataRowMore12);
+                        DataRow stateRow = dtBind.NewRow();
+                        stateRow["value"] = entitySysEnumType.GetString("value").Trim();
+                        stateRow["enumItemName"] = entitySysEnumType.GetString("enumItemName").Trim();
+                         dtBind.Rows.Add(stateRow);
                     }
                 }
             }
@@ -713,10 +713,10 @@ namespace NetShop.Client.Service
             {
                 foreach (Entity entitySysEnumType in listOrderState)
                 {
-                    DataRow dataRowMore12 = dtBind.NewRow();
-                    dataRowMore12["value"] = entitySysEnumType.GetString("value").Trim();
-                    dataRowMore12["enumItemName"] = entitySysEnumType.GetString("enumItemName").Trim();
-                     dtBind.Rows.Add(dataRowMore12);
+                    DataRow stateRow = dtBind.NewRow();
+                    stateRow["value"] = entitySysEnumType.GetString("value").Trim();
+                    stateRow["enumItemName"] = entitySysEnumType.GetString("enumItemName").Trim();
+                     dtBind.Rows.Add(stateRow);
                 }
             }
             return dtBind;
