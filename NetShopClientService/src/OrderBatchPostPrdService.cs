@@ -399,11 +399,11 @@ namespace NetShop.Client.Service
                 listCodes.Add(codestr);
             }
             List<DataRow> dts = new List<DataRow>();
-            foreach (string restr in listCodes)
+            foreach (string quotedCodes in listCodes)
             {
-                if (!string.IsNullOrEmpty(restr))
+                if (!string.IsNullOrEmpty(quotedCodes))
                 {
-                    string sql = string.Format(@"SELECT id, shopId, orderCode, deliveryAddressId, deliveryTime, receiverName,buyerAccount, receiverPhone, receiverMobile, receiverStreetAddress, receiverZip, receiverDistrict FROM bill_order WHERE (orderCode IN ({0})) order by ordercode", restr);
+                    string sql = string.Format(@"SELECT id, shopId, orderCode, deliveryAddressId, deliveryTime, receiverName,buyerAccount, receiverPhone, receiverMobile, receiverStreetAddress, receiverZip, receiverDistrict FROM bill_order WHERE (orderCode IN ({0})) order by ordercode", quotedCodes);
                     DataTable dt = DbUtil.FindDtBySql(sql);
                     foreach (DataRow dr in dt.Rows)
                     {
@@ -472,18 +472,18 @@ namespace NetShop.Client.Service
                 listOrderIds.Add(idsStr);
             }
             Dictionary<string, List<DataRow>> dictionary = new Dictionary<string, List<DataRow>>();
-            List<DataRow> restr2 = new List<DataRow>();
-            foreach (string restr in listOrderIds)
+            List<DataRow> resultRows = new List<DataRow>();
+            foreach (string quotedCodes in listOrderIds)
             {
-                if (!string.IsNullOrEmpty(restr))
+                if (!string.IsNullOrEmpty(quotedCodes))
                 {
                     // The quotes are removed to give a plain string such as A1,B2. CHARINDEX finds
                     // each code's position in it, so rows come back in the order of the input
                     // list.
-                    string re2 = restr.Replace("'", "");
+                    string plainCodes = quotedCodes.Replace("'", "");
 
 
-                    string sql = string.Format(@"SELECT id, orderCode,buyerNick, logisticstype, deliveryAddressId, postFee, logisticsCompany, logisticsCompanyId, logisticsNo, realPostFee,payAcountType,deliveryPrintNo FROM bill_order WHERE orderCode IN ({0}) AND renrafenUserName ='{1}' ORDER BY CHARINDEX(RTRIM(orderCode),{2})", restr, EscapeSqlLiteral(LoginOnLine.CurLoginUser.UserName), "'" + re2 + "'");
+                    string sql = string.Format(@"SELECT id, orderCode,buyerNick, logisticstype, deliveryAddressId, postFee, logisticsCompany, logisticsCompanyId, logisticsNo, realPostFee,payAcountType,deliveryPrintNo FROM bill_order WHERE orderCode IN ({0}) AND renrafenUserName ='{1}' ORDER BY CHARINDEX(RTRIM(orderCode),{2})", quotedCodes, EscapeSqlLiteral(LoginOnLine.CurLoginUser.UserName), "'" + plainCodes + "'");
                     DataTable dt = DbUtil.FindDtBySql(sql);
                     DataColumn check = new DataColumn("productName");
                     dt.Columns.Add(check);
@@ -509,7 +509,7 @@ namespace NetShop.Client.Service
                         }
                         else
                         {
-                            restr2.Add(dr);
+                            resultRows.Add(dr);
                         }
                     }
                 }
@@ -521,9 +521,9 @@ namespace NetShop.Client.Service
                 // All order–product pairs are loaded once and filtered in memory by order id for
                 // each row.
                 DataTable dse = new EntityCustom().FindDtBySql(se);
-                if (restr2.Count > 0)
+                if (resultRows.Count > 0)
                 {
-                    foreach (DataRow dr in restr2)
+                    foreach (DataRow dr in resultRows)
                     {
                         int id = DataConvert.ToInt(dr["id"]);
                         DataRow[] dre = dse.Select("id=" + id);
@@ -627,12 +627,12 @@ namespace NetShop.Client.Service
                             dr["postFee"] = postfee;
                             dr["ids"] = ids;
 
-                            restr2.Add(dr);
+                            resultRows.Add(dr);
                         }
                     }
                 }
                 #endregion
-                return restr2;
+                return resultRows;
             }
         }
         /// <summary>
