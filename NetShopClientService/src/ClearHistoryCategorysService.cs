@@ -26,25 +26,25 @@ namespace NetShop.Client.Service
                 }
             }
 
-            System.Data.DataTable dt1 = DataUtil.DbUtil.FindDtBySql(sbSql.ToString());
+            System.Data.DataTable dtSortLogs = DataUtil.DbUtil.FindDtBySql(sbSql.ToString());
             // All live sysSortId values are loaded once and matched in memory, rather than running
             // one query per log row.
-            System.Data.DataTable dt2 = DataUtil.DbUtil.FindDtBySql("select sysSortId from sp_sysSort");
-            System.Data.DataTable newTable = dt1.Clone();
+            System.Data.DataTable dtLiveSorts = DataUtil.DbUtil.FindDtBySql("select sysSortId from sp_sysSort");
+            System.Data.DataTable newTable = dtSortLogs.Clone();
 
             System.Data.DataRow drTemp = null;
             int sysSortId = 0;
-            foreach (System.Data.DataRow dr1 in dt1.Rows)
+            foreach (System.Data.DataRow logRow in dtSortLogs.Rows)
             {
-                sysSortId = Renrafen.CommonUtil.DataConvert.ToInt(dr1["sortId"]);
+                sysSortId = Renrafen.CommonUtil.DataConvert.ToInt(logRow["sortId"]);
                 // A row is kept only when no live category has its sortId; a sortId that does not
                 // convert is matched as the value ToInt gives.
-                if (dt2.Select("sysSortId=" + sysSortId).Length < 1)
+                if (dtLiveSorts.Select("sysSortId=" + sysSortId).Length < 1)
                 {
                     drTemp = newTable.NewRow();
                     // Copying ItemArray is needed because a row cannot be added to a second table
                     // directly; the cloned schema keeps the column order the same.
-                    drTemp.ItemArray = dr1.ItemArray;
+                    drTemp.ItemArray = logRow.ItemArray;
                     newTable.Rows.Add(drTemp);
                 }
             }

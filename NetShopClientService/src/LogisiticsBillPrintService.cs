@@ -22,7 +22,7 @@ namespace NetShop.Client.Service
         {
             DataSet ds = new DataSet();
             DataTable dt = new DataTable("dtTmpInfor");
-            DataTable t = null;
+            DataTable dtUserTemplates = null;
             dt.TableName = "dtTmpInfor";
             int cnt = 0;
             // Single quotes are doubled because the name is placed inside quoted SQL literals
@@ -31,8 +31,8 @@ namespace NetShop.Client.Service
 
             // A user template (isBase=0) for this company takes priority; the base template is the
             // fallback.
-            t = DbUtil.FindDtBySql("select id from sys_shipTemplate where shipCompanyName='" + safeCompanyName + "' and isBase=0");
-            cnt = t.Rows.Count;
+            dtUserTemplates = DbUtil.FindDtBySql("select id from sys_shipTemplate where shipCompanyName='" + safeCompanyName + "' and isBase=0");
+            cnt = dtUserTemplates.Rows.Count;
             if (cnt ==0)
             {
                 dt = DbUtil.FindDtBySql("select t.*,c.url,c.name as companyName from sys_shipTemplate t left join sys_shipCompany c on t.shipCompanyId=c.id where shipCompanyName='" + safeCompanyName + "' and isBase=1");//base
@@ -48,14 +48,14 @@ namespace NetShop.Client.Service
                 return ds;
             }
             string shipTemplateId = dt.Rows[0]["id"].ToString();
-            DataTable dt1 = new DataTable("dtLabel");
-            dt1.TableName = "dtLabel";
+            DataTable dtLabels = new DataTable("dtLabel");
+            dtLabels.TableName = "dtLabel";
             // This assignment replaces the table built above, so the "dtLabel" name set on it does
             // not reach the DataSet.
-            dt1 = new Entity("sys_shipTemplateLable").FindDtByWhere("sys_shipTemplate_id=" + shipTemplateId);
+            dtLabels = new Entity("sys_shipTemplateLable").FindDtByWhere("sys_shipTemplate_id=" + shipTemplateId);
             // The caller gets the template as the first table and its labels as the second.
             ds.Tables.Add(dt);
-            ds.Tables.Add(dt1);
+            ds.Tables.Add(dtLabels);
             return ds;
         }      
 
