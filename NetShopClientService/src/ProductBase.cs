@@ -927,17 +927,17 @@ namespace NetShop.Client.Service
         public DataTable GetTmpByShopId(int shopId, string topConut, int tmpId)
         {
             DataTable dt = new DataTable();
-            DataTable d = new DataTable();
+            DataTable dtTopTemplates = new DataTable();
             if (string.IsNullOrEmpty(topConut))
             {
                 dt = DbUtil.FindDtBySql("select id,name from mb_item where del=0 and shopId={0} order by name", new object[] { shopId });
                 return dt;
             }
 
-            d = DbUtil.FindDtBySql(string.Format("select top({1}) id,name from mb_item where del=0 and shopId={0}", shopId, DataConvert.ToInt(topConut)));
-            DataView dic = d.DefaultView;
-            dic.Sort = "name asc";
-            dt = dic.ToTable();
+            dtTopTemplates = DbUtil.FindDtBySql(string.Format("select top({1}) id,name from mb_item where del=0 and shopId={0}", shopId, DataConvert.ToInt(topConut)));
+            DataView sortedView = dtTopTemplates.DefaultView;
+            sortedView.Sort = "name asc";
+            dt = sortedView.ToTable();
 
             // A tmpId of 0 is looked up too. It is added only if such a row exists.
             DataRow[] dsArray = dt.Select("id='" + tmpId + "'");
