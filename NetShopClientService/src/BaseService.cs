@@ -612,8 +612,7 @@ namespace NetShop.Client.Service
         /// <returns></returns>
         public DataTable GetDtValueAndNameOfSysEnum(int sysId, string code)
         {
-            DataTable dic = DbUtil.FindDtBySql("select value,enumItemName from sys_sysenumItem where del=0 and sysid={0} and enumTypeCode={1}", sysId, code);
-            return dic;
+            return DbUtil.FindDtBySql("select value,enumItemName from sys_sysenumItem where del=0 and sysid={0} and enumTypeCode={1}", sysId, code);
         }
         #endregion
 
