@@ -62,10 +62,10 @@ namespace UpdateUtil
 			
 			// Only exceptions declared in this assembly count as known errors whose own message is
 			// safe to show the user.
-			Assembly a=System.Type.GetType("UpdateUtil.UpdateLog").Assembly ;
-			IList list=UpdateLog.GetChildTypes("Exception",a);
+			Assembly ownAssembly=System.Type.GetType("UpdateUtil.UpdateLog").Assembly ;
+			IList list=UpdateLog.GetChildTypes("Exception",ownAssembly);
 			//判断ex是否是本程序集中定义的异常类
-			bool isTure = false;
+			bool isOwnException = false;
 			string exName = ex.GetType().FullName;
 			
 			for(int i=0;i<list.Count;i++)
@@ -73,15 +73,15 @@ namespace UpdateUtil
 				//如果子类中存在和ex类型相同的类
 				if(exName==((Type)(list[i])).FullName)
 				{
-					isTure = true;
+					isOwnException = true;
 					break;
 				}
 			}
 			
-			string newex="";
+			string errorMessage="";
 			if (errorHead!=null)
 			{
-				newex=errorHead.Trim()+",";
+				errorMessage=errorHead.Trim()+",";
 			}
 
 
@@ -89,20 +89,20 @@ namespace UpdateUtil
 			{
 				//增加错误信息写日志记录
 		
-				Log.WriteLog(newex+ex.Message+"\r\n"+ex.StackTrace+"\r\n");
+				Log.WriteLog(errorMessage+ex.Message+"\r\n"+ex.StackTrace+"\r\n");
 			}
 
 			// Unknown exceptions return a generic message pointing to the system log instead of
 			// their own text.
-			if (isTure)
+			if (isOwnException)
 			{
-				newex+=ex.Message;
+				errorMessage+=ex.Message;
 			}
 			else
 			{
-				newex+="错误原因请查看系统日志文件";
+				errorMessage+="错误原因请查看系统日志文件";
 			}
-			return newex;
+			return errorMessage;
 		}
 	}
 }
