@@ -1405,19 +1405,19 @@ namespace NetShop.Client.Service
         private void DoDelist(IDbHelper dbHelper, Entity sp_item, ListOperationEnum listOperationEnum)
         {
             string itemId = sp_item.GetString("id");
-            string onSellTryParseStr = string.Empty;
+            string onSellOperationType = string.Empty;
             // For an Enlist this looks for a queued Delist, and for anything else it looks for a
             // queued Enlist. The string holds the enum's integer value, because operationType and
             // operateTypes store that integer as text.
             if (listOperationEnum == ListOperationEnum.Enlist)
             {
-                onSellTryParseStr = ((int)ListOperationEnum.Delist).ToString();
+                onSellOperationType = ((int)ListOperationEnum.Delist).ToString();
             }
             else
             {
-                onSellTryParseStr = ((int)ListOperationEnum.Enlist).ToString();
+                onSellOperationType = ((int)ListOperationEnum.Enlist).ToString();
             }
-            string selectWhere = "itemId=" + itemId + " and operationType=" + onSellTryParseStr;
+            string selectWhere = "itemId=" + itemId + " and operationType=" + onSellOperationType;
             Entity sp_listOperation = new Entity("sp_listOperation", dbHelper).GetFirstByWhere(selectWhere);
             // No opposite operation is queued, so only the same-type record matters.
             if (sp_listOperation == null)
@@ -1454,7 +1454,7 @@ namespace NetShop.Client.Service
             else
             {
                 int onSellOpeId = sp_listOperation.GetInt("id");
-                string onSellDataOpeCode = ListOperationGetter.GetListOperationCode(onSellTryParseStr);
+                string onSellDataOpeCode = ListOperationGetter.GetListOperationCode(onSellOperationType);
                 // Any task state of Ready, UpSuccess, UpFail or Insert counts as the opposite
                 // operation having been handed to upload. In that case it is left alone and the
                 // new operation is queued alongside it.
@@ -1499,7 +1499,7 @@ namespace NetShop.Client.Service
                         operateTypesArr = Array.FindAll<string>(operateTypesArr,
                             delegate(string type)
                             {
-                                return type != onSellTryParseStr.ToString();
+                                return type != onSellOperationType.ToString();
                             });
                         sp_item["operateTypes"] = string.Join("|", operateTypesArr);
                     }
@@ -1876,8 +1876,8 @@ namespace NetShop.Client.Service
                     // operateTypes is set and saved before the lookup. Even when an existing
                     // Update record is reused, the item lists the Update code.
                     sp_item = SetItemOperateTypes(sp_item, listOperationEnum, dbHelper);
-                    string itemIdTryParseStr = ((int)listOperationEnum).ToString();
-                    selectWhere = "itemId=" + itemId + " and operationType=" + itemIdTryParseStr;
+                    string operationTypeValue = ((int)listOperationEnum).ToString();
+                    selectWhere = "itemId=" + itemId + " and operationType=" + operationTypeValue;
                     sp_listOperation = new Entity("sp_listOperation", dbHelper).GetFirstByWhere(selectWhere);
                     if (sp_listOperation != null)
                     {
@@ -1987,8 +1987,8 @@ namespace NetShop.Client.Service
                 if (sp_listOperation == null)
                 {
                     sp_item = SetItemOperateTypes(sp_item, listOperationEnum, dbHelper);
-                    string itemIdTryParseStr = ((int)listOperationEnum).ToString();
-                    selectWhere = "itemId=" + itemId + " and operationType=" + itemIdTryParseStr;
+                    string operationTypeValue = ((int)listOperationEnum).ToString();
+                    selectWhere = "itemId=" + itemId + " and operationType=" + operationTypeValue;
                     sp_listOperation = new Entity("sp_listOperation", dbHelper).GetFirstByWhere(selectWhere);
                     if (sp_listOperation != null)
                     {
@@ -2094,8 +2094,8 @@ namespace NetShop.Client.Service
                 if (sp_listOperation == null)
                 {
                     sp_item = SetItemOperateTypes(sp_item, listOperationEnum, dbHelper);
-                    int itemIdTryParseStr = (int)listOperationEnum;
-                    selectWhere = "itemId=" + itemId + " and operationType=" + itemIdTryParseStr+ " and shopid=" + iShopId;
+                    int operationTypeValue = (int)listOperationEnum;
+                    selectWhere = "itemId=" + itemId + " and operationType=" + operationTypeValue+ " and shopid=" + iShopId;
                     sp_listOperation = new Entity("sp_listOperation", dbHelper).GetFirstByWhere(selectWhere);
                     if (sp_listOperation != null)
                     {
