@@ -323,17 +323,17 @@ namespace NetShop.Client.Service
                     //默认的颜色属性值
                     customProKey = sysPropertyInfoEntityList[0].GetString("keys");
                 }
-                IList<Entity> sysPropertyInfoEntityList1 = new Entity("sys_sysProperty").FindByWhere("sortid = " + sysSortId + "and (name like '%尺码%' or name like '%尺寸%' or name like '%帽围%' or name like '%长度%' or name like '鞋码' or name like '%身高%') and  valueType = 1 and isSellPro =1");
-                if (sysPropertyInfoEntityList1.Count > 0)
+                IList<Entity> sizeProperties = new Entity("sys_sysProperty").FindByWhere("sortid = " + sysSortId + "and (name like '%尺码%' or name like '%尺寸%' or name like '%帽围%' or name like '%长度%' or name like '鞋码' or name like '%身高%') and  valueType = 1 and isSellPro =1");
+                if (sizeProperties.Count > 0)
                 {
-                    sizekey = sysPropertyInfoEntityList1[0].GetString("keys");
+                    sizekey = sizeProperties[0].GetString("keys");
                 }
-                IList<Entity> sysPropertyInfoEntityList2 = new Entity("sys_sysProperty").FindByWhere("sortid = " + sysSortId + " and name ='自定义项' and valueType= 1 and isSellPro =1");
+                IList<Entity> customItemProperties = new Entity("sys_sysProperty").FindByWhere("sortid = " + sysSortId + " and name ='自定义项' and valueType= 1 and isSellPro =1");
                 string sizeNameKV = string.Empty;
-                if (sysPropertyInfoEntityList2.Count > 0)
+                if (customItemProperties.Count > 0)
                 {
 
-                    sizeNameKV = sysPropertyInfoEntityList2[0].GetString("keys");
+                    sizeNameKV = customItemProperties[0].GetString("keys");
                 }
                 string customerValueName = string.Empty;
                 Dictionary<string, Dictionary<string, string>> dicCustomValueName = new Dictionary<string, Dictionary<string, string>>();//原尺寸名，（原尺寸值，原组合ID:新尺寸ID）
@@ -559,10 +559,10 @@ namespace NetShop.Client.Service
             else
             {
                 var customColorName = "自定义颜色" + currentcustomColor.ToString();
-                IList<Entity> sysPropertyValueList1 = new Entity("sys_sysPropertyValue").FindByWhere("propertyId =" + propertyId + " and name = '" + customColorName + "'");
-                if (sysPropertyValueList1.Count > 0)
+                IList<Entity> customColorValues = new Entity("sys_sysPropertyValue").FindByWhere("propertyId =" + propertyId + " and name = '" + customColorName + "'");
+                if (customColorValues.Count > 0)
                 {
-                    value = sysPropertyValueList1[0].GetInt("value");
+                    value = customColorValues[0].GetInt("value");
                     currentcustomColor++;
                 }
             }
@@ -777,7 +777,7 @@ namespace NetShop.Client.Service
             List<string> listStr = new List<string>();
             //返回的自定义项字符串
             string Props = string.Empty;
-            string Props1 = string.Empty;
+            string customerProps = string.Empty;
             DataTable dt = new Entity("cp_item").FindDtByWhere("code = '" + (productNum ?? string.Empty).Replace("'", "''") + "'");
 
             if (dt.Rows.Count > 0)
@@ -793,11 +793,11 @@ namespace NetShop.Client.Service
                 }
 
                 Props = dt.Rows[0]["props"] + ";" + customPro + ";" + dt.Rows[0]["binds"];
-                Props1 = dt.Rows[0]["customerProps"].ToString();
+                customerProps = dt.Rows[0]["customerProps"].ToString();
             }
             // The result always has two entries, and both are empty when the code is not found.
             listStr.Add(Props);
-            listStr.Add(Props1);
+            listStr.Add(customerProps);
             return listStr;
         }
 
