@@ -104,7 +104,7 @@ namespace NetShop.Client.Service
                             // ORDER BY CHARINDEX finds ",id," inside ",ids," so rows come back in
                             // the caller's id order. With ids "7,3", ",7," is at position 1 and
                             // ",3," at position 3, so order 7 sorts first.
-                            IList<EntityCustom> eciList = new EntityCustom().FindBySql(string.Format("SELECT a.id,b.id as orderProId, a.orderCode,a.LogisticsNo,a.logisticsCompanyId,a.logisticsCompany,a.buyernick,a.receivername,a.buyerAddress, b.productName FROM bill_order AS a INNER JOIN bill_orderProduct AS b ON a.id = b.bill_order_id WHERE (a.id  IN ({0})) ORDER BY CHARINDEX({1} ,'{2}')", idNdg, "','+LTRIM(RTRIM(STR(a.id)))+','", ",".ToString() + idNdg + ",".ToString()));
+                            IList<EntityCustom> eciList = new EntityCustom().FindBySql(string.Format("SELECT a.id,b.id as orderProId, a.orderCode,a.LogisticsNo,a.logisticsCompanyId,a.logisticsCompany,a.buyernick,a.receivername,a.buyerAddress, b.productName FROM bill_order AS a INNER JOIN bill_orderProduct AS b ON a.id = b.bill_order_id WHERE (a.id  IN ({0})) ORDER BY CHARINDEX({1} ,'{2}')", idNdg, "','+LTRIM(RTRIM(STR(a.id)))+','", "," + idNdg + ","));
                             foreach (EntityCustom item in eciList)
                             {
                                 list.Add(item);
@@ -120,7 +120,7 @@ namespace NetShop.Client.Service
                         {
                             // Same ordering and join as the delivery query, but it reads
                             // realPostFee.
-                            IList<EntityCustom> eciList = new EntityCustom().FindBySql(string.Format("SELECT a.id,b.id as orderProId, a.orderCode,a.realPostFee,b.productName FROM bill_order AS a INNER JOIN bill_orderProduct AS b ON a.id = b.bill_order_id WHERE (a.id  IN ({0})) ORDER BY CHARINDEX({1} ,'{2}')", idTf, "','+LTRIM(RTRIM(STR(a.id)))+','", ",".ToString() + idTf + ",".ToString()));
+                            IList<EntityCustom> eciList = new EntityCustom().FindBySql(string.Format("SELECT a.id,b.id as orderProId, a.orderCode,a.realPostFee,b.productName FROM bill_order AS a INNER JOIN bill_orderProduct AS b ON a.id = b.bill_order_id WHERE (a.id  IN ({0})) ORDER BY CHARINDEX({1} ,'{2}')", idTf, "','+LTRIM(RTRIM(STR(a.id)))+','", "," + idTf + ","));
                             foreach (EntityCustom item in eciList)
                             {
                                 list.Add(item);
@@ -133,7 +133,7 @@ namespace NetShop.Client.Service
                     {
                         if (!string.IsNullOrEmpty(idTd))
                         {
-                            IList<EntityCustom> eciList = new EntityCustom().FindBySql(string.Format("SELECT a.id,b.id as orderProId, a.orderCode,a.deliveryDays,b.productName FROM bill_order AS a INNER JOIN bill_orderProduct AS b ON a.id = b.bill_order_id WHERE (a.id  IN ({0})) ORDER BY CHARINDEX({1} ,'{2}')", idTd, "','+LTRIM(RTRIM(STR(a.id)))+','", ",".ToString() + idTd + ",".ToString()));
+                            IList<EntityCustom> eciList = new EntityCustom().FindBySql(string.Format("SELECT a.id,b.id as orderProId, a.orderCode,a.deliveryDays,b.productName FROM bill_order AS a INNER JOIN bill_orderProduct AS b ON a.id = b.bill_order_id WHERE (a.id  IN ({0})) ORDER BY CHARINDEX({1} ,'{2}')", idTd, "','+LTRIM(RTRIM(STR(a.id)))+','", "," + idTd + ","));
                             foreach (EntityCustom item in eciList)
                             {
                                 list.Add(item);
@@ -147,7 +147,7 @@ namespace NetShop.Client.Service
                     {
                         if (!string.IsNullOrEmpty(idMsg))
                         {
-                            IList<EntityCustom> eciList = new EntityCustom().FindBySql(string.Format("SELECT a.id, a.orderCode,a.BuyerMemo, b.productName FROM bill_order AS a INNER JOIN bill_orderProduct AS b ON a.id  = b.bill_order_id WHERE (a.id  IN ({0})) ORDER BY CHARINDEX({1} ,'{2}')", idMsg, "','+LTRIM(RTRIM(STR(a.id)))+','", ",".ToString() + idMsg + ",".ToString()));
+                            IList<EntityCustom> eciList = new EntityCustom().FindBySql(string.Format("SELECT a.id, a.orderCode,a.BuyerMemo, b.productName FROM bill_order AS a INNER JOIN bill_orderProduct AS b ON a.id  = b.bill_order_id WHERE (a.id  IN ({0})) ORDER BY CHARINDEX({1} ,'{2}')", idMsg, "','+LTRIM(RTRIM(STR(a.id)))+','", "," + idMsg + ","));
                             foreach (EntityCustom item in eciList)
                             {
                                 list.Add(item);
@@ -161,7 +161,7 @@ namespace NetShop.Client.Service
                     {
                         if (!string.IsNullOrEmpty(idBc))
                         {
-                            IList<EntityCustom> eciList = new EntityCustom().FindBySql(string.Format("SELECT a.id, a.orderCode,a.SellerCompany ,b.productName FROM bill_order AS a INNER JOIN bill_orderProduct AS b ON a.id  = b.bill_order_id WHERE (a.id  IN ({0})) ORDER BY CHARINDEX({1} ,'{2}')", idBc, "','+LTRIM(RTRIM(STR(a.id)))+','", ",".ToString() + idBc + ",".ToString()));
+                            IList<EntityCustom> eciList = new EntityCustom().FindBySql(string.Format("SELECT a.id, a.orderCode,a.SellerCompany ,b.productName FROM bill_order AS a INNER JOIN bill_orderProduct AS b ON a.id  = b.bill_order_id WHERE (a.id  IN ({0})) ORDER BY CHARINDEX({1} ,'{2}')", idBc, "','+LTRIM(RTRIM(STR(a.id)))+','", "," + idBc + ","));
                             foreach (EntityCustom item in eciList)
                             {
                                 list.Add(item);
@@ -175,7 +175,7 @@ namespace NetShop.Client.Service
                     {
                         if (!string.IsNullOrEmpty(idBc1))
                         {
-                            IList<EntityCustom> eciList = new EntityCustom().FindBySql(string.Format("SELECT a.id, a.orderCode,a.BuyerCustom1 ,b.productName FROM bill_order AS a INNER JOIN bill_orderProduct AS b ON a.id  = b.bill_order_id WHERE (a.id  IN ({0})) ORDER BY CHARINDEX({1} ,'{2}')", idBc1, "','+LTRIM(RTRIM(STR(a.id)))+','", ",".ToString() + idBc1 + ",".ToString()));
+                            IList<EntityCustom> eciList = new EntityCustom().FindBySql(string.Format("SELECT a.id, a.orderCode,a.BuyerCustom1 ,b.productName FROM bill_order AS a INNER JOIN bill_orderProduct AS b ON a.id  = b.bill_order_id WHERE (a.id  IN ({0})) ORDER BY CHARINDEX({1} ,'{2}')", idBc1, "','+LTRIM(RTRIM(STR(a.id)))+','", "," + idBc1 + ","));
                             foreach (EntityCustom item in eciList)
                             {
                                 list.Add(item);
@@ -189,7 +189,7 @@ namespace NetShop.Client.Service
                     {
                         if (!string.IsNullOrEmpty(idBc2))
                         {
-                            IList<EntityCustom> eciList = new EntityCustom().FindBySql(string.Format("SELECT a.id, a.orderCode,a.BuyerCustom2 ,b.productName FROM bill_order AS a INNER JOIN bill_orderProduct AS b ON a.id  = b.bill_order_id WHERE (a.id IN ({0})) ORDER BY CHARINDEX({1} ,'{2}')", idBc2, "','+LTRIM(RTRIM(STR(a.id)))+','", ",".ToString() + idBc2 + ",".ToString()));
+                            IList<EntityCustom> eciList = new EntityCustom().FindBySql(string.Format("SELECT a.id, a.orderCode,a.BuyerCustom2 ,b.productName FROM bill_order AS a INNER JOIN bill_orderProduct AS b ON a.id  = b.bill_order_id WHERE (a.id IN ({0})) ORDER BY CHARINDEX({1} ,'{2}')", idBc2, "','+LTRIM(RTRIM(STR(a.id)))+','", "," + idBc2 + ","));
                             foreach (EntityCustom item in eciList)
                             {
                                 list.Add(item);
@@ -203,7 +203,7 @@ namespace NetShop.Client.Service
                     {
                         if (!string.IsNullOrEmpty(idBc3))
                         {
-                            IList<EntityCustom> eciList = new EntityCustom().FindBySql(string.Format("SELECT a.id, a.orderCode,a.BuyerCustom3, b.productName FROM bill_order AS a INNER JOIN bill_orderProduct AS b ON a.id  = b.bill_order_id WHERE (a.id  IN ({0})) ORDER BY CHARINDEX({1} ,'{2}')", idBc3, "','+LTRIM(RTRIM(STR(a.id)))+','", ",".ToString() + idBc3 + ",".ToString()));
+                            IList<EntityCustom> eciList = new EntityCustom().FindBySql(string.Format("SELECT a.id, a.orderCode,a.BuyerCustom3, b.productName FROM bill_order AS a INNER JOIN bill_orderProduct AS b ON a.id  = b.bill_order_id WHERE (a.id  IN ({0})) ORDER BY CHARINDEX({1} ,'{2}')", idBc3, "','+LTRIM(RTRIM(STR(a.id)))+','", "," + idBc3 + ","));
                             foreach (EntityCustom item in eciList)
                             {
                                 list.Add(item);
@@ -217,7 +217,7 @@ namespace NetShop.Client.Service
                     {
                         if (!string.IsNullOrEmpty(idSc1))
                         {
-                            IList<EntityCustom> eciList = new EntityCustom().FindBySql(string.Format("SELECT a.id, a.orderCode,a.SalerCustom1, b.productName FROM bill_order AS a INNER JOIN bill_orderProduct AS b ON a.id  = b.bill_order_id WHERE (a.id  IN ({0})) ORDER BY CHARINDEX({1} ,'{2}')", idSc1, "','+LTRIM(RTRIM(STR(a.id)))+','", ",".ToString() + idSc1 + ",".ToString()));
+                            IList<EntityCustom> eciList = new EntityCustom().FindBySql(string.Format("SELECT a.id, a.orderCode,a.SalerCustom1, b.productName FROM bill_order AS a INNER JOIN bill_orderProduct AS b ON a.id  = b.bill_order_id WHERE (a.id  IN ({0})) ORDER BY CHARINDEX({1} ,'{2}')", idSc1, "','+LTRIM(RTRIM(STR(a.id)))+','", "," + idSc1 + ","));
                             foreach (EntityCustom item in eciList)
                             {
                                 list.Add(item);
@@ -231,7 +231,7 @@ namespace NetShop.Client.Service
                     {
                         if (!string.IsNullOrEmpty(idSc2))
                         {
-                            IList<EntityCustom> eciList = new EntityCustom().FindBySql(string.Format("SELECT a.id, a.orderCode,a.SalerCustom2, b.productName FROM bill_order AS a INNER JOIN bill_orderProduct AS b ON a.id  = b.bill_order_id WHERE (a.id  IN ({0})) ORDER BY CHARINDEX({1} ,'{2}')", idSc2, "','+LTRIM(RTRIM(STR(a.id)))+','", ",".ToString() + idSc2 + ",".ToString()));
+                            IList<EntityCustom> eciList = new EntityCustom().FindBySql(string.Format("SELECT a.id, a.orderCode,a.SalerCustom2, b.productName FROM bill_order AS a INNER JOIN bill_orderProduct AS b ON a.id  = b.bill_order_id WHERE (a.id  IN ({0})) ORDER BY CHARINDEX({1} ,'{2}')", idSc2, "','+LTRIM(RTRIM(STR(a.id)))+','", "," + idSc2 + ","));
                             foreach (EntityCustom item in eciList)
                             {
                                 list.Add(item);
@@ -245,7 +245,7 @@ namespace NetShop.Client.Service
                     {
                         if (!string.IsNullOrEmpty(idSc3))
                         {
-                            IList<EntityCustom> eciList = new EntityCustom().FindBySql(string.Format("SELECT a.id, a.orderCode,a.SalerCustom3 ,b.productName FROM bill_order AS a INNER JOIN bill_orderProduct AS b ON a.id = b.bill_order_id WHERE (a.id IN ({0})) ORDER BY CHARINDEX({1} ,'{2}')", idSc3, "','+LTRIM(RTRIM(STR(a.id)))+','", ",".ToString() + idSc3 + ",".ToString()));
+                            IList<EntityCustom> eciList = new EntityCustom().FindBySql(string.Format("SELECT a.id, a.orderCode,a.SalerCustom3 ,b.productName FROM bill_order AS a INNER JOIN bill_orderProduct AS b ON a.id = b.bill_order_id WHERE (a.id IN ({0})) ORDER BY CHARINDEX({1} ,'{2}')", idSc3, "','+LTRIM(RTRIM(STR(a.id)))+','", "," + idSc3 + ","));
                             foreach (EntityCustom item in eciList)
                             {
                                 list.Add(item);
