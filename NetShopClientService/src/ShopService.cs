@@ -740,16 +740,16 @@ namespace NetShop.Client.Service
             return new Entity("sys_sysSort").GetFirstByWhere("keys={0} and sysId = {1}", new object[] { keys.ToString(), 8 });
         }
         
-        #region 更新顾客地址\UpdateDeliveryAddress(string deliveryAddressIds, bool flag)
+        #region 更新顾客地址\UpdateDeliveryAddress(string deliveryAddressIds, bool isDefault)
         /// <summary>
         /// 更新顾客地址
         /// </summary>
         /// <param name="deliveryAddressIds">顾客地址</param>
-        /// <param name="flag">是否默认</param>
-        public void UpdateDeliveryAddress(string deliveryAddressIds, bool flag)
+        /// <param name="isDefault">是否默认</param>
+        public void UpdateDeliveryAddress(string deliveryAddressIds, bool isDefault)
         {
             Entity entity = new Entity("bill_deliveryAddress");
-            entity["isdefault"] = flag;
+            entity["isdefault"] = isDefault;
             // The key string is passed to UpdateByKey as is, and that call decides how it is read.
             entity.UpdateByKey(deliveryAddressIds);
         }

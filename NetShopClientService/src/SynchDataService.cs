@@ -167,15 +167,15 @@ namespace NetShop.Client.Service
         /// <summary>
         /// 将同步的状态从数字转换为实际内容
         /// </summary>
-        /// <param name="flag"></param>
+        /// <param name="state"></param>
         /// <returns></returns>
-        public string GetSynchStateName(int flag)
+        public string GetSynchStateName(int state)
         {
             // Values 1 to 5 follow the states that the rest of this class writes: 1 after a close,
             // 2 after an open, 3 once nothing is left to confirm, 4 while deletions await
             // confirmation. Any other value gives an empty string.
             string stateName = string.Empty;
-            switch (flag)
+            switch (state)
             {
                 case 1:
                     stateName = "未同步";

@@ -28,9 +28,9 @@ namespace NetShop.Client.Controller
             return service.GetDeliveryAddress(shopid, sysId, out disDt);
         }
 
-        public void UpdateDeliveryAddress(string deliveryAddressIds, bool flag)
+        public void UpdateDeliveryAddress(string deliveryAddressIds, bool isDefault)
         {
-            service.UpdateDeliveryAddress(deliveryAddressIds, flag);
+            service.UpdateDeliveryAddress(deliveryAddressIds, isDefault);
         }
 
         public void DeleteDeliverAddress(string deliveryAddressIds)

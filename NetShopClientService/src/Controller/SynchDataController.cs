@@ -25,9 +25,9 @@ namespace NetShop.Client.Controller
             return service.GetShopSynchDataByShopId(shopId, state);
         }
 
-        public string GetSynchStateName(int flag)
+        public string GetSynchStateName(int state)
         {
-            return service.GetSynchStateName(flag);
+            return service.GetSynchStateName(state);
         }
 
         public DataTable GetSynchDeleteData(int shopId, int contentType)
