@@ -164,15 +164,15 @@ namespace NetShop.Client.Service
                 foreach (string id in ids)
                 {
                     int billId = int.Parse(id);
-                    Entity e = new Entity("bill_logistics",tran).FindByKey(id);
+                    Entity logisticsBill = new Entity("bill_logistics",tran).FindByKey(id);
                     IList<int> orderlogidlist = new Entity("bill_logisticsOrder").FindIdsByWhere("bill_logistics_id="+billId);
                     foreach (int order in orderlogidlist)
                     {
                         Entity eorder = new Entity("bill_logisticsOrder",tran);
                         eorder.DeleteByWhere("id="+order);
                     }
-                    e.DeleteByKeyContainChild(id);
-                    string fileDir = AppConfig.CurrentDomainDirectory +"\\"+ e.GetString("logisticsUrl");
+                    logisticsBill.DeleteByKeyContainChild(id);
+                    string fileDir = AppConfig.CurrentDomainDirectory +"\\"+ logisticsBill.GetString("logisticsUrl");
                     if (System.IO.File.Exists(fileDir))
                     {
                         System.IO.File.Delete(fileDir);

@@ -300,7 +300,7 @@ namespace NetShop.Client.Service
                         // to match the order of the proSellProperty rows, because the rows below
                         // take entries from it by position.
                         string[] modelList = GetProductModelList(attrList);
-                        int l = 0;
+                        int modelIndex = 0;
 
                         foreach (Entity tmp in proSellProperty)
                         {
@@ -330,11 +330,11 @@ namespace NetShop.Client.Service
                                 entity["itemId"] = tmpItemId;
                                 entity["shopId"] = tmpShopId;
                                 entity["sysId"] = tmp["sysId"];
-                                // l moves forward once per sell-property row. If there are more
-                                // rows than combinations, modelList[l] goes out of range;
+                                // modelIndex moves forward once per sell-property row. If there are more
+                                // rows than combinations, modelList[modelIndex] goes out of range;
                                 // property[i] and customvalue[i] need at least one entry per
                                 // custom property.
-                                var property = modelList[l++].Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+                                var property = modelList[modelIndex++].Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                                 var customvalue = DataConvert.ToString(tmp["SellProInfos"]).Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                                 var targetStr = "";
                                 if (customvalue.Length > 0)
