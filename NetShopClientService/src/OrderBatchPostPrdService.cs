@@ -685,7 +685,7 @@ namespace NetShop.Client.Service
                     WaitUploadDataDTO addMessage = new WaitUploadDataDTO();
                     addMessage.ShopId = orderEntity.GetInt("shopId");
                     addMessage.ShopName = shopName;
-                    addMessage.ContentType = 2;
+                    addMessage.ContentType = (int)ContentTypeEnum.ORDER;
                     addMessage.ContentName = "订单";
                     addMessage.DataOperateCode = dataOpeType.Code;
                     addMessage.DataOperateValue = dataOpeType.Value;
