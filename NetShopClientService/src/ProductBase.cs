@@ -1499,7 +1499,7 @@ namespace NetShop.Client.Service
                         operateTypesArr = Array.FindAll<string>(operateTypesArr,
                             delegate(string type)
                             {
-                                return type != onSellOperationType.ToString();
+                                return type != onSellOperationType;
                             });
                         sp_item["operateTypes"] = string.Join("|", operateTypesArr);
                     }
