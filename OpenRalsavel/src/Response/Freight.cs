@@ -4,8 +4,7 @@ using System.Xml.Serialization;
 namespace Open.Ralsavel.Response
 {
     /// <summary>
-    /// This class has no Serializable attribute, unlike the other reply types. Its elements are
-    /// mapped by name through XmlElement.
+    /// Its elements are mapped by name through XmlElement.
     /// </summary>
     public partial class Freight
     {
