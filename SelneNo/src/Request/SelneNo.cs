@@ -650,8 +650,8 @@ namespace SelneNo
         /// </summary>
         private byte[] UrlEncodeBytesToBytesInternal(byte[] bytes, int offset, int count, bool alwaysCreateReturnValue)
         {
-            int num = 0;
-            int num2 = 0;
+            int spaceCount = 0;
+            int unsafeCount = 0;
             for (int i = 0; i < count; i++)
             {
                 // Each byte is compared as a char, so every byte of a multi-byte UTF-8 character
@@ -659,42 +659,42 @@ namespace SelneNo
                 char ch = (char)bytes[offset + i];
                 if (ch == ' ')
                 {
-                    num++;
+                    spaceCount++;
                 }
                 else if (!IsSafe(ch))
                 {
-                    num2++;
+                    unsafeCount++;
                 }
             }
-            if (!alwaysCreateReturnValue && (num == 0) && (num2 == 0))
+            if (!alwaysCreateReturnValue && (spaceCount == 0) && (unsafeCount == 0))
             {
                 return bytes;
             }
             // A space stays one byte ('+') and each other unsafe byte grows to three ("%XY"), so
             // the size is count plus 2 per unsafe byte. For example, "a b/" gives 4 + 2 = 6 bytes:
             // "a+b%2F".
-            byte[] buffer = new byte[count + (num2 * 2)];
-            int num4 = 0;
+            byte[] buffer = new byte[count + (unsafeCount * 2)];
+            int outIndex = 0;
             for (int j = 0; j < count; j++)
             {
-                byte num6 = bytes[offset + j];
-                char ch2 = (char)num6;
+                byte byteValue = bytes[offset + j];
+                char ch2 = (char)byteValue;
                 if (IsSafe(ch2))
                 {
-                    buffer[num4++] = (byte)num6;
+                    buffer[outIndex++] = byteValue;
                 }
                 else if (ch2 == ' ')
                 {
                     // 0x2B is '+', the form encoding for a space.
-                    buffer[num4++] = 0x2b;
+                    buffer[outIndex++] = 0x2b;
                 }
                 else
                 {
                     // 0x25 is '%', followed by the high and then the low hex digit of the byte.
                     // For example, 0xE4 becomes "%E4".
-                    buffer[num4++] = 0x25;
-                    buffer[num4++] = (byte)IntToHex((num6 >> 4) & 15);
-                    buffer[num4++] = (byte)IntToHex(num6 & 15);
+                    buffer[outIndex++] = 0x25;
+                    buffer[outIndex++] = (byte)IntToHex((byteValue >> 4) & 15);
+                    buffer[outIndex++] = (byte)IntToHex(byteValue & 15);
                 }
             }
             return buffer;
