@@ -964,10 +964,10 @@ namespace NetShop.Amazon
             }
             // When no translator exists for the category, ProductData is left off the product
             // entirely.
-            object obj = GetProductData(spSortKeys, keys, entUploadTaskDetail.GetInt("targetId"), dicSpProperty, null, dicSpSellProperty, dicAmazonSpItemWarranty, productDataDTO);
-            if (obj != null)
+            object categoryData = GetProductData(spSortKeys, keys, entUploadTaskDetail.GetInt("targetId"), dicSpProperty, null, dicSpSellProperty, dicAmazonSpItemWarranty, productDataDTO);
+            if (categoryData != null)
             {
-                ppd.Item = obj;
+                ppd.Item = categoryData;
                 product.ProductData = ppd;
             }
             return product;
@@ -1438,10 +1438,10 @@ namespace NetShop.Amazon
                     }
                 }
             }
-            object obj = GetProductData(spSortKeys, keys, entUploadTaskDetail.GetInt("targetId"), dicSpProperty, null, dicSpSellProperty, dicAmazonSpItemWarranty, productDataDTO);
-            if (obj != null)
+            object categoryData = GetProductData(spSortKeys, keys, entUploadTaskDetail.GetInt("targetId"), dicSpProperty, null, dicSpSellProperty, dicAmazonSpItemWarranty, productDataDTO);
+            if (categoryData != null)
             {
-                ppd.Item = obj;
+                ppd.Item = categoryData;
                 product.ProductData = ppd;
             }
             return product;
@@ -1948,10 +1948,10 @@ namespace NetShop.Amazon
             }
             // The parent's itemId and category are used together with this child row. No variation
             // dictionary is passed, so the translator works on the single child.
-            object obj = GetProductData(spSortKeys, keys, entSpSellProperty.GetInt("itemId"), dicSpProperty, entSpSellProperty, null, dicAmazonSpItemWarranty,productDataDTO);
-            if (obj != null)
+            object categoryData = GetProductData(spSortKeys, keys, entSpSellProperty.GetInt("itemId"), dicSpProperty, entSpSellProperty, null, dicAmazonSpItemWarranty,productDataDTO);
+            if (categoryData != null)
             {
-                ppd.Item = obj;
+                ppd.Item = categoryData;
                 product.ProductData = ppd;
             }
             return product;
