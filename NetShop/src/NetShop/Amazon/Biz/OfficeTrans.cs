@@ -93,8 +93,7 @@ namespace NetShop.Amazon.Biz
                                 // dropped silently.
                                 if (keys == "OfficeProducts")
                                 {
-                                    string str = entSpProperty.GetString("propertyKeys");
-                                    switch (str)
+                                    switch (entSpProperty.GetString("propertyKeys"))
                                     {
                                         // A value row and its unit row set different fields of the
                                         // same object, so their order does not matter. If the same
@@ -158,8 +157,7 @@ namespace NetShop.Amazon.Biz
                                     // The writing-instrument branch has no rows for expandable
                                     // size, core diameter, fasteners or paper fields. Such rows
                                     // are ignored for this type.
-                                    string str = entSpProperty.GetString("propertyKeys");
-                                    switch (str)
+                                    switch (entSpProperty.GetString("propertyKeys"))
                                     {
                                         case "InkColor": inkColorList.Add(propvalue); break;
                                         case "LineSize": lineSize.Value = GetLineSize(propvalue); break;
