@@ -110,8 +110,8 @@ namespace Open.Ralsavel.Parser
             T t = (T)response;
 
             //设置返回内容
-            if (t != null && (object)t != null)
-                ((RalsaVelResponse)t).Body = body;
+            if (t != null)
+                t.Body = body;
 
             //返回响应
             return t;
