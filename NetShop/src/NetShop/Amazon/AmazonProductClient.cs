@@ -412,8 +412,7 @@ namespace NetShop.Amazon
                     // Only the first listed report is used, even when several match the request
                     // id.
                     reportRequests.ReportId = reportInfoList[0].ReportId;
-                    bool FlayReport = GetReport(reportRequests, token);
-                    if (FlayReport)
+                    if (GetReport(reportRequests, token))
                     {
                         downloadProductList = AmazonProduct.GetProductList(stream);
                     }
