@@ -2022,8 +2022,7 @@ namespace NetShop.Amazon
                 // InnerXml is re-encoded here, so the returned stream does not depend on the
                 // encoding the serializer used above.
                 byte[] arr = Encoding.UTF8.GetBytes(xmlDoc.InnerXml);
-                Stream streamData = new MemoryStream(arr);
-                return streamData;
+                return new MemoryStream(arr);
             }
             return null;
         }
