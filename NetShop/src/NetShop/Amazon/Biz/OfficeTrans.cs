@@ -317,23 +317,23 @@ namespace NetShop.Amazon.Biz
                         dic = GetSellProertyList(sellinfor);
                         if (dic != null)
                         {
-                            foreach (string str in dic.Keys)
+                            foreach (string propertyKey in dic.Keys)
                             {
-                                if (str == "Color")
+                                if (propertyKey == "Color")
                                 {
                                     // The seller's colour text is used for both the display colour
                                     // and the colour map.
-                                    officeProductsColorSpecification.Color = dic[str];
-                                    officeProductsColorSpecification.ColorMap = dic[str];
+                                    officeProductsColorSpecification.Color = dic[propertyKey];
+                                    officeProductsColorSpecification.ColorMap = dic[propertyKey];
                                     officeProducts.ColorSpecification = officeProductsColorSpecification;
                                 }
-                                else if (str == "LineSize")
+                                else if (propertyKey == "LineSize")
                                 {
                                     // Known seller line-size labels set the value in millimetres.
                                     // An unknown label leaves the earlier value and unit
                                     // untouched. For example, "1.0-1.9mm" becomes 1.0 MM, and
                                     // "2mm-and-above" becomes 2 MM.
-                                    switch(dic[str])
+                                    switch(dic[propertyKey])
                                     {
                                         case "0.3mm":lineSize.Value = 0.3m;lineSize.unitOfMeasure = LengthUnitOfMeasure.MM;
                                             break;
@@ -355,22 +355,22 @@ namespace NetShop.Amazon.Biz
                                     // above-zero rule would have left out.
                                     officeProducts.LineSize = lineSize;
                                 }
-                                else if (str == "MaximumExpandableSize")
+                                else if (propertyKey == "MaximumExpandableSize")
                                 {
                                     // The seller value is always read as centimetres, whatever
                                     // unit a stored row gave. It replaces the value in the same
                                     // object that may already be attached from the stored
                                     // attributes.
-                                    if (DataConvert.ToDecimal(dic[str]) > 0)
+                                    if (DataConvert.ToDecimal(dic[propertyKey]) > 0)
                                     {
-                                        maximumExpandableSize.Value = DataConvert.ToDecimal(dic[str]);
+                                        maximumExpandableSize.Value = DataConvert.ToDecimal(dic[propertyKey]);
                                         maximumExpandableSize.unitOfMeasure = LengthUnitOfMeasure.CM;
                                         officeProducts.MaximumExpandableSize = maximumExpandableSize;
                                     }
                                 }
-                                else if (str == "PaperSize")
+                                else if (propertyKey == "PaperSize")
                                 {
-                                    officeProducts.PaperSize = dic[str];
+                                    officeProducts.PaperSize = dic[propertyKey];
                                 }
                             }
                             // Child marking runs even when the dictionary has no recognised keys.
@@ -413,17 +413,17 @@ namespace NetShop.Amazon.Biz
                         {
                             // Only Color and LineSize seller options apply to writing instruments.
                             // Other keys in the dictionary are ignored.
-                            foreach (string str in dic.Keys)
+                            foreach (string propertyKey in dic.Keys)
                             {
-                                if (str == "Color")
+                                if (propertyKey == "Color")
                                 {
-                                    wrColorSpecification.Color = dic[str];
-                                    wrColorSpecification.ColorMap = dic[str];
+                                    wrColorSpecification.Color = dic[propertyKey];
+                                    wrColorSpecification.ColorMap = dic[propertyKey];
                                     writingInstruments.ColorSpecification = wrColorSpecification;
                                 }
-                                else if (str == "LineSize")
+                                else if (propertyKey == "LineSize")
                                 {
-                                    switch (dic[str])
+                                    switch (dic[propertyKey])
                                     {
                                         case "0.3mm": lineSize.Value = 0.3m; lineSize.unitOfMeasure = LengthUnitOfMeasure.MM;
                                             break;
@@ -478,30 +478,30 @@ namespace NetShop.Amazon.Biz
                         dic = GetSellProertyList(sellinfor);
                         if (dic != null)
                         {
-                            foreach (string str in dic.Keys)
+                            foreach (string propertyKey in dic.Keys)
                             {
-                                if (str == "Color")
+                                if (propertyKey == "Color")
                                 {
-                                    paperColorSpecification.Color = dic[str];
-                                    paperColorSpecification.ColorMap = dic[str];
+                                    paperColorSpecification.Color = dic[propertyKey];
+                                    paperColorSpecification.ColorMap = dic[propertyKey];
                                     paperProducts.ColorSpecification = paperColorSpecification;
                                 }
-                                else if (str == "MaximumExpandableSize")
+                                else if (propertyKey == "MaximumExpandableSize")
                                 {
                                     // A seller expandable size at or below zero, or one that is
                                     // not numeric, leaves the stored measurement in place.
-                                    if (DataConvert.ToDecimal(dic[str]) > 0)
+                                    if (DataConvert.ToDecimal(dic[propertyKey]) > 0)
                                     {
-                                        maximumExpandableSize.Value = DataConvert.ToDecimal(dic[str]);
+                                        maximumExpandableSize.Value = DataConvert.ToDecimal(dic[propertyKey]);
                                         maximumExpandableSize.unitOfMeasure = LengthUnitOfMeasure.CM;
                                         paperProducts.MaximumExpandableSize = maximumExpandableSize;
                                     }
                                 }
-                                else if (str == "PaperSize")
+                                else if (propertyKey == "PaperSize")
                                 {
                                     // The seller paper size replaces any PaperSize taken from the
                                     // stored rows.
-                                    paperProducts.PaperSize = dic[str];
+                                    paperProducts.PaperSize = dic[propertyKey];
                                 }
                             }
                             // Any non-null seller dictionary turns the item into a variation
@@ -542,17 +542,17 @@ namespace NetShop.Amazon.Biz
                         dic = GetSellProertyList(sellinfor);
                         if (dic != null)
                         {
-                            foreach (string str in dic.Keys)
+                            foreach (string propertyKey in dic.Keys)
                             {
-                                if (str == "Color")
+                                if (propertyKey == "Color")
                                 {
-                                    educationalColorSpecification.Color = dic[str];
-                                    educationalColorSpecification.ColorMap = dic[str];
+                                    educationalColorSpecification.Color = dic[propertyKey];
+                                    educationalColorSpecification.ColorMap = dic[propertyKey];
                                     educationalSupplies.ColorSpecification = educationalColorSpecification;
                                 }
-                                else if (str == "LineSize")
+                                else if (propertyKey == "LineSize")
                                 {
-                                    switch (dic[str])
+                                    switch (dic[propertyKey])
                                     {
                                         case "0.3mm": lineSize.Value = 0.3m; lineSize.unitOfMeasure = LengthUnitOfMeasure.MM;
                                             break;
@@ -573,20 +573,20 @@ namespace NetShop.Amazon.Biz
                                     // recognised, so it may carry a zero value.
                                     educationalSupplies.LineSize = lineSize;
                                 }
-                                else if (str == "MaximumExpandableSize")
+                                else if (propertyKey == "MaximumExpandableSize")
                                 {
-                                    if (DataConvert.ToDecimal(dic[str]) > 0)
+                                    if (DataConvert.ToDecimal(dic[propertyKey]) > 0)
                                     {
                                         // The value is forced to centimetres, as in the other
                                         // product types.
-                                        maximumExpandableSize.Value = DataConvert.ToDecimal(dic[str]);
+                                        maximumExpandableSize.Value = DataConvert.ToDecimal(dic[propertyKey]);
                                         maximumExpandableSize.unitOfMeasure = LengthUnitOfMeasure.CM;
                                         educationalSupplies.MaximumExpandableSize = maximumExpandableSize;
                                     }
                                 }
-                                else if (str == "PaperSize")
+                                else if (propertyKey == "PaperSize")
                                 {
-                                    educationalSupplies.PaperSize = dic[str];
+                                    educationalSupplies.PaperSize = dic[propertyKey];
                                 }
                             }
                             // Any non-null seller dictionary turns the item into a variation
