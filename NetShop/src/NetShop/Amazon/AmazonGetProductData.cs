@@ -41,7 +41,7 @@ namespace NetShop.Amazon
         /// <param name="isRetry">请求被限流时是否等待后重试（最多 3 次）</param>
         public List<GetMatchingProductResult> GetMatchingProduct(GetMatchingProductRequest request, AmazonToken token, bool isRetry)
         {
-            for (int temp = 1; ; temp++)
+            for (int attempt = 1; ; attempt++)
             {
                 try
                 {
@@ -51,7 +51,7 @@ namespace NetShop.Amazon
                 }
                 catch (MarketplaceWebServiceProductsException ex)
                 {
-                    if (isRetry && temp < 3 && ex.ErrorCode == "RequestThrottled")
+                    if (isRetry && attempt < 3 && ex.ErrorCode == "RequestThrottled")
                     {
                         Thread.Sleep(60000);
                         continue;
