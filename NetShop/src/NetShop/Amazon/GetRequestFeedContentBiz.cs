@@ -2008,11 +2008,11 @@ namespace NetShop.Amazon
                     XmlNodeList childNodeList = ParentNode.SelectNodes("Message");
                     if (ParentNode.ParentNode != null && childNodeList != null && childNodeList.Count > 0)
                     {
-                        foreach (XmlNode temp in childNodeList)
+                        foreach (XmlNode messageNode in childNodeList)
                         {
                             // AppendChild moves the node rather than copying it, so each Message
                             // leaves the wrapper as it is appended to the root.
-                            ParentNode.ParentNode.AppendChild(temp);
+                            ParentNode.ParentNode.AppendChild(messageNode);
                         }
                         // Removed only after all Messages have been moved, so no message is
                         // dropped along with the wrapper.
