@@ -431,13 +431,13 @@ namespace SelneNo
                 foreach (KeyValuePair<string, IList<string>> entry in multiParameters)
                 {
                     string key = entry.Key;
-                    foreach (string str in entry.Value)
+                    foreach (string arrayValue in entry.Value)
                     {
                         // Array values are written as one part per value under the same key. Empty
                         // entries are dropped, as with text parts.
-                        if (!string.IsNullOrEmpty(key) && !string.IsNullOrEmpty(str))
+                        if (!string.IsNullOrEmpty(key) && !string.IsNullOrEmpty(arrayValue))
                         {
-                            String arrayEntryHeader = string.Format(textTemplate, key, str);
+                            String arrayEntryHeader = string.Format(textTemplate, key, arrayValue);
                             byte[] arrayEntryHeaderBytes = Encoding.UTF8.GetBytes(arrayEntryHeader);
                             reqStream.Write(entryBoundaryBytes, 0, entryBoundaryBytes.Length);
                             reqStream.Write(arrayEntryHeaderBytes, 0, arrayEntryHeaderBytes.Length);
