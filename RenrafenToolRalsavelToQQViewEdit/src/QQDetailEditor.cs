@@ -178,12 +178,12 @@ namespace Renrafen.Tool.RalsavelToQQ.View.Editorhtml
             wbDetail.ScriptErrorsSuppressed = true;
             // The page is looked up beside the first module of the assembly that called this
             // constructor, not beside this class's own assembly.
-            String plugSkinPath = Path.GetDirectoryName(Assembly.GetCallingAssembly().GetModules()[0].FullyQualifiedName) + "/Editorhtml/detial.html";
+            String editorPagePath = Path.GetDirectoryName(Assembly.GetCallingAssembly().GetModules()[0].FullyQualifiedName) + "/Editorhtml/detial.html";
             // If the file is missing, nothing is navigated and DocumentCompleted never fires, so
             // every property keeps working on its cached field only.
-            if (File.Exists(plugSkinPath))
+            if (File.Exists(editorPagePath))
             {
-                wbDetail.Navigate(plugSkinPath);
+                wbDetail.Navigate(editorPagePath);
             }
         }
 
