@@ -56,12 +56,11 @@ namespace NetShop.Amazon {
             // dataPart that contains "5".
             bool isExistUploadAction = false;
             bool isContainsProduct = false;
-            // The Flag1/3/5/7 names do not match their filters: they collect rows whose dataPart
-            // contains "1", "2", "3" and "4" respectively.
-            IList<Entity> productEntityListFlag1 = new List<Entity>();
-            IList<Entity> productEntityListFlag3 = new List<Entity>();
-            IList<Entity> productEntityListFlag5 = new List<Entity>();
-            IList<Entity> productEntityListFlag7 = new List<Entity>();
+            // These collect the rows whose dataPart contains "1", "2", "3" and "4" respectively.
+            IList<Entity> productFeedEntityList = new List<Entity>();
+            IList<Entity> pricingFeedEntityList = new List<Entity>();
+            IList<Entity> inventoryFeedEntityList = new List<Entity>();
+            IList<Entity> imageFeedEntityList = new List<Entity>();
             if (entUploadTaskDetailList != null && entUploadTaskDetailList.Count > 0) {
                 foreach (Entity entUploadTaskDetail in entUploadTaskDetailList) {
                     // Rows with an empty code or product_delete do not count as upload actions, so
@@ -126,43 +125,43 @@ namespace NetShop.Amazon {
                     }
                 } else {
                     // Here dataPart is read without a null check, unlike the earlier loop. A row
-                    // can land in several lists, for example "13" goes into both Flag1 and Flag5.
+                    // can land in several lists, e.g. "13" goes into the product and inventory lists.
                     if (entUploadTaskDetailList != null && entUploadTaskDetailList.Count > 0) {
                         foreach (Entity entUploadTaskDetail in entUploadTaskDetailList) {
                             if (entUploadTaskDetail.GetString("dataPart").Contains("1")) {
-                                productEntityListFlag1.Add(entUploadTaskDetail);
+                                productFeedEntityList.Add(entUploadTaskDetail);
                             }
                             if (entUploadTaskDetail.GetString("dataPart").Contains("2")) {
-                                productEntityListFlag3.Add(entUploadTaskDetail);
+                                pricingFeedEntityList.Add(entUploadTaskDetail);
                             }
                             if (entUploadTaskDetail.GetString("dataPart").Contains("3")) {
-                                productEntityListFlag5.Add(entUploadTaskDetail);
+                                inventoryFeedEntityList.Add(entUploadTaskDetail);
                             }
                             if (entUploadTaskDetail.GetString("dataPart").Contains("4")) {
-                                productEntityListFlag7.Add(entUploadTaskDetail);
+                                imageFeedEntityList.Add(entUploadTaskDetail);
                             }
                         }
                     }
                     // Each partial feed is built from its own filtered list, so only rows that ask
                     // for that part are included. An empty list sends nothing.
-                    if (productEntityListFlag1 != null && productEntityListFlag1.Count > 0) {
-                        submitFeedRequest = requestFactory.FeedSubmissRequest(productEntityListFlag1, dicSpItem, dicSpImage, dicAmazonBrowseNode, dicAmazonSpItem, dicAmazonSpItemkeyWords, dicAmazonSpItemWarnings, dicAmazonSpItemWarranty, dicSpItemContent, dicSpSysSort, dicSpProperty, dicSpSellProperty, ProductMessageType.Product, token);
+                    if (productFeedEntityList != null && productFeedEntityList.Count > 0) {
+                        submitFeedRequest = requestFactory.FeedSubmissRequest(productFeedEntityList, dicSpItem, dicSpImage, dicAmazonBrowseNode, dicAmazonSpItem, dicAmazonSpItemkeyWords, dicAmazonSpItemWarnings, dicAmazonSpItemWarranty, dicSpItemContent, dicSpSysSort, dicSpProperty, dicSpSellProperty, ProductMessageType.Product, token);
                         feedSubmissionInfo = client.FeedSubmissRequest(submitFeedRequest, token);
                         if (feedSubmissionInfo != null && !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && Renrafen.CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
                             dicFeedSubmissionInfo.Add(feedSubmissionInfo.FeedSubmissionId, ProductMessageType.Product);
                         }
                     }
                     // Rows that contain "2" go to the pricing feed.
-                    if (productEntityListFlag3 != null && productEntityListFlag3.Count > 0) {
-                        submitFeedRequest = requestFactory.FeedSubmissRequest(productEntityListFlag3, dicSpItem, dicSpImage, dicAmazonBrowseNode, dicAmazonSpItem, dicAmazonSpItemkeyWords, dicAmazonSpItemWarnings, dicAmazonSpItemWarranty, dicSpItemContent, dicSpSysSort, dicSpProperty, dicSpSellProperty, ProductMessageType.ProductPricing, token);
+                    if (pricingFeedEntityList != null && pricingFeedEntityList.Count > 0) {
+                        submitFeedRequest = requestFactory.FeedSubmissRequest(pricingFeedEntityList, dicSpItem, dicSpImage, dicAmazonBrowseNode, dicAmazonSpItem, dicAmazonSpItemkeyWords, dicAmazonSpItemWarnings, dicAmazonSpItemWarranty, dicSpItemContent, dicSpSysSort, dicSpProperty, dicSpSellProperty, ProductMessageType.ProductPricing, token);
                         feedSubmissionInfo = client.FeedSubmissRequest(submitFeedRequest, token);
                         if (feedSubmissionInfo != null && !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && Renrafen.CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
                             dicFeedSubmissionInfo.Add(feedSubmissionInfo.FeedSubmissionId, ProductMessageType.ProductPricing);
                         }
                     }
                     // Rows that contain "3" go to the inventory feed.
-                    if (productEntityListFlag5 != null && productEntityListFlag5.Count > 0) {
-                        submitFeedRequest = requestFactory.FeedSubmissRequest(productEntityListFlag5, dicSpItem, dicSpImage, dicAmazonBrowseNode, dicAmazonSpItem, dicAmazonSpItemkeyWords, dicAmazonSpItemWarnings, dicAmazonSpItemWarranty, dicSpItemContent, dicSpSysSort, dicSpProperty, dicSpSellProperty, ProductMessageType.ProductInventory, token);
+                    if (inventoryFeedEntityList != null && inventoryFeedEntityList.Count > 0) {
+                        submitFeedRequest = requestFactory.FeedSubmissRequest(inventoryFeedEntityList, dicSpItem, dicSpImage, dicAmazonBrowseNode, dicAmazonSpItem, dicAmazonSpItemkeyWords, dicAmazonSpItemWarnings, dicAmazonSpItemWarranty, dicSpItemContent, dicSpSysSort, dicSpProperty, dicSpSellProperty, ProductMessageType.ProductInventory, token);
                         feedSubmissionInfo = client.FeedSubmissRequest(submitFeedRequest, token);
                         if (feedSubmissionInfo != null && !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && Renrafen.CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
                             dicFeedSubmissionInfo.Add(feedSubmissionInfo.FeedSubmissionId, ProductMessageType.ProductInventory);
@@ -170,8 +169,8 @@ namespace NetShop.Amazon {
                     }
                     // Rows that contain "4" go to the image feed. There is no relationship feed on
                     // this path.
-                    if (productEntityListFlag7 != null && productEntityListFlag7.Count > 0) {
-                        submitFeedRequest = requestFactory.FeedSubmissRequest(productEntityListFlag7, dicSpItem, dicSpImage, dicAmazonBrowseNode, dicAmazonSpItem, dicAmazonSpItemkeyWords, dicAmazonSpItemWarnings, dicAmazonSpItemWarranty, dicSpItemContent, dicSpSysSort, dicSpProperty, dicSpSellProperty, ProductMessageType.ProductImage, token);
+                    if (imageFeedEntityList != null && imageFeedEntityList.Count > 0) {
+                        submitFeedRequest = requestFactory.FeedSubmissRequest(imageFeedEntityList, dicSpItem, dicSpImage, dicAmazonBrowseNode, dicAmazonSpItem, dicAmazonSpItemkeyWords, dicAmazonSpItemWarnings, dicAmazonSpItemWarranty, dicSpItemContent, dicSpSysSort, dicSpProperty, dicSpSellProperty, ProductMessageType.ProductImage, token);
                         feedSubmissionInfo = client.FeedSubmissRequest(submitFeedRequest, token);
                         if (feedSubmissionInfo != null && !string.IsNullOrEmpty(feedSubmissionInfo.FeedSubmissionId) && Renrafen.CommonUtil.DataConvert.ToLong(feedSubmissionInfo.FeedSubmissionId) > 0) {
                             dicFeedSubmissionInfo.Add(feedSubmissionInfo.FeedSubmissionId, ProductMessageType.ProductImage);
