@@ -59,11 +59,11 @@ namespace NetShop.Amazon
         /// <param name="request">ListOrderRequest 对象</param>
         /// <param name="token">访问凭证</param>
         /// <returns>ListOrdersResult对象，参考：https://mws.amazonservices.com/Orders/2011-01-01 </returns>
-        public ListOrdersResult GetListOrders(ListOrdersRequest request, AmazonToken token, int temp)
+        public ListOrdersResult GetListOrders(ListOrdersRequest request, AmazonToken token, int attempts)
         {
             try
             {
-                temp++;
+                attempts++;
                 ListOrdersResult listOrderResult = null;
                 GetOrderService(token);
                 if (service != null)
@@ -84,10 +84,10 @@ namespace NetShop.Amazon
             }
             catch (MarketplaceWebServiceOrdersException ex)
             {
-                if (temp < 4 && ex.ErrorCode == "RequestThrottled")
+                if (attempts < 4 && ex.ErrorCode == "RequestThrottled")
                 {
                     Thread.Sleep(60000);
-                    return this.GetListOrders(request, token,temp);
+                    return this.GetListOrders(request, token,attempts);
                 }
 
                 Log.WriteLog(ex.ErrorCode);
@@ -171,10 +171,10 @@ namespace NetShop.Amazon
         /// other error, or a throttle on the last attempt, is returned through e with a null
         /// result.
         /// </summary>
-        private ListOrderItemsResult GetOrderItemsResult(ListOrderItemsRequest request, AmazonToken token, int temp, out MarketplaceWebServiceOrdersException e)
+        private ListOrderItemsResult GetOrderItemsResult(ListOrderItemsRequest request, AmazonToken token, int attempts, out MarketplaceWebServiceOrdersException e)
         {
             e = null;
-            temp++;
+            attempts++;
             try
             {
                 GetOrderService(token);
@@ -182,9 +182,9 @@ namespace NetShop.Amazon
             }
             catch (MarketplaceWebServiceOrdersException ex)
             {
-                if (temp < 3 && ex.ErrorCode == "RequestThrottled")
+                if (attempts < 3 && ex.ErrorCode == "RequestThrottled")
                 {
-                    return this.GetOrderItemsResult(request, token, temp, out e);
+                    return this.GetOrderItemsResult(request, token, attempts, out e);
 
                 }
                 else
@@ -201,20 +201,20 @@ namespace NetShop.Amazon
         /// <param name="request">ListOrderItemsRequest对象</param>
         /// <param name="token">token 对象</param>
         /// <returns>ListOrderItemsResult对象，参考：https://mws.amazonservices.com/Orders/2011-01-01 </returns>
-        public ListOrderItemsResult GetOrderItemsResult(ListOrderItemsRequest request, AmazonToken token, int temp)
+        public ListOrderItemsResult GetOrderItemsResult(ListOrderItemsRequest request, AmazonToken token, int attempts)
         {
             try
             {
-                temp++;
+                attempts++;
                 GetOrderService(token);
                 return this.GetListOrderItemsResult(token, request);
             }
             catch (MarketplaceWebServiceOrdersException e)
             {
-                if (temp < 4 && e.ErrorCode == "RequestThrottled")
+                if (attempts < 4 && e.ErrorCode == "RequestThrottled")
                 {
                     Thread.Sleep(8000);
-                    return this.GetOrderItemsResult(request, token, temp);
+                    return this.GetOrderItemsResult(request, token, attempts);
 
                 }
                 Log.WriteLog(e.ErrorCode);
@@ -384,11 +384,11 @@ namespace NetShop.Amazon
         /// <param name="listOrdersByNextTokenRequest">ListOrders操作的请求参数</param>
         /// <param name="token">AmazonToken 对象</param>
         /// <returns>ListOrdersResult对象，参考：https://mws.amazonservices.com/Orders/2011-01-01 </returns>
-        public ListOrdersByNextTokenResult GetListOrdersByNextToken(ListOrdersByNextTokenRequest listOrdersByNextTokenRequest, AmazonToken token, int temp)
+        public ListOrdersByNextTokenResult GetListOrdersByNextToken(ListOrdersByNextTokenRequest listOrdersByNextTokenRequest, AmazonToken token, int attempts)
         {
             try
             {
-                temp++;
+                attempts++;
                 ListOrdersByNextTokenResult listOrderResult = null;
                 GetOrderService(token);
                 if (service != null)
@@ -408,10 +408,10 @@ namespace NetShop.Amazon
             }
             catch (MarketplaceWebServiceOrdersException ex)
             {
-                if (temp < 4 && ex.ErrorCode == "RequestThrottled")
+                if (attempts < 4 && ex.ErrorCode == "RequestThrottled")
                 {
                     Thread.Sleep(60000);
-                    return this.GetListOrdersByNextToken(listOrdersByNextTokenRequest, token,temp);
+                    return this.GetListOrdersByNextToken(listOrdersByNextTokenRequest, token,attempts);
                 }
                 Log.WriteLog(ex.ErrorCode);
                 if (ex.ErrorCode == "RequestThrottled")

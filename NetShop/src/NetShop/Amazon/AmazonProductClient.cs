@@ -65,11 +65,11 @@ namespace NetShop.Amazon
         /// <param name="request">提交 XML 格式/平面文件格式信息请求</param>
         /// <param name="token">AmazonToken 对象</param>
         /// <returns>FeedSubmissionInfo 对象列表</returns>
-        public MarketplaceWebService.Model.FeedSubmissionInfo FeedSubmissRequest(SubmitFeedRequest request, AmazonToken token, int temp)
+        public MarketplaceWebService.Model.FeedSubmissionInfo FeedSubmissRequest(SubmitFeedRequest request, AmazonToken token, int attempts)
         {
             try
             {
-                temp++;
+                attempts++;
                 this.Waiting();
                 marketplaceService = GetService(token);
                 FeedSubmissionInfo feedSubmissionInfo = null;
@@ -97,10 +97,10 @@ namespace NetShop.Amazon
             }
             catch (MarketplaceWebServiceException ex)
             {
-                if (temp < 4 && ex.ErrorCode == "RequestThrottled")
+                if (attempts < 4 && ex.ErrorCode == "RequestThrottled")
                 {
                     Thread.Sleep(123000);
-                    return FeedSubmissRequest(request, token, temp);
+                    return FeedSubmissRequest(request, token, attempts);
                    
                 }
                 Log.WriteLog(ex.ErrorCode);
@@ -133,11 +133,11 @@ namespace NetShop.Amazon
         /// <param name="request">返回列表包含有关提交的供稿状态请求</param>
         /// <param name="token">AmazonToken 对象</param>
         /// <returns>GetFeedSubmissionListResult </returns>
-        public GetFeedSubmissionListResult GetFeedSubmissionList(GetFeedSubmissionListRequest request, AmazonToken token, int temp)
+        public GetFeedSubmissionListResult GetFeedSubmissionList(GetFeedSubmissionListRequest request, AmazonToken token, int attempts)
         {
             try
             {
-                temp++;
+                attempts++;
                 GetFeedSubmissionListResult getFeedSubmissionListResult = null;
                 this.Waiting();
                 marketplaceService = GetService(token);
@@ -161,10 +161,10 @@ namespace NetShop.Amazon
             }
             catch (MarketplaceWebServiceException e)
             {
-                if (temp < 3 && e.ErrorCode == "RequestThrottled")
+                if (attempts < 3 && e.ErrorCode == "RequestThrottled")
                 {
                     Thread.Sleep(60000);
-                    return this.GetFeedSubmissionList(request, token,temp);
+                    return this.GetFeedSubmissionList(request, token,attempts);
                 }
                 Log.WriteLog(e.ErrorCode);
                 if (e.ErrorCode == "RequestThrottled")
@@ -196,12 +196,12 @@ namespace NetShop.Amazon
         /// <param name="request">返回包含提交作业结果或评论请求</param>
         /// <param name="token">AmazonToken  对象</param>
         /// <returns>操作是否成功</returns>
-        public bool GetFeedSubmissionResult(GetFeedSubmissionResultRequest request, AmazonToken token, int temp)
+        public bool GetFeedSubmissionResult(GetFeedSubmissionResultRequest request, AmazonToken token, int attempts)
         {
             bool sccessFlag = false;
             try
             {
-                temp++;
+                attempts++;
                 this.Waiting();
                 marketplaceService = GetService(token);
                 if (marketplaceService != null)
@@ -222,10 +222,10 @@ namespace NetShop.Amazon
             }
             catch (MarketplaceWebServiceException ex)
             {
-                if (temp < 3 && ex.ErrorCode == "RequestThrottled")
+                if (attempts < 3 && ex.ErrorCode == "RequestThrottled")
                 {
                     Thread.Sleep(60000);
-                    return this.GetFeedSubmissionResult(request, token,temp);
+                    return this.GetFeedSubmissionResult(request, token,attempts);
                 }
                 sccessFlag = false;
                 Log.WriteLog(ex.ErrorCode);
