@@ -17,7 +17,7 @@ namespace NetShop.Amazon.Biz
     {
         /// <summary>
         /// Builds one Clothing record for itemId from the attribute rows, the warranty rows and the
-        /// selling-option row. It returns null when isdada was never set, meaning nothing usable
+        /// selling-option row. It returns null when hasData was never set, meaning nothing usable
         /// was found. The ClassificationData and VariationData objects are built either way but are
         /// thrown away in that case.
         /// </summary>
@@ -27,7 +27,7 @@ namespace NetShop.Amazon.Biz
             Clothing clothing = new Clothing();
             ClothingVariationData clothingVariationData = new ClothingVariationData();
             ClothingClassificationData clothingClassificationData = new ClothingClassificationData();
-            ClothingSizeDimension csd = new ClothingSizeDimension();
+            ClothingSizeDimension chestSize = new ClothingSizeDimension();
             //Department 
             //ExternalTestingCertification 
             //OccasionLifestyle 
@@ -63,12 +63,12 @@ namespace NetShop.Amazon.Biz
             // Holds the raw VariationTheme text. Later it picks which parentage branch runs, so a
             // non-empty theme string alone changes the variation output.
             string variationStr = null;
-            // isdada records whether at least one usable value reached the record, and it decides
+            // hasData records whether at least one usable value reached the record, and it decides
             // the return value at the end. Some cases set it as soon as they store a value. Others
             // only buffer into a list or dimension, and the flag is raised later when that buffer
             // turns out non-empty. Any new case must set it on one of these two paths if its value
             // alone should make the record worth returning.
-            bool isdada = false;
+            bool hasData = false;
             if (dicSpProperty != null && dicSpProperty.Count > 0)
             {
                 foreach (int sid in dicSpProperty.Keys)
@@ -102,7 +102,7 @@ namespace NetShop.Amazon.Biz
                                 case "VariationTheme":
                                     //ClothingVariationData里面的
                                     //Color Size Material_Type OtherTheme Scent SizeColor Style 
-                                    isdada = true;
+                                    hasData = true;
                                     variationStr = value;
                                     // The helper only maps Color, Size and SizeColor. Any other
                                     // theme text, including those listed in the comment above,
@@ -114,20 +114,20 @@ namespace NetShop.Amazon.Biz
                                 case "ColorMap":
                                     //ClothingClassificationData里面的
                                     //AmazonFashionColorMaps 
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.ColorMap = value;
                                     break;
                                 case "SizeMap":
                                     //ClothingClassificationData里面的
                                     //AmazonFashionSizeMaps
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.SizeMap = value;
                                     break;
                                 case "BeltStyle":
                                     //ClothingClassificationData里面的
                                     //  Buckle
                                     //• Non-Buckle
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.BeltStyle = value;
                                     break;
                                 case "BottomStyle":
@@ -140,7 +140,7 @@ namespace NetShop.Amazon.Biz
                                     //• RegularPants 
                                     //• SlimPants（stovepipe pants）
                                     //• WidePants（Gaucho pants）
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.BottomStyle = value;
                                     break;
                                 case "ButtonQuantity":
@@ -148,25 +148,25 @@ namespace NetShop.Amazon.Biz
                                     //一个无符号的整数，用于指定衬衫上的按钮孔的数量
                                     if (DataConvert.ToInt(value) > 0)
                                     {
-                                        isdada = true;
+                                        hasData = true;
                                         clothingClassificationData.ButtonQuantity = value;
                                     }
                                     break;
                                 case "CareInstructions":
                                     //ClothingClassificationData里面的
                                     //具体说明如何处理产品的洗涤，清洁，干洗。
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.CareInstructions = value;
                                     break;
                                 case "ChestSize":
                                     //ClothingClassificationData里面的
                                     //衣服胸围
-                                    csd.Value = DataConvert.ToDecimal(value);
+                                    chestSize.Value = DataConvert.ToDecimal(value);
                                     break;
                                 case "ChestSizeUnitOfMeasure":
                                     //ClothingClassificationData里面的
                                     //ChestSizeUnitOfMeasure
-                                    csd.unitOfMeasure = GetClothingSizeUnitOfMeasure(value);
+                                    chestSize.unitOfMeasure = GetClothingSizeUnitOfMeasure(value);
                                     break;
                                 case "ClosureType":
                                     //ClothingClassificationData里面的
@@ -181,7 +181,7 @@ namespace NetShop.Amazon.Biz
                                     //• ZipperFront
                                     //• ZipperSide 
                                     //• ZipperTop
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.ClosureType = value;
                                     break;
                                 case "CollarType":
@@ -211,7 +211,7 @@ namespace NetShop.Amazon.Biz
                                     //• STANDUP_COLLAR
                                     //• U_NECK
                                     //• V_NECK
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.CollarType = value;
                                     break;
                                 case "CountryName":
@@ -224,7 +224,7 @@ namespace NetShop.Amazon.Biz
                                     //ConvertibleCuffs
                                     //• GatherdCufflessBellSleeve
                                     //• SimpleCufflessBellSleeve
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.CuffType = value;
                                     break;
                                 case "CupSize":
@@ -274,13 +274,13 @@ namespace NetShop.Amazon.Biz
                                     //• WoolOrdinary
                                     //• WoolCheckandPlaid
                                     //• WoolBlendOrdinary
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.FabricType = value;
                                     break;
                                 case "FabricWash":
                                     //ClothingClassificationData里面的
                                     //化学，海洋，铀或处理织物。
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.FabricWash = value;
                                     break;
                                 case "FitType":
@@ -298,7 +298,7 @@ namespace NetShop.Amazon.Biz
                                     //• ProgressiveFitting
                                     //• StraightDown
                                     //• SomewhatLooseDressing
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.FitType = value;
                                     break;
                                 case "HeelHeight":
@@ -315,13 +315,13 @@ namespace NetShop.Amazon.Biz
                                     //ClothingClassificationData里面的
                                     //单鞋通常是配对出售。在
                                     //假定包装为单鞋码子，说明哪一只鞋，左边（L)的或右边((R)。
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.IncludedComponents = value;
                                     break;
                                 case "InnerMaterial":
                                     //ClothingClassificationData里面的
                                     //放置在产品的内部。
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.InnerMaterial = value;
                                     break;
                                 case "InseamLength":
@@ -337,9 +337,9 @@ namespace NetShop.Amazon.Biz
                                 case "IsAdultProduct":
                                     //ClothingClassificationData里面的
                                     //如果为True，则该产品被认为是成人产品。
-                                    isdada = true;
+                                    hasData = true;
                                     // Text that DataConvert.ToBoolean maps to false is still
-                                    // stored, and it still raises isdada.
+                                    // stored, and it still raises hasData.
                                     clothingClassificationData.IsAdultProduct = DataConvert.ToBoolean(value);
                                     break;
                                 case "ItemRise":
@@ -355,13 +355,13 @@ namespace NetShop.Amazon.Biz
                                 case "LaptopCapacity":
                                     //ClothingClassificationData里面的
                                     //一个无符号的整数，代表包旨在接受产品的大小。
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.LaptopCapacity = value;
                                     break;
                                 case "LegDiameter":
                                     //ClothingClassificationData里面的
                                     //内环直径为一个平面内的最长轴线（在巴西的腿直径不应大于内环直径）。
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.LegDiameter = value;
                                     break;
                                 case "LegStyle":
@@ -372,31 +372,31 @@ namespace NetShop.Amazon.Biz
                                     //• Tapered
                                     //• ThinLeg
                                     //• WideLeg
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.LegStyle = value;
                                     break;
                                 case "MaterialComposition":
                                     //ClothingClassificationData里面的
                                     //本质上，一套衣服的比例。
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.MaterialComposition = value;
                                     break;
                                 case "MaterialType":
                                     //ClothingClassificationData里面的
                                     //物质为一套衣服。
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.MaterialType = value;
                                     break;
                                 case "ModelName":
                                     //ClothingClassificationData里面的
                                     //表明制造商的产品做了一个特定的类别内排名。
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.ModelName = value;
                                     break;
                                 case "ModelNumber":
                                     //ClothingClassificationData里面的
                                     //用于标识特定产品的型号号码。
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.ModelNumber = value;
                                     break;
                                 case "ModelYear":
@@ -404,7 +404,7 @@ namespace NetShop.Amazon.Biz
                                     //4位，产品推出的广告年份
                                     if (DataConvert.ToInt(value) > 0 && value.Length==4)
                                     {
-                                        isdada = true;
+                                        hasData = true;
                                         clothingClassificationData.ModelYear = value;
                                     }
                                     break;
@@ -425,7 +425,7 @@ namespace NetShop.Amazon.Biz
                                     //• Bow
                                     //• Slim
                                     //• Thin
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.NeckStyle = value;
                                     break;
                                 case "OccasionLifestyle":
@@ -441,13 +441,13 @@ namespace NetShop.Amazon.Biz
                                     //• Sheer
                                     //• Translucent
                                     //• Transparent
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.Opacity = value;
                                     break;
                                 case "OuterMaterial":
                                     //ClothingClassificationData里面的
                                     //放置在产品的外部。
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.OuterMaterial = value;
                                     break;
                                 case "PatternStyle":
@@ -464,7 +464,7 @@ namespace NetShop.Amazon.Biz
                                     //• Print
                                     //• Stripes
                                     //• Tartan
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.PatternStyle = value;
                                     break;
                                 case "PerformanceRating":
@@ -480,19 +480,19 @@ namespace NetShop.Amazon.Biz
                                     //ClothingClassificationData里面的
                                     // • HighRise
                                     //• LowRise
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.RiseStyle = value;
                                     break;
                                 case "seasons":
                                     //ClothingClassificationData里面的
                                     //产品适合几个季节。
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.Season = value;
                                     break;
                                 case "ShaftDiameter":
                                     //ClothingClassificationData里面的
                                     //量鞋的轴的一个普通步骤中心。
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.ShaftDiameter = value;
                                     break;
                                 case "ShaftHeight":
@@ -507,7 +507,7 @@ namespace NetShop.Amazon.Biz
                                     //• Regular/Unisex
                                     //• Wide/Mens
                                     //• Extrawide
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.ShoeWidth = value;
                                     break;
                                 case "SleeveLength":
@@ -531,13 +531,13 @@ namespace NetShop.Amazon.Biz
                                     //• HalfSleeve
                                     //• GaslightSleeveSilhouette
                                     //• DroppedShoulderNarrowSleeve
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.SleeveType = value;
                                     break;
                                 case "SoleMaterial":
                                     //ClothingClassificationData里面的
                                     //一双鞋底材料。
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.SoleMaterial = value;
                                     break;
                                 case "SpecialFeature":
@@ -558,7 +558,7 @@ namespace NetShop.Amazon.Biz
                                     //• CrossBody
                                     //• Hidden
                                     //• MultiString
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.StrapType = value;
                                     break;
                                 case "StyleKeyword":
@@ -568,13 +568,13 @@ namespace NetShop.Amazon.Biz
                                 case "StyleName":
                                     //ClothingClassificationData里面的
                                     //用于识别特定产品的风格名称。
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.StyleName = value;
                                     break;
                                 case "Theme":
                                     //ClothingClassificationData里面的
                                     //产品 中，如日期，露营等的主题。
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.Theme = value;
                                     break;
                                 case "TopStyle":
@@ -588,7 +588,7 @@ namespace NetShop.Amazon.Biz
                                     //• CollarCollarlessToTheRearBottomPlacket
                                     //• CollarFlatteringSlitTheLowerPlacket
                                     //• CollarBackAvailableOn2WaysPlacket
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.TopStyle = value;
                                     break;
                                 case "ToeShape":
@@ -603,7 +603,7 @@ namespace NetShop.Amazon.Biz
                                     //• SoftRound
                                     //• Thin
                                     //• ThickRound
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.ToeShape = value;
                                     break;
                                 case "UnderwireType":
@@ -613,7 +613,7 @@ namespace NetShop.Amazon.Biz
                                     //• NothingWideStye
                                     //• PartialMaterial
                                     //• SemicircularForm
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.UnderwireType = value;
                                     break;
                                 case "WaistSize":
@@ -631,13 +631,13 @@ namespace NetShop.Amazon.Biz
                                     // • FarEastern
                                     //• Middle
                                     //• Western
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.WaistStyle = value;
                                     break;
                                 case "WaterResistanceLevel":
                                     //ClothingClassificationData里面的
                                     //如果该产品具有防液体物质的能力。
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.WaterResistanceLevel =
                                         GetClothingClassificationDataWaterResistanceLevel(value);
                                     clothingClassificationData.WaterResistanceLevelSpecified = true;
@@ -649,13 +649,13 @@ namespace NetShop.Amazon.Biz
                                     //• B1
                                     //• B2
                                     // • C
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.WheelType = value;
                                     break;
                                 case "TargetGender":
                                     //ClothingClassificationData里面的
                                     //性别
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.TargetGender =
                                         GetClothingClassificationDataTargetGender(value);
                                     clothingClassificationData.TargetGenderSpecified = true;
@@ -663,13 +663,13 @@ namespace NetShop.Amazon.Biz
                                 case "HeelType":
                                     //ClothingClassificationData里面的
                                     //鞋跟的设计。
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.HeelType = value;
                                     break;
                                 case "ContainerVolume":
                                     //ClothingClassificationData里面的
                                     //一个讽刺规模上的有单位零小数后最大容器的数量。
-                                    isdada = true;
+                                    hasData = true;
                                     // The container volume number is buffered and attached after
                                     // the loop only when above zero. The unit can come in an
                                     // earlier or later row.
@@ -679,11 +679,11 @@ namespace NetShop.Amazon.Biz
                                     //ClothingClassificationData里面的
                                     //•Simple
                                     //•Reverse
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.FrontPleatType = value;
                                     break;
                                 case "VolumeUnitOfMeasure":
-                                    isdada = true;
+                                    hasData = true;
                                     // Only the exact lower-case "liter" or "milliliter" are
                                     // recognised. Anything else becomes liter.
                                     volume.unitOfMeasure = this.GetVolumeUnitOfMeasure(value);
@@ -696,7 +696,7 @@ namespace NetShop.Amazon.Biz
                                     //• MediumToHighControl
                                     // • NoControl
                                     //• TotalControl
-                                    isdada = true;
+                                    hasData = true;
                                     clothingClassificationData.ControlType = value;
                                     break;
                             }
@@ -707,7 +707,7 @@ namespace NetShop.Amazon.Biz
                         if (!string.IsNullOrEmpty(keys))
                         {
                             //服装类型（类别）
-                            isdada = true;
+                            hasData = true;
                             clothingClassificationData.ClothingType = GetClothingClassificationDataClothingType(keys);
                         }
                         // spItemDTO is dereferenced here without a null check. It must be non-null
@@ -715,15 +715,15 @@ namespace NetShop.Amazon.Biz
                         // surrounding spaces never reach the record.
                         if (!string.IsNullOrEmpty(spItemDTO.CountryOfOrigion))
                         {
-                            isdada = true;
+                            hasData = true;
                             clothingClassificationData.CountryOfOrigin = spItemDTO.CountryOfOrigion.Trim();
                         }
 
-                        // Warnings are trimmed like the country of origin and raise isdada
+                        // Warnings are trimmed like the country of origin and raise hasData
                         // whenever non-empty.
                         if (!string.IsNullOrEmpty(spItemDTO.Warnings))
                         {
-                            isdada = true;
+                            hasData = true;
                             clothingClassificationData.Warnings = spItemDTO.Warnings.Trim();
                         }
 
@@ -732,10 +732,10 @@ namespace NetShop.Amazon.Biz
             }
             // A chest size that converts to zero or less is treated as absent, whatever unit row
             // was given.
-            if (csd.Value > 0)
+            if (chestSize.Value > 0)
             {
-                isdada = true;
-                clothingClassificationData.ChestSize = csd;
+                hasData = true;
+                clothingClassificationData.ChestSize = chestSize;
             }
 
 
@@ -743,7 +743,7 @@ namespace NetShop.Amazon.Biz
             // list leaves the field null so the element is not emitted.
             if (Department != null && Department.Count > 0)
             {
-                isdada = true;
+                hasData = true;
                 string[] depts = new string[Department.Count];
                 Department.CopyTo(depts);
                 clothingClassificationData.Department = depts;
@@ -751,7 +751,7 @@ namespace NetShop.Amazon.Biz
 
             if (ExternalTestingCertification != null && ExternalTestingCertification.Count > 0)
             {
-                isdada = true;
+                hasData = true;
                 string[] ExternalTestingCertifications = new string[ExternalTestingCertification.Count];
                 ExternalTestingCertification.CopyTo(ExternalTestingCertifications);
                 clothingClassificationData.ExternalTestingCertification = ExternalTestingCertifications;
@@ -759,7 +759,7 @@ namespace NetShop.Amazon.Biz
 
             if (OccasionLifestyle != null && OccasionLifestyle.Count > 0)
             {
-                isdada = true;
+                hasData = true;
                 string[] arrOccasionLifestyle = new string[OccasionLifestyle.Count];
                 OccasionLifestyle.CopyTo(arrOccasionLifestyle);
                 clothingClassificationData.OccasionAndLifestyle = arrOccasionLifestyle;
@@ -768,13 +768,13 @@ namespace NetShop.Amazon.Biz
             // Holds at most one entry, because of the guard in the loop.
             if (PerformanceRating != null && PerformanceRating.Count > 0)
             {
-                isdada = true;
+                hasData = true;
                 clothingClassificationData.PerformanceRating = PerformanceRating.ToArray();
             }
 
             if (SpecialFeature != null && SpecialFeature.Count > 0)
             {
-                isdada = true;
+                hasData = true;
                 string[] arrSpecialFeature = new string[SpecialFeature.Count];
                 SpecialFeature.CopyTo(arrSpecialFeature);
                 clothingClassificationData.SpecialFeature = arrSpecialFeature;
@@ -782,7 +782,7 @@ namespace NetShop.Amazon.Biz
 
             if (SpecificUses != null && SpecificUses.Count > 0)
             {
-                isdada = true;
+                hasData = true;
                 string[] arrSpecificUses = new string[SpecificUses.Count];
                 SpecificUses.CopyTo(arrSpecificUses);
                 clothingClassificationData.SpecificUses = arrSpecificUses;
@@ -790,7 +790,7 @@ namespace NetShop.Amazon.Biz
 
             if (StyleKeywords != null && StyleKeywords.Count > 0)
             {
-                isdada = true;
+                hasData = true;
                 string[] arrStyleKeywords = new string[StyleKeywords.Count];
                 StyleKeywords.CopyTo(arrStyleKeywords);
                 clothingClassificationData.StyleKeywords = arrStyleKeywords;
@@ -800,42 +800,42 @@ namespace NetShop.Amazon.Biz
             // with only a unit row, or with the value "0", is left out entirely.
             if (heelHeight.Value>0)
             {
-                isdada = true;
+                hasData = true;
                 clothingClassificationData.HeelHeight = heelHeight;
             }
 
             if (inseamLength.Value > 0)
             {
-                isdada = true;
+                hasData = true;
                 clothingClassificationData.InseamLength = inseamLength;
             }
 
             if (itemRise.Value > 0)
             {
-                isdada = true;
+                hasData = true;
                 clothingClassificationData.ItemRise = itemRise;
             }
 
             if (neckSize.Value > 0)
             {
-                isdada = true;
+                hasData = true;
                 clothingClassificationData.NeckSize = neckSize;
             }
 
             if (sleeveLength.Value > 0)
             {
-                isdada = true;
+                hasData = true;
                 clothingClassificationData.SleeveLength = sleeveLength;
             }
 
 
             if (waistSize.Value > 0)
             {
-                isdada = true;
+                hasData = true;
                 clothingClassificationData.WaistSize = waistSize;
             }
 
-            // Volume is attached without raising isdada, so a volume alone does not make the
+            // Volume is attached without raising hasData, so a volume alone does not make the
             // record returnable. ContainerVolume already raised it in the loop.
             if (volume.Value>0)
             {
@@ -853,7 +853,7 @@ namespace NetShop.Amazon.Biz
                     {
                         if (!string.IsNullOrEmpty(dicAmazonSpItemWarranty[sid].GetString("sellerWarranty")))
                         {
-                            isdada = true;
+                            hasData = true;
                             clothingClassificationData.SellerWarrantyDescription = dicAmazonSpItemWarranty[sid].GetString("sellerWarranty");
                         }
                     }
@@ -905,10 +905,10 @@ namespace NetShop.Amazon.Biz
                 }
             }
             // Classification is always attached. Whether the caller sees it depends only on
-            // isdada.
+            // hasData.
             clothing.ClassificationData = clothingClassificationData;
 
-            if (isdada)
+            if (hasData)
             {
                 return clothing;
             }
