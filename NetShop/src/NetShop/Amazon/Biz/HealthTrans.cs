@@ -48,7 +48,7 @@ namespace NetShop.Amazon.Biz
 
             // Holds the raw VariationTheme text. It is non-empty only when a VariationTheme row
             // was read, and that is what marks the listing as a variation parent further down.
-            string vt = null;
+            string variationTheme = null;
             // A null or empty dictionary skips all reading, so the result carries only the default
             // objects and no country of origin.
             if (dicSpProperty != null && dicSpProperty.Count > 0)
@@ -176,7 +176,7 @@ namespace NetShop.Amazon.Biz
                                             // The theme is mapped to the enum immediately, but the
                                             // parent or child decision waits until every row has
                                             // been read.
-                                            vt = value;//用于设置父子体判断
+                                            variationTheme = value;//用于设置父子体判断
                                             // An unrecognised theme name maps to Color instead of
                                             // failing.
                                             vDhealthMisc.VariationTheme = GetHealthMiscVariationDataVariationTheme(value);
@@ -254,8 +254,8 @@ namespace NetShop.Amazon.Biz
                                             break;
                                         case "VariationTheme":
                                             // Same role as in the HealthMisc branch: a non-empty
-                                            // vt later marks the record as a variation parent.
-                                            vt = value;//用于设置父子体判断
+                                            // variationTheme later marks the record as a variation parent.
+                                            variationTheme = value;//用于设置父子体判断
                                             vDpca.VariationTheme = GetPersonalCareAppliancesVariationDataVariationTheme(value);
                                             vDpca.VariationThemeSpecified = true;
                                             break;
@@ -366,7 +366,7 @@ namespace NetShop.Amazon.Biz
                     }
 
                     //父子关系
-                    if (!string.IsNullOrEmpty(vt))
+                    if (!string.IsNullOrEmpty(variationTheme))
                     {
                         // A listing with a theme starts out as a parent. The sell-property block
                         // below may still turn the same object into a child.
@@ -464,7 +464,7 @@ namespace NetShop.Amazon.Biz
                     }
 
                     //父子关系
-                    if (!string.IsNullOrEmpty(vt))
+                    if (!string.IsNullOrEmpty(variationTheme))
                     {
                         // As above: parent only when a theme was read, possibly overridden to
                         // child just below.
