@@ -35,7 +35,7 @@ namespace NetShop.Amazon.Biz
             Dishwasher Dishwasher = new Dishwasher();
 
             //微波炉：MicrowaveOven
-            MicrowaveOven mechine = new MicrowaveOven();
+            MicrowaveOven microwaveOven = new MicrowaveOven();
 
 
             //洗衣机-Washer
@@ -308,7 +308,7 @@ namespace NetShop.Amazon.Biz
                                                 // here.
                                                 case "Racks":
                                                     if (Renrafen.CommonUtil.DataConvert.ToInt(values) > 0)
-                                                        mechine.Racks = values;
+                                                        microwaveOven.Racks = values;
                                                     break;
                                                 default:
                                                     break;
@@ -476,7 +476,7 @@ namespace NetShop.Amazon.Biz
                     }
                     #endregion
 
-                    itemType.Item = mechine;
+                    itemType.Item = microwaveOven;
                 }
 
 
