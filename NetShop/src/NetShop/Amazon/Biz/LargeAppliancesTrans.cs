@@ -437,9 +437,6 @@ namespace NetShop.Amazon.Biz
                     //一个商品的多个sku
                     if (entSpSellProperty != null)
                     {
-                        // summarys is created here but not used in this method.
-                        PropertySetValueHelper summarys = new PropertySetValueHelper();
-
                         Dictionary<string, string> dicSellValues = null;
 
                         string strValue = entSpSellProperty.GetString("sellProInfos");
