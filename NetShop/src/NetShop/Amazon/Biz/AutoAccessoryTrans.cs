@@ -31,7 +31,7 @@ namespace NetShop.Amazon.Biz
 
             string variationTheme = null;
 
-            bool isDo = false;
+            bool hasData = false;
 
             // Collects scalar fields directly and buffers measured values (volume, amperage,
             // diameter) so their number and unit can arrive in either order before being attached.
@@ -51,15 +51,15 @@ namespace NetShop.Amazon.Biz
                                 switch (entSp.GetString("propertyKeys"))
                                 {
                                     case "Material":
-                                        isDo = true;
+                                        hasData = true;
                                         autoAccessoryMisc.Material = spValue;
                                         break;
                                     case "ItemShape":
-                                        isDo = true;
+                                        hasData = true;
                                         autoAccessoryMisc.ItemShape = spValue;
                                         break;
                                     case "Viscosity":
-                                        isDo = true;
+                                        hasData = true;
                                         autoAccessoryMisc.Viscosity = spValue;
                                         break;
                                     case "Volume":
@@ -81,12 +81,12 @@ namespace NetShop.Amazon.Biz
                                     case "NumberOfGrooves":
                                         // Counts and wattage must parse to a positive integer; a
                                         // value such as "0" or "abc" (ToInt is assumed to yield 0
-                                        // or less) is dropped and does not set isDo.
+                                        // or less) is dropped and does not set hasData.
                                         if (DataConvert.ToInt(spValue) <= 0)
                                         {
                                             continue;
                                         }
-                                        isDo = true;
+                                        hasData = true;
                                         autoAccessoryMisc.NumberOfGrooves = spValue;
                                         break;
                                     case "NumberOfHoles":
@@ -94,7 +94,7 @@ namespace NetShop.Amazon.Biz
                                         {
                                             continue;
                                         }
-                                        isDo = true;
+                                        hasData = true;
                                         autoAccessoryMisc.NumberOfHoles = spValue;
                                         break;
                                     case "NumberOfItems":
@@ -102,11 +102,11 @@ namespace NetShop.Amazon.Biz
                                         {
                                             continue;
                                         }
-                                        isDo = true;
+                                        hasData = true;
                                         autoAccessoryMisc.NumberOfItems = spValue;
                                         break;
                                     case "ManufacturerWarrantyDescription":
-                                        isDo = true;
+                                        hasData = true;
                                         autoAccessoryMisc.ManufacturerWarrantyDescription = spValue;
                                         break;
                                     case "Amperage":
@@ -124,7 +124,7 @@ namespace NetShop.Amazon.Biz
                                         {
                                             continue;
                                         }
-                                        isDo = true;
+                                        hasData = true;
                                         autoAccessoryMisc.Wattage = spValue;
                                         break;
                                     case "Diameter":
@@ -138,31 +138,31 @@ namespace NetShop.Amazon.Biz
                                         lengthDimension.unitOfMeasure = GetLengthUnitOfMeasure(spValue);
                                         break;
                                     case "Voltage":
-                                        isDo = true;
+                                        hasData = true;
                                         autoAccessoryMisc.Voltage = spValue;
                                         break;
                                     case "PartInterchangeInfo":
-                                        isDo = true;
+                                        hasData = true;
                                         partInterchangeData.PartInterchangeInfo = spValue;
                                         break;
                                     case "OeManufacturer":
-                                        isDo = true;
+                                        hasData = true;
                                         partInterchangeData.OEManufacturer = spValue;
                                         break;
                                     case "TargetGender":
-                                        isDo = true;
+                                        hasData = true;
                                         // TargetGenderSpecified must be set, or XmlSerializer
                                         // omits the value-type field from the feed.
                                         autoAccessory.TargetGender = GetAutoAccessoryTargetGender(spValue);
                                         autoAccessory.TargetGenderSpecified = true;
                                         break;
                                     case "VariationTheme":
-                                        isDo = true;
+                                        hasData = true;
                                         variationTheme = spValue;
                                         autoAccessoryMiscVariationData.VariationTheme = GetAutoAccessoryMiscVariationDataVariationTheme(spValue);
                                         break;
                                     case "ColorMap":
-                                        isDo = true;
+                                        hasData = true;
                                         autoAccessoryMiscColorSpecification.ColorMap = spValue;
                                         break;
                                     default:
@@ -177,7 +177,7 @@ namespace NetShop.Amazon.Biz
                     // dicSpProperty has entries.
                     if (!string.IsNullOrEmpty(spItemDTO.Warnings))
                     {
-                        isDo = true;
+                        hasData = true;
                         autoAccessory.Warnings = spItemDTO.Warnings.Trim();
                     }
 
@@ -189,19 +189,19 @@ namespace NetShop.Amazon.Biz
             // attribute was read.
             if (volumeDimension.Value > 0)
             {
-                isDo = true;
+                hasData = true;
                 autoAccessoryMisc.Volume = volumeDimension;
             }
                 
             if (amperageDimension.Value > 0)
             {
-                isDo = true;
+                hasData = true;
                 autoAccessoryMisc.Amperage = amperageDimension;
             }
             
             if (lengthDimension.Value > 0)
             {
-                isDo = true;
+                hasData = true;
                 autoAccessoryMisc.Diameter = lengthDimension;
             }
 
@@ -211,7 +211,7 @@ namespace NetShop.Amazon.Biz
             {
                 if (!string.IsNullOrEmpty(partInterchangeData.OEManufacturer) || !string.IsNullOrEmpty(partInterchangeData.PartInterchangeInfo))
                 {
-                    isDo = true;
+                    hasData = true;
                     autoAccessoryMisc.PartInterchangeData = partInterchangeData;
                 }
             }
@@ -301,8 +301,8 @@ namespace NetShop.Amazon.Biz
             autoAccessory.ProductType = productType;
 
             // Only the item's own attributes, warnings, dimensions and part-interchange data set
-            // isDo; variation, colour and warranty data alone never make the result non-null.
-            if (isDo)
+            // hasData; variation, colour and warranty data alone never make the result non-null.
+            if (hasData)
             {
                 return autoAccessory;
             }
