@@ -97,24 +97,24 @@ namespace NetShop.Amazon.Biz
                                 // handles. Those keys then never reach the subtype switch below,
                                 // even when a subtype case has the same name. When several entries
                                 // share a key, the last one wins.
-                                bool typeRecommendattion = true;
+                                bool isSubtypeField = true;
                                 switch (eSpProperty.GetString("propertyKeys"))
                                 {
                                     case "GemType":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         isStoneType = true;
                                         stoneType.GemType = value;
                                         watch.GemType = value;
                                         break;
 
                                     case "Inscription":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         isStoneType = true;
                                         stoneType.Inscription = value;
                                         break;
                                     
                                     case "LabCreated":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         isStoneType = true;
                                         // The Specified flag has to be set, or the converted
                                         // boolean is left out of the record.
@@ -123,25 +123,25 @@ namespace NetShop.Amazon.Biz
                                         break;
 
                                     case "StoneClarity":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         isStoneType = true;
                                         stoneType.StoneClarity = value;
                                         break;
 
                                     case "StoneColor":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         isStoneType = true;
                                         stoneType.StoneColor = value;
                                         break;
 
                                     case "StoneCut":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         isStoneType = true;
                                         stoneType.StoneCut = value;
                                         break;
 
                                     case "StoneCulet":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         isStoneType = true;
                                         stoneType.StoneCulet = value;
                                         break;
@@ -150,7 +150,7 @@ namespace NetShop.Amazon.Biz
                                     // data, so it neither sets the field nor marks a stone as
                                     // present.
                                     case "StoneDepthPercentage":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         
                                         if (DataConvert.ToDecimal(value) > 0)
                                         {
@@ -162,25 +162,25 @@ namespace NetShop.Amazon.Biz
                                         break;
 
                                     case "StoneFluorescence":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         isStoneType = true;
                                         stoneType.StoneFluorescence = value;
                                         break;
 
                                     case "StoneGirdle":
                                         isStoneType = true;
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         stoneType.StoneGirdle = value;
                                         break;
 
                                     case "StonePolish":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         isStoneType = true;
                                         stoneType.StonePolish = value;
                                         break;
 
                                     case "StoneTablePercentage":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         
                                         if (DataConvert.ToDecimal(value) > 0)
                                         {
@@ -192,13 +192,13 @@ namespace NetShop.Amazon.Biz
                                         break;
 
                                     case "StoneShape":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         isStoneType = true;
                                         stoneType.StoneShape = value;
                                         break;
 
                                     case "StoneSymmetry":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         isStoneType = true;
                                         stoneType.StoneSymmetry = value;
                                         break;
@@ -207,54 +207,54 @@ namespace NetShop.Amazon.Biz
                                     // and the unit set to carats, after the scan, and only if the
                                     // value is above zero.
                                     case "StoneWeight":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         weight.Value = DataConvert.ToDecimal(value);
                                         break;
 
                                     case "PearlLustre":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         isPearl = true;
                                         pearl.PearlLustre = value;
                                         break;
 
                                     case "PearlMinimumColor":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         isPearl = true;
                                         pearl.PearlMinimumColor = value;
                                         break;
 
                                     case "PearlShape":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         isPearl = true;
                                         pearl.PearlShape = value;
                                         break;
 
                                     case "PearlStringMethod":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         isPearl = true;
                                         pearl.PearlStringingMethod = value;
                                         break;
 
                                     case "PearlSurfaceMarkingsAndBlemishes":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         isPearl = true;
                                         pearl.PearlSurfaceMarkingsAndBlemishes = value;
                                         break;
 
                                     case "PearlType":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         isPearl = true;
                                         pearl.PearlType = value;
                                         break;
 
                                     case "PearlUniformity":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         isPearl = true;
                                         pearl.PearlUniformity = value;
                                         break;
 
                                     case "SizePerPearl":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         isPearl = true;
                                         pearl.SizePerPearl = value;
                                         break;
@@ -262,7 +262,7 @@ namespace NetShop.Amazon.Biz
                                     // This is written to the top-level Jewelry record, not to the
                                     // subtype, so it applies whatever keys is.
                                     case "WarrantyType":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         jewelry.WarrantyType = value;
                                         break;
 
@@ -270,12 +270,12 @@ namespace NetShop.Amazon.Biz
                                     // CertificateNumber are non-empty, and only for the Fine
                                     // subtypes.
                                     case "CertificateType":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         certificateType.CertificateType1 = value;
                                         break;
 
                                     case "CertificateNumber":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         certificateType.CertificateNumber = value;
                                         break;
 
@@ -283,17 +283,17 @@ namespace NetShop.Amazon.Biz
                                     // data, not the item. A TotalDiamondWeight sell property later
                                     // overwrites it there.
                                     case "TotalDiamondWeight":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         totalDiamondWeight.Value = DataConvert.ToDecimal(value);
                                         break;
 
                                     case "TotalGemWeight":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         totalGemWeight.Value = DataConvert.ToDecimal(value);
                                         break;
 
                                     case "TotalMetalWeight":
-                                        typeRecommendattion = false;
+                                        isSubtypeField = false;
                                         totalMetalWeight.Value = DataConvert.ToDecimal(value);
                                         break;
 
@@ -305,7 +305,7 @@ namespace NetShop.Amazon.Biz
                                 // subtype-specific fields.
                                 if (!String.IsNullOrEmpty(keys))
                                 {
-                                    if (typeRecommendattion)
+                                    if (isSubtypeField)
                                     {
                                         switch(keys)
                                         {
