@@ -243,14 +243,14 @@ namespace NetShop.Amazon
         /// <summary>
         /// 转换为Order/OrderAcknowledgement
         /// </summary>
-        /// <param name="entUploadTaskDetail">上传订单实体</param>
-        private OrderAcknowledgement GetOrderAcknowledgment(AmazonApiUploadOfOrderDTO entUploadTaskDetail)
+        /// <param name="uploadOfOrderDTO">上传订单实体</param>
+        private OrderAcknowledgement GetOrderAcknowledgment(AmazonApiUploadOfOrderDTO uploadOfOrderDTO)
         {
             OrderAcknowledgement orderAcknowledgement = new OrderAcknowledgement();
-            orderAcknowledgement.AmazonOrderID = entUploadTaskDetail.OrderCode;
+            orderAcknowledgement.AmazonOrderID = uploadOfOrderDTO.OrderCode;
             orderAcknowledgement.StatusCode = OrderAcknowledgementStatusCode.Success;
             List<OrderAcknowledgementItem> orderAcknowledgementItemList = new List<OrderAcknowledgementItem>();
-            foreach (Entity orderProduct in entUploadTaskDetail.orderProductList)
+            foreach (Entity orderProduct in uploadOfOrderDTO.orderProductList)
             {
                 OrderAcknowledgementItem orderAcknowledgementItem = new OrderAcknowledgementItem();
                 orderAcknowledgementItem.AmazonOrderItemCode = orderProduct.GetString("productSellProperty");
