@@ -45,18 +45,18 @@ namespace NetShop.Amazon.Response
         {
             List<AmazonProduct> productList = new List<AmazonProduct>();
             AmazonProduct product = new AmazonProduct();
-            AmazonProduct m_Product = null;
+            AmazonProduct rowProduct = null;
             StreamReader streamReader = new StreamReader(productStream);
             List<Dictionary<string, string>> tmmsProductDictionary = product.SerializeStream(streamReader, '\t');
             if (tmmsProductDictionary != null)
             {
                 foreach (Dictionary<string, string> dictProductProperty in tmmsProductDictionary)
                 {
-                    m_Product = GetProduct(dictProductProperty);
+                    rowProduct = GetProduct(dictProductProperty);
 
-                    if (m_Product != null)
+                    if (rowProduct != null)
                     {
-                        productList.Add(m_Product);
+                        productList.Add(rowProduct);
                     }
                 }
             }
