@@ -198,7 +198,7 @@ namespace NetShop.Amazon
         /// <returns>操作是否成功</returns>
         public bool GetFeedSubmissionResult(GetFeedSubmissionResultRequest request, AmazonToken token, int attempts)
         {
-            bool sccessFlag = false;
+            bool succeeded = false;
             try
             {
                 attempts++;
@@ -210,15 +210,15 @@ namespace NetShop.Amazon
                     if (response.IsSetGetFeedSubmissionResultResult())
                     {
                         GetFeedSubmissionResultResult getFeedSubmissionResultResult = response.GetFeedSubmissionResultResult;
-                        sccessFlag = true;
+                        succeeded = true;
                     }
                     if (response.IsSetResponseMetadata())
                     {
                         ResponseMetadata responseMetadata = response.ResponseMetadata;
-                        sccessFlag = true;
+                        succeeded = true;
                     }
                 }
-                return sccessFlag;
+                return succeeded;
             }
             catch (MarketplaceWebServiceException ex)
             {
@@ -227,7 +227,7 @@ namespace NetShop.Amazon
                     Thread.Sleep(60000);
                     return this.GetFeedSubmissionResult(request, token,attempts);
                 }
-                sccessFlag = false;
+                succeeded = false;
                 Log.WriteLog(ex.ErrorCode);
                 if (ex.ErrorCode == "RequestThrottled")
                 {
@@ -351,7 +351,7 @@ namespace NetShop.Amazon
         /// <returns>操作是否成功</returns>
         public bool GetReport(GetReportRequest request, AmazonToken token)
         {
-            bool sccessFlag = false;
+            bool succeeded = false;
 
             try
             {
@@ -364,19 +364,19 @@ namespace NetShop.Amazon
                     if (response.IsSetGetReportResult())
                     {
                         GetReportResult getReportResult = response.GetReportResult;
-                        sccessFlag = true;
+                        succeeded = true;
                     }
                     if (response.IsSetResponseMetadata())
                     {
                         ResponseMetadata responseMetadata = response.ResponseMetadata;
-                        sccessFlag = true;
+                        succeeded = true;
                     }
                 }
-                return sccessFlag;
+                return succeeded;
             }
             catch (MarketplaceWebServiceException ex)
             {
-                sccessFlag = false;
+                succeeded = false;
                 throw new Exception(ex.Message);
             }
         }
