@@ -381,18 +381,18 @@ namespace NetShop.Amazon.Biz
                     if (entSpSellProperty != null)
                     {
                         PropertySetValueHelper helper = new PropertySetValueHelper();
-                        Dictionary<string, string> entlist = null;
+                        Dictionary<string, string> dicSellValues = null;
                         string sellProInfos = entSpSellProperty.GetString("sellProInfos");
                         // A null result means no usable sell properties. In that case the record
                         // stays as it was: a parent if a theme was found, otherwise without
                         // VariationData.
-                        entlist = GetSellProertyList(sellProInfos);
-                        if (entlist != null)
+                        dicSellValues = GetSellProertyList(sellProInfos);
+                        if (dicSellValues != null)
                         {
                             // Fills the variation fields from the parsed name/value pairs. This
                             // can overwrite Count, NumberOfItems or Flavor that were read from the
                             // property rows.
-                            helper.SetValues(vDhealthMisc, entlist);
+                            helper.SetValues(vDhealthMisc, dicSellValues);
                             vDhealthMisc.Parentage = HealthMiscVariationDataParentage.child;
                             // Specified is forced to true even if no VariationTheme row was read.
                             // In that case the enum keeps its default value.
@@ -476,15 +476,15 @@ namespace NetShop.Amazon.Biz
                     if (entSpSellProperty != null)
                     {
                         PropertySetValueHelper helper = new PropertySetValueHelper();
-                        Dictionary<string, string> entlist = null;
+                        Dictionary<string, string> dicSellValues = null;
                         string sellProInfos = entSpSellProperty.GetString("sellProInfos");
-                        entlist = GetSellProertyList(sellProInfos);
-                        if (entlist != null)
+                        dicSellValues = GetSellProertyList(sellProInfos);
+                        if (dicSellValues != null)
                         {
                             // Sell properties fill the same vDpca object that may already hold
                             // Count and NumberOfItems from the property rows, and relabel it as
                             // child.
-                            helper.SetValues(vDpca, entlist);
+                            helper.SetValues(vDpca, dicSellValues);
                             vDpca.Parentage = PersonalCareAppliancesVariationDataParentage.child;
                             vDpca.VariationThemeSpecified = true;
                             personalCareAppliances.VariationData = vDpca;
