@@ -2002,21 +2002,21 @@ namespace NetShop.Amazon
             {
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.Load(data);
-                XmlNode ParentNode = xmlDoc.SelectSingleNode("AmazonEnvelope/Messages");
-                if (ParentNode != null)
+                XmlNode messagesNode = xmlDoc.SelectSingleNode("AmazonEnvelope/Messages");
+                if (messagesNode != null)
                 {
-                    XmlNodeList childNodeList = ParentNode.SelectNodes("Message");
-                    if (ParentNode.ParentNode != null && childNodeList != null && childNodeList.Count > 0)
+                    XmlNodeList childNodeList = messagesNode.SelectNodes("Message");
+                    if (messagesNode.ParentNode != null && childNodeList != null && childNodeList.Count > 0)
                     {
                         foreach (XmlNode messageNode in childNodeList)
                         {
                             // AppendChild moves the node rather than copying it, so each Message
                             // leaves the wrapper as it is appended to the root.
-                            ParentNode.ParentNode.AppendChild(messageNode);
+                            messagesNode.ParentNode.AppendChild(messageNode);
                         }
                         // Removed only after all Messages have been moved, so no message is
                         // dropped along with the wrapper.
-                        ParentNode.ParentNode.RemoveChild(ParentNode);
+                        messagesNode.ParentNode.RemoveChild(messagesNode);
                     }
                 }
                 // InnerXml is re-encoded here, so the returned stream does not depend on the
