@@ -54,7 +54,7 @@ namespace NetShop.Common
         /// </summary>
         public static bool RestoreDb(string bakDbDirectory,bool containPic)
         {
-            bool flag = false;
+            bool restored = false;
             string tempDbPath = null;
             string oldDbPath = AppConfig.SqlServerCeDataSource;
             bool changeDb = false;
@@ -139,7 +139,7 @@ namespace NetShop.Common
                         File.Copy(tempDbPath, oldDbPath, true);
                     }
                 }
-                flag = false;
+                restored = false;
                 // Callers get a plain Exception that carries only the message.
                 throw new Exception(e.Message);
             }
@@ -152,7 +152,7 @@ namespace NetShop.Common
                         File.Copy(tempDbPath, oldDbPath, true);
                     }
                 }
-                flag = false;
+                restored = false;
                 throw e;
             }
             // Reached only on success, so a failed restore leaves temp.sdf beside the database.
@@ -161,8 +161,8 @@ namespace NetShop.Common
             {
                 File.Delete(tempDbPath);
             }
-            flag = true;
-            return flag;
+            restored = true;
+            return restored;
         }
         private class DbOpeException : Exception
         {
@@ -200,7 +200,7 @@ namespace NetShop.Common
         public static bool BackDb(bool containPic,int maxCount)
         {
             
-            bool flag = true;
+            bool backedUp = true;
             string dbFileName = AppConfig.SqlServerCeDataSource;
             FileInfo fileInfo = new FileInfo(dbFileName);
             if (!fileInfo.Exists)
@@ -217,7 +217,7 @@ namespace NetShop.Common
                 }
                 // Pruning runs after the new backup exists, so the new one counts toward maxCount.
                 DeleteBakOverCount(maxCount);
-            return flag;
+            return backedUp;
         }
         /// <summary>
         /// Gets the backup root by cutting a trailing "db" off the db file's folder:
@@ -416,7 +416,7 @@ namespace NetShop.Common
             XmlDocument doc = new XmlDocument();
             doc.Load(configFilePath);
             bool beginTransaction = false;
-            bool flag = false;
+            bool committed = false;
             try
             {
                 helper.BeginTransaction();
@@ -477,7 +477,7 @@ namespace NetShop.Common
                     }
                 }
                 helper.Commit();
-                flag = true;
+                committed = true;
                 beginTransaction = false;
                 // Runs only after Commit. The catch below will not call Rollback once
                 // beginTransaction is false.
@@ -492,7 +492,7 @@ namespace NetShop.Common
                 doc.Save(configFilePath);
                 throw new Exception("执行" + dbType.ToString() + "升级脚本时出现意外错误," + e.Message);
             }
-            return flag;
+            return committed;
         }
 
         /// <summary>
@@ -542,19 +542,19 @@ namespace NetShop.Common
         /// </summary>
         private static string[] CopySize(string[] arr, int size)
         {
-            string[] obj = new string[size];
-            for (int i = 0; i < obj.Length; i++)
+            string[] padded = new string[size];
+            for (int i = 0; i < padded.Length; i++)
             {
                 if (i < arr.Length)
                 {
-                    obj[i] = arr[i];
+                    padded[i] = arr[i];
                 }
                 else
                 {
-                    obj[i] = "-1";
+                    padded[i] = "-1";
                 }
             }
-            return obj;
+            return padded;
         }
         #endregion
         public void EndExc(bool excSuc, Exception ex, IList<object> resultList)
