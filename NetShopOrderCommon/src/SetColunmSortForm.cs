@@ -139,10 +139,9 @@ namespace NetShop.OrderCommon
             {
                 foreach (ListViewItem item in this.dgSelectSortColunm.SelectedItems)
                 {
-                    ListViewItem item2 = item;
                     int index = item.Index;
                     this.dgSelectSortColunm.Items.RemoveAt(index);
-                    this.dgSelectSortColunm.Items.Insert(index - 1, item2);
+                    this.dgSelectSortColunm.Items.Insert(index - 1, item);
                 }
             }
             this.dgSelectSortColunm.EndUpdate();
@@ -178,9 +177,9 @@ namespace NetShop.OrderCommon
                 for (int i = this.dgSelectSortColunm.SelectedItems.Count - 1; i >= 0; i--)
                 {
                     ListViewItem item = this.dgSelectSortColunm.SelectedItems[i];
-                    int num3 = item.Index;
-                    this.dgSelectSortColunm.Items.RemoveAt(num3);
-                    this.dgSelectSortColunm.Items.Insert(num3 + 1, item);
+                    int itemIndex = item.Index;
+                    this.dgSelectSortColunm.Items.RemoveAt(itemIndex);
+                    this.dgSelectSortColunm.Items.Insert(itemIndex + 1, item);
                 }
             }
             this.dgSelectSortColunm.EndUpdate();
