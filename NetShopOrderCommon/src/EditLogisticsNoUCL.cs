@@ -296,8 +296,8 @@ namespace NetShop.OrderCommon
             }
             int logisticsCompanyId = DataConvert.ToInt( this.cobTmpList.SelectedValue );
             string logisticsCompany = this.cobTmpList.Text;
-            int i2 = 0;
-            // The number at i2 goes to the next group that has an order in the list. A group with
+            int numberIndex = 0;
+            // The number at numberIndex goes to the next group that has an order in the list. A group with
             // no match does not use up a number.
             foreach( string orderCode in this.dicCombineEntList.Keys )
             {
@@ -309,7 +309,7 @@ namespace NetShop.OrderCommon
                     {
                         if( lstEnt.Contains( entity ) )
                         {
-                            entity[ "LogisticsNo" ] = lgstNumList[ i2 ];
+                            entity[ "LogisticsNo" ] = lgstNumList[ numberIndex ];
                             // The company id is stored as text, and the company name is the
                             // combo's display text (logisticsCode).
                             entity[ "logisticsCompanyId" ] = logisticsCompanyId.ToString();
@@ -319,7 +319,7 @@ namespace NetShop.OrderCommon
                     }
                     if( isAssign )
                     {
-                        i2++;
+                        numberIndex++;
                     }
                 }
             }
@@ -369,9 +369,9 @@ namespace NetShop.OrderCommon
                         }
                         else
                         {
-                            List<EntityCustom> list2 = new List<EntityCustom>();
-                            list2.Add( lstNewBatchEditInfo[ j ] );
-                            this.dicCombineEntList.Add( lstNewBatchEditInfo[ j ].GetString( "ordercode" ), list2 );
+                            List<EntityCustom> orderCodeGroup = new List<EntityCustom>();
+                            orderCodeGroup.Add( lstNewBatchEditInfo[ j ] );
+                            this.dicCombineEntList.Add( lstNewBatchEditInfo[ j ].GetString( "ordercode" ), orderCodeGroup );
                         }
                     }
                 }
