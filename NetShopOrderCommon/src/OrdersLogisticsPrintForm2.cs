@@ -713,10 +713,10 @@ namespace NetShop.OrderCommon
             string currentLogis = txtLgstNum.Text.ToString();
             // Sorts the caller's list in place by deliveryPrintNo, so waybill numbers are handed
             // out in that order, each new one derived from the previous.
-            List<Entity> order2 = _orderEntities as List<Entity>;
+            List<Entity> sortedOrders = _orderEntities as List<Entity>;
             ListComparer<Entity> comparer = new ListComparer<Entity>("deliveryPrintNo");
-            order2.Sort(comparer);
-            foreach (Entity entity in order2)
+            sortedOrders.Sort(comparer);
+            foreach (Entity entity in sortedOrders)
             {
                 string currentDeliveryNo = entity.GetString("deliveryPrintNo");
                 //收货地址
