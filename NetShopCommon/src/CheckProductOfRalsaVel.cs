@@ -1157,12 +1157,12 @@ namespace NetShop.Common
                     result = this.Check(result, mess, chars);
                 }
 
-                string result1 = string.Empty;
+                string joinedItems = string.Empty;
                 if (allItems.Count > 0)
                 {
-                    result1 = DbUtil.ConnectValuesWithComma(allItems, WrapCharType.SingleQuote, true);
+                    joinedItems = DbUtil.ConnectValuesWithComma(allItems, WrapCharType.SingleQuote, true);
 
-                    mess = "库存配置中属性：" + result1 + "至少要有一个属性值";
+                    mess = "库存配置中属性：" + joinedItems + "至少要有一个属性值";
                     result = this.Check(result, mess, chars);
                 }
                 // Names and values may contain only CJK characters, word characters, and the
@@ -1178,16 +1178,16 @@ namespace NetShop.Common
                 }
                 if (allItemsNonInt.Count > 0)
                 {
-                    result1 = DbUtil.ConnectValuesWithComma(allItemsNonInt, WrapCharType.SingleQuote, true);
+                    joinedItems = DbUtil.ConnectValuesWithComma(allItemsNonInt, WrapCharType.SingleQuote, true);
 
-                    mess = "库存配置中存在不合法的属性名或者属性值：" + result1 + ",名称只能由中文、字母、数字、（、）、*、\\\\、\\/、+、-、%、@、.以及空格组成";
+                    mess = "库存配置中存在不合法的属性名或者属性值：" + joinedItems + ",名称只能由中文、字母、数字、（、）、*、\\\\、\\/、+、-、%、@、.以及空格组成";
                     result = this.Check(result, mess, chars);
                 }
                 if (overlimit.Count > 0)
                 {
-                    result1 = DbUtil.ConnectValuesWithComma(overlimit, WrapCharType.SingleQuote, true);
+                    joinedItems = DbUtil.ConnectValuesWithComma(overlimit, WrapCharType.SingleQuote, true);
 
-                    mess = "库存配置中的属性：" + result1 + "超过了20个汉字（40个字符）";
+                    mess = "库存配置中的属性：" + joinedItems + "超过了20个汉字（40个字符）";
                     result = this.Check(result, mess, chars);
                 }
                 if (existItemsRepeat)
