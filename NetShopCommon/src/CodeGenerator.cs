@@ -79,8 +79,8 @@ namespace NetShop.Common
 
             string sql = "select count(*) from kc_codeRecord where renrafenUserName={0} and codeRuleType="
             + (short)codeRuleEnum + " and code={1}";
-            int num = DbUtil.GetIntBySql(sql, LoginOnLine.CurLoginUser.UserName, code);
-            if (num > 0)
+            int usedCount = DbUtil.GetIntBySql(sql, LoginOnLine.CurLoginUser.UserName, code);
+            if (usedCount > 0)
             {
                 return true;
             }

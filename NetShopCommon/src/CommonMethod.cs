@@ -145,10 +145,10 @@ namespace NetShop.Common
                 RegistryKey key = Registry.ClassesRoot.OpenSubKey(cls, false);
                 if (key != null)
                 {
-                    object obj = key.GetValue(null, null);
-                    if (obj != null)
+                    object openCommand = key.GetValue(null, null);
+                    if (openCommand != null)
                     {
-                        string html = obj.ToString();                       
+                        string html = openCommand.ToString();                       
                         // The registered open command normally quotes the browser path, e.g.
                         // "C:\b\x.exe" -- "%1" splits so that index 1 is the executable.
                         string[] strs = html.Split('"');

@@ -44,10 +44,10 @@ namespace NetShop.Common
 
                 //调用升级程序
                 string arg = fi.FullName.Replace(" ", ",");
-                string str4 = "";
+                string extraArguments = "";
                 Process process = new Process();
                 process.StartInfo.FileName = updateAppPath;
-                process.StartInfo.Arguments = "/c " + arg + " " + str4;
+                process.StartInfo.Arguments = "/c " + arg + " " + extraArguments;
                 process.StartInfo.UseShellExecute = true;
                 process.Start();
             }
