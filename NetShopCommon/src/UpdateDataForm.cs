@@ -573,8 +573,7 @@ namespace NetShop.Common
             // update time.
             if (nodesData == null || nodesData.Length <= 0)
             {
-                System.DateTime resutUpdateTime0 = System.DateTime.Now;
-                return resutUpdateTime0;
+                return System.DateTime.Now;
             }
              
             string tableName = null;
@@ -613,8 +612,7 @@ namespace NetShop.Common
             // The server's own time is stored, so the next request continues from the server
             // clock, not the local one.
             xmlNode = getter.GetSelectedNode("root.updateTime");
-            DateTime resutUpdateTime = DataConvert.ToDateTime(xmlNode.InnerText);
-            return resutUpdateTime;
+            return DataConvert.ToDateTime(xmlNode.InnerText);
         }
 
         /// <summary>
