@@ -218,60 +218,60 @@ namespace NetShop.OrderCommon
             dto.copyTitle2 = txtCopyTitle2.Text;
             dto.copyTitle3 = txtCopyTitle3.Text;
             dto.copyTitle4 = txtCopyTitle4.Text;
-            // These fonts only carry the point sizes into the report. The title box gets f1's size
-            // and the report-wide font gets f2's size.
-            System.Drawing.Font f1 = new System.Drawing.Font("宋体", DataConvert.ToInt(cobFontSize.Text), FontStyle.Bold);
-            System.Drawing.Font f2 = new System.Drawing.Font("宋体", DataConvert.ToInt(CobCntFontSize.Text), FontStyle.Regular);
-            Report.Font.Point = f2.Size;
+            // These fonts only carry the point sizes into the report. The title box gets titleFont's size
+            // and the report-wide font gets contentFont's size.
+            System.Drawing.Font titleFont = new System.Drawing.Font("宋体", DataConvert.ToInt(cobFontSize.Text), FontStyle.Bold);
+            System.Drawing.Font contentFont = new System.Drawing.Font("宋体", DataConvert.ToInt(CobCntFontSize.Text), FontStyle.Regular);
+            Report.Font.Point = contentFont.Size;
             foreach (grproLib.IGRGroup gg in Report.DetailGrid.Groups)
             {
-                foreach (grproLib.IGRControl b1 in gg.Header.Controls)
+                foreach (grproLib.IGRControl headerControl in gg.Header.Controls)
                 {
                     // Controls are matched by name in every group header. A header without a
                     // control named "title" or "memoBox" is left unchanged for that setting.
-                    if (b1.Name == "title")
+                    if (headerControl.Name == "title")
                     {
                         if (chkTitle.Checked == true)
                         {
-                            b1.Visible = true;
-                            b1.Font.Point = f1.Size;
-                            b1.AsStaticBox.Text = txtTitle.Text;
+                            headerControl.Visible = true;
+                            headerControl.Font.Point = titleFont.Size;
+                            headerControl.AsStaticBox.Text = txtTitle.Text;
                         }
                         else
                         {
-                            b1.Visible = false;
+                            headerControl.Visible = false;
                         }
                     }
-                    if (b1.Name == "memoBox")
+                    if (headerControl.Name == "memoBox")
                     {
                         // The check box reads as "do not print the copy name". Checking it hides
                         // memoBox and unchecking it shows the box.
                         if (chkShowCopyTitle.Checked == true)
                         {
-                            b1.Visible = false;
+                            headerControl.Visible = false;
                         }
                         else
                         {
-                            b1.Visible = true;
+                            headerControl.Visible = true;
                         }
                     }
                 }
-                foreach (grproLib.IGRControl b1 in gg.Footer.Controls)
+                foreach (grproLib.IGRControl footerControl in gg.Footer.Controls)
                 {
-                    grproLib.IGRFieldBox b1y = b1 as grproLib.IGRFieldBox;
-                    if (b1y != null)
+                    grproLib.IGRFieldBox fieldBox = footerControl as grproLib.IGRFieldBox;
+                    if (fieldBox != null)
                     {
                         // Only the footer field bound to "memo" is toggled. The memo text itself
                         // goes into the dto, not into the template.
-                        if (b1y.DataField == "memo")
+                        if (fieldBox.DataField == "memo")
                         {
                             if (chkShowMemo.Checked == true)
                             {
-                                b1y.Visible = true;
+                                fieldBox.Visible = true;
                             }
                             else
                             {
-                                b1y.Visible = false;
+                                fieldBox.Visible = false;
                             }
                         }
 
