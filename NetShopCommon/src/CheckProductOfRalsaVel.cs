@@ -1041,8 +1041,8 @@ namespace NetShop.Common
                                     {
                                         sqlRequired = string.Format("propertyId={0}",
                                                                     DataConvert.ToString(dr["id"]));
-                                        DataRow[] dr1 = dtSpPro.Select(sqlRequired);
-                                        if (dr1.Length == 0)
+                                        DataRow[] matchingRows = dtSpPro.Select(sqlRequired);
+                                        if (matchingRows.Length == 0)
                                         {
                                             strRequired = string.Concat(strRequired, "‘", DataConvert.ToString(dr["name"]), "’");
                                         }

@@ -17,9 +17,9 @@ namespace NetShop.Common
         public void StartUpdateAllPropertyInfo()
         {
             // A background thread does not keep the process alive when the application exits.
-            Thread th2 = new Thread(new ThreadStart(UpdatePropertyInfo));
-            th2.IsBackground = true;
-            th2.Start();
+            Thread updateThread = new Thread(new ThreadStart(UpdatePropertyInfo));
+            updateThread.IsBackground = true;
+            updateThread.Start();
         }
 
         public void UpdatePropertyInfo()
