@@ -83,16 +83,16 @@ namespace NetShop.OrderCommon
             // Each item stores the enum's integer as a string in Value. DataConvert.ToInt turns it
             // back into an int when the query is built. Items appear in the dictionary's
             // enumeration order.
-            List<Bean> l = new List<Bean>();
-            Bean e;
-            foreach (KeyValuePair<OrderStatusEnum, string> reason in OrderStateDictionary.Instance)
+            List<Bean> items = new List<Bean>();
+            Bean item;
+            foreach (KeyValuePair<OrderStatusEnum, string> entry in OrderStateDictionary.Instance)
             {
-                e = new Bean();
-                e.Value = ((int)reason.Key).ToString();
-                e.Name = reason.Value;
-                l.Add(e);
+                item = new Bean();
+                item.Value = ((int)entry.Key).ToString();
+                item.Name = entry.Value;
+                items.Add(item);
             }
-            cbxState.DataSource = l;
+            cbxState.DataSource = items;
             cbxState.DisplayMember = "Name";
             cbxState.ValueMember = "Value";
         }
@@ -101,16 +101,16 @@ namespace NetShop.OrderCommon
         /// </summary>
         private void BindAppraise()
         {
-            List<Bean> l = new List<Bean>();
-            Bean e;
-            foreach (KeyValuePair<OrderAppraiseStateEnum, string> reason in OrderAppraiseStateDictionary.Instance)
+            List<Bean> items = new List<Bean>();
+            Bean item;
+            foreach (KeyValuePair<OrderAppraiseStateEnum, string> entry in OrderAppraiseStateDictionary.Instance)
             {
-                e = new Bean();
-                e.Value = ((int)reason.Key).ToString();
-                e.Name = reason.Value;
-                l.Add(e);
+                item = new Bean();
+                item.Value = ((int)entry.Key).ToString();
+                item.Name = entry.Value;
+                items.Add(item);
             }
-            cbxAppraiseState.DataSource = l;
+            cbxAppraiseState.DataSource = items;
             cbxAppraiseState.DisplayMember = "Name";
             cbxAppraiseState.ValueMember = "Value";
         }
@@ -119,16 +119,16 @@ namespace NetShop.OrderCommon
         /// </summary>
         private void BindRefundState()
         {
-            List<Bean> l = new List<Bean>();
-            Bean e;
-            foreach (KeyValuePair<RefundStateEnum, string> reason in NetShop.OperateUtil.RefundStateDictionary.Instance)
+            List<Bean> items = new List<Bean>();
+            Bean item;
+            foreach (KeyValuePair<RefundStateEnum, string> entry in NetShop.OperateUtil.RefundStateDictionary.Instance)
             {
-                e = new Bean();
-                e.Value = ((int)reason.Key).ToString();
-                e.Name = reason.Value;
-                l.Add(e);
+                item = new Bean();
+                item.Value = ((int)entry.Key).ToString();
+                item.Name = entry.Value;
+                items.Add(item);
             }
-            cbxRefundState.DataSource = l;
+            cbxRefundState.DataSource = items;
             cbxRefundState.DisplayMember = "Name";
             cbxRefundState.ValueMember = "Value";
         }
@@ -137,16 +137,16 @@ namespace NetShop.OrderCommon
         /// </summary>
         private void BindOrderRemarkFlag()
         {
-            List<Bean> l = new List<Bean>();
-            Bean e;
-            foreach (KeyValuePair<OrderRemarkFlagEnum, string> reason in NetShop.OperateUtil.OrderRemarkFlagDictionary.Instance)
+            List<Bean> items = new List<Bean>();
+            Bean item;
+            foreach (KeyValuePair<OrderRemarkFlagEnum, string> entry in NetShop.OperateUtil.OrderRemarkFlagDictionary.Instance)
             {
-                e = new Bean();
-                e.Value = ((int)reason.Key).ToString();
-                e.Name = reason.Value;
-                l.Add(e);
+                item = new Bean();
+                item.Value = ((int)entry.Key).ToString();
+                item.Name = entry.Value;
+                items.Add(item);
             }
-            cbxOrderRemarkFlag.DataSource = l;
+            cbxOrderRemarkFlag.DataSource = items;
             cbxOrderRemarkFlag.DisplayMember = "Name";
             cbxOrderRemarkFlag.ValueMember = "Value";
         }
