@@ -389,10 +389,10 @@ namespace NetShop.OrderCommon
             // before the viewer opens.
             SaveOrderInfo();
 
-            ReportPrintViewer s = new ReportPrintViewer();
-            s.printName = "deliverPrint";
-            s.AttachReport(Report);
-            s.ShowDialog();
+            ReportPrintViewer viewer = new ReportPrintViewer();
+            viewer.printName = "deliverPrint";
+            viewer.AttachReport(Report);
+            viewer.ShowDialog();
 
         }
 

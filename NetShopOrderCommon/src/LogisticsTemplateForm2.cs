@@ -622,11 +622,11 @@ namespace NetShop.OrderCommon
                     this.Save();
                 }
                 Exception exception;
-                LogisticsTemplateDTO l = this.logisticsTemplateController.OnReduction(this.currentLogisticsTemplateDTO, out exception);
+                LogisticsTemplateDTO restoredTemplate = this.logisticsTemplateController.OnReduction(this.currentLogisticsTemplateDTO, out exception);
                 // A null result leaves the current template and designer as they were.
-                if (l != null)
+                if (restoredTemplate != null)
                 {
-                    this.currentLogisticsTemplateDTO = l;
+                    this.currentLogisticsTemplateDTO = restoredTemplate;
                     this.LoadTemplate(this.currentLogisticsTemplateDTO);
                     this.currentTemplateIsChanged = true;
                     this.currentTemplateIsSaved = false;
