@@ -258,9 +258,9 @@ namespace NetShop.Common
             {
                 int index = 0;
                 string fullPath = string.Empty;
-                StringBuilder error2 = new StringBuilder();
-                StringBuilder error3 = new StringBuilder();
-                StringBuilder error4 = new StringBuilder();
+                StringBuilder missingPictures = new StringBuilder();
+                StringBuilder badFormatPictures = new StringBuilder();
+                StringBuilder oversizePictures = new StringBuilder();
                 // All pictures are scanned before anything is reported. Keys are shown 1-based, so
                 // key 0 appears as picture 1.
                 foreach (var item in dicPicIndexAndFullPath)
@@ -269,32 +269,32 @@ namespace NetShop.Common
                     fullPath = item.Value;
                     if (!regex.IsMatch(fullPath))
                     {
-                        error3.Append("," + (index + 1));
+                        badFormatPictures.Append("," + (index + 1));
                     }
                     // The size is read only for files that exist, so FileInfo.Length is never
                     // asked for a missing file.
                     if (!File.Exists(fullPath))
                     {
-                        error2.Append("," + (index + 1));
+                        missingPictures.Append("," + (index + 1));
                     }
                     else if (!ImgSizeValidate(fullPath))
                     {
-                        error4.Append("," + (index + 1));
+                        oversizePictures.Append("," + (index + 1));
                     }
                 }
                 // Only one category is reported, in this priority: format, then missing, then
                 // size. A missing file with a bad extension appears only in the format message.
-                if (error3.Length > 0)
+                if (badFormatPictures.Length > 0)
                 {
-                    return "第" + error3.ToString().Trim(new char[] { ',' }) + "张图片格式不是jpg、gif、png、JPEG格式";
+                    return "第" + badFormatPictures.ToString().Trim(new char[] { ',' }) + "张图片格式不是jpg、gif、png、JPEG格式";
                 }
-                else if (error2.Length > 0)
+                else if (missingPictures.Length > 0)
                 {
-                    return "第" + error2.ToString().Trim(new char[] { ',' }) + "张图片不存在";
+                    return "第" + missingPictures.ToString().Trim(new char[] { ',' }) + "张图片不存在";
                 }
-                else if (error4.Length > 0)
+                else if (oversizePictures.Length > 0)
                 {
-                    return "第" + error4.ToString().Trim(new char[] { ',' }) + "张图片大小超过500K";
+                    return "第" + oversizePictures.ToString().Trim(new char[] { ',' }) + "张图片大小超过500K";
                 }
             }
             return "";
@@ -754,16 +754,16 @@ namespace NetShop.Common
                         childProperty = dtSortPro.Select(proIdWhere);
                         if (childProperty.Length > 0)
                         {
-                            foreach (DataRow dr1 in childProperty)
+                            foreach (DataRow childRow in childProperty)
                             {
                                 //判断子属性中的父属性值是否与选择的属性值相等
-                                if (Renrafen.CommonUtil.DataConvert.ToString(dr1["parentPropertyValue"]) == Renrafen.CommonUtil.DataConvert.ToString(dr["value"]) && !Renrafen.CommonUtil.DataConvert.ToBoolean(dr1["allowNull"]) && !string.IsNullOrEmpty(Renrafen.CommonUtil.DataConvert.ToString(dr1["id"])))
+                                if (Renrafen.CommonUtil.DataConvert.ToString(childRow["parentPropertyValue"]) == Renrafen.CommonUtil.DataConvert.ToString(dr["value"]) && !Renrafen.CommonUtil.DataConvert.ToBoolean(childRow["allowNull"]) && !string.IsNullOrEmpty(Renrafen.CommonUtil.DataConvert.ToString(childRow["id"])))
                                 {
-                                    proIdWhere = string.Format("propertyId={0}", Renrafen.CommonUtil.DataConvert.ToString(dr1["id"]));
+                                    proIdWhere = string.Format("propertyId={0}", Renrafen.CommonUtil.DataConvert.ToString(childRow["id"]));
                                     DataRow[] ips = dtItemPro.Select(proIdWhere);
                                     if (ips.Length == 0)
                                     {
-                                        otherCase += "‘" + Renrafen.CommonUtil.DataConvert.ToString(dr1["name"]) + "’";
+                                        otherCase += "‘" + Renrafen.CommonUtil.DataConvert.ToString(childRow["name"]) + "’";
                                     }
                                 }
                             }
