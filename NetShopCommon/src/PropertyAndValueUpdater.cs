@@ -31,11 +31,11 @@ namespace NetShop.Common
                 PropertyAndValueDownload tempDownload = new PropertyAndValueDownload();
                 tempDownload.ProgressChaned += new ProgressChanedEventHandler(propertyAndValueDownload_ProgressChaned);
 
-                Entity entity1 = new Entity("sys_downloadPropertyInfo");
+                Entity downloadInfo = new Entity("sys_downloadPropertyInfo");
                 //一直在下载的置为未更新状态
-                entity1["updateState"] = 0;
-                entity1["modifytime"] = System.DateTime.Now;
-                entity1.UpdateByWhere("downloadState=1");
+                downloadInfo["updateState"] = 0;
+                downloadInfo["modifytime"] = System.DateTime.Now;
+                downloadInfo.UpdateByWhere("downloadState=1");
 
                 int sortId = 0;
                 int sortType = 0;
@@ -46,14 +46,14 @@ namespace NetShop.Common
                 // one row.
                 while (true)
                 {
-                    entity1 = GetFirstSortNeedUpdateProperty();
-                    if (entity1 == null)
+                    downloadInfo = GetFirstSortNeedUpdateProperty();
+                    if (downloadInfo == null)
                     {
                         break;
                     }
-                    sortId = entity1.GetInt("sortId");
-                    sortType = entity1.GetInt("sortType");
-                    latestUpdateTimeStr = entity1.GetDate("latestUpdateTime").ToString("yyyy-MM-dd HH:mm:ss");
+                    sortId = downloadInfo.GetInt("sortId");
+                    sortType = downloadInfo.GetInt("sortType");
+                    latestUpdateTimeStr = downloadInfo.GetDate("latestUpdateTime").ToString("yyyy-MM-dd HH:mm:ss");
                     // sortType 0 is system sort properties, 1 is product sort properties and 2 is
                     // default values; any other value is skipped without a write-back.
                     if (sortType == 0)
@@ -63,7 +63,7 @@ namespace NetShop.Common
                         {
                             // On failure the row is written back with its earlier
                             // latestUpdateTime, so the next pass retries from the same point.
-                            tempDownload.InserOrUpdateDownloadPropertyInfo(sortId, SortTypeEnum.SysSortProperty, entity1.GetDate("latestUpdateTime"));
+                            tempDownload.InserOrUpdateDownloadPropertyInfo(sortId, SortTypeEnum.SysSortProperty, downloadInfo.GetDate("latestUpdateTime"));
                         }
                     }
                     else if (sortType == 1)
@@ -71,7 +71,7 @@ namespace NetShop.Common
                         isSuccess = tempDownload.UpdatePropertyByPrdSortId(sortId, latestUpdateTimeStr);
                         if (!isSuccess)
                         {
-                            tempDownload.InserOrUpdateDownloadPropertyInfo(sortId, SortTypeEnum.SysProductSortProperty, entity1.GetDate("latestUpdateTime"));
+                            tempDownload.InserOrUpdateDownloadPropertyInfo(sortId, SortTypeEnum.SysProductSortProperty, downloadInfo.GetDate("latestUpdateTime"));
                         }
                     }
                     else if (sortType == 2)
@@ -79,7 +79,7 @@ namespace NetShop.Common
                         isSuccess = tempDownload.UpdateDefaultValueBySysSortId(sortId, latestUpdateTimeStr);
                         if (!isSuccess)
                         {
-                            tempDownload.InserOrUpdateDownloadPropertyInfo(sortId, SortTypeEnum.DefaultValueProperty, entity1.GetDate("latestUpdateTime"));
+                            tempDownload.InserOrUpdateDownloadPropertyInfo(sortId, SortTypeEnum.DefaultValueProperty, downloadInfo.GetDate("latestUpdateTime"));
                         }
                     }
                     // Waits one second between categories.
