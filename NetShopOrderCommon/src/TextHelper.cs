@@ -196,11 +196,11 @@ namespace NetShop.OrderCommon
             // adds 2.
             if (step == 0) return no;
             // 数字开头
-            long temp = DataConvert.ToLong(no);
+            long wholeNumber = DataConvert.ToLong(no);
 
             // A result of 0 is taken to mean "not purely numeric", so "0" or "000" also go through
             // the pattern branch.
-            if (temp == 0)
+            if (wholeNumber == 0)
             {
                 string intNo = no;
 
@@ -210,12 +210,12 @@ namespace NetShop.OrderCommon
                     if (m.Success)
                     {
                         string left = m.Groups[1].Value;
-                        string num = m.Groups[2].Value;
+                        string digits = m.Groups[2].Value;
                         string right = m.Groups[3].Value;
 
                         // Only the first digit run changes; the prefix and everything after it are
                         // kept, e.g. "A009B" plus 1 gives "A010B".
-                        long i = DataConvert.ToLong(num) + step * DataConvert.ToInt(rule);
+                        long i = DataConvert.ToLong(digits) + step * DataConvert.ToInt(rule);
 
                         // A result below zero gives an empty string rather than a negative number.
                         if (i < 0) { return ""; }
@@ -223,9 +223,9 @@ namespace NetShop.OrderCommon
                         intNo = i.ToString();
                         // Zero padding keeps the original digit width; a longer result is not cut
                         // back.
-                        if (intNo.Length > 0 && intNo.Length < num.Length)
+                        if (intNo.Length > 0 && intNo.Length < digits.Length)
                         {
-                            while (intNo.Length < num.Length)
+                            while (intNo.Length < digits.Length)
                             {
                                 intNo = "0" + intNo;
                             }
@@ -244,7 +244,7 @@ namespace NetShop.OrderCommon
             }
             else
             {
-                long intNo = temp;
+                long intNo = wholeNumber;
                 try
                 {
                     long i = intNo + step * DataConvert.ToInt(rule);
