@@ -220,12 +220,12 @@ namespace NetShop.OrderCommon
                 }
                 // "photo" holds '|'-separated paths relative to the application folder. Only the
                 // first one is used: "a.jpg|b.jpg" loads BaseDirectory + "a.jpg".
-                string[] temp = (drow["photo"].ToString()).Split('|');
-                if (temp.Length == 0)
+                string[] photoPaths = drow["photo"].ToString().Split('|');
+                if (photoPaths.Length == 0)
                 {
                     continue;
                 }
-                string fileName = AppDomain.CurrentDomain.BaseDirectory + temp[0];
+                string fileName = AppDomain.CurrentDomain.BaseDirectory + photoPaths[0];
                 if (!File.Exists(fileName))
                 {
                     continue;
