@@ -313,10 +313,10 @@ namespace NetShop.OrderCommon
             IList<string> list = new List<string>();
             for (int i = 0; i < panelBadReason.Controls.Count; i++)
             {
-                CheckBox obj = panelBadReason.Controls[i] as CheckBox;
-                if (obj != null && obj.Checked)
+                CheckBox reasonBox = panelBadReason.Controls[i] as CheckBox;
+                if (reasonBox != null && reasonBox.Checked)
                 {
-                    list.Add(obj.Tag.ToString());
+                    list.Add(reasonBox.Tag.ToString());
                 }
             }
             return list;
@@ -375,10 +375,10 @@ namespace NetShop.OrderCommon
                     {
                         for (int i = 0; i < panelBadReason.Controls.Count; i++)
                         {
-                            CheckBox obj = panelBadReason.Controls[i] as CheckBox;
-                            if (obj != null && obj.Tag != null && obj.Tag.ToString().Trim() == item)
+                            CheckBox reasonBox = panelBadReason.Controls[i] as CheckBox;
+                            if (reasonBox != null && reasonBox.Tag != null && reasonBox.Tag.ToString().Trim() == item)
                             {
-                                obj.Checked = true;
+                                reasonBox.Checked = true;
                                 break;
                             }
                         }
