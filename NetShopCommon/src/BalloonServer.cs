@@ -83,17 +83,17 @@ namespace NetShop.Common
                 if (!dicCtls.ContainsKey(code))
                     return;
 
-                object obj = dicCtls[code];
+                object registered = dicCtls[code];
                 Control ctl = null;
                 Point loc = new Point();
 
-                if (obj is System.Windows.Forms.Control)
+                if (registered is System.Windows.Forms.Control)
                 {
-                    ctl = obj as Control;
+                    ctl = registered as Control;
                 }
-                else if (obj is System.Windows.Forms.ToolStripItem)
+                else if (registered is System.Windows.Forms.ToolStripItem)
                 {
-                    ToolStripItem tsi = obj as ToolStripItem;
+                    ToolStripItem tsi = registered as ToolStripItem;
                     ctl = tsi.Owner;
 
                     if (tsi.IsDisposed || !tsi.Visible)
@@ -103,9 +103,9 @@ namespace NetShop.Common
                     loc.X = tsi.Bounds.Left + tsi.Bounds.Width / 2;
                     loc.Y = tsi.Bounds.Top + tsi.Bounds.Height / 2;
                 }
-                else if (obj is System.Windows.Forms.TreeNode)
+                else if (registered is System.Windows.Forms.TreeNode)
                 {
-                    TreeNode tn = obj as TreeNode;
+                    TreeNode tn = registered as TreeNode;
                     ctl = tn.TreeView;
 
                     //首先判断节点的父节点是否展开 未展开节点Bound.LEFT为0
@@ -114,9 +114,9 @@ namespace NetShop.Common
                     loc.X = tn.Bounds.Left + tn.Bounds.Width / 2;
                     loc.Y = tn.Bounds.Top + tn.Bounds.Height / 2;
                 }
-                else if (obj is System.Windows.Forms.ToolStripDropDownButton)
+                else if (registered is System.Windows.Forms.ToolStripDropDownButton)
                 {
-                    ToolStripDropDownButton dp = obj as ToolStripDropDownButton;
+                    ToolStripDropDownButton dp = registered as ToolStripDropDownButton;
                     ctl = dp.Owner;
 
                     if (dp.IsDisposed || !dp.Visible)
