@@ -65,26 +65,26 @@ namespace NetShop.OrderCommon
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     DataRow row = dt.Rows[i];
-                    string text = Renrafen.CommonUtil.DataConvert.ToString(row["name"]);
+                    string companyName = Renrafen.CommonUtil.DataConvert.ToString(row["name"]);
                     // Lower-casing makes the "ems" match ignore case.
-                    if (text.ToLower().Contains("ems"))
+                    if (companyName.ToLower().Contains("ems"))
                     {
                         //移除EMS
                         dt.Rows.Remove(row);
                         i--;
                     }
-                    else if (text.Contains("宅急送"))
+                    else if (companyName.Contains("宅急送"))
                     {
                         //移除宅急送
                         dt.Rows.Remove(row);
                         i--;
                     }
-                    else if (text.Contains("顺丰"))
+                    else if (companyName.Contains("顺丰"))
                     {
                         dt.Rows.Remove(row);
                         i--;
                     }
-                    else if (text.Contains("邮政"))
+                    else if (companyName.Contains("邮政"))
                     {
                         dt.Rows.Remove(row);
                         i--;
@@ -301,11 +301,11 @@ namespace NetShop.OrderCommon
                     DataTable dt = this.cmbShipCompany.DataSource as DataTable;
                     foreach (DataRow dr in dt.Rows)
                     {
-                        string text = Renrafen.CommonUtil.DataConvert.ToString(dr["name"]);
+                        string companyName = Renrafen.CommonUtil.DataConvert.ToString(dr["name"]);
                         if (this.cobTradeTime.SelectedItem == "EMS")
                         {
                             // The EMS method also accepts carriers whose name contains 邮政.
-                            if (text.ToLower().Contains("ems") || text.Contains("邮政"))
+                            if (companyName.ToLower().Contains("ems") || companyName.Contains("邮政"))
                             {
                                 this.cmbShipCompany.SelectedValue = Renrafen.CommonUtil.DataConvert.ToString(dr["id"]);
                                 break;
@@ -313,7 +313,7 @@ namespace NetShop.OrderCommon
                         }
                         else if (this.cobTradeTime.SelectedItem == "宅急送")
                         {
-                            if (text.Contains("宅急送"))
+                            if (companyName.Contains("宅急送"))
                             {
                                 this.cmbShipCompany.SelectedValue = Renrafen.CommonUtil.DataConvert.ToString(dr["id"]);
                                 break;
@@ -321,7 +321,7 @@ namespace NetShop.OrderCommon
                         }
                         else if (this.cobTradeTime.SelectedItem == "顺丰速运")
                         {
-                            if (text.Contains("顺丰"))
+                            if (companyName.Contains("顺丰"))
                             {
                                 this.cmbShipCompany.SelectedValue = Renrafen.CommonUtil.DataConvert.ToString(dr["id"]);
                                 break;
@@ -353,23 +353,23 @@ namespace NetShop.OrderCommon
                     DataTable dt = this.cmbShipCompany.DataSource as DataTable;
                     foreach (DataRow dr in dt.Rows)
                     {
-                        string text = Renrafen.CommonUtil.DataConvert.ToString(dr["name"]);
+                        string companyName = Renrafen.CommonUtil.DataConvert.ToString(dr["name"]);
                         int id = Renrafen.CommonUtil.DataConvert.ToInt(dr["id"]);
                         if (this.shipCompanyId == id)
                         {
-                            if (text.ToLower().Contains("ems") || text.Contains("邮政"))
+                            if (companyName.ToLower().Contains("ems") || companyName.Contains("邮政"))
                             {
                                 this.cobTradeTime.SelectedItem = "EMS";
                                 isTradeMethodValid = true;
                                 break;
                             }
-                            else if (text.Contains("宅急送"))
+                            else if (companyName.Contains("宅急送"))
                             {
                                 this.cobTradeTime.SelectedItem = "宅急送";
                                 isTradeMethodValid = true;
                                 break;
                             }
-                            else if (text.Contains("顺丰"))
+                            else if (companyName.Contains("顺丰"))
                             {
                                 this.cobTradeTime.SelectedItem = "顺丰速运";
                                 isTradeMethodValid = true;
