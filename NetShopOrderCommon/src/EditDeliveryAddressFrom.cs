@@ -511,22 +511,22 @@ namespace NetShop.OrderCommon
         {
             try{
                 CommonMethod.OperateSynch();
-                Entity ed = new Entity("sys_downloadTask");
-                ed["shopId"] = shopID;
+                Entity task = new Entity("sys_downloadTask");
+                task["shopId"] = shopID;
                 //商铺名称需绑定到任务
-                Entity es = new Entity("sys_shop").FindByKey(shopID);
-                ed["shopName"] = es.GetString("name"); 
-                ed["contentType"] = ContentTypeEnum.Address;
-                ed["taskName"] = "下载地址库中的所有地址";
-                ed["detailCreated"] = 0;
-                ed["downloadState"] = 0;
-                ed["priority"] = 1;
-                ed["createTime"] = System.DateTime.Now;
-                ed["del"] = 0;
-                ed["renrafenUserName"] = LoginOnLine.CurLoginUser.UserName.Trim();//绑定采购帐号
-                ed["sysId"] = es.GetString("sysId");//绑定下载模板
+                Entity shop = new Entity("sys_shop").FindByKey(shopID);
+                task["shopName"] = shop.GetString("name"); 
+                task["contentType"] = ContentTypeEnum.Address;
+                task["taskName"] = "下载地址库中的所有地址";
+                task["detailCreated"] = 0;
+                task["downloadState"] = 0;
+                task["priority"] = 1;
+                task["createTime"] = System.DateTime.Now;
+                task["del"] = 0;
+                task["renrafenUserName"] = LoginOnLine.CurLoginUser.UserName.Trim();//绑定采购帐号
+                task["sysId"] = shop.GetString("sysId");//绑定下载模板
                 // Insert returns the stored entity, and its "id" is the key the timer polls.
-                this.taskId = ed.Insert().GetInt("id");
+                this.taskId = task.Insert().GetInt("id");
                 // The button stays disabled until the task reports completion, so taskId is not
                 // replaced while it is still being watched.
                 btnDownload.Enabled = false;
@@ -554,10 +554,10 @@ namespace NetShop.OrderCommon
                 wait = 0;
                 lblMessage.Text = "正在下载，请稍后";
             }
-            Entity ed = new Entity("sys_downloadTask").FindByKey(taskId);
+            Entity task = new Entity("sys_downloadTask").FindByKey(taskId);
             // detailCreated = 1 marks the task finished. The grid is then reloaded from the
             // database.
-            if (ed.GetInt("detailCreated") == 1)
+            if (task.GetInt("detailCreated") == 1)
             {
                 Databind();
                 lblMessage.Text = "下载完毕";
