@@ -140,8 +140,8 @@ namespace NetShop.OrderCommon
             // detail form.
             if (e.RowIndex >= 0 && e.ColumnIndex == 2)
             {
-                int ObjId = (int)dgBillList.Rows[e.RowIndex].Tag;
-                OrderDetailForm frm = new OrderDetailForm(ObjId.ToString());
+                int clickedOrderId = (int)dgBillList.Rows[e.RowIndex].Tag;
+                OrderDetailForm frm = new OrderDetailForm(clickedOrderId.ToString());
                 frm.ShowDialog();
             }
         }
