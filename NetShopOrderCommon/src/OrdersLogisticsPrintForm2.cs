@@ -311,11 +311,11 @@ namespace NetShop.OrderCommon
             #region
             if (_logisticsCompanyId > 0)
             {
-                foreach (Client.DTO.LogisticsTemplateDTO temp in cobTmpList.Items)
+                foreach (Client.DTO.LogisticsTemplateDTO templateDto in cobTmpList.Items)
                 {
-                    if (temp.ShipCompanyId == _logisticsCompanyId)
+                    if (templateDto.ShipCompanyId == _logisticsCompanyId)
                     {
-                        cobTmpList.SelectedItem = temp;
+                        cobTmpList.SelectedItem = templateDto;
                         break;
                     }
                 }
@@ -659,20 +659,20 @@ namespace NetShop.OrderCommon
         private void SaveOrderInfo()
         {
             // Both start at the first order, so the list must not be empty. After the loop
-            // minDliNo holds the order whose print number parses largest and maxDliNo the
+            // highestNoOrder holds the order whose print number parses largest and lowestNoOrder the
             // smallest.
-            Entity minDliNo = _orderEntities[0];
-            Entity maxDliNo = _orderEntities[0];
-            foreach (Entity temp in _orderEntities)
+            Entity highestNoOrder = _orderEntities[0];
+            Entity lowestNoOrder = _orderEntities[0];
+            foreach (Entity order in _orderEntities)
             {
-                string deliveryPrintNo = temp.GetString("deliveryPrintNo");
-                if (DataConvert.ToLong(deliveryPrintNo) > minDliNo.GetLong("deliveryPrintNo"))
+                string deliveryPrintNo = order.GetString("deliveryPrintNo");
+                if (DataConvert.ToLong(deliveryPrintNo) > highestNoOrder.GetLong("deliveryPrintNo"))
                 {
-                    minDliNo = temp;
+                    highestNoOrder = order;
                 }
-                if (DataConvert.ToLong(deliveryPrintNo) < maxDliNo.GetLong("deliveryPrintNo"))
+                if (DataConvert.ToLong(deliveryPrintNo) < lowestNoOrder.GetLong("deliveryPrintNo"))
                 {
-                    maxDliNo = temp;
+                    lowestNoOrder = order;
                 }
             }
             int logisticsCompanyId = 0;
@@ -737,11 +737,11 @@ namespace NetShop.OrderCommon
                 }
                 else
                 {
-                    // The order whose print number equals maxDliNo's gets the typed start number,
+                    // The order whose print number equals lowestNoOrder's gets the typed start number,
                     // and every other new print number gets the successor of currentLogis. If the
                     // comparer sorts ascending, print numbers 5, 5, 6, 7 with start A give A, A,
                     // next(A), next(next(A)).
-                    if (GetLogistNums(cobTmpList.Text, maxDliNo.GetString("deliveryPrintNo"), currentDeliveryNo, currentLogis, out currentLogis))
+                    if (GetLogistNums(cobTmpList.Text, lowestNoOrder.GetString("deliveryPrintNo"), currentDeliveryNo, currentLogis, out currentLogis))
                     {
                         entity["logisticsNo"] = currentLogis;
                     }
@@ -761,10 +761,10 @@ namespace NetShop.OrderCommon
                 entity.UpdateByKey();
             }
             #region 保存最后一条运单号
-            // minDliNo is one of the entities just updated, so this stores the waybill number of
+            // highestNoOrder is one of the entities just updated, so this stores the waybill number of
             // the largest print number, the last one issued. cobTmpList_SelectedIndexChanged
             // starts from it next time.
-            controller.SaveLastMailNo(minDliNo.GetString("logisticsNo"), logisticsCompanyId);
+            controller.SaveLastMailNo(highestNoOrder.GetString("logisticsNo"), logisticsCompanyId);
             #endregion
 
         }
