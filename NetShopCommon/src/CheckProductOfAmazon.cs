@@ -1074,8 +1074,8 @@ namespace NetShop.Common
             {
                 return "图片不能为空";
             }
-            int k = 0;
-            string v = string.Empty;
+            int picIndex = 0;
+            string picPath = string.Empty;
             ///检查tif,jpg,gif 格式
             System.Text.StringBuilder errorSuffix = new StringBuilder();
             ///检查图片是否存在
@@ -1085,21 +1085,21 @@ namespace NetShop.Common
 
             foreach (KeyValuePair<int, string> kvp in dicPicIndexAndFullPath)
             {
-                k = kvp.Key;
-                v = kvp.Value;
+                picIndex = kvp.Key;
+                picPath = kvp.Value;
                 // The format check and the existence check are separate, so a file with a wrong
                 // extension can be reported in both lists. Size is read only for files that exist.
-                if (!regex.IsMatch(v))
+                if (!regex.IsMatch(picPath))
                 {
-                    errorSuffix.Append("," + (k + 1).ToString());
+                    errorSuffix.Append("," + (picIndex + 1).ToString());
                 }
-                if (!File.Exists(v))
+                if (!File.Exists(picPath))
                 {
-                    errorExist.Append("," + (k + 1).ToString());
+                    errorExist.Append("," + (picIndex + 1).ToString());
                 }
-                else if (!ImgSizeValidate(v))
+                else if (!ImgSizeValidate(picPath))
                 {
-                    errorSize.Append("," + (k + 1).ToString());
+                    errorSize.Append("," + (picIndex + 1).ToString());
 
                 }
             }
@@ -1187,17 +1187,17 @@ namespace NetShop.Common
                 DataRow[] baseProLists = dtPro.Select("allowNull=0 and parentId=0");
                 foreach (DataRow row in baseProLists)
                 {
-                    bool bln = true;
+                    bool missing = true;
                     foreach (DataRow spRow in saveProAndValue.Rows)
                     {
                         if (DataConvert.ToInt(row["id"]) == DataConvert.ToInt(spRow["propertyid"]))
                         {
-                            bln = false;
+                            missing = false;
                             break;
                         }
 
                     }
-                    if (bln)
+                    if (missing)
                     {
                         // Missing names are appended with no separator between quoted names, for
                         // example "‘颜色’‘尺寸’".
