@@ -320,7 +320,7 @@ namespace NetShop.Common
             {
                 return "图片不能为空";
             }
-            int k = 0;
+            int picIndex = 0;
             string filepath = string.Empty;
             //图片不存在的索引
             StringBuilder sbPicNotExists = new StringBuilder();
@@ -330,7 +330,7 @@ namespace NetShop.Common
             StringBuilder resetOriginalImgSize = new StringBuilder();
             foreach (KeyValuePair<int, string> kv in dicPicIndexAndFullPath)
             {
-                k = kv.Key;
+                picIndex = kv.Key;
                 filepath = kv.Value;
 
                 //检查文件格式
@@ -338,7 +338,7 @@ namespace NetShop.Common
                 {
                     // Positions are reported one-based. Keys 0 and 2 produce the text "1,2" (after
                     // the leading comma is trimmed) as "1,3".
-                    sbPicTyepNotCorrect.Append("," + (k + 1));
+                    sbPicTyepNotCorrect.Append("," + (picIndex + 1));
                 }
 
                 System.IO.FileInfo fi = new System.IO.FileInfo(filepath);
@@ -347,11 +347,11 @@ namespace NetShop.Common
                 // appear in two lists.
                 if (!fi.Exists || fi.Length == 0)
                 {
-                    sbPicNotExists.Append("," + (k + 1));
+                    sbPicNotExists.Append("," + (picIndex + 1));
                 }
-                else if (!ImgSizeValidate(filepath, k+1))
+                else if (!ImgSizeValidate(filepath, picIndex+1))
                 {
-                    resetOriginalImgSize.Append("," + (k + 1));
+                    resetOriginalImgSize.Append("," + (picIndex + 1));
                 }
             }
 
