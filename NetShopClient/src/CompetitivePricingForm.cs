@@ -12,7 +12,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-// NetShop.Synch (part 009) has a BaseController too; the client's is meant
+// NetShop.Synch (NetShopSynch) has a BaseController too; the client's is meant
 using BaseController = NetShop.Client.Controller.BaseController;
 
 namespace NetShop.Client

@@ -24,7 +24,7 @@ using SelneNo.Request;
 using SelneNo.Response;
 using Validator = NetShop.Common.Validator;
 using NetShop.OperateUtil.Top;
-// NetShop.Synch (part 009) has a BaseController too; the client's is meant
+// NetShop.Synch (NetShopSynch) has a BaseController too; the client's is meant
 using BaseController = NetShop.Client.Controller.BaseController;
 
 #endregion

@@ -1,7 +1,7 @@
 namespace NetShop.OperateUtil
 {
     /// <summary>
-    /// 订单评价状态（006 的名称），值同 OrderAppraiseStateEnum（bill_order.appraiseState）
+    /// 订单评价状态（NetShopClientService 的名称），值同 OrderAppraiseStateEnum（bill_order.appraiseState）
     /// </summary>
     public enum AppraiseStateEnum
     {

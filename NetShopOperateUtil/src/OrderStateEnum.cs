@@ -1,7 +1,7 @@
 namespace NetShop.OperateUtil
 {
     /// <summary>
-    /// 订单状态（009 的名称），值同 OrderStatusEnum（bill_order.state）
+    /// 订单状态（NetShopSynch 的名称），值同 OrderStatusEnum（bill_order.state）
     /// </summary>
     public enum OrderStateEnum
     {

@@ -1,5 +1,5 @@
 // Stand-in of Pinju's client library (Open.Pinju): the platform's domain types, with the members the callers
-// (009's Pinju tasks) read. Money named ...ByYuan is in yuan; MailCosts, DeliveryCosts, EmsCosts and a sku's
+// (NetShopSynch's Pinju tasks) read. Money named ...ByYuan is in yuan; MailCosts, DeliveryCosts, EmsCosts and a sku's
 // Price are in fen. The store keeps these types as they are (see PinjuServer.cs).
 using System.Collections.Generic;
 
@@ -7,7 +7,7 @@ namespace Open.Pinju.Biz
 {
     public class Order
     {
-        // The order's states as the SDK names them (009's Pinju order detail stores them in bill_order); the
+        // The order's states as the SDK names them (NetShopSynch's Pinju order detail stores them in bill_order); the
         // numbers are the client's own for the same states (order state, shipping way, rating state).
         public enum OrderStateEnum { 空 = 0, 待付款 = 1, 买家已付款 = 2, 已发货 = 3, 交易完成 = 4, 关闭订单退款成功 = 5 }
         public enum ShippingTypeEnum { 空 = 0, 自提 = 1, 平邮 = 2, 快递 = 3, EMS快递 = 4 }

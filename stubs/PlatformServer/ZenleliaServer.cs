@@ -1,5 +1,5 @@
 // Stand-in of Zenlelia's picture space web service (Service.asmx, SOAP 1.1, namespace "Typhoto Service"),
-// which part 010's Service proxy calls (path zenlelia/Service.asmx), on the store PlatformStore\zenlelia\:
+// which OpenZenlelia's Service proxy calls (path zenlelia/Service.asmx), on the store PlatformStore\zenlelia\:
 //   users.xml   <user> records (name, password, spaceSize, expirationDate yyyy-MM-dd, domain)
 //   space\      the pictures, under the folder path the caller names ("<user>/2014/05/13/<file>")
 // UserLogin answers "0" for a wrong name or password, "3" past the expiration date, else

@@ -1,5 +1,5 @@
 // Stand-in for the QQ buy platform client library's OAuth client (OpenApiOauth), the concrete
-// IQQBuyClient that 011's OpenApiOauthGetter creates: it adds the app id, the seller's uin and access
+// IQQBuyClient that NetShopOperateUtil's OpenApiOauthGetter creates: it adds the app id, the seller's uin and access
 // token to the request's parameters, posts them with the SDK's WebUtils (files as a multipart form) and
 // reads the XML reply with the SDK's ObdeVioXmlParser. Each request names its address on the platform's
 // own host; that host is never called: the path goes to the address in appSettings key "QQApiUrl" (the

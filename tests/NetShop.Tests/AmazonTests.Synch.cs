@@ -21,7 +21,7 @@ using Xunit;
 namespace NetShop.Tests
 {
     /// <summary>
-    /// Amazon shops in the worker: a waiting task run through 009's Amazon task classes against the MWS
+    /// Amazon shops in the worker: a waiting task run through NetShopSynch's Amazon task classes against the MWS
     /// stand-in's store. The product upload is paid: the test's own call sets the billing stand-in to paid.
     /// </summary>
     [Collection("Configured database")]

@@ -15,7 +15,7 @@ using Xunit;
 namespace NetShop.Tests
 {
     /// <summary>
-    /// Part 003's product feed: a category translator (SortTransFactory → BeautyTrans) turns an item's
+    /// NetShop's product feed: a category translator (SortTransFactory → BeautyTrans) turns an item's
     /// category and sell properties into the product data of a feed message, and AmazonEnvelope writes them
     /// as the feed XML. Entities are held by DataUtil over a database file made here.
     /// </summary>

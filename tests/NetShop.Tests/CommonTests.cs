@@ -15,7 +15,7 @@ using Xunit;
 namespace NetShop.Tests
 {
     /// <summary>
-    /// Part 008 (NetShop.Common): Excel import, database backup and restore, product checks.
+    /// NetShopCommon (NetShop.Common): Excel import, database backup and restore, product checks.
     /// </summary>
     public class CommonTests
     {
@@ -90,7 +90,7 @@ namespace NetShop.Tests
     }
 
     /// <summary>
-    /// 008 on the configured database file (bin/Data/NetShop.sdf), built by DBUpdateUtil as the first start
+    /// NetShopCommon on the configured database file (bin/Data/NetShop.sdf), built by DBUpdateUtil as the first start
     /// builds it; the file is put back as it was afterwards.
     /// </summary>
     [Collection("Configured database")]

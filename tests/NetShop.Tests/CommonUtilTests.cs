@@ -5,7 +5,7 @@ using Xunit;
 namespace NetShop.Tests
 {
     /// <summary>
-    /// CommonUtil (015): the conversions and address parameters that most jobs rest on.
+    /// RenrafenCommonUtil: the conversions and address parameters that most jobs rest on.
     /// </summary>
     public class CommonUtilTests
     {

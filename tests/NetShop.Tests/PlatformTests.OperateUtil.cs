@@ -4,7 +4,7 @@ using Xunit;
 
 namespace NetShop.Tests
 {
-    /// <summary>The picture services through part 011's classes.</summary>
+    /// <summary>The picture services through NetShopOperateUtil's classes.</summary>
     public partial class PlatformTests
     {
         [Fact]

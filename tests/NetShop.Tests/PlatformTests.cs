@@ -10,7 +10,7 @@ namespace NetShop.Tests
 {
     /// <summary>
     /// The picture services through their client code, with the stand-in server (stubs/PlatformServer) as the
-    /// platform: Zenlelia (010). The shop platforms' downloads are run by the worker in SynchTests.Platforms.cs.
+    /// platform: Zenlelia (OpenZenlelia). The shop platforms' downloads are run by the worker in SynchTests.Platforms.cs.
     /// </summary>
     public partial class PlatformTests
     {

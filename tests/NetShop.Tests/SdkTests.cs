@@ -15,7 +15,7 @@ using Xunit;
 namespace NetShop.Tests
 {
     /// <summary>
-    /// The platform SDK parts: Paipai (012) replies read by its XML parser, QQ (013) requests sent by WebUtils and read back.
+    /// The platform SDK parts: Paipai (OpenRalsavel) replies read by its XML parser, QQ (SelneNo) requests sent by WebUtils and read back.
     /// </summary>
     public class SdkTests
     {

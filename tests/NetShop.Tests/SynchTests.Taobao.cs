@@ -15,7 +15,7 @@ using Xunit;
 namespace NetShop.Tests
 {
     /// <summary>
-    /// The worker's Taobao product tasks (009's TaoBaoApiDownloadOfProduct and its detail, TaoBaoApiUploadOfProduct) and the
+    /// The worker's Taobao product tasks (NetShopSynch's TaoBaoApiDownloadOfProduct and its detail, TaoBaoApiUploadOfProduct) and the
     /// client's download of a Tmall seller's products (ShopController) on the stand-in's store.
     /// </summary>
     public partial class SynchTests

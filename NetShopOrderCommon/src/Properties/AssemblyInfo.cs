@@ -1,4 +1,4 @@
 using System.Runtime.CompilerServices;
 
-// 007 的 QQ 快递单打印用本部分的内部类(TextHelper、DlyNoHelper、ListComparer)
+// NetShopClient 的 QQ 快递单打印用本部分的内部类(TextHelper、DlyNoHelper、ListComparer)
 [assembly: InternalsVisibleTo("NetShopClient")]

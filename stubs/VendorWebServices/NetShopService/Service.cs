@@ -1,5 +1,5 @@
 // Stand-in for the vendor's web service NetShopService (the proxy NetShop.OperateUtil.NetShopService.
-// Service of part 011's web reference): base data, category properties and default values, and error
+// Service of NetShopOperateUtil's web reference): base data, category properties and default values, and error
 // reports. It answers on this machine from the files shipped in VendorStandIn\BaseData\ under the
 // output folder, one file a table, named <table>.txt: first line the field names, then one row a
 // line, fields separated by '|', an empty field is null. The answer is the service's XML:

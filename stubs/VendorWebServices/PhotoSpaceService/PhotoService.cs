@@ -1,5 +1,5 @@
 // Stand-in for the vendor's picture-space web service (the proxy NetShop.OperateUtil.PhotoSpaceService.
-// PhotoService of part 011's web reference). It answers on this machine: an uploaded picture is kept
+// PhotoService of NetShopOperateUtil's web reference). It answers on this machine: an uploaded picture is kept
 // under Photos\<storeSortId>\ in the state folder and its new address is that file's file:// URL.
 using System;
 using System.IO;
