@@ -15,7 +15,7 @@ namespace NetShop.Synch
     /// Records the per-item steps of download tasks, fills in district names for addresses and
     /// keeps a shop's delivery addresses in line with the list on the page.
     /// </summary>
-    public class DownloadTaskDetailService : BaseService
+    public partial class DownloadTaskDetailService : BaseService
     {
         /// <summary>
         /// 保存下载步骤明细

@@ -11,7 +11,7 @@ namespace NetShop.Synch
     /// <summary>
     /// 下载管理的业务方法
     /// </summary>
-    public class DownloadTaskService : BaseService
+    public partial class DownloadTaskService : BaseService
     {
         /// <summary>
         /// 根据仓储方法根据下载条件
