@@ -299,7 +299,7 @@ namespace NetShop.Synch
                 // discards it. Tick will then pick a task again.
                 if (this.GetTaskKey(theTask) == taskKey)
                 {
-                    bool flag = true;//默认表示要求ExcTask
+                    bool shouldExecute = true;//默认表示要求ExcTask
 
                     // The stored state is read again because the user may have deleted or stopped
                     // the task while the monitor was deciding.
@@ -308,7 +308,7 @@ namespace NetShop.Synch
                         UploadStateEnum state = this.controllerService.GetUploadTaskState(((IUploadTask)theTask).TaskId);
                         if (state == UploadStateEnum.DEL || state == UploadStateEnum.STOP_UPLOAD)
                         {
-                            flag = false;
+                            shouldExecute = false;
                         }
                     }
                     else if (theTask is IDownloadTask)
@@ -316,7 +316,7 @@ namespace NetShop.Synch
                         DownloadStateEnum state = this.controllerService.GetDownloadTaskState(((IDownloadTask)theTask).TaskId);
                         if (state == DownloadStateEnum.DEL || state == DownloadStateEnum.STOP_DOWNLOAD)
                         {
-                            flag = false;
+                            shouldExecute = false;
                         }
                     }
                     else if (theTask is IDownloadTaskDetail)
@@ -326,7 +326,7 @@ namespace NetShop.Synch
                         DownloadStateEnum state = this.controllerService.GetDownloadTaskState(((IDownloadTaskDetail)theTask).TaskId);
                         if (state == DownloadStateEnum.DEL || state == DownloadStateEnum.STOP_DOWNLOAD)
                         {
-                            flag = false;
+                            shouldExecute = false;
                         }
                         else
                         {
@@ -335,7 +335,7 @@ namespace NetShop.Synch
                                 state = this.controllerService.GetDownloadTaskDetailState(((IDownloadTaskDetail)theTask).TaskDetailId);
                                 if (state == DownloadStateEnum.DEL || state == DownloadStateEnum.STOP_DOWNLOAD)
                                 {
-                                    flag = false;
+                                    shouldExecute = false;
                                 }
                             }
                         }
@@ -343,7 +343,7 @@ namespace NetShop.Synch
 
                     // ExcTask is responsible for sending the end command later, so returning here
                     // skips the immediate one below.
-                    if (flag == true && this.CanExcTask(theTask) == true)
+                    if (shouldExecute == true && this.CanExcTask(theTask) == true)
                     {
                         ExcTask(theTask);
                         return;
