@@ -1927,18 +1927,18 @@ namespace NetShop.Synch
 
             DataTable dt = DbUtil.FindDtBySql(tempSql, itemId);
 
-            int temp = 0;
+            int picIndex = 0;
             
             foreach (DataRow dr in dt.Rows)
             {
-                temp = DataConvert.ToInt(dr["picIndex"]);
+                picIndex = DataConvert.ToInt(dr["picIndex"]);
                 // Only the first path for each picIndex is kept, and later rows with the same
                 // index are ignored.
-                if (!dicPics.ContainsKey(temp))
+                if (!dicPics.ContainsKey(picIndex))
                 {
                     // A backslash is inserted between the base directory and LocalPath. The photo
                     // upload path adds none.
-                    dicPics.Add(temp, AppConfig.CurrentDomainDirectory + "\\" + DataConvert.ToString(dr["LocalPath"]));
+                    dicPics.Add(picIndex, AppConfig.CurrentDomainDirectory + "\\" + DataConvert.ToString(dr["LocalPath"]));
                 }
             }
             return dicPics;
@@ -2036,18 +2036,18 @@ namespace NetShop.Synch
                     fileUrl = ChangeUrl(oldUrl).Replace("%20", " ");
                     NetShop.OperateUtil.PhotoSpaceService.PhotoService photoService =
                                                NetShop.OperateUtil.WebServiceFactory.PhotoService;
-                    byte[] temp = null;
+                    byte[] fileBytes = null;
                     string pictureExt = string.Empty;
-                    // A file that cannot be read leaves temp null, and that picture is skipped
+                    // A file that cannot be read leaves fileBytes null, and that picture is skipped
                     // without error.
                     try
                     {
-                        temp = System.IO.File.ReadAllBytes(fileUrl);
+                        fileBytes = System.IO.File.ReadAllBytes(fileUrl);
                         pictureExt = System.IO.Path.GetExtension(fileUrl);
                     }
                     catch (Exception) { }
 
-                    if (temp != null)
+                    if (fileBytes != null)
                     {
                         try
                         {
@@ -2055,7 +2055,7 @@ namespace NetShop.Synch
                             string resultInfo = photoService.AddUserLocalPicture(
                                                     OperateUtil.LoginOnLine.CurLoginUser.Sequence,
                                                     DataConvert.ToInt(storeSortId),
-                                                    temp,
+                                                    fileBytes,
                                                     null,
                                                     pictureExt
                                                     );
@@ -2068,16 +2068,16 @@ namespace NetShop.Synch
 
                             // After the first attempt, at most three more uploads are tried while
                             // isSuccess is false.
-                            int flag = 0;
+                            int retryCount = 0;
 
                             //文件上传不成功，如果能重新上传的话，就再次上传
-                            while (!isOk && flag < 3)
+                            while (!isOk && retryCount < 3)
                             {
                                 document.RemoveAll();
                                 document.LoadXml(photoService.AddUserLocalPicture(
                                                     OperateUtil.LoginOnLine.CurLoginUser.Sequence,
                                                     DataConvert.ToInt(storeSortId),
-                                                    temp,
+                                                    fileBytes,
                                                     null,
                                                     pictureExt
                                                     ));
@@ -2087,7 +2087,7 @@ namespace NetShop.Synch
                                 if (!isOk)
                                 {
                                     newUrl = document.SelectSingleNode("//newPicUrl").InnerText;
-                                    flag = flag + 1;
+                                    retryCount = retryCount + 1;
                                 }
                             }
 
