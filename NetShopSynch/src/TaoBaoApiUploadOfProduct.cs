@@ -1647,13 +1647,13 @@ namespace NetShop.Synch
 
         /// <summary>
         /// Sends one main-image upload and stores the returned image Id and Url back on the local
-        /// picture row. The temp counter counts attempts: it is raised on entry, so the first call
-        /// runs with 1. A retry happens only while temp is below 3, which allows at most three
+        /// picture row. The attemptCount counter counts attempts: it is raised on entry, so the first call
+        /// runs with 1. A retry happens only while attemptCount is below 3, which allows at most three
         /// attempts in total.
         /// </summary>
-        private void UpdatePicRequest(ItemImgUploadRequest itemImgUploadRequest, DefaultTopClientExtend topClient, Entity entOldPictures, int temp)
+        private void UpdatePicRequest(ItemImgUploadRequest itemImgUploadRequest, DefaultTopClientExtend topClient, Entity entOldPictures, int attemptCount)
         {
-            temp++;
+            attemptCount++;
             ItemImgUploadResponse itemImgUploadResponse = null;
             itemImgUploadResponse = topClient.ExecuteWithRetry(itemImgUploadRequest);
             if (itemImgUploadResponse == null)
@@ -1672,23 +1672,23 @@ namespace NetShop.Synch
                 // A short ban reported by the platform is waited out with a 2-second sleep and
                 // then retried. This check comes before the size and picture-service checks, so a
                 // ban message is never turned into a size failure.
-                if (errorMsg.Contains("This ban will last for 1 more seconds") && temp < 3)
+                if (errorMsg.Contains("This ban will last for 1 more seconds") && attemptCount < 3)
                 {
                     Thread.Sleep(2000);
-                    UpdatePicRequest(itemImgUploadRequest, topClient, entOldPictures, temp);
+                    UpdatePicRequest(itemImgUploadRequest, topClient, entOldPictures, attemptCount);
                     return;
                 }
                 if (errorMsg.Contains("主图大于500K，其他图大于1M") || errorMsg.Contains("isv.picture-service-error"))
                 {
-                    if (temp < 3)
+                    if (attemptCount < 3)
                     {
                         Renrafen.CommonUtil.Log.WriteLog(errorMsg);
                         Thread.Sleep(2000);
-                        UpdatePicRequest(itemImgUploadRequest, topClient, entOldPictures, temp);
+                        UpdatePicRequest(itemImgUploadRequest, topClient, entOldPictures, attemptCount);
                         return;
                     }
                 }
-                // This is reached only after the retries above have run out (temp is 3). The same
+                // This is reached only after the retries above have run out (attemptCount is 3). The same
                 // size or picture-service error is then raised instead of being retried again.
                 if (errorMsg.Contains("主图大于500K，其他图大于1M") || errorMsg.Contains("isv.picture-service-error"))
                 {
@@ -1857,10 +1857,10 @@ namespace NetShop.Synch
 
         /// <summary>
         /// After an error with a SubErrMsg it returns without throwing, so only errors that have no
-        /// sub-message reach the retry and failure branches below. temp is raised only on errors,
+        /// sub-message reach the retry and failure branches below. attemptCount is raised only on errors,
         /// so the first retry runs with 1 and at most three attempts are made.
         /// </summary>
-        private void UpdateSellProImagesRequest(DefaultTopClientExtend topClient, ItemPropimgUploadRequest itemPropimgUploadRequest, int temp)
+        private void UpdateSellProImagesRequest(DefaultTopClientExtend topClient, ItemPropimgUploadRequest itemPropimgUploadRequest, int attemptCount)
         {
             ItemPropimgUploadResponse itemPropimgUploadResponse = null;
             itemPropimgUploadResponse = topClient.ExecuteWithRetry(itemPropimgUploadRequest);
@@ -1871,7 +1871,7 @@ namespace NetShop.Synch
             }
             if (itemPropimgUploadResponse.IsError)
             {
-                temp++;
+                attemptCount++;
                 string errorMsg = itemPropimgUploadResponse.ErrMsg;
                 string subCode = itemPropimgUploadResponse.SubErrCode;
                 if (!string.IsNullOrEmpty(itemPropimgUploadResponse.SubErrMsg))
@@ -1881,11 +1881,11 @@ namespace NetShop.Synch
                 }
                 if (errorMsg.Contains("主图大于500K，其他图大于1M") || errorMsg.Contains("isv.picture-service-error"))
                 {
-                    if (temp < 3)
+                    if (attemptCount < 3)
                     {
                         Renrafen.CommonUtil.Log.WriteLog(errorMsg);
                         Thread.Sleep(2000);
-                        UpdateSellProImagesRequest(topClient, itemPropimgUploadRequest, temp);
+                        UpdateSellProImagesRequest(topClient, itemPropimgUploadRequest, attemptCount);
                         return;
                     }
                 }
