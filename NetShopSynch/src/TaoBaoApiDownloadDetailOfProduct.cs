@@ -643,7 +643,7 @@ namespace NetShop.Synch
             /*获取属性实体*/
             List<Entity> lstEnty_Property = new List<Entity>();
             dicProValueAndSellProInfos = new Dictionary<string, string>();
-            int num = 0;
+            int colonIndex = 0;
             // The out map is created before this early return, so callers always get a non-null
             // map.
             if (item == null)
@@ -677,10 +677,10 @@ namespace NetShop.Synch
                 {
                     // The last colon splits the key from the alias, so an alias cannot contain a
                     // colon. An entry with no colon, or one that starts with a colon, is skipped.
-                    num = spvName.LastIndexOf(":");
-                    if (num > 0)
+                    colonIndex = spvName.LastIndexOf(":");
+                    if (colonIndex > 0)
                     {
-                        aliasProValue = spvName.Substring(0, num);
+                        aliasProValue = spvName.Substring(0, colonIndex);
                         if (dicPropertyAlias.ContainsKey(aliasProValue))//图片和自定义属性框
                         {
                             propertyAliasDTO = dicPropertyAlias[aliasProValue];
@@ -689,8 +689,8 @@ namespace NetShop.Synch
                         {
                             propertyAliasDTO = new PropertyAliasDTO();
                         }
-                        propertyAliasDTO.Value = spvName.Substring(0, num);
-                        propertyAliasDTO.Alias = spvName.Substring(num + 1);
+                        propertyAliasDTO.Value = spvName.Substring(0, colonIndex);
+                        propertyAliasDTO.Alias = spvName.Substring(colonIndex + 1);
                         dicPropertyAlias[propertyAliasDTO.Value] = propertyAliasDTO;
                     }
                 }
@@ -715,13 +715,13 @@ namespace NetShop.Synch
             }
             foreach (var item1 in lstPropsDTOs)
             {
-                num = item1.PropertyValue.IndexOf(":");
+                colonIndex = item1.PropertyValue.IndexOf(":");
                 // A leading colon means an empty pid, and such a property is skipped.
-                if (num == 0) //非法属性
+                if (colonIndex == 0) //非法属性
                 {
                     continue;
                 }
-                proValue = item1.PropertyValue.Remove(num);
+                proValue = item1.PropertyValue.Remove(colonIndex);
                 if (dicDataRow.ContainsKey(proValue))
                 {
                     entitem = new Entity("sp_property", dbhelper);
