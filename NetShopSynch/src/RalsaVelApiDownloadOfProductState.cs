@@ -88,8 +88,7 @@ namespace NetShop.Synch
             Open.Ralsavel.Business.Item businessItem = new Open.Ralsavel.Business.Item();
             while (true)
             {
-                bool b = this.SearchItemList(sellerSearchItemListDTO, businessItem, token,dicItemCodeAndEntPrd);
-                if (b)
+                if (this.SearchItemList(sellerSearchItemListDTO, businessItem, token,dicItemCodeAndEntPrd))
                 {
                     break;
                 }
