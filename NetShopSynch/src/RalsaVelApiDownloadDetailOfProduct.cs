@@ -329,7 +329,7 @@ namespace NetShop.Synch {
                         skus = stock.StockAttr.Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
 
                         skuSellProInfo = null;
-                        int i1 = 0;
+                        int attrIndex = 0;
                         foreach(string sku1 in skus) {
                             sku = sku1.Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
                             skuAracriticalAttrName = sku[0];
@@ -360,9 +360,9 @@ namespace NetShop.Synch {
                                     if(dicSellPic.ContainsKey(sku1)) {
                                         entSpCustomPropertyValue["picFile"] = dicSellPic[sku1];
                                     }
-                                    if(dicStockParseAttr.ContainsKey(i1)) {
-                                        entSpCustomPropertyValue["customPropertyValueId"] = dicStockParseAttr[i1].VId;
-                                        entSpCustomPropertyValue["customPropertyAliasName"] = dicStockParseAttr[i1].AliasName;
+                                    if(dicStockParseAttr.ContainsKey(attrIndex)) {
+                                        entSpCustomPropertyValue["customPropertyValueId"] = dicStockParseAttr[attrIndex].VId;
+                                        entSpCustomPropertyValue["customPropertyAliasName"] = dicStockParseAttr[attrIndex].AliasName;
                                     }
                                     //通过正则获取值
                                     Regex regex = new Regex("[^(]*", RegexOptions.IgnoreCase);
@@ -384,10 +384,10 @@ namespace NetShop.Synch {
                                     entSpSellPro = new Entity("sp_property");
                                     entSpSellPro["itemId "] = prdId;
                                     DataRow[] proRows = null;
-                                    if(dicStockParseAttr.ContainsKey(i1)) {
-                                        proRows = dtSellPro.Select("keys ='" + dicStockParseAttr[i1].PId + "'");
-                                        entSpSellPro["value"] = dicStockParseAttr[i1].VId;//实际是属性值
-                                        entSpSellPro["aliasName"] = dicStockParseAttr[i1].AliasName;
+                                    if(dicStockParseAttr.ContainsKey(attrIndex)) {
+                                        proRows = dtSellPro.Select("keys ='" + dicStockParseAttr[attrIndex].PId + "'");
+                                        entSpSellPro["value"] = dicStockParseAttr[attrIndex].VId;//实际是属性值
+                                        entSpSellPro["aliasName"] = dicStockParseAttr[attrIndex].AliasName;
                                     }
                                     if(proRows != null && proRows.Length > 0) {
                                         entSpSellPro["propertyId"] = DataConvert.ToString(proRows[0]["id"]);
@@ -404,7 +404,7 @@ namespace NetShop.Synch {
                                 skuId = dicSaveCustomPropertyValueNameAndSkuId[sku1];
                                 skuSellProInfo = skuSellProInfo + "|" + skuId + ":" + skuId + ":" + sku1;
                             }
-                            i1++;
+                            attrIndex++;
                         }
                         //保存库存与商品关系
                         entSpSellPro = new Entity("sp_sellProperty", dbHelper);
@@ -769,27 +769,27 @@ namespace NetShop.Synch {
             }
             //解析属性
             Dictionary<string, List<AttrOption>> analysisDic = new Dictionary<string, List<AttrOption>>();
-            string temp = string.Empty;
+            string quotedAttrIds = string.Empty;
             //获取属性对应值
 
             foreach(var pro in getItemResponse.ParsedAttrList) {
                 // Builds a quoted list such as ",'5','9'". The trim below removes the leading
                 // comma before it is used in IN(...).
-                temp += string.Format(",'{0}'", pro.AttrId);
+                quotedAttrIds += string.Format(",'{0}'", pro.AttrId);
                 analysisDic[pro.AttrId.ToString()] = pro.AttrOptionList;
             }
-            if(string.IsNullOrEmpty(temp)) {
+            if(string.IsNullOrEmpty(quotedAttrIds)) {
                 return lstEntSpProperty;
             }
-            temp = temp.Trim(new char[] { ',', ' ' });
+            quotedAttrIds = quotedAttrIds.Trim(new char[] { ',', ' ' });
 
-            if(string.IsNullOrEmpty(temp)) {
+            if(string.IsNullOrEmpty(quotedAttrIds)) {
                 return lstEntSpProperty;
             }
             //获取属性
             Entity entSysSort = new Entity("sys_sysProperty", dbhelper);
             string tempWhere1 = "sysId={0} and del=0 and sortId={1} and keys in({2})";
-            tempWhere1 = string.Format(tempWhere1, sysId, sortId, temp);
+            tempWhere1 = string.Format(tempWhere1, sysId, sortId, quotedAttrIds);
             System.Data.DataTable dtPropertyAll = entSysSort.FindDtByWhere(tempWhere1, "id", "keys", "parentProValueId", "valueType", "isSellPro");
 
             Entity entSysSort1 = new Entity("sys_sysPropertyValue", dbhelper);
