@@ -778,14 +778,14 @@ namespace NetShop.Synch
         {
             // SalePv is split on ':'. The second part is the value looked up in the category's
             // value table.
-            string[] temp = SalePv.Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] salePvParts = SalePv.Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
             string skuName = null;
             string skuValue = null;
             string strPropertyId = null;
             string strPropertyValueId = null;
-            if (temp.Length > 1)
+            if (salePvParts.Length > 1)
             {
-                DataRow[] dr = dtPropertyValue.Select(string.Format("value='{0}' and del =0", temp[1]));
+                DataRow[] dr = dtPropertyValue.Select(string.Format("value='{0}' and del =0", salePvParts[1]));
                 // Only a unique value match resolves. A missing or ambiguous value returns ":".
                 if (dr.Length == 1)
                 {
