@@ -92,18 +92,18 @@ namespace NetShop.Synch
                         Regex r = new Regex(@"\s{1,}", RegexOptions.IgnoreCase);
                         string newdeal = r.Replace(response.ReceiverAddress.Trim(), " ").Trim();
 
-                        string[] temp = newdeal.Split(' ');
+                        string[] addressParts = newdeal.Split(' ');
                         Entity ent = new Entity(SysDistrict.tableName);
                         // With three or more tokens, the code first tries token 2 as the district
                         // and token 1 as its parent, the city, then follows parentId up to the
                         // province. If that finds nothing, it tries token 1 as the city under
                         // token 0 as the province.
-                        if (temp.Length > 2)
+                        if (addressParts.Length > 2)
                         {
                             // Matching uses LIKE with wildcards on both sides and takes only the
                             // first row. When a name is a substring of several district names, the
                             // match depends on row order.
-                            ent = ent.GetFirstByWhere("district like '%" + DbUtil.OerateSpecialChar(temp[2]) + "%' and parent like '%" + DbUtil.OerateSpecialChar(temp[1]) + "%' and sysId =" + sysId);
+                            ent = ent.GetFirstByWhere("district like '%" + DbUtil.OerateSpecialChar(addressParts[2]) + "%' and parent like '%" + DbUtil.OerateSpecialChar(addressParts[1]) + "%' and sysId =" + sysId);
                             if (ent != null)
                             {
                                 ent.GetString(SysDistrict.columnName.districtCode);
@@ -122,7 +122,7 @@ namespace NetShop.Synch
                             else
                             {
                                 ent = new Entity(SysDistrict.tableName);
-                                ent = ent.GetFirstByWhere("district like '%" + DbUtil.OerateSpecialChar(temp[1]) + "%' and parent like '%" + DbUtil.OerateSpecialChar(temp[0]) + "%' and sysId =" + sysId);
+                                ent = ent.GetFirstByWhere("district like '%" + DbUtil.OerateSpecialChar(addressParts[1]) + "%' and parent like '%" + DbUtil.OerateSpecialChar(addressParts[0]) + "%' and sysId =" + sysId);
                                 if (ent != null)
                                 {
                                     provinceName = ent.GetString(SysDistrict.columnName.parent);
@@ -131,13 +131,13 @@ namespace NetShop.Synch
                                 }
                             }
                         }
-                        else if (temp.Length > 1)
+                        else if (addressParts.Length > 1)
                         {
-                            ent = ent.GetFirstByWhere("district like '%" + DbUtil.OerateSpecialChar(temp[0]) + "%' and sysId =" + sysId);
+                            ent = ent.GetFirstByWhere("district like '%" + DbUtil.OerateSpecialChar(addressParts[0]) + "%' and sysId =" + sysId);
                             if (ent == null)
                             {
                                 ent = new Entity(SysDistrict.tableName);
-                                ent = ent.GetFirstByWhere("parent like '%" + DbUtil.OerateSpecialChar(temp[0]) + "%' and sysId =" + sysId);
+                                ent = ent.GetFirstByWhere("parent like '%" + DbUtil.OerateSpecialChar(addressParts[0]) + "%' and sysId =" + sysId);
                             }
                             if (ent != null)
                             {
@@ -182,37 +182,37 @@ namespace NetShop.Synch
                                 // The last token is removed before searching, so a "区" or "县"
                                 // inside the street part does not set the cut point. A match at
                                 // position 0 does not count.
-                                if (newdeal.Replace(temp[temp.Length - 1], "").IndexOf("区") > 0 || newdeal.Replace(temp[temp.Length - 1], "").IndexOf("县") > 0)
+                                if (newdeal.Replace(addressParts[addressParts.Length - 1], "").IndexOf("区") > 0 || newdeal.Replace(addressParts[addressParts.Length - 1], "").IndexOf("县") > 0)
                                 {
-                                    index11 = newdeal.Replace(temp[temp.Length - 1], "").IndexOf("区");
+                                    index11 = newdeal.Replace(addressParts[addressParts.Length - 1], "").IndexOf("区");
                                     if (index11 > 0)
                                     {
                                         streetAddress = newdeal.Substring(index11 + 1);
                                     }
                                     else
                                     {
-                                        index11 = newdeal.Replace(temp[temp.Length - 1], "").IndexOf("县");
+                                        index11 = newdeal.Replace(addressParts[addressParts.Length - 1], "").IndexOf("县");
                                         streetAddress = newdeal.Substring(index11 + 1);
                                     }
                                     apiNewItemEnt.SetValue(BillOrder.columnName.receiverStreetAddress, streetAddress);
                                 }
-                                else if (temp != null && temp.Length > 0)
+                                else if (addressParts != null && addressParts.Length > 0)
                                 {
-                                    if (temp.Length > 3)
+                                    if (addressParts.Length > 3)
                                     {
-                                        int ind11 = newdeal.IndexOf(temp[2]);
+                                        int ind11 = newdeal.IndexOf(addressParts[2]);
                                         if (ind11 > 0)
                                         {
                                             // The + 1 skips the space that follows token 2. The
                                             // check ind11 > 0 means a match at the very start of
                                             // the address is not used.
-                                            streetAddress = newdeal.Substring(ind11 + temp[2].Length + 1);
+                                            streetAddress = newdeal.Substring(ind11 + addressParts[2].Length + 1);
                                             apiNewItemEnt.SetValue(BillOrder.columnName.receiverStreetAddress, streetAddress);
                                         }
                                     }
                                     else
                                     {
-                                        apiNewItemEnt.SetValue(BillOrder.columnName.receiverStreetAddress, temp[temp.Length - 1]);
+                                        apiNewItemEnt.SetValue(BillOrder.columnName.receiverStreetAddress, addressParts[addressParts.Length - 1]);
                                     }
                                 }
                                 else
