@@ -475,7 +475,7 @@ namespace NetShop.Synch.Pinju
                 foreach (Entity entSell in lsSellPro)
                 {
                     List<string> valuelist = new List<string>();
-                    string temp = string.Empty;
+                    string skuText = string.Empty;
 
                     string sellproinfos = entSell.GetString("sellProInfos");
                     string price = entSell.GetString("price");
@@ -511,24 +511,24 @@ namespace NetShop.Synch.Pinju
                         // and trailing commas are trimmed.
                         for (int i = 1; i <= valuelist.Count; i++)
                         {
-                            temp = temp + "salePv" + i + "=" + valuelist[i - 1].ToString() + ",";
+                            skuText = skuText + "salePv" + i + "=" + valuelist[i - 1].ToString() + ",";
                         }
                     }
                     if (!string.IsNullOrEmpty(price))
                     {
-                        temp = temp + "skuPrice=" + price + ",";
+                        skuText = skuText + "skuPrice=" + price + ",";
                     }
                     if (!string.IsNullOrEmpty(nums))
                     {
-                        temp = temp + "oriStock=" + nums + ",";
+                        skuText = skuText + "oriStock=" + nums + ",";
                     }
                     if (!string.IsNullOrEmpty(code))
                     {
-                        temp = temp + "sellerCode=" + code;
+                        skuText = skuText + "sellerCode=" + code;
                     }
                     // A row with no usable fields still adds an empty string. That produces an
                     // empty segment between "@!@" separators.
-                    lsPros.Add(temp.Trim(','));
+                    lsPros.Add(skuText.Trim(','));
                 }
             }
             if (lsPros.Count > 0)
