@@ -7,6 +7,7 @@ using Top.Api.Domain;
 using Top.Api.Request;
 using Top.Api.Response;
 using NetShop.OperateUtil.Top;
+using NetShop.Synch.TopProduct;
 
 namespace NetShop.Synch
 {
@@ -36,12 +37,12 @@ namespace NetShop.Synch
             // State 1 is read through the on-sale listing; states 2 to 6 are read through the
             // inventory listing, each with its own banner.
             List<int> itemStateList = new List<int>();
-            itemStateList.Add(1);
-            itemStateList.Add(2);
-            itemStateList.Add(3);
-            itemStateList.Add(4);
-            itemStateList.Add(5);
-            itemStateList.Add(6);
+            itemStateList.Add((int)ItemStateEnum.出售中);
+            itemStateList.Add((int)ItemStateEnum.从未上架);
+            itemStateList.Add((int)ItemStateEnum.已售完);
+            itemStateList.Add((int)ItemStateEnum.违规下架);
+            itemStateList.Add((int)ItemStateEnum.等待上架);
+            itemStateList.Add((int)ItemStateEnum.已下架);
 
             // Keyed by the listing ID as a string, so a listing that appears under several states
             // is stored and updated only once.
@@ -174,7 +175,7 @@ namespace NetShop.Synch
             // These states take the inventory branch; state 1 falls through to the on-sale branch
             // below. Any other state returns false at once, which would keep the caller's loop
             // running forever.
-            if (taoBaoItemListDTO.ItemState == 2 || taoBaoItemListDTO.ItemState == 3 || taoBaoItemListDTO.ItemState == 4 || taoBaoItemListDTO.ItemState == 5 || taoBaoItemListDTO.ItemState == 6)
+            if (taoBaoItemListDTO.ItemState == (int)ItemStateEnum.从未上架 || taoBaoItemListDTO.ItemState == (int)ItemStateEnum.已售完 || taoBaoItemListDTO.ItemState == (int)ItemStateEnum.违规下架 || taoBaoItemListDTO.ItemState == (int)ItemStateEnum.等待上架 || taoBaoItemListDTO.ItemState == (int)ItemStateEnum.已下架)
             {
                 Top.Api.Request.ItemsInventoryGetRequest req = new ItemsInventoryGetRequest();
                 req.Fields = "num_iid";
@@ -183,19 +184,19 @@ namespace NetShop.Synch
                 req.PageSize = taoBaoItemListDTO.PageSize == null ? null : (long?)taoBaoItemListDTO.PageSize;
                 switch (taoBaoItemListDTO.ItemState)
                 {
-                    case 2:
+                    case (int)ItemStateEnum.从未上架:
                         req.Banner = "never_on_shelf";////库中宝贝，具有以下属性的商品会被视为库中：从未上架过的商品、拍卖商品下架后未提交的商品、一口价商品下架后未重新上架的商品。
                         break;
-                    case 3:
+                    case (int)ItemStateEnum.已售完:
                         req.Banner = "sold_out";//sold_out:售完宝贝 其他：都是已下架商品
                         break;
-                    case 4:
+                    case (int)ItemStateEnum.违规下架:
                         req.Banner = "violation_off_shelf";//淘宝平台下架，即：因为违反淘宝规则被强制下架（出售中仓库中的下架商品包含此属性）
                         break;
-                    case 5:
+                    case (int)ItemStateEnum.等待上架:
                         req.Banner = "regular_shelved";//系统自动下架，即：使用“一口价、拍卖”中自动上架后又被系统自动下架的商品
                         break;
-                    case 6:
+                    case (int)ItemStateEnum.已下架:
                         req.Banner = "off_shelf";//所有的下架商品包括（系统自动下架、出售中下架、库中宝贝、售完商品、淘宝平台下架）
                         break;
                     default:
@@ -260,7 +261,7 @@ namespace NetShop.Synch
                     throw new Exception("网络连接已断开，请检测网络");
                 }
             }
-            if (taoBaoItemListDTO.ItemState == 1)//针对 出售中  的采集方法
+            if (taoBaoItemListDTO.ItemState == (int)ItemStateEnum.出售中)//针对 出售中  的采集方法
             {
                 Top.Api.Request.ItemsOnsaleGetRequest req = new ItemsOnsaleGetRequest();
                 req.Fields = "num_iid";
