@@ -352,7 +352,7 @@ namespace NetShop.Synch
         {
             string title = "";
             //淘宝
-            if (sysId == 1 || sysId == 2 || sysId == 8) 
+            if (sysId == (int)SysInfoEnum.TaoBao || sysId == (int)SysInfoEnum.RalsaVel || sysId == (int)SysInfoEnum.ObdeVio) 
             {
                 //查询订单订货状态
                 OrderStatusEnum tempOrderStatusEnum = OrderStatusGetter.GetOrderStatus(orderState);
@@ -378,7 +378,7 @@ namespace NetShop.Synch
                         break;
                 }
             }
-            else if (sysId == 6) 
+            else if (sysId == (int)SysInfoEnum.Pinju) 
             {
                 //查询订单订货状态
                 OrderStatusEnum tempOrderStatusEnum = OrderStatusGetter.GetOrderStatus(orderState);
@@ -478,10 +478,10 @@ namespace NetShop.Synch
             entityTaskSubCondition["conditionCode"] = "orderState";
             // Systems 1, 2 and 8 store the state code unchanged; system 6 maps it to its own
             // codes; other systems except 5 insert no conditionValue.
-            if (sysId == 1 || sysId == 2 || sysId == 8 || sysId == 6)
+            if (sysId == (int)SysInfoEnum.TaoBao || sysId == (int)SysInfoEnum.RalsaVel || sysId == (int)SysInfoEnum.ObdeVio || sysId == (int)SysInfoEnum.Pinju)
             {
                 string orderState1 = orderState;
-                if (sysId == 6) 
+                if (sysId == (int)SysInfoEnum.Pinju) 
                 {
                     //查询订单订货状态
                     OrderStatusEnum tempOrderStatusEnum = OrderStatusGetter.GetOrderStatus(orderState);
@@ -509,7 +509,7 @@ namespace NetShop.Synch
                 }
                 entityTaskSubCondition["conditionValue"] = orderState1;
             }
-            else if (sysId == 5)
+            else if (sysId == (int)SysInfoEnum.Amazon)
             {
                 entityTaskSubCondition["conditionValue"] = amazonStateName;
             }
@@ -527,11 +527,11 @@ namespace NetShop.Synch
                 entityTaskSubCondition["conditionCode"] = "endAccomplishedTime";
                 // The end date is today for system 3 and tomorrow for the others, with system 6
                 // also given a time of day.
-                if (sysId == 3)
+                if (sysId == (int)SysInfoEnum.Youa)
                 {
                     entityTaskSubCondition["conditionValue"] = DateTime.Now.ToString("yyyy-MM-dd");
                 }
-                else if(sysId == 6)
+                else if(sysId == (int)SysInfoEnum.Pinju)
                 {
                     entityTaskSubCondition["conditionValue"] = DateTime.Now.AddDays(1).ToString("yyyy-MM-dd HH:mm:ss");
                 }
