@@ -502,7 +502,7 @@ namespace NetShop.Synch
                 this.controllerService.SaveSynchInfo(upload, SynchStateEnum.CONFIRM_UPLOAD);
                 // For shops with sysId 5, UPLOADING is written only when the stored state is
                 // waiting, uploading or stopped. Other shops are always set to UPLOADING.
-                if (upload.Shop.GetInt("sysId") == 5)
+                if (upload.Shop.GetInt("sysId") == (int)SysInfoEnum.Amazon)
                 {
                     int uploadState = upload.UploadTaskEntity.GetInt("uploadState");
                     UploadStateEnum state = UploadStateGetter.GetUploadState(uploadState);
