@@ -346,7 +346,7 @@ namespace NetShop.Synch
                                         //如果是亚马逊，则无法再已申报列表中拿到完整的产品信息，只能匹配id来判断是否已申报
                                         int sysId = DataUtil.DbUtil.GetIntBySql(string.Format("select sysId from sys_shop where id = {0}", this.ShopId));
 
-                                        string url = url = integrateData.Rows[i]["sp_url"].ToString();
+                                        string url = integrateData.Rows[i]["sp_url"].ToString();
                                         // For sysId 3, matching is by the id part of the URL only.
                                         // For example, "x?iid=12&pid=9" becomes "?iid=12" and is
                                         // matched as a suffix.
