@@ -250,23 +250,23 @@ namespace NetShop.Synch
         private bool SearchItemList(TaoBaoItemListDTO taoBaoItemListDTO, DownloadProductDTO downloadProductDTO, Open.Ralsavel.Business.Item businessItem, IList<DownloadTaskDetailDTO> lstDownloadTaskDetailDTO, Dictionary<string, string> dicItemCode)
         {
             DownloadTaskDetailDTO downloadTaskDetailDTO = null;
-            ItemsInventoryGetResponse response2;
-            ItemsOnsaleGetResponse response3;
+            ItemsInventoryGetResponse inventoryResponse;
+            ItemsOnsaleGetResponse onsaleResponse;
             DefaultTopClientExtend topClientExtend;
             ItemsOnsaleGetRequest request;
             if ((taoBaoItemListDTO.ItemState == 2) || (taoBaoItemListDTO.ItemState == 3) || (taoBaoItemListDTO.ItemState == 4))
             {
-                ItemsInventoryGetRequest request2 = new ItemsInventoryGetRequest();
-                request2.Fields = "num_iid,title,delist_time,list_time";
-                request2.PageNo = (long?) taoBaoItemListDTO.PageIndex;
-                request2.PageSize = (long?) taoBaoItemListDTO.PageSize;
+                ItemsInventoryGetRequest inventoryRequest = new ItemsInventoryGetRequest();
+                inventoryRequest.Fields = "num_iid,title,delist_time,list_time";
+                inventoryRequest.PageNo = (long?) taoBaoItemListDTO.PageIndex;
+                inventoryRequest.PageSize = (long?) taoBaoItemListDTO.PageSize;
                 if (!string.IsNullOrEmpty(taoBaoItemListDTO.CategoryId))
                 {
-                    request2.SellerCids = taoBaoItemListDTO.CategoryId;
+                    inventoryRequest.SellerCids = taoBaoItemListDTO.CategoryId;
                 }
                 if (!string.IsNullOrEmpty(taoBaoItemListDTO.ItemName))
                 {
-                    request2.Q = taoBaoItemListDTO.ItemName;
+                    inventoryRequest.Q = taoBaoItemListDTO.ItemName;
                 }
                 switch (taoBaoItemListDTO.ItemState.GetValueOrDefault())
                 {
@@ -275,20 +275,20 @@ namespace NetShop.Synch
                         // either date bound is given, it lists off-shelf items instead.
                         if (string.IsNullOrEmpty(downloadProductDTO.StartTime) && string.IsNullOrEmpty(downloadProductDTO.EndTime))
                         {
-                            request2.Banner = "for_shelved";
+                            inventoryRequest.Banner = "for_shelved";
                         }
                         else
                         {
-                            request2.Banner = "off_shelf";
+                            inventoryRequest.Banner = "off_shelf";
                         }
                         break;
 
                     case 3:
-                        request2.Banner = "sold_out";
+                        inventoryRequest.Banner = "sold_out";
                         break;
 
                     case 4:
-                        request2.Banner = "violation_off_shelf";
+                        inventoryRequest.Banner = "violation_off_shelf";
                         break;
                 }
                 topClientExtend = NetShop.OperateUtil.Top.DefaultTopClientExtendFactory.GetTopClient(this.DownloadTask.ShopId);
@@ -297,30 +297,30 @@ namespace NetShop.Synch
                     ExceptionLog.WriteLog("无法获取API信息");
                     throw new Exception("无法获取API信息");
                 }
-                response2 = null;
+                inventoryResponse = null;
                 try
                 {
-                    response2 = topClientExtend.ExecuteWithRetry<ItemsInventoryGetResponse>(request2);
+                    inventoryResponse = topClientExtend.ExecuteWithRetry<ItemsInventoryGetResponse>(inventoryRequest);
                 }
                 catch (Exception ex)
                 {
                     throw new Exception("采集库存商品列表时API采集报错" + ex);
                 }
-                if (response2 == null)
+                if (inventoryResponse == null)
                 {
                     throw new Exception("网络连接已断开，请检测网络");
                 }
-                if (!response2.IsError)
+                if (!inventoryResponse.IsError)
                 {
-                    if (response2.Items == null)
+                    if (inventoryResponse.Items == null)
                     {
                         throw new Exception("API报错，采集到空数据");
                     }
-                    if (response2.Items.Count == 0)
+                    if (inventoryResponse.Items.Count == 0)
                     {
                         return true;
                     }
-                    foreach (Top.Api.Domain.Item item in response2.Items)
+                    foreach (Top.Api.Domain.Item item in inventoryResponse.Items)
                     {
                         if (!dicItemCode.ContainsKey(item.NumIid.ToString()))
                         {
@@ -355,7 +355,7 @@ namespace NetShop.Synch
                 }
                 else
                 {
-                    throw new Exception(response2.ErrMsg);
+                    throw new Exception(inventoryResponse.ErrMsg);
                 }
             }
             else if (taoBaoItemListDTO.ItemState == 1)
@@ -384,34 +384,34 @@ namespace NetShop.Synch
                     ExceptionLog.WriteLog("无法获取API信息");
                     throw new Exception("无法获取API信息");
                 }
-                response3 = null;
+                onsaleResponse = null;
                 try
                 {
-                    response3 = topClientExtend.ExecuteWithRetry<ItemsOnsaleGetResponse>(request);
+                    onsaleResponse = topClientExtend.ExecuteWithRetry<ItemsOnsaleGetResponse>(request);
                 }
-                catch (Exception exception2)
+                catch (Exception ex)
                 {
-                    throw new Exception("采集在售商品列表时API报错" + exception2);
+                    throw new Exception("采集在售商品列表时API报错" + ex);
                 }
-                if (response3 == null)
+                if (onsaleResponse == null)
                 {
                     throw new Exception("网络连接已断开，请检测网络");
                 }
-                if (!response3.IsError)
+                if (!onsaleResponse.IsError)
                 {
-                    if (response3.Items == null)
+                    if (onsaleResponse.Items == null)
                     {
                         throw new Exception("淘宝API采集报错，采集到空数据");
                     }
-                    if (response3.Items.Count == 0)
+                    if (onsaleResponse.Items.Count == 0)
                     {
                         return true;
                     }
-                    foreach (Top.Api.Domain.Item item2 in response3.Items)
+                    foreach (Top.Api.Domain.Item item in onsaleResponse.Items)
                     {
-                        if (!dicItemCode.ContainsKey(item2.NumIid.ToString()))
+                        if (!dicItemCode.ContainsKey(item.NumIid.ToString()))
                         {
-                            DateTime listTime = DataConvert.ToDateTime(item2.ListTime);
+                            DateTime listTime = DataConvert.ToDateTime(item.ListTime);
                             // On-sale items are filtered by list time rather than delist time,
                             // with the same inclusive bounds as the inventory branch.
                             if ((!string.IsNullOrEmpty(downloadProductDTO.StartTime) && (DateTime.Compare(DataConvert.ToDateTime(downloadProductDTO.StartTime), listTime) > 0)) || (!string.IsNullOrEmpty(downloadProductDTO.EndTime) && (DateTime.Compare(listTime, DataConvert.ToDateTime(downloadProductDTO.EndTime)) > 0)))
@@ -423,20 +423,20 @@ namespace NetShop.Synch
                             downloadTaskDetailDTO.ContentType = this.DownloadTask.ContentType;
                             downloadTaskDetailDTO.TaskId = this.DownloadTask.TaskId;
                             downloadTaskDetailDTO.Priority = this.DownloadTask.Priority;
-                            downloadTaskDetailDTO.DataName = item2.Title;
-                            downloadTaskDetailDTO.DetailUrl = "http://item.taobao.com/item.htm?id=" + item2.NumIid;
-                            downloadTaskDetailDTO.ApiKey = item2.NumIid.ToString();
-                            dicItemCode.Add(item2.NumIid.ToString(), string.Empty);
+                            downloadTaskDetailDTO.DataName = item.Title;
+                            downloadTaskDetailDTO.DetailUrl = "http://item.taobao.com/item.htm?id=" + item.NumIid;
+                            downloadTaskDetailDTO.ApiKey = item.NumIid.ToString();
+                            dicItemCode.Add(item.NumIid.ToString(), string.Empty);
                             lstDownloadTaskDetailDTO.Add(downloadTaskDetailDTO);
                         }
                     }
                 }
                 else
                 {
-                    string errStr = response3.ErrMsg;
-                    if (!string.IsNullOrEmpty(response3.SubErrMsg))
+                    string errStr = onsaleResponse.ErrMsg;
+                    if (!string.IsNullOrEmpty(onsaleResponse.SubErrMsg))
                     {
-                        errStr = response3.SubErrMsg;
+                        errStr = onsaleResponse.SubErrMsg;
                     }
                     ExceptionLog.WriteLog(errStr);
                     throw new Exception(errStr);
