@@ -30,38 +30,38 @@ namespace NetShop.Synch
                     // With no order id there is nothing to ship, and the task ends without
                     // changing any state.
                     if (UploadTask.UploadEntityId == 0) break;
-                    // e1 is not checked for null, so a missing upload detail row fails when the
+                    // uploadTaskDetail is not checked for null, so a missing upload detail row fails when the
                     // result is written.
-                    Entity e1 = new Entity("sys_uploadTaskDetail").FindByKey(UploadTask.TaskId);
-                    Entity e2 = new Entity("bill_order").FindByKey(UploadTask.UploadEntityId);
-                    if (e2 == null) throw new Exception("没有找到发货订单");
+                    Entity uploadTaskDetail = new Entity("sys_uploadTaskDetail").FindByKey(UploadTask.TaskId);
+                    Entity order = new Entity("bill_order").FindByKey(UploadTask.UploadEntityId);
+                    if (order == null) throw new Exception("没有找到发货订单");
                     {
                         SignShipV2Request signShipV2Request = new SignShipV2Request();
-                        signShipV2Request.DealId = e2.GetString("orderCode");
-                        signShipV2Request.ExpArriveDays = e2.GetInt("deliveryDays");
+                        signShipV2Request.DealId = order.GetString("orderCode");
+                        signShipV2Request.ExpArriveDays = order.GetInt("deliveryDays");
                         // For the Postage logistics type a fixed EMS company is sent in place of a
                         // lookup in sys_sysShipCompany.
-                        if (e2.GetInt("logisticsType") == (int)OperateUtil.LogisticsTypeEnum.Postage)
+                        if (order.GetInt("logisticsType") == (int)OperateUtil.LogisticsTypeEnum.Postage)
                         {
                             signShipV2Request.ExpressCompanyId = "001ems";
                             signShipV2Request.ExpressName = "EMS";
                         }
                         else
                         {
-                            Entity dto = new Entity("sys_sysShipCompany").FindByKey(e2.GetInt("logisticsCompanyId"));
+                            Entity dto = new Entity("sys_sysShipCompany").FindByKey(order.GetInt("logisticsCompanyId"));
                             // If the ship company row is missing, ExpressCompanyId stays unset and
                             // only the name is sent.
                             if (dto != null)
                             {
                                 signShipV2Request.ExpressCompanyId = dto.GetString("value");
                             }
-                            signShipV2Request.ExpressName = e2.GetString("logisticsCompany");
+                            signShipV2Request.ExpressName = order.GetString("logisticsCompany");
                         }
-                        signShipV2Request.ExpressDealId = e2.GetString("logisticsNo");
-                        signShipV2Request.SendDesc = e2.GetString("sendDesc");
+                        signShipV2Request.ExpressDealId = order.GetString("logisticsNo");
+                        signShipV2Request.SendDesc = order.GetString("sendDesc");
                         // Only the date part is sent, so the shipment time is the day of upload.
                         signShipV2Request.SendTime = DateTime.Now.ToString("yyyy-MM-dd");
-                        signShipV2Request.TransportType = e2.GetInt("logisticsType");
+                        signShipV2Request.TransportType = order.GetInt("logisticsType");
                         SignShipV2Response response = qqAPIService.SignShipV2(signShipV2Request,UploadTask.ShopId);
 
                         // A null response is treated as a lost connection. An error response keeps
@@ -73,19 +73,19 @@ namespace NetShop.Synch
                             {
                                 // The order is updated before the upload detail. If the second
                                 // update fails, the order already shows as shipped.
-                                e2["state"] = 3;
-                                e2["deliveryTime"] = DateTime.Now;
-                                e2["modifyTime"] = DateTime.Now;
-                                e2.UpdateByKey();
+                                order["state"] = 3;
+                                order["deliveryTime"] = DateTime.Now;
+                                order["modifyTime"] = DateTime.Now;
+                                order.UpdateByKey();
 
-                                e1["uploadState"] = 3;
-                                e1["stateChangeTime"] = DateTime.Now;
-                                e1["modifyTime"] = DateTime.Now;
-                                e1.UpdateByKey();
+                                uploadTaskDetail["uploadState"] = 3;
+                                uploadTaskDetail["stateChangeTime"] = DateTime.Now;
+                                uploadTaskDetail["modifyTime"] = DateTime.Now;
+                                uploadTaskDetail.UpdateByKey();
 
                                 // Every product line of the order is marked as well, so line
                                 // states follow the order.
-                                int orderId = e2.GetInt("id");
+                                int orderId = order.GetInt("id");
                                 IList<Entity> productList = new Entity("bill_orderproduct").FindByWhere("bill_order_id={0}", orderId);
                                 if (productList != null)
                                 {
@@ -98,21 +98,21 @@ namespace NetShop.Synch
                             }
                             else
                             {
-                                e1["uploadFailMsg"] = response.ErrorMessage;
-                                e1["uploadState"] = 4;
-                                e1["stateChangeTime"] = DateTime.Now;
-                                e1["modifyTime"] = DateTime.Now;
-                                e1.UpdateByKey();
+                                uploadTaskDetail["uploadFailMsg"] = response.ErrorMessage;
+                                uploadTaskDetail["uploadState"] = 4;
+                                uploadTaskDetail["stateChangeTime"] = DateTime.Now;
+                                uploadTaskDetail["modifyTime"] = DateTime.Now;
+                                uploadTaskDetail.UpdateByKey();
                                 throw new Exception(response.ErrorMessage);
                             }
                         }
                         else
                         {
-                            e1["uploadFailMsg"] = "网络连接已断开，请检测网路";
-                            e1["stateChangeTime"] = DateTime.Now;
-                            e1["uploadState"] = 4;
-                            e1["modifyTime"] = DateTime.Now;
-                            e1.UpdateByKey();
+                            uploadTaskDetail["uploadFailMsg"] = "网络连接已断开，请检测网路";
+                            uploadTaskDetail["stateChangeTime"] = DateTime.Now;
+                            uploadTaskDetail["uploadState"] = 4;
+                            uploadTaskDetail["modifyTime"] = DateTime.Now;
+                            uploadTaskDetail.UpdateByKey();
                             throw new Exception("网络连接已断开，请检测网路");
                         }
                     }
