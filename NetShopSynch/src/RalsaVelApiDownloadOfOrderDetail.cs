@@ -154,16 +154,16 @@ namespace NetShop.Synch
                         {
                             if (newdeal.IndexOf(districtName) >= 0)
                             {
-                                int indexIndex = newdeal.IndexOf(districtName);
-                                streetAddress = newdeal.Substring(indexIndex + districtName.Length);
+                                int nameIndex = newdeal.IndexOf(districtName);
+                                streetAddress = newdeal.Substring(nameIndex + districtName.Length);
                             }
                         }
                         else if (!String.IsNullOrEmpty(cityName))
                         {
                             if (newdeal.IndexOf(cityName) >= 0)
                             {
-                                int indexIndex = newdeal.IndexOf(cityName);
-                                streetAddress = newdeal.Substring(indexIndex + cityName.Length);
+                                int nameIndex = newdeal.IndexOf(cityName);
+                                streetAddress = newdeal.Substring(nameIndex + cityName.Length);
                             }
                         }
                         if (!String.IsNullOrEmpty(streetAddress))
@@ -178,21 +178,21 @@ namespace NetShop.Synch
                             // (four or more tokens) or the last token alone.
                             if (!String.IsNullOrEmpty(newdeal))
                             {
-                                int index11 = 0;
+                                int cutIndex = 0;
                                 // The last token is removed before searching, so a "区" or "县"
                                 // inside the street part does not set the cut point. A match at
                                 // position 0 does not count.
                                 if (newdeal.Replace(addressParts[addressParts.Length - 1], "").IndexOf("区") > 0 || newdeal.Replace(addressParts[addressParts.Length - 1], "").IndexOf("县") > 0)
                                 {
-                                    index11 = newdeal.Replace(addressParts[addressParts.Length - 1], "").IndexOf("区");
-                                    if (index11 > 0)
+                                    cutIndex = newdeal.Replace(addressParts[addressParts.Length - 1], "").IndexOf("区");
+                                    if (cutIndex > 0)
                                     {
-                                        streetAddress = newdeal.Substring(index11 + 1);
+                                        streetAddress = newdeal.Substring(cutIndex + 1);
                                     }
                                     else
                                     {
-                                        index11 = newdeal.Replace(addressParts[addressParts.Length - 1], "").IndexOf("县");
-                                        streetAddress = newdeal.Substring(index11 + 1);
+                                        cutIndex = newdeal.Replace(addressParts[addressParts.Length - 1], "").IndexOf("县");
+                                        streetAddress = newdeal.Substring(cutIndex + 1);
                                     }
                                     apiNewItemEnt.SetValue(BillOrder.columnName.receiverStreetAddress, streetAddress);
                                 }
@@ -200,13 +200,13 @@ namespace NetShop.Synch
                                 {
                                     if (addressParts.Length > 3)
                                     {
-                                        int ind11 = newdeal.IndexOf(addressParts[2]);
-                                        if (ind11 > 0)
+                                        int tokenIndex = newdeal.IndexOf(addressParts[2]);
+                                        if (tokenIndex > 0)
                                         {
                                             // The + 1 skips the space that follows token 2. The
-                                            // check ind11 > 0 means a match at the very start of
+                                            // check tokenIndex > 0 means a match at the very start of
                                             // the address is not used.
-                                            streetAddress = newdeal.Substring(ind11 + addressParts[2].Length + 1);
+                                            streetAddress = newdeal.Substring(tokenIndex + addressParts[2].Length + 1);
                                             apiNewItemEnt.SetValue(BillOrder.columnName.receiverStreetAddress, streetAddress);
                                         }
                                     }
