@@ -76,8 +76,6 @@ namespace NetShop.Synch
                         #region 添加订单
                         apiNewItemEnt.SetValue(BillOrder.columnName.receiverName, response.ReceiverName);
                         DataTable dtDistrict = new DataTable();
-                        DataTable dtDistrict1 = new DataTable();
-                        DataTable dtDistrict2 = new DataTable();
 
                         String provinceName = null;
                         String districtName = null;
