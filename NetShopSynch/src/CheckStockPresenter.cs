@@ -7,11 +7,8 @@ using NetShop.OperateUtil;
 using System.Data;
 using NetShop.Common;
 using Renrafen.CommonUtil;
-using Renrafen.CommonUtil;
 using System.Web;
-using System.Text;
 using System.Web.UI;
-using Renrafen.CommonUtil;
 namespace NetShop.Synch
 {
     public class CheckStockPresenter
