@@ -105,7 +105,6 @@ namespace NetShop.Synch
                     // Price goes from yuan to fen and is truncated, e.g. 12.345 becomes 1234.
                     price = (Convert.ToInt32(Convert.ToDouble(price) * 100)).ToString();
                     string skuid = "";
-                    string prokid = "";
                     if (!string.IsNullOrEmpty(sellProInfos))
                     {
                         foreach (string strPvid in sellProInfos.Split('|'))
