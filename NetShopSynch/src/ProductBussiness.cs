@@ -136,12 +136,11 @@ namespace NetShop.Synch
             TaoBaoItemListDTO taoBaoItemListDTO = new TaoBaoItemListDTO();
             taoBaoItemListDTO.PageSize = 200;
             List<int> lstProductStatus = new List<int>();
-            string str = downloadProductDTO.ProductStatus;
             // Maps the requested product status to item states. Null or empty asks for all of 1 to
             // 4. "0" asks for 2 and 3, "1" for 1 only, and "-1" for 4. Any other value leaves the
             // list empty, so no listing is fetched, nothing is saved, and the operate record is
             // still written.
-            switch (str)
+            switch (downloadProductDTO.ProductStatus)
             {
                 case null:
                 case "":
@@ -206,7 +205,7 @@ namespace NetShop.Synch
             // is reset inside the call, so the other filters stay identical for every state.
             foreach (int prostatus in lstProductStatus)
             {
-                taoBaoItemListDTO.ItemState = new int?(prostatus);
+                taoBaoItemListDTO.ItemState = prostatus;
                 this.SearchItemList(taoBaoItemListDTO, downloadProductDTO, lstDownloadTaskDetailDTO, dicItemCode);
             }
             // Detail rows are saved once, after all states are done, and they are saved as not yet
@@ -229,14 +228,7 @@ namespace NetShop.Synch
             Open.Ralsavel.Business.Item item = new Open.Ralsavel.Business.Item();
             while (!this.SearchItemList(taoBaoItemListDTO, downloadProductDTO, item, lstDownloadTaskDetailDTO, dicItemCode))
             {
-                if (!taoBaoItemListDTO.PageIndex.HasValue)
-                {
-                    taoBaoItemListDTO.PageIndex = null;
-                }
-                else
-                {
-                    taoBaoItemListDTO.PageIndex = taoBaoItemListDTO.PageIndex.GetValueOrDefault() + 1;
-                }
+                taoBaoItemListDTO.PageIndex = taoBaoItemListDTO.PageIndex + 1;
             }
         }
 
