@@ -44,11 +44,11 @@ namespace NetShop.Watch
             column = new DataColumn("shop", typeof(String));
             processDt.Columns.Add(column);
             
-            Boolean t;
+            Boolean canDistribute;
             Int32 shopId = 0;
             Int32 sysId = 0;
             System.Diagnostics.Process process = null;
-            DataRow r = null;
+            DataRow processRow = null;
 
             DataTable shopDt = service.GetShops();
             for (Int32 m = 0; m < shopDt.Rows.Count; m++)
@@ -56,25 +56,25 @@ namespace NetShop.Watch
                 shopId = DataConvert.ToInt(shopDt.Rows[m]["id"]);
                 sysId = DataConvert.ToInt(shopDt.Rows[m]["sysId"]);
                 // This lookup may reset stale assignment rows as a side effect.
-                process = this.GetProcessByShopId(shopId, out t);
+                process = this.GetProcessByShopId(shopId, out canDistribute);
 
-                r = processDt.NewRow();
+                processRow = processDt.NewRow();
                 if (process != null)
                 {
-                    r["id"] = process.Id;
+                    processRow["id"] = process.Id;
                     // ".exe" is appended for display only.
-                    r["name"] = NetShopEngine.ProcessUtil.GetProcessName(process) + ".exe";
+                    processRow["name"] = NetShopEngine.ProcessUtil.GetProcessName(process) + ".exe";
                 }
                 else
                 {
                     // Id 0 and an empty name mark a shop with no running sync process.
-                    r["id"] = 0;
-                    r["name"] = "";
+                    processRow["id"] = 0;
+                    processRow["name"] = "";
                 }
                 // Shown as "platform name:shop name", with the platform name taken from sysId.
-                r["shop"] = NetShopEngine.SysInfoGetter.GetSysNameByEnum(NetShopEngine.SysInfoGetter.GetSysInfo(sysId))+":"
+                processRow["shop"] = NetShopEngine.SysInfoGetter.GetSysNameByEnum(NetShopEngine.SysInfoGetter.GetSysInfo(sysId))+":"
                     +shopDt.Rows[m]["name"].ToString();
-                processDt.Rows.Add(r);
+                processDt.Rows.Add(processRow);
             }
             return processDt;
         }
