@@ -220,7 +220,7 @@ namespace NetShop.OperateUtil
             if (sysSortId > 0)
             {
                 this.SetCurProgress("正在检查是否需要为当前类目下载属性,请稍候", 2, 0, 0);
-                bool flag = false;
+                bool needDownload = false;
                 string sortName = null;
                 string sysName = null;
                 DataUtil.Entity entity = new DataUtil.Entity("sp_sysSortLog").GetFirstByWhere("sortId=" + sysSortId);
@@ -235,7 +235,7 @@ namespace NetShop.OperateUtil
                         NetShopEngine.SysInfoEnum sysInfo = NetShopEngine.SysInfoGetter.GetSysInfo(entity2.GetInt("sysId"));
                         if ((sysInfo != NetShopEngine.SysInfoEnum.Yihaodian) && (sysInfo != NetShopEngine.SysInfoEnum.Dangdang))
                         {
-                            flag = true;
+                            needDownload = true;
                             sortName = entity2.GetString("name");
                             sysName = NetShopEngine.SysInfoGetter.GetSysNameByEnum(sysInfo);
                         }
@@ -243,9 +243,9 @@ namespace NetShop.OperateUtil
                 }
                 if (reDownload)
                 {
-                    flag = true;
+                    needDownload = true;
                 }
-                if (flag)
+                if (needDownload)
                 {
                     // Another call already holds this id; wait up to 12 × 5000 ms (60 s). If it
                     // finishes in that time, skip, since its data is now saved. If it is still
@@ -257,12 +257,12 @@ namespace NetShop.OperateUtil
                             Thread.Sleep(0x1388);
                             if (!DownloadingSortInfo.ContainsSortId(sysSortId))
                             {
-                                flag = false;
+                                needDownload = false;
                                 break;
                             }
                         }
                     }
-                    if (flag)
+                    if (needDownload)
                     {
                         // The finally block removes the id even when all three attempts fail, so
                         // later calls are not left waiting on it.
@@ -321,7 +321,7 @@ namespace NetShop.OperateUtil
         {
             if (sysSortId > 0)
             {
-                bool flag = false;
+                bool needUpdate = false;
                 string sortName = null;
                 string sysName = null;
                 DataUtil.Entity entity = new DataUtil.Entity("sys_sysSort").FindByKey(sysSortId);
@@ -330,12 +330,12 @@ namespace NetShop.OperateUtil
                     NetShopEngine.SysInfoEnum sysInfo = NetShopEngine.SysInfoGetter.GetSysInfo(entity.GetInt("sysId"));
                     if ((sysInfo != NetShopEngine.SysInfoEnum.Yihaodian) && (sysInfo != NetShopEngine.SysInfoEnum.Dangdang))
                     {
-                        flag = true;
+                        needUpdate = true;
                         sortName = entity.GetString("name");
                         sysName = NetShopEngine.SysInfoGetter.GetSysNameByEnum(sysInfo);
                     }
                 }
-                if (flag)
+                if (needUpdate)
                 {
                     if (DownloadingSortInfo.ContainsSortId(sysSortId))
                     {
@@ -344,18 +344,18 @@ namespace NetShop.OperateUtil
                             Thread.Sleep(0x1388);
                             if (!DownloadingSortInfo.ContainsSortId(sysSortId))
                             {
-                                flag = false;
+                                needUpdate = false;
                                 break;
                             }
                         }
                     }
-                    if (flag)
+                    if (needUpdate)
                     {
                         try
                         {
                             DownloadingSortInfo.AddDownloadingSortId(sysSortId);
-                            string str3 = "开始更新" + sysName + "平台类目[" + sortName + "]的属性和属性值数据";
-                            this.SetCurProgress(str3, 1, 0, 0);
+                            string progressText = "开始更新" + sysName + "平台类目[" + sortName + "]的属性和属性值数据";
+                            this.SetCurProgress(progressText, 1, 0, 0);
                             DateTime updateTime = DateTime.Now;
                             try
                             {
@@ -373,8 +373,8 @@ namespace NetShop.OperateUtil
                                 }
                             }
                             this.InserOrUpdateDownloadPropertyInfo(sysSortId, SortTypeEnum.SysSort, updateTime);
-                            str3 = sysName + "平台类目[" + sortName + "]的属性和属性值数据更新完成";
-                            this.SetCurProgress(str3, 1, 0, 1);
+                            progressText = sysName + "平台类目[" + sortName + "]的属性和属性值数据更新完成";
+                            this.SetCurProgress(progressText, 1, 0, 1);
                             return true;
                         }
                         finally
@@ -395,20 +395,20 @@ namespace NetShop.OperateUtil
         {
             if (sysSortId > 0)
             {
-                bool flag = false;
+                bool sortFound = false;
                 string sortName = null;
                 string sysName = null;
                 DataUtil.Entity entity = new DataUtil.Entity("sys_sysSort").FindByKey(sysSortId);
                 if (entity != null)
                 {
-                    flag = true;
+                    sortFound = true;
                     sortName = entity.GetString("name");
                     sysName = NetShopEngine.SysInfoGetter.GetSysNameByEnum(NetShopEngine.SysInfoGetter.GetSysInfo(entity.GetInt("sysId")));
                 }
-                if (flag)
+                if (sortFound)
                 {
-                    string str3 = "开始更新" + sysName + "平台类目[" + sortName + "]的属性默认值数据";
-                    this.SetCurProgress(str3, 1, 0, 0);
+                    string progressText = "开始更新" + sysName + "平台类目[" + sortName + "]的属性默认值数据";
+                    this.SetCurProgress(progressText, 1, 0, 0);
                     DateTime updateTime = DateTime.Now;
                     try
                     {
@@ -426,8 +426,8 @@ namespace NetShop.OperateUtil
                         }
                     }
                     this.InserOrUpdateDownloadPropertyInfo(sysSortId, SortTypeEnum.SysSortDefValue, updateTime);
-                    str3 = sysName + "平台类目[" + sortName + "]的属性默认值数据更新完成";
-                    this.SetCurProgress(str3, 1, 0, 1);
+                    progressText = sysName + "平台类目[" + sortName + "]的属性默认值数据更新完成";
+                    this.SetCurProgress(progressText, 1, 0, 1);
                     return true;
                 }
             }
@@ -442,18 +442,18 @@ namespace NetShop.OperateUtil
         {
             if (prdSortId > 0)
             {
-                bool flag = false;
+                bool sortFound = false;
                 string name = null;
                 DataUtil.Entity entity = new DataUtil.Entity("sys_prdSort").FindByKey(prdSortId);
                 if (entity != null)
                 {
-                    flag = true;
+                    sortFound = true;
                     name = entity.GetString("name");
                 }
-                if (flag)
+                if (sortFound)
                 {
-                    string str2 = "开始更新关联类目[" + name + "]的属性和属性值数据";
-                    this.SetCurProgress(str2, 1, 0, 0);
+                    string progressText = "开始更新关联类目[" + name + "]的属性和属性值数据";
+                    this.SetCurProgress(progressText, 1, 0, 0);
                     DateTime updateTime = DateTime.Now;
                     try
                     {
@@ -471,8 +471,8 @@ namespace NetShop.OperateUtil
                         }
                     }
                     this.InserOrUpdateDownloadPropertyInfo(prdSortId, SortTypeEnum.PrdSort, updateTime);
-                    str2 = "关联类目[" + name + "]的属性和属性值数据更新完成";
-                    this.SetCurProgress(str2, 1, 0, 1);
+                    progressText = "关联类目[" + name + "]的属性和属性值数据更新完成";
+                    this.SetCurProgress(progressText, 1, 0, 1);
                     return true;
                 }
             }
@@ -532,17 +532,17 @@ namespace NetShop.OperateUtil
         private void OperateRelSortIdBySysSortId(int sysSortId, DateTime updateTime)
         {
             string strSql = "select s.id from sys_prdSortRel r,sys_prdSort s where r.del=0 and s.del=0 and r.prdSortId=s.id and r.prdSysSortId=" + sysSortId;
-            string str2 = null;
+            string prdSortIds = null;
             System.Collections.Generic.IList<DataUtil.EntityCustom> prdSortList = DataUtil.DbUtil.FindBySql(strSql);
             for (int i = 0; i < prdSortList.Count; i++)
             {
-                if (str2 == null)
+                if (prdSortIds == null)
                 {
-                    str2 = prdSortList[i].GetString("id");
+                    prdSortIds = prdSortList[i].GetString("id");
                 }
                 else
                 {
-                    str2 = str2 + "," + prdSortList[i].GetString("id");
+                    prdSortIds = prdSortIds + "," + prdSortList[i].GetString("id");
                 }
             }
             strSql = "select id from sys_sysInfo where del=0";
@@ -561,9 +561,9 @@ namespace NetShop.OperateUtil
             }
             // With no linked product categories there is nothing to relate, so only the empty
             // product list is passed, which does nothing.
-            if (str2 != null)
+            if (prdSortIds != null)
             {
-                strSql = string.Concat(new object[] { "select s.id from sys_prdSortRel r,sys_sysSort s where r.del=0 and s.del=0 and r.prdSysSortId=s.id and r.prdSortId in(", str2, ") and s.sysId in(", sysWhere, ") and s.id <> ", sysSortId });
+                strSql = string.Concat(new object[] { "select s.id from sys_prdSortRel r,sys_sysSort s where r.del=0 and s.del=0 and r.prdSysSortId=s.id and r.prdSortId in(", prdSortIds, ") and s.sysId in(", sysWhere, ") and s.id <> ", sysSortId });
                 System.Collections.Generic.IList<DataUtil.EntityCustom> needDownloadSortList = DataUtil.DbUtil.FindBySql(strSql);
                 this.SaveNeedDownloadSortEntitys(needDownloadSortList, 0, updateTime);
             }
@@ -836,8 +836,8 @@ namespace NetShop.OperateUtil
             {
                 int sysId = entity.GetInt("sysId");
                 int sortId = entity.GetInt("sortId");
-                int num3 = DataUtil.DbUtil.GetIntBySql("select count(*) from sp_sysSortLog where sysid={0} and sortId={1}", new object[] { sysId, sortId });
-                if (num3 <= 0)
+                int logCount = DataUtil.DbUtil.GetIntBySql("select count(*) from sp_sysSortLog where sysid={0} and sortId={1}", new object[] { sysId, sortId });
+                if (logCount <= 0)
                 {
                     this.ExcEntityInsert(entity);
                 }
@@ -950,30 +950,30 @@ namespace NetShop.OperateUtil
             if (dataStrArr.Length > 0)
             {
                 DataUtil.EntityCustom entity = new DataUtil.EntityCustom(tableName);
-                string[] strArray2 = null;
+                string[] rowValues = null;
                 object oFieldValue = null;
                 string fieldValue = string.Empty;
                 for (int i = 0; i < dataStrArr.Length; i++)
                 {
-                    strArray2 = dataStrArr[i].Split(new char[] { '|' });
-                    if (strArray2.Length > 0)
+                    rowValues = dataStrArr[i].Split(new char[] { '|' });
+                    if (rowValues.Length > 0)
                     {
                         entity = new DataUtil.EntityCustom(tableName);
                         fieldValue = string.Empty;
                         oFieldValue = null;
                         for (int j = 0; j < fieldNameArr.Length; j++)
                         {
-                            if (strArray2.Length >= fieldNameArr.Length)
+                            if (rowValues.Length >= fieldNameArr.Length)
                             {
-                                fieldValue = strArray2[j];
+                                fieldValue = rowValues[j];
                                 if (!string.IsNullOrEmpty(fieldValue))
                                 {
                                     // Values prefixed "file_" are Base64 binary; the rest are text
                                     // with escaped separators restored.
                                     if (fieldValue.StartsWith("file_"))
                                     {
-                                        string str6 = fieldValue.Substring("file_".Length);
-                                        oFieldValue = FromBase64String(ReplaceStr(str6));
+                                        string base64Text = fieldValue.Substring("file_".Length);
+                                        oFieldValue = FromBase64String(ReplaceStr(base64Text));
                                     }
                                     else
                                     {
