@@ -508,12 +508,12 @@ namespace NetShop.OperateUtil
             }
             if (sortType == SortTypeEnum.SysSort)
             {
-                entity = new DataUtil.Entity("sys_downloadPropertyInfo").GetFirstByWhere("sortId=" + sortId + " and sortType=" + 2);
+                entity = new DataUtil.Entity("sys_downloadPropertyInfo").GetFirstByWhere("sortId=" + sortId + " and sortType=" + (int)SortTypeEnum.SysSortDefValue);
                 if (entity == null)
                 {
                     entity = new DataUtil.Entity("sys_downloadPropertyInfo");
                     entity["sortId"] = sortId;
-                    entity["sortType"] = 2;
+                    entity["sortType"] = (int)SortTypeEnum.SysSortDefValue;
                     entity["updateState"] = 0;
                     entity["latestUpdateTime"] = DateTime.Now;
                     entity["downloadState"] = 0;
@@ -565,9 +565,9 @@ namespace NetShop.OperateUtil
             {
                 strSql = string.Concat(new object[] { "select s.id from sys_prdSortRel r,sys_sysSort s where r.del=0 and s.del=0 and r.prdSysSortId=s.id and r.prdSortId in(", prdSortIds, ") and s.sysId in(", sysWhere, ") and s.id <> ", sysSortId });
                 System.Collections.Generic.IList<DataUtil.EntityCustom> needDownloadSortList = DataUtil.DbUtil.FindBySql(strSql);
-                this.SaveNeedDownloadSortEntitys(needDownloadSortList, 0, updateTime);
+                this.SaveNeedDownloadSortEntitys(needDownloadSortList, (int)SortTypeEnum.SysSort, updateTime);
             }
-            this.SaveNeedDownloadSortEntitys(prdSortList, 1, updateTime);
+            this.SaveNeedDownloadSortEntitys(prdSortList, (int)SortTypeEnum.PrdSort, updateTime);
         }
 
         /// <summary>
