@@ -254,7 +254,7 @@ namespace NetShop.OperateUtil
                     {
                         for (int i = 0; i < 12; i++)
                         {
-                            Thread.Sleep(0x1388);
+                            Thread.Sleep(5000);
                             if (!DownloadingSortInfo.ContainsSortId(sysSortId))
                             {
                                 needDownload = false;
@@ -341,7 +341,7 @@ namespace NetShop.OperateUtil
                     {
                         for (int i = 0; i < 12; i++)
                         {
-                            Thread.Sleep(0x1388);
+                            Thread.Sleep(5000);
                             if (!DownloadingSortInfo.ContainsSortId(sysSortId))
                             {
                                 needUpdate = false;
@@ -925,9 +925,9 @@ namespace NetShop.OperateUtil
             {
                 NetShopEngine.ExceptionLog.WriteLog(ex, "处理下载属性时出现异常");
                 // Only the first 2000 characters of the reply are logged.
-                if ((rs != null) && (rs.Length > 0x7d0))
+                if ((rs != null) && (rs.Length > 2000))
                 {
-                    rs = rs.Substring(0, 0x7d0);
+                    rs = rs.Substring(0, 2000);
                 }
                 NetShopEngine.ExceptionLog.WriteLog("处理下载属性时出现异常,属性串：" + rs);
                 throw ex;
