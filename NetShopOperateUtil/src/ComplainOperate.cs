@@ -233,11 +233,11 @@ namespace NetShop.OperateUtil
             //投诉凭证合并
             if (gatherData["ts_tspz"] != null)
             {
-                string[] voucherUrls = ((object)gatherData["ts_tspz"]).ToString().Split(new char[] { '|' });
+                string[] voucherUrls = gatherData["ts_tspz"].ToString().Split(new char[] { '|' });
                 if (complainEntity != null)
                 {
                     // A stored null voucher list is treated as empty.
-                    string[] oldVoucherUrls = complainEntity["voucherUrls"] == null ? new string[] { } : ((object)complainEntity["voucherUrls"]).ToString().Split(new char[] { '|' });
+                    string[] oldVoucherUrls = complainEntity["voucherUrls"] == null ? new string[] { } : complainEntity["voucherUrls"].ToString().Split(new char[] { '|' });
                     // The new URLs overwrite the old list from its start, and the longer list
                     // keeps its tail. Example: old a|b|c with new x gives x|b|c; old a with new
                     // x|y gives x|y.
