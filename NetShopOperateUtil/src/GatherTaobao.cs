@@ -1239,9 +1239,9 @@ namespace NetShop.OperateUtil
 
         protected override int VtTransGatherOrderProductStatus(EntityCustom cus, OperateContent content)
         {
-            string flag = cus.GetString(content.Code).Trim().ToLower();
+            string statusText = cus.GetString(content.Code).Trim().ToLower();
             int result = 0;
-            if (flag == "-")//新买家没有完整订单时只有商品状态 而无订单状态 这里存的是“-” 需要特殊处理
+            if (statusText == "-")//新买家没有完整订单时只有商品状态 而无订单状态 这里存的是“-” 需要特殊处理
             {
                 Entity tempEnt = new Entity("bill_order").GetFirstByWhere("orderCode='" + (cus.GetString("dd_gjz") ?? "").Replace("'", "''") + "'");
                 if (tempEnt != null)
@@ -1253,32 +1253,32 @@ namespace NetShop.OperateUtil
                     result = -1;
                 }
             }
-            else if (flag == "退款中")
+            else if (statusText == "退款中")
             {
                 //卖家退款中或卖家退款已关闭
                 result = 6;
             }
-            else if (flag == "已确认收货")
+            else if (statusText == "已确认收货")
             {
                 result = 5;
             }
-            else if (flag == "已取消")
+            else if (statusText == "已取消")
             {
                 result = 8;
             }
-            else if (flag == "未发货")
+            else if (statusText == "未发货")
             {
                 result = 1;
             }
-            else if (flag == "未确认收货")
+            else if (statusText == "未确认收货")
             {
                 result = 4;
             }
-            else if (flag == "未付款")
+            else if (statusText == "未付款")
             {
                 result = 0;
             }
-            else if (flag == "退款成功")
+            else if (statusText == "退款成功")
             {
                 result = 7;
             }
@@ -1462,7 +1462,7 @@ namespace NetShop.OperateUtil
             string proStrValues = null;
             string proStrValue = null;
             decimal price = 0;
-            int num = 0;
+            int quantity = 0;
             string code = null;
             System.Text.RegularExpressions.Match m = null;
             // The second pattern is tried when a row lacks a code input; its code group never
@@ -1526,11 +1526,11 @@ namespace NetShop.OperateUtil
                             }
                             if (m.Groups["nums"].Success)
                             {
-                                num = DataConvert.ToInt(m.Groups["nums"].Value);
+                                quantity = DataConvert.ToInt(m.Groups["nums"].Value);
                             }
                             else
                             {
-                                num = 0;
+                                quantity = 0;
                             }
                             if (m.Groups["code"].Success)
                             {
@@ -1542,7 +1542,7 @@ namespace NetShop.OperateUtil
                                 code = null;
                             }
 
-                            ProductSellPropertyValue sv = new ProductSellPropertyValue(proStrValue, price, num, code, null);
+                            ProductSellPropertyValue sv = new ProductSellPropertyValue(proStrValue, price, quantity, code, null);
                             gatherSellProsList.Add(sv);
                         }
                     }
@@ -1593,7 +1593,7 @@ namespace NetShop.OperateUtil
 
                 string hiddenName = string.Empty;
                 string hiddenValue = string.Empty;
-                string text = string.Empty;
+                string textInputName = string.Empty;
                 string imgUrl = string.Empty;
                 MyHtmlElement tmpElement = element[0].GetElementsByTagName("INPUT")[0];
                 if (tmpElement != null)
@@ -1610,7 +1610,7 @@ namespace NetShop.OperateUtil
                 tmpElement = element[1].GetElementsByTagName("INPUT")[0];
                 if (tmpElement != null)
                 {
-                    text = tmpElement.GetAttribute("name");
+                    textInputName = tmpElement.GetAttribute("name");
                 }
 
                 MyHtmlElement tmpImgEle = null;
@@ -1636,21 +1636,21 @@ namespace NetShop.OperateUtil
                 {
                     hidStrTemp = hiddenName.Replace(":", "");
                 }
-                DataTable DateTable = DbUtil.FindDtBySql("select * from sys_sysProperty where sortId=" + sysSortId + " and keys='" + hidStrTemp.Replace("'", "''") + "'");
+                DataTable propertyTable = DbUtil.FindDtBySql("select * from sys_sysProperty where sortId=" + sysSortId + " and keys='" + hidStrTemp.Replace("'", "''") + "'");
                 DataRow[] dr;
                 string proId;
-                if (DateTable.Rows.Count > 0)
+                if (propertyTable.Rows.Count > 0)
                 {
                     // A property key can have an input-text form and an image form; both are added
                     // when present.
-                    dr = DateTable.Select("valueType=2");
+                    dr = propertyTable.Select("valueType=2");
                     if (dr.Length > 0)
                     {
                         proId = dr[0]["id"].ToString();
                         ProductPropertyValue pv = new ProductPropertyValue(DataConvert.ToInt(proId), hiddenValue, (int)PropertyValueTypeEnum.Input, false);
                         gatherProsList.Add(pv);
                     }
-                    dr = DateTable.Select("valueType=3");
+                    dr = propertyTable.Select("valueType=3");
                     if (dr.Length > 0)
                     {
                         proId = dr[0]["id"].ToString();
