@@ -12,25 +12,25 @@ namespace NetShop.OperateUtil
         {
             // Any state not matched below leaves this empty, so callers get an empty label rather
             // than an exception.
-            string text = string.Empty;
+            string stateName = string.Empty;
             switch (state)
             {
                 case NodeDownloadStateEnum.None:
-                    text = "全部任务";
+                    stateName = "全部任务";
                     break;
                 case NodeDownloadStateEnum.Downloading:
-                    text = "正在下载";
+                    stateName = "正在下载";
                     break;
                 case NodeDownloadStateEnum.DownloadFinish:
-                    text = "下载完成";
+                    stateName = "下载完成";
                     break;
                 case NodeDownloadStateEnum.DownloaddFail:
-                    text = "下载失败";
+                    stateName = "下载失败";
                     break; 
                 default:
                     break;
             }
-            return text;
+            return stateName;
         }
     }
 }

@@ -10,25 +10,25 @@ namespace NetShop.OperateUtil
     {
         public static string GetNodeUploadStateName(NodeUploadStateEnum state)
         {
-            string text = string.Empty;
+            string stateName = string.Empty;
             switch (state)
             {
                 case NodeUploadStateEnum.All:
-                    text = "全部任务";
+                    stateName = "全部任务";
                     break;
                 case NodeUploadStateEnum.Running:
-                    text = "正在上传";
+                    stateName = "正在上传";
                     break;
                 case NodeUploadStateEnum.Completed:
-                    text = "上传完成";
+                    stateName = "上传完成";
                     break;
                 case NodeUploadStateEnum.Failed:
-                    text = "上传失败";
+                    stateName = "上传失败";
                     break;
                 default:
                     break;
             }
-            return text;
+            return stateName;
         }
 
         /// <summary>
