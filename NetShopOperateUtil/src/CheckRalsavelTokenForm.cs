@@ -196,19 +196,19 @@ namespace NetShop.OperateUtil
         /// <param name="e">参数</param>
         private void btnPaste_Click(object sender, EventArgs e)
         {
-            string text = null;
+            string clipboardText = null;
             // Clipboard.GetText can throw, for example while another process holds the clipboard.
             // Such a failure is treated the same as an empty clipboard.
             try
             {
-                text = System.Windows.Forms.Clipboard.GetText();
+                clipboardText = System.Windows.Forms.Clipboard.GetText();
             }
             catch
             {
             }
-            if (!string.IsNullOrEmpty(text))
+            if (!string.IsNullOrEmpty(clipboardText))
             {
-                this.txtToken.Text = text;
+                this.txtToken.Text = clipboardText;
                 return;
             }
             MessageBox.Show("剪切板中无数据。您需要先在网页中复制授权码后，再单击本按钮");

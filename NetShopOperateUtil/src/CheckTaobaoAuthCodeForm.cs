@@ -223,17 +223,17 @@ namespace NetShop.OperateUtil
 
         private void btnPaste_Click(object sender, EventArgs e)
         {
-            string text = null;
+            string clipboardText = null;
             try
             {
                 // Clipboard access can throw while another process holds the clipboard; that is
                 // treated as an empty clipboard.
-                text = Clipboard.GetText();
+                clipboardText = Clipboard.GetText();
             }
             catch { }
-            if (!string.IsNullOrEmpty(text))
+            if (!string.IsNullOrEmpty(clipboardText))
             {
-                this.txtToken.Text = text;
+                this.txtToken.Text = clipboardText;
             }
             else
             {

@@ -106,13 +106,13 @@ namespace NetShop.OperateUtil.Taobao
                 if (key != null)
                 {
                     //Get(Open command for default browser)
-                    object obj = key.GetValue(null, null);
-                    if (obj != null)
+                    object browserCommand = key.GetValue(null, null);
+                    if (browserCommand != null)
                     {
                         // A quoted command such as "\"C:\x\b.exe\" -- \"%1\"" splits to the exe
                         // path at index 1. An unquoted command gives fewer than two parts and
                         // falls through.
-                        string[] strs = obj.ToString().Split('\"');
+                        string[] strs = browserCommand.ToString().Split('\"');
                         string path = string.Empty;
                         //find out path of default browser exe
                         if (strs.Length >= 2)
