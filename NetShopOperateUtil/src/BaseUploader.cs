@@ -439,10 +439,10 @@ namespace NetShop.OperateUtil
                     // Control.Invoke runs the sell-property upload on the thread that owns the
                     // browser and blocks until it returns. Its Exception result is passed back as
                     // the return value instead of being thrown.
-                    object o = this.WB.Invoke(method, new object[] { curOpe, gatherSellProsList, gatherCusomProsList });
-                    if (o != null)
+                    object invokeResult = this.WB.Invoke(method, new object[] { curOpe, gatherSellProsList, gatherCusomProsList });
+                    if (invokeResult != null)
                     {
-                        return (Exception)o;
+                        return (Exception)invokeResult;
                     }
                     else
                     {
@@ -544,27 +544,27 @@ namespace NetShop.OperateUtil
                     {
                         string tmpValue = null;
                         string manyValue = null;
-                        object o = null;
+                        object fieldValue = null;
                         for (int i = 0; i < uploadRelEntity.Count; i++)
                         {
-                            o = uploadRelEntity[i][content.Fieldname];
+                            fieldValue = uploadRelEntity[i][content.Fieldname];
                             // Numbers are formatted with two decimals, e.g. 12.5 becomes "12.50",
                             // and dates as yyyy-MM-dd, so they match what the form expects.
-                            if (o is decimal)
+                            if (fieldValue is decimal)
                             {
-                                tmpValue = ((decimal)o).ToString("0.00");
+                                tmpValue = ((decimal)fieldValue).ToString("0.00");
                             }
-                            else if (o is double)
+                            else if (fieldValue is double)
                             {
-                                tmpValue = ((double)o).ToString("0.00");
+                                tmpValue = ((double)fieldValue).ToString("0.00");
                             }
-                            else if (o is DateTime)
+                            else if (fieldValue is DateTime)
                             {
-                                tmpValue = ((DateTime)o).ToString("yyyy-MM-dd");
+                                tmpValue = ((DateTime)fieldValue).ToString("yyyy-MM-dd");
                             }
                             else
                             {
-                                tmpValue = (o == null ? null : o.ToString());
+                                tmpValue = (fieldValue == null ? null : fieldValue.ToString());
                             }
 
                             // Values are joined with '|', e.g. 3 rows give "a|b|c". An empty

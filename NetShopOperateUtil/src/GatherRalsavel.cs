@@ -155,8 +155,8 @@ namespace NetShop.OperateUtil
             {
                 // Splits on the full-width colon, so "颜色：红色" becomes key 颜色 and value 红色. Text
                 // after a second colon is dropped, and the first occurrence of a key wins.
-                string[] str2 = str.Split(new char[] { '：' });
-                if (str2.Length >= 2)
+                string[] keyAndValue = str.Split(new char[] { '：' });
+                if (keyAndValue.Length >= 2)
                 {
                     key = str.Split(new char[] { '：' })[0];
                     value = str.Split(new char[] { '：' })[1];
@@ -712,8 +712,8 @@ namespace NetShop.OperateUtil
             }
             else if (content.Code == "dd_hwzt")
             {
-                string temp = gatherValue.Trim();
-                if (temp.Contains("买家没有收到商品"))
+                string goodsState = gatherValue.Trim();
+                if (goodsState.Contains("买家没有收到商品"))
                 {
                     afterTranValue = 0;
                 }
@@ -959,13 +959,13 @@ namespace NetShop.OperateUtil
                 }
 
                 string price = match.Groups[2].Value;
-                string num = match.Groups[3].Value;
+                string quantity = match.Groups[3].Value;
                 Entity entity = new Entity(CommonDictionary.TbSpSellProperty);//插入属性表
                 entity["itemId"] = CurStep.TmpData["productId"];
                 entity["sysId"] = int.Parse(Shop.GetString("remark"));
                 entity["sellProInfos"] = proInfos; //属性id值对数  string同上
                 entity["price"] = price;
-                entity["nums"] = num;
+                entity["nums"] = quantity;
                 entity["code"] = "";
                 entity.Insert();
             }
@@ -1379,10 +1379,10 @@ namespace NetShop.OperateUtil
                 {
                     return true;
                 }
-                string text = JOperate.GetSelectOptionProperty(WB, CurOpe.FrameUrl, cssSelector, propertyValue, "innertext");
-                if (text != null)
+                string optionText = JOperate.GetSelectOptionProperty(WB, CurOpe.FrameUrl, cssSelector, propertyValue, "innertext");
+                if (optionText != null)
                 {
-                    if (text.IndexOf("其他") >= 0 || text.IndexOf("其它") >= 0)
+                    if (optionText.IndexOf("其他") >= 0 || optionText.IndexOf("其它") >= 0)
                     {
                         return true;
                     }

@@ -740,14 +740,14 @@ namespace NetShop.OperateUtil
 
             foreach (DataRow dr in dtSellProperty.Rows)
             {
-                string[] temp = Renrafen.CommonUtil.DataConvert.ToString(dr["sellProInfos"]).Split('|');
+                string[] rowSellProInfos = Renrafen.CommonUtil.DataConvert.ToString(dr["sellProInfos"]).Split('|');
                 bool isMatch = true;
-                if (temp.Length != arr.Length)
+                if (rowSellProInfos.Length != arr.Length)
                 {
                     isMatch = false;
                     continue;
                 }
-                foreach (string str in temp)
+                foreach (string str in rowSellProInfos)
                 {
                     if (!dtChain.ContainsKey(str))
                     {
