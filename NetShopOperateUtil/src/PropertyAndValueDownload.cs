@@ -228,15 +228,15 @@ namespace NetShop.OperateUtil
                 this.SetCurProgress(1);
                 if (entity == null)
                 {
-                    DataUtil.Entity entity2 = new DataUtil.Entity("sys_sysSort").FindByKey(sysSortId);
+                    DataUtil.Entity sysSortEntity = new DataUtil.Entity("sys_sysSort").FindByKey(sysSortId);
                     this.SetCurProgress(2);
-                    if (entity2 != null)
+                    if (sysSortEntity != null)
                     {
-                        NetShopEngine.SysInfoEnum sysInfo = NetShopEngine.SysInfoGetter.GetSysInfo(entity2.GetInt("sysId"));
+                        NetShopEngine.SysInfoEnum sysInfo = NetShopEngine.SysInfoGetter.GetSysInfo(sysSortEntity.GetInt("sysId"));
                         if ((sysInfo != NetShopEngine.SysInfoEnum.Yihaodian) && (sysInfo != NetShopEngine.SysInfoEnum.Dangdang))
                         {
                             needDownload = true;
-                            sortName = entity2.GetString("name");
+                            sortName = sysSortEntity.GetString("name");
                             sysName = NetShopEngine.SysInfoGetter.GetSysNameByEnum(sysInfo);
                         }
                     }
@@ -815,15 +815,15 @@ namespace NetShop.OperateUtil
             string tableName = entity.TableName.ToLower();
             if (tableName == "sys_syspropertyvalue")
             {
-                DataUtil.Entity entity2 = new DataUtil.Entity("sys_sysPropertyValue").FindByKey(entity.GetString("id"));
-                if (entity2 != null)
+                DataUtil.Entity storedValueEntity = new DataUtil.Entity("sys_sysPropertyValue").FindByKey(entity.GetString("id"));
+                if (storedValueEntity != null)
                 {
-                    if (entity.GetString("value").ToLower() != entity2.GetString("value").ToLower())
+                    if (entity.GetString("value").ToLower() != storedValueEntity.GetString("value").ToLower())
                     {
-                        DataUtil.Entity entity3 = new DataUtil.Entity("sp_property");
-                        entity3["value"] = entity.GetString("value");
-                        entity3["name"] = entity.GetString("name");
-                        entity3.UpdateByWhere("propertyId={0} and value ={1}", new object[] { entity2.GetString("propertyId"), entity2.GetString("value") });
+                        DataUtil.Entity spPropertyEntity = new DataUtil.Entity("sp_property");
+                        spPropertyEntity["value"] = entity.GetString("value");
+                        spPropertyEntity["name"] = entity.GetString("name");
+                        spPropertyEntity.UpdateByWhere("propertyId={0} and value ={1}", new object[] { storedValueEntity.GetString("propertyId"), storedValueEntity.GetString("value") });
                     }
                     entity.UpdateByKey();
                 }

@@ -16,8 +16,8 @@ namespace NetShop.OperateUtil
         {
             // This is a linear scan over the defined members. Any id that matches no member maps
             // to Default, so callers never receive an undefined enum value.
-            Array array1 = Enum.GetValues(typeof(SubStockEnum));         
-            foreach (SubStockEnum item in array1)
+            Array subStockValues = Enum.GetValues(typeof(SubStockEnum));         
+            foreach (SubStockEnum item in subStockValues)
             {
                 if (typeId == (int)item)
                 {
