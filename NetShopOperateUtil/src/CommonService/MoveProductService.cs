@@ -2664,28 +2664,28 @@ namespace NetShop.OperateUtil.CommonService
                         }
 
                         //插入属性
-                        Entity ent1 = new Entity("sp_property");
-                        ent1["itemId"] = itemId;
-                        ent1["shopId"] = toShopId;
-                        ent1["sysId"] = toSysId;
-                        ent1["propertyId"] = propertyId;
-                        ent1["name"] = value;
-                        ent1["value"] = Vid;
-                        ent1["modifyTime"] = DateTime.Now;
-                        ent1["propertyKeys"] = desProEnt.GetString("keys");
-                        ent1["isSellPro"] = 1;
-                        ent1["aliasName"] = aliasName;
-                        ent1.Insert();
+                        Entity sellProperty = new Entity("sp_property");
+                        sellProperty["itemId"] = itemId;
+                        sellProperty["shopId"] = toShopId;
+                        sellProperty["sysId"] = toSysId;
+                        sellProperty["propertyId"] = propertyId;
+                        sellProperty["name"] = value;
+                        sellProperty["value"] = Vid;
+                        sellProperty["modifyTime"] = DateTime.Now;
+                        sellProperty["propertyKeys"] = desProEnt.GetString("keys");
+                        sellProperty["isSellPro"] = 1;
+                        sellProperty["aliasName"] = aliasName;
+                        sellProperty.Insert();
 
                     }
                     else
                     {
-                        Entity ent2 = new Entity("sys_sysProperty").GetFirstByWhere("sortId = {0} and isSellPro = 1 and valueType = 1 and name='自定义项'", sortId);
-                        if (ent2 != null)
+                        Entity customItemProperty = new Entity("sys_sysProperty").GetFirstByWhere("sortId = {0} and isSellPro = 1 and valueType = 1 and name='自定义项'", sortId);
+                        if (customItemProperty != null)
                         {
-                            Pid = ent2.GetString("keys");
-                            propertyId = ent2.GetString("id");
-                            proName = ent2.GetString("name");
+                            Pid = customItemProperty.GetString("keys");
+                            propertyId = customItemProperty.GetString("id");
+                            proName = customItemProperty.GetString("name");
                             strSql = "select * from  sys_sysPropertyValue where propertyId =" + propertyId;
 
                             dtTemp = DbUtil.FindDtBySql(strSql);
@@ -2702,18 +2702,18 @@ namespace NetShop.OperateUtil.CommonService
                                     }
                                 }
                             }
-                            Entity ent3 = new Entity("sp_property");
-                            ent3["itemId"] = itemId;
-                            ent3["shopId"] = toShopId;
-                            ent3["sysId"] = toSysId;
-                            ent3["propertyId"] = propertyId;
-                            ent3["name"] = value;
-                            ent3["value"] = Vid;
-                            ent3["modifyTime"] = DateTime.Now;
-                            ent3["propertyKeys"] = ent2.GetString("keys");
-                            ent3["isSellPro"] = 1;
-                            ent3["aliasName"] = aliasName;
-                            ent3.Insert();
+                            Entity customSellProperty = new Entity("sp_property");
+                            customSellProperty["itemId"] = itemId;
+                            customSellProperty["shopId"] = toShopId;
+                            customSellProperty["sysId"] = toSysId;
+                            customSellProperty["propertyId"] = propertyId;
+                            customSellProperty["name"] = value;
+                            customSellProperty["value"] = Vid;
+                            customSellProperty["modifyTime"] = DateTime.Now;
+                            customSellProperty["propertyKeys"] = customItemProperty.GetString("keys");
+                            customSellProperty["isSellPro"] = 1;
+                            customSellProperty["aliasName"] = aliasName;
+                            customSellProperty.Insert();
 
                         }
                     }
@@ -4302,16 +4302,16 @@ namespace NetShop.OperateUtil.CommonService
 
                     //取得所有第一级属性
                     string sqlPro = @"select id,valueType,name,isSellPro from sys_sysProperty where sortid={0} and parentid=0 and del=0";
-                    DataTable dt1 = DbUtil.FindDtBySql(dbHelper, sqlPro, toSortId);
-                    if (dt1.Rows.Count > 0)
+                    DataTable firstLevelProperties = DbUtil.FindDtBySql(dbHelper, sqlPro, toSortId);
+                    if (firstLevelProperties.Rows.Count > 0)
                     {
                         //找出匹配的行
-                        DataRow matchRow = GetMatchRow(dt1, "name", fromPropertyName, true, out isOther);
+                        DataRow matchRow = GetMatchRow(firstLevelProperties, "name", fromPropertyName, true, out isOther);
                         if (matchRow != null)
                         {
                             // The loop repeats the same matched row, so the first pass gives the
                             // result.
-                            for (int i = 0; i < dt1.Rows.Count; i++)
+                            for (int i = 0; i < firstLevelProperties.Rows.Count; i++)
                             {
                                 toProId = DataConvert.ToInt(matchRow["id"]);
                                 toValueType = DataConvert.ToInt(matchRow["valueType"]);
