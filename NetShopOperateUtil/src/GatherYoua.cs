@@ -206,12 +206,12 @@ namespace NetShop.OperateUtil
             {
                 string drStrValue1 = cus.GetString(content.Code).Trim();
                 //16退货、7保修承诺、6家电下乡、5三包
-                Entity dr1 = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format(
+                Entity enumItem = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format(
                     "enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'",
                  "cslx", drStrValue1.Replace("'", "''"), this.Shop.GetInt("sysId")));
-                if (dr1 != null)
+                if (enumItem != null)
                 {
-                    afterTranValue = dr1.GetString("value");
+                    afterTranValue = enumItem.GetString("value");
                 }
                 else
                 {
@@ -227,13 +227,13 @@ namespace NetShop.OperateUtil
             {
                 string drStrValue1 = cus.GetString(content.Code).Trim();
 
-                Entity dr1 = new Entity("sys_shopShip")
+                Entity shipTemplate = new Entity("sys_shopShip")
                     .GetFirstByWhere(string.Format("keys = '{0}' and shopId = {1}",
                         drStrValue1.Replace("'", "''"), this.ShopId));
 
-                if (dr1 != null)
+                if (shipTemplate != null)
                 {
-                    afterTranValue = Convert.ToInt32(dr1["id"]);
+                    afterTranValue = Convert.ToInt32(shipTemplate["id"]);
                 }
                 else
                 {
@@ -356,13 +356,13 @@ namespace NetShop.OperateUtil
                 string drStrValue1 = cus.GetString(content.Code).Trim();
 
                 //0无发铺 1有发票
-                Entity dr1 = new Entity("sys_sysEnumItem")
+                Entity enumItem = new Entity("sys_sysEnumItem")
                     .GetFirstByWhere(string.Format(
                     "enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'",
                 "ywfp", drStrValue1.Replace("'", "''"), this.Shop.GetInt("sysId")));
-                if (dr1 != null)
+                if (enumItem != null)
                 {
-                    afterTranValue = dr1.GetString("value");
+                    afterTranValue = enumItem.GetString("value");
                 }
                 else
                 {
@@ -379,12 +379,12 @@ namespace NetShop.OperateUtil
                 string drStrValue1 = cus.GetString(content.Code).Trim();
 
                 //0无保修 1有保修
-                Entity dr1 = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format(
+                Entity enumItem = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format(
                     "enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'",
                 "ywbx", drStrValue1.Replace("'", "''"), this.Shop.GetInt("sysId")));
-                if (dr1 != null)
+                if (enumItem != null)
                 {
-                    afterTranValue = dr1.GetString("value");
+                    afterTranValue = enumItem.GetString("value");
                 }
                 else
                 {
@@ -654,15 +654,15 @@ namespace NetShop.OperateUtil
                         string sql = "select district, id from sys_sysDistrict where  parentid = 0 and sysid ="
                             + (int)this.SysInfo + " and del=0";
 
-                        DataTable dt1 = DbUtil.FindDtBySql(sql);
-                        for (int i = 0; i < dt1.Rows.Count; i++)
+                        DataTable provinces = DbUtil.FindDtBySql(sql);
+                        for (int i = 0; i < provinces.Rows.Count; i++)
                         {
-                            pname = dt1.Rows[i]["district"].ToString().Trim();
+                            pname = provinces.Rows[i]["district"].ToString().Trim();
                             if (next.IndexOf(pname) == 0)
                             {
                                 try
                                 {
-                                    pId = Convert.ToInt32(dt1.Rows[i]["id"]);
+                                    pId = Convert.ToInt32(provinces.Rows[i]["id"]);
                                     drStrValue = pname;
                                 }
                                 catch
@@ -679,15 +679,15 @@ namespace NetShop.OperateUtil
                             sql = "select district, id from sys_sysDistrict where  parentid =" + pId + "  and sysid ="
                                 + (int)this.SysInfo + " and del=0";
 
-                            DataTable dt2 = DbUtil.FindDtBySql(sql);
-                            foreach (DataRow dt in dt2.Rows)
+                            DataTable cities = DbUtil.FindDtBySql(sql);
+                            foreach (DataRow cityRow in cities.Rows)
                             {
-                                pname = dt["district"].ToString().Trim();
+                                pname = cityRow["district"].ToString().Trim();
                                 // A city matches only when the address starts with province +
                                 // city. Each deeper level repeats this check with the full prefix.
                                 if (next.IndexOf(drStrValue + pname) == 0)
                                 {
-                                    cityId = Convert.ToInt32(dt["id"]);
+                                    cityId = Convert.ToInt32(cityRow["id"]);
                                     cityname = pname;
                                     break;
                                 }
@@ -699,13 +699,13 @@ namespace NetShop.OperateUtil
                                 sql = "select district, id from sys_sysDistrict where  parentid =" + cityId + "  and sysid ="
                                     + (int)this.SysInfo + " and del=0";
 
-                                DataTable dt3 = DbUtil.FindDtBySql(sql);
-                                foreach (DataRow dt in dt3.Rows)
+                                DataTable districts = DbUtil.FindDtBySql(sql);
+                                foreach (DataRow districtRow in districts.Rows)
                                 {
-                                    pname = dt["district"].ToString().Trim();
+                                    pname = districtRow["district"].ToString().Trim();
                                     if (next.IndexOf(drStrValue + cityname + pname) == 0)
                                     {
-                                        districtId1 = Convert.ToInt32(dt["id"]);
+                                        districtId1 = Convert.ToInt32(districtRow["id"]);
                                         distname1 = pname;
                                         break;
                                     }
