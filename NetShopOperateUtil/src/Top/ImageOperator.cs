@@ -22,7 +22,7 @@ namespace NetShop.OperateUtil.Top
         {
             return this.DownLoadPicture(url, fileFullName, timeOut, readWriteTimeout, 0, 2);
         }
-        private string DownLoadPicture(string url, string fileFullName, int timeOut, int readWriteTimeout, int temp, int nums)
+        private string DownLoadPicture(string url, string fileFullName, int timeOut, int readWriteTimeout, int attempt, int maxRetries)
         {
             WebResponse webResponse = null;
             Stream webStream = null;
@@ -32,19 +32,19 @@ namespace NetShop.OperateUtil.Top
                 HttpWebRequest req = UrlUtil.GetHttpWebRequest(url);
                 try
                 {
-                    temp = temp + 1;
+                    attempt = attempt + 1;
                     req.Timeout = timeOut;
                     req.ReadWriteTimeout = readWriteTimeout;
                     webResponse = req.GetResponse();
                 }
                 catch
                 {
-                    if (temp <= nums)
+                    if (attempt <= maxRetries)
                     {
                         // Each retry waits longer: with a first timeout t, the retries use 3t and
                         // then 9t, since the already multiplied value is multiplied again. With
-                        // nums=2 there are three tries in all.
-                        return DownLoadPicture(url, fileFullName, timeOut * (temp + 1), readWriteTimeout, temp, nums);
+                        // maxRetries=2 there are three tries in all.
+                        return DownLoadPicture(url, fileFullName, timeOut * (attempt + 1), readWriteTimeout, attempt, maxRetries);
                     }
                 }
 
