@@ -76,8 +76,8 @@ namespace NetShop.OperateUtil
                     // Page count is the total rounded up. For example, 250 results at 100 per page
                     // gives 3 pages, so the loop below fetches pages 2 and 3. Zero results gives 0
                     // and no extra pages.
-                    long num = Renrafen.CommonUtil.DataConvert.ToLong(Math.Ceiling(response.TotalResults / (decimal)tradesSoldGetRequest.PageSize));
-                    for (int j = 1; j < num; j++)
+                    long pageCount = Renrafen.CommonUtil.DataConvert.ToLong(Math.Ceiling(response.TotalResults / (decimal)tradesSoldGetRequest.PageSize));
+                    for (int j = 1; j < pageCount; j++)
                     {
                         tradesSoldGetRequest.PageNo = j + 1;
                         response = client.ExecuteWithRetry<TradesSoldGetResponse>(tradesSoldGetRequest);
