@@ -188,7 +188,7 @@ namespace NetShop.OperateUtil.CommonService
                 this.CopyProductShopCategory(dbHelper, newId, toShopSortIds);
 
                 //复制商品食品安全信息
-                if (sourceSysId == 1)
+                if (sourceSysId == (int)TypeLibrary.EShopType.RQEnum.TaoBao)
                 {
                     CopyProductFoodInfo(dbHelper, formProductId, newId, false, false);
                 }
@@ -229,7 +229,7 @@ namespace NetShop.OperateUtil.CommonService
                     TranslateProductProperty(dbHelper, frmProduct, newId, toShopId, false, null, out dicOtherProValueIdAndName);
                 }
 
-                if (sourceSysId == 5)
+                if (sourceSysId == (int)TypeLibrary.EShopType.RQEnum.Amazon)
                 {
                     //复制亚马逊扩展信息
                     CopyAmazonExtendInfo(dbHelper, formProductId, newId, toShopId);
@@ -249,7 +249,7 @@ namespace NetShop.OperateUtil.CommonService
                 string newImageName = string.Empty;
                 //商品基本信息
                 newId = this.TranslateProductBasicInfo(dbHelper, frmProduct, toShopId);
-                if (toSysId == 5)
+                if (toSysId == (int)TypeLibrary.EShopType.RQEnum.Amazon)
                 {
                     //复制亚马逊扩展信息
                     CopyAmazonExtendInfo(dbHelper, formProductId, newId, toShopId);
@@ -273,12 +273,12 @@ namespace NetShop.OperateUtil.CommonService
                     this.TranslateProductSort(dbHelper, frmProduct, newId, toShopId);
                 }
                 Dictionary<int, int> dicFromProIdAndToProId = null;
-                if (toSysId == 5 && transSellProToAmazonInfo != null)
+                if (toSysId == (int)TypeLibrary.EShopType.RQEnum.Amazon && transSellProToAmazonInfo != null)
                 {
                     SaveAmazonTheme(dbHelper, transSellProToAmazonInfo.ThemeId, newId, toShopId, toSysId);
                     // Every value of each theme-mapped source custom property is added as a sell
                     // property of its Amazon target.
-                    if (sourceSysId == 2 && transSellProToAmazonInfo.DicFromProIdAndToProId != null && transSellProToAmazonInfo.DicFromProIdAndToProId.Count > 0)
+                    if (sourceSysId == (int)TypeLibrary.EShopType.RQEnum.RalsaVel && transSellProToAmazonInfo.DicFromProIdAndToProId != null && transSellProToAmazonInfo.DicFromProIdAndToProId.Count > 0)
                     {
                        
                         IList<Entity> spSourceCusPropertys = null;
@@ -303,7 +303,7 @@ namespace NetShop.OperateUtil.CommonService
                 }
 
                 //添加商品的属性
-                if (toSysId == 5)
+                if (toSysId == (int)TypeLibrary.EShopType.RQEnum.Amazon)
                 {
                     //转移商品属性
                     this.TranslateProductProperty(dbHelper, frmProduct, newId, toShopId, false, dicFromProIdAndToProId, out dicOtherProValueIdAndName);                    
@@ -3059,12 +3059,12 @@ namespace NetShop.OperateUtil.CommonService
                 this.CopyProductProperty(dbHelper, productId, newId, toShopId, isTmp, isPasttoTmp);
                 //复制商品销售属性
                 this.CopyProductSellProperty(dbHelper, productId, newId, toShopId, isTmp, isPasttoTmp);
-                if (toSysId == 1)
+                if (toSysId == (int)TypeLibrary.EShopType.RQEnum.TaoBao)
                 {
                     //复制商品食品安全信息
                     CopyProductFoodInfo(dbHelper, productId, newId, isTmp, isPasttoTmp);
                 }
-                if (toSysId == 5)
+                if (toSysId == (int)TypeLibrary.EShopType.RQEnum.Amazon)
                 {
                     //复制亚马逊扩展信息
                     CopyAmazonExtendInfo(dbHelper, productId, newId, toShopId, isTmp, isPasttoTmp);
@@ -3140,7 +3140,7 @@ namespace NetShop.OperateUtil.CommonService
 
             // Photos are trimmed only when moving into Amazon from another system. All other moves
             // keep the photo string as it is.
-            if (sourceSysId != 5 && toSysId == 5)
+            if (sourceSysId != (int)TypeLibrary.EShopType.RQEnum.Amazon && toSysId == (int)TypeLibrary.EShopType.RQEnum.Amazon)
             {
                 string picStr = product.GetString("photo");
                 if (!string.IsNullOrEmpty(picStr))
@@ -3518,7 +3518,7 @@ namespace NetShop.OperateUtil.CommonService
                 for (int index = 0; index < ArrayPhotoName.Length; index++)
                 {
                     //除了亚马逊之外的平台，增加判断操作，只有前5张图片被传并在页面显示，5张之外的图片暂时不做显示
-                    if (toSysId != 5)
+                    if (toSysId != (int)TypeLibrary.EShopType.RQEnum.Amazon)
                     {
                         // For systems other than Amazon only the first five pictures (indexes 0 to
                         // 4) are copied, and the method returns at the sixth.
@@ -5017,7 +5017,7 @@ namespace NetShop.OperateUtil.CommonService
                     ent["modifyTime"] = DateTime.Now;
                     ent["childItemId"] = dr["childItemId"];
                     //复制亚马逊图片
-                    if (toSysId == 5)
+                    if (toSysId == (int)TypeLibrary.EShopType.RQEnum.Amazon)
                     {
                         String strpic = DataConvert.ToString(dr["pictures"]);
                         string pictures = string.Empty;
@@ -5229,7 +5229,7 @@ namespace NetShop.OperateUtil.CommonService
                     entity["productidtype"] = dr["productidtype"];
                     entity["modifyTime"] = DateTime.Now;
                     entity["childItemId"] = dr["childItemId"];
-                    if (toSysId == 5)
+                    if (toSysId == (int)TypeLibrary.EShopType.RQEnum.Amazon)
                     {
                         String strpic = DataConvert.ToString(dr["pictures"]);
                         string pictures = string.Empty;
