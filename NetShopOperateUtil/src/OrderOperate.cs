@@ -293,8 +293,8 @@ namespace NetShop.OperateUtil
                 foreach (DataUtil.Entity refund in entityList)
                 {
                     if (refund.GetString("id") != entity.GetString("id") &&
-                        refund.GetInt("refundState") != 4 &&                        
-                        refund.GetInt("refundState") != 5)
+                        refund.GetInt("refundState") != (int)RefundStateEnum.WaitSellConfirmRefundGoods &&                        
+                        refund.GetInt("refundState") != (int)RefundStateEnum.RefundSuccess)
                     {
                         blFlag = false;
                         break;
@@ -305,14 +305,14 @@ namespace NetShop.OperateUtil
                 // Adds up refundValue of refunds in state 4 only. Unparsable values count as 0.
                 foreach (DataUtil.Entity refund in entityList)
                 {
-                    if (refund.GetInt("refundState") == 4)
+                    if (refund.GetInt("refundState") == (int)RefundStateEnum.WaitSellConfirmRefundGoods)
                     {
                         decimal totalPrice = 0;
                         decimal.TryParse(refund.GetString("refundValue"), out totalPrice);
                         decV = decV + totalPrice;
                     }
                 }
-                if (blFlag && entity.GetInt("refundState") == 4)
+                if (blFlag && entity.GetInt("refundState") == (int)RefundStateEnum.WaitSellConfirmRefundGoods)
                 {
                     // Order state becomes 3 while the payment is more than the total refunded,
                     // else 4. E.g. payment 100 with 30 refunded gives 3; with 100 refunded gives
