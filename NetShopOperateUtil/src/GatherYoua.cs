@@ -143,10 +143,10 @@ namespace NetShop.OperateUtil
         protected override int VtTransGatherPrdSort(EntityCustom cus,
             OperateContent content)
         {
-            string v = cus.GetString(content.Code).Trim().ToLower().Replace("'", "''");
+            string sortKey = cus.GetString(content.Code).Trim().ToLower().Replace("'", "''");
 
             string sql = "select s.id from sys_sysSort s where s.sysid=" + (int)SysInfo
-                + " and s.keys='" + v + "' and s.del=0";
+                + " and s.keys='" + sortKey + "' and s.del=0";
 
             return DbUtil.GetIntBySql(sql);
         }
@@ -255,21 +255,21 @@ namespace NetShop.OperateUtil
                 {
                     try
                     {
-                        DateTime t = DateTime.Now;
+                        DateTime offShelfTime = DateTime.Now;
 
                         int day = Convert.ToInt32(drStrValue1.Substring(0,
                             drStrValue1.IndexOf("天")));
-                        t = t.AddDays(day);
+                        offShelfTime = offShelfTime.AddDays(day);
                         int hour = Convert.ToInt32(drStrValue1.Substring(drStrValue1.IndexOf("天") + 1,
                             drStrValue1.IndexOf("小时") - drStrValue1.IndexOf("天") - 1));
-                        t = t.AddHours(hour);
+                        offShelfTime = offShelfTime.AddHours(hour);
                         // Minutes start after "时" rather than after "小时". The difference is
                         // harmless because "时" is the last character of "小时".
                         int min = Convert.ToInt32(drStrValue1.Substring(drStrValue1.IndexOf("时") + 1,
                             drStrValue1.IndexOf("分") - drStrValue1.IndexOf("时") - 1));
-                        t = t.AddMinutes(min);
+                        offShelfTime = offShelfTime.AddMinutes(min);
 
-                        afterTranValue = t.ToString("yyyy-MM-dd HH:mm:ss");
+                        afterTranValue = offShelfTime.ToString("yyyy-MM-dd HH:mm:ss");
 
                     }
                     catch (System.Exception ex)
@@ -753,9 +753,9 @@ namespace NetShop.OperateUtil
             //dd_cjsj
             if (content.Code == "dd_cjsj")
             {
-                DateTime b = Convert.ToDateTime(drStrValue);
+                DateTime dealTime = Convert.ToDateTime(drStrValue);
 
-                afterTranValue = b;
+                afterTranValue = dealTime;
                 return true;
             }
 
@@ -938,13 +938,13 @@ namespace NetShop.OperateUtil
         {
             if (s.Length - 2 >= startNo)
             {
-                bool r = true;
+                bool saved = true;
 
                 string next = null;
                 next = s[startNo].Trim();
-                r = savePhoneOrMobile(next);
+                saved = savePhoneOrMobile(next);
 
-                if (r)
+                if (saved)
                 {
                     if (s.Length - 3 >= 0)
                     {
@@ -1006,30 +1006,30 @@ namespace NetShop.OperateUtil
         protected override int VtTransGatherOrderState(EntityCustom cus,
             OperateContent content)
         {
-            string v = cus.GetString(content.Code).Trim();
+            string stateText = cus.GetString(content.Code).Trim();
             //0:卖家未发货 1：买家未付款 2：交易中 3：交易成功 4：交易关闭 5：交易失败
 
-            if (v.Contains("该笔交易已关闭") || v.Contains("退款成功"))
+            if (stateText.Contains("该笔交易已关闭") || stateText.Contains("退款成功"))
             {
                 return 4;
             }
 
-            if (v.Contains("交易成功"))
+            if (stateText.Contains("交易成功"))
             {
                 return 3;
             }
 
-            if (v.Contains("卖家发货时间"))
+            if (stateText.Contains("卖家发货时间"))
             {
                 return 2;
             }
 
-            if (v.Contains("买家付款时间"))
+            if (stateText.Contains("买家付款时间"))
             {
                 return 1;
             }
 
-            if (v.Contains("订单确认时间"))
+            if (stateText.Contains("订单确认时间"))
             {
                 return 0;
             }
@@ -1043,37 +1043,37 @@ namespace NetShop.OperateUtil
         /// </summary>
         protected override int VtTransGatherOrderProductStatus(EntityCustom cus, OperateContent content)
         {
-            string v = cus.GetString(content.Code).Trim();
+            string statusText = cus.GetString(content.Code).Trim();
 
 
             #region 原来的状态判断
             //交易成功的一定会抓评价
-            if (v.Contains("交易成功"))
+            if (statusText.Contains("交易成功"))
             {
                 return 5;
             }
-            else if (v.Contains("该笔交易已关闭"))
+            else if (statusText.Contains("该笔交易已关闭"))
             {
                 return 8;
             }
-            else if (v.Contains("退款成功"))
+            else if (statusText.Contains("退款成功"))
             {
                 return 7;
             }
-            else if (v.Contains("退款协议") || v.Contains("完成退货") || v.Contains("已经退货"))
+            else if (statusText.Contains("退款协议") || statusText.Contains("完成退货") || statusText.Contains("已经退货"))
             {
                 return 6;
             }
             //没有发货的一定没有评价
-            else if (v.Contains("来完成本次交易的付款"))
+            else if (statusText.Contains("来完成本次交易的付款"))
             {
                 return 0;
             }
-            else if (v.Contains("已经付款了") && v.Contains("来进行发货"))
+            else if (statusText.Contains("已经付款了") && statusText.Contains("来进行发货"))
             {
                 return 1;
             }
-            else if (v.Contains("确认收货") || v.Contains("拒绝了买家"))
+            else if (statusText.Contains("确认收货") || statusText.Contains("拒绝了买家"))
             {
                 return 4;
             }
@@ -1087,29 +1087,29 @@ namespace NetShop.OperateUtil
         /// </summary>
         protected override int VtTransGatherOrderRefundState(EntityCustom cus, OperateContent content)
         {
-            string v = cus.GetString(content.Code).Trim(); ;
+            string refundStateText = cus.GetString(content.Code).Trim(); ;
 
-            if (v.Contains("买家申请退款"))
+            if (refundStateText.Contains("买家申请退款"))
             {
                 return 0;
             }
-            else if (v.Contains("退款生效"))
+            else if (refundStateText.Contains("退款生效"))
             {
                 return 4;
             }
-            else if (v.Contains("买家确认发货"))//买家退货成功,等待卖家确认收货
+            else if (refundStateText.Contains("买家确认发货"))//买家退货成功,等待卖家确认收货
             {
                 return 3;
             }
-            else if (v.Contains("卖家同意退货"))//卖家同意退货,等待买家退货
+            else if (refundStateText.Contains("卖家同意退货"))//卖家同意退货,等待买家退货
             {
                 return 2;
             }
-            else if (v.Contains("不同意"))//卖家拒绝此次退款申请
+            else if (refundStateText.Contains("不同意"))//卖家拒绝此次退款申请
             {
                 return 1;
             }
-            else if (v.Contains("取消") || v.Contains("撤销"))//买家取消退款申请
+            else if (refundStateText.Contains("取消") || refundStateText.Contains("撤销"))//买家取消退款申请
             {
                 return 5;
             }
@@ -1119,10 +1119,10 @@ namespace NetShop.OperateUtil
 
         protected override bool VtTransGatherOrderNeedAppraise(EntityCustom cus, OperateContent content)
         {
-            string v = cus.GetString(content.Code).Trim();
+            string appraiseText = cus.GetString(content.Code).Trim();
             // A cell that holds only "-" after whitespace is stripped means no appraisal is due.
-            v = v.Replace("\n", "").Replace("\r", "").Replace(" ", "");
-            if (v == "-")
+            appraiseText = appraiseText.Replace("\n", "").Replace("\r", "").Replace(" ", "");
+            if (appraiseText == "-")
             {
                 return false;
             }
