@@ -419,14 +419,14 @@ namespace NetShop.OperateUtil
                 VtSelectSort();
                 return;
             }
-            IList<Entity> lst2 = new List<Entity>();
+            IList<Entity> rootFirstSorts = new List<Entity>();
             for (int i = lst.Count - 1; i >= 0; i--)
             {
-                lst2.Add(lst[i]);
+                rootFirstSorts.Add(lst[i]);
             }
             try
             {
-                this.SelectSort(lst2);
+                this.SelectSort(rootFirstSorts);
             }
             catch (PrdSortNotFindException exx)
             {

@@ -196,11 +196,11 @@ namespace NetShop.OperateUtil
             // 使用获取淘宝授权码的引擎来取得第一步的URL即可
             GatherEngine engine = new GatherEngine(BaseOperaterFactory.GatherFactory.GetBaseOperater(SysInfoEnum.Taobao));
             DataOpeType type = DataOpeTypeGetter.GetFirstDataOpeType(ContentTypeEnum.Token, OpeTypeEnum.GET);
-            IList<BaseStep> l = engine.GetStepOfTopLevel(ContentTypeEnum.Token, type);
+            IList<BaseStep> steps = engine.GetStepOfTopLevel(ContentTypeEnum.Token, type);
             string curUrl = null;
-            if (l.Count > 0)
+            if (steps.Count > 0)
             {
-                curUrl = l[0].Url;
+                curUrl = steps[0].Url;
             }
             else
             {

@@ -152,13 +152,13 @@ namespace NetShop.OperateUtil
             string sellType = upEntity.GetString("sellType").Trim();
             // The stored sale type is looked up by value in the "cslx" enum for this platform;
             // quotes are doubled because the value goes straight into the SQL text.
-            IList<Entity> l = new Entity("sys_sysEnumItem").FindByWhere(
+            IList<Entity> sellTypeItems = new Entity("sys_sysEnumItem").FindByWhere(
                 "value='" + sellType.Replace("'", "''") + "' and enumTypeCode='cslx' and sysId=" + (int)SysInfoEnum.Ralsavel);
             // An unknown or missing sale type falls back to fixed price, the same as the else
             // branch below.
-            if (l.Count > 0)
+            if (sellTypeItems.Count > 0)
             {
-                if (l[0].GetString("enumItemName").Trim().Contains("一口价"))
+                if (sellTypeItems[0].GetString("enumItemName").Trim().Contains("一口价"))
                 {//一口价
                     ele = doc.GetElementById("cSellType1");
                     if (ele != null)

@@ -144,19 +144,19 @@ namespace NetShop.OperateUtil.Taobao
         {
             // Cleared first so a failed paste never leaves an older code in the box.
             txtAuthCode.Text = "";
-            string s = null;
+            string clipboardText = null;
             try
             {
                 // Reading the clipboard can throw while another process holds it; that case is
                 // treated as an empty clipboard.
-                s = Clipboard.GetText();
+                clipboardText = Clipboard.GetText();
             }
             catch
             {
             }
-            if (!string.IsNullOrEmpty(s))
+            if (!string.IsNullOrEmpty(clipboardText))
             {
-                txtAuthCode.Text = s;
+                txtAuthCode.Text = clipboardText;
             }
             else
             {

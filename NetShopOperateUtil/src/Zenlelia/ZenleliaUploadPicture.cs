@@ -27,10 +27,10 @@ namespace NetShop.OperateUtil.Zenlelia
                 foreach (var d in result.ResultElements)
                 {
                     var dir = new Dir { FileName = d.FileName, FullPath = path + d.FileName, ShowText = pre + "└" + d.FileName };
-                    var pre1 = " " + pre;
+                    var childPrefix = " " + pre;
                     dirList.Add(dir);
                     //递归查询
-                    var subDirList = DirSummary(service, user, syskey, dir.FullPath + "/",pre1);
+                    var subDirList = DirSummary(service, user, syskey, dir.FullPath + "/",childPrefix);
                     if (subDirList != null)
                     {
                         for (int i = 0; i < subDirList.Count; i++)
