@@ -178,8 +178,7 @@ namespace NetShop.OperateUtil
             if (content.Code == "sp_csfs")
             {
                 //--拍拍的拍卖是服务后转换的，要在此完成。
-                string flg = cus.GetString(content.Code).Trim();
-                afterTranValue = flg;
+                afterTranValue = cus.GetString(content.Code).Trim();
                 return true;
             }
             else if (content.Code == "wd_wdflgjz")
@@ -826,22 +825,22 @@ namespace NetShop.OperateUtil
         //电话检测
         public bool IsValidMobileNo(string MobileNo)
         {
-            string Exp = @"^(1)\d{10}$";
-            return Regex.IsMatch(MobileNo, Exp);
+            string pattern = @"^(1)\d{10}$";
+            return Regex.IsMatch(MobileNo, pattern);
         }
 
         public bool IsValidPhoneNo(string PhoneNo)
         {
             // Accepts an optional 3–4 digit area code with "-", a 7–9 digit number, and an
             // optional "-" extension of 1–10 digits.
-            string Exp = @"^([0-9]{3,4}\-)?([0-9]{7,9})+(\-[0-9]{1,10})?$";
-            return Regex.IsMatch(PhoneNo, Exp);
+            string pattern = @"^([0-9]{3,4}\-)?([0-9]{7,9})+(\-[0-9]{1,10})?$";
+            return Regex.IsMatch(PhoneNo, pattern);
         }
 
         public bool IsValidZip(string No)
         {
-            string Exp = @"^\d{6}$";
-            return Regex.IsMatch(No, Exp);
+            string pattern = @"^\d{6}$";
+            return Regex.IsMatch(No, pattern);
         }
 
         /// <summary>
@@ -1263,9 +1262,9 @@ namespace NetShop.OperateUtil
             }
             else if (ope.ConditionCode == "productRecommended")
             {
-                int No = Convert.ToInt32(condition.ConditionValue);
+                int recommendIndex = Convert.ToInt32(condition.ConditionValue);
                 // The condition value is zero-based while the page field is one-based.
-                string upload_sort_Id = (No + 1).ToString();
+                string upload_sort_Id = (recommendIndex + 1).ToString();
                 JOperate.InputValue(WB, ope.FrameUrl, ope.CssSelection, upload_sort_Id, true);
                 return true;
             }
