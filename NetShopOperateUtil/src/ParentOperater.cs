@@ -625,7 +625,7 @@ namespace NetShop.OperateUtil
         {
             if (content == null) //在系统中没有设置过的数据项，将不转换
                 return null;
-            object beTransValue1;
+            object transformedValue;
             // These codes have fixed converters. Everything else tries the subclass hook first,
             // then the boolean codes, then the enum, category, address, district and special
             // rules, and finally the raw value.
@@ -650,14 +650,14 @@ namespace NetShop.OperateUtil
                 case "dd_spzt":
                     return VtTransGatherOrderProductStatus(cus, content);
             }
-            if(VtTransGatherValue(cus, content, out beTransValue1))
-                return beTransValue1;
+            if(VtTransGatherValue(cus, content, out transformedValue))
+                return transformedValue;
             if (content.Code == "sp_sftj"
                 || content.Code == "sp_zdcf"
                 || content.Code == "sp_sfbt"
                 || content.Code == "sp_zchdfk")
-                if(TranGatherValue(cus, content, out beTransValue1))
-                    return beTransValue1;
+                if(TranGatherValue(cus, content, out transformedValue))
+                    return transformedValue;
             // For "dd_sctkxx" the refunds stored for the order are deleted. No value is returned
             // here, so the conversion carries on with the rules below.
             if (content.Code == "dd_sctkxx")
