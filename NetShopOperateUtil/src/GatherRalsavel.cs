@@ -99,8 +99,7 @@ namespace NetShop.OperateUtil
             string sortCode = cus.GetString(content.Code).Trim().ToLower().Replace("'", "''");
 
             string sql = "select s.id from sys_sysSort s where s.sysid=" + (int)SysInfoEnum.RalsaVel + " and s.keys='" + sortCode + "' and s.del=0";
-            int sortId = DataUtil.DbUtil.GetIntBySql(sql);
-            return sortId;
+            return DataUtil.DbUtil.GetIntBySql(sql);
         }
 
         protected override bool VtTransferPage(int pageNum)

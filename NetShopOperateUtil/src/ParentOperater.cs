@@ -806,8 +806,7 @@ namespace NetShop.OperateUtil
             string enumCode = content.Code;
             if (cus[enumCode] == null)
                 return null;
-            var enumValue = cus[enumCode].ToString();
-            return enumValue;
+            return cus[enumCode].ToString();
         }
              
         /// <summary>

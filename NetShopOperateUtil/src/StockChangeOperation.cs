@@ -17,8 +17,7 @@ namespace NetShop.OperateUtil
         {
             // Function code 7 is the move-between-warehouses log. The operation name comes from
             // the same enum value that is cast to operateType, so the two columns stay consistent.
-            string error = InsertStockChange(7, GetStockFunctionName(StockFunctionOptEnum.AdjustItem), (int) stockAdjustItemEnum, GetName(stockAdjustItemEnum), stockChangesDTO, dbhelper);
-            return error;
+            return InsertStockChange(7, GetStockFunctionName(StockFunctionOptEnum.AdjustItem), (int) stockAdjustItemEnum, GetName(stockAdjustItemEnum), stockChangesDTO, dbhelper);
         }
         /// <summary>
         /// 插入库存日志记录(查看订单)
@@ -28,8 +27,7 @@ namespace NetShop.OperateUtil
             // Function code 5 covers order-driven changes such as the automatic deduction when an
             // order is placed, restoring stock on cancellation, and switching the shipping
             // warehouse.
-            string error = InsertStockChange(5, GetStockFunctionName(StockFunctionOptEnum.LookOrder), (int) stockLookOrderOptEnum, GetName(stockLookOrderOptEnum), stockChangesDTO, dbhelper);
-            return error;
+            return InsertStockChange(5, GetStockFunctionName(StockFunctionOptEnum.LookOrder), (int) stockLookOrderOptEnum, GetName(stockLookOrderOptEnum), stockChangesDTO, dbhelper);
         }
         /// <summary>
         /// 插入库存日志记录(采购入库)
@@ -39,8 +37,7 @@ namespace NetShop.OperateUtil
             // Function code 1 is the purchase check-in log. The codes 1 to 7 are written as
             // literals and are not derived from StockFunctionOptEnum, so a new overload has to
             // choose its own unused number.
-            string error = InsertStockChange(1, GetStockFunctionName(StockFunctionOptEnum.PurchaseCheckIn), (int) stockPurchaseCheckInOptEnum, GetName(stockPurchaseCheckInOptEnum), stockChangesDTO, dbhelper);
-            return error;
+            return InsertStockChange(1, GetStockFunctionName(StockFunctionOptEnum.PurchaseCheckIn), (int) stockPurchaseCheckInOptEnum, GetName(stockPurchaseCheckInOptEnum), stockChangesDTO, dbhelper);
         }
         /// <summary>
         /// 插入库存日志记录(采购出库)
@@ -48,8 +45,7 @@ namespace NetShop.OperateUtil
         public static string SaveStockChange(StockPurchaseCheckOutOptEnum stockPurchaseCheckOutOptEnum, StockChangesDTO stockChangesDTO,IDbHelper dbhelper)
         {
             // Function code 2 is the purchase check-out log.
-            string error = InsertStockChange(2, GetStockFunctionName(StockFunctionOptEnum.PurchaseCheckOut), (int) stockPurchaseCheckOutOptEnum, GetName(stockPurchaseCheckOutOptEnum), stockChangesDTO, dbhelper);
-            return error;
+            return InsertStockChange(2, GetStockFunctionName(StockFunctionOptEnum.PurchaseCheckOut), (int) stockPurchaseCheckOutOptEnum, GetName(stockPurchaseCheckOutOptEnum), stockChangesDTO, dbhelper);
         }
         /// <summary>
         /// 插入库存日志记录(销退入库)
@@ -58,8 +54,7 @@ namespace NetShop.OperateUtil
         {
             // Function code 4 is the sales-return check-in log. It is number 4, not 3, so the
             // numbers do not follow the declaration order of the overloads.
-            string error = InsertStockChange(4, GetStockFunctionName(StockFunctionOptEnum.SaleCheckIn), (int) stockSaleCheckInOptEnum, GetName(stockSaleCheckInOptEnum), stockChangesDTO, dbhelper);
-            return error;
+            return InsertStockChange(4, GetStockFunctionName(StockFunctionOptEnum.SaleCheckIn), (int) stockSaleCheckInOptEnum, GetName(stockSaleCheckInOptEnum), stockChangesDTO, dbhelper);
         }
         /// <summary>
         /// 插入库存日志记录(销售出库)
@@ -67,8 +62,7 @@ namespace NetShop.OperateUtil
         public static string SaveStockChange(StockSaleCheckOutOptEnum stockSaleCheckOutOptEnum, StockChangesDTO stockChangesDTO,IDbHelper dbhelper)
         {
             // Function code 3 is the sales check-out log.
-            string error = InsertStockChange(3, GetStockFunctionName(StockFunctionOptEnum.SaleCheckOut), (int) stockSaleCheckOutOptEnum, GetName(stockSaleCheckOutOptEnum), stockChangesDTO, dbhelper);
-            return error;
+            return InsertStockChange(3, GetStockFunctionName(StockFunctionOptEnum.SaleCheckOut), (int) stockSaleCheckOutOptEnum, GetName(stockSaleCheckOutOptEnum), stockChangesDTO, dbhelper);
         }
         /// <summary>
         /// 插入库存日志记录(库存盘点)
@@ -76,8 +70,7 @@ namespace NetShop.OperateUtil
         public static string SaveStockChange(StockStocktakeOptEnum stockStocktakeOptEnum, StockChangesDTO stockChangesDTO,IDbHelper dbhelper)
         {
             // Function code 6 is the stocktake log.
-            string error = InsertStockChange(6, GetStockFunctionName(StockFunctionOptEnum.Stocktake), (int) stockStocktakeOptEnum, GetName(stockStocktakeOptEnum), stockChangesDTO, dbhelper);
-            return error;
+            return InsertStockChange(6, GetStockFunctionName(StockFunctionOptEnum.Stocktake), (int) stockStocktakeOptEnum, GetName(stockStocktakeOptEnum), stockChangesDTO, dbhelper);
         }
         ///<summary>
         /// 获取库位盘点操作名称

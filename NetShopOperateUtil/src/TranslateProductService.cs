@@ -117,8 +117,7 @@ namespace NetShop.OperateUtil
             string sql = string.Format("select s1.id from sp_item s1 inner join sp_item s2 on s1.kcItemId = s2.kcItemId and s1.shopId = {0} and s2.shopId = {1} and s1.del = 0 and s2.del = 0",
                 fromShopId, toShopId);
 
-            DataTable dt = DbUtil.FindDtBySql(sql);
-            return dt;
+            return DbUtil.FindDtBySql(sql);
         }
 
         /// <summary>

@@ -78,8 +78,7 @@ namespace Open.Zenlelia
             }
 
             Service service = GetService();
-            string domain = service.GetUserDomain(userName);
-            return domain;
+            return service.GetUserDomain(userName);
         }
 
         /// <summary>
