@@ -116,7 +116,7 @@ namespace NetShop.OperateUtil
             errMsg = string.Empty;
             // The code is accepted unless the response is null or an error, or an exception is
             // thrown.
-            bool rs = true;
+            bool isRight = true;
 
             try
             {
@@ -131,7 +131,7 @@ namespace NetShop.OperateUtil
                     SelneNo.Response.GetCooperatorBaseInfoResponse rsp = token.Execute<SelneNo.Response.GetCooperatorBaseInfoResponse>(req, uin, authCode);
                     if (rsp == null || rsp.IsError)
                     {
-                        rs = false;
+                        isRight = false;
                         if (rsp != null && rsp.IsError)
                         {
                             // Error code 1427 gets its own message that the shop does not exist.
@@ -153,9 +153,9 @@ namespace NetShop.OperateUtil
                 // treated as invalid.
                 errMsg = ex.Message;
                 Renrafen.CommonUtil.Log.WriteLog(ex);
-                rs = false;
+                isRight = false;
             }
-            return rs;
+            return isRight;
         }
 
         private Open.Ralsavel.Request.RalsaVelToken CreateRalsaVelToken(string qq, string token)

@@ -289,14 +289,14 @@ namespace NetShop.OperateUtil
                 IList<DataUtil.Entity> entityList = new DataUtil.Entity("bill_refundment", dbHelper).FindByWhere("bill_order_id = " + orderId);
                 // Stays true only when every other refund on the order is in state 4 or 5. The
                 // order state changes only once no other refund is still open.
-                bool blFlag = true;
+                bool othersSettled = true;
                 foreach (DataUtil.Entity refund in entityList)
                 {
                     if (refund.GetString("id") != entity.GetString("id") &&
                         refund.GetInt("refundState") != (int)RefundStateEnum.WaitSellConfirmRefundGoods &&                        
                         refund.GetInt("refundState") != (int)RefundStateEnum.RefundSuccess)
                     {
-                        blFlag = false;
+                        othersSettled = false;
                         break;
                     }
                 }
@@ -312,7 +312,7 @@ namespace NetShop.OperateUtil
                         decV = decV + totalPrice;
                     }
                 }
-                if (blFlag && entity.GetInt("refundState") == (int)RefundStateEnum.WaitSellConfirmRefundGoods)
+                if (othersSettled && entity.GetInt("refundState") == (int)RefundStateEnum.WaitSellConfirmRefundGoods)
                 {
                     // Order state becomes 3 while the payment is more than the total refunded,
                     // else 4. E.g. payment 100 with 30 refunded gives 3; with 100 refunded gives
@@ -340,7 +340,7 @@ namespace NetShop.OperateUtil
                         int id = 0;
                         decimal adjFee = 0.0m;
                         decimal currPrice = 0.0m;
-                        bool blFlag = true;
+                        bool valuesConverted = true;
                         id = Convert.ToInt32(dt.Rows[i]["id"]);
                         DataUtil.Entity entity = new DataUtil.Entity("bill_orderProduct", dbHelper).FindByKey(id);
                         // If either value fails to convert, that item is left unchanged. Other
@@ -352,7 +352,7 @@ namespace NetShop.OperateUtil
                         }
                         catch
                         {
-                            blFlag = false;
+                            valuesConverted = false;
                         }
                         try
                         {
@@ -366,9 +366,9 @@ namespace NetShop.OperateUtil
                         }
                         catch
                         {
-                            blFlag = false;
+                            valuesConverted = false;
                         }
-                        if (blFlag)
+                        if (valuesConverted)
                         {
                             entity.UpdateByKey(id);
                         }

@@ -59,12 +59,12 @@ namespace NetShop.OperateUtil
         /// </summary>
         private bool IsLodingData()
         {
-            bool val = false;
+            bool isLoading = false;
             MyHtmlDocument doc = WB.GetMyDocumentByUrlSafe(this.CurOpe.FrameUrl);
             MyHtmlElement ele = doc.GetElementById("dataLoading");
             if (ele == null)
             {
-                val = true;
+                isLoading = true;
             }
             else
             {
@@ -73,15 +73,15 @@ namespace NetShop.OperateUtil
                 string disPlay = style.display;
                 if (disPlay == "none")
                 {
-                    val = false;
+                    isLoading = false;
                 }
                 else
                 {
-                    val = true;
+                    isLoading = true;
                 }
             }
 
-            return val;
+            return isLoading;
         }
 
         /// <summary>
