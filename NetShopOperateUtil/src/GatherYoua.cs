@@ -204,11 +204,11 @@ namespace NetShop.OperateUtil
             //sp_csfs，承诺服务
             if (content.Code == "sp_csfs")
             {
-                string drStrValue1 = cus.GetString(content.Code).Trim();
+                string originalValue = cus.GetString(content.Code).Trim();
                 //16退货、7保修承诺、6家电下乡、5三包
                 Entity enumItem = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format(
                     "enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'",
-                 "cslx", drStrValue1.Replace("'", "''"), this.Shop.GetInt("sysId")));
+                 "cslx", originalValue.Replace("'", "''"), this.Shop.GetInt("sysId")));
                 if (enumItem != null)
                 {
                     afterTranValue = enumItem.GetString("value");
@@ -225,11 +225,11 @@ namespace NetShop.OperateUtil
             //sp_yfmb，运费模版
             if (content.Code == "sp_yfmb")
             {
-                string drStrValue1 = cus.GetString(content.Code).Trim();
+                string originalValue = cus.GetString(content.Code).Trim();
 
                 Entity shipTemplate = new Entity("sys_shopShip")
                     .GetFirstByWhere(string.Format("keys = '{0}' and shopId = {1}",
-                        drStrValue1.Replace("'", "''"), this.ShopId));
+                        originalValue.Replace("'", "''"), this.ShopId));
 
                 if (shipTemplate != null)
                 {
@@ -247,26 +247,26 @@ namespace NetShop.OperateUtil
             if (content.Code == "sp_xjsj"
                 && this.CurDataOpeType.Code != "product_downloadall")
             {
-                string drStrValue1 = cus.GetString(content.Code).Trim();
+                string originalValue = cus.GetString(content.Code).Trim();
 
                 //15天21小时37分钟 或者 2012-08-28 之类的值
-                if (drStrValue1.Contains("天") || drStrValue1.Contains("小时")
-                    || drStrValue1.Contains("分"))
+                if (originalValue.Contains("天") || originalValue.Contains("小时")
+                    || originalValue.Contains("分"))
                 {
                     try
                     {
                         DateTime offShelfTime = DateTime.Now;
 
-                        int day = Convert.ToInt32(drStrValue1.Substring(0,
-                            drStrValue1.IndexOf("天")));
+                        int day = Convert.ToInt32(originalValue.Substring(0,
+                            originalValue.IndexOf("天")));
                         offShelfTime = offShelfTime.AddDays(day);
-                        int hour = Convert.ToInt32(drStrValue1.Substring(drStrValue1.IndexOf("天") + 1,
-                            drStrValue1.IndexOf("小时") - drStrValue1.IndexOf("天") - 1));
+                        int hour = Convert.ToInt32(originalValue.Substring(originalValue.IndexOf("天") + 1,
+                            originalValue.IndexOf("小时") - originalValue.IndexOf("天") - 1));
                         offShelfTime = offShelfTime.AddHours(hour);
                         // Minutes start after "时" rather than after "小时". The difference is
                         // harmless because "时" is the last character of "小时".
-                        int min = Convert.ToInt32(drStrValue1.Substring(drStrValue1.IndexOf("时") + 1,
-                            drStrValue1.IndexOf("分") - drStrValue1.IndexOf("时") - 1));
+                        int min = Convert.ToInt32(originalValue.Substring(originalValue.IndexOf("时") + 1,
+                            originalValue.IndexOf("分") - originalValue.IndexOf("时") - 1));
                         offShelfTime = offShelfTime.AddMinutes(min);
 
                         afterTranValue = offShelfTime.ToString("yyyy-MM-dd HH:mm:ss");
@@ -275,7 +275,7 @@ namespace NetShop.OperateUtil
                     catch (System.Exception ex)
                     {
                         afterTranValue = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                        ExceptionLog.WriteLog(ex, "有啊下架时间字符截取错误！" + drStrValue1);
+                        ExceptionLog.WriteLog(ex, "有啊下架时间字符截取错误！" + originalValue);
                     }
 
 
@@ -284,7 +284,7 @@ namespace NetShop.OperateUtil
                 {
                     // A plain date keeps only its date part, in the short date format of the
                     // current culture.
-                    afterTranValue = Renrafen.CommonUtil.DataConvert.ToDateTime(drStrValue1)
+                    afterTranValue = Renrafen.CommonUtil.DataConvert.ToDateTime(originalValue)
                         .ToShortDateString();
                 }
 
@@ -333,10 +333,10 @@ namespace NetShop.OperateUtil
             if (content.Code == "sp_spzt"
                 && this.CurDataOpeType.Code == "product_downloadonstoreinitial")
             {
-                string drStrValue1 = cus.GetString(content.Code).Trim();
+                string originalValue = cus.GetString(content.Code).Trim();
 
                 //0在售 9仓库中
-                if (drStrValue1 != "0")
+                if (originalValue != "0")
                 {
                     afterTranValue = "0";
                 }
@@ -353,13 +353,13 @@ namespace NetShop.OperateUtil
             //zd_ywfp 开发票
             if (content.Code == "zd_ywfp")
             {
-                string drStrValue1 = cus.GetString(content.Code).Trim();
+                string originalValue = cus.GetString(content.Code).Trim();
 
                 //0无发铺 1有发票
                 Entity enumItem = new Entity("sys_sysEnumItem")
                     .GetFirstByWhere(string.Format(
                     "enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'",
-                "ywfp", drStrValue1.Replace("'", "''"), this.Shop.GetInt("sysId")));
+                "ywfp", originalValue.Replace("'", "''"), this.Shop.GetInt("sysId")));
                 if (enumItem != null)
                 {
                     afterTranValue = enumItem.GetString("value");
@@ -376,12 +376,12 @@ namespace NetShop.OperateUtil
             //zd_ywbx 保修
             if (content.Code == "zd_ywbx")
             {
-                string drStrValue1 = cus.GetString(content.Code).Trim();
+                string originalValue = cus.GetString(content.Code).Trim();
 
                 //0无保修 1有保修
                 Entity enumItem = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format(
                     "enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'",
-                "ywbx", drStrValue1.Replace("'", "''"), this.Shop.GetInt("sysId")));
+                "ywbx", originalValue.Replace("'", "''"), this.Shop.GetInt("sysId")));
                 if (enumItem != null)
                 {
                     afterTranValue = enumItem.GetString("value");
@@ -398,14 +398,14 @@ namespace NetShop.OperateUtil
             //zd_spjg 如 350.00-399.00
             if (content.Code == "zd_spjg")
             {
-                string drStrValue1 = cus.GetString(content.Code).Trim();
-                if (drStrValue1.Contains("-"))
+                string originalValue = cus.GetString(content.Code).Trim();
+                if (originalValue.Contains("-"))
                 {
-                    afterTranValue = drStrValue1.Split('-')[0];
+                    afterTranValue = originalValue.Split('-')[0];
                 }
                 else
                 {
-                    afterTranValue = drStrValue1;
+                    afterTranValue = originalValue;
                 }
                 return true;
             }
@@ -413,13 +413,13 @@ namespace NetShop.OperateUtil
             //zd_splm
             if (content.Code == "zd_splm")
             {
-                string drStrValue1 = cus.GetString(content.Code).Trim();
+                string originalValue = cus.GetString(content.Code).Trim();
                 //sp_sysSortId sp_item
                 int cId = 0;
 
 
                 Entity en = new Entity("sys_sysSort").GetFirstByWhere(
-                    "sysid=" + (int)SysInfo + " and keys='" + drStrValue1.Replace("'", "''") + "' and del=0");
+                    "sysid=" + (int)SysInfo + " and keys='" + originalValue.Replace("'", "''") + "' and del=0");
                 if (en != null)
                 {
                     cId = en.GetInt("id");
