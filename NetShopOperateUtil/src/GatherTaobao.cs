@@ -1678,12 +1678,12 @@ namespace NetShop.OperateUtil
 
             IfacesEnumsStructsClasses.IHTMLElement2 tempEle2 = control.DomElement as IfacesEnumsStructsClasses.IHTMLElement2;
             string clsName = control.GetAttributeTrimAndToLower("class");
-            IList<MyHtmlElement> mecolors2 = control.GetElementsByTagName("LI");
+            IList<MyHtmlElement> colorItems = control.GetElementsByTagName("LI");
 
-            for (int i = 0; i < mecolors2.Count; i++)
+            for (int i = 0; i < colorItems.Count; i++)
             {
-                MyHtmlElement hidden = mecolors2[i].GetElementsByTagName("INPUT").Count >= 2 ?
-                    mecolors2[i].GetElementsByTagName("INPUT")[1] : null;
+                MyHtmlElement hidden = colorItems[i].GetElementsByTagName("INPUT").Count >= 2 ?
+                    colorItems[i].GetElementsByTagName("INPUT")[1] : null;
                 if (hidden != null)
                 {
                     string hiddenName = hidden.GetAttribute("name");
