@@ -1235,42 +1235,42 @@ namespace NetShop.OperateUtil.CommonService
                 }
             }
 
-            List<Entity> lstRow1 = new List<Entity>();
-            List<Entity> lstRow2 = new List<Entity>();
-            List<Entity> lstRow3 = new List<Entity>();
-            List<Entity> lstRow4 = new List<Entity>();
+            List<Entity> targetContainsInput = new List<Entity>();
+            List<Entity> inputContainsTarget = new List<Entity>();
+            List<Entity> targetChineseContainsInput = new List<Entity>();
+            List<Entity> inputChineseContainsTarget = new List<Entity>();
             foreach (Entity sysProValue in targetSellProValueList)
             {
                 string[] proValues = sysProValue.GetString("name").Split(new char[] { '/', '(', ')', '（', '）', ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string str1 in proValues)
                 {
                     // GetChineseStr keeps only the first run of CJK characters. For example
-                    // "Red红色款" gives "红色款". lstRow3 and lstRow4 compare those runs between target
-                    // and input.
-                    string eng = GetChineseStr(str1);
+                    // "Red红色款" gives "红色款". The two ...ChineseContains... lists compare those runs
+                    // between target and input.
+                    string targetChinese = GetChineseStr(str1);
                     foreach (string str2 in cusValues)
                     {
                         //4.属性值都相包含
                         if (str1.ToLower().IndexOf(str2) >= 0)
                         {
-                            lstRow1.Add(sysProValue);
+                            targetContainsInput.Add(sysProValue);
                         }
                         if (str2.IndexOf(str1.ToLower()) >= 0)
                         {
-                            lstRow2.Add(sysProValue);
+                            inputContainsTarget.Add(sysProValue);
                         }
 
-                        string chin = GetChineseStr(str2);
-                        if (!string.IsNullOrEmpty(eng) && !string.IsNullOrEmpty(chin))
+                        string inputChinese = GetChineseStr(str2);
+                        if (!string.IsNullOrEmpty(targetChinese) && !string.IsNullOrEmpty(inputChinese))
                         {
-                            if (eng.ToLower().IndexOf(chin) >= 0)
+                            if (targetChinese.ToLower().IndexOf(inputChinese) >= 0)
                             {
-                                lstRow3.Add(sysProValue);
+                                targetChineseContainsInput.Add(sysProValue);
                             }
 
-                            if (chin.IndexOf(eng.ToLower()) >= 0)
+                            if (inputChinese.IndexOf(targetChinese.ToLower()) >= 0)
                             {
-                                lstRow4.Add(sysProValue);
+                                inputChineseContainsTarget.Add(sysProValue);
                             }
                         }
                     }
@@ -1281,7 +1281,7 @@ namespace NetShop.OperateUtil.CommonService
             // then, when not a colour, the shortest target containing the input; then the longest
             // target whose run lies inside the input's run; then, when not a colour, the longest
             // target contained in the input.
-            foreach (Entity row1 in lstRow3)
+            foreach (Entity row1 in targetChineseContainsInput)
             {
                 if (sysSysProEnt == null)
                 {
@@ -1301,7 +1301,7 @@ namespace NetShop.OperateUtil.CommonService
             //5.取独立颜色最短(是颜色)
             if (!isColor)
             {
-                foreach (Entity row1 in lstRow1)
+                foreach (Entity row1 in targetContainsInput)
                 {
                     if (sysSysProEnt == null)
                     {
@@ -1320,7 +1320,7 @@ namespace NetShop.OperateUtil.CommonService
             }
 
             //6.获取最长匹配(是颜色)
-            foreach (Entity row2 in lstRow4)
+            foreach (Entity row2 in inputChineseContainsTarget)
             {
                 if (sysSysProEnt == null)
                 {
@@ -1340,7 +1340,7 @@ namespace NetShop.OperateUtil.CommonService
             //7.取独立颜色最长(不是颜色)
             if (!isColor)
             {
-                foreach (Entity row2 in lstRow2)
+                foreach (Entity row2 in inputContainsTarget)
                 {
                     if (sysSysProEnt == null)
                     {
