@@ -495,10 +495,10 @@ namespace NetShop.OperateUtil
             else if (content.Code == "sp_yfcd")
             {//是否为一口价，且邮费承担不能写卖家承担，不然不成功
                 string sellType = UploadEntity.GetString("sellType").Trim();
-                Entity e = new Entity("sys_sysEnumItem")
+                Entity auctionType = new Entity("sys_sysEnumItem")
                     .GetFirstByWhere("value='" + sellType.Replace("'", "''") + "' and enumItemName='拍卖' and enumTypeCode='cslx' and sysId="
                     + (int)SysInfoEnum.Taobao);
-                if (e != null)
+                if (auctionType != null)
                 { //拍卖，写卖家承担
                     Entity eItem = new Entity("sys_sysEnumItem").GetFirstByWhere(
                         "enumItemName='卖家承担' and enumTypeCode='yflx' and sysId=" +
@@ -564,14 +564,14 @@ namespace NetShop.OperateUtil
             if (content.Code == "sp_jjfd")
             {
                 string sellType = UploadEntity.GetString("sellType");
-                Entity e = new Entity("sys_sysEnumItem")
+                Entity auctionType = new Entity("sys_sysEnumItem")
                     .GetFirstByWhere("value='" + (sellType ?? "").Replace("'", "''") + "' and enumItemName='拍卖' and enumTypeCode='cslx' and sysId="
                     + (int)SysInfoEnum.Taobao);
-                if (e != null)
+                if (auctionType != null)
                 {
-                    double fd = UploadEntity.GetDouble("priceRise");
+                    double priceRise = UploadEntity.GetDouble("priceRise");
                     //判断为拍卖且金额基金不为0
-                    if (Math.Abs(fd - 0) < 0.0001)
+                    if (Math.Abs(priceRise - 0) < 0.0001)
                     {
                         return true;
                     }
@@ -626,13 +626,13 @@ namespace NetShop.OperateUtil
             //-------------交易ID获取
             string divClass = "DIV[className='item'] DIV[className='desc'] A";
             //此处查找为中间组计算循环数
-            int clunt = JOperate.GetHtmlElementCount(WB, curOpe.FrameUrl,
+            int itemCount = JOperate.GetHtmlElementCount(WB, curOpe.FrameUrl,
               curOpe.GatherWithRegular, GatherPosEnum.Content,
               divClass, null, 0);
             string pdKey = null;
             Entity info = null;
             string name = "";
-            for (int i = 0; i < clunt; i++)
+            for (int i = 0; i < itemCount; i++)
             {
                 pdKey = JOperate.GatherText(WB, CurOpe.FrameUrl,
                     CurOpe.GatherWithRegular, divClass, null,
@@ -661,12 +661,12 @@ namespace NetShop.OperateUtil
             {
                 throw new Exception("请添加图片");
             }
-            string[] ls = uploadValue.ToString().Split('|');
+            string[] photoPaths = uploadValue.ToString().Split('|');
             int i = 0;
             string file;
-            for (int k = 0; k < ls.Length; k++)
+            for (int k = 0; k < photoPaths.Length; k++)
             {
-                file = AppConfig.CurrentDomainDirectory + ls[k];
+                file = AppConfig.CurrentDomainDirectory + photoPaths[k];
                 if (File.Exists(file))
                 {
                     if (i > 4)
@@ -683,11 +683,11 @@ namespace NetShop.OperateUtil
         #region 收货人
         private string GetDistrictFromAddr(ref string address)
         {
-            string rt = "";
+            string district = "";
             int i = address.IndexOf("区");
             if (i > 0)
             {
-                rt = address.Substring(0, i);
+                district = address.Substring(0, i);
                 address = address.Substring(i + 1);
             }
             else
@@ -695,7 +695,7 @@ namespace NetShop.OperateUtil
                 i = address.IndexOf("县");
                 if (i > 0)
                 {
-                    rt = address.Substring(0, i);
+                    district = address.Substring(0, i);
                     address = address.Substring(i + 1);
                 }
                 else
@@ -703,12 +703,12 @@ namespace NetShop.OperateUtil
                     i = address.IndexOf("市");
                     if (i > 0)
                     {
-                        rt = address.Substring(0, i);
+                        district = address.Substring(0, i);
                         address = address.Substring(i + 1);
                     }
                 }
             }
-            return rt;
+            return district;
         }
         //收货人发货地址上传
         private void UploadSHRAddress(UploadOperate curOpe, OperateContent content, object uploadValue)
