@@ -632,9 +632,9 @@ namespace NetShop.OperateUtil
             }
             else if (content.Code == "dd_spyf")
             {
-                string yf = cus.GetString(content.Code).Trim().ToLower();
+                string freightText = cus.GetString(content.Code).Trim().ToLower();
                 //截取数字
-                System.Text.RegularExpressions.Match result = System.Text.RegularExpressions.Regex.Match(yf, @"-{0,1}\d+(.*\d{1,2})*");
+                System.Text.RegularExpressions.Match result = System.Text.RegularExpressions.Regex.Match(freightText, @"-{0,1}\d+(.*\d{1,2})*");
                 afterTranValue = result.Success ? result.Value : "0.00";
                 return true;
             }

@@ -1163,7 +1163,7 @@ namespace NetShop.OperateUtil
                 || CurContentType == ContentTypeEnum.YouaItemListAsyn)
             {
                 // Page numbers on the site are zero-based, so page 1 requests pn=0.
-                int ac = pageNum - 1;
+                int zeroBasedPage = pageNum - 1;
                 string newUrl = WB.MyDocument.Url.ToString();
 
                 // Everything from "&pn=" onward is replaced. Without "&pn=" the parameter is
@@ -1171,11 +1171,11 @@ namespace NetShop.OperateUtil
                 int pnIndex = newUrl.IndexOf("&pn=");
                 if (pnIndex >= 0)
                 {
-                    newUrl = newUrl.Substring(0, pnIndex) + "&pn=" + ac;
+                    newUrl = newUrl.Substring(0, pnIndex) + "&pn=" + zeroBasedPage;
                 }
                 else
                 {
-                    newUrl = newUrl + (newUrl.IndexOf("?") >= 0 ? "&pn=" : "?pn=") + ac;
+                    newUrl = newUrl + (newUrl.IndexOf("?") >= 0 ? "&pn=" : "?pn=") + zeroBasedPage;
                 }
                 ((cEXWB)WB).Navigate(newUrl);
 
@@ -1185,21 +1185,21 @@ namespace NetShop.OperateUtil
             //订单列表翻页
             if (CurContentType == ContentTypeEnum.YouaOrder)
             {
-                int ac = pageNum - 1;
+                int zeroBasedPage = pageNum - 1;
 
                 string url = WB.Url.ToString();
                 if (url.IndexOf("pn=") >= 0)
                 {
                     // Assumes pn is the last parameter, since everything after "pn=" is replaced.
-                    url = url.Substring(0, url.IndexOf("pn=") + 3) + ac;
+                    url = url.Substring(0, url.IndexOf("pn=") + 3) + zeroBasedPage;
                 }
                 else if (url.IndexOf("?") >= 0)
                 {
-                    url = url + "&pn=" + ac;
+                    url = url + "&pn=" + zeroBasedPage;
                 }
                 else
                 {
-                    url = url + "?pn=" + ac;
+                    url = url + "?pn=" + zeroBasedPage;
                 }
 
                 ((cEXWB)WB).Navigate(url);
@@ -1210,11 +1210,11 @@ namespace NetShop.OperateUtil
             //转换下载宝贝时翻页
             if (CurContentType == ContentTypeEnum.YouaSaleItem)
             {
-                int ac = pageNum - 1;
+                int zeroBasedPage = pageNum - 1;
 
                 // "&pn=" is appended to the current URL as is, which assumes the URL has no pn yet
                 // and already has a query string.
-                string newUrl = WB.MyDocument.Url + "&pn=" + ac;
+                string newUrl = WB.MyDocument.Url + "&pn=" + zeroBasedPage;
                 ((cEXWB)WB).Navigate(newUrl);
 
                 return true;

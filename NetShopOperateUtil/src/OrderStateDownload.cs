@@ -237,27 +237,27 @@ namespace NetShop.OperateUtil
             //拿到安全上下文
             Open.Ralsavel.Request.RalsaVelToken ralsavelToken = NetShop.OperateUtil.RalsaVelTokenFactory.GetRalsaVelToken(shop);
             //返回请求对象
-            var cc = deal.SellerSearchDealList(actionRequest, ralsavelToken);
+            var dealListResponse = deal.SellerSearchDealList(actionRequest, ralsavelToken);
             //判断是否有错误
-            if (cc.IsError == false)
+            if (dealListResponse.IsError == false)
             {
                 // PageTotal counts pages from the first response, and later pages are requested
                 // with PageIndex 1 up to PageTotal minus 1.
-                UpdateRalsavelOrderState(cc, shopId);
+                UpdateRalsavelOrderState(dealListResponse, shopId);
 
-                for (int j = 1; j < cc.PageTotal; j++)
+                for (int j = 1; j < dealListResponse.PageTotal; j++)
                 {
                     actionRequest.PageIndex = j;
                     actionRequest.ListItem = 1;
-                    cc = deal.SellerSearchDealList(actionRequest, ralsavelToken);
-                    if (cc.IsError == false)
+                    dealListResponse = deal.SellerSearchDealList(actionRequest, ralsavelToken);
+                    if (dealListResponse.IsError == false)
                     {
                         //本页状态更新到订单
-                        UpdateRalsavelOrderState(cc, shopId);
+                        UpdateRalsavelOrderState(dealListResponse, shopId);
                     }
                     else
                     {
-                        string strErr = cc.ErrMsg;
+                        string strErr = dealListResponse.ErrMsg;
                         Log.WriteLog(strErr);
                         throw new Exception(strErr);
                     }
@@ -265,7 +265,7 @@ namespace NetShop.OperateUtil
             }
             else
             {
-                Log.WriteLog("获取订单状态信息失败，" + cc.ErrMsg);
+                Log.WriteLog("获取订单状态信息失败，" + dealListResponse.ErrMsg);
                 return;
             }
         }
