@@ -75,14 +75,14 @@ namespace NetShop.OperateUtil.ObdeVio
             long cooperatorId = shop.GetLong("Username");
             // The access token is looked up per shop on each call. Every method here fetches it
             // after the check, so a failed check never triggers a token lookup.
-            string oxToken = QQTokenGetter.GetQQToken(shop);
+            string accessToken = QQTokenGetter.GetQQToken(shop);
             // CooperatorId is written onto the request before Execute. The request carries the
             // same id that is passed separately as the account argument. Any value the caller set
             // is overwritten.
             request.CooperatorId = cooperatorId;
             // The marketplace reply is returned as is. Errors from the remote side arrive in the
             // response object, not as exceptions thrown from this class.
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -99,9 +99,9 @@ namespace NetShop.OperateUtil.ObdeVio
 				return response;
 			}
             long cooperatorId = shop.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(shop);
+            string accessToken = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -118,9 +118,9 @@ namespace NetShop.OperateUtil.ObdeVio
 				return response;
 			}
             long cooperatorId = shop.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(shop);
+            string accessToken = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -137,9 +137,9 @@ namespace NetShop.OperateUtil.ObdeVio
 				return response;
 			}
             long cooperatorId = shop.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(shop);
+            string accessToken = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -156,9 +156,9 @@ namespace NetShop.OperateUtil.ObdeVio
 				return response;
 			}
             long cooperatorId = shop.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(shop);
+            string accessToken = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -175,9 +175,9 @@ namespace NetShop.OperateUtil.ObdeVio
 				return response;
 			}
             long cooperatorId = shop.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(shop);
+            string accessToken = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -194,9 +194,9 @@ namespace NetShop.OperateUtil.ObdeVio
 				return response;
 			}
             long cooperatorId = shop.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(shop);
+            string accessToken = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -215,9 +215,9 @@ namespace NetShop.OperateUtil.ObdeVio
 				return response;
 			}
             long cooperatorId = shop.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(shop);
+            string accessToken = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -234,9 +234,9 @@ namespace NetShop.OperateUtil.ObdeVio
 				return response;
 			}
             long cooperatorId = shop.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(shop);
+            string accessToken = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -253,9 +253,9 @@ namespace NetShop.OperateUtil.ObdeVio
 				return response;
 			}
             long cooperatorId = shop.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(shop);
+            string accessToken = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -272,9 +272,9 @@ namespace NetShop.OperateUtil.ObdeVio
 				return response;
 			}
             long cooperatorId = shop.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(shop);
+            string accessToken = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -291,9 +291,9 @@ namespace NetShop.OperateUtil.ObdeVio
 				return response;
 			}
             long cooperatorId = shop.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(shop);
+            string accessToken = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -310,9 +310,9 @@ namespace NetShop.OperateUtil.ObdeVio
 				return response;
 			}
             long cooperatorId = shop.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(shop);
+            string accessToken = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -331,10 +331,10 @@ namespace NetShop.OperateUtil.ObdeVio
 				return response;
 			}
             long cooperatorId = shop.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(shop);
+            string accessToken = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
             
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -353,10 +353,10 @@ namespace NetShop.OperateUtil.ObdeVio
 				return response;
 			}
             long cooperatorId = shop.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(shop);
+            string accessToken = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
 
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -373,10 +373,10 @@ namespace NetShop.OperateUtil.ObdeVio
 				return response;
 			}
             long cooperatorId = shop.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(shop);
+            string accessToken = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
 
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -393,10 +393,10 @@ namespace NetShop.OperateUtil.ObdeVio
 				return response;
 			}
             long cooperatorId = shop.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(shop);
+            string accessToken = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
 
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -413,10 +413,10 @@ namespace NetShop.OperateUtil.ObdeVio
 				return response;
 			}
             long cooperatorId = shop.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(shop);
+            string accessToken = QQTokenGetter.GetQQToken(shop);
             request.CooperatorId = cooperatorId;
 
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -435,14 +435,14 @@ namespace NetShop.OperateUtil.ObdeVio
 				return response;
 			}
             long cooperatorId = e.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(e);
+            string accessToken = QQTokenGetter.GetQQToken(e);
             request.CooperatorId = cooperatorId;
             // Shop category calls also need ShopId on the request, and it is filled with the same
             // seller account number as CooperatorId rather than with the local shopId parameter.
             // Any ShopId set by the caller is replaced.
             request.ShopId = cooperatorId;
 
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -460,13 +460,13 @@ namespace NetShop.OperateUtil.ObdeVio
                 return response;
             }
             long cooperatorId = e.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(e);
+            string accessToken = QQTokenGetter.GetQQToken(e);
             request.CooperatorId = cooperatorId;
             // As with adding a category, ShopId is set to the seller account number. The local
             // shopId only selects which Sys_shop row supplies the account and token.
             request.ShopId = cooperatorId;
 
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -484,13 +484,13 @@ namespace NetShop.OperateUtil.ObdeVio
                 return response;
             }
             long cooperatorId = e.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(e);
+            string accessToken = QQTokenGetter.GetQQToken(e);
             request.CooperatorId = cooperatorId;
             // ShopId is overwritten with the seller account number here as well, so a delete
             // always targets the store that belongs to the selected shop record.
             request.ShopId = cooperatorId;
 
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -508,13 +508,13 @@ namespace NetShop.OperateUtil.ObdeVio
                 return response;
             }
             long cooperatorId = e.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(e);
+            string accessToken = QQTokenGetter.GetQQToken(e);
             request.CooperatorId = cooperatorId;
             // Verification uses the same ShopId rule as the other category calls, so all four
             // agree on which store they address.
             request.ShopId = cooperatorId;
 
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -534,10 +534,10 @@ namespace NetShop.OperateUtil.ObdeVio
             // Order list queries are scoped to the seller account that the selected shop record
             // supplies. Passing a different shopId returns a different seller's orders.
             long cooperatorId = e.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(e);
+            string accessToken = QQTokenGetter.GetQQToken(e);
             request.CooperatorId = cooperatorId;
 
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
 
@@ -556,10 +556,10 @@ namespace NetShop.OperateUtil.ObdeVio
                 return response;
             }
             long cooperatorId = e.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(e);
+            string accessToken = QQTokenGetter.GetQQToken(e);
             request.CooperatorId = cooperatorId;
 
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
 		}
         /// <summary>
@@ -579,10 +579,10 @@ namespace NetShop.OperateUtil.ObdeVio
             // Marking an order as shipped changes state on the marketplace. A failed check returns
             // before the seller account or token is ever read.
             long cooperatorId = e.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(e);
+            string accessToken = QQTokenGetter.GetQQToken(e);
             request.CooperatorId = cooperatorId;
 
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
         }
         /// <summary>
@@ -603,9 +603,9 @@ namespace NetShop.OperateUtil.ObdeVio
             // as every other call: check, read the account and token, stamp CooperatorId, then
             // execute.
             long cooperatorId = e.GetLong("Username");
-            string oxToken = QQTokenGetter.GetQQToken(e);
+            string accessToken = QQTokenGetter.GetQQToken(e);
             request.CooperatorId = cooperatorId;
-            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, oxToken);
+            response = OpenApiOauthGetter.GetOpenApiOauth().Execute(request, cooperatorId, accessToken);
             return response;
         }
     }
