@@ -50,12 +50,12 @@ namespace NetShop.OperateUtil.Ralsavel
                     });
                     //授权TOKEN，主人的paipai帐号uin和 授权码。
                     string authCode = shop.GetString("AuthCode");
-                    var _ralsavelToken = RalsaVelTokenFactory.CreateRalsaVelToken(uid, authCode);
+                    var ralsavelToken = RalsaVelTokenFactory.CreateRalsaVelToken(uid, authCode);
                     //请求类
                     Item actionService = new Item();
 
                     // Only success or failure matters; the item list itself is never read.
-                    var response = actionService.GetSellerSearchItemList(actionRequest, _ralsavelToken);
+                    var response = actionService.GetSellerSearchItemList(actionRequest, ralsavelToken);
 
                     if (response == null) //网络连接异常
                     {
