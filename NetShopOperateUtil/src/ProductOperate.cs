@@ -882,17 +882,17 @@ namespace NetShop.OperateUtil
                 // The gathered photo list is merged position by position with the stored one, and
                 // the longer list keeps its tail. For example, stored "a|b|c" with gathered "x|y"
                 // gives "x|y|c", while stored "a" with gathered "x|y|z" gives "a|y|z".
-                string[] ectShop = gatherData["sp_sptp"].ToString().Split(new char[] { '|' });
-                string[] dateBase = productOnline["photo"] == null ? new string[] { } : productOnline["photo"].ToString().Split(new char[] { '|' });
-                if (dateBase.Length >= ectShop.Length)
+                string[] gatheredPhotos = gatherData["sp_sptp"].ToString().Split(new char[] { '|' });
+                string[] storedPhotos = productOnline["photo"] == null ? new string[] { } : productOnline["photo"].ToString().Split(new char[] { '|' });
+                if (storedPhotos.Length >= gatheredPhotos.Length)
                 {
-                    Array.Copy(ectShop, dateBase, ectShop.Length);
-                    gatherData["sp_sptp"] = string.Join("|", dateBase);
+                    Array.Copy(gatheredPhotos, storedPhotos, gatheredPhotos.Length);
+                    gatherData["sp_sptp"] = string.Join("|", storedPhotos);
                 }
-                else if (dateBase.Length < ectShop.Length)
+                else if (storedPhotos.Length < gatheredPhotos.Length)
                 {
-                    Array.Copy(dateBase, ectShop, dateBase.Length);
-                    gatherData["sp_sptp"] = string.Join("|", ectShop);
+                    Array.Copy(storedPhotos, gatheredPhotos, storedPhotos.Length);
+                    gatherData["sp_sptp"] = string.Join("|", gatheredPhotos);
                 }
             }
             FillEntityFromCus(gatherData, productOnline);
