@@ -720,10 +720,10 @@ namespace NetShop.OperateUtil
                 // by the order key; -1 when that order is not saved yet.
                 if (ddspstr == "-")//新买家没有完整订单时只有商品状态 而无订单状态 这里存的是“-” 需要特殊处理
                 {
-                    Entity tempEnt = new Entity("bill_order").GetFirstByWhere("orderCode='" + (cus.GetString("dd_gjz") ?? "").Replace("'", "''") + "'");
-                    if (tempEnt != null)
+                    Entity savedOrder = new Entity("bill_order").GetFirstByWhere("orderCode='" + (cus.GetString("dd_gjz") ?? "").Replace("'", "''") + "'");
+                    if (savedOrder != null)
                     {
-                        afterTranValue = (int)StatusConverter.OrderStateConvertToProductState((OrderStatusEnum)Enum.Parse(typeof(OrderStatusEnum), tempEnt.GetString("state")));
+                        afterTranValue = (int)StatusConverter.OrderStateConvertToProductState((OrderStatusEnum)Enum.Parse(typeof(OrderStatusEnum), savedOrder.GetString("state")));
                     }
                     else
                     {
@@ -938,35 +938,35 @@ namespace NetShop.OperateUtil
 
                 // Joins every part between the phone and the zip back into one address, so commas
                 // inside the address survive.
-                string[] splitStrTemp = new string[ssh.Length - 4];
-                Array.Copy(ssh, 3, splitStrTemp, 0, splitStrTemp.Length);
-                string tempStr = string.Join("，", splitStrTemp);
-                string[] strTemp = tempStr.Trim().Split(' ');
+                string[] addressParts = new string[ssh.Length - 4];
+                Array.Copy(ssh, 3, addressParts, 0, addressParts.Length);
+                string addressText = string.Join("，", addressParts);
+                string[] addressWords = addressText.Trim().Split(' ');
 
                 // First tries words 1 and 2 as city and district under their parent; on failure
                 // tries words 0 and 1 one level up, with the street starting one word earlier.
-                if (strTemp.Length > 3)//标准地址 第一个为省 第二个为市 第三个为区
+                if (addressWords.Length > 3)//标准地址 第一个为省 第二个为市 第三个为区
                 {
                     string[] districtID = new string[3];
-                    Array.Copy(strTemp, districtID, 3);
+                    Array.Copy(addressWords, districtID, 3);
                     //去掉地址中的一些符号
-                	strTemp[1].Trim().TrimEnd(new char[] { ')', '*', '(','市' }).Replace("'", "''");
-                    string district = strTemp[2];
-                    string parent = strTemp[1];
+                	addressWords[1].Trim().TrimEnd(new char[] { ')', '*', '(','市' }).Replace("'", "''");
+                    string district = addressWords[2];
+                    string parent = addressWords[1];
                     sql = " select top (1) id from sys_sysDistrict where district = \r\n                                  '" + district.Replace("'", "''") + "' and parent = '" + parent.Replace("'", "''") + "' and sysid =1";
                     int districtIDCore = DbUtil.GetIntBySql(sql);
                     if (districtIDCore > 0)
                     {
                         result = "";
-                        for (int i = 3; i < strTemp.Length; i++)
+                        for (int i = 3; i < addressWords.Length; i++)
                         {
                             if (!String.IsNullOrEmpty(result))
                             {
-                                result = result + " " + strTemp[i];
+                                result = result + " " + addressWords[i];
                             }
                             else
                             {
-                                result = strTemp[i];
+                                result = addressWords[i];
                             }
                         }
                         SaveToTableField("bill_order", "receiverStreetAddress", result);
@@ -975,23 +975,23 @@ namespace NetShop.OperateUtil
                         afterTranValue = result;
                         return result;
                     }
-                    district = strTemp[1];
-                    parent = strTemp[0];
+                    district = addressWords[1];
+                    parent = addressWords[0];
                     sql = "select top (1) id from sys_sysDistrict where district = \r\n                        '" + district.Replace("'", "''") + "' and parent = '" + parent.Replace("'", "''") + "' and sysid =1";
 
                     districtIDCore = DbUtil.GetIntBySql(sql);
                     if (districtIDCore > 0)
                     {
                         result = "";
-                        for (int i = 2; i < strTemp.Length; i++)
+                        for (int i = 2; i < addressWords.Length; i++)
                         {
                             if (!String.IsNullOrEmpty(result))
                             {
-                                result = result + " " + strTemp[i];
+                                result = result + " " + addressWords[i];
                             }
                             else
                             {
-                                result = strTemp[i];
+                                result = addressWords[i];
                             }
                         }
                         SaveToTableField("bill_order", "receiverStreetAddress", result);
@@ -1004,7 +1004,7 @@ namespace NetShop.OperateUtil
                 }
 
                 // Unrecognised districts keep only the last word as street, district id 0.
-                result = strTemp[strTemp.Length - 1];
+                result = addressWords[addressWords.Length - 1];
                 SaveToTableField("bill_order", "receiverStreetAddress", result);
                 SaveToTableField("bill_order", "receiverDistrictID", 0);
                 SaveToTableField("bill_order", "payAcountType", (int)AcountTypeEnum.CreditScribble);
@@ -1046,32 +1046,32 @@ namespace NetShop.OperateUtil
                     SaveToTableField("bill_order", "receiverMobile", ssh[parentId - 2]);
                     SaveToTableField("bill_order", "receiverPhone", ssh[parentId - 1]);
                     SaveToTableField("bill_order", "receiverZip", ssh[ssh.Length - 1]);
-                    string[] splitStrTemp = new string[ssh.Length - parentId - 1];
-                    Array.Copy(ssh, parentId, splitStrTemp, 0, splitStrTemp.Length);
-                    string tempStr = string.Join("，", splitStrTemp);
-                    string[] strTemp = tempStr.Trim().Split(' ');
-                    if (strTemp.Length > 3)
+                    string[] addressParts = new string[ssh.Length - parentId - 1];
+                    Array.Copy(ssh, parentId, addressParts, 0, addressParts.Length);
+                    string addressText = string.Join("，", addressParts);
+                    string[] addressWords = addressText.Trim().Split(' ');
+                    if (addressWords.Length > 3)
                     {
                         string[] districtid = new string[3];
-                        Array.Copy(strTemp, districtid, 3);
+                        Array.Copy(addressWords, districtid, 3);
                         //去掉地址中的一些符号
-                        strTemp[1].Trim().TrimEnd(new char[] { ')', '*', '(', '市' }).Replace("'", "''");
-                        string district = strTemp[2];
-                        string parent = strTemp[1];
+                        addressWords[1].Trim().TrimEnd(new char[] { ')', '*', '(', '市' }).Replace("'", "''");
+                        string district = addressWords[2];
+                        string parent = addressWords[1];
                         sql = "select top (1) id from sys_sysDistrict where district = '" + district.Replace("'", "''") + "' and parent = '" + parent.Replace("'", "''") + "' and sysid =1";
                         int districtIDCore = DbUtil.GetIntBySql(sql);
                         if (districtIDCore > 0)
                         {
                             result = "";
-                            for (int i = 3; i < strTemp.Length; i++)
+                            for (int i = 3; i < addressWords.Length; i++)
                             {
                                 if (!String.IsNullOrEmpty(result))
                                 {
-                                    result = result + " " + strTemp[i];
+                                    result = result + " " + addressWords[i];
                                 }
                                 else
                                 {
-                                    result = strTemp[i];
+                                    result = addressWords[i];
                                 }
                             }
                             SaveToTableField("bill_order", "receiverDistrict", string.Join(" ", districtid));
@@ -1080,8 +1080,8 @@ namespace NetShop.OperateUtil
                             afterTranValue = result;
                             return result;
                         }
-                        district = strTemp[1];
-                        parent = strTemp[0];
+                        district = addressWords[1];
+                        parent = addressWords[0];
                         sql = "select top (1) id from sys_sysDistrict where district = '" + district.Replace("'", "''") + "' and parent = '" + parent.Replace("'", "''") + "' and sysid =1 ";
 
                         districtIDCore = DbUtil.GetIntBySql(sql);
@@ -1089,15 +1089,15 @@ namespace NetShop.OperateUtil
                         {
                             result = "";
                             // After matching the higher level the street starts at word 2.
-                            for (int i = 2; i < strTemp.Length; i++)
+                            for (int i = 2; i < addressWords.Length; i++)
                             {
                                 if (!String.IsNullOrEmpty(result))
                                 {
-                                    result = result + " " + strTemp[i];
+                                    result = result + " " + addressWords[i];
                                 }
                                 else
                                 {
-                                    result = strTemp[i];
+                                    result = addressWords[i];
                                 }
                             }
                             SaveToTableField("bill_order", "receiverDistrict", parent + " " + district);
@@ -1109,7 +1109,7 @@ namespace NetShop.OperateUtil
 
                         }
                     }
-                    result = strTemp[strTemp.Length - 1];
+                    result = addressWords[addressWords.Length - 1];
                     SaveToTableField("bill_order", "receiverStreetAddress", result);
                     SaveToTableField("bill_order", "receiverDistrictID", 0);
                     SaveToTableField("bill_order", "payAcountType", (int)AcountTypeEnum.CreditScribble);
@@ -1243,10 +1243,10 @@ namespace NetShop.OperateUtil
             int result = 0;
             if (statusText == "-")//新买家没有完整订单时只有商品状态 而无订单状态 这里存的是“-” 需要特殊处理
             {
-                Entity tempEnt = new Entity("bill_order").GetFirstByWhere("orderCode='" + (cus.GetString("dd_gjz") ?? "").Replace("'", "''") + "'");
-                if (tempEnt != null)
+                Entity savedOrder = new Entity("bill_order").GetFirstByWhere("orderCode='" + (cus.GetString("dd_gjz") ?? "").Replace("'", "''") + "'");
+                if (savedOrder != null)
                 {
-                    result = (int)StatusConverter.OrderStateConvertToProductState((OrderStatusEnum)Enum.Parse(typeof(OrderStatusEnum), tempEnt.GetString("state")));
+                    result = (int)StatusConverter.OrderStateConvertToProductState((OrderStatusEnum)Enum.Parse(typeof(OrderStatusEnum), savedOrder.GetString("state")));
                 }
                 else
                 {
