@@ -17,7 +17,7 @@ namespace NetShop.OperateUtil
         private Exception exInOtherThread;
         private bool IsLoadingData()
         {
-            bool isLoad = false;
+            bool isLoading = false;
             MyHtmlDocument doc = WB.GetMyDocumentByUrlSafe(CurOpe.FrameUrl);
             System.Collections.Generic.IList<MyHtmlElement> divs = doc.GetElementsByTagName("DIV");
             MyHtmlElement div = null;
@@ -30,17 +30,17 @@ namespace NetShop.OperateUtil
                     IHTMLCurrentStyle iCss = iDiv.currentStyle as IHTMLCurrentStyle;
                     if (iCss.visibility == "hidden")
                     {
-                        isLoad = false;
+                        isLoading = false;
                         break;
                     }
                     else
                     {
-                        isLoad = true;
+                        isLoading = true;
                         break;
                     }
                 }
             }
-            return isLoad;
+            return isLoading;
         }
         private void SelectOneSort()
         {
