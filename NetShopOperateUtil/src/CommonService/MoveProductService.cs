@@ -632,7 +632,7 @@ namespace NetShop.OperateUtil.CommonService
                         {
                             // A free-text sell property with no direct match falls back to a
                             // target property of the same purpose, matched by keyword.
-                            if (spPropertyEnt.GetInt("isSellPro") == 1 && sourceSysPro.GetInt("valueType") == 1)
+                            if (spPropertyEnt.GetInt("isSellPro") == (int)TypeLibrary.YesOrNoType.Yes && sourceSysPro.GetInt("valueType") == 1)
                             {
                                 foreach (Entity ent in spToSysProList)
                                 {
@@ -702,7 +702,7 @@ namespace NetShop.OperateUtil.CommonService
 
                                 sProValue = spPropertyEnt.GetString("name");
                                 //对应给定商品值
-                                if (spPropertyEnt.GetInt("issellpro") == 1 && sourceSysPro.GetInt("valuetype") == 1)
+                                if (spPropertyEnt.GetInt("issellpro") == (int)TypeLibrary.YesOrNoType.Yes && sourceSysPro.GetInt("valuetype") == 1)
                                 {
                                     foreach (Entity spProperty in spPropertyList)
                                     {
@@ -1832,7 +1832,7 @@ namespace NetShop.OperateUtil.CommonService
                                 spPropertyEnt["value"] = DataConvert.ToString(drnewCID["picFile"]);
                                 spPropertyEnt["modifyTime"] = DateTime.Now;
                                 spPropertyEnt["propertyKeys"] = sysSysEnt.GetString("keys");
-                                spPropertyEnt["isSellPro"] = 1;
+                                spPropertyEnt["isSellPro"] = (int)TypeLibrary.YesOrNoType.Yes;
                                 spPropertyEnt.Insert();
                             }
                            
@@ -2588,7 +2588,7 @@ namespace NetShop.OperateUtil.CommonService
                     ent["value"] = Vid;
                     ent["modifyTime"] = DateTime.Now;
                     ent["propertyKeys"] = Pid;
-                    ent["isSellPro"] = 1;
+                    ent["isSellPro"] = (int)TypeLibrary.YesOrNoType.Yes;
                     ent["aliasName"] = aliasName;
                     ent.Insert();
                 }
@@ -2673,7 +2673,7 @@ namespace NetShop.OperateUtil.CommonService
                         sellProperty["value"] = Vid;
                         sellProperty["modifyTime"] = DateTime.Now;
                         sellProperty["propertyKeys"] = desProEnt.GetString("keys");
-                        sellProperty["isSellPro"] = 1;
+                        sellProperty["isSellPro"] = (int)TypeLibrary.YesOrNoType.Yes;
                         sellProperty["aliasName"] = aliasName;
                         sellProperty.Insert();
 
@@ -2711,7 +2711,7 @@ namespace NetShop.OperateUtil.CommonService
                             customSellProperty["value"] = Vid;
                             customSellProperty["modifyTime"] = DateTime.Now;
                             customSellProperty["propertyKeys"] = customItemProperty.GetString("keys");
-                            customSellProperty["isSellPro"] = 1;
+                            customSellProperty["isSellPro"] = (int)TypeLibrary.YesOrNoType.Yes;
                             customSellProperty["aliasName"] = aliasName;
                             customSellProperty.Insert();
 
