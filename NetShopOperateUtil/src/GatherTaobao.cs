@@ -707,9 +707,9 @@ namespace NetShop.OperateUtil
             else if (content.Code == "dd_ddbwbj")
             {
                 string ddbwbjstr = cus.GetString(content.Code).Trim().ToLower();
-                int flag = 0;
-                int.TryParse(ddbwbjstr, out flag);
-                afterTranValue = flag;
+                int remarkFlag = 0;
+                int.TryParse(ddbwbjstr, out remarkFlag);
+                afterTranValue = remarkFlag;
                 return true;
             }
             else if (content.Code == "dd_spzt")

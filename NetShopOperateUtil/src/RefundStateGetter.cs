@@ -10,8 +10,8 @@ namespace NetShop.OperateUtil
     {
         public static RefundStateEnum GetRefundState(int stateId)
         {
-            Array array = Enum.GetValues(typeof(RefundStateEnum));
-            foreach (RefundStateEnum refundstate in array)
+            Array refundStates = Enum.GetValues(typeof(RefundStateEnum));
+            foreach (RefundStateEnum refundstate in refundStates)
             {
                 if (stateId == (int)refundstate)
                 {
@@ -34,8 +34,8 @@ namespace NetShop.OperateUtil
             if (!DataDetect.IsInt(state))
                 return false;
             int value = DataConvert.ToInt(state);
-            Array array = Enum.GetValues(typeof(RefundStateEnum));
-            foreach (RefundStateEnum refundstate in array)
+            Array refundStates = Enum.GetValues(typeof(RefundStateEnum));
+            foreach (RefundStateEnum refundstate in refundStates)
             {
                 if (value == (int)refundstate)
                 {
