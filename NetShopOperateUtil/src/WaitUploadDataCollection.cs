@@ -247,40 +247,40 @@ namespace NetShop.OperateUtil
             if (contentType == ContentTypeEnum.Product)
             {
 
-                string str = null;
+                string nameFilter = null;
                 if (!string.IsNullOrEmpty(dataName))
                 {
                     // The name filter goes through DbUtil.OerateSpecialChar before it is put
                     // inside the LIKE pattern.
-                    str = " and p.name like '%" + DbUtil.OerateSpecialChar(dataName) + "%'";
+                    nameFilter = " and p.name like '%" + DbUtil.OerateSpecialChar(dataName) + "%'";
                 }
                 else
                 {
-                    str = "";
+                    nameFilter = "";
                 }
                 if (dataOpeType.Code == "product_enlist")
                 {
                     // A row counts as waiting while isupload is 0 or below, so rows holding a
                     // negative state are picked up again. operationType 1 to 5 are enlist, delist,
                     // add, update and delete, in the same order as the codes.
-                    sql = "select p.*,l.isupload,l.id as optid,l.uploadFailMsg from sp_item p\r\n                            inner join sp_listOperation l on p.id=l.itemId where l.operationType=1 and p.shopId=" + shopId + " and l.isupload<=0" + str;
+                    sql = "select p.*,l.isupload,l.id as optid,l.uploadFailMsg from sp_item p\r\n                            inner join sp_listOperation l on p.id=l.itemId where l.operationType=1 and p.shopId=" + shopId + " and l.isupload<=0" + nameFilter;
                 }
                 else if (dataOpeType.Code == "product_delist")
                 {
-                    sql = "select p.*,l.isupload,l.id as optid,l.uploadFailMsg from sp_item p\r\n                            inner join sp_listOperation l on p.id=l.itemId where l.operationType=2 and p.shopId=" + shopId + " and l.isupload<=0" + str;
+                    sql = "select p.*,l.isupload,l.id as optid,l.uploadFailMsg from sp_item p\r\n                            inner join sp_listOperation l on p.id=l.itemId where l.operationType=2 and p.shopId=" + shopId + " and l.isupload<=0" + nameFilter;
                 }
                 else if (dataOpeType.Code == "product_add")
                 {
-                    sql = "select p.*,l.isupload,l.id as optid,l.uploadFailMsg from sp_item p\r\n                            inner join sp_listOperation l on p.id=l.itemId where l.operationType=3 and p.shopId=" + shopId + " and l.isupload<=0" + str;
+                    sql = "select p.*,l.isupload,l.id as optid,l.uploadFailMsg from sp_item p\r\n                            inner join sp_listOperation l on p.id=l.itemId where l.operationType=3 and p.shopId=" + shopId + " and l.isupload<=0" + nameFilter;
                 }
                 else if (dataOpeType.Code == "product_update")
                 {
-                    sql = "select p.*,l.isupload,l.id as optid,l.uploadFailMsg from sp_item p\r\n                            inner join sp_listOperation l on p.id=l.itemId where l.operationType=4 and p.shopId=" + shopId + " and l.isupload<=0" + str;
+                    sql = "select p.*,l.isupload,l.id as optid,l.uploadFailMsg from sp_item p\r\n                            inner join sp_listOperation l on p.id=l.itemId where l.operationType=4 and p.shopId=" + shopId + " and l.isupload<=0" + nameFilter;
 
                 }
                 else if (dataOpeType.Code == "product_delete")
                 {
-                    sql = "select p.*,l.isupload,l.id as optid,l.uploadFailMsg from sp_item p\r\n                            inner join sp_listOperation l on p.id=l.itemId where l.operationType=5 and p.shopId=" + shopId + " and l.isupload<=0" + str;
+                    sql = "select p.*,l.isupload,l.id as optid,l.uploadFailMsg from sp_item p\r\n                            inner join sp_listOperation l on p.id=l.itemId where l.operationType=5 and p.shopId=" + shopId + " and l.isupload<=0" + nameFilter;
                 }
                 if (sql != null)
                 {
@@ -308,28 +308,28 @@ namespace NetShop.OperateUtil
             {
 
 
-                string str = null;
+                string nameFilter = null;
                 if (!string.IsNullOrEmpty(dataName))
                 {
-                    str = " and o.orderCode like '%" + DbUtil.OerateSpecialChar(dataName) + "%'";
+                    nameFilter = " and o.orderCode like '%" + DbUtil.OerateSpecialChar(dataName) + "%'";
                 }
                 else
                 {
-                    str = "";
+                    nameFilter = "";
                 }
                 if (dataOpeType.Code == "order_consign")
                 {
                     // Shipping joins the order, the ship operation and the relation row. The
                     // relation row's id and isUpload state are what get uploaded.
-                    sql = "select o.*,r.id as optid,r.isUpload,r.uploadFailMsg from bill_Order o,\r\n                              bill_sendGoodsOperation s, bill_sendGoodsRelOrder r where r.bill_sendGoodsOperation_id \r\n                              = s.id and r.bill_order_id = o.id and o.shopId = " + shopId + " and r.isUpload <= 0" + str;
+                    sql = "select o.*,r.id as optid,r.isUpload,r.uploadFailMsg from bill_Order o,\r\n                              bill_sendGoodsOperation s, bill_sendGoodsRelOrder r where r.bill_sendGoodsOperation_id \r\n                              = s.id and r.bill_order_id = o.id and o.shopId = " + shopId + " and r.isUpload <= 0" + nameFilter;
                 }
                 else if (dataOpeType.Code == "order_memosetting")
                 {
-                    sql = "select o.*,ro.isUpload,ro.id as optid,ro.uploadFailMsg from bill_order o,\r\n                              bill_remarkOperation ro where o.id=ro.bill_order_id and o.shopId=" + shopId + " and ro.isUpload<=0" + str;
+                    sql = "select o.*,ro.isUpload,ro.id as optid,ro.uploadFailMsg from bill_order o,\r\n                              bill_remarkOperation ro where o.id=ro.bill_order_id and o.shopId=" + shopId + " and ro.isUpload<=0" + nameFilter;
                 }
                 else if (dataOpeType.Code == "order_ratebuyer")
                 {
-                    sql = "select o.*,c.isUpload,c.id as optid,c.uploadFailMsg from bill_order o,bill_appraise c \r\n                              where o.id=c.bill_order_id and o.shopId=" + shopId + " and c.isUpload<=0" + str;
+                    sql = "select o.*,c.isUpload,c.id as optid,c.uploadFailMsg from bill_order o,bill_appraise c \r\n                              where o.id=c.bill_order_id and o.shopId=" + shopId + " and c.isUpload<=0" + nameFilter;
                 }
                 if (sql != null)
                 {
@@ -431,14 +431,14 @@ namespace NetShop.OperateUtil
                     }
                     if (disdtOne.ContentType == ContentTypeEnum.Product)
                     {
-                        string str = null;
+                        string nameFilter = null;
                         if (!string.IsNullOrEmpty(dataName))
                         {
-                            str = " and p.name like '%" + DbUtil.OerateSpecialChar(dataName) + "%'";
+                            nameFilter = " and p.name like '%" + DbUtil.OerateSpecialChar(dataName) + "%'";
                         }
                         else
                         {
-                            str = "";
+                            nameFilter = "";
                         }
                         // Each flag marks that its operation code was requested. Its code and
                         // Value are kept so rows can be mapped back by operationType.
@@ -494,14 +494,14 @@ namespace NetShop.OperateUtil
                             if (!string.IsNullOrEmpty(strShopIds))
                             {
 
-                                sql = $"select p.id,p.name,p.del,p.detailUrl,p.shopId,l.isupload,l.id as optid,l.uploadFailMsg,l.operationType,l.dataPart from sp_item p\r\n                           inner join sp_listOperation l on p.id=l.itemId where\r\n                           p.shopId in({strShopIds}) and l.isupload<=0{str}";
+                                sql = $"select p.id,p.name,p.del,p.detailUrl,p.shopId,l.isupload,l.id as optid,l.uploadFailMsg,l.operationType,l.dataPart from sp_item p\r\n                           inner join sp_listOperation l on p.id=l.itemId where\r\n                           p.shopId in({strShopIds}) and l.isupload<=0{nameFilter}";
                             }
                             if (!string.IsNullOrEmpty(QQShopIds))
                             {
 
                                 // The qq_item query filters on skuTitle. It reuses the same name
                                 // filter with the column swapped.
-                                SqlQQShopId = $"select p.id,p.skuTitle,p.shopId,l.isupload,l.id as optid,l.uploadFailMsg,l.operationType,l.dataPart from qq_item p\r\n                           inner join sp_listOperation l on p.id=l.itemId where\r\n                           p.shopId in({QQShopIds.Trim(',')}) and l.isupload<=0{str.Replace("p.name", "p.skuTitle")}";
+                                SqlQQShopId = $"select p.id,p.skuTitle,p.shopId,l.isupload,l.id as optid,l.uploadFailMsg,l.operationType,l.dataPart from qq_item p\r\n                           inner join sp_listOperation l on p.id=l.itemId where\r\n                           p.shopId in({QQShopIds.Trim(',')}) and l.isupload<=0{nameFilter.Replace("p.name", "p.skuTitle")}";
                             }
                             
                         }
@@ -510,11 +510,11 @@ namespace NetShop.OperateUtil
                             dataPart = dataPart.TrimEnd(',');
                             if (!string.IsNullOrEmpty(strShopIds))
                             {
-                                sql = $"select p.id,p.name,p.del,p.detailUrl,p.shopId,l.isupload,l.id as optid,l.uploadFailMsg,l.operationType,l.dataPart from sp_item p\r\n                           inner join sp_listOperation l on p.id=l.itemId where l.operationType in ({dataPart}) and p.shopId in({strShopIds}) and l.isupload<=0{str}";
+                                sql = $"select p.id,p.name,p.del,p.detailUrl,p.shopId,l.isupload,l.id as optid,l.uploadFailMsg,l.operationType,l.dataPart from sp_item p\r\n                           inner join sp_listOperation l on p.id=l.itemId where l.operationType in ({dataPart}) and p.shopId in({strShopIds}) and l.isupload<=0{nameFilter}";
                             }
                             if (!string.IsNullOrEmpty(QQShopIds))
                             {
-                                SqlQQShopId = $"select p.id,p.skuTitle,p.shopId,l.isupload,l.id as optid,l.uploadFailMsg,l.operationType,l.dataPart from qq_item p\r\n                           inner join sp_listOperation l on p.id=l.itemId where l.operationType in ({dataPart}) and p.shopId in({QQShopIds.Trim(',')}) and l.isupload<=0{str.Replace("p.name", "p.skuTitle")}";
+                                SqlQQShopId = $"select p.id,p.skuTitle,p.shopId,l.isupload,l.id as optid,l.uploadFailMsg,l.operationType,l.dataPart from qq_item p\r\n                           inner join sp_listOperation l on p.id=l.itemId where l.operationType in ({dataPart}) and p.shopId in({QQShopIds.Trim(',')}) and l.isupload<=0{nameFilter.Replace("p.name", "p.skuTitle")}";
                             }
                         }
                         if (sql != null)
@@ -649,14 +649,14 @@ namespace NetShop.OperateUtil
                     }
                     else if (disdtOne.ContentType == ContentTypeEnum.Order)
                     {
-                        string str = null;
+                        string nameFilter = null;
                         if (!string.IsNullOrEmpty(dataName))
                         {
-                            str = " and o.orderCode like '%" + DbUtil.OerateSpecialChar(dataName) + "%'";
+                            nameFilter = " and o.orderCode like '%" + DbUtil.OerateSpecialChar(dataName) + "%'";
                         }
                         else
                         {
-                            str = "";
+                            nameFilter = "";
                         }
                         // Each order operation code runs its own query. sql is reset first so a
                         // code with no shops does not rerun the query from the code before.
@@ -668,7 +668,7 @@ namespace NetShop.OperateUtil
                                 case "order_consign":
                                     if (!string.IsNullOrEmpty(strShopIds))
                                     {
-                                        sql = $"select o.id,o.orderCode,o.shopId,r.isUpload,r.id as optid,r.uploadFailMsg from bill_Order o,\r\n                              bill_sendGoodsOperation s, bill_sendGoodsRelOrder r where r.bill_sendGoodsOperation_id \r\n                              = s.id and r.bill_order_id = o.id and o.shopId in({strShopIds}) and r.isUpload <= 0{str}";
+                                        sql = $"select o.id,o.orderCode,o.shopId,r.isUpload,r.id as optid,r.uploadFailMsg from bill_Order o,\r\n                              bill_sendGoodsOperation s, bill_sendGoodsRelOrder r where r.bill_sendGoodsOperation_id \r\n                              = s.id and r.bill_order_id = o.id and o.shopId in({strShopIds}) and r.isUpload <= 0{nameFilter}";
                                     }
                                     break;
                                 case "order_memosetting":
@@ -677,13 +677,13 @@ namespace NetShop.OperateUtil
                                     if (!string.IsNullOrEmpty(qqShopIds))
                                     {
                                         sql = $"select o.id,o.orderCode,o.shopId,ro.isUpload,ro.id as optid,ro.uploadFailMsg from bill_order o,\r\n                              bill_remarkOperation ro where o.id=ro.bill_order_id and o.shopId in({qqShopIds})" +
-                                            $" and ro.isUpload<=0{str}";
+                                            $" and ro.isUpload<=0{nameFilter}";
                                     }
                                     break;
                                 case "order_ratebuyer":
                                     if (!string.IsNullOrEmpty(strShopIds))
                                     {
-                                        sql = $"select o.id,o.orderCode,o.shopId,c.isUpload,c.id as optid,c.uploadFailMsg from bill_order o,bill_appraise c \r\n                              where o.id=c.bill_order_id and o.shopId in({strShopIds}) and c.isUpload<=0{str}";
+                                        sql = $"select o.id,o.orderCode,o.shopId,c.isUpload,c.id as optid,c.uploadFailMsg from bill_order o,bill_appraise c \r\n                              where o.id=c.bill_order_id and o.shopId in({strShopIds}) and c.isUpload<=0{nameFilter}";
                                     }
                                     break;
                                 default:
