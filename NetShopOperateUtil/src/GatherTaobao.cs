@@ -477,10 +477,10 @@ namespace NetShop.OperateUtil
             {
                 string yfmbstr = cus.GetString(content.Code).Trim();
                 // Shipping templates are matched per shop by key; an unknown template becomes 0.
-                Entity tmpEnt = new Entity("sys_shopShip").GetFirstByWhere(string.Format("keys = '{0}' and shopId = {1}", yfmbstr.Replace("'", "''"), this.ShopId));
-                if (tmpEnt != null)
+                Entity shipTemplate = new Entity("sys_shopShip").GetFirstByWhere(string.Format("keys = '{0}' and shopId = {1}", yfmbstr.Replace("'", "''"), this.ShopId));
+                if (shipTemplate != null)
                 {
-                    afterTranValue = Convert.ToInt32(tmpEnt["id"]);
+                    afterTranValue = Convert.ToInt32(shipTemplate["id"]);
                 }
                 else
                 {
@@ -510,10 +510,10 @@ namespace NetShop.OperateUtil
             else if (content.Code == "zd_ywfp" || content.Code == "ls_ywfp")
             {
                 string ywfpstr = cus.GetString(content.Code).Trim();
-                Entity tmpent = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format("enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'", "ywfp", ywfpstr.Replace("'", "''"), this.Shop.GetInt("sysId")));
-                if (tmpent != null)
+                Entity enumItem = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format("enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'", "ywfp", ywfpstr.Replace("'", "''"), this.Shop.GetInt("sysId")));
+                if (enumItem != null)
                 {
-                    afterTranValue = tmpent.GetString("value");
+                    afterTranValue = enumItem.GetString("value");
                 }
                 else
                 {
@@ -524,10 +524,10 @@ namespace NetShop.OperateUtil
             else if (content.Code == "zd_ywbx" || content.Code == "ls_ywbx")
             {
                 string ywbxstr = cus.GetString(content.Code).Trim();
-                Entity tmpent = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format("enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'", "ywbx", ywbxstr.Replace("'", "''"), this.Shop.GetInt("sysId")));
-                if (tmpent != null)
+                Entity enumItem = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format("enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'", "ywbx", ywbxstr.Replace("'", "''"), this.Shop.GetInt("sysId")));
+                if (enumItem != null)
                 {
-                    afterTranValue = tmpent.GetString("value");
+                    afterTranValue = enumItem.GetString("value");
                 }
                 else
                 {
@@ -548,10 +548,10 @@ namespace NetShop.OperateUtil
                 {
                     cslxstr = "拍卖";
                 }
-                Entity tmpent = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format("enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'", "cslx", cslxstr, this.Shop.GetInt("sysId")));
-                if (tmpent != null)
+                Entity enumItem = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format("enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'", "cslx", cslxstr, this.Shop.GetInt("sysId")));
+                if (enumItem != null)
                 {
-                    afterTranValue = tmpent.GetString("value");
+                    afterTranValue = enumItem.GetString("value");
                 }
                 else
                 {
@@ -562,10 +562,10 @@ namespace NetShop.OperateUtil
             else if (content.Code == "zd_xjcd" || content.Code == "ls_xjcd")
             {
                 string xjcdstr = cus.GetString(content.Code).Trim();
-                Entity tmpent = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format("enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'", "xjcd", xjcdstr.Replace("'", "''"), this.Shop.GetInt("sysId")));
-                if (tmpent != null)
+                Entity enumItem = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format("enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'", "xjcd", xjcdstr.Replace("'", "''"), this.Shop.GetInt("sysId")));
+                if (enumItem != null)
                 {
-                    afterTranValue = tmpent.GetString("value");
+                    afterTranValue = enumItem.GetString("value");
                 }
                 else
                 {
@@ -596,10 +596,10 @@ namespace NetShop.OperateUtil
                 // The category key lookup is limited to this platform and non-deleted rows; the
                 // id, or 0 when unknown, is also stored in step data for the sale-property
                 // conversion that reads sysSortId.
-                Entity tmpEnt = new Entity("sys_sysSort").GetFirstByWhere("sysid=" + (int)SysInfo + " and keys='" + proSort.Replace("'", "''") + "' and del=0");
-                if (tmpEnt != null)
+                Entity sysSort = new Entity("sys_sysSort").GetFirstByWhere("sysid=" + (int)SysInfo + " and keys='" + proSort.Replace("'", "''") + "' and del=0");
+                if (sysSort != null)
                 {
-                    sysSortId = tmpEnt.GetInt("id");
+                    sysSortId = sysSort.GetInt("id");
                 }
                 this.CurStep.TmpData["sysSortId"] = sysSortId;
                 afterTranValue = sysSortId;
@@ -1421,12 +1421,12 @@ namespace NetShop.OperateUtil
             {
                 return;
             }
-            MyHtmlElement tmpele = doc.GetElementById("J_sell-table");
-            if (tmpele == null)
+            MyHtmlElement sellTable = doc.GetElementById("J_sell-table");
+            if (sellTable == null)
             {
                 return;
             }
-            string sellhtml = tmpele.InnerHtml;
+            string sellhtml = sellTable.InnerHtml;
             if (string.IsNullOrEmpty(sellhtml))
             {
                 return;
@@ -1562,18 +1562,18 @@ namespace NetShop.OperateUtil
             {
                 return;
             }
-            MyHtmlElement tmpele = doc.GetElementById("J_ulColorTable");
-            if (tmpele == null)
+            MyHtmlElement colorTable = doc.GetElementById("J_ulColorTable");
+            if (colorTable == null)
             {
                 return;
             }
-            tmpele = doc.GetFisrtChildByTagName(tmpele, "TBODY");
-            if (tmpele == null)
+            colorTable = doc.GetFisrtChildByTagName(colorTable, "TBODY");
+            if (colorTable == null)
             {
                 return;
             }
 
-            IList<MyHtmlElement> mecolors = tmpele.GetElementsByTagName("TR");
+            IList<MyHtmlElement> mecolors = colorTable.GetElementsByTagName("TR");
             for (int i = 0; i < mecolors.Count; i++)
             {
                 IfacesEnumsStructsClasses.IHTMLElement2 tempEle = mecolors[i].DomElement as IfacesEnumsStructsClasses.IHTMLElement2;
