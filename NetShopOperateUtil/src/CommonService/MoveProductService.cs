@@ -1602,19 +1602,19 @@ namespace NetShop.OperateUtil.CommonService
             Entity newWarnings = null;
             Entity newWarranty = null;
             Entity newItemcontent = null;
-            IList<Entity> lstrelet = null;
+            IList<Entity> childItems = null;
             
             if (!isTmp)
             {
-                lstrelet = new Entity("sp_item", dbHelper).FindByWhere("parentid={0} and del=0 and sysid=5 and sszgusername={1}", productId, LoginOnLine.CurLoginUser.UserName);
+                childItems = new Entity("sp_item", dbHelper).FindByWhere("parentid={0} and del=0 and sysid=5 and sszgusername={1}", productId, LoginOnLine.CurLoginUser.UserName);
             }
             else
             {
-                lstrelet = new Entity("mb_item", dbHelper).FindByWhere("parentid={0} and del=0 and sysid=5 and sszgusername={1}", productId, LoginOnLine.CurLoginUser.UserName);
+                childItems = new Entity("mb_item", dbHelper).FindByWhere("parentid={0} and del=0 and sysid=5 and sszgusername={1}", productId, LoginOnLine.CurLoginUser.UserName);
             }
-            if (lstrelet != null && lstrelet.Count > 0)
+            if (childItems != null && childItems.Count > 0)
             {
-                foreach (Entity rela in lstrelet)
+                foreach (Entity rela in childItems)
                 {
                     if (!isTmp)
                     {
