@@ -49,7 +49,7 @@ namespace NetShop.Client
 
         public SysInfoEnum GetSysId()
         {
-            return SysInfoEnum.AMAZON;
+            return SysInfoEnum.Amazon;
         }
         /// <summary>
         /// 商品控制器
@@ -195,7 +195,7 @@ namespace NetShop.Client
             foreach (DataRow row in allShopInfo.Rows)
             {
                 sysId = DataConvert.ToInt(row["sysid"]);
-                if (sysId == (int)SysInfoEnum.OBDEVIO)
+                if (sysId == (int)SysInfoEnum.ObdeVio)
                 {
                     continue;
                 }
@@ -212,7 +212,7 @@ namespace NetShop.Client
                     case (int)SysInfoEnum.Ralsavel:
                         toolStripMenuItem.Image = Properties.Resources.ralsavel_14;
                         break;
-                    case (int)SysInfoEnum.AMAZON:
+                    case (int)SysInfoEnum.Amazon:
                         toolStripMenuItem.Image = Properties.Resources.amazon;
                         break;
                     case (int)SysInfoEnum.YQD:
@@ -251,7 +251,7 @@ namespace NetShop.Client
                 shopId = DataConvert.ToInt(row["id"]);
                 toolStripMenuItem.Tag = shopId;
 
-                if (sysId == (int)SysInfoEnum.OBDEVIO)
+                if (sysId == (int)SysInfoEnum.ObdeVio)
                 {
                     continue;
                 }
@@ -264,7 +264,7 @@ namespace NetShop.Client
                     case (int)SysInfoEnum.Ralsavel:
                         toolStripMenuItem.Image = Properties.Resources.ralsavel_14;
                         break;
-                    case (int)SysInfoEnum.AMAZON:
+                    case (int)SysInfoEnum.Amazon:
                         toolStripMenuItem.Image = Properties.Resources.amazon;
                         break;
                     case (int)SysInfoEnum.YQD:
@@ -449,10 +449,10 @@ namespace NetShop.Client
                             node.Cells["code"].Value = DataConvert.ToString(item["code"]).Trim();
 
                             string xjcd = DataConvert.ToString(item["newOrOld"]).Trim();
-                            node.Cells["newOrOld"].Value = NetShop.Common.EnumItemManager.GetInstance().GetEnumItemName(SysInfoEnum.AMAZON, "xjcd", xjcd);
+                            node.Cells["newOrOld"].Value = NetShop.Common.EnumItemManager.GetInstance().GetEnumItemName(SysInfoEnum.Amazon, "xjcd", xjcd);
                             node.Cells["standardProductId"].Value = DataConvert.ToString(item["standardProductId"]);
                             string psfs = DataConvert.ToString(item["fulfillment"]);
-                            node.Cells["fulfillment"].Value = NetShop.Common.EnumItemManager.GetInstance().GetEnumItemName(SysInfoEnum.AMAZON, "psfs", psfs);
+                            node.Cells["fulfillment"].Value = NetShop.Common.EnumItemManager.GetInstance().GetEnumItemName(SysInfoEnum.Amazon, "psfs", psfs);
                             node.Cells["browseNodeName1"].Value = DataConvert.ToString(item["browseNodeName1"]);
                             node.Cells["browseNodeName2"].Value = DataConvert.ToString(item["browseNodeName2"]);
                             node.Cells["modifyDate"].Value = DataConvert.ToDateTime(item["modifyDate"]);
@@ -542,10 +542,10 @@ namespace NetShop.Client
                             nodeChild.Cells["code"].Value = DataConvert.ToString(item2["code"]).Trim();
 
                             string xjcd = DataConvert.ToString(item2["newOrOld"]).Trim();
-                            nodeChild.Cells["newOrOld"].Value = NetShop.Common.EnumItemManager.GetInstance().GetEnumItemName(SysInfoEnum.AMAZON, "xjcd", xjcd);
+                            nodeChild.Cells["newOrOld"].Value = NetShop.Common.EnumItemManager.GetInstance().GetEnumItemName(SysInfoEnum.Amazon, "xjcd", xjcd);
                             nodeChild.Cells["standardProductId"].Value = DataConvert.ToString(item2["standardProductId"]);
                             string psfs = DataConvert.ToString(item2["fulfillment"]);
-                            nodeChild.Cells["fulfillment"].Value = NetShop.Common.EnumItemManager.GetInstance().GetEnumItemName(SysInfoEnum.AMAZON, "psfs", psfs);
+                            nodeChild.Cells["fulfillment"].Value = NetShop.Common.EnumItemManager.GetInstance().GetEnumItemName(SysInfoEnum.Amazon, "psfs", psfs);
                             nodeChild.Cells["sysSortName"].Value = DataConvert.ToString(item2["sysSortName"]);
                             nodeChild.Cells["browseNodeName1"].Value = DataConvert.ToString(item2["browseNodeName1"]);
                             nodeChild.Cells["browseNodeName2"].Value = DataConvert.ToString(item2["browseNodeName2"]);
@@ -1622,7 +1622,7 @@ namespace NetShop.Client
                     case SysInfoEnum.Ralsavel:
                         dr["sysName"] = "拍拍";
                         break;
-                    case SysInfoEnum.AMAZON:
+                    case SysInfoEnum.Amazon:
                         dr["sysName"] = "卓越";
                         break;
                     default:
@@ -1949,10 +1949,10 @@ namespace NetShop.Client
                 nodeRefresh.Cells[(int)ProductListFieldsEnum.CODE].Value = entPrd.GetString("code").Trim();
 
                 string xjcd = entPrd.GetString("newOrOld").Trim();
-                nodeRefresh.Cells[(int)ProductListFieldsEnum.NEWOROLD].Value = NetShop.Common.EnumItemManager.GetInstance().GetEnumItemName(SysInfoEnum.AMAZON, "xjcd", xjcd);
+                nodeRefresh.Cells[(int)ProductListFieldsEnum.NEWOROLD].Value = NetShop.Common.EnumItemManager.GetInstance().GetEnumItemName(SysInfoEnum.Amazon, "xjcd", xjcd);
                 nodeRefresh.Cells[(int)ProductListFieldsEnum.STANDARDPRODUCTID].Value = entPrd.GetString("standardProductId").Trim();
                 string psfs = entPrd.GetString("fulfillment").Trim();
-                nodeRefresh.Cells[(int)ProductListFieldsEnum.FULFILLMENT].Value = NetShop.Common.EnumItemManager.GetInstance().GetEnumItemName(SysInfoEnum.AMAZON, "psfs", psfs);
+                nodeRefresh.Cells[(int)ProductListFieldsEnum.FULFILLMENT].Value = NetShop.Common.EnumItemManager.GetInstance().GetEnumItemName(SysInfoEnum.Amazon, "psfs", psfs);
                 nodeRefresh.Cells[(int)ProductListFieldsEnum.SYSSORTNAME].Value = entPrd.GetString("sysSortName").Trim();
                 nodeRefresh.Cells[(int)ProductListFieldsEnum.BROWSENODE1].Value = entPrd.GetString("browseNodeName1").Trim();
                 nodeRefresh.Cells[(int)ProductListFieldsEnum.BROWSENODE2].Value = entPrd.GetString("browseNodeName2").Trim();

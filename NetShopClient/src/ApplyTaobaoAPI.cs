@@ -212,7 +212,7 @@ namespace NetShop.Client
 
         private void InitailEngine()
         {
-            SysInfoEnum sysInfo = SysInfoEnum.taobao;
+            SysInfoEnum sysInfo = SysInfoEnum.Taobao;
             BaseOperater baseEngine = BaseOperaterFactory.GatherFactory.GetBaseOperater(sysInfo);
             this.engine = new GatherEngine(baseEngine);
             this.engine.ExcFinish += new ExcFinishEventHandler(engine_ExcFinish);

@@ -57,7 +57,7 @@ namespace NetShop.Client
             // Ids other than those listed leave the name as an empty string, and settings are then
             // read and written under that name.
             string sysName = "";
-            if (sysId == (int)SysInfoEnum.TaoBao)
+            if (sysId == (int)SysInfoEnum.Taobao)
             {
                 sysName = "taobao";
             }
@@ -69,7 +69,7 @@ namespace NetShop.Client
             {
                 sysName = "amazon";
             }
-            else if (sysId == (int)SysInfoEnum.PinJu)
+            else if (sysId == (int)SysInfoEnum.Pinju)
             {
                 sysName = "pinju";
             }
@@ -92,7 +92,7 @@ namespace NetShop.Client
 
             // System 5 gets its own captions. Ids outside 1, 2, 5, 6 and 8 keep the designer
             // captions.
-            if (sysId == (int)SysInfoEnum.TaoBao || sysId == (int)SysInfoEnum.Ralsavel || sysId == (int)SysInfoEnum.PinJu || sysId == (int)SysInfoEnum.ObdeVio)
+            if (sysId == (int)SysInfoEnum.Taobao || sysId == (int)SysInfoEnum.Ralsavel || sysId == (int)SysInfoEnum.Pinju || sysId == (int)SysInfoEnum.ObdeVio)
             {
                 this.chkState_WaitPayMoney.Text = OrderStateDictionary.Instance[OrderStatusEnum.WaitPayMoney];
             }
@@ -109,7 +109,7 @@ namespace NetShop.Client
             this.chkState_Finished.Tag = (int)OrderStatusEnum.Finished;
             // The Finished box is hidden for systems 5 and 8, but a hidden box keeps its Checked
             // value. SaveSetting still checks it during validation and writes its tag.
-            if (sysId == (int)SysInfoEnum.TaoBao || sysId == (int)SysInfoEnum.Ralsavel || sysId == (int)SysInfoEnum.PinJu)
+            if (sysId == (int)SysInfoEnum.Taobao || sysId == (int)SysInfoEnum.Ralsavel || sysId == (int)SysInfoEnum.Pinju)
             {
                 this.chkState_Finished.Visible = true;
             }
@@ -118,7 +118,7 @@ namespace NetShop.Client
                 this.chkState_Finished.Visible = false;
             }
 
-            if (sysId == (int)SysInfoEnum.TaoBao || sysId == (int)SysInfoEnum.Ralsavel || sysId == (int)SysInfoEnum.PinJu || sysId == (int)SysInfoEnum.ObdeVio)
+            if (sysId == (int)SysInfoEnum.Taobao || sysId == (int)SysInfoEnum.Ralsavel || sysId == (int)SysInfoEnum.Pinju || sysId == (int)SysInfoEnum.ObdeVio)
             {
                 this.chkState_WaitSendGoods.Text = OrderStateDictionary.Instance[OrderStatusEnum.WaitSendGoods];
             }
@@ -128,7 +128,7 @@ namespace NetShop.Client
             }
             this.chkState_WaitSendGoods.Tag = (int)OrderStatusEnum.WaitSendGoods;
 
-            if (sysId == (int)SysInfoEnum.TaoBao || sysId == (int)SysInfoEnum.Ralsavel || sysId == (int)SysInfoEnum.PinJu || sysId == (int)SysInfoEnum.ObdeVio)
+            if (sysId == (int)SysInfoEnum.Taobao || sysId == (int)SysInfoEnum.Ralsavel || sysId == (int)SysInfoEnum.Pinju || sysId == (int)SysInfoEnum.ObdeVio)
             {
                 this.chkState_WaitReceiving.Text = OrderStateDictionary.Instance[OrderStatusEnum.WaitReceiving];
             }
@@ -248,13 +248,13 @@ namespace NetShop.Client
                         case SysInfoEnum.Ralsavel:
                             chkShop.Image = NetShop.Client.Properties.Resources.ralsavel;
                             break;
-                        case SysInfoEnum.TaoBao:
+                        case SysInfoEnum.Taobao:
                             chkShop.Image = NetShop.Client.Properties.Resources.taobao;
                             break;
                         case SysInfoEnum.Amazon:
                             chkShop.Image = NetShop.Client.Properties.Resources.amazon;
                             break;
-                        case SysInfoEnum.PinJu:
+                        case SysInfoEnum.Pinju:
                             chkShop.Image = NetShop.Client.Properties.Resources.品聚ICO;
                             break;
                         case SysInfoEnum.ObdeVio:
@@ -301,13 +301,13 @@ namespace NetShop.Client
                         case SysInfoEnum.Ralsavel:
                             chkShop.Image = NetShop.Client.Properties.Resources.ralsavel;
                             break;
-                        case SysInfoEnum.TaoBao:
+                        case SysInfoEnum.Taobao:
                             chkShop.Image = NetShop.Client.Properties.Resources.taobao;
                             break;
                         case SysInfoEnum.Amazon:
                             chkShop.Image = NetShop.Client.Properties.Resources.amazon;
                             break;
-                        case SysInfoEnum.PinJu:
+                        case SysInfoEnum.Pinju:
                             chkShop.Image = NetShop.Client.Properties.Resources.品聚ICO;
                             break;
                         case SysInfoEnum.ObdeVio:

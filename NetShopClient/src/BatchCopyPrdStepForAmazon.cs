@@ -61,7 +61,7 @@ namespace NetShop.Client
                 // text and the row messages.
                 switch (sysEnum)
                 {
-                    case SysInfoEnum.Tb:
+                    case SysInfoEnum.Taobao:
                         fromSysName = "淘宝";
                         proName1 = "销售属性";
                         break;

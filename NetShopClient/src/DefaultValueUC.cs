@@ -155,7 +155,7 @@ namespace NetShop.Client
             // listed. Seller-pays ("2") is never checked.
             if (cobShipWay.SelectedValue.ToString() == "1")
             {
-                if (sysId == (int)SysInfoEnum.TaoBao)//淘宝时
+                if (sysId == (int)SysInfoEnum.Taobao)//淘宝时
                 {
                     strTemp = item.CheckSpShipSlow(txtShipSlow.Text);
                     msg = item.Check(msg, strTemp, split);
@@ -164,7 +164,7 @@ namespace NetShop.Client
                     strTemp = item.CheckSpShipEMS(txtShipEMS.Text);
                     msg = item.Check(msg, strTemp, split);
                 }
-                else if (sysId == (int)SysInfoEnum.RalsaVel)//拍拍，快递和EMS只能输入1项
+                else if (sysId == (int)SysInfoEnum.Ralsavel)//拍拍，快递和EMS只能输入1项
                 {
                     // The combined check's result replaces msg rather than being appended to it.
                     msg = item.CheckSpRalsaVelShipWay(txtShipEMS.Text, txtShipFast.Text, txtShipSlow.Text);

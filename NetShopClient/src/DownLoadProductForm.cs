@@ -67,9 +67,9 @@ namespace NetShop.Client
                 // Rows with sysId 5 are dropped from the list. Only sysId 1 and 2 add an icon to
                 // the image list.
                 sId = DataConvert.ToInt(row["sysId"].ToString());
-                if (sId == (int)NetShopEngine.SysInfoEnum.TaoBao)
+                if (sId == (int)NetShopEngine.SysInfoEnum.Taobao)
                     imageList.Images.Add(NetShop.Client.Properties.Resources.taobao_14);
-                else if (sId == (int)NetShopEngine.SysInfoEnum.RalsaVel)
+                else if (sId == (int)NetShopEngine.SysInfoEnum.Ralsavel)
                     imageList.Images.Add(NetShop.Client.Properties.Resources.ralsavel_14);
                 else if (sId == (int)NetShopEngine.SysInfoEnum.Amazon) continue;
 
@@ -308,7 +308,7 @@ namespace NetShop.Client
                 // For TaoBao, RalsaVel and ObdeVio the end date is shown as the whole day through
                 // 23:59. Platforms not named in this branch or in the MayBeLine branch get no end
                 // time in the summary.
-                if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.TaoBao || taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.RalsaVel || taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.ObdeVio)//淘宝、拍拍和拍拍线下结束时间加上23:59
+                if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.Taobao || taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.Ralsavel || taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.ObdeVio)//淘宝、拍拍和拍拍线下结束时间加上23:59
                 {
                     if (string.IsNullOrEmpty(condictionType))
                     {

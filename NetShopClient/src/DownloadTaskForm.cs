@@ -184,13 +184,13 @@ namespace NetShop.Client
                 }
                 // Amazon and OBDEVIO shops show only products, orders and after-sale. PINJU shops
                 // hide only the address book.
-                if (sysId == (int)NetShopEngine.SysInfoEnum.AMAZON || sysId == (int)NetShopEngine.SysInfoEnum.OBDEVIO)
+                if (sysId == (int)NetShopEngine.SysInfoEnum.Amazon || sysId == (int)NetShopEngine.SysInfoEnum.ObdeVio)
                 {
                     this.rdoShipAddress.Visible = false;
                     this.rdoShipTemplate.Visible = false;
                     this.rdoCategory.Visible = false;
                 }
-                else if(sysId == (int)NetShopEngine.SysInfoEnum.PINJU) 
+                else if(sysId == (int)NetShopEngine.SysInfoEnum.Pinju) 
                 {
                     this.rdoShipAddress.Visible = false;
                     this.rdoShipTemplate.Visible = true;
@@ -266,24 +266,24 @@ namespace NetShop.Client
                     {
                         // Systems not listed below use the taobao settings.
                         string sysName = "taobao";
-                        if (sysId == (int)NetShopEngine.SysInfoEnum.TAOBAO)
+                        if (sysId == (int)NetShopEngine.SysInfoEnum.Taobao)
                         {
                             sysName = "taobao";
                         }
-                        else if (sysId == (int)NetShopEngine.SysInfoEnum.RALSAVEL)
+                        else if (sysId == (int)NetShopEngine.SysInfoEnum.Ralsavel)
                         {
                             sysName = "ralsavel";
                         }
-                        else if (sysId == (int)NetShopEngine.SysInfoEnum.PINJU)
+                        else if (sysId == (int)NetShopEngine.SysInfoEnum.Pinju)
                         {
                             sysName = "pinju";
                         }
 
-                        if (sysId == (int)NetShopEngine.SysInfoEnum.AMAZON)
+                        if (sysId == (int)NetShopEngine.SysInfoEnum.Amazon)
                         {
                             sysName = "amazon";
                         }
-                        if (sysId == (int)NetShopEngine.SysInfoEnum.OBDEVIO)
+                        if (sysId == (int)NetShopEngine.SysInfoEnum.ObdeVio)
                         {
                             sysName = "obdevio";
                         }
@@ -570,7 +570,7 @@ namespace NetShop.Client
                         {
                             // Product end dates are shown for these systems and for Amazon. For
                             // any other system the end date is left out.
-                            if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.TAOBAO || taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.RALSAVEL || taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.PINJU || taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.OBDEVIO)
+                            if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.Taobao || taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.Ralsavel || taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.Pinju || taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.ObdeVio)
                             {
                                 if (string.IsNullOrEmpty(str))
                                 {
@@ -581,7 +581,7 @@ namespace NetShop.Client
                                     str += "， 结束时间：" + taskDTO.DownloadProductDTO.EndTime + " 23:59";
                                 }
                             }
-                            else if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.AMAZON)
+                            else if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.Amazon)
                             {
                                 if (string.IsNullOrEmpty(str))
                                 {
@@ -688,7 +688,7 @@ namespace NetShop.Client
                     {
                         // Taobao, Ralsavel and Pinju share this layout, and Amazon and OBDEVIO have
                         // their own. For any other system the order description stays empty.
-                        if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.TAOBAO   || taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.RALSAVEL || taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.PINJU)
+                        if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.Taobao   || taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.Ralsavel || taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.Pinju)
                         {
                             if (!string.IsNullOrEmpty(taskDTO.DownloadOrderDTO.ProductName))
                             {
@@ -738,7 +738,7 @@ namespace NetShop.Client
                                     {
                                         // Pinju start and end values are shown as stored, with no
                                         // time appended.
-                                        if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.PINJU)
+                                        if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.Pinju)
                                         {
                                             str = "开始时间：" + taskDTO.DownloadOrderDTO.StarTime;
                                         }
@@ -747,7 +747,7 @@ namespace NetShop.Client
                                             str = "开始时间：" + taskDTO.DownloadOrderDTO.StarTime + " 00:00";
                                         }
                                     }
-                                    else if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.PINJU)
+                                    else if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.Pinju)
                                     {
                                         str += "，开始时间：" + taskDTO.DownloadOrderDTO.StarTime;
                                     }
@@ -762,15 +762,15 @@ namespace NetShop.Client
                                     {
                                         // When the end date is the first item, it is shown as
                                         // stored with " 23:59" appended.
-                                        if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.TAOBAO || taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.RALSAVEL)
+                                        if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.Taobao || taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.Ralsavel)
                                         {
                                             str = "结束时间：" + taskDTO.DownloadOrderDTO.EndTime + " 23:59";
                                         }
-                                        else if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.AMAZON)
+                                        else if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.Amazon)
                                         {
                                             str = "结束时间：" + taskDTO.DownloadOrderDTO.EndTime + " 23:59";
                                         }
-                                        else if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.PINJU)
+                                        else if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.Pinju)
                                         {
                                             str = "结束时间：" + taskDTO.DownloadOrderDTO.EndTime;
                                         }
@@ -779,11 +779,11 @@ namespace NetShop.Client
                                     {
                                         // After another item, the stored end date is moved back
                                         // one day: an end on day 11 shows as day 10, 23:59.
-                                        if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.TAOBAO || taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.RALSAVEL)
+                                        if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.Taobao || taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.Ralsavel)
                                         {
                                             str += "， 结束时间：" + Convert.ToDateTime(taskDTO.DownloadOrderDTO.EndTime).AddDays(-1).ToString("yyyy-MM-dd") + " 23:59";
                                         }
-                                        else if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.AMAZON)
+                                        else if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.Amazon)
                                         {
                                             DateTime endDate = Convert.ToDateTime(taskDTO.DownloadOrderDTO.EndTime);
                                             // An Amazon end date of today shows the current time
@@ -797,7 +797,7 @@ namespace NetShop.Client
                                                 str += "， 结束时间：" + Convert.ToDateTime(taskDTO.DownloadOrderDTO.EndTime).AddDays(-1).ToString("yyyy-MM-dd") + " 23:59";
                                             }
                                         }
-                                        else if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.PINJU)
+                                        else if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.Pinju)
                                         {
                                             
                                             // The Pinju end is moved back one day and keeps its
@@ -846,7 +846,7 @@ namespace NetShop.Client
                             }
                             str = "下载所有订单";
                         }
-                        else if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.AMAZON)
+                        else if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.Amazon)
                         {
 
                             if (!string.IsNullOrEmpty(taskDTO.DownloadOrderDTO.TimeText))
@@ -902,7 +902,7 @@ namespace NetShop.Client
                             }
                             str = "下载所有订单";
                         }
-                        else if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.OBDEVIO)
+                        else if (taskDTO.DownloadShopSysID == (int)NetShopEngine.SysInfoEnum.ObdeVio)
                         {
                             if (!string.IsNullOrEmpty(taskDTO.DownloadOrderDTO.StarTime))
                             {
@@ -1283,20 +1283,20 @@ namespace NetShop.Client
                 // Ids other than 1, 2, 5, 6 and 8 leave SysInfo at its default.
                 switch (sysId)
                 {
-                    case (int)NetShopEngine.SysInfoEnum.TAOBAO:
-                        nodeInfoNewDTO.SysInfo = NetShopEngine.SysInfoEnum.TAOBAO;
+                    case (int)NetShopEngine.SysInfoEnum.Taobao:
+                        nodeInfoNewDTO.SysInfo = NetShopEngine.SysInfoEnum.Taobao;
                         break;
-                    case (int)NetShopEngine.SysInfoEnum.RALSAVEL:
-                        nodeInfoNewDTO.SysInfo = NetShopEngine.SysInfoEnum.RALSAVEL;
+                    case (int)NetShopEngine.SysInfoEnum.Ralsavel:
+                        nodeInfoNewDTO.SysInfo = NetShopEngine.SysInfoEnum.Ralsavel;
                         break;
-                    case (int)NetShopEngine.SysInfoEnum.AMAZON:
-                        nodeInfoNewDTO.SysInfo = NetShopEngine.SysInfoEnum.AMAZON;
+                    case (int)NetShopEngine.SysInfoEnum.Amazon:
+                        nodeInfoNewDTO.SysInfo = NetShopEngine.SysInfoEnum.Amazon;
                         break;
-                    case (int)NetShopEngine.SysInfoEnum.PINJU:
-                        nodeInfoNewDTO.SysInfo = NetShopEngine.SysInfoEnum.PINJU;
+                    case (int)NetShopEngine.SysInfoEnum.Pinju:
+                        nodeInfoNewDTO.SysInfo = NetShopEngine.SysInfoEnum.Pinju;
                         break;
-                    case (int)NetShopEngine.SysInfoEnum.OBDEVIO:
-                        nodeInfoNewDTO.SysInfo = NetShopEngine.SysInfoEnum.OBDEVIO;
+                    case (int)NetShopEngine.SysInfoEnum.ObdeVio:
+                        nodeInfoNewDTO.SysInfo = NetShopEngine.SysInfoEnum.ObdeVio;
                         break;
                 }
                 mainUCL.ManualSelectTab(nodeInfoNewDTO);
@@ -1362,24 +1362,24 @@ namespace NetShop.Client
         private void cb_autoDownloadOrder_CheckedChanged(object sender, EventArgs e)
         {
             string sysName = "taobao";//淘宝
-            if (sysId == (int)NetShopEngine.SysInfoEnum.TAOBAO)
+            if (sysId == (int)NetShopEngine.SysInfoEnum.Taobao)
             {
                 sysName = "taobao";
             }
-            else if (sysId == (int)NetShopEngine.SysInfoEnum.RALSAVEL)
+            else if (sysId == (int)NetShopEngine.SysInfoEnum.Ralsavel)
             {
                 sysName = "ralsavel";
             }
-            else if (sysId == (int)NetShopEngine.SysInfoEnum.OBDEVIO)
+            else if (sysId == (int)NetShopEngine.SysInfoEnum.ObdeVio)
             {
                 sysName = "obdevio";
             }
-            else if (sysId == (int)NetShopEngine.SysInfoEnum.PINJU)
+            else if (sysId == (int)NetShopEngine.SysInfoEnum.Pinju)
             {
                 sysName = "pinju";
             }
 
-            if (sysId == (int)NetShopEngine.SysInfoEnum.AMAZON)
+            if (sysId == (int)NetShopEngine.SysInfoEnum.Amazon)
             {
                 sysName = "amazon";
             }
@@ -1472,24 +1472,24 @@ namespace NetShop.Client
             opt.SelectTreeNode("AutoSynch");
             opt.ShowDialog();
             string sysName = "taobao";//淘宝
-            if (sysId == (int)NetShopEngine.SysInfoEnum.TAOBAO)
+            if (sysId == (int)NetShopEngine.SysInfoEnum.Taobao)
             {
                 sysName = "taobao";
             }
-            else if (sysId == (int)NetShopEngine.SysInfoEnum.RALSAVEL)
+            else if (sysId == (int)NetShopEngine.SysInfoEnum.Ralsavel)
             {
                 sysName = "ralsavel";
             }
-            else if (sysId == (int)NetShopEngine.SysInfoEnum.PINJU)
+            else if (sysId == (int)NetShopEngine.SysInfoEnum.Pinju)
             {
                 sysName = "pinju";
             }
 
-            if (sysId == (int)NetShopEngine.SysInfoEnum.AMAZON)
+            if (sysId == (int)NetShopEngine.SysInfoEnum.Amazon)
             {
                 sysName = "amazon";
             }
-            if (sysId == (int)NetShopEngine.SysInfoEnum.OBDEVIO)
+            if (sysId == (int)NetShopEngine.SysInfoEnum.ObdeVio)
             {
                 sysName = "obdevio";
             }

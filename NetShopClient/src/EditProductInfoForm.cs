@@ -77,7 +77,7 @@ namespace NetShop.Client
                  }
             }
             //淘宝界面
-            if (sysId == (int)SysInfoEnum.TaoBao || sysId == (int)SysInfoEnum.Tmall)
+            if (sysId == (int)SysInfoEnum.Taobao || sysId == (int)SysInfoEnum.Tmall)
             {
                 // Only direct children of panel are searched. A found panel is reused and refilled
                 // for the new shop.
@@ -211,7 +211,7 @@ namespace NetShop.Client
             List<Entity> shopEntityList = cmbShop.Tag as List<Entity>;
             // The index is -1 until a shop is selected, so the index check must come before Tag is
             // read.
-            if (cmbShop.SelectedIndex >= 0 && shopEntityList[cmbShop.SelectedIndex].GetInt("sysId") == (int)SysInfoEnum.TaoBao)
+            if (cmbShop.SelectedIndex >= 0 && shopEntityList[cmbShop.SelectedIndex].GetInt("sysId") == (int)SysInfoEnum.Taobao)
             {
 
                 editProductInfoUCL.ShowTmallInfo(true);

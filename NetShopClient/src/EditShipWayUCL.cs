@@ -610,7 +610,7 @@ namespace NetShop.Client
                     }
                     #endregion
                 }
-                else if (this.sysId == (int)SysInfoEnum.RalsaVel)
+                else if (this.sysId == (int)SysInfoEnum.Ralsavel)
                 {
                     #region Ralsavel
 

@@ -152,8 +152,8 @@ namespace NetShop.Client
             // Every platform combo starts with a "请选择网店" placeholder whose value is empty, and
             // index 0 is selected. No shop counts as chosen until the user picks one.
             dtAllShops = baseController.GetAllShopInfo();
-            DataRow[] taobaoShops = dtAllShops.Select("sysId=" + (int)SysInfoEnum.TaoBao);
-            DataRow[] ralsavelShops = dtAllShops.Select("sysId=" + (int)SysInfoEnum.RalsaVel);
+            DataRow[] taobaoShops = dtAllShops.Select("sysId=" + (int)SysInfoEnum.Taobao);
+            DataRow[] ralsavelShops = dtAllShops.Select("sysId=" + (int)SysInfoEnum.Ralsavel);
             DataRow[] pinjuShops = dtAllShops.Select("sysId=" + (int)SysInfoEnum.Pinju);
             DataRow[] amazonShops = dtAllShops.Select("sysId=" + (int)SysInfoEnum.Amazon);
             IList<Bean> items = new List<Bean>();

@@ -244,7 +244,7 @@ namespace NetShop.Client
                     nodeInfo.ShopId = Renrafen.CommonUtil.DataConvert.ToInt(addSource);
                     nodeInfo.ShopOptType = NodeShopOptTypeEnum.ProductStandState;
                     nodeInfo.ProductState = NodeProductStateEnum.SaleingState;
-                    nodeInfo.SysInfo = SysInfoEnum.TaoBaoSysInfo;
+                    nodeInfo.SysInfo = SysInfoEnum.Taobao;
                     mainUCL.ManualSelectNode(nodeInfo);
                     NetShop.OperateUtil.UserConfig.SetUserConfig("NetShopClient", "Login", "Start", "0");
                 }

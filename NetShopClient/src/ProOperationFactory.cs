@@ -18,10 +18,10 @@ namespace NetShop.Client
             BaseProOperation proOperation = null;
             switch (sysId)
             {
-                case (int)SysInfoEnum.TaoBao:
+                case (int)SysInfoEnum.Taobao:
                     proOperation = new TaobaoProOperation(control);
                     break;
-                case (int)SysInfoEnum.RalsaVel:
+                case (int)SysInfoEnum.Ralsavel:
                     proOperation = new RalsavelProOperation(control);
                     break;
                 case (int)SysInfoEnum.Amazon:

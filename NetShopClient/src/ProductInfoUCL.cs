@@ -726,7 +726,7 @@ namespace NetShop.Client
 
             switch (SysInfoGetter.GetSysInfo(sysId))
             {
-                case SysInfoEnum.RalsaVel:
+                case SysInfoEnum.Ralsavel:
                     ProductDetailUCLOfRalsaVel detailUCLOfRalsaVel = new ProductDetailUCLOfRalsaVel();
 
                     detailUCLOfRalsaVel.Dock = DockStyle.Fill;
@@ -822,7 +822,7 @@ namespace NetShop.Client
             // Old-style RalsaVel sell data must be converted before the sell tab can be used. OK
             // reloads the tab with a forced sell-page reload. Cancel moves back to the base tab,
             // which raises tabBase_SelectedIndexChanged again. Both paths skip normal loading.
-            if (itemId != 0 && tabBase.SelectedTab == tabSellProp && currentSysId == (int)SysInfoEnum.RalsaVel && spEntity != null && spEntity.GetInt("isRalsavelNewStock") == 0)//修改已有的宝贝时，如果是拍拍系统，并且是旧版的拍拍销售属性，进行销售属性转换
+            if (itemId != 0 && tabBase.SelectedTab == tabSellProp && currentSysId == (int)SysInfoEnum.Ralsavel && spEntity != null && spEntity.GetInt("isRalsavelNewStock") == 0)//修改已有的宝贝时，如果是拍拍系统，并且是旧版的拍拍销售属性，进行销售属性转换
             {
                 IList<DataUtil.Entity> customPropertyValueList1 = null;
                 //判断是否存在于满足这些要求的SKU，如果存在的话就弹出转换窗口，否则就不弹出
@@ -1009,7 +1009,7 @@ namespace NetShop.Client
                     {
                         LoadTaobaoSellProperty(isTmp, itemId);
                     }
-                    else if (currentSysId == (int)SysInfoEnum.RalsaVel)
+                    else if (currentSysId == (int)SysInfoEnum.Ralsavel)
                     {
                         Entity spEntity = new Entity("sp_item").FindByKey(itemId);
                         //如果拍拍新属性
@@ -1233,7 +1233,7 @@ namespace NetShop.Client
                 }
             }
 
-            if (itemId != 0 && tabBase.SelectedTab == tabSellProp && currentSysId == (int)SysInfoEnum.RalsaVel && spEntity != null && spEntity.GetInt("isRalsavelNewStock") == 0)//修改已有的宝贝使用拍拍属性转换
+            if (itemId != 0 && tabBase.SelectedTab == tabSellProp && currentSysId == (int)SysInfoEnum.Ralsavel && spEntity != null && spEntity.GetInt("isRalsavelNewStock") == 0)//修改已有的宝贝使用拍拍属性转换
             {
                 IList<DataUtil.Entity> customPropertyValueList1 = null;
                 if (!string.IsNullOrEmpty(customPropertyNameSql))
@@ -1725,7 +1725,7 @@ namespace NetShop.Client
                         //淘宝销售属性
                         sellPropertyError = sellProBrowserUC.CheckTaobaoSellProperty(price);
                     }
-                    else if (sysId == (int)SysInfoEnum.RalsaVel)
+                    else if (sysId == (int)SysInfoEnum.Ralsavel)
                     {
                         //拍拍销售属性
                         sellPropertyError = sellProBrowserUC.CheckRalsavelSellProperty(price);

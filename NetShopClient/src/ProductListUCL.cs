@@ -76,7 +76,7 @@ namespace NetShop.Client
         {
             // This always reports TaoBao, whatever the node's platform. SysInfo gives the node's
             // own platform.
-            return SysInfoEnum.TaoBao;
+            return SysInfoEnum.Taobao;
         }
         #endregion
 
@@ -153,7 +153,7 @@ namespace NetShop.Client
             this.productListQuery.ShopId = this.nodeInfoDTO.ShopId;
             this.productListQuery.SysId = (int)this.nodeInfoDTO.SysInfo;
             // Any platform other than TaoBao gets the RalsaVel batch list.
-            if (this.nodeInfoDTO.SysInfo == SysInfoEnum.TaoBao)
+            if (this.nodeInfoDTO.SysInfo == SysInfoEnum.Taobao)
             {
                 this.tssbBatch.TaoBoaList();
             }
@@ -247,10 +247,10 @@ namespace NetShop.Client
 
                 switch (sysId)
                 {
-                    case (int)SysInfoEnum.TaoBao:
+                    case (int)SysInfoEnum.Taobao:
                         item.Image = global::NetShop.Client.Properties.Resources.taobao_14;
                         break;
-                    case (int)SysInfoEnum.RalsaVel:
+                    case (int)SysInfoEnum.Ralsavel:
                         item.Image = global::NetShop.Client.Properties.Resources.ralsavel_14;
                         break;
                     case (int)SysInfoEnum.Amazon:
@@ -304,10 +304,10 @@ namespace NetShop.Client
 
                 switch (sysId)
                 {
-                    case (int)SysInfoEnum.TaoBao:
+                    case (int)SysInfoEnum.Taobao:
                         item.Image = global::NetShop.Client.Properties.Resources.taobao_14;
                         break;
-                    case (int)SysInfoEnum.RalsaVel:
+                    case (int)SysInfoEnum.Ralsavel:
                         item.Image = global::NetShop.Client.Properties.Resources.ralsavel_14;
                         break;
                     case (int)SysInfoEnum.Amazon:
@@ -1142,13 +1142,13 @@ namespace NetShop.Client
                     string url = null;
                     // TaoBao uses the stored showUrl, and RalsaVel asks the controller by product
                     // id. For other platforms the url stays null.
-                    if (this.SysInfo == SysInfoEnum.TaoBao)
+                    if (this.SysInfo == SysInfoEnum.Taobao)
                     {
                         url = DataConvert.ToString(currentDataRow.Cells["showUrl"].Value);
                     }
-                    else if (this.SysInfo == SysInfoEnum.RalsaVel)
+                    else if (this.SysInfo == SysInfoEnum.Ralsavel)
                     {
-                        url = this.productListController.GetUrl((int)SysInfoEnum.RalsaVel, currentDataRow.Cells["id"].Value.ToString());
+                        url = this.productListController.GetUrl((int)SysInfoEnum.Ralsavel, currentDataRow.Cells["id"].Value.ToString());
                     }
 
                     CommonMethod.OpenUrlUseDefaultBrowser(url);
@@ -1427,10 +1427,10 @@ namespace NetShop.Client
                 // For platforms not listed here, sysName is left empty.
                 switch (this.nodeInfoDTO.SysInfo)
                 {
-                    case SysInfoEnum.TaoBao:
+                    case SysInfoEnum.Taobao:
                         row["sysName"] = "淘宝";
                         break;
-                    case SysInfoEnum.RalsaVel:
+                    case SysInfoEnum.Ralsavel:
                         row["sysName"] = "拍拍";
                         break;
                     case SysInfoEnum.Amazon:
@@ -2526,11 +2526,11 @@ namespace NetShop.Client
             this.tsMenuExportRalsavel.Enabled = false;
             switch (this.nodeInfoDTO.SysInfo)
             {
-                case SysInfoEnum.TaoBao:
+                case SysInfoEnum.Taobao:
                     this.tsMenuExportTaobao.Enabled = true;//启用导出淘宝助理数据
                     this.tsMenuExportTaobao5.Enabled = true;//启用导出淘宝助理5数据
                     break;
-                case SysInfoEnum.RalsaVel:
+                case SysInfoEnum.Ralsavel:
                     this.tsMenuExportRalsavel.Enabled = true;//启用导出拍拍助理数据
                     break;
             }

@@ -190,7 +190,7 @@ namespace NetShop.Client
                     this.sysId = shopEntity.GetInt("sysId");
                     // Only a OBDEVIO sysId is kept. Other platforms fall back to 0, so the first
                     // Tmall/Taobao shop selection takes the first-load path in the shop handler.
-                    if (this.sysId != (int)NetShopEngine.SysInfoEnum.OBDEVIO)
+                    if (this.sysId != (int)NetShopEngine.SysInfoEnum.ObdeVio)
                     {
                         this.sysId = 0;
                     }
@@ -288,7 +288,7 @@ namespace NetShop.Client
             }
 
             // For OBDEVIO, the template controls stay hidden whatever the operation type.
-            if (sysId == (int)NetShopEngine.SysInfoEnum.OBDEVIO)
+            if (sysId == (int)NetShopEngine.SysInfoEnum.ObdeVio)
             {
                 lblPrdTmp.Visible = false;
                 cmbPrdTmp.Visible = false;
@@ -358,7 +358,7 @@ namespace NetShop.Client
                 foreach (var m in listBean)
                 {
                     var shopEntity = GetShopEntityByShopId(DataConvert.ToInt(m.Value));
-                    if (shopEntity != null && shopEntity.GetInt("sysid") != (int)NetShopEngine.SysInfoEnum.OBDEVIO)
+                    if (shopEntity != null && shopEntity.GetInt("sysid") != (int)NetShopEngine.SysInfoEnum.ObdeVio)
                     {
                         beanComm.Add(m);
                     }
@@ -454,7 +454,7 @@ namespace NetShop.Client
 
             switch (NetShopEngine.SysInfoGetter.GetSysInfo(shopTypeSysId))
             {
-                case SysInfoEnum.AMAZON:
+                case SysInfoEnum.Amazon:
                     //只加载一次
                     if (this.iProductOrPrdTmp is AmazonProductInfoUCL)
                     {
@@ -477,13 +477,13 @@ namespace NetShop.Client
                         aPiucl.InitializeControl();
                         aPiucl.photoManager_PhotoCountChanged(0);
 
-                        aPiucl.RefreshSort((int)NetShopEngine.SysInfoEnum.AMAZON);
-                        aPiucl.InitializeBySysId((int)NetShopEngine.SysInfoEnum.AMAZON);
+                        aPiucl.RefreshSort((int)NetShopEngine.SysInfoEnum.Amazon);
+                        aPiucl.InitializeBySysId((int)NetShopEngine.SysInfoEnum.Amazon);
                     }
                     break;
-                case SysInfoEnum.RALSAVEL:
+                case SysInfoEnum.Ralsavel:
                 case SysInfoEnum.TMALL:
-                case SysInfoEnum.TAOBAO:
+                case SysInfoEnum.Taobao:
                     //只加载一次
                     if ((this.iProductOrPrdTmp is ProductInfoUCL) == true)
                     {
@@ -586,7 +586,7 @@ namespace NetShop.Client
                     }
                     break;
 
-                case SysInfoEnum.OBDEVIO:
+                case SysInfoEnum.ObdeVio:
                     if (this.iProductOrPrdTmp is ObdeVioProductInfoUCL)
                     {
                         ObdeVioProductInfoUCL pico = (this.iProductOrPrdTmp as ObdeVioProductInfoUCL);

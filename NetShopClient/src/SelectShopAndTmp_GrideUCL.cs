@@ -146,15 +146,15 @@ namespace NetShop.Client
                 string prefix = string.Empty;
                 switch (SysInfoGetter.GetSysInfo(sysId))
                 {
-                    case NetShopEngine.SysInfoEnum.amazon:
+                    case NetShopEngine.SysInfoEnum.Amazon:
                         imgList.Images.Add(Resources.amazon);
                         prefix = "卓越网店：";
                         break;
-                    case NetShopEngine.SysInfoEnum.ralsavel:
+                    case NetShopEngine.SysInfoEnum.Ralsavel:
                         imgList.Images.Add(Resources.ralsavel);
                         prefix = "拍拍网店：";
                         break;
-                    case NetShopEngine.SysInfoEnum.taobao:
+                    case NetShopEngine.SysInfoEnum.Taobao:
                         imgList.Images.Add(Resources.taobao);
                         prefix = "淘宝网店：";
                         break;

@@ -96,7 +96,7 @@ namespace NetShop.Client
                             flpRalsavel.Controls.Add(chk);
                         }
                         break;
-                    case SysInfoEnum.TaoBao:
+                    case SysInfoEnum.Taobao:
                         chk.Image = global::NetShop.Client.Properties.Resources.taobao;
                         g = chk.CreateGraphics();
                         textWidth = g.MeasureString(chk.Text, f).Width;

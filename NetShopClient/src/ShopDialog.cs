@@ -132,11 +132,11 @@ namespace NetShop.Client
         }
         private Image GetImageBySysInfo(SysInfoEnum sysInfo)
         {
-            if (sysInfo == SysInfoEnum.TaoBao)
+            if (sysInfo == SysInfoEnum.Taobao)
             {
                 return Properties.Resources.taobao;
             }
-            if (sysInfo == SysInfoEnum.RalsaVel)
+            if (sysInfo == SysInfoEnum.Ralsavel)
             {
                 return Properties.Resources.ralsavel;
             }
@@ -676,7 +676,7 @@ namespace NetShop.Client
                 // Every platform switch clears the mall flag and any earlier message.
                 chkIsMallShop.Checked = false;
                 lblInfo.Text = "";
-                if (sysInfo == SysInfoEnum.TaoBao)
+                if (sysInfo == SysInfoEnum.Taobao)
                 {
                     SetFormSize(452);
                     lblUsername.Text = "淘宝/天猫帐号";
@@ -727,7 +727,7 @@ namespace NetShop.Client
                     defaultValueUC2.Visible = true;
                     defaultValueUC2.SysId = DataConvert.ToInt(sltShopType.SelectedValue.ToString());
                 }
-                else if (sysInfo == SysInfoEnum.RalsaVel)
+                else if (sysInfo == SysInfoEnum.Ralsavel)
                 {
                     SetFormSize(452);
                     lblUsername.Text = "QQ号";
@@ -773,7 +773,7 @@ namespace NetShop.Client
                         }
                     }
                 }
-                else if (sysInfo == SysInfoEnum.QQShop)
+                else if (sysInfo == SysInfoEnum.QQ)
                 {
                     SetFormSize(452);
                     lblUsername.Text = "QQ号";

@@ -29,13 +29,13 @@ namespace NetShop.Client
             // Unlisted platforms keep the designer's default example.
             switch (SysInfoGetter.GetSysInfo(shop.GetInt("sysId")))
             {
-                case SysInfoEnum.RALSAVEL:
+                case SysInfoEnum.Ralsavel:
                     lblExample.Text = "示例：http://shop.ralsavel.com/******";
                     break;
-                case SysInfoEnum.TAOBAO:
+                case SysInfoEnum.Taobao:
                     lblExample.Text = "示例：http://******.taobao.com/";
                     break;
-                case SysInfoEnum.AMAZON:
+                case SysInfoEnum.Amazon:
                     lblExample.Text = "示例：http://www.amazon.cn/*****";
                     break;
             }

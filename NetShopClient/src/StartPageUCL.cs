@@ -129,10 +129,10 @@ namespace NetShop.Client
 
                     switch (type)
                     {
-                        case SysInfoEnum.RalsaVel:
+                        case SysInfoEnum.Ralsavel:
                             imgLogo.Image = Resources.ralsavel;
                             break;
-                        case SysInfoEnum.TaoBao:
+                        case SysInfoEnum.Taobao:
                             imgLogo.Image = Resources.taobao;
                             break;
                         case SysInfoEnum.ObdeVio:
@@ -141,7 +141,7 @@ namespace NetShop.Client
                         case SysInfoEnum.Amazon:
                             imgLogo.Image = Resources.amazon;
                             break;
-                        case SysInfoEnum.PinJu:
+                        case SysInfoEnum.Pinju:
                             imgLogo.Image = Resources.品聚ICO;
                             break;
                     }

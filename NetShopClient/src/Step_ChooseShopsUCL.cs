@@ -67,17 +67,17 @@ namespace NetShop.Client
                         // neither.
                         switch (SysInfoGetter.GetSysInfo(sysId))
                         {
-                            case SysInfoEnum.PP:
+                            case SysInfoEnum.Ralsavel:
                                 shopIcons.Images.Add(Properties.Resources.ralsavel);
                                 namePrefix = "拍拍网店：";
                                 break;
 
-                            case SysInfoEnum.TB:
+                            case SysInfoEnum.Taobao:
                                 shopIcons.Images.Add(Properties.Resources.taobao);
                                 namePrefix = "淘宝网店：";
                                 break;
 
-                            case SysInfoEnum.AMAZON:
+                            case SysInfoEnum.Amazon:
                                 shopIcons.Images.Add(Properties.Resources.amazon);
                                 namePrefix = "卓越网店：";
                                 break;

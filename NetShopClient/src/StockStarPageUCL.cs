@@ -124,16 +124,16 @@ namespace NetShop.Client
                     // box is still placed and takes its 30 px.
                     switch (sysInfoEnum)
                     {
-                        case SysInfoEnum.ralsavel:
+                        case SysInfoEnum.Ralsavel:
                             pictureBox.Image = NetShop.Client.Properties.Resources.ralsavel;
                             break;
-                        case SysInfoEnum.taobao:
+                        case SysInfoEnum.Taobao:
                             pictureBox.Image = NetShop.Client.Properties.Resources.taobao;
                             break;
-                        case SysInfoEnum.obdevio:
+                        case SysInfoEnum.ObdeVio:
                             pictureBox.Image = NetShop.Client.Properties.Resources.ObdeVio;
                             break;
-                        case SysInfoEnum.amazon:
+                        case SysInfoEnum.Amazon:
                             pictureBox.Image = NetShop.Client.Properties.Resources.amazon;
                             break;
                         case SysInfoEnum.jd:

@@ -336,7 +336,7 @@ namespace NetShop.Client
                     if (shopEntity != null)
                     {
                         //亚马逊
-                        if (shopEntity.GetInt("sysId") == (int)SysInfoEnum.amazon)
+                        if (shopEntity.GetInt("sysId") == (int)SysInfoEnum.Amazon)
                         {
                             //增加需要用户确认
                             if (dr.Cells["SynchName"].Value.ToString() == "同步商品详情")

@@ -618,12 +618,12 @@ namespace NetShop.Client
                 // manual upload.
                 if (uploadState == UploadStateEnum.Failed)
                 {
-                    if (uploadId == (Int32) SysInfoEnum.RalsaVel)
+                    if (uploadId == (Int32) SysInfoEnum.Ralsavel)
                     {
                         rw.Cells["edit"].Value = "编辑";
                         rw.Cells["editOnline"].Value = "";
                     }
-                    else if (uploadId == (Int32)SysInfoEnum.TaoBao)
+                    else if (uploadId == (Int32)SysInfoEnum.Taobao)
                     {
                         rw.Cells["edit"].Value = "编辑";
                         rw.Cells["editOnline"].Value = "手动上传";
@@ -713,9 +713,9 @@ namespace NetShop.Client
                 SysInfoEnum sysType = SysInfoGetter.GetSysInfo(sysId);
                 switch (sysType)
                 {
-                    case SysInfoEnum.TaoBao:
+                    case SysInfoEnum.Taobao:
                         return Resources.taobao;
-                    case SysInfoEnum.RalsaVel:
+                    case SysInfoEnum.Ralsavel:
                         // Only TaoBao, RalsaVel, Amazon and Jumei shops get a logo. Any other
                         // platform gets the 1x1 blank bitmap.
                         return Resources.ralsavel;
@@ -813,12 +813,12 @@ namespace NetShop.Client
                             }
                         }
 
-                        if (sysId == (Int32)SysInfoEnum.RalsaVel)
+                        if (sysId == (Int32)SysInfoEnum.Ralsavel)
                         {
                             dvr.Cells["edit"].Value = "编辑";
                             dvr.Cells["editOnline"].Value = "";
                         }
-                        else if (sysId == (Int32)SysInfoEnum.TaoBao)
+                        else if (sysId == (Int32)SysInfoEnum.Taobao)
                         {
                             dvr.Cells["edit"].Value = "编辑";
                             dvr.Cells["editOnline"].Value = "手动上传";
@@ -904,12 +904,12 @@ namespace NetShop.Client
                             }
                         }
 
-                        if (sysId == (Int32)SysInfoEnum.RalsaVel)
+                        if (sysId == (Int32)SysInfoEnum.Ralsavel)
                         {
                             dvr.Cells["edit"].Value = "编辑";
                             dvr.Cells["editOnline"].Value = "";
                         }
-                        else if (sysId == (Int32)SysInfoEnum.TaoBao)
+                        else if (sysId == (Int32)SysInfoEnum.Taobao)
                         {
                             dvr.Cells["edit"].Value = "编辑";
                             dvr.Cells["editOnline"].Value = "手动上传";
@@ -993,12 +993,12 @@ namespace NetShop.Client
                         }
                     }
 
-                    if (sysId == (Int32)SysInfoEnum.RalsaVel)
+                    if (sysId == (Int32)SysInfoEnum.Ralsavel)
                     {
                         dvr.Cells["edit"].Value = "编辑";
                         dvr.Cells["editOnline"].Value = "";
                     }
-                    else if (sysId == (Int32)SysInfoEnum.TaoBao)
+                    else if (sysId == (Int32)SysInfoEnum.Taobao)
                     {
                         dvr.Cells["edit"].Value = "编辑";
                         dvr.Cells["editOnline"].Value = "手动上传";
@@ -1580,10 +1580,10 @@ namespace NetShop.Client
                     switch (shopSysId)
                     {
                         case 1:
-                            nodeInfoDTO.SysInfo = SysInfoEnum.TaoBao;
+                            nodeInfoDTO.SysInfo = SysInfoEnum.Taobao;
                             break;
                         case 2:
-                            nodeInfoDTO.SysInfo = SysInfoEnum.RalsaVel;
+                            nodeInfoDTO.SysInfo = SysInfoEnum.Ralsavel;
                             break;
                         case 5:
                             nodeInfoDTO.SysInfo = SysInfoEnum.Amazon;
@@ -1985,14 +1985,14 @@ namespace NetShop.Client
                 }
             }
 
-            SysInfoEnum ret = SysInfoEnum.TaoBao;
+            SysInfoEnum ret = SysInfoEnum.Taobao;
             switch (sysInfo)
             {
                 case 1:
-                    ret = SysInfoEnum.TaoBao;
+                    ret = SysInfoEnum.Taobao;
                     break;
                 case 2:
-                    ret = SysInfoEnum.RalsaVel;
+                    ret = SysInfoEnum.Ralsavel;
                     break;
                 case 4:
                     ret = SysInfoEnum.YiWuGou;

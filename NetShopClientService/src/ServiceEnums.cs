@@ -42,7 +42,7 @@ namespace NetShop.Client.Service
     /// </summary>
     public enum OnlineShopType
     {
-        RalsaVel = SysInfoEnum.RalsaVel,
+        RalsaVel = SysInfoEnum.Ralsavel,
         Dangdang = SysInfoEnum.Dangdang,
         Amazon = SysInfoEnum.Amazon,
     }

@@ -13,11 +13,11 @@ namespace NetShop.Common
         {
             switch (sysInfo)
             {
-                case SysInfoEnum.RalsaVel:
+                case SysInfoEnum.Ralsavel:
                     return new CheckProductOfRalsaVel();
-                case SysInfoEnum.TaoBao:
+                case SysInfoEnum.Taobao:
                     return new CheckProductOfTaoBao();
-                case SysInfoEnum.PinJu:
+                case SysInfoEnum.Pinju:
                     return new CheckProductOfPinju();
                 // Any other marketplace has no checker here, so callers must test the result for
                 // null before use.
@@ -37,11 +37,11 @@ namespace NetShop.Common
             // yields null.
             switch (sysId)
             {
-                case (int)SysInfoEnum.RalsaVel:
+                case (int)SysInfoEnum.Ralsavel:
                     return new CheckProductOfRalsaVel();
-                case (int)SysInfoEnum.TaoBao:
+                case (int)SysInfoEnum.Taobao:
                     return new CheckProductOfTaoBao();
-                case (int)SysInfoEnum.PinJu:
+                case (int)SysInfoEnum.Pinju:
                     return new CheckProductOfPinju();
                 default:
                     return null;

@@ -8,7 +8,7 @@ namespace NetShop.Common
     public class CheckProductOfTaoBao : CheckProductOfRalsaVel
     {
         public CheckProductOfTaoBao()
-            : base((int)SysInfoEnum.TaoBao)
+            : base((int)SysInfoEnum.Taobao)
         { }
     }
 }

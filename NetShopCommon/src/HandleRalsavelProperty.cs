@@ -34,7 +34,7 @@ namespace  NetShop.Common
                 String ralsavelProps = "";//保存拍拍属性
                 Entity spProp = new Entity("sp_property");//指provider的属性
                 String strWhere = "itemId={0} and sysId={1}";
-                IList<Entity> props=spProp.FindByWhere(strWhere, new Object[]{itemId,(int)NetShopEngine.SysInfoEnum.RalsaVel}, new String[]{"propertyId","name","value"});
+                IList<Entity> props=spProp.FindByWhere(strWhere, new Object[]{itemId,(int)NetShopEngine.SysInfoEnum.Ralsavel}, new String[]{"propertyId","name","value"});
                 IList<String> hasHandlePid = new List<String>();//用来鉴别哪些属性已经处理过了
                 foreach(Entity prop in props)
                 {

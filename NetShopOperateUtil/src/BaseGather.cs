@@ -209,7 +209,7 @@ namespace NetShop.OperateUtil
                         {
                             GatherProductChildPropertyFromHtml(gatherProsList, childProId, childProValue, childValueType);
                         }
-                        else if (childValueType == (int)PrdProValueTypeEnum.Option && base.SysInfo == SysInfoEnum.TB && childProValue == "20000:-1")
+                        else if (childValueType == (int)PrdProValueTypeEnum.Option && base.SysInfo == SysInfoEnum.Taobao && childProValue == "20000:-1")
                         {
                             //处理“其他”选项
                             string selValue = JOperate.GetSelectOptionProperty(base.WB
@@ -283,7 +283,7 @@ namespace NetShop.OperateUtil
                         {
                             GatherProductChildPropertyFromHtml(gatherProsList, proId, gatherPropertyValue, valueType);
                         }
-                        else if (valueType == (int)PrdProValueTypeEnum.Option && base.SysInfo == SysInfoEnum.TB && gatherPropertyValue == "20000:-1")
+                        else if (valueType == (int)PrdProValueTypeEnum.Option && base.SysInfo == SysInfoEnum.Taobao && gatherPropertyValue == "20000:-1")
                         {
                             //处理“其他”选项
                             string selValue = JOperate.GetSelectOptionProperty(base.WB
@@ -323,7 +323,7 @@ namespace NetShop.OperateUtil
                 VtGatherProductSellProperty(gatherSellProsList, gatherCustomProsList, sysSortId);
             }
             //如果销售属性都没有则直接拿淘宝默认的销售属性（数据库销售属性可得）
-            if (base.SysInfo == SysInfoEnum.TB)
+            if (base.SysInfo == SysInfoEnum.Taobao)
             {
                 this.VtGatherCustomColorAndSize(gatherProsList,sysSortId);
             }
@@ -414,7 +414,7 @@ namespace NetShop.OperateUtil
             this.lastId = id;
             IList<Entity> lst = new List<Entity>();
             this.SetSortList(ref lst, id);
-            if (this.SysInfo == SysInfoEnum.TB && lst.Count > 0 && lst[lst.Count - 1].GetString("name") == "保健食品")
+            if (this.SysInfo == SysInfoEnum.Taobao && lst.Count > 0 && lst[lst.Count - 1].GetString("name") == "保健食品")
             {
                 VtSelectSort();
                 return;

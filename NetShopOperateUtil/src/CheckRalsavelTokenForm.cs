@@ -152,7 +152,7 @@ namespace NetShop.OperateUtil
             LoginOnLine.PpAppId = SysConfig.GetSysConfig("AppConfig", "LoginOnLine", "PpAppId");
 
             DataOpeType dataOpeType = DataOpeTypeGetter.GetFirstDataOpeType(ContentTypeEnum.AuthCode, OpeTypeEnum.Download);
-            GatherEngine engine = new GatherEngine(BaseOperaterFactory.GatherFactory.GetBaseOperater(SysInfoEnum.pp));
+            GatherEngine engine = new GatherEngine(BaseOperaterFactory.GatherFactory.GetBaseOperater(SysInfoEnum.Ralsavel));
             IList<BaseStep> steps = engine.GetStepOfTopLevel(ContentTypeEnum.AuthCode, dataOpeType);
             string url = null;
             if (steps.Count > 0)

@@ -25,7 +25,7 @@ namespace NetShop.OperateUtil
                     return new GatherYoua();
                 case SysInfoEnum.Amazon:
                     return new Gather.GatherAmazon();
-                case SysInfoEnum.Qq:
+                case SysInfoEnum.QQ:
                     return new Gather.GatherObdeVio();
                 default:
                     return null;

@@ -15,7 +15,7 @@ namespace NetShop.OperateUtil
 	public class GatherRalsavel:BaseGather
 	{
         public GatherRalsavel()
-            : base(SysInfoEnum.RalsaVel)
+            : base(SysInfoEnum.Ralsavel)
         {
         }
 
@@ -62,7 +62,7 @@ namespace NetShop.OperateUtil
             SetSortList(ref sortList, sortIdPlatform.Value);
             // SysInfo is always RalsaVel in this class, so this TaoBao check never matches. If it
             // did match, the call would recurse with the same id without end.
-            if (SysInfo == SysInfoEnum.TaoBao && sortList.Count > 0 && sortList[sortList.Count - 1].GetString("name") == "保健食品")
+            if (SysInfo == SysInfoEnum.Taobao && sortList.Count > 0 && sortList[sortList.Count - 1].GetString("name") == "保健食品")
             {
                 VtSelectSort();
                 return;
@@ -98,7 +98,7 @@ namespace NetShop.OperateUtil
             // Doubles single quotes because the key is concatenated into the SQL text.
             string sortCode = cus.GetString(content.Code).Trim().ToLower().Replace("'", "''");
 
-            string sql = "select s.id from sys_sysSort s where s.sysid=" + (int)SysInfoEnum.RalsaVel + " and s.keys='" + sortCode + "' and s.del=0";
+            string sql = "select s.id from sys_sysSort s where s.sysid=" + (int)SysInfoEnum.Ralsavel + " and s.keys='" + sortCode + "' and s.del=0";
             return DataUtil.DbUtil.GetIntBySql(sql);
         }
 
@@ -446,7 +446,7 @@ namespace NetShop.OperateUtil
                             // throws IndexOutOfRange, which the empty catch swallows.
                             countryStr = areaInfo[2].Trim();
                             districtStr = areaInfo[1].Trim();
-                            String cmdSql = " select top (1) id from sys_sysDistrict where district = '" + countryStr.Replace("'", "''") + "' and parent = '" + districtStr.Replace("'", "''") + "' and sysid =" + (int)SysInfoEnum.RalsaVel + " ";
+                            String cmdSql = " select top (1) id from sys_sysDistrict where district = '" + countryStr.Replace("'", "''") + "' and parent = '" + districtStr.Replace("'", "''") + "' and sysid =" + (int)SysInfoEnum.Ralsavel + " ";
                             int districtid = DbUtil.GetIntBySql(cmdSql);
                             if (districtid > 0)
                             {
@@ -466,7 +466,7 @@ namespace NetShop.OperateUtil
                             {
                                 countryStr = areaInfo[1].Trim();
                                 districtStr = areaInfo[0].Trim();
-                                cmdSql = "select top (1) id from sys_sysDistrict where district = '" + countryStr.Replace("'", "''") + "' and parent = '" + districtStr.Replace("'", "''") + "' and sysid =" + (int)SysInfoEnum.RalsaVel + "";
+                                cmdSql = "select top (1) id from sys_sysDistrict where district = '" + countryStr.Replace("'", "''") + "' and parent = '" + districtStr.Replace("'", "''") + "' and sysid =" + (int)SysInfoEnum.Ralsavel + "";
                                 districtid = DbUtil.GetIntBySql(cmdSql);
                                 if (districtid > 0)
                                 {
@@ -756,7 +756,7 @@ namespace NetShop.OperateUtil
             {
                 string sqlString = null;
                 afterTranValue = 0;
-                sqlString = "select value,enumItemName from sys_sysEnumItem where sysid=" + (int)SysInfoEnum.RalsaVel + " and enumTypeCode='tszt'";
+                sqlString = "select value,enumItemName from sys_sysEnumItem where sysid=" + (int)SysInfoEnum.Ralsavel + " and enumTypeCode='tszt'";
                 DataTable dt = DbUtil.FindDtBySql(sqlString);
                 if (dt != null)
                 {
@@ -778,7 +778,7 @@ namespace NetShop.OperateUtil
             {
                 string sqlString = null;
                 afterTranValue = 0;
-                sqlString = "select value,enumItemName from sys_sysEnumItem where sysid=" + (int)SysInfoEnum.RalsaVel + " and enumTypeCode='tslx'";
+                sqlString = "select value,enumItemName from sys_sysEnumItem where sysid=" + (int)SysInfoEnum.Ralsavel + " and enumTypeCode='tslx'";
                 DataTable dt = DbUtil.FindDtBySql(sqlString);
                 if (dt != null)
                 {
@@ -797,7 +797,7 @@ namespace NetShop.OperateUtil
             {
                 string sqlString = null;
                 afterTranValue = 0;
-                sqlString = "select value,enumItemName from sys_sysEnumItem where sysid=" + (int)SysInfoEnum.RalsaVel + " and enumTypeCode='mjtslx'";
+                sqlString = "select value,enumItemName from sys_sysEnumItem where sysid=" + (int)SysInfoEnum.Ralsavel + " and enumTypeCode='mjtslx'";
                 DataTable dt = DbUtil.FindDtBySql(sqlString);
                 if (dt != null)
                 {

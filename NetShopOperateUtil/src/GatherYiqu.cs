@@ -10,7 +10,7 @@ namespace NetShop.OperateUtil
     public class GatherYiqu : BaseGather
     {
         public GatherYiqu()
-            : base(SysInfoEnum.SI_YIQU)
+            : base(SysInfoEnum.Yiqu)
         { 
         }
 

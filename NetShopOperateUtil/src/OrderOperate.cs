@@ -613,7 +613,7 @@ namespace NetShop.OperateUtil
             orderPro["orderCode"] = orderCode;
             DataUtil.Entity cdata;
             //productGUID 对淘宝有效
-                if (sys == SysInfoEnum.TAOBAO)
+                if (sys == SysInfoEnum.Taobao)
                 {
                     cdata = new DataUtil.Entity("bill_orderProduct", dbHelper).GetFirstByWhere("orderCode={0} and productGUID={1}", orderCode, orderPro.GetString("productGUID"));
                 }
@@ -650,7 +650,7 @@ namespace NetShop.OperateUtil
             {
                 // Unmatched items are inserted only for OBDEVIO or when a productGUID is present.
                 // Any other unmatched item is dropped.
-                if(sys==SysInfoEnum.OBDEVIO)
+                if(sys==SysInfoEnum.ObdeVio)
                 {
                     if (productId <= 0 && !string.IsNullOrEmpty(onlineKey))
                     {

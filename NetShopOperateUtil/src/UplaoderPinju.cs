@@ -8,7 +8,7 @@ namespace NetShop.OperateUtil
     public class UplaoderPinju : BaseUploader
     {
         public UplaoderPinju()
-            : base(SysInfoEnum.SI_PINJU)
+            : base(SysInfoEnum.Pinju)
         { 
         }
     }

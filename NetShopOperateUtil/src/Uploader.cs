@@ -27,7 +27,7 @@ namespace NetShop.OperateUtil
                     return new UploaderAmazon();
                 case SysInfoEnum.Pinju:
                     return new UplaoderPinju();
-                case SysInfoEnum.Qq:
+                case SysInfoEnum.QQ:
                     return new Uploader.UploaderQQ();
                 default:
                     return null;

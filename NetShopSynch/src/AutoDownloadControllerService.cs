@@ -352,7 +352,7 @@ namespace NetShop.Synch
         {
             string title = "";
             //淘宝
-            if (sysId == (int)SysInfoEnum.TaoBao || sysId == (int)SysInfoEnum.RalsaVel || sysId == (int)SysInfoEnum.ObdeVio) 
+            if (sysId == (int)SysInfoEnum.Taobao || sysId == (int)SysInfoEnum.Ralsavel || sysId == (int)SysInfoEnum.ObdeVio) 
             {
                 //查询订单订货状态
                 OrderStatusEnum tempOrderStatusEnum = OrderStatusGetter.GetOrderStatus(orderState);
@@ -478,7 +478,7 @@ namespace NetShop.Synch
             entityTaskSubCondition["conditionCode"] = "orderState";
             // Systems 1, 2 and 8 store the state code unchanged; system 6 maps it to its own
             // codes; other systems except 5 insert no conditionValue.
-            if (sysId == (int)SysInfoEnum.TaoBao || sysId == (int)SysInfoEnum.RalsaVel || sysId == (int)SysInfoEnum.ObdeVio || sysId == (int)SysInfoEnum.Pinju)
+            if (sysId == (int)SysInfoEnum.Taobao || sysId == (int)SysInfoEnum.Ralsavel || sysId == (int)SysInfoEnum.ObdeVio || sysId == (int)SysInfoEnum.Pinju)
             {
                 string orderState1 = orderState;
                 if (sysId == (int)SysInfoEnum.Pinju) 
@@ -639,11 +639,11 @@ namespace NetShop.Synch
             int intSysID = 0;
             if (sysName == "taobao")
             {
-                intSysID = (int)SysInfoEnum.TaoBao;
+                intSysID = (int)SysInfoEnum.Taobao;
             }
             else if (sysName == "ralsavel")
             {
-                intSysID = (int)SysInfoEnum.RalsaVel;
+                intSysID = (int)SysInfoEnum.Ralsavel;
             }
             else if (sysName == "amazon")
             {
@@ -686,7 +686,7 @@ namespace NetShop.Synch
                 case "NeedAppraise": //待买家评价
                     return DbUtil.GetIntBySql("select count(*) from bill_order o,sys_shop as s where o.shopId="+shopId+" and o.shopId=s.id and o.isDelete=0 and o.billType="+(int)BillOrderTypeEnum.DistributeOrder+" and o.state = "+(int)OrderStateEnum.BuyerReceiveGoods+
                         " and (o.appraiseState="+(int)OrderAppraiseStateEnum.NeitherHasAppraised+" or o.appraiseState="+(int)OrderAppraiseStateEnum.HadAppraisedButHiden+") "+
-                        "and datediff(day,(case when o.receiptTime is null then o.payTime else o.receiptTime end),getdate()) <= (case when s.sysId="+(int)SysInfoEnum.TaoBao+" then 15 else 30 end)");
+                        "and datediff(day,(case when o.receiptTime is null then o.payTime else o.receiptTime end),getdate()) <= (case when s.sysId="+(int)SysInfoEnum.Taobao+" then 15 else 30 end)");
                 default:
                     return 0;
             }

@@ -18,11 +18,11 @@ namespace NetShop.Synch
                 case ContentTypeEnum.Product:
                     switch (sysInfo)
                     {
-                        case SysInfoEnum.TaoBao:
+                        case SysInfoEnum.Taobao:
                             return new DownloadTaskDetailOfTaobaoProduct();
-                        case SysInfoEnum.RalsaVel:
+                        case SysInfoEnum.Ralsavel:
                             return new DownloadTaskDetailOfRalsavelProduct();
-                        case SysInfoEnum.YouA:
+                        case SysInfoEnum.Youa:
                             return new DownloadTaskDetailOfYouaProduct();
                         case SysInfoEnum.Pinju:
                             // Pinju and ObdeVio use the same class for both products and orders, so
@@ -41,11 +41,11 @@ namespace NetShop.Synch
                 case ContentTypeEnum.Order:
                     switch (sysInfo)
                     {
-                        case SysInfoEnum.TaoBao:
+                        case SysInfoEnum.Taobao:
                             return new DownloadTaskDetailOfTaobaoOrder();
-                        case SysInfoEnum.RalsaVel:
+                        case SysInfoEnum.Ralsavel:
                             return new DownloadTaskDetailOfRalsavelOrder();
-                        case SysInfoEnum.YouA:
+                        case SysInfoEnum.Youa:
                             return new DownloadTaskDetailOfYouaOrder();
                         case SysInfoEnum.Amazon:
                             return new NetShop.Synch.Amazon.Presenter.Download.DownloadTaskDetailOfAmazon();
@@ -62,11 +62,11 @@ namespace NetShop.Synch
                 case ContentTypeEnum.Complain:
                     switch (sysInfo)
                     {
-                        case SysInfoEnum.TaoBao:
+                        case SysInfoEnum.Taobao:
                             return new DownloadTaskDetailOfTaobaoComplain();
-                        case SysInfoEnum.RalsaVel:
+                        case SysInfoEnum.Ralsavel:
                             return new DownloadTaskDetailOfRalsavelComplain();
-                        case SysInfoEnum.YouA:
+                        case SysInfoEnum.Youa:
                             return new DownloadTaskDetailOfYouaComplain();
                         default:
                             break;

@@ -157,7 +157,7 @@ namespace NetShop.Tests
                 sku["nums"] = nums;
                 sku.Insert();
             }
-            ICheckProduct check = CheckProductFactory.GetCheckProduct(SysInfoEnum.RalsaVel);
+            ICheckProduct check = CheckProductFactory.GetCheckProduct(SysInfoEnum.Ralsavel);
 
             Entity item = new Entity("sp_item").FindByKey(itemId);
             Assert.Equal("", check.CheckProductSortAndPro(item, "", ";"));
@@ -188,9 +188,9 @@ namespace NetShop.Tests
                 sku["nums"] = 5;
                 sku.Insert();
             }
-            ICheckProduct check = CheckProductFactory.GetCheckProduct(SysInfoEnum.RalsaVel);
+            ICheckProduct check = CheckProductFactory.GetCheckProduct(SysInfoEnum.Ralsavel);
 
-            string caption = SysInfoGetter.GetSysNameByEnum(SysInfoEnum.RalsaVel);
+            string caption = SysInfoGetter.GetSysNameByEnum(SysInfoEnum.Ralsavel);
             Assert.Equal(caption + "库存配置中的所有配置项价格必须大于等于0.1",
                 check.CheckProductSortAndPro(new Entity("sp_item").FindByKey(itemId), "", ";"));
         }
@@ -198,7 +198,7 @@ namespace NetShop.Tests
         [Fact]
         public void CheckProduct_PinjuPriceStepThatIsNoNumberGetsAMessage()
         {
-            ICheckProduct check = CheckProductFactory.GetCheckProduct(SysInfoEnum.PinJu);
+            ICheckProduct check = CheckProductFactory.GetCheckProduct(SysInfoEnum.Pinju);
 
             Assert.Equal("加价幅度必须为大于0的整数", check.CheckSpPriceRise("五元"));
             Assert.Equal("", check.CheckSpPriceRise("5"));

@@ -160,7 +160,7 @@ namespace NetShop.Client.Controller
                 Dictionary<int, int> dicPrdIdAndChildPrdCount = new Dictionary<int, int>();
                 foreach (KeyValuePair<int, ShopCopyDTO> kvp in dicPrdIdAndShopCopyDTO)
                 {
-                    kvp.Value.DicSellProNameAndProId = fromSysId == (int)SysInfoEnum.RalsaVel
+                    kvp.Value.DicSellProNameAndProId = fromSysId == (int)SysInfoEnum.Ralsavel
                         ? service.GetDicSellProNameAndProIdOfRalsavel(kvp.Value.SourcePrdId)
                         : service.GetDicSellProNameAndProId(kvp.Value.SourcePrdSortId);
                     dicPrdIdAndChildPrdCount[kvp.Key] = service.GetThemeCount(kvp.Value.TargetPrdSortId);

@@ -5,6 +5,10 @@ namespace NetShopEngine
     /// </summary>
     public enum SysInfoEnum
     {
+        // 调用处每个平台只用一个写法（Taobao、Ralsavel、Youa、Yiqu、Amazon、Pinju、ObdeVio、QQ）；
+        // 其余同值的写法（TaoBao、TB、RalsaVel、PP、AMAZON、PINJU、OBDEVIO、Qq ...）已没有调用处，但不能删：
+        // Enum.ToString()在同值的几个名称中按它们的位置取一个，GatherTaobao的日志与GatherRalsavel、
+        // UploaderRalsavel的类目出错信息打印值1、2的名称，删去这些行会改变打印出的名称。
         /// <summary>
         /// 进销存（本地库存，sysId -1）
         /// </summary>

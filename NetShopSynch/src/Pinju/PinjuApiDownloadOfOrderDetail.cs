@@ -282,7 +282,7 @@ namespace NetShop.Synch.Pinju
                     string logisticsCompanyId = logistics.LogisticsType;
                     // Ship companies are looked up under the TaoBao system id, matched on the
                     // API's logistics type value.
-                    IList<Entity> entities = new Entity("sys_sysshipcompany").FindByWhere("sysid={0} and del=0 and value={1}", new object[] { (int)SysInfoEnum.TaoBao, logisticsCompanyId });
+                    IList<Entity> entities = new Entity("sys_sysshipcompany").FindByWhere("sysid={0} and del=0 and value={1}", new object[] { (int)SysInfoEnum.Taobao, logisticsCompanyId });
                     if (entities != null && entities.Count > 0)
                     {
                         trade_id.SetValue("logisticsCompany", entities[0].GetString("name"));
