@@ -539,7 +539,7 @@ namespace NetShop.Client.Service
 
             IList<int> shopIdList = new List<int>();
             string connStr = string.Format("Temp File Max Size = 1024;Data Source={0};Password={1};Max Database Size = 1024; Max Buffer Size = 1024", dbFileName, pwd);
-            IDbHelper cehelper = DbHelperFactory.GetDbHelper(DbTypeEnum.SQLSERVERCE, connStr);
+            IDbHelper cehelper = DbHelperFactory.GetDbHelper(DbTypeEnum.SqlServerCe, connStr);
             IList<EntityCustom> shopIdEnList = DbUtil.FindBySql(cehelper, "SELECT DISTINCT sysId FROM [sp_item]");
             for (int i = 0; i < shopIdEnList.Count; i++) shopIdList.Add(shopIdEnList[i].GetInt("sysId"));
             return shopIdList;

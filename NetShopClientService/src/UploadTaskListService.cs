@@ -26,7 +26,7 @@ namespace NetShop.Client.Service
             // Shops are scoped to the logged-in user and exclude deleted ones; the quoted id list
             // built here restricts every task row to those shops.
             IList<Entity> dt_shop = new Entity("sys_shop").FindByWhere("isDelete=0 and renrafenUserName={0}", LoginOnLine.CurLoginUser.UserName.Trim());
-            string shopId = DbUtil.ConnectValuesWithComma(dt_shop, "id", WrapCharType.SingleQuotation, true);
+            string shopId = DbUtil.ConnectValuesWithComma(dt_shop, "id", WrapCharType.InvertedComma, true);
             // With no shops the IN clause would be empty and invalid, so an empty table is
             // returned instead of querying.
             if (string.IsNullOrEmpty(shopId))
@@ -88,7 +88,7 @@ namespace NetShop.Client.Service
             DateTime dtm = dt1.AddSeconds(-3);
             DateTime dt = DateTime.Now;
             IList<Entity> dt_shop = new Entity("sys_shop").FindByWhere("isDelete=0 and renrafenUserName={0}", LoginOnLine.CurLoginUser.UserName.Trim());
-            string shopId = DbUtil.ConnectValuesWithComma(dt_shop, "id", WrapCharType.SingleQuotation, true);
+            string shopId = DbUtil.ConnectValuesWithComma(dt_shop, "id", WrapCharType.InvertedComma, true);
             if (string.IsNullOrEmpty(shopId))
             {
                 return new System.Data.DataTable();
@@ -136,7 +136,7 @@ namespace NetShop.Client.Service
             DateTime dtm = dt1.AddSeconds(-3);
             DateTime dt = DateTime.Now;
             IList<Entity> dt_shop = new Entity("sys_shop").FindByWhere("isDelete=0 and renrafenUserName={0}", LoginOnLine.CurLoginUser.UserName.Trim());
-            string shopId = DbUtil.ConnectValuesWithComma(dt_shop, "id", WrapCharType.SingleQuotation, true);
+            string shopId = DbUtil.ConnectValuesWithComma(dt_shop, "id", WrapCharType.InvertedComma, true);
             if (string.IsNullOrEmpty(shopId))
             {
                 return new System.Data.DataTable();

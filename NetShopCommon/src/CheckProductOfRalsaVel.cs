@@ -1160,7 +1160,7 @@ namespace NetShop.Common
                 string joinedItems = string.Empty;
                 if (allItems.Count > 0)
                 {
-                    joinedItems = DbUtil.ConnectValuesWithComma(allItems, WrapCharType.SingleQuote, true);
+                    joinedItems = DbUtil.ConnectValuesWithComma(allItems, WrapCharType.InvertedComma, true);
 
                     mess = "库存配置中属性：" + joinedItems + "至少要有一个属性值";
                     result = this.Check(result, mess, chars);
@@ -1178,14 +1178,14 @@ namespace NetShop.Common
                 }
                 if (allItemsNonInt.Count > 0)
                 {
-                    joinedItems = DbUtil.ConnectValuesWithComma(allItemsNonInt, WrapCharType.SingleQuote, true);
+                    joinedItems = DbUtil.ConnectValuesWithComma(allItemsNonInt, WrapCharType.InvertedComma, true);
 
                     mess = "库存配置中存在不合法的属性名或者属性值：" + joinedItems + ",名称只能由中文、字母、数字、（、）、*、\\\\、\\/、+、-、%、@、.以及空格组成";
                     result = this.Check(result, mess, chars);
                 }
                 if (overlimit.Count > 0)
                 {
-                    joinedItems = DbUtil.ConnectValuesWithComma(overlimit, WrapCharType.SingleQuote, true);
+                    joinedItems = DbUtil.ConnectValuesWithComma(overlimit, WrapCharType.InvertedComma, true);
 
                     mess = "库存配置中的属性：" + joinedItems + "超过了20个汉字（40个字符）";
                     result = this.Check(result, mess, chars);

@@ -368,7 +368,7 @@ namespace NetShop.Common
             {
                 try
                 {
-                    UpdateDbSql(DbTypeEnum.access, curUpdatePath, lastVer);
+                    UpdateDbSql(DbTypeEnum.Access, curUpdatePath, lastVer);
                 }
                 catch
                 {}
@@ -376,7 +376,7 @@ namespace NetShop.Common
             bool hasUpdate = false;
             if (File.Exists(AppConfig.SqlServerCeDataSource))
             {
-                hasUpdate = UpdateDbSql(DbTypeEnum.sqlce, curUpdatePath, lastVer);
+                hasUpdate = UpdateDbSql(DbTypeEnum.SqlServerCe, curUpdatePath, lastVer);
             }
 
             // UpdateScript\ is deleted only after the SQL CE scripts commit. If the SQL CE script
@@ -398,7 +398,7 @@ namespace NetShop.Common
         {
             string configFilePath = updateScriptPath;
             IDbHelper helper = null;
-            if (dbType == DbTypeEnum.access)
+            if (dbType == DbTypeEnum.Access)
             {
                 helper = new AccessHelper();
                 configFilePath = configFilePath+"UpdateSQL.xml";

@@ -1315,7 +1315,7 @@ namespace NetShop.Synch
         private ITask GetUploadTaskFirst()
         {
             IList<Entity> shopList = this.controllerService.GetShops();
-            string shopIds = DbUtil.ConnectValuesWithComma(shopList, "id", WrapCharType.NONE, true);
+            string shopIds = DbUtil.ConnectValuesWithComma(shopList, "id", WrapCharType.None, true);
             IList<EntityCustom> listUploadTask = this.controllerService.GetUploadTasksCanUpload(shopIds);
             int shopId = 0;
             Entity shopEnt = null;
@@ -1374,7 +1374,7 @@ namespace NetShop.Synch
         private ITask GetDownloadTaskFirst()
         {
             IList<Entity> shopList = this.controllerService.GetShops();
-            string shopIds = DbUtil.ConnectValuesWithComma(shopList, "id", WrapCharType.NONE, true);
+            string shopIds = DbUtil.ConnectValuesWithComma(shopList, "id", WrapCharType.None, true);
             // Shop id 0 is appended so platform-level tasks are included. For example, "4,9"
             // becomes "4,9,0", and an empty list becomes "0".
             if (string.IsNullOrEmpty(shopIds))

@@ -63,7 +63,7 @@ namespace NetShop.Synch
                 }
             }
 
-            string sql = "select id,uploadState from sys_uploadTaskDetail where id in (" + DbUtil.ConnectValuesWithComma(listStopIds, WrapCharType.Nothing) + ")";
+            string sql = "select id,uploadState from sys_uploadTaskDetail where id in (" + DbUtil.ConnectValuesWithComma(listStopIds, WrapCharType.None) + ")";
             DataTable dt = DbUtil.FindDtBySql(sql);
             // If the lookup returns null, every parsed id comes back unfiltered and is treated as
             // needing a stop.
@@ -111,7 +111,7 @@ namespace NetShop.Synch
         {
             // The count covers only the shops GetShops returns. With no shops it is 0 and no query
             // runs.
-            string ids = DbUtil.ConnectValuesWithComma(GetShops(), "id", WrapCharType.Nothing, true);
+            string ids = DbUtil.ConnectValuesWithComma(GetShops(), "id", WrapCharType.None, true);
             if (string.IsNullOrEmpty(ids))
             {
                 return 0;
@@ -266,7 +266,7 @@ namespace NetShop.Synch
         {
             // A null id string means no systems count as logged in, so every distributed shop
             // stays a candidate.
-            string sysIdsLogined = DbUtil.ConnectValuesWithComma(listSysIdLogined, WrapCharType.Nothing);
+            string sysIdsLogined = DbUtil.ConnectValuesWithComma(listSysIdLogined, WrapCharType.None);
 
             string sql = "select id from sys_shop where id in(" + DistributeShops.GetShopIds() + ")";
             if (sysIdsLogined != null)
@@ -275,7 +275,7 @@ namespace NetShop.Synch
             }
 
             IList<EntityCustom> shops = DbUtil.FindBySql(sql);
-            string shopIds = DbUtil.ConnectValuesWithComma(shops, "id", WrapCharType.Nothing, true);
+            string shopIds = DbUtil.ConnectValuesWithComma(shops, "id", WrapCharType.None, true);
             if (string.IsNullOrEmpty(shopIds))
             {
                 return null;
@@ -360,7 +360,7 @@ namespace NetShop.Synch
                 }
             }
 
-            string sql = "select id,downloadState from sys_downloadTask where id in (" + DbUtil.ConnectValuesWithComma(listStopIds, WrapCharType.Nothing) + ")";
+            string sql = "select id,downloadState from sys_downloadTask where id in (" + DbUtil.ConnectValuesWithComma(listStopIds, WrapCharType.None) + ")";
             DataTable dt = DbUtil.FindDtBySql(sql);
             if (dt == null)
             {
@@ -408,7 +408,7 @@ namespace NetShop.Synch
                 }
             }
 
-            string sql = "select id,downloadState from sys_downloadTaskDetail where id in (" + DbUtil.ConnectValuesWithComma(listStopIds, WrapCharType.Nothing) + ")";
+            string sql = "select id,downloadState from sys_downloadTaskDetail where id in (" + DbUtil.ConnectValuesWithComma(listStopIds, WrapCharType.None) + ")";
             DataTable dt = DbUtil.FindDtBySql(sql);
             if (dt == null)
             {
@@ -436,7 +436,7 @@ namespace NetShop.Synch
         /// <returns></returns>
         public IList<EntityCustom> GetDownloadDownloadTasksWhichNotLogin(IList<int> listSysIdLogined)
         {
-            string sysIdsLogined = DbUtil.ConnectValuesWithComma(listSysIdLogined, WrapCharType.Nothing);
+            string sysIdsLogined = DbUtil.ConnectValuesWithComma(listSysIdLogined, WrapCharType.None);
 
             string sql = "select id from sys_shop where id in(" + DistributeShops.GetShopIds() + ")";
             if (sysIdsLogined != null)
@@ -445,7 +445,7 @@ namespace NetShop.Synch
             }
 
             IList<EntityCustom> shops = DbUtil.FindBySql(sql);
-            string shopIds = DbUtil.ConnectValuesWithComma(shops, "id", WrapCharType.Nothing, true);
+            string shopIds = DbUtil.ConnectValuesWithComma(shops, "id", WrapCharType.None, true);
             if (string.IsNullOrEmpty(shopIds))
             {
                 return new List<EntityCustom>();
@@ -828,7 +828,7 @@ namespace NetShop.Synch
         {
             // Shop id 0 is always added, so tasks stored under shop 0 are reset too. For example,
             // shops "3,5" become "3,5,0", and no shops gives "0".
-            string shopIds = DbUtil.ConnectValuesWithComma(GetShops(), "id", WrapCharType.Nothing, true);
+            string shopIds = DbUtil.ConnectValuesWithComma(GetShops(), "id", WrapCharType.None, true);
             if (string.IsNullOrEmpty(shopIds))
             {
                 shopIds = "0";
@@ -854,7 +854,7 @@ namespace NetShop.Synch
         public void SetAllDownloadTaskStopDownload()
         {
             // Adds shop 0 the same way as SetAllDownloadTaskWaitDownload.
-            string shopIds = DbUtil.ConnectValuesWithComma(GetShops(), "id", WrapCharType.Nothing, true);
+            string shopIds = DbUtil.ConnectValuesWithComma(GetShops(), "id", WrapCharType.None, true);
             if (string.IsNullOrEmpty(shopIds))
             {
                 shopIds = "0";
@@ -1217,14 +1217,14 @@ namespace NetShop.Synch
                     {
                         itemCount += DbUtil.GetIntBySql("select * from sys_shopsort where shopId = " + shopId + " and synchState = 0");
                         itemCount += DbUtil.GetIntBySql("select * from sys_shopShip where shopId = " + shopId + " and synchState = 0");
-                        itemCount += DbUtil.GetIntBySql("select * from sp_item where shopId = " + shopId + " and synchDetail = 0 and del = 0 and state <>" + (int)Renrafen.CommonUtil.SpItemStateEnum.Inventory_clearance);
+                        itemCount += DbUtil.GetIntBySql("select * from sp_item where shopId = " + shopId + " and synchDetail = 0 and del = 0 and state <>" + (int)Renrafen.CommonUtil.SpItemStateEnum.Deleted);
                     }
                     else
                     {
                         string tableName = GetUpdateTableNameByContentType(contentType);
                         if (tableName == "sp_item")
                         {
-                            itemCount = DbUtil.GetIntBySql("select * from sp_item where shopId = " + shopId + " and synchState = 0 and del = 0 and state <>" + (int)Renrafen.CommonUtil.SpItemStateEnum.Inventory_clearance);
+                            itemCount = DbUtil.GetIntBySql("select * from sp_item where shopId = " + shopId + " and synchState = 0 and del = 0 and state <>" + (int)Renrafen.CommonUtil.SpItemStateEnum.Deleted);
                         }
                         else
                         {

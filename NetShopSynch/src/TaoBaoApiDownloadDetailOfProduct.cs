@@ -553,7 +553,7 @@ namespace NetShop.Synch
             {
                 // Seller category ids are quoted for an SQL IN list. For example, "12,34," becomes
                 // '12','34'. Empty entries are dropped first.
-                string ls_InConditon = DbUtil.ConnectValuesWithChar(item.SellerCids.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries), ',', WrapCharType.SingleQuotation, true);
+                string ls_InConditon = DbUtil.ConnectValuesWithChar(item.SellerCids.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries), ',', WrapCharType.InvertedComma, true);
                 if (!string.IsNullOrEmpty(ls_InConditon))
                 {
                     lstEntSysShopSort = new Entity("sys_shopSort", dbhelper).FindByWhere("shopId={0} and isDelete=0 and keyInShop in(" + ls_InConditon + ")", this.DownloadTaskDetail.ShopId);
@@ -562,8 +562,8 @@ namespace NetShop.Synch
                 // are left unset rather than cleared.
                 if (lstEntSysShopSort.Count > 0)
                 {
-                    string Ints = DbUtil.ConnectValuesWithChar(lstEntSysShopSort, "id", ',', WrapCharType.UnCh, true);
-                    string StringS = DbUtil.ConnectValuesWithChar(lstEntSysShopSort, "sortName", ',', WrapCharType.UnCh, true);
+                    string Ints = DbUtil.ConnectValuesWithChar(lstEntSysShopSort, "id", ',', WrapCharType.None, true);
+                    string StringS = DbUtil.ConnectValuesWithChar(lstEntSysShopSort, "sortName", ',', WrapCharType.None, true);
                     // Each id is enclosed by commas, so ids 3 and 7 are stored as ",3,7,". This
                     // way an id can be found as a whole item in the list.
                     ent_sp_item["shopSortIds"] = "," + Ints + ",";

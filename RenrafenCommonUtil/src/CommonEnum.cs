@@ -19,15 +19,7 @@ namespace Renrafen.CommonUtil
 
         SqlServer = 1,
 
-        // 调用处的其他写法，值相同。ToString()在同值的几个名称中取第二个声明的
-        // (DbOpeUtil的出错信息要"SqlServerCe")，所以SQLSERVERCE排在SqlServerCe之前
-        SQLSERVERCE = 2,
-
         SqlServerCe = 2,
-
-        sqlce = SqlServerCe,
-
-        access = Access
     }
 
     /// <summary>
@@ -37,23 +29,10 @@ namespace Renrafen.CommonUtil
     {
         None = 0,
 
-        // 调用处的其他写法，值相同
-        NONE = None,
-
-        NoneChar = None,
-
-        Nothing = None,
-
-        UnCh = None,
-
         /// <summary>
         /// 单引号
         /// </summary>
         InvertedComma = 1,
-
-        SingleQuotation = InvertedComma,
-
-        SingleQuote = InvertedComma,
 
         /// <summary>   
         /// 双引号
@@ -70,7 +49,5 @@ namespace Renrafen.CommonUtil
         /// 网上已不存在，同步时置为 del = 1, state = 2
         /// </summary>
         Deleted = 2,
-
-        Inventory_clearance = Deleted
     }
 }

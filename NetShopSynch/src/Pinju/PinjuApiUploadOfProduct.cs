@@ -170,7 +170,7 @@ namespace NetShop.Synch.Pinju
             if (!string.IsNullOrEmpty(shopsortIds))
             {
                 IList<Entity> lsShopSort = new Entity("sys_shopSort").FindByWhere(string.Format("shopId={0} and isDelete=0 and id in({1})", UploadTask.ShopId, shopsortIds));
-                skeyIdsInShop = DbUtil.ConnectValuesWithChar(lsShopSort, "keyInShop", ',', WrapCharType.NoneChar, true);
+                skeyIdsInShop = DbUtil.ConnectValuesWithChar(lsShopSort, "keyInShop", ',', WrapCharType.None, true);
             }
             req.StoreCategories = skeyIdsInShop;
             Entity entContent = new Entity("sp_itemContent").GetFirstByWhere("itemId={0}", UploadTask.UploadEntityId);
@@ -301,7 +301,7 @@ namespace NetShop.Synch.Pinju
             if (!string.IsNullOrEmpty(shopsortIds))
             {
                 IList<Entity> lsShopSort = new Entity("sys_shopSort").FindByWhere(string.Format("shopId={0} and isDelete=0 and id in({1})", UploadTask.ShopId, shopsortIds));
-                skeyIdsInShop = DbUtil.ConnectValuesWithChar(lsShopSort, "keyInShop", ',', WrapCharType.NoneChar, true);
+                skeyIdsInShop = DbUtil.ConnectValuesWithChar(lsShopSort, "keyInShop", ',', WrapCharType.None, true);
             }
             req.StoreCategories = skeyIdsInShop;
             //图片
