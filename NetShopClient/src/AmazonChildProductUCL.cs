@@ -469,17 +469,17 @@ namespace NetShop.Client
                 {
                     return false;
                 }
-                string[] array = webBrowser1.Url.Split('\\', '/');
-                string[] array2 = aimUrl.Split('\\', '/');
-                if (array == null || array2 == null)
+                string[] currentParts = webBrowser1.Url.Split('\\', '/');
+                string[] aimParts = aimUrl.Split('\\', '/');
+                if (currentParts == null || aimParts == null)
                 {
                     return false;
                 }
-                if (array.Length <= 0 || array2.Length <= 0)
+                if (currentParts.Length <= 0 || aimParts.Length <= 0)
                 {
                     return false;
                 }
-                if (array[array.Length - 1] == array2[array2.Length - 1])
+                if (currentParts[currentParts.Length - 1] == aimParts[aimParts.Length - 1])
                 {
                     return true;
                 }
@@ -564,15 +564,15 @@ namespace NetShop.Client
             if (this.ReadyState == IfacesEnumsStructsClasses.tagREADYSTATE.READYSTATE_COMPLETE && WBUrl.EndsWith(".html"))
             {
                 JsonSerializer json = new JsonSerializer();
-                var str = new StringBuilder();
-                var stringWriter = new StringWriter(str);
+                var listJson = new StringBuilder();
+                var listWriter = new StringWriter(listJson);
                 // Both lists reach the page as JSON strings. A null listSellPro serializes as
                 // null.
-                json.Serialize(stringWriter, list);
-                var str2 = new StringBuilder();
-                var stringWriter2 = new StringWriter(str2);
-                json.Serialize(stringWriter2, listSellPro);
-                webBrowser1.MyDocument.InvokeScript("initialAmazonSellProperty", new object[] { str.ToString(), str2.ToString(), isNoCode });
+                json.Serialize(listWriter, list);
+                var sellProJson = new StringBuilder();
+                var sellProWriter = new StringWriter(sellProJson);
+                json.Serialize(sellProWriter, listSellPro);
+                webBrowser1.MyDocument.InvokeScript("initialAmazonSellProperty", new object[] { listJson.ToString(), sellProJson.ToString(), isNoCode });
                 //页面加载不用每次都刷新
                 InitCustomPro = null;
                 InitBasicPro = null;
@@ -588,7 +588,7 @@ namespace NetShop.Client
         public List<ProductProItem> GetBasicProperties()
         {
             List<ProductProItem> list = null;
-            object obj = null;
+            object scriptResult = null;
 
             if (webBrowser1.MyDocument != null)
             {
@@ -596,7 +596,7 @@ namespace NetShop.Client
                 {
                     // A script failure is swallowed and leads to a null result, the same as a page
                     // without that function.
-                    obj = webBrowser1.MyDocument.InvokeScript("getAmazonBasicProperty");
+                    scriptResult = webBrowser1.MyDocument.InvokeScript("getAmazonBasicProperty");
                 }
                 catch
                 {
@@ -604,10 +604,10 @@ namespace NetShop.Client
             }
             // Null or an empty string from the page yields null, which SaveBasicProperties treats
             // as nothing to insert.
-            if (obj != null && "" != obj.ToString())
+            if (scriptResult != null && "" != scriptResult.ToString())
             {
                 JsonSerializer jsonSer = new JsonSerializer();
-                using (StringReader jsonStr = new StringReader(obj.ToString()))
+                using (StringReader jsonStr = new StringReader(scriptResult.ToString()))
                 {
                     list = jsonSer.Deserialize<List<ProductProItem>>(new JsonTextReader(jsonStr));
                 }
@@ -694,18 +694,18 @@ namespace NetShop.Client
         public List<ProductSellProItem> GetAmazonChildItem()
         {
             List<ProductSellProItem> list = null;
-            object obj = null;
+            object scriptResult = null;
             if (webBrowser1.MyDocument != null)
             {
                 // Unlike GetBasicProperties, a script failure here is not caught and reaches the
                 // caller.
-                obj = webBrowser1.MyDocument.InvokeScript("getAmazonChildItem");
+                scriptResult = webBrowser1.MyDocument.InvokeScript("getAmazonChildItem");
             }
-            if (obj != null)
+            if (scriptResult != null)
             {
 
                 JsonSerializer jsonSer = new JsonSerializer();
-                using (StringReader jsonStr = new StringReader(obj.ToString()))
+                using (StringReader jsonStr = new StringReader(scriptResult.ToString()))
                 {
                     list = jsonSer.Deserialize<List<ProductSellProItem>>(new JsonTextReader(jsonStr));
                 }
@@ -1854,16 +1854,16 @@ namespace NetShop.Client
         /// <returns></returns>
         public bool CanCut()
         {
-            bool flag = false;
+            bool enabled = false;
             try
             {
                 // A COMException from the document reports false, which disables the menu item.
-                flag = doc.queryCommandEnabled("Cut");
+                enabled = doc.queryCommandEnabled("Cut");
             }
             catch (COMException)
             {
             }
-            return flag;
+            return enabled;
         }
 
         /// <summary>
@@ -1872,15 +1872,15 @@ namespace NetShop.Client
         /// <returns></returns>
         public bool CanCopy()
         {
-            bool flag = false;
+            bool enabled = false;
             try
             {
-                flag = doc.queryCommandEnabled("Copy");
+                enabled = doc.queryCommandEnabled("Copy");
             }
             catch (COMException)
             {
             }
-            return flag;
+            return enabled;
         }
         /// <summary>
         /// 判断当前是否可以使用Paste命令
@@ -1889,15 +1889,15 @@ namespace NetShop.Client
         public bool CanPaste()
         {
 
-            bool flag = false;
+            bool enabled = false;
             try
             {
-                flag = doc.queryCommandEnabled("Paste");
+                enabled = doc.queryCommandEnabled("Paste");
             }
             catch (COMException)
             {
             }
-            return flag;
+            return enabled;
         }
         /// <summary>
         /// 判断当前是否可以使用Delete命令
@@ -1905,15 +1905,15 @@ namespace NetShop.Client
         /// <returns></returns>
         public bool CanDelete()
         {
-            bool flag = false;
+            bool enabled = false;
             try
             {
-                flag = doc.queryCommandEnabled("Delete");
+                enabled = doc.queryCommandEnabled("Delete");
             }
             catch (COMException)
             {
             }
-            return flag;
+            return enabled;
         }
         #endregion
 

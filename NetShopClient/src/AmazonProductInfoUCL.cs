@@ -460,8 +460,7 @@ namespace NetShop.Client
 
         private void btnEditProperty_Click(object sender, EventArgs e)
         {
-            ProductProUC productProUC1 = this.productProUC;
-            ProductSortPropertyForm sortPropertyForm = new ProductSortPropertyForm(productProUC1);
+            ProductSortPropertyForm sortPropertyForm = new ProductSortPropertyForm(this.productProUC);
             sortPropertyForm.ShowDialog();
         }
 
@@ -1141,7 +1140,7 @@ namespace NetShop.Client
             this.productListController.TimerInterval = 100;
             WaitExcFinishForm waitForm = new WaitExcFinishForm();
             object[] objArray = new object[1] { propertyUc.SysSortId };
-            waitForm.BeginExc((IWaitExcFinish)this.productListController, objArray);
+            waitForm.BeginExc(this.productListController, objArray);
         }
     }
 }

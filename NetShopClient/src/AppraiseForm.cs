@@ -303,7 +303,7 @@ namespace NetShop.Client
             this.dto.DetailUrl = this.detailUrl;
             this.dto.ShopID = this.shopId;
             //检查数据
-            Boolean flag = true;
+            Boolean allValid = true;
             if (deatillist == null)
                 return;
             // Stops at the first row whose CheckDTO fails. Nothing is built or committed in that
@@ -312,12 +312,12 @@ namespace NetShop.Client
             {
                 if (!info.CheckDTO())
                 {
-                    flag = false;
+                    allValid = false;
                     break;
                 }
             }
 
-            if (!flag) 
+            if (!allValid) 
                 return;
 
             List<AppraiseDetailDTO> acList = new List<AppraiseDetailDTO>();
@@ -327,11 +327,11 @@ namespace NetShop.Client
             }
             dto.list = acList;
             Exception eDb = null;
-            // The controller may clear b through ref to report that saving is not allowed. eDb
+            // The controller may clear enableSave through ref to report that saving is not allowed. eDb
             // stays null unless the controller sets it.
-            Boolean b = true;
-            this.Controller.OnCommit(dto, isUpload, ref eDb, ref b);
-            this.AfterCommit(eDb, b);
+            Boolean enableSave = true;
+            this.Controller.OnCommit(dto, isUpload, ref eDb, ref enableSave);
+            this.AfterCommit(eDb, enableSave);
 }
 
         /// <summary>

@@ -21,10 +21,10 @@ namespace NetShop.Client
     public partial class ProBrowserUC : UserControl
     {
         private bool waitDocumentComplete = false;
-        private InitBasicProEventHandler ba;
-        private AutoFillPriceEventHandler bb;
-        private AutoFillNumsEventHandler bc;
-        private AutoChangeNumsEventHandler bd;
+        private InitBasicProEventHandler initBasicPro;
+        private AutoFillPriceEventHandler autoFillPrice;
+        private AutoFillNumsEventHandler autoFillNums;
+        private AutoChangeNumsEventHandler changeNumEnable;
 
         public bool isTmall { get; set; }
         public int shopId { get; set; }
@@ -59,30 +59,30 @@ namespace NetShop.Client
 
         /// <summary>
         /// Events are backed by private delegate fields so the control can raise them and clear
-        /// them directly, as IntialBasicProperty does with ba.
+        /// them directly, as IntialBasicProperty does with initBasicPro.
         /// </summary>
         public event InitBasicProEventHandler InitBasicPro
         {
-            add { ba += value; }
-            remove { ba -= value; }
+            add { initBasicPro += value; }
+            remove { initBasicPro -= value; }
         }
 
         public event AutoFillPriceEventHandler AutoFillPrice
         {
-            add { bb += value; }
-            remove { bb -= value; }
+            add { autoFillPrice += value; }
+            remove { autoFillPrice -= value; }
         }
 
         public event AutoFillNumsEventHandler AutoFillNums
         {
-            add { bc += value; }
-            remove { bc -= value; }
+            add { autoFillNums += value; }
+            remove { autoFillNums -= value; }
         }
 
         public event AutoChangeNumsEventHandler ChangeNumEnable
         {
-            add { bd += value; }
-            remove { bd -= value; }
+            add { changeNumEnable += value; }
+            remove { changeNumEnable -= value; }
         }
 
         private Client.Controller.ProductBaseController productBaseController;
@@ -208,8 +208,8 @@ namespace NetShop.Client
             }
             // InitBasicPro is raised on each completed page until IntialBasicProperty clears its
             // subscribers.
-            if (ba != null)
-                ba();
+            if (initBasicPro != null)
+                initBasicPro();
 
             this.lblLoading.Visible = false;
 
@@ -241,8 +241,8 @@ namespace NetShop.Client
                             }
                             IHTMLElement outHtml = (IHTMLElement)myEl.HE;
                             DataTable dt = productBaseController.GetbrandByShopId(shopId);
-                            string str = string.Empty;
-                            string str2 = string.Empty;
+                            string optionsHtml = string.Empty;
+                            string selectHtml = string.Empty;
                             if (mel != null)
                             {
                                 for (int i = 0; i < dt.Rows.Count; i++)
@@ -252,11 +252,11 @@ namespace NetShop.Client
                                     // text.
                                     if (mel.GetAttribute("value") != (dt.Rows[i]["pId"].ToString() + ":" + dt.Rows[i]["vId"].ToString()))
                                     {
-                                        str += "<OPTION class=hasChildProperty value=" + dt.Rows[i]["pId"].ToString() + ":" + dt.Rows[i]["vId"].ToString() + ">" + dt.Rows[i]["vName"].ToString() + "</OPTION>";
+                                        optionsHtml += "<OPTION class=hasChildProperty value=" + dt.Rows[i]["pId"].ToString() + ":" + dt.Rows[i]["vId"].ToString() + ">" + dt.Rows[i]["vName"].ToString() + "</OPTION>";
                                     }
                                     else
                                     {
-                                        str += "<OPTION class=hasChildProperty value=" + dt.Rows[i]["pId"].ToString() + ":" + dt.Rows[i]["vId"].ToString() + " selected>" + dt.Rows[i]["vName"].ToString() + "</OPTION>";
+                                        optionsHtml += "<OPTION class=hasChildProperty value=" + dt.Rows[i]["pId"].ToString() + ":" + dt.Rows[i]["vId"].ToString() + " selected>" + dt.Rows[i]["vName"].ToString() + "</OPTION>";
                                     }
                                 }
                                 if (string.IsNullOrEmpty(mel.GetAttribute("value")))
@@ -267,17 +267,17 @@ namespace NetShop.Client
                                     // value is empty, and 其他 when it is "20000:-1". Otherwise the
                                     // brand row whose "pId:vId" equals the current value is
                                     // selected.
-                                    str2 = myEl.OuterHtml.Substring(0, myEl.OuterHtml.IndexOf('>') + 1) + "<OPTION style=\"COLOR: #999\" selected value=\"\">请选择</OPTION>" + str + "<OPTION class=hasChildProperty value=20000:-1>其他</OPTION></SELECT>";
+                                    selectHtml = myEl.OuterHtml.Substring(0, myEl.OuterHtml.IndexOf('>') + 1) + "<OPTION style=\"COLOR: #999\" selected value=\"\">请选择</OPTION>" + optionsHtml + "<OPTION class=hasChildProperty value=20000:-1>其他</OPTION></SELECT>";
                                 }
                                 else
                                 {
                                     if (mel.GetAttribute("value") == "20000:-1")
                                     {
-                                        str2 = myEl.OuterHtml.Substring(0, myEl.OuterHtml.IndexOf('>') + 1) + "<OPTION style=\"COLOR: #999\" value=\"\">请选择</OPTION>" + str + "<OPTION class=hasChildProperty value=20000:-1 selected>其他</OPTION></SELECT>";
+                                        selectHtml = myEl.OuterHtml.Substring(0, myEl.OuterHtml.IndexOf('>') + 1) + "<OPTION style=\"COLOR: #999\" value=\"\">请选择</OPTION>" + optionsHtml + "<OPTION class=hasChildProperty value=20000:-1 selected>其他</OPTION></SELECT>";
                                     }
                                     else
                                     {
-                                        str2 = myEl.OuterHtml.Substring(0, myEl.OuterHtml.IndexOf('>') + 1) + "<OPTION style=\"COLOR: #999\" value=\"\">请选择</OPTION>" + str + "<OPTION class=hasChildProperty value=20000:-1>其他</OPTION></SELECT>";
+                                        selectHtml = myEl.OuterHtml.Substring(0, myEl.OuterHtml.IndexOf('>') + 1) + "<OPTION style=\"COLOR: #999\" value=\"\">请选择</OPTION>" + optionsHtml + "<OPTION class=hasChildProperty value=20000:-1>其他</OPTION></SELECT>";
                                     }
                                 }
                             }
@@ -285,15 +285,15 @@ namespace NetShop.Client
                             {
                                 for (int i = 0; i < dt.Rows.Count; i++)
                                 {
-                                    str += "<OPTION class=hasChildProperty value=" + dt.Rows[i]["pId"].ToString() + ":" + dt.Rows[i]["vId"].ToString() + " >" + dt.Rows[i]["vName"].ToString() + "</OPTION>";
+                                    optionsHtml += "<OPTION class=hasChildProperty value=" + dt.Rows[i]["pId"].ToString() + ":" + dt.Rows[i]["vId"].ToString() + " >" + dt.Rows[i]["vName"].ToString() + "</OPTION>";
                                 }
-                                str2 = myEl.OuterHtml.Substring(0, myEl.OuterHtml.IndexOf('>') + 1) + "<OPTION style=\"COLOR: #999\" value=\"\">请选择</OPTION>" + str + "<OPTION class=hasChildProperty value=20000:-1>其他</OPTION></SELECT>";
+                                selectHtml = myEl.OuterHtml.Substring(0, myEl.OuterHtml.IndexOf('>') + 1) + "<OPTION style=\"COLOR: #999\" value=\"\">请选择</OPTION>" + optionsHtml + "<OPTION class=hasChildProperty value=20000:-1>其他</OPTION></SELECT>";
 
                             }
                             // Setting outerHTML replaces the whole element, so myEl no longer
                             // points into the page. The break stops after the first select whose
                             // property name contains 品牌.
-                            outHtml.outerHTML = str2;
+                            outHtml.outerHTML = selectHtml;
                             break;
                         }
                     }
@@ -366,7 +366,7 @@ namespace NetShop.Client
                 InvokeScript("intialBasicProperty", new object[] { sb.ToString() });
                 // Drops every InitBasicPro subscriber once the values are pushed, so later page
                 // loads no longer raise it.
-                ba = null;
+                initBasicPro = null;
             }
 
         }
@@ -378,10 +378,10 @@ namespace NetShop.Client
         {
             // Forces isTmall before raising InitBasicPro. The next DocumentComplete recomputes it
             // from the shop type.
-            if (ba != null)
+            if (initBasicPro != null)
             {
                 isTmall = true;
-                ba();
+                initBasicPro();
             }
         }
 
@@ -835,12 +835,12 @@ namespace NetShop.Client
         public void FillPrice(decimal price)
         {
             // Raised only when there is a subscriber. The price travels boxed in Arg.
-            if (bb != null)
+            if (autoFillPrice != null)
             {
-                AutoFillEventArgs a = new AutoFillEventArgs();
-                a.Arg = price;
+                AutoFillEventArgs args = new AutoFillEventArgs();
+                args.Arg = price;
 
-                this.bb(this, a);
+                this.autoFillPrice(this, args);
             }
         }
 
@@ -850,12 +850,12 @@ namespace NetShop.Client
         /// <param name="nums"></param>
         public void FillNums(int nums)
         {
-            if (bc != null)
+            if (autoFillNums != null)
             {
-                AutoFillEventArgs a = new AutoFillEventArgs();
-                a.Arg = nums;
+                AutoFillEventArgs args = new AutoFillEventArgs();
+                args.Arg = nums;
 
-                this.bc(this, a);
+                this.autoFillNums(this, args);
             }
         }
 
@@ -865,11 +865,11 @@ namespace NetShop.Client
         /// <param name="isEnable">是否开启，true为开启，false为关闭</param>
         public void AutoChangeNumEnable(bool isEnable)
         {
-            if (bd != null)
+            if (changeNumEnable != null)
             {
-                AutoEnableEventArgs a = new AutoEnableEventArgs();
-                a.Arg = isEnable;
-                this.bd(this, a);
+                AutoEnableEventArgs args = new AutoEnableEventArgs();
+                args.Arg = isEnable;
+                this.changeNumEnable(this, args);
             }
         }
 

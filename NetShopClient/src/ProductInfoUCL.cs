@@ -358,7 +358,7 @@ namespace NetShop.Client
 
         #region Event
 
-        public event EditPrdInfoSuccessEventHandler EditPrdInfoSuccess;//DTS2014031808555
+        public event EditPrdInfoSuccessEventHandler EditPrdInfoSuccess;
 
         private void productProUC_SysSortChanged(object sender, SysSortEventArgs e)
         {
@@ -676,7 +676,7 @@ namespace NetShop.Client
                 if (!tabBase.Contains(tabFoodSecurity))
                 {
                     tabBase.TabPages.Add(tabFoodSecurity);
-                    //DTS2014050202353,当添加食品相关的界面时，将食品相关的界面插入到关联商品界面的上面
+                    //当添加食品相关的界面时，将食品相关的界面插入到关联商品界面的上面
                     if (tabBase.TabPages.Contains(tabPrdAss))
                     {
                         // Add always appends, so the last two pages are swapped to put the food
@@ -726,7 +726,7 @@ namespace NetShop.Client
 
             switch (SysInfoGetter.GetSysInfo(sysId))
             {
-                case SysInfoEnum.RalsaVel:
+                case SysInfoEnum.Ralsavel:
                     ProductDetailUCLOfRalsaVel detailUCLOfRalsaVel = new ProductDetailUCLOfRalsaVel();
 
                     detailUCLOfRalsaVel.Dock = DockStyle.Fill;
@@ -822,7 +822,7 @@ namespace NetShop.Client
             // Old-style RalsaVel sell data must be converted before the sell tab can be used. OK
             // reloads the tab with a forced sell-page reload. Cancel moves back to the base tab,
             // which raises tabBase_SelectedIndexChanged again. Both paths skip normal loading.
-            if (itemId != 0 && tabBase.SelectedTab == tabSellProp && currentSysId == (int)SysInfoEnum.RalsaVel && spEntity != null && spEntity.GetInt("isRalsavelNewStock") == 0)//DTS2014021905921 修改已有的宝贝时，如果是拍拍系统，并且是旧版的拍拍销售属性，进行销售属性转换
+            if (itemId != 0 && tabBase.SelectedTab == tabSellProp && currentSysId == (int)SysInfoEnum.Ralsavel && spEntity != null && spEntity.GetInt("isRalsavelNewStock") == 0)//修改已有的宝贝时，如果是拍拍系统，并且是旧版的拍拍销售属性，进行销售属性转换
             {
                 IList<DataUtil.Entity> customPropertyValueList1 = null;
                 //判断是否存在于满足这些要求的SKU，如果存在的话就弹出转换窗口，否则就不弹出
@@ -1009,7 +1009,7 @@ namespace NetShop.Client
                     {
                         LoadTaobaoSellProperty(isTmp, itemId);
                     }
-                    else if (currentSysId == (int)SysInfoEnum.RalsaVel)
+                    else if (currentSysId == (int)SysInfoEnum.Ralsavel)
                     {
                         Entity spEntity = new Entity("sp_item").FindByKey(itemId);
                         //如果拍拍新属性
@@ -1233,7 +1233,7 @@ namespace NetShop.Client
                 }
             }
 
-            if (itemId != 0 && tabBase.SelectedTab == tabSellProp && currentSysId == (int)SysInfoEnum.RalsaVel && spEntity != null && spEntity.GetInt("isRalsavelNewStock") == 0)//DTS2014021905921 修改已有的宝贝使用拍拍属性转换
+            if (itemId != 0 && tabBase.SelectedTab == tabSellProp && currentSysId == (int)SysInfoEnum.Ralsavel && spEntity != null && spEntity.GetInt("isRalsavelNewStock") == 0)//修改已有的宝贝使用拍拍属性转换
             {
                 IList<DataUtil.Entity> customPropertyValueList1 = null;
                 if (!string.IsNullOrEmpty(customPropertyNameSql))
@@ -1281,8 +1281,7 @@ namespace NetShop.Client
 
         private void btnEditProperty_Click(object sender, EventArgs e)
         {
-            ProductProUC productProUC1 = this.productProUC;
-            ProductSortPropertyForm frm = new ProductSortPropertyForm(productProUC1);
+            ProductSortPropertyForm frm = new ProductSortPropertyForm(this.productProUC);
             frm.ShowDialog();
         }
 
@@ -1650,7 +1649,7 @@ namespace NetShop.Client
 
                 // Runs only after the transaction has been committed.
                 var spShop = new Entity("sys_shop").FindByKey(entity.GetInt("shopId"));
-                if (productProUC.SysId == 1 && spShop.GetInt("isTmall") == 1)
+                if (productProUC.SysId == (int)SysInfoEnum.Taobao && spShop.GetInt("isTmall") == 1)
                 {
                     GenerateTmallProduct generateTmallProduct = new GenerateTmallProduct();
                     generateTmallProduct.GenerateTmallProductByTaobaoSpEntity(entity);
@@ -1711,7 +1710,7 @@ namespace NetShop.Client
                         // gives "a&b", and an empty msg plus "b" gives "b".
                         msg += string.IsNullOrEmpty(msg) ? errorProperty : "&" + errorProperty;
                     }
-                    string msg1 = string.Empty;
+                    string sellPropertyError = string.Empty;
                     if (sysId == (int)SysInfoEnum.Taobao)
                     {
                         if (tabBase.Contains(tabFoodSecurity))
@@ -1724,17 +1723,17 @@ namespace NetShop.Client
                             }
                         }
                         //淘宝销售属性
-                        msg1 = sellProBrowserUC.CheckTaobaoSellProperty(price);
+                        sellPropertyError = sellProBrowserUC.CheckTaobaoSellProperty(price);
                     }
-                    else if (sysId == (int)SysInfoEnum.RalsaVel)
+                    else if (sysId == (int)SysInfoEnum.Ralsavel)
                     {
                         //拍拍销售属性
-                        msg1 = sellProBrowserUC.CheckRalsavelSellProperty(price);
+                        sellPropertyError = sellProBrowserUC.CheckRalsavelSellProperty(price);
                     }
 
-                    if (msg1.Length > 0)
+                    if (sellPropertyError.Length > 0)
                     {
-                        msg += string.IsNullOrEmpty(msg) ? msg1 : "&" + msg1;
+                        msg += string.IsNullOrEmpty(msg) ? sellPropertyError : "&" + sellPropertyError;
                     }
 
                     #endregion
@@ -2165,7 +2164,7 @@ namespace NetShop.Client
             object[] pramas = new object[] { productProUCtemp.SysSortId };
             waitExcFinish.BeginExc(productListController, pramas);
         } 
-        #region dts2014071111306
+        #region 对外公布的控件与选中商品
 
         /// <summary>
         /// 销售属性浏览控件:对外公布

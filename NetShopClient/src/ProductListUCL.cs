@@ -76,7 +76,7 @@ namespace NetShop.Client
         {
             // This always reports TaoBao, whatever the node's platform. SysInfo gives the node's
             // own platform.
-            return SysInfoEnum.TaoBao;
+            return SysInfoEnum.Taobao;
         }
         #endregion
 
@@ -153,7 +153,7 @@ namespace NetShop.Client
             this.productListQuery.ShopId = this.nodeInfoDTO.ShopId;
             this.productListQuery.SysId = (int)this.nodeInfoDTO.SysInfo;
             // Any platform other than TaoBao gets the RalsaVel batch list.
-            if (this.nodeInfoDTO.SysInfo == SysInfoEnum.TaoBao)
+            if (this.nodeInfoDTO.SysInfo == SysInfoEnum.Taobao)
             {
                 this.tssbBatch.TaoBoaList();
             }
@@ -247,10 +247,10 @@ namespace NetShop.Client
 
                 switch (sysId)
                 {
-                    case (int)SysInfoEnum.TaoBao:
+                    case (int)SysInfoEnum.Taobao:
                         item.Image = global::NetShop.Client.Properties.Resources.taobao_14;
                         break;
-                    case (int)SysInfoEnum.RalsaVel:
+                    case (int)SysInfoEnum.Ralsavel:
                         item.Image = global::NetShop.Client.Properties.Resources.ralsavel_14;
                         break;
                     case (int)SysInfoEnum.Amazon:
@@ -304,10 +304,10 @@ namespace NetShop.Client
 
                 switch (sysId)
                 {
-                    case (int)SysInfoEnum.TaoBao:
+                    case (int)SysInfoEnum.Taobao:
                         item.Image = global::NetShop.Client.Properties.Resources.taobao_14;
                         break;
-                    case (int)SysInfoEnum.RalsaVel:
+                    case (int)SysInfoEnum.Ralsavel:
                         item.Image = global::NetShop.Client.Properties.Resources.ralsavel_14;
                         break;
                     case (int)SysInfoEnum.Amazon:
@@ -479,7 +479,7 @@ namespace NetShop.Client
             // once and the editor is not reloaded for each added row. It is cleared only after
             // ClearSelection below.
             isAutoSelect = true;
-            string str = string.Empty;
+            string operateTypes = string.Empty;
             if (this.dgvPrd.Rows.Count > 0)
             {
                 this.dgvPrd.Rows.Clear();
@@ -539,14 +539,14 @@ namespace NetShop.Client
                 }
                 dr.Cells["operateTypes"].Value = row["operateTypes"].ToString();
 
-                int s = 0;
+                int state = 0;
                 if (!string.IsNullOrEmpty(row["state"].ToString()))
                 {
-                    s = Convert.ToInt32(row["state"]);
+                    state = Convert.ToInt32(row["state"]);
                 }
                 // Rows whose state is 2 get no link text in the view column. All other rows show
                 // the row's view value.
-                if (s == 2)
+                if (state == 2)
                 {
                     dr.Cells["view"].Value = null;
                 }
@@ -557,8 +557,8 @@ namespace NetShop.Client
 
                 // A non-empty operateTypes marks a row blue. The same test enables 上传到网店 in
                 // ChangeDisplayMenu.
-                str = dr.Cells["operateTypes"].Value.ToString().Trim();
-                if (!string.IsNullOrEmpty(str))
+                operateTypes = dr.Cells["operateTypes"].Value.ToString().Trim();
+                if (!string.IsNullOrEmpty(operateTypes))
                 {
                     dr.DefaultCellStyle.ForeColor = Color.Blue;
                 }
@@ -596,11 +596,11 @@ namespace NetShop.Client
 
         private void ProductListUCL_Load(object sender, EventArgs e)
         {
-            string s = string.Empty;
+            string operateTypes = string.Empty;
             foreach (DataGridViewRow item in this.dgvPrd.Rows)
             {
-                s = item.Cells["operateTypes"].Value.ToString().Trim();
-                if (!string.IsNullOrEmpty(s))
+                operateTypes = item.Cells["operateTypes"].Value.ToString().Trim();
+                if (!string.IsNullOrEmpty(operateTypes))
                 {
                     item.DefaultCellStyle.ForeColor = Color.Blue;
                 }
@@ -1142,13 +1142,13 @@ namespace NetShop.Client
                     string url = null;
                     // TaoBao uses the stored showUrl, and RalsaVel asks the controller by product
                     // id. For other platforms the url stays null.
-                    if (this.SysInfo == SysInfoEnum.TaoBao)
+                    if (this.SysInfo == SysInfoEnum.Taobao)
                     {
                         url = DataConvert.ToString(currentDataRow.Cells["showUrl"].Value);
                     }
-                    else if (this.SysInfo == SysInfoEnum.RalsaVel)
+                    else if (this.SysInfo == SysInfoEnum.Ralsavel)
                     {
-                        url = this.productListController.GetUrl((int)SysInfoEnum.RalsaVel, currentDataRow.Cells["id"].Value.ToString());
+                        url = this.productListController.GetUrl((int)SysInfoEnum.Ralsavel, currentDataRow.Cells["id"].Value.ToString());
                     }
 
                     CommonMethod.OpenUrlUseDefaultBrowser(url);
@@ -1169,15 +1169,15 @@ namespace NetShop.Client
                 return;
             }
             this.editProductInfoUCL.ShowOrClearSaveMessage(false);
-            int i = this.dgvPrd.SelectedRows.Count;
+            int selectedCount = this.dgvPrd.SelectedRows.Count;
             // Button states are updated before the editor is filled. With several rows selected,
             // the editor keeps whatever it last showed.
             this.SetControlsEnabled();
-            if (i == 0)
+            if (selectedCount == 0)
             {
                 this.editProductInfoUCL.ClearData();
             }
-            else if (i == 1)
+            else if (selectedCount == 1)
             {
                 // A cell's Visible follows its column, so in the stock list, where the view column
                 // is hidden, the editor opens with isEdit false.
@@ -1427,10 +1427,10 @@ namespace NetShop.Client
                 // For platforms not listed here, sysName is left empty.
                 switch (this.nodeInfoDTO.SysInfo)
                 {
-                    case SysInfoEnum.TaoBao:
+                    case SysInfoEnum.Taobao:
                         row["sysName"] = "淘宝";
                         break;
-                    case SysInfoEnum.RalsaVel:
+                    case SysInfoEnum.Ralsavel:
                         row["sysName"] = "拍拍";
                         break;
                     case SysInfoEnum.Amazon:
@@ -1592,7 +1592,6 @@ namespace NetShop.Client
         {
             // This value is passed to OnSaveClose as its creIfAbsent argument.
             bool creIfAbsent = true;//指定重复时是否覆盖商品
-            bool downloadImg = false;
 
             List<DownloadTaskDetailDTO> downloadTaskDetailDTOList = new List<DownloadTaskDetailDTO>();
             DownloadTaskDetailDTO downloadTaskDetailDto = null;
@@ -1626,8 +1625,8 @@ namespace NetShop.Client
                 return;
             }
 
-            bool isTrue = this.controller.OnSaveClose(downloadTaskDetailDTOList, shopId, (int)this.nodeInfoDTO.SysInfo, creIfAbsent);
-            if (!isTrue)
+            bool saved = this.controller.OnSaveClose(downloadTaskDetailDTOList, shopId, (int)this.nodeInfoDTO.SysInfo, creIfAbsent);
+            if (!saved)
             {
                 MessageBox.Show("重新下载失败");
             }
@@ -2527,11 +2526,11 @@ namespace NetShop.Client
             this.tsMenuExportRalsavel.Enabled = false;
             switch (this.nodeInfoDTO.SysInfo)
             {
-                case SysInfoEnum.TaoBao:
+                case SysInfoEnum.Taobao:
                     this.tsMenuExportTaobao.Enabled = true;//启用导出淘宝助理数据
                     this.tsMenuExportTaobao5.Enabled = true;//启用导出淘宝助理5数据
                     break;
-                case SysInfoEnum.RalsaVel:
+                case SysInfoEnum.Ralsavel:
                     this.tsMenuExportRalsavel.Enabled = true;//启用导出拍拍助理数据
                     break;
             }

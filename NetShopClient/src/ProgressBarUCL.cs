@@ -144,7 +144,7 @@ namespace NetShop.Client{
                         lb_time.Text = "00:00:00";
                         IsUnableNum = 0;
                         sameCodeNum = 0;
-                        var list1 = dlgProductFiter.listProductFiterDTO;
+                        var productFilters = dlgProductFiter.listProductFiterDTO;
                         dlgProductFiter.Close();
                         progressBar.Value = 0;
                         myTimer1.Start();
@@ -156,7 +156,7 @@ namespace NetShop.Client{
                         // Listeners get the start notice (code 1) after old data for this type is
                         // deleted and before the worker starts.
                         MessageRunSend(null, new NewEventArgs(1, type, checkType));
-                        prdCheck.SetProductFiter(list1);
+                        prdCheck.SetProductFiter(productFilters);
                         prdCheck.MyProductCheck(bgw, type, checkType,ListDTO);
                     }
                 }
@@ -355,11 +355,11 @@ namespace NetShop.Client{
         /// <summary>
         /// 类型（1.不合理商品 2.无效图片）
         /// </summary>
-		public void SetMsgText(int type1)
+		public void SetMsgText(int newType)
 		{
             // Stores the type that myClass_MessageSend and the Start methods use. All result
             // labels stay hidden until a run reports.
-            type = type1;
+            type = newType;
 			SetMsgText();
 		}
 

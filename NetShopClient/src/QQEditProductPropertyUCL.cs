@@ -519,7 +519,7 @@ namespace NetShop.Client
                 dgvPropertyValues.Height += dgvPropertyValues.Rows[index].Height;
 
                 //移动行以下的控件
-                DataGridViewRow row1;
+                DataGridViewRow taggedRow;
                 // Editors are not hosted in cells. They float over the grid at fixed pixel
                 // positions, and each one is tagged with its row. Inserting a row moves later rows
                 // down in the grid but not their controls, so every control that now sits above
@@ -527,10 +527,10 @@ namespace NetShop.Client
                 // created sits inside its row and is left where it is.
                 foreach (Control c in dgvPropertyValues.Controls)
                 {
-                    row1 = c.Tag as DataGridViewRow;
-                    if (row1 != null && row1.Index != -1)
+                    taggedRow = c.Tag as DataGridViewRow;
+                    if (taggedRow != null && taggedRow.Index != -1)
                     {
-                        r = dgvPropertyValues.GetRowDisplayRectangle(dgvPropertyValues.Rows.IndexOf(row1), false);
+                        r = dgvPropertyValues.GetRowDisplayRectangle(dgvPropertyValues.Rows.IndexOf(taggedRow), false);
                         if (c.Top < r.Top)
                         {
                             c.Top += dgvPropertyValues.Rows[index].Height;
@@ -796,7 +796,7 @@ namespace NetShop.Client
             string message =string.Empty;
             string value=null;
             string name=null;
-            string[] ss=null;
+            string[] parts=null;
             string propertyId=null;
             EditSortPropertyDTO sortPro=null;
             //判断dgv不为空
@@ -809,8 +809,8 @@ namespace NetShop.Client
                          //下拉框
                         if (c is ComboBox)
                         {
-                            ss=c.Name.Split('_');
-                            propertyId = ss[1];
+                            parts=c.Name.Split('_');
+                            propertyId = parts[1];
                             value = ((ComboBox)c).SelectedValue.ToString();
                             name = ((ComboBox)c).Text;
 
@@ -834,15 +834,15 @@ namespace NetShop.Client
                                               //得到文本框
                                                     if (cc is TextBox)
                                                     {
-                                                        string[] a = cc.Name.Split('_');
-                                                        string sortId = a[1];//此类目Id。
-                                                        if (a.Length < 5)
+                                                        string[] nameParts = cc.Name.Split('_');
+                                                        string sortId = nameParts[1];//此类目Id。
+                                                        if (nameParts.Length < 5)
                                                             continue;
                                                         //判断父值是否相同
-                                                        string parentId = a[2];
+                                                        string parentId = nameParts[2];
                                                         if (parentId == propertyId)
                                                         {
-                                                            string nullable = a[4];
+                                                            string nullable = nameParts[4];
                                                             // "true" here means the child property does not
                                                             // allow null. Its editor must then hold something
                                                             // other than "不打算修改" or empty text.
@@ -851,7 +851,7 @@ namespace NetShop.Client
                                                                 string childText = ((TextBox)cc).Text;
                                                                 if (childText.Equals("不打算修改") || string.IsNullOrEmpty(childText))
                                                                 {
-                                                                    message = "“" + a[3] + "”必须填写";
+                                                                    message = "“" + nameParts[3] + "”必须填写";
                                                                     break;
                                                                 }
                                                                 else
@@ -862,21 +862,21 @@ namespace NetShop.Client
                                                     //得到子属性下拉框
                                                     else if (cc is ComboBox)
                                                     {
-                                                        string[] a = cc.Name.Split('_');
-                                                        string sortId = a[1];//此类目Id。
-                                                        if (a.Length < 5)
+                                                        string[] nameParts = cc.Name.Split('_');
+                                                        string sortId = nameParts[1];//此类目Id。
+                                                        if (nameParts.Length < 5)
                                                             continue;
                                                         //判断父值是否相同
-                                                        string parentId = a[2];
+                                                        string parentId = nameParts[2];
                                                         if (parentId == propertyId)
                                                         {
-                                                            string nullable = a[4];
+                                                            string nullable = nameParts[4];
                                                             if (nullable == "true")
                                                             {
                                                                 string childText = ((ComboBox)cc).Text;
                                                                 if (childText.Equals("不打算修改") || string.IsNullOrEmpty(childText))
                                                                 {
-                                                                    message = "“" + a[3] + "”必须填写";
+                                                                    message = "“" + nameParts[3] + "”必须填写";
                                                                     break;
                                                                 }
                                                                 else
@@ -906,8 +906,8 @@ namespace NetShop.Client
                                 continue;
                             // The panel's property id is read from the name of the "不打算修改" box,
                             // chkUnselect_{propertyId}.
-                            ss = ((CheckBox)c.Controls[0]).Name.Split('_');
-                            propertyId = ss[1];
+                            parts = ((CheckBox)c.Controls[0]).Name.Split('_');
+                            propertyId = parts[1];
                             sortPro = new EditSortPropertyDTO();
                             sortPro.SysId = SysId;
                             sortPro.PropertyId = DataConvert.ToInt(propertyId);
@@ -916,12 +916,12 @@ namespace NetShop.Client
                             list.Add(sortPro);
                             foreach (CheckBox chk in c.Controls)
                             {
-                                ss = chk.Name.Split('_');
+                                parts = chk.Name.Split('_');
                                 if (chk.Checked&&chk.Text!="不打算修改")
                                 {
-                                    propertyId = ss[1];
-                                    name = ss[2];
-                                    value = ss[3];
+                                    propertyId = parts[1];
+                                    name = parts[2];
+                                    value = parts[3];
                                     //查找子属性
                                     string filter = string.Format("parentId={0}", propertyId);
                                     DataRow[] rs = dtProperty.Select(filter);
@@ -935,21 +935,21 @@ namespace NetShop.Client
                                                 //得到文本框
                                                 if (cc is TextBox)
                                                 {
-                                                    string[] a = cc.Name.Split('_');
-                                                    string sortId = a[1];//此类目Id。
-                                                    if (a.Length < 4)
+                                                    string[] nameParts = cc.Name.Split('_');
+                                                    string sortId = nameParts[1];//此类目Id。
+                                                    if (nameParts.Length < 4)
                                                         continue;
                                                     //判断父值是否相同
-                                                    string parentId = a[2];
+                                                    string parentId = nameParts[2];
                                                     if (parentId == propertyId)
                                                     {
-                                                        string nullable = a[4];
+                                                        string nullable = nameParts[4];
                                                         if (nullable == "true")
                                                         {
                                                             string childText = ((TextBox)cc).Text;
                                                             if (childText.Equals("不打算修改")||string.IsNullOrEmpty(childText))
                                                             {
-                                                                message = "“" + a[3] + "”必须填写";
+                                                                message = "“" + nameParts[3] + "”必须填写";
                                                                 break;
                                                             }
                                                             else
@@ -976,7 +976,7 @@ namespace NetShop.Client
                             //文本框
                         else if (c is TextBox)
                         {
-                            ss = c.Name.Split('_');
+                            parts = c.Name.Split('_');
                             // Trimmed before the comparison, so surrounding spaces do not hide the
                             // "不打算修改" marker.
                             value = ((TextBox)c).Text.Trim();
@@ -985,7 +985,7 @@ namespace NetShop.Client
 
                             name = string.Empty;
 
-                            propertyId = ss[1];
+                            propertyId = parts[1];
                             sortPro = new EditSortPropertyDTO();
                             sortPro.SysId = SysId;
                             sortPro.PropertyId = DataConvert.ToInt(propertyId);
@@ -1056,8 +1056,7 @@ namespace NetShop.Client
                 controller.MaxProgress = totalCount;
 
                 WaitExcFinishForm wff = new WaitExcFinishForm();
-                object[] p = new object[] {  prdIdListDir, proValuesDir, shopId };
-                wff.BeginExc(controller, p);
+                wff.BeginExc(controller, new object[] {  prdIdListDir, proValuesDir, shopId });
                 ExcResult wcf = wff.Tag as ExcResult;
                 if (wcf != null)
                 {

@@ -249,15 +249,15 @@ namespace NetShop.Client
             // Returns null when there is no document or the script returns nothing. The save
             // methods treat null as "nothing selected".
             List<ProductProItem> list = null;
-            string re = string.Empty;
+            string scriptResult = string.Empty;
             if (wbSellProperty.Document != null)
             {
-                re = this.InvokeScript("getTaobaoSellProperty");
+                scriptResult = this.InvokeScript("getTaobaoSellProperty");
             }
-            if (!string.IsNullOrEmpty(re))
+            if (!string.IsNullOrEmpty(scriptResult))
             {
                 JsonSerializer js = new JsonSerializer();
-                using (StringReader txt = new StringReader(re))
+                using (StringReader txt = new StringReader(scriptResult))
                 {
                     list = js.Deserialize<List<ProductProItem>>(
                     new JsonTextReader(txt));
@@ -273,15 +273,15 @@ namespace NetShop.Client
         public List<ProductSellProItem> GetTaobaoSellPropertyValue()
         {
             List<ProductSellProItem> list = null;
-            string re = string.Empty;
+            string scriptResult = string.Empty;
             if (wbSellProperty.Document != null)
             {
-                re = this.InvokeScript("getTaobaoSellPropertyValue");
+                scriptResult = this.InvokeScript("getTaobaoSellPropertyValue");
             }
-            if (!string.IsNullOrEmpty(re))
+            if (!string.IsNullOrEmpty(scriptResult))
             {
                 JsonSerializer js = new JsonSerializer();
-                using (StringReader txt = new StringReader(re))
+                using (StringReader txt = new StringReader(scriptResult))
                 {
                     list = js.Deserialize<List<ProductSellProItem>>(
                     new JsonTextReader(txt));
@@ -553,15 +553,15 @@ namespace NetShop.Client
         public List<ProductProItem> GetRalsavelSellProperty()
         {
             List<ProductProItem> list = null;
-            string re = string.Empty;
+            string scriptResult = string.Empty;
             if (wbSellProperty.Document != null)
             {
-                re = this.InvokeScript("getRalsaVelSellProperty");
+                scriptResult = this.InvokeScript("getRalsaVelSellProperty");
             }
-            if (!string.IsNullOrEmpty(re))
+            if (!string.IsNullOrEmpty(scriptResult))
             {
                 JsonSerializer js = new JsonSerializer();
-                using (StringReader txt = new StringReader(re))
+                using (StringReader txt = new StringReader(scriptResult))
                 {
                     list = js.Deserialize<List<ProductProItem>>(
                     new JsonTextReader(txt));
@@ -577,10 +577,10 @@ namespace NetShop.Client
         {
             // No Document check is needed here, because InvokeScript turns a missing Document into
             // an empty string, which gives null.
-            string re = this.InvokeScript("getRalsaVelCustomProperty");
-            if (!string.IsNullOrEmpty(re))
+            string scriptResult = this.InvokeScript("getRalsaVelCustomProperty");
+            if (!string.IsNullOrEmpty(scriptResult))
             {
-                return re.Split('|');
+                return scriptResult.Split('|');
             }
             return null;
         }
@@ -591,15 +591,15 @@ namespace NetShop.Client
         public List<ProductProItem> GetRalsavelCustomPropertyValue()
         {
             List<ProductProItem> list = null;
-            string re = string.Empty;
+            string scriptResult = string.Empty;
             if (wbSellProperty.Document != null)
             {
-                re = this.InvokeScript("getRalsaVelCustomPropertyValue");
+                scriptResult = this.InvokeScript("getRalsaVelCustomPropertyValue");
             }
-            if (!string.IsNullOrEmpty(re))
+            if (!string.IsNullOrEmpty(scriptResult))
             {
                 JsonSerializer js = new JsonSerializer();
-                using (StringReader txt = new StringReader(re))
+                using (StringReader txt = new StringReader(scriptResult))
                 {
                     list = js.Deserialize<List<ProductProItem>>(
                     new JsonTextReader(txt));
@@ -614,15 +614,15 @@ namespace NetShop.Client
         public List<ProductSellProItem> GetRalsavelSellPropertyContent()
         {
             List<ProductSellProItem> list = null;
-            string re = string.Empty;
+            string scriptResult = string.Empty;
             if (wbSellProperty.Document != null)
             {
-                re = this.InvokeScript("getRalsaVelCustomPropertyContent");
+                scriptResult = this.InvokeScript("getRalsaVelCustomPropertyContent");
             }
-            if (!string.IsNullOrEmpty(re))
+            if (!string.IsNullOrEmpty(scriptResult))
             {
                 JsonSerializer js = new JsonSerializer();
-                using (StringReader txt = new StringReader(re))
+                using (StringReader txt = new StringReader(scriptResult))
                 {
                     list = js.Deserialize<List<ProductSellProItem>>(
                     new JsonTextReader(txt));
@@ -699,10 +699,10 @@ namespace NetShop.Client
                     // name and no value column is set.
                     if (HttpUtility.UrlDecode(item.Value).StartsWith("c"))
                     {
-                        String temp = HttpUtility.UrlDecode(item.Value).Substring(HttpUtility.UrlDecode(item.Value).IndexOf('c') + 1);
+                        String colourSuffix = HttpUtility.UrlDecode(item.Value).Substring(HttpUtility.UrlDecode(item.Value).IndexOf('c') + 1);
                         IList<DataUtil.Entity> name = new DataUtil.Entity("sys_sysPropertyValue").
                             FindByWhere("sysId = " + sysId + " and sortId = " + sortId + " and name ='自定义颜色"
-                            + temp.Replace("'", "''") + "'");
+                            + colourSuffix.Replace("'", "''") + "'");
                         if (name.Count > 0)
                         {
                             propEnt["name"] = name[0].GetString("name");
@@ -893,17 +893,17 @@ namespace NetShop.Client
                         //比较销售属性值与PP时保存的值，然后修改销售属性SKU信息
                         List<ProductSellProItem> wait_propvalue = ralsavelPropertySellList.FindAll(delegate(ProductSellProItem p)
                         {
-                            string[] temp = p.SellProInfos.Split('_');
-                            if (temp[nameIndex] == valueId)
+                            string[] parts = p.SellProInfos.Split('_');
+                            if (parts[nameIndex] == valueId)
                             {
-                                return (temp[nameIndex] == valueId);
+                                return (parts[nameIndex] == valueId);
                             }
-                            else if (temp[nameIndex].StartsWith("c"))
+                            else if (parts[nameIndex].StartsWith("c"))
                             {
                                 // A 'c' part is turned into a number by adding 752 to the digits
                                 // after the 'c', then compared as text with valueId. For example,
                                 // "c3" gives 755 and matches only when valueId is "755".
-                                int id = 752 + Renrafen.CommonUtil.DataConvert.ToInt(temp[nameIndex].Substring(temp[nameIndex].IndexOf('c') + 1));
+                                int id = 752 + Renrafen.CommonUtil.DataConvert.ToInt(parts[nameIndex].Substring(parts[nameIndex].IndexOf('c') + 1));
                                 return id.ToString() == valueId;
                             }
                             return false;
@@ -1005,15 +1005,15 @@ namespace NetShop.Client
         public List<ProductProItem> GetPinjuSellProperty()
         {
             List<ProductProItem> list = null;
-            string re = string.Empty;
+            string scriptResult = string.Empty;
             if (wbSellProperty.Document != null)
             {
-                re = this.InvokeScript("getPinjuSellProperty");
+                scriptResult = this.InvokeScript("getPinjuSellProperty");
             }
-            if (!string.IsNullOrEmpty(re))
+            if (!string.IsNullOrEmpty(scriptResult))
             {
                 JsonSerializer js = new JsonSerializer();
-                using (StringReader txt = new StringReader(re))
+                using (StringReader txt = new StringReader(scriptResult))
                 {
                     list = js.Deserialize<List<ProductProItem>>(
                     new JsonTextReader(txt));
@@ -1029,15 +1029,15 @@ namespace NetShop.Client
         public List<ProductSellProItem> GetPinjuSellPropertyValue()
         {
             List<ProductSellProItem> list = null;
-            string re = string.Empty;
+            string scriptResult = string.Empty;
             if (wbSellProperty.Document != null)
             {
-                re = this.InvokeScript("getPinjuSellPropertyValue");
+                scriptResult = this.InvokeScript("getPinjuSellPropertyValue");
             }
-            if (!string.IsNullOrEmpty(re))
+            if (!string.IsNullOrEmpty(scriptResult))
             {
                 JsonSerializer js = new JsonSerializer();
-                using (StringReader txt = new StringReader(re))
+                using (StringReader txt = new StringReader(scriptResult))
                 {
                     list = js.Deserialize<List<ProductSellProItem>>(
                     new JsonTextReader(txt));
@@ -1264,18 +1264,18 @@ namespace NetShop.Client
         {
             // Any script exception, including a missing Document, is swallowed. Both that case and
             // a script that returns nothing give an empty string, never null.
-            string re = string.Empty;
-            object rea = null;
+            string scriptResult = string.Empty;
+            object returned = null;
             try
             {
-                rea = wbSellProperty.Document.InvokeScript(scriptName);
+                returned = wbSellProperty.Document.InvokeScript(scriptName);
             }
             catch { }
-            if (rea != null)
+            if (returned != null)
             {
-                re = rea.ToString();
+                scriptResult = returned.ToString();
             }
-            return re;
+            return scriptResult;
         }
         /// <summary>
         /// 执行JS脚本函数
@@ -1285,18 +1285,18 @@ namespace NetShop.Client
         /// <returns></returns>
         private string InvokeScript(string scriptName, object[] args)
         {
-            string re = string.Empty;
-            object rea = null;
+            string scriptResult = string.Empty;
+            object returned = null;
             try
             {
-                rea = wbSellProperty.Document.InvokeScript(scriptName, args);
+                returned = wbSellProperty.Document.InvokeScript(scriptName, args);
             }
             catch { }
-            if (rea != null)
+            if (returned != null)
             {
-                re = rea.ToString();
+                scriptResult = returned.ToString();
             }
-            return re;
+            return scriptResult;
         }
         #endregion
 
@@ -1315,8 +1315,8 @@ namespace NetShop.Client
             //生成属性值
             for (int i = 1; i < attrList.Count; i++)
             {
-                string[] model2 = attrList[i].Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
-                modelList = JoinPart(modelList, model2);
+                string[] attrValues = attrList[i].Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+                modelList = JoinPart(modelList, attrValues);
             }
             return modelList;
         }

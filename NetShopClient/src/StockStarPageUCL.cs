@@ -69,7 +69,7 @@ namespace NetShop.Client
         {
             // False only when there are no shops. Stays true if an exception is caught after the
             // check.
-            bool flag = true;
+            bool hasShops = true;
             try
             {
                 DataTable dtShops = dataInfoController.GetShopDt();
@@ -78,7 +78,7 @@ namespace NetShop.Client
                 {
                     innerPannelNoShop.Visible = true;
                     innerPannelShops.Visible = false;
-                    flag = false;
+                    hasShops = false;
                 }
                 else
                 {
@@ -124,16 +124,16 @@ namespace NetShop.Client
                     // box is still placed and takes its 30 px.
                     switch (sysInfoEnum)
                     {
-                        case SysInfoEnum.ralsavel:
+                        case SysInfoEnum.Ralsavel:
                             pictureBox.Image = NetShop.Client.Properties.Resources.ralsavel;
                             break;
-                        case SysInfoEnum.taobao:
+                        case SysInfoEnum.Taobao:
                             pictureBox.Image = NetShop.Client.Properties.Resources.taobao;
                             break;
-                        case SysInfoEnum.obdevio:
+                        case SysInfoEnum.ObdeVio:
                             pictureBox.Image = NetShop.Client.Properties.Resources.ObdeVio;
                             break;
-                        case SysInfoEnum.amazon:
+                        case SysInfoEnum.Amazon:
                             pictureBox.Image = NetShop.Client.Properties.Resources.amazon;
                             break;
                         case SysInfoEnum.jd:
@@ -244,7 +244,7 @@ namespace NetShop.Client
             {
                 ExceptionLog.WriteLog("填充网店信息时失败：" + ex);
             }
-            return flag;
+            return hasShops;
         }
 
         /// <summary>

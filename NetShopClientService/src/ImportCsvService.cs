@@ -257,13 +257,13 @@ namespace NetShop.Client.Service
                 int newId = en.Insert().GetInt("id");
                 newPropId = newId;
 
-                Entity en_2 = new Entity("sp_customPropertyValue");
-                en_2["itemId"] = cpValueDTO.itemId;
-                en_2["sysId"] = cpValueDTO.sysId;
-                en_2["customPropertyId"] = newId;
-                en_2["customPropertyName"] = cpValueDTO.customPropertyName;
-                en_2["customPropertyValue"] = cpValueDTO.customPropertyValue;
-                newPropValueId = en_2.Insert().GetInt("id");
+                Entity valueEntity = new Entity("sp_customPropertyValue");
+                valueEntity["itemId"] = cpValueDTO.itemId;
+                valueEntity["sysId"] = cpValueDTO.sysId;
+                valueEntity["customPropertyId"] = newId;
+                valueEntity["customPropertyName"] = cpValueDTO.customPropertyName;
+                valueEntity["customPropertyValue"] = cpValueDTO.customPropertyValue;
+                newPropValueId = valueEntity.Insert().GetInt("id");
 
                 helper.Commit();
             }
@@ -280,13 +280,13 @@ namespace NetShop.Client.Service
             newPropValueId = 0;
             try
             {
-                Entity en_2 = new Entity("sp_customPropertyValue");
-                en_2["itemId"] = cpValueDTO.itemId;
-                en_2["sysId"] = cpValueDTO.sysId;
-                en_2["customPropertyId"] = propertyId;
-                en_2["customPropertyName"] = cpValueDTO.customPropertyName;
-                en_2["customPropertyValue"] = cpValueDTO.customPropertyValue;
-                newPropValueId = en_2.Insert().GetInt("id");
+                Entity valueEntity = new Entity("sp_customPropertyValue");
+                valueEntity["itemId"] = cpValueDTO.itemId;
+                valueEntity["sysId"] = cpValueDTO.sysId;
+                valueEntity["customPropertyId"] = propertyId;
+                valueEntity["customPropertyName"] = cpValueDTO.customPropertyName;
+                valueEntity["customPropertyValue"] = cpValueDTO.customPropertyValue;
+                newPropValueId = valueEntity.Insert().GetInt("id");
             }
             catch (Exception ex)
             {
@@ -431,16 +431,16 @@ namespace NetShop.Client.Service
         /// <returns></returns>
         public bool PropertyHasChildProperty(string propertyId)
         {
-            bool flag = false;
+            bool isChild = false;
             try
             {
-                flag = DbUtil.GetStringBySql("select parentId from sys_sysProperty where id=" + ToSqlId(propertyId)) != "0";
+                isChild = DbUtil.GetStringBySql("select parentId from sys_sysProperty where id=" + ToSqlId(propertyId)) != "0";
             }
             catch (Exception ex)
             {
                 ExceptionLog.WriteLog(ex);
             }
-            return flag;
+            return isChild;
         }
 
         public string GetPropertyFinalValue(int sysId, string sortId, string value)
@@ -539,7 +539,7 @@ namespace NetShop.Client.Service
 
             IList<int> shopIdList = new List<int>();
             string connStr = string.Format("Temp File Max Size = 1024;Data Source={0};Password={1};Max Database Size = 1024; Max Buffer Size = 1024", dbFileName, pwd);
-            IDbHelper cehelper = DbHelperFactory.GetDbHelper(DbTypeEnum.SQLSERVERCE, connStr);
+            IDbHelper cehelper = DbHelperFactory.GetDbHelper(DbTypeEnum.SqlServerCe, connStr);
             IList<EntityCustom> shopIdEnList = DbUtil.FindBySql(cehelper, "SELECT DISTINCT sysId FROM [sp_item]");
             for (int i = 0; i < shopIdEnList.Count; i++) shopIdList.Add(shopIdEnList[i].GetInt("sysId"));
             return shopIdList;

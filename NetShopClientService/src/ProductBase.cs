@@ -323,17 +323,17 @@ namespace NetShop.Client.Service
                     //默认的颜色属性值
                     customProKey = sysPropertyInfoEntityList[0].GetString("keys");
                 }
-                IList<Entity> sysPropertyInfoEntityList1 = new Entity("sys_sysProperty").FindByWhere("sortid = " + sysSortId + "and (name like '%尺码%' or name like '%尺寸%' or name like '%帽围%' or name like '%长度%' or name like '鞋码' or name like '%身高%') and  valueType = 1 and isSellPro =1");
-                if (sysPropertyInfoEntityList1.Count > 0)
+                IList<Entity> sizeProperties = new Entity("sys_sysProperty").FindByWhere("sortid = " + sysSortId + "and (name like '%尺码%' or name like '%尺寸%' or name like '%帽围%' or name like '%长度%' or name like '鞋码' or name like '%身高%') and  valueType = 1 and isSellPro =1");
+                if (sizeProperties.Count > 0)
                 {
-                    sizekey = sysPropertyInfoEntityList1[0].GetString("keys");
+                    sizekey = sizeProperties[0].GetString("keys");
                 }
-                IList<Entity> sysPropertyInfoEntityList2 = new Entity("sys_sysProperty").FindByWhere("sortid = " + sysSortId + " and name ='自定义项' and valueType= 1 and isSellPro =1");
+                IList<Entity> customItemProperties = new Entity("sys_sysProperty").FindByWhere("sortid = " + sysSortId + " and name ='自定义项' and valueType= 1 and isSellPro =1");
                 string sizeNameKV = string.Empty;
-                if (sysPropertyInfoEntityList2.Count > 0)
+                if (customItemProperties.Count > 0)
                 {
 
-                    sizeNameKV = sysPropertyInfoEntityList2[0].GetString("keys");
+                    sizeNameKV = customItemProperties[0].GetString("keys");
                 }
                 string customerValueName = string.Empty;
                 Dictionary<string, Dictionary<string, string>> dicCustomValueName = new Dictionary<string, Dictionary<string, string>>();//原尺寸名，（原尺寸值，原组合ID:新尺寸ID）
@@ -559,10 +559,10 @@ namespace NetShop.Client.Service
             else
             {
                 var customColorName = "自定义颜色" + currentcustomColor.ToString();
-                IList<Entity> sysPropertyValueList1 = new Entity("sys_sysPropertyValue").FindByWhere("propertyId =" + propertyId + " and name = '" + customColorName + "'");
-                if (sysPropertyValueList1.Count > 0)
+                IList<Entity> customColorValues = new Entity("sys_sysPropertyValue").FindByWhere("propertyId =" + propertyId + " and name = '" + customColorName + "'");
+                if (customColorValues.Count > 0)
                 {
-                    value = sysPropertyValueList1[0].GetInt("value");
+                    value = customColorValues[0].GetInt("value");
                     currentcustomColor++;
                 }
             }
@@ -777,7 +777,7 @@ namespace NetShop.Client.Service
             List<string> listStr = new List<string>();
             //返回的自定义项字符串
             string Props = string.Empty;
-            string Props1 = string.Empty;
+            string customerProps = string.Empty;
             DataTable dt = new Entity("cp_item").FindDtByWhere("code = '" + (productNum ?? string.Empty).Replace("'", "''") + "'");
 
             if (dt.Rows.Count > 0)
@@ -793,11 +793,11 @@ namespace NetShop.Client.Service
                 }
 
                 Props = dt.Rows[0]["props"] + ";" + customPro + ";" + dt.Rows[0]["binds"];
-                Props1 = dt.Rows[0]["customerProps"].ToString();
+                customerProps = dt.Rows[0]["customerProps"].ToString();
             }
             // The result always has two entries, and both are empty when the code is not found.
             listStr.Add(Props);
-            listStr.Add(Props1);
+            listStr.Add(customerProps);
             return listStr;
         }
 
@@ -927,17 +927,17 @@ namespace NetShop.Client.Service
         public DataTable GetTmpByShopId(int shopId, string topConut, int tmpId)
         {
             DataTable dt = new DataTable();
-            DataTable d = new DataTable();
+            DataTable dtTopTemplates = new DataTable();
             if (string.IsNullOrEmpty(topConut))
             {
                 dt = DbUtil.FindDtBySql("select id,name from mb_item where del=0 and shopId={0} order by name", new object[] { shopId });
                 return dt;
             }
 
-            d = DbUtil.FindDtBySql(string.Format("select top({1}) id,name from mb_item where del=0 and shopId={0}", shopId, DataConvert.ToInt(topConut)));
-            DataView dic = d.DefaultView;
-            dic.Sort = "name asc";
-            dt = dic.ToTable();
+            dtTopTemplates = DbUtil.FindDtBySql(string.Format("select top({1}) id,name from mb_item where del=0 and shopId={0}", shopId, DataConvert.ToInt(topConut)));
+            DataView sortedView = dtTopTemplates.DefaultView;
+            sortedView.Sort = "name asc";
+            dt = sortedView.ToTable();
 
             // A tmpId of 0 is looked up too. It is added only if such a row exists.
             DataRow[] dsArray = dt.Select("id='" + tmpId + "'");
@@ -1405,19 +1405,19 @@ namespace NetShop.Client.Service
         private void DoDelist(IDbHelper dbHelper, Entity sp_item, ListOperationEnum listOperationEnum)
         {
             string itemId = sp_item.GetString("id");
-            string onSellTryParseStr = string.Empty;
+            string onSellOperationType = string.Empty;
             // For an Enlist this looks for a queued Delist, and for anything else it looks for a
             // queued Enlist. The string holds the enum's integer value, because operationType and
             // operateTypes store that integer as text.
             if (listOperationEnum == ListOperationEnum.Enlist)
             {
-                onSellTryParseStr = ((int)ListOperationEnum.Delist).ToString();
+                onSellOperationType = ((int)ListOperationEnum.Delist).ToString();
             }
             else
             {
-                onSellTryParseStr = ((int)ListOperationEnum.Enlist).ToString();
+                onSellOperationType = ((int)ListOperationEnum.Enlist).ToString();
             }
-            string selectWhere = "itemId=" + itemId + " and operationType=" + onSellTryParseStr;
+            string selectWhere = "itemId=" + itemId + " and operationType=" + onSellOperationType;
             Entity sp_listOperation = new Entity("sp_listOperation", dbHelper).GetFirstByWhere(selectWhere);
             // No opposite operation is queued, so only the same-type record matters.
             if (sp_listOperation == null)
@@ -1434,7 +1434,7 @@ namespace NetShop.Client.Service
                         string dataOpeCode = ListOperationGetter.GetListOperationCode(listOperationEnum);
                         int lastOperateId = lastSp_listOperation.GetInt("id");
                         selectWhere = string.Format("dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and uploadState={3}"
-                            , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim(), (int)UploadStateEnum.Ready);
+                            , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim(), (int)UploadStateEnum.Ready);
                         Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                         if (uploadTaskEntity != null)
                         {
@@ -1454,12 +1454,12 @@ namespace NetShop.Client.Service
             else
             {
                 int onSellOpeId = sp_listOperation.GetInt("id");
-                string onSellDataOpeCode = ListOperationGetter.GetListOperationCode(onSellTryParseStr);
+                string onSellDataOpeCode = ListOperationGetter.GetListOperationCode(onSellOperationType);
                 // Any task state of Ready, UpSuccess, UpFail or Insert counts as the opposite
                 // operation having been handed to upload. In that case it is left alone and the
                 // new operation is queued alongside it.
                 selectWhere = string.Format("dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and (uploadState={3} or uploadState={4} or uploadState={5} or uploadState={6})"
-                    , onSellDataOpeCode, onSellOpeId, ((string)LoginOnLine.CurLoginUser.UserName).Trim()
+                    , onSellDataOpeCode, onSellOpeId, LoginOnLine.CurLoginUser.UserName.Trim()
                     , (int)UploadStateEnum.Ready, (int)UploadStateEnum.UpSuccess, (int)UploadStateEnum.UpFail, (int)UploadStateEnum.Insert);
                 Entity uploadTaskOnSellEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                 if (uploadTaskOnSellEntity != null)
@@ -1473,7 +1473,7 @@ namespace NetShop.Client.Service
                             string dataOpeCode = ListOperationGetter.GetListOperationCode(listOperationEnum);
                             int lastOperateId = lastSp_listOperation.GetInt("id");
                             selectWhere = string.Format("dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and uploadState={3}"
-                                , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim(), (int)UploadStateEnum.Ready);
+                                , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim(), (int)UploadStateEnum.Ready);
                             Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                             if (uploadTaskEntity != null)
                             {
@@ -1499,7 +1499,7 @@ namespace NetShop.Client.Service
                         operateTypesArr = Array.FindAll<string>(operateTypesArr,
                             delegate(string type)
                             {
-                                return type != onSellTryParseStr.ToString();
+                                return type != onSellOperationType;
                             });
                         sp_item["operateTypes"] = string.Join("|", operateTypesArr);
                     }
@@ -1535,7 +1535,7 @@ namespace NetShop.Client.Service
                 int lastOperateId = sp_listOperation.GetInt("id");
                 selectWhere = "dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and (uploadState={3} or uploadState={4})";
                 selectWhere = string.Format(selectWhere
-                    , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim()
+                    , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim()
                     , (int)UploadStateEnum.Ready, (int)UploadStateEnum.Computer);
                 Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                 if (uploadTaskEntity == null)
@@ -1579,7 +1579,7 @@ namespace NetShop.Client.Service
                 int lastOperateId = sp_listOperation.GetInt("id");
                 selectWhere = "dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and (uploadState={3} or uploadState={4}) and shopid={5}";
                 selectWhere = string.Format(selectWhere
-                    , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim()
+                    , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim()
                     , (int)UploadStateEnum.Ready, (int)UploadStateEnum.Computer, iShopId);
                 Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                 if (uploadTaskEntity == null)
@@ -1619,7 +1619,7 @@ namespace NetShop.Client.Service
                 int lastOperateId = sp_listOperation.GetInt("id");
                 selectWhere = "dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}'";
                 selectWhere = string.Format(selectWhere
-                    , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim());
+                    , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim());
                 Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                 if (uploadTaskEntity != null)
                 {
@@ -1701,7 +1701,7 @@ namespace NetShop.Client.Service
                     string dataOpeCode = ListOperationGetter.GetListOperationCode(listOperationEnum);
                     int lastOperateId = sp_listOperation.GetInt("id");
                     selectWhere = string.Format("dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and uploadState={3}"
-                        , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim(), (int)UploadStateEnum.Ready);
+                        , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim(), (int)UploadStateEnum.Ready);
                     Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                     if (uploadTaskEntity != null)
                     {
@@ -1733,7 +1733,7 @@ namespace NetShop.Client.Service
                 int lastOperateId = sp_listOperation.GetInt("id");
                 selectWhere = "dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and shopid={3}";
                 selectWhere = string.Format(selectWhere
-                    , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim(), iShopId);
+                    , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim(), iShopId);
                 Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                 if (uploadTaskEntity != null)
                 {
@@ -1806,7 +1806,7 @@ namespace NetShop.Client.Service
                     string dataOpeCode = ListOperationGetter.GetListOperationCode(listOperationEnum);
                     int lastOperateId = sp_listOperation.GetInt("id");
                     selectWhere = string.Format("dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and uploadState={3} and shopid={4}"
-                        , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim(), (int)UploadStateEnum.Ready, iShopId);
+                        , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim(), (int)UploadStateEnum.Ready, iShopId);
                     Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                     if (uploadTaskEntity != null)
                     {
@@ -1838,7 +1838,7 @@ namespace NetShop.Client.Service
                 int lastOperateId = sp_listOperation.GetInt("id");
                 selectWhere = "dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}'";
                 selectWhere = string.Format(selectWhere
-                    , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim());
+                    , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim());
                 Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                 if (uploadTaskEntity == null)
                 {
@@ -1876,8 +1876,8 @@ namespace NetShop.Client.Service
                     // operateTypes is set and saved before the lookup. Even when an existing
                     // Update record is reused, the item lists the Update code.
                     sp_item = SetItemOperateTypes(sp_item, listOperationEnum, dbHelper);
-                    string itemIdTryParseStr = ((int)listOperationEnum).ToString();
-                    selectWhere = "itemId=" + itemId + " and operationType=" + itemIdTryParseStr;
+                    string operationTypeValue = ((int)listOperationEnum).ToString();
+                    selectWhere = "itemId=" + itemId + " and operationType=" + operationTypeValue;
                     sp_listOperation = new Entity("sp_listOperation", dbHelper).GetFirstByWhere(selectWhere);
                     if (sp_listOperation != null)
                     {
@@ -1886,7 +1886,7 @@ namespace NetShop.Client.Service
                             string dataOpeCode = ListOperationGetter.GetListOperationCode(listOperationEnum);
                             int lastOperateId = sp_listOperation.GetInt("id");
                             selectWhere = string.Format("dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and uploadState={3}"
-                                , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim(), (int)UploadStateEnum.Ready);
+                                , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim(), (int)UploadStateEnum.Ready);
                             Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                             if (uploadTaskEntity != null)
                             {
@@ -1952,7 +1952,7 @@ namespace NetShop.Client.Service
                 int lastOperateId = sp_listOperation.GetInt("id");
                 selectWhere = "dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}'";
                 selectWhere = string.Format(selectWhere
-                    , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim());
+                    , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim());
                 Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                 if (uploadTaskEntity == null)
                 {
@@ -1987,8 +1987,8 @@ namespace NetShop.Client.Service
                 if (sp_listOperation == null)
                 {
                     sp_item = SetItemOperateTypes(sp_item, listOperationEnum, dbHelper);
-                    string itemIdTryParseStr = ((int)listOperationEnum).ToString();
-                    selectWhere = "itemId=" + itemId + " and operationType=" + itemIdTryParseStr;
+                    string operationTypeValue = ((int)listOperationEnum).ToString();
+                    selectWhere = "itemId=" + itemId + " and operationType=" + operationTypeValue;
                     sp_listOperation = new Entity("sp_listOperation", dbHelper).GetFirstByWhere(selectWhere);
                     if (sp_listOperation != null)
                     {
@@ -1997,7 +1997,7 @@ namespace NetShop.Client.Service
                             string dataOpeCode = ListOperationGetter.GetListOperationCode(listOperationEnum);
                             int lastOperateId = sp_listOperation.GetInt("id");
                             selectWhere = string.Format("dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and uploadState={3}"
-                                , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim(), (int)UploadStateEnum.Ready);
+                                , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim(), (int)UploadStateEnum.Ready);
                             Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                             if (uploadTaskEntity != null)
                             {
@@ -2059,7 +2059,7 @@ namespace NetShop.Client.Service
                 int lastOperateId = sp_listOperation.GetInt("id");
                 selectWhere = "dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and shopid={3}";
                 selectWhere = string.Format(selectWhere
-                    , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim(), iShopId);
+                    , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim(), iShopId);
                 Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                 if (uploadTaskEntity == null)
                 {
@@ -2094,8 +2094,8 @@ namespace NetShop.Client.Service
                 if (sp_listOperation == null)
                 {
                     sp_item = SetItemOperateTypes(sp_item, listOperationEnum, dbHelper);
-                    int itemIdTryParseStr = (int)listOperationEnum;
-                    selectWhere = "itemId=" + itemId + " and operationType=" + itemIdTryParseStr+ " and shopid=" + iShopId;
+                    int operationTypeValue = (int)listOperationEnum;
+                    selectWhere = "itemId=" + itemId + " and operationType=" + operationTypeValue+ " and shopid=" + iShopId;
                     sp_listOperation = new Entity("sp_listOperation", dbHelper).GetFirstByWhere(selectWhere);
                     if (sp_listOperation != null)
                     {
@@ -2104,7 +2104,7 @@ namespace NetShop.Client.Service
                             string dataOpeCode = ListOperationGetter.GetListOperationCode(listOperationEnum);
                             int lastOperateId = sp_listOperation.GetInt("id");
                             selectWhere = string.Format("dataOperateCode='{0}' and operateId={1} and del=0 and renrafenUserName='{2}' and uploadState={3} and shopid={4}"
-                                , dataOpeCode, lastOperateId, ((string)LoginOnLine.CurLoginUser.UserName).Trim(), (int)UploadStateEnum.Ready, iShopId);
+                                , dataOpeCode, lastOperateId, LoginOnLine.CurLoginUser.UserName.Trim(), (int)UploadStateEnum.Ready, iShopId);
                             Entity uploadTaskEntity = new Entity("sys_uploadTaskDetail", dbHelper).GetFirstByWhere(selectWhere);
                             if (uploadTaskEntity != null)
                             {

@@ -273,16 +273,16 @@ namespace NetShop.Client.Service
                             custom.GetString("customPropertyName");
                             string tmpid = resultCustom.GetString("id");
                             string customPropertyStr = "";
-                            foreach (Entity obj in ProCustomPropertyValue)
+                            foreach (Entity productValue in ProCustomPropertyValue)
                             {
-                                if (obj["customPropertyName"].ToString() == customProperty["customPropertyName"].ToString())
+                                if (productValue["customPropertyName"].ToString() == customProperty["customPropertyName"].ToString())
                                 {
                                     Entity customValue = new Entity("mb_customPropertyValue", dbhelper);
                                     customValue["customPropertyId"] = custom.GetInt("id");
                                     customValue["itemId"] = tmpItemId;                  //itemid
-                                    customValue["sysId"] = obj["sysid"];
-                                    customValue["customPropertyName"] = obj["customPropertyName"];
-                                    customValue["customPropertyValue"] = obj["customPropertyValue"];
+                                    customValue["sysId"] = productValue["sysid"];
+                                    customValue["customPropertyName"] = productValue["customPropertyName"];
+                                    customValue["customPropertyValue"] = productValue["customPropertyValue"];
                                     customValue["modifyTime"] = System.DateTime.Now;
                                     Entity resultCustomValue = customValue.Insert();
                             
@@ -300,16 +300,16 @@ namespace NetShop.Client.Service
                         // to match the order of the proSellProperty rows, because the rows below
                         // take entries from it by position.
                         string[] modelList = GetProductModelList(attrList);
-                        int l = 0;
+                        int modelIndex = 0;
 
                         foreach (Entity tmp in proSellProperty)
                         {
                            var customPropertyValue = DataConvert.ToString(tmp["sellProInfos"]);
                            // Only entries with more than four ':'-separated parts are kept,
                            // reduced to their 3rd and 4th parts; shorter entries are dropped.
-                           var array = customPropertyValue.Split('|');
+                           var sellProEntries = customPropertyValue.Split('|');
                            string shopStr = "";
-                           foreach (string customvalue in array)
+                           foreach (string customvalue in sellProEntries)
                            {
                                var targetResult = customvalue.Split(':');
                                if (targetResult.Length > 4)
@@ -330,11 +330,11 @@ namespace NetShop.Client.Service
                                 entity["itemId"] = tmpItemId;
                                 entity["shopId"] = tmpShopId;
                                 entity["sysId"] = tmp["sysId"];
-                                // l moves forward once per sell-property row. If there are more
-                                // rows than combinations, modelList[l] goes out of range;
+                                // modelIndex moves forward once per sell-property row. If there are more
+                                // rows than combinations, modelList[modelIndex] goes out of range;
                                 // property[i] and customvalue[i] need at least one entry per
                                 // custom property.
-                                var property = modelList[l++].Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+                                var property = modelList[modelIndex++].Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                                 var customvalue = DataConvert.ToString(tmp["SellProInfos"]).Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                                 var targetStr = "";
                                 if (customvalue.Length > 0)

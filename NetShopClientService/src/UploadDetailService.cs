@@ -191,42 +191,42 @@ namespace NetShop.Client.Service
             NetShop.OperateUtil.UploadStateEnum taskuploadstate = UploadStateGetter.GetUploadState(entUploadTask.GetInt("uploadState"));
 
             NetShop.OperateUtil.UploadStateEnum stateneed = (OperateUtil.UploadStateEnum)(-1);
-            if (dicStateCount[((int)NetShop.OperateUtil.UploadStateEnum.正在传送)] != 0)
+            if (dicStateCount[(int)NetShop.OperateUtil.UploadStateEnum.正在传送] != 0)
             {
                 stateneed = OperateUtil.UploadStateEnum.正在传送;
             }
-            else if (dicStateCount[((int)NetShop.OperateUtil.UploadStateEnum.待传送)] != 0) //上次是失败的话 这时将主标状态变为未传送 
+            else if (dicStateCount[(int)NetShop.OperateUtil.UploadStateEnum.待传送] != 0) //上次是失败的话 这时将主标状态变为未传送 
             {
                 stateneed = OperateUtil.UploadStateEnum.待传送;
             }
-            else if (dicStateCount[((int)NetShop.OperateUtil.UploadStateEnum.传送图片中)] != 0)
+            else if (dicStateCount[(int)NetShop.OperateUtil.UploadStateEnum.传送图片中] != 0)
             {
                 stateneed = OperateUtil.UploadStateEnum.传送图片中;
             }
-            else if (dicStateCount[((int)NetShop.OperateUtil.UploadStateEnum.上次传送失败)] != 0 && dicStateCount[((int)NetShop.OperateUtil.UploadStateEnum.上次传送成功)] == 0)
+            else if (dicStateCount[(int)NetShop.OperateUtil.UploadStateEnum.上次传送失败] != 0 && dicStateCount[(int)NetShop.OperateUtil.UploadStateEnum.上次传送成功] == 0)
             {
                 stateneed = OperateUtil.UploadStateEnum.上次传送失败;
             }
-            else if (dicStateCount[((int)NetShop.OperateUtil.UploadStateEnum.上次传送失败)] == 0 && dicStateCount[((int)NetShop.OperateUtil.UploadStateEnum.上次传送成功)] != 0)
+            else if (dicStateCount[(int)NetShop.OperateUtil.UploadStateEnum.上次传送失败] == 0 && dicStateCount[(int)NetShop.OperateUtil.UploadStateEnum.上次传送成功] != 0)
             {
                 stateneed = OperateUtil.UploadStateEnum.上次传送成功;
             }
-            bool flag = false;
+            bool changed = false;
             //有需要改变的东西  新的状态不等于等会存储进去的
             if (stateneed != (OperateUtil.UploadStateEnum)(-1) && stateneed != taskuploadstate)
             {
                 entUploadTask["uploadState"] = stateneed;
 
-                flag = true;
+                changed = true;
             }
             //没有传送失败的明细时 清空失败信息
-            if (dicStateCount[((int)NetShop.OperateUtil.UploadStateEnum.上次传送失败)] == 0 && entUploadTask["uploadFailMsg"] != System.DBNull.Value)
+            if (dicStateCount[(int)NetShop.OperateUtil.UploadStateEnum.上次传送失败] == 0 && entUploadTask["uploadFailMsg"] != System.DBNull.Value)
             {
                 entUploadTask["uploadFailMsg"] = System.DBNull.Value;
-                flag = true;
+                changed = true;
             }
 
-            if (flag)
+            if (changed)
             {
                 entUploadTask["modifyTime"] = DateTime.Now;
                 entUploadTask.UpdateByKey();

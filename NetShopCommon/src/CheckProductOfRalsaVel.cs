@@ -320,7 +320,7 @@ namespace NetShop.Common
             {
                 return "图片不能为空";
             }
-            int k = 0;
+            int picIndex = 0;
             string filepath = string.Empty;
             //图片不存在的索引
             StringBuilder sbPicNotExists = new StringBuilder();
@@ -330,7 +330,7 @@ namespace NetShop.Common
             StringBuilder resetOriginalImgSize = new StringBuilder();
             foreach (KeyValuePair<int, string> kv in dicPicIndexAndFullPath)
             {
-                k = kv.Key;
+                picIndex = kv.Key;
                 filepath = kv.Value;
 
                 //检查文件格式
@@ -338,7 +338,7 @@ namespace NetShop.Common
                 {
                     // Positions are reported one-based. Keys 0 and 2 produce the text "1,2" (after
                     // the leading comma is trimmed) as "1,3".
-                    sbPicTyepNotCorrect.Append("," + (k + 1));
+                    sbPicTyepNotCorrect.Append("," + (picIndex + 1));
                 }
 
                 System.IO.FileInfo fi = new System.IO.FileInfo(filepath);
@@ -347,11 +347,11 @@ namespace NetShop.Common
                 // appear in two lists.
                 if (!fi.Exists || fi.Length == 0)
                 {
-                    sbPicNotExists.Append("," + (k + 1));
+                    sbPicNotExists.Append("," + (picIndex + 1));
                 }
-                else if (!ImgSizeValidate(filepath, k+1))
+                else if (!ImgSizeValidate(filepath, picIndex+1))
                 {
-                    resetOriginalImgSize.Append("," + (k + 1));
+                    resetOriginalImgSize.Append("," + (picIndex + 1));
                 }
             }
 
@@ -1041,8 +1041,8 @@ namespace NetShop.Common
                                     {
                                         sqlRequired = string.Format("propertyId={0}",
                                                                     DataConvert.ToString(dr["id"]));
-                                        DataRow[] dr1 = dtSpPro.Select(sqlRequired);
-                                        if (dr1.Length == 0)
+                                        DataRow[] matchingRows = dtSpPro.Select(sqlRequired);
+                                        if (matchingRows.Length == 0)
                                         {
                                             strRequired = string.Concat(strRequired, "‘", DataConvert.ToString(dr["name"]), "’");
                                         }
@@ -1157,12 +1157,12 @@ namespace NetShop.Common
                     result = this.Check(result, mess, chars);
                 }
 
-                string result1 = string.Empty;
+                string joinedItems = string.Empty;
                 if (allItems.Count > 0)
                 {
-                    result1 = DbUtil.ConnectValuesWithComma(allItems, WrapCharType.SingleQuote, true);
+                    joinedItems = DbUtil.ConnectValuesWithComma(allItems, WrapCharType.InvertedComma, true);
 
-                    mess = "库存配置中属性：" + result1 + "至少要有一个属性值";
+                    mess = "库存配置中属性：" + joinedItems + "至少要有一个属性值";
                     result = this.Check(result, mess, chars);
                 }
                 // Names and values may contain only CJK characters, word characters, and the
@@ -1178,16 +1178,16 @@ namespace NetShop.Common
                 }
                 if (allItemsNonInt.Count > 0)
                 {
-                    result1 = DbUtil.ConnectValuesWithComma(allItemsNonInt, WrapCharType.SingleQuote, true);
+                    joinedItems = DbUtil.ConnectValuesWithComma(allItemsNonInt, WrapCharType.InvertedComma, true);
 
-                    mess = "库存配置中存在不合法的属性名或者属性值：" + result1 + ",名称只能由中文、字母、数字、（、）、*、\\\\、\\/、+、-、%、@、.以及空格组成";
+                    mess = "库存配置中存在不合法的属性名或者属性值：" + joinedItems + ",名称只能由中文、字母、数字、（、）、*、\\\\、\\/、+、-、%、@、.以及空格组成";
                     result = this.Check(result, mess, chars);
                 }
                 if (overlimit.Count > 0)
                 {
-                    result1 = DbUtil.ConnectValuesWithComma(overlimit, WrapCharType.SingleQuote, true);
+                    joinedItems = DbUtil.ConnectValuesWithComma(overlimit, WrapCharType.InvertedComma, true);
 
-                    mess = "库存配置中的属性：" + result1 + "超过了20个汉字（40个字符）";
+                    mess = "库存配置中的属性：" + joinedItems + "超过了20个汉字（40个字符）";
                     result = this.Check(result, mess, chars);
                 }
                 if (existItemsRepeat)

@@ -196,11 +196,11 @@ namespace NetShop.OperateUtil
             // 使用获取淘宝授权码的引擎来取得第一步的URL即可
             GatherEngine engine = new GatherEngine(BaseOperaterFactory.GatherFactory.GetBaseOperater(SysInfoEnum.Taobao));
             DataOpeType type = DataOpeTypeGetter.GetFirstDataOpeType(ContentTypeEnum.Token, OpeTypeEnum.GET);
-            IList<BaseStep> l = engine.GetStepOfTopLevel(ContentTypeEnum.Token, type);
+            IList<BaseStep> steps = engine.GetStepOfTopLevel(ContentTypeEnum.Token, type);
             string curUrl = null;
-            if (l.Count > 0)
+            if (steps.Count > 0)
             {
-                curUrl = l[0].Url;
+                curUrl = steps[0].Url;
             }
             else
             {
@@ -223,17 +223,17 @@ namespace NetShop.OperateUtil
 
         private void btnPaste_Click(object sender, EventArgs e)
         {
-            string text = null;
+            string clipboardText = null;
             try
             {
                 // Clipboard access can throw while another process holds the clipboard; that is
                 // treated as an empty clipboard.
-                text = Clipboard.GetText();
+                clipboardText = Clipboard.GetText();
             }
             catch { }
-            if (!string.IsNullOrEmpty(text))
+            if (!string.IsNullOrEmpty(clipboardText))
             {
-                this.txtToken.Text = text;
+                this.txtToken.Text = clipboardText;
             }
             else
             {

@@ -15,7 +15,7 @@ namespace NetShop.OperateUtil
 	public class GatherRalsavel:BaseGather
 	{
         public GatherRalsavel()
-            : base(SysInfoEnum.RalsaVel)
+            : base(SysInfoEnum.Ralsavel)
         {
         }
 
@@ -62,7 +62,7 @@ namespace NetShop.OperateUtil
             SetSortList(ref sortList, sortIdPlatform.Value);
             // SysInfo is always RalsaVel in this class, so this TaoBao check never matches. If it
             // did match, the call would recurse with the same id without end.
-            if (SysInfo == SysInfoEnum.TaoBao && sortList.Count > 0 && sortList[sortList.Count - 1].GetString("name") == "保健食品")
+            if (SysInfo == SysInfoEnum.Taobao && sortList.Count > 0 && sortList[sortList.Count - 1].GetString("name") == "保健食品")
             {
                 VtSelectSort();
                 return;
@@ -98,9 +98,8 @@ namespace NetShop.OperateUtil
             // Doubles single quotes because the key is concatenated into the SQL text.
             string sortCode = cus.GetString(content.Code).Trim().ToLower().Replace("'", "''");
 
-            string sql = "select s.id from sys_sysSort s where s.sysid=" + (int)SysInfoEnum.RalsaVel + " and s.keys='" + sortCode + "' and s.del=0";
-            int sortId = DataUtil.DbUtil.GetIntBySql(sql);
-            return sortId;
+            string sql = "select s.id from sys_sysSort s where s.sysid=" + (int)SysInfoEnum.Ralsavel + " and s.keys='" + sortCode + "' and s.del=0";
+            return DataUtil.DbUtil.GetIntBySql(sql);
         }
 
         protected override bool VtTransferPage(int pageNum)
@@ -155,8 +154,8 @@ namespace NetShop.OperateUtil
             {
                 // Splits on the full-width colon, so "颜色：红色" becomes key 颜色 and value 红色. Text
                 // after a second colon is dropped, and the first occurrence of a key wins.
-                string[] str2 = str.Split(new char[] { '：' });
-                if (str2.Length >= 2)
+                string[] keyAndValue = str.Split(new char[] { '：' });
+                if (keyAndValue.Length >= 2)
                 {
                     key = str.Split(new char[] { '：' })[0];
                     value = str.Split(new char[] { '：' })[1];
@@ -178,8 +177,7 @@ namespace NetShop.OperateUtil
             if (content.Code == "sp_csfs")
             {
                 //--拍拍的拍卖是服务后转换的，要在此完成。
-                string flg = cus.GetString(content.Code).Trim();
-                afterTranValue = flg;
+                afterTranValue = cus.GetString(content.Code).Trim();
                 return true;
             }
             else if (content.Code == "wd_wdflgjz")
@@ -448,7 +446,7 @@ namespace NetShop.OperateUtil
                             // throws IndexOutOfRange, which the empty catch swallows.
                             countryStr = areaInfo[2].Trim();
                             districtStr = areaInfo[1].Trim();
-                            String cmdSql = " select top (1) id from sys_sysDistrict where district = '" + countryStr.Replace("'", "''") + "' and parent = '" + districtStr.Replace("'", "''") + "' and sysid =" + (int)SysInfoEnum.RalsaVel + " ";
+                            String cmdSql = " select top (1) id from sys_sysDistrict where district = '" + countryStr.Replace("'", "''") + "' and parent = '" + districtStr.Replace("'", "''") + "' and sysid =" + (int)SysInfoEnum.Ralsavel + " ";
                             int districtid = DbUtil.GetIntBySql(cmdSql);
                             if (districtid > 0)
                             {
@@ -468,7 +466,7 @@ namespace NetShop.OperateUtil
                             {
                                 countryStr = areaInfo[1].Trim();
                                 districtStr = areaInfo[0].Trim();
-                                cmdSql = "select top (1) id from sys_sysDistrict where district = '" + countryStr.Replace("'", "''") + "' and parent = '" + districtStr.Replace("'", "''") + "' and sysid =" + (int)SysInfoEnum.RalsaVel + "";
+                                cmdSql = "select top (1) id from sys_sysDistrict where district = '" + countryStr.Replace("'", "''") + "' and parent = '" + districtStr.Replace("'", "''") + "' and sysid =" + (int)SysInfoEnum.Ralsavel + "";
                                 districtid = DbUtil.GetIntBySql(cmdSql);
                                 if (districtid > 0)
                                 {
@@ -712,8 +710,8 @@ namespace NetShop.OperateUtil
             }
             else if (content.Code == "dd_hwzt")
             {
-                string temp = gatherValue.Trim();
-                if (temp.Contains("买家没有收到商品"))
+                string goodsState = gatherValue.Trim();
+                if (goodsState.Contains("买家没有收到商品"))
                 {
                     afterTranValue = 0;
                 }
@@ -758,7 +756,7 @@ namespace NetShop.OperateUtil
             {
                 string sqlString = null;
                 afterTranValue = 0;
-                sqlString = "select value,enumItemName from sys_sysEnumItem where sysid=" + (int)SysInfoEnum.RalsaVel + " and enumTypeCode='tszt'";
+                sqlString = "select value,enumItemName from sys_sysEnumItem where sysid=" + (int)SysInfoEnum.Ralsavel + " and enumTypeCode='tszt'";
                 DataTable dt = DbUtil.FindDtBySql(sqlString);
                 if (dt != null)
                 {
@@ -780,7 +778,7 @@ namespace NetShop.OperateUtil
             {
                 string sqlString = null;
                 afterTranValue = 0;
-                sqlString = "select value,enumItemName from sys_sysEnumItem where sysid=" + (int)SysInfoEnum.RalsaVel + " and enumTypeCode='tslx'";
+                sqlString = "select value,enumItemName from sys_sysEnumItem where sysid=" + (int)SysInfoEnum.Ralsavel + " and enumTypeCode='tslx'";
                 DataTable dt = DbUtil.FindDtBySql(sqlString);
                 if (dt != null)
                 {
@@ -799,7 +797,7 @@ namespace NetShop.OperateUtil
             {
                 string sqlString = null;
                 afterTranValue = 0;
-                sqlString = "select value,enumItemName from sys_sysEnumItem where sysid=" + (int)SysInfoEnum.RalsaVel + " and enumTypeCode='mjtslx'";
+                sqlString = "select value,enumItemName from sys_sysEnumItem where sysid=" + (int)SysInfoEnum.Ralsavel + " and enumTypeCode='mjtslx'";
                 DataTable dt = DbUtil.FindDtBySql(sqlString);
                 if (dt != null)
                 {
@@ -826,22 +824,22 @@ namespace NetShop.OperateUtil
         //电话检测
         public bool IsValidMobileNo(string MobileNo)
         {
-            string Exp = @"^(1)\d{10}$";
-            return Regex.IsMatch(MobileNo, Exp);
+            string pattern = @"^(1)\d{10}$";
+            return Regex.IsMatch(MobileNo, pattern);
         }
 
         public bool IsValidPhoneNo(string PhoneNo)
         {
             // Accepts an optional 3–4 digit area code with "-", a 7–9 digit number, and an
             // optional "-" extension of 1–10 digits.
-            string Exp = @"^([0-9]{3,4}\-)?([0-9]{7,9})+(\-[0-9]{1,10})?$";
-            return Regex.IsMatch(PhoneNo, Exp);
+            string pattern = @"^([0-9]{3,4}\-)?([0-9]{7,9})+(\-[0-9]{1,10})?$";
+            return Regex.IsMatch(PhoneNo, pattern);
         }
 
         public bool IsValidZip(string No)
         {
-            string Exp = @"^\d{6}$";
-            return Regex.IsMatch(No, Exp);
+            string pattern = @"^\d{6}$";
+            return Regex.IsMatch(No, pattern);
         }
 
         /// <summary>
@@ -959,13 +957,13 @@ namespace NetShop.OperateUtil
                 }
 
                 string price = match.Groups[2].Value;
-                string num = match.Groups[3].Value;
+                string quantity = match.Groups[3].Value;
                 Entity entity = new Entity(CommonDictionary.TbSpSellProperty);//插入属性表
                 entity["itemId"] = CurStep.TmpData["productId"];
                 entity["sysId"] = int.Parse(Shop.GetString("remark"));
                 entity["sellProInfos"] = proInfos; //属性id值对数  string同上
                 entity["price"] = price;
-                entity["nums"] = num;
+                entity["nums"] = quantity;
                 entity["code"] = "";
                 entity.Insert();
             }
@@ -1263,9 +1261,9 @@ namespace NetShop.OperateUtil
             }
             else if (ope.ConditionCode == "productRecommended")
             {
-                int No = Convert.ToInt32(condition.ConditionValue);
+                int recommendIndex = Convert.ToInt32(condition.ConditionValue);
                 // The condition value is zero-based while the page field is one-based.
-                string upload_sort_Id = (No + 1).ToString();
+                string upload_sort_Id = (recommendIndex + 1).ToString();
                 JOperate.InputValue(WB, ope.FrameUrl, ope.CssSelection, upload_sort_Id, true);
                 return true;
             }
@@ -1379,10 +1377,10 @@ namespace NetShop.OperateUtil
                 {
                     return true;
                 }
-                string text = JOperate.GetSelectOptionProperty(WB, CurOpe.FrameUrl, cssSelector, propertyValue, "innertext");
-                if (text != null)
+                string optionText = JOperate.GetSelectOptionProperty(WB, CurOpe.FrameUrl, cssSelector, propertyValue, "innertext");
+                if (optionText != null)
                 {
-                    if (text.IndexOf("其他") >= 0 || text.IndexOf("其它") >= 0)
+                    if (optionText.IndexOf("其他") >= 0 || optionText.IndexOf("其它") >= 0)
                     {
                         return true;
                     }

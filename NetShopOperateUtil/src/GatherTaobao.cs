@@ -477,10 +477,10 @@ namespace NetShop.OperateUtil
             {
                 string yfmbstr = cus.GetString(content.Code).Trim();
                 // Shipping templates are matched per shop by key; an unknown template becomes 0.
-                Entity tmpEnt = new Entity("sys_shopShip").GetFirstByWhere(string.Format("keys = '{0}' and shopId = {1}", yfmbstr.Replace("'", "''"), this.ShopId));
-                if (tmpEnt != null)
+                Entity shipTemplate = new Entity("sys_shopShip").GetFirstByWhere(string.Format("keys = '{0}' and shopId = {1}", yfmbstr.Replace("'", "''"), this.ShopId));
+                if (shipTemplate != null)
                 {
-                    afterTranValue = Convert.ToInt32(tmpEnt["id"]);
+                    afterTranValue = Convert.ToInt32(shipTemplate["id"]);
                 }
                 else
                 {
@@ -510,10 +510,10 @@ namespace NetShop.OperateUtil
             else if (content.Code == "zd_ywfp" || content.Code == "ls_ywfp")
             {
                 string ywfpstr = cus.GetString(content.Code).Trim();
-                Entity tmpent = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format("enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'", "ywfp", ywfpstr.Replace("'", "''"), this.Shop.GetInt("sysId")));
-                if (tmpent != null)
+                Entity enumItem = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format("enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'", "ywfp", ywfpstr.Replace("'", "''"), this.Shop.GetInt("sysId")));
+                if (enumItem != null)
                 {
-                    afterTranValue = tmpent.GetString("value");
+                    afterTranValue = enumItem.GetString("value");
                 }
                 else
                 {
@@ -524,10 +524,10 @@ namespace NetShop.OperateUtil
             else if (content.Code == "zd_ywbx" || content.Code == "ls_ywbx")
             {
                 string ywbxstr = cus.GetString(content.Code).Trim();
-                Entity tmpent = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format("enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'", "ywbx", ywbxstr.Replace("'", "''"), this.Shop.GetInt("sysId")));
-                if (tmpent != null)
+                Entity enumItem = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format("enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'", "ywbx", ywbxstr.Replace("'", "''"), this.Shop.GetInt("sysId")));
+                if (enumItem != null)
                 {
-                    afterTranValue = tmpent.GetString("value");
+                    afterTranValue = enumItem.GetString("value");
                 }
                 else
                 {
@@ -548,10 +548,10 @@ namespace NetShop.OperateUtil
                 {
                     cslxstr = "拍卖";
                 }
-                Entity tmpent = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format("enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'", "cslx", cslxstr, this.Shop.GetInt("sysId")));
-                if (tmpent != null)
+                Entity enumItem = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format("enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'", "cslx", cslxstr, this.Shop.GetInt("sysId")));
+                if (enumItem != null)
                 {
-                    afterTranValue = tmpent.GetString("value");
+                    afterTranValue = enumItem.GetString("value");
                 }
                 else
                 {
@@ -562,10 +562,10 @@ namespace NetShop.OperateUtil
             else if (content.Code == "zd_xjcd" || content.Code == "ls_xjcd")
             {
                 string xjcdstr = cus.GetString(content.Code).Trim();
-                Entity tmpent = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format("enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'", "xjcd", xjcdstr.Replace("'", "''"), this.Shop.GetInt("sysId")));
-                if (tmpent != null)
+                Entity enumItem = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format("enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'", "xjcd", xjcdstr.Replace("'", "''"), this.Shop.GetInt("sysId")));
+                if (enumItem != null)
                 {
-                    afterTranValue = tmpent.GetString("value");
+                    afterTranValue = enumItem.GetString("value");
                 }
                 else
                 {
@@ -596,10 +596,10 @@ namespace NetShop.OperateUtil
                 // The category key lookup is limited to this platform and non-deleted rows; the
                 // id, or 0 when unknown, is also stored in step data for the sale-property
                 // conversion that reads sysSortId.
-                Entity tmpEnt = new Entity("sys_sysSort").GetFirstByWhere("sysid=" + (int)SysInfo + " and keys='" + proSort.Replace("'", "''") + "' and del=0");
-                if (tmpEnt != null)
+                Entity sysSort = new Entity("sys_sysSort").GetFirstByWhere("sysid=" + (int)SysInfo + " and keys='" + proSort.Replace("'", "''") + "' and del=0");
+                if (sysSort != null)
                 {
-                    sysSortId = tmpEnt.GetInt("id");
+                    sysSortId = sysSort.GetInt("id");
                 }
                 this.CurStep.TmpData["sysSortId"] = sysSortId;
                 afterTranValue = sysSortId;
@@ -632,9 +632,9 @@ namespace NetShop.OperateUtil
             }
             else if (content.Code == "dd_spyf")
             {
-                string yf = cus.GetString(content.Code).Trim().ToLower();
+                string freightText = cus.GetString(content.Code).Trim().ToLower();
                 //截取数字
-                System.Text.RegularExpressions.Match result = System.Text.RegularExpressions.Regex.Match(yf, @"-{0,1}\d+(.*\d{1,2})*");
+                System.Text.RegularExpressions.Match result = System.Text.RegularExpressions.Regex.Match(freightText, @"-{0,1}\d+(.*\d{1,2})*");
                 afterTranValue = result.Success ? result.Value : "0.00";
                 return true;
             }
@@ -707,9 +707,9 @@ namespace NetShop.OperateUtil
             else if (content.Code == "dd_ddbwbj")
             {
                 string ddbwbjstr = cus.GetString(content.Code).Trim().ToLower();
-                int flag = 0;
-                int.TryParse(ddbwbjstr, out flag);
-                afterTranValue = flag;
+                int remarkFlag = 0;
+                int.TryParse(ddbwbjstr, out remarkFlag);
+                afterTranValue = remarkFlag;
                 return true;
             }
             else if (content.Code == "dd_spzt")
@@ -720,10 +720,10 @@ namespace NetShop.OperateUtil
                 // by the order key; -1 when that order is not saved yet.
                 if (ddspstr == "-")//新买家没有完整订单时只有商品状态 而无订单状态 这里存的是“-” 需要特殊处理
                 {
-                    Entity tempEnt = new Entity("bill_order").GetFirstByWhere("orderCode='" + (cus.GetString("dd_gjz") ?? "").Replace("'", "''") + "'");
-                    if (tempEnt != null)
+                    Entity savedOrder = new Entity("bill_order").GetFirstByWhere("orderCode='" + (cus.GetString("dd_gjz") ?? "").Replace("'", "''") + "'");
+                    if (savedOrder != null)
                     {
-                        afterTranValue = (int)StatusConverter.OrderStateConvertToProductState((OrderStatusEnum)Enum.Parse(typeof(OrderStatusEnum), tempEnt.GetString("state")));
+                        afterTranValue = (int)StatusConverter.OrderStateConvertToProductState((OrderStatusEnum)Enum.Parse(typeof(OrderStatusEnum), savedOrder.GetString("state")));
                     }
                     else
                     {
@@ -938,35 +938,35 @@ namespace NetShop.OperateUtil
 
                 // Joins every part between the phone and the zip back into one address, so commas
                 // inside the address survive.
-                string[] splitStrTemp = new string[ssh.Length - 4];
-                Array.Copy(ssh, 3, splitStrTemp, 0, splitStrTemp.Length);
-                string tempStr = string.Join("，", splitStrTemp);
-                string[] strTemp = tempStr.Trim().Split(' ');
+                string[] addressParts = new string[ssh.Length - 4];
+                Array.Copy(ssh, 3, addressParts, 0, addressParts.Length);
+                string addressText = string.Join("，", addressParts);
+                string[] addressWords = addressText.Trim().Split(' ');
 
                 // First tries words 1 and 2 as city and district under their parent; on failure
                 // tries words 0 and 1 one level up, with the street starting one word earlier.
-                if (strTemp.Length > 3)//标准地址 第一个为省 第二个为市 第三个为区
+                if (addressWords.Length > 3)//标准地址 第一个为省 第二个为市 第三个为区
                 {
                     string[] districtID = new string[3];
-                    Array.Copy(strTemp, districtID, 3);
+                    Array.Copy(addressWords, districtID, 3);
                     //去掉地址中的一些符号
-                	strTemp[1].Trim().TrimEnd(new char[] { ')', '*', '(','市' }).Replace("'", "''");
-                    string district = strTemp[2];
-                    string parent = strTemp[1];
+                	addressWords[1].Trim().TrimEnd(new char[] { ')', '*', '(','市' }).Replace("'", "''");
+                    string district = addressWords[2];
+                    string parent = addressWords[1];
                     sql = " select top (1) id from sys_sysDistrict where district = \r\n                                  '" + district.Replace("'", "''") + "' and parent = '" + parent.Replace("'", "''") + "' and sysid =1";
                     int districtIDCore = DbUtil.GetIntBySql(sql);
                     if (districtIDCore > 0)
                     {
                         result = "";
-                        for (int i = 3; i < strTemp.Length; i++)
+                        for (int i = 3; i < addressWords.Length; i++)
                         {
                             if (!String.IsNullOrEmpty(result))
                             {
-                                result = result + " " + strTemp[i];
+                                result = result + " " + addressWords[i];
                             }
                             else
                             {
-                                result = strTemp[i];
+                                result = addressWords[i];
                             }
                         }
                         SaveToTableField("bill_order", "receiverStreetAddress", result);
@@ -975,23 +975,23 @@ namespace NetShop.OperateUtil
                         afterTranValue = result;
                         return result;
                     }
-                    district = strTemp[1];
-                    parent = strTemp[0];
+                    district = addressWords[1];
+                    parent = addressWords[0];
                     sql = "select top (1) id from sys_sysDistrict where district = \r\n                        '" + district.Replace("'", "''") + "' and parent = '" + parent.Replace("'", "''") + "' and sysid =1";
 
                     districtIDCore = DbUtil.GetIntBySql(sql);
                     if (districtIDCore > 0)
                     {
                         result = "";
-                        for (int i = 2; i < strTemp.Length; i++)
+                        for (int i = 2; i < addressWords.Length; i++)
                         {
                             if (!String.IsNullOrEmpty(result))
                             {
-                                result = result + " " + strTemp[i];
+                                result = result + " " + addressWords[i];
                             }
                             else
                             {
-                                result = strTemp[i];
+                                result = addressWords[i];
                             }
                         }
                         SaveToTableField("bill_order", "receiverStreetAddress", result);
@@ -1004,7 +1004,7 @@ namespace NetShop.OperateUtil
                 }
 
                 // Unrecognised districts keep only the last word as street, district id 0.
-                result = strTemp[strTemp.Length - 1];
+                result = addressWords[addressWords.Length - 1];
                 SaveToTableField("bill_order", "receiverStreetAddress", result);
                 SaveToTableField("bill_order", "receiverDistrictID", 0);
                 SaveToTableField("bill_order", "payAcountType", (int)AcountTypeEnum.CreditScribble);
@@ -1046,32 +1046,32 @@ namespace NetShop.OperateUtil
                     SaveToTableField("bill_order", "receiverMobile", ssh[parentId - 2]);
                     SaveToTableField("bill_order", "receiverPhone", ssh[parentId - 1]);
                     SaveToTableField("bill_order", "receiverZip", ssh[ssh.Length - 1]);
-                    string[] splitStrTemp = new string[ssh.Length - parentId - 1];
-                    Array.Copy(ssh, parentId, splitStrTemp, 0, splitStrTemp.Length);
-                    string tempStr = string.Join("，", splitStrTemp);
-                    string[] strTemp = tempStr.Trim().Split(' ');
-                    if (strTemp.Length > 3)
+                    string[] addressParts = new string[ssh.Length - parentId - 1];
+                    Array.Copy(ssh, parentId, addressParts, 0, addressParts.Length);
+                    string addressText = string.Join("，", addressParts);
+                    string[] addressWords = addressText.Trim().Split(' ');
+                    if (addressWords.Length > 3)
                     {
                         string[] districtid = new string[3];
-                        Array.Copy(strTemp, districtid, 3);
+                        Array.Copy(addressWords, districtid, 3);
                         //去掉地址中的一些符号
-                        strTemp[1].Trim().TrimEnd(new char[] { ')', '*', '(', '市' }).Replace("'", "''");
-                        string district = strTemp[2];
-                        string parent = strTemp[1];
+                        addressWords[1].Trim().TrimEnd(new char[] { ')', '*', '(', '市' }).Replace("'", "''");
+                        string district = addressWords[2];
+                        string parent = addressWords[1];
                         sql = "select top (1) id from sys_sysDistrict where district = '" + district.Replace("'", "''") + "' and parent = '" + parent.Replace("'", "''") + "' and sysid =1";
                         int districtIDCore = DbUtil.GetIntBySql(sql);
                         if (districtIDCore > 0)
                         {
                             result = "";
-                            for (int i = 3; i < strTemp.Length; i++)
+                            for (int i = 3; i < addressWords.Length; i++)
                             {
                                 if (!String.IsNullOrEmpty(result))
                                 {
-                                    result = result + " " + strTemp[i];
+                                    result = result + " " + addressWords[i];
                                 }
                                 else
                                 {
-                                    result = strTemp[i];
+                                    result = addressWords[i];
                                 }
                             }
                             SaveToTableField("bill_order", "receiverDistrict", string.Join(" ", districtid));
@@ -1080,8 +1080,8 @@ namespace NetShop.OperateUtil
                             afterTranValue = result;
                             return result;
                         }
-                        district = strTemp[1];
-                        parent = strTemp[0];
+                        district = addressWords[1];
+                        parent = addressWords[0];
                         sql = "select top (1) id from sys_sysDistrict where district = '" + district.Replace("'", "''") + "' and parent = '" + parent.Replace("'", "''") + "' and sysid =1 ";
 
                         districtIDCore = DbUtil.GetIntBySql(sql);
@@ -1089,15 +1089,15 @@ namespace NetShop.OperateUtil
                         {
                             result = "";
                             // After matching the higher level the street starts at word 2.
-                            for (int i = 2; i < strTemp.Length; i++)
+                            for (int i = 2; i < addressWords.Length; i++)
                             {
                                 if (!String.IsNullOrEmpty(result))
                                 {
-                                    result = result + " " + strTemp[i];
+                                    result = result + " " + addressWords[i];
                                 }
                                 else
                                 {
-                                    result = strTemp[i];
+                                    result = addressWords[i];
                                 }
                             }
                             SaveToTableField("bill_order", "receiverDistrict", parent + " " + district);
@@ -1109,7 +1109,7 @@ namespace NetShop.OperateUtil
 
                         }
                     }
-                    result = strTemp[strTemp.Length - 1];
+                    result = addressWords[addressWords.Length - 1];
                     SaveToTableField("bill_order", "receiverStreetAddress", result);
                     SaveToTableField("bill_order", "receiverDistrictID", 0);
                     SaveToTableField("bill_order", "payAcountType", (int)AcountTypeEnum.CreditScribble);
@@ -1239,46 +1239,46 @@ namespace NetShop.OperateUtil
 
         protected override int VtTransGatherOrderProductStatus(EntityCustom cus, OperateContent content)
         {
-            string flag = cus.GetString(content.Code).Trim().ToLower();
+            string statusText = cus.GetString(content.Code).Trim().ToLower();
             int result = 0;
-            if (flag == "-")//新买家没有完整订单时只有商品状态 而无订单状态 这里存的是“-” 需要特殊处理
+            if (statusText == "-")//新买家没有完整订单时只有商品状态 而无订单状态 这里存的是“-” 需要特殊处理
             {
-                Entity tempEnt = new Entity("bill_order").GetFirstByWhere("orderCode='" + (cus.GetString("dd_gjz") ?? "").Replace("'", "''") + "'");
-                if (tempEnt != null)
+                Entity savedOrder = new Entity("bill_order").GetFirstByWhere("orderCode='" + (cus.GetString("dd_gjz") ?? "").Replace("'", "''") + "'");
+                if (savedOrder != null)
                 {
-                    result = (int)StatusConverter.OrderStateConvertToProductState((OrderStatusEnum)Enum.Parse(typeof(OrderStatusEnum), tempEnt.GetString("state")));
+                    result = (int)StatusConverter.OrderStateConvertToProductState((OrderStatusEnum)Enum.Parse(typeof(OrderStatusEnum), savedOrder.GetString("state")));
                 }
                 else
                 {
                     result = -1;
                 }
             }
-            else if (flag == "退款中")
+            else if (statusText == "退款中")
             {
                 //卖家退款中或卖家退款已关闭
                 result = 6;
             }
-            else if (flag == "已确认收货")
+            else if (statusText == "已确认收货")
             {
                 result = 5;
             }
-            else if (flag == "已取消")
+            else if (statusText == "已取消")
             {
                 result = 8;
             }
-            else if (flag == "未发货")
+            else if (statusText == "未发货")
             {
                 result = 1;
             }
-            else if (flag == "未确认收货")
+            else if (statusText == "未确认收货")
             {
                 result = 4;
             }
-            else if (flag == "未付款")
+            else if (statusText == "未付款")
             {
                 result = 0;
             }
-            else if (flag == "退款成功")
+            else if (statusText == "退款成功")
             {
                 result = 7;
             }
@@ -1421,12 +1421,12 @@ namespace NetShop.OperateUtil
             {
                 return;
             }
-            MyHtmlElement tmpele = doc.GetElementById("J_sell-table");
-            if (tmpele == null)
+            MyHtmlElement sellTable = doc.GetElementById("J_sell-table");
+            if (sellTable == null)
             {
                 return;
             }
-            string sellhtml = tmpele.InnerHtml;
+            string sellhtml = sellTable.InnerHtml;
             if (string.IsNullOrEmpty(sellhtml))
             {
                 return;
@@ -1462,7 +1462,7 @@ namespace NetShop.OperateUtil
             string proStrValues = null;
             string proStrValue = null;
             decimal price = 0;
-            int num = 0;
+            int quantity = 0;
             string code = null;
             System.Text.RegularExpressions.Match m = null;
             // The second pattern is tried when a row lacks a code input; its code group never
@@ -1526,11 +1526,11 @@ namespace NetShop.OperateUtil
                             }
                             if (m.Groups["nums"].Success)
                             {
-                                num = DataConvert.ToInt(m.Groups["nums"].Value);
+                                quantity = DataConvert.ToInt(m.Groups["nums"].Value);
                             }
                             else
                             {
-                                num = 0;
+                                quantity = 0;
                             }
                             if (m.Groups["code"].Success)
                             {
@@ -1542,7 +1542,7 @@ namespace NetShop.OperateUtil
                                 code = null;
                             }
 
-                            ProductSellPropertyValue sv = new ProductSellPropertyValue(proStrValue, price, num, code, null);
+                            ProductSellPropertyValue sv = new ProductSellPropertyValue(proStrValue, price, quantity, code, null);
                             gatherSellProsList.Add(sv);
                         }
                     }
@@ -1562,18 +1562,18 @@ namespace NetShop.OperateUtil
             {
                 return;
             }
-            MyHtmlElement tmpele = doc.GetElementById("J_ulColorTable");
-            if (tmpele == null)
+            MyHtmlElement colorTable = doc.GetElementById("J_ulColorTable");
+            if (colorTable == null)
             {
                 return;
             }
-            tmpele = doc.GetFisrtChildByTagName(tmpele, "TBODY");
-            if (tmpele == null)
+            colorTable = doc.GetFisrtChildByTagName(colorTable, "TBODY");
+            if (colorTable == null)
             {
                 return;
             }
 
-            IList<MyHtmlElement> mecolors = tmpele.GetElementsByTagName("TR");
+            IList<MyHtmlElement> mecolors = colorTable.GetElementsByTagName("TR");
             for (int i = 0; i < mecolors.Count; i++)
             {
                 IfacesEnumsStructsClasses.IHTMLElement2 tempEle = mecolors[i].DomElement as IfacesEnumsStructsClasses.IHTMLElement2;
@@ -1593,7 +1593,7 @@ namespace NetShop.OperateUtil
 
                 string hiddenName = string.Empty;
                 string hiddenValue = string.Empty;
-                string text = string.Empty;
+                string textInputName = string.Empty;
                 string imgUrl = string.Empty;
                 MyHtmlElement tmpElement = element[0].GetElementsByTagName("INPUT")[0];
                 if (tmpElement != null)
@@ -1610,7 +1610,7 @@ namespace NetShop.OperateUtil
                 tmpElement = element[1].GetElementsByTagName("INPUT")[0];
                 if (tmpElement != null)
                 {
-                    text = tmpElement.GetAttribute("name");
+                    textInputName = tmpElement.GetAttribute("name");
                 }
 
                 MyHtmlElement tmpImgEle = null;
@@ -1636,21 +1636,21 @@ namespace NetShop.OperateUtil
                 {
                     hidStrTemp = hiddenName.Replace(":", "");
                 }
-                DataTable DateTable = DbUtil.FindDtBySql("select * from sys_sysProperty where sortId=" + sysSortId + " and keys='" + hidStrTemp.Replace("'", "''") + "'");
+                DataTable propertyTable = DbUtil.FindDtBySql("select * from sys_sysProperty where sortId=" + sysSortId + " and keys='" + hidStrTemp.Replace("'", "''") + "'");
                 DataRow[] dr;
                 string proId;
-                if (DateTable.Rows.Count > 0)
+                if (propertyTable.Rows.Count > 0)
                 {
                     // A property key can have an input-text form and an image form; both are added
                     // when present.
-                    dr = DateTable.Select("valueType=2");
+                    dr = propertyTable.Select("valueType=2");
                     if (dr.Length > 0)
                     {
                         proId = dr[0]["id"].ToString();
                         ProductPropertyValue pv = new ProductPropertyValue(DataConvert.ToInt(proId), hiddenValue, (int)PropertyValueTypeEnum.Input, false);
                         gatherProsList.Add(pv);
                     }
-                    dr = DateTable.Select("valueType=3");
+                    dr = propertyTable.Select("valueType=3");
                     if (dr.Length > 0)
                     {
                         proId = dr[0]["id"].ToString();
@@ -1678,12 +1678,12 @@ namespace NetShop.OperateUtil
 
             IfacesEnumsStructsClasses.IHTMLElement2 tempEle2 = control.DomElement as IfacesEnumsStructsClasses.IHTMLElement2;
             string clsName = control.GetAttributeTrimAndToLower("class");
-            IList<MyHtmlElement> mecolors2 = control.GetElementsByTagName("LI");
+            IList<MyHtmlElement> colorItems = control.GetElementsByTagName("LI");
 
-            for (int i = 0; i < mecolors2.Count; i++)
+            for (int i = 0; i < colorItems.Count; i++)
             {
-                MyHtmlElement hidden = mecolors2[i].GetElementsByTagName("INPUT").Count >= 2 ?
-                    mecolors2[i].GetElementsByTagName("INPUT")[1] : null;
+                MyHtmlElement hidden = colorItems[i].GetElementsByTagName("INPUT").Count >= 2 ?
+                    colorItems[i].GetElementsByTagName("INPUT")[1] : null;
                 if (hidden != null)
                 {
                     string hiddenName = hidden.GetAttribute("name");

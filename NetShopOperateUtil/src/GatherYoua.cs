@@ -143,10 +143,10 @@ namespace NetShop.OperateUtil
         protected override int VtTransGatherPrdSort(EntityCustom cus,
             OperateContent content)
         {
-            string v = cus.GetString(content.Code).Trim().ToLower().Replace("'", "''");
+            string sortKey = cus.GetString(content.Code).Trim().ToLower().Replace("'", "''");
 
             string sql = "select s.id from sys_sysSort s where s.sysid=" + (int)SysInfo
-                + " and s.keys='" + v + "' and s.del=0";
+                + " and s.keys='" + sortKey + "' and s.del=0";
 
             return DbUtil.GetIntBySql(sql);
         }
@@ -204,14 +204,14 @@ namespace NetShop.OperateUtil
             //sp_csfs，承诺服务
             if (content.Code == "sp_csfs")
             {
-                string drStrValue1 = cus.GetString(content.Code).Trim();
+                string originalValue = cus.GetString(content.Code).Trim();
                 //16退货、7保修承诺、6家电下乡、5三包
-                Entity dr1 = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format(
+                Entity enumItem = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format(
                     "enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'",
-                 "cslx", drStrValue1.Replace("'", "''"), this.Shop.GetInt("sysId")));
-                if (dr1 != null)
+                 "cslx", originalValue.Replace("'", "''"), this.Shop.GetInt("sysId")));
+                if (enumItem != null)
                 {
-                    afterTranValue = dr1.GetString("value");
+                    afterTranValue = enumItem.GetString("value");
                 }
                 else
                 {
@@ -225,15 +225,15 @@ namespace NetShop.OperateUtil
             //sp_yfmb，运费模版
             if (content.Code == "sp_yfmb")
             {
-                string drStrValue1 = cus.GetString(content.Code).Trim();
+                string originalValue = cus.GetString(content.Code).Trim();
 
-                Entity dr1 = new Entity("sys_shopShip")
+                Entity shipTemplate = new Entity("sys_shopShip")
                     .GetFirstByWhere(string.Format("keys = '{0}' and shopId = {1}",
-                        drStrValue1.Replace("'", "''"), this.ShopId));
+                        originalValue.Replace("'", "''"), this.ShopId));
 
-                if (dr1 != null)
+                if (shipTemplate != null)
                 {
-                    afterTranValue = Convert.ToInt32(dr1["id"]);
+                    afterTranValue = Convert.ToInt32(shipTemplate["id"]);
                 }
                 else
                 {
@@ -247,35 +247,35 @@ namespace NetShop.OperateUtil
             if (content.Code == "sp_xjsj"
                 && this.CurDataOpeType.Code != "product_downloadall")
             {
-                string drStrValue1 = cus.GetString(content.Code).Trim();
+                string originalValue = cus.GetString(content.Code).Trim();
 
                 //15天21小时37分钟 或者 2012-08-28 之类的值
-                if (drStrValue1.Contains("天") || drStrValue1.Contains("小时")
-                    || drStrValue1.Contains("分"))
+                if (originalValue.Contains("天") || originalValue.Contains("小时")
+                    || originalValue.Contains("分"))
                 {
                     try
                     {
-                        DateTime t = DateTime.Now;
+                        DateTime offShelfTime = DateTime.Now;
 
-                        int day = Convert.ToInt32(drStrValue1.Substring(0,
-                            drStrValue1.IndexOf("天")));
-                        t = t.AddDays(day);
-                        int hour = Convert.ToInt32(drStrValue1.Substring(drStrValue1.IndexOf("天") + 1,
-                            drStrValue1.IndexOf("小时") - drStrValue1.IndexOf("天") - 1));
-                        t = t.AddHours(hour);
+                        int day = Convert.ToInt32(originalValue.Substring(0,
+                            originalValue.IndexOf("天")));
+                        offShelfTime = offShelfTime.AddDays(day);
+                        int hour = Convert.ToInt32(originalValue.Substring(originalValue.IndexOf("天") + 1,
+                            originalValue.IndexOf("小时") - originalValue.IndexOf("天") - 1));
+                        offShelfTime = offShelfTime.AddHours(hour);
                         // Minutes start after "时" rather than after "小时". The difference is
                         // harmless because "时" is the last character of "小时".
-                        int min = Convert.ToInt32(drStrValue1.Substring(drStrValue1.IndexOf("时") + 1,
-                            drStrValue1.IndexOf("分") - drStrValue1.IndexOf("时") - 1));
-                        t = t.AddMinutes(min);
+                        int min = Convert.ToInt32(originalValue.Substring(originalValue.IndexOf("时") + 1,
+                            originalValue.IndexOf("分") - originalValue.IndexOf("时") - 1));
+                        offShelfTime = offShelfTime.AddMinutes(min);
 
-                        afterTranValue = t.ToString("yyyy-MM-dd HH:mm:ss");
+                        afterTranValue = offShelfTime.ToString("yyyy-MM-dd HH:mm:ss");
 
                     }
                     catch (System.Exception ex)
                     {
                         afterTranValue = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                        ExceptionLog.WriteLog(ex, "有啊下架时间字符截取错误！" + drStrValue1);
+                        ExceptionLog.WriteLog(ex, "有啊下架时间字符截取错误！" + originalValue);
                     }
 
 
@@ -284,7 +284,7 @@ namespace NetShop.OperateUtil
                 {
                     // A plain date keeps only its date part, in the short date format of the
                     // current culture.
-                    afterTranValue = Renrafen.CommonUtil.DataConvert.ToDateTime(drStrValue1)
+                    afterTranValue = Renrafen.CommonUtil.DataConvert.ToDateTime(originalValue)
                         .ToShortDateString();
                 }
 
@@ -333,10 +333,10 @@ namespace NetShop.OperateUtil
             if (content.Code == "sp_spzt"
                 && this.CurDataOpeType.Code == "product_downloadonstoreinitial")
             {
-                string drStrValue1 = cus.GetString(content.Code).Trim();
+                string originalValue = cus.GetString(content.Code).Trim();
 
                 //0在售 9仓库中
-                if (drStrValue1 != "0")
+                if (originalValue != "0")
                 {
                     afterTranValue = "0";
                 }
@@ -353,16 +353,16 @@ namespace NetShop.OperateUtil
             //zd_ywfp 开发票
             if (content.Code == "zd_ywfp")
             {
-                string drStrValue1 = cus.GetString(content.Code).Trim();
+                string originalValue = cus.GetString(content.Code).Trim();
 
                 //0无发铺 1有发票
-                Entity dr1 = new Entity("sys_sysEnumItem")
+                Entity enumItem = new Entity("sys_sysEnumItem")
                     .GetFirstByWhere(string.Format(
                     "enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'",
-                "ywfp", drStrValue1.Replace("'", "''"), this.Shop.GetInt("sysId")));
-                if (dr1 != null)
+                "ywfp", originalValue.Replace("'", "''"), this.Shop.GetInt("sysId")));
+                if (enumItem != null)
                 {
-                    afterTranValue = dr1.GetString("value");
+                    afterTranValue = enumItem.GetString("value");
                 }
                 else
                 {
@@ -376,15 +376,15 @@ namespace NetShop.OperateUtil
             //zd_ywbx 保修
             if (content.Code == "zd_ywbx")
             {
-                string drStrValue1 = cus.GetString(content.Code).Trim();
+                string originalValue = cus.GetString(content.Code).Trim();
 
                 //0无保修 1有保修
-                Entity dr1 = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format(
+                Entity enumItem = new Entity("sys_sysEnumItem").GetFirstByWhere(string.Format(
                     "enumTypeCode = '{0}' and enumItemName = '{1}' and sysid = '{2}'",
-                "ywbx", drStrValue1.Replace("'", "''"), this.Shop.GetInt("sysId")));
-                if (dr1 != null)
+                "ywbx", originalValue.Replace("'", "''"), this.Shop.GetInt("sysId")));
+                if (enumItem != null)
                 {
-                    afterTranValue = dr1.GetString("value");
+                    afterTranValue = enumItem.GetString("value");
                 }
                 else
                 {
@@ -398,14 +398,14 @@ namespace NetShop.OperateUtil
             //zd_spjg 如 350.00-399.00
             if (content.Code == "zd_spjg")
             {
-                string drStrValue1 = cus.GetString(content.Code).Trim();
-                if (drStrValue1.Contains("-"))
+                string originalValue = cus.GetString(content.Code).Trim();
+                if (originalValue.Contains("-"))
                 {
-                    afterTranValue = drStrValue1.Split('-')[0];
+                    afterTranValue = originalValue.Split('-')[0];
                 }
                 else
                 {
-                    afterTranValue = drStrValue1;
+                    afterTranValue = originalValue;
                 }
                 return true;
             }
@@ -413,13 +413,13 @@ namespace NetShop.OperateUtil
             //zd_splm
             if (content.Code == "zd_splm")
             {
-                string drStrValue1 = cus.GetString(content.Code).Trim();
+                string originalValue = cus.GetString(content.Code).Trim();
                 //sp_sysSortId sp_item
                 int cId = 0;
 
 
                 Entity en = new Entity("sys_sysSort").GetFirstByWhere(
-                    "sysid=" + (int)SysInfo + " and keys='" + drStrValue1.Replace("'", "''") + "' and del=0");
+                    "sysid=" + (int)SysInfo + " and keys='" + originalValue.Replace("'", "''") + "' and del=0");
                 if (en != null)
                 {
                     cId = en.GetInt("id");
@@ -654,15 +654,15 @@ namespace NetShop.OperateUtil
                         string sql = "select district, id from sys_sysDistrict where  parentid = 0 and sysid ="
                             + (int)this.SysInfo + " and del=0";
 
-                        DataTable dt1 = DbUtil.FindDtBySql(sql);
-                        for (int i = 0; i < dt1.Rows.Count; i++)
+                        DataTable provinces = DbUtil.FindDtBySql(sql);
+                        for (int i = 0; i < provinces.Rows.Count; i++)
                         {
-                            pname = dt1.Rows[i]["district"].ToString().Trim();
+                            pname = provinces.Rows[i]["district"].ToString().Trim();
                             if (next.IndexOf(pname) == 0)
                             {
                                 try
                                 {
-                                    pId = Convert.ToInt32(dt1.Rows[i]["id"]);
+                                    pId = Convert.ToInt32(provinces.Rows[i]["id"]);
                                     drStrValue = pname;
                                 }
                                 catch
@@ -679,15 +679,15 @@ namespace NetShop.OperateUtil
                             sql = "select district, id from sys_sysDistrict where  parentid =" + pId + "  and sysid ="
                                 + (int)this.SysInfo + " and del=0";
 
-                            DataTable dt2 = DbUtil.FindDtBySql(sql);
-                            foreach (DataRow dt in dt2.Rows)
+                            DataTable cities = DbUtil.FindDtBySql(sql);
+                            foreach (DataRow cityRow in cities.Rows)
                             {
-                                pname = dt["district"].ToString().Trim();
+                                pname = cityRow["district"].ToString().Trim();
                                 // A city matches only when the address starts with province +
                                 // city. Each deeper level repeats this check with the full prefix.
                                 if (next.IndexOf(drStrValue + pname) == 0)
                                 {
-                                    cityId = Convert.ToInt32(dt["id"]);
+                                    cityId = Convert.ToInt32(cityRow["id"]);
                                     cityname = pname;
                                     break;
                                 }
@@ -699,13 +699,13 @@ namespace NetShop.OperateUtil
                                 sql = "select district, id from sys_sysDistrict where  parentid =" + cityId + "  and sysid ="
                                     + (int)this.SysInfo + " and del=0";
 
-                                DataTable dt3 = DbUtil.FindDtBySql(sql);
-                                foreach (DataRow dt in dt3.Rows)
+                                DataTable districts = DbUtil.FindDtBySql(sql);
+                                foreach (DataRow districtRow in districts.Rows)
                                 {
-                                    pname = dt["district"].ToString().Trim();
+                                    pname = districtRow["district"].ToString().Trim();
                                     if (next.IndexOf(drStrValue + cityname + pname) == 0)
                                     {
-                                        districtId1 = Convert.ToInt32(dt["id"]);
+                                        districtId1 = Convert.ToInt32(districtRow["id"]);
                                         distname1 = pname;
                                         break;
                                     }
@@ -753,9 +753,9 @@ namespace NetShop.OperateUtil
             //dd_cjsj
             if (content.Code == "dd_cjsj")
             {
-                DateTime b = Convert.ToDateTime(drStrValue);
+                DateTime dealTime = Convert.ToDateTime(drStrValue);
 
-                afterTranValue = b;
+                afterTranValue = dealTime;
                 return true;
             }
 
@@ -938,13 +938,13 @@ namespace NetShop.OperateUtil
         {
             if (s.Length - 2 >= startNo)
             {
-                bool r = true;
+                bool saved = true;
 
                 string next = null;
                 next = s[startNo].Trim();
-                r = savePhoneOrMobile(next);
+                saved = savePhoneOrMobile(next);
 
-                if (r)
+                if (saved)
                 {
                     if (s.Length - 3 >= 0)
                     {
@@ -1006,30 +1006,30 @@ namespace NetShop.OperateUtil
         protected override int VtTransGatherOrderState(EntityCustom cus,
             OperateContent content)
         {
-            string v = cus.GetString(content.Code).Trim();
+            string stateText = cus.GetString(content.Code).Trim();
             //0:卖家未发货 1：买家未付款 2：交易中 3：交易成功 4：交易关闭 5：交易失败
 
-            if (v.Contains("该笔交易已关闭") || v.Contains("退款成功"))
+            if (stateText.Contains("该笔交易已关闭") || stateText.Contains("退款成功"))
             {
                 return 4;
             }
 
-            if (v.Contains("交易成功"))
+            if (stateText.Contains("交易成功"))
             {
                 return 3;
             }
 
-            if (v.Contains("卖家发货时间"))
+            if (stateText.Contains("卖家发货时间"))
             {
                 return 2;
             }
 
-            if (v.Contains("买家付款时间"))
+            if (stateText.Contains("买家付款时间"))
             {
                 return 1;
             }
 
-            if (v.Contains("订单确认时间"))
+            if (stateText.Contains("订单确认时间"))
             {
                 return 0;
             }
@@ -1043,37 +1043,37 @@ namespace NetShop.OperateUtil
         /// </summary>
         protected override int VtTransGatherOrderProductStatus(EntityCustom cus, OperateContent content)
         {
-            string v = cus.GetString(content.Code).Trim();
+            string statusText = cus.GetString(content.Code).Trim();
 
 
             #region 原来的状态判断
             //交易成功的一定会抓评价
-            if (v.Contains("交易成功"))
+            if (statusText.Contains("交易成功"))
             {
                 return 5;
             }
-            else if (v.Contains("该笔交易已关闭"))
+            else if (statusText.Contains("该笔交易已关闭"))
             {
                 return 8;
             }
-            else if (v.Contains("退款成功"))
+            else if (statusText.Contains("退款成功"))
             {
                 return 7;
             }
-            else if (v.Contains("退款协议") || v.Contains("完成退货") || v.Contains("已经退货"))
+            else if (statusText.Contains("退款协议") || statusText.Contains("完成退货") || statusText.Contains("已经退货"))
             {
                 return 6;
             }
             //没有发货的一定没有评价
-            else if (v.Contains("来完成本次交易的付款"))
+            else if (statusText.Contains("来完成本次交易的付款"))
             {
                 return 0;
             }
-            else if (v.Contains("已经付款了") && v.Contains("来进行发货"))
+            else if (statusText.Contains("已经付款了") && statusText.Contains("来进行发货"))
             {
                 return 1;
             }
-            else if (v.Contains("确认收货") || v.Contains("拒绝了买家"))
+            else if (statusText.Contains("确认收货") || statusText.Contains("拒绝了买家"))
             {
                 return 4;
             }
@@ -1087,29 +1087,29 @@ namespace NetShop.OperateUtil
         /// </summary>
         protected override int VtTransGatherOrderRefundState(EntityCustom cus, OperateContent content)
         {
-            string v = cus.GetString(content.Code).Trim(); ;
+            string refundStateText = cus.GetString(content.Code).Trim(); ;
 
-            if (v.Contains("买家申请退款"))
+            if (refundStateText.Contains("买家申请退款"))
             {
                 return 0;
             }
-            else if (v.Contains("退款生效"))
+            else if (refundStateText.Contains("退款生效"))
             {
                 return 4;
             }
-            else if (v.Contains("买家确认发货"))//买家退货成功,等待卖家确认收货
+            else if (refundStateText.Contains("买家确认发货"))//买家退货成功,等待卖家确认收货
             {
                 return 3;
             }
-            else if (v.Contains("卖家同意退货"))//卖家同意退货,等待买家退货
+            else if (refundStateText.Contains("卖家同意退货"))//卖家同意退货,等待买家退货
             {
                 return 2;
             }
-            else if (v.Contains("不同意"))//卖家拒绝此次退款申请
+            else if (refundStateText.Contains("不同意"))//卖家拒绝此次退款申请
             {
                 return 1;
             }
-            else if (v.Contains("取消") || v.Contains("撤销"))//买家取消退款申请
+            else if (refundStateText.Contains("取消") || refundStateText.Contains("撤销"))//买家取消退款申请
             {
                 return 5;
             }
@@ -1119,10 +1119,10 @@ namespace NetShop.OperateUtil
 
         protected override bool VtTransGatherOrderNeedAppraise(EntityCustom cus, OperateContent content)
         {
-            string v = cus.GetString(content.Code).Trim();
+            string appraiseText = cus.GetString(content.Code).Trim();
             // A cell that holds only "-" after whitespace is stripped means no appraisal is due.
-            v = v.Replace("\n", "").Replace("\r", "").Replace(" ", "");
-            if (v == "-")
+            appraiseText = appraiseText.Replace("\n", "").Replace("\r", "").Replace(" ", "");
+            if (appraiseText == "-")
             {
                 return false;
             }
@@ -1163,7 +1163,7 @@ namespace NetShop.OperateUtil
                 || CurContentType == ContentTypeEnum.YouaItemListAsyn)
             {
                 // Page numbers on the site are zero-based, so page 1 requests pn=0.
-                int ac = pageNum - 1;
+                int zeroBasedPage = pageNum - 1;
                 string newUrl = WB.MyDocument.Url.ToString();
 
                 // Everything from "&pn=" onward is replaced. Without "&pn=" the parameter is
@@ -1171,11 +1171,11 @@ namespace NetShop.OperateUtil
                 int pnIndex = newUrl.IndexOf("&pn=");
                 if (pnIndex >= 0)
                 {
-                    newUrl = newUrl.Substring(0, pnIndex) + "&pn=" + ac;
+                    newUrl = newUrl.Substring(0, pnIndex) + "&pn=" + zeroBasedPage;
                 }
                 else
                 {
-                    newUrl = newUrl + (newUrl.IndexOf("?") >= 0 ? "&pn=" : "?pn=") + ac;
+                    newUrl = newUrl + (newUrl.IndexOf("?") >= 0 ? "&pn=" : "?pn=") + zeroBasedPage;
                 }
                 ((cEXWB)WB).Navigate(newUrl);
 
@@ -1185,21 +1185,21 @@ namespace NetShop.OperateUtil
             //订单列表翻页
             if (CurContentType == ContentTypeEnum.YouaOrder)
             {
-                int ac = pageNum - 1;
+                int zeroBasedPage = pageNum - 1;
 
                 string url = WB.Url.ToString();
                 if (url.IndexOf("pn=") >= 0)
                 {
                     // Assumes pn is the last parameter, since everything after "pn=" is replaced.
-                    url = url.Substring(0, url.IndexOf("pn=") + 3) + ac;
+                    url = url.Substring(0, url.IndexOf("pn=") + 3) + zeroBasedPage;
                 }
                 else if (url.IndexOf("?") >= 0)
                 {
-                    url = url + "&pn=" + ac;
+                    url = url + "&pn=" + zeroBasedPage;
                 }
                 else
                 {
-                    url = url + "?pn=" + ac;
+                    url = url + "?pn=" + zeroBasedPage;
                 }
 
                 ((cEXWB)WB).Navigate(url);
@@ -1210,11 +1210,11 @@ namespace NetShop.OperateUtil
             //转换下载宝贝时翻页
             if (CurContentType == ContentTypeEnum.YouaSaleItem)
             {
-                int ac = pageNum - 1;
+                int zeroBasedPage = pageNum - 1;
 
                 // "&pn=" is appended to the current URL as is, which assumes the URL has no pn yet
                 // and already has a query string.
-                string newUrl = WB.MyDocument.Url + "&pn=" + ac;
+                string newUrl = WB.MyDocument.Url + "&pn=" + zeroBasedPage;
                 ((cEXWB)WB).Navigate(newUrl);
 
                 return true;

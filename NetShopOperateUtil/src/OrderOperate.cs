@@ -289,14 +289,14 @@ namespace NetShop.OperateUtil
                 IList<DataUtil.Entity> entityList = new DataUtil.Entity("bill_refundment", dbHelper).FindByWhere("bill_order_id = " + orderId);
                 // Stays true only when every other refund on the order is in state 4 or 5. The
                 // order state changes only once no other refund is still open.
-                bool blFlag = true;
+                bool othersSettled = true;
                 foreach (DataUtil.Entity refund in entityList)
                 {
                     if (refund.GetString("id") != entity.GetString("id") &&
-                        refund.GetInt("refundState") != 4 &&                        
-                        refund.GetInt("refundState") != 5)
+                        refund.GetInt("refundState") != (int)RefundStateEnum.WaitSellConfirmRefundGoods &&                        
+                        refund.GetInt("refundState") != (int)RefundStateEnum.RefundSuccess)
                     {
-                        blFlag = false;
+                        othersSettled = false;
                         break;
                     }
                 }
@@ -305,14 +305,14 @@ namespace NetShop.OperateUtil
                 // Adds up refundValue of refunds in state 4 only. Unparsable values count as 0.
                 foreach (DataUtil.Entity refund in entityList)
                 {
-                    if (refund.GetInt("refundState") == 4)
+                    if (refund.GetInt("refundState") == (int)RefundStateEnum.WaitSellConfirmRefundGoods)
                     {
                         decimal totalPrice = 0;
                         decimal.TryParse(refund.GetString("refundValue"), out totalPrice);
                         decV = decV + totalPrice;
                     }
                 }
-                if (blFlag && entity.GetInt("refundState") == 4)
+                if (othersSettled && entity.GetInt("refundState") == (int)RefundStateEnum.WaitSellConfirmRefundGoods)
                 {
                     // Order state becomes 3 while the payment is more than the total refunded,
                     // else 4. E.g. payment 100 with 30 refunded gives 3; with 100 refunded gives
@@ -340,7 +340,7 @@ namespace NetShop.OperateUtil
                         int id = 0;
                         decimal adjFee = 0.0m;
                         decimal currPrice = 0.0m;
-                        bool blFlag = true;
+                        bool valuesConverted = true;
                         id = Convert.ToInt32(dt.Rows[i]["id"]);
                         DataUtil.Entity entity = new DataUtil.Entity("bill_orderProduct", dbHelper).FindByKey(id);
                         // If either value fails to convert, that item is left unchanged. Other
@@ -352,7 +352,7 @@ namespace NetShop.OperateUtil
                         }
                         catch
                         {
-                            blFlag = false;
+                            valuesConverted = false;
                         }
                         try
                         {
@@ -366,9 +366,9 @@ namespace NetShop.OperateUtil
                         }
                         catch
                         {
-                            blFlag = false;
+                            valuesConverted = false;
                         }
-                        if (blFlag)
+                        if (valuesConverted)
                         {
                             entity.UpdateByKey(id);
                         }
@@ -613,7 +613,7 @@ namespace NetShop.OperateUtil
             orderPro["orderCode"] = orderCode;
             DataUtil.Entity cdata;
             //productGUID 对淘宝有效
-                if (sys == SysInfoEnum.TAOBAO)
+                if (sys == SysInfoEnum.Taobao)
                 {
                     cdata = new DataUtil.Entity("bill_orderProduct", dbHelper).GetFirstByWhere("orderCode={0} and productGUID={1}", orderCode, orderPro.GetString("productGUID"));
                 }
@@ -650,7 +650,7 @@ namespace NetShop.OperateUtil
             {
                 // Unmatched items are inserted only for OBDEVIO or when a productGUID is present.
                 // Any other unmatched item is dropped.
-                if(sys==SysInfoEnum.OBDEVIO)
+                if(sys==SysInfoEnum.ObdeVio)
                 {
                     if (productId <= 0 && !string.IsNullOrEmpty(onlineKey))
                     {

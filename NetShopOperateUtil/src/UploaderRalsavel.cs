@@ -59,12 +59,12 @@ namespace NetShop.OperateUtil
         /// </summary>
         private bool IsLodingData()
         {
-            bool val = false;
+            bool isLoading = false;
             MyHtmlDocument doc = WB.GetMyDocumentByUrlSafe(this.CurOpe.FrameUrl);
             MyHtmlElement ele = doc.GetElementById("dataLoading");
             if (ele == null)
             {
-                val = true;
+                isLoading = true;
             }
             else
             {
@@ -73,15 +73,15 @@ namespace NetShop.OperateUtil
                 string disPlay = style.display;
                 if (disPlay == "none")
                 {
-                    val = false;
+                    isLoading = false;
                 }
                 else
                 {
-                    val = true;
+                    isLoading = true;
                 }
             }
 
-            return val;
+            return isLoading;
         }
 
         /// <summary>
@@ -152,13 +152,13 @@ namespace NetShop.OperateUtil
             string sellType = upEntity.GetString("sellType").Trim();
             // The stored sale type is looked up by value in the "cslx" enum for this platform;
             // quotes are doubled because the value goes straight into the SQL text.
-            IList<Entity> l = new Entity("sys_sysEnumItem").FindByWhere(
+            IList<Entity> sellTypeItems = new Entity("sys_sysEnumItem").FindByWhere(
                 "value='" + sellType.Replace("'", "''") + "' and enumTypeCode='cslx' and sysId=" + (int)SysInfoEnum.Ralsavel);
             // An unknown or missing sale type falls back to fixed price, the same as the else
             // branch below.
-            if (l.Count > 0)
+            if (sellTypeItems.Count > 0)
             {
-                if (l[0].GetString("enumItemName").Trim().Contains("一口价"))
+                if (sellTypeItems[0].GetString("enumItemName").Trim().Contains("一口价"))
                 {//一口价
                     ele = doc.GetElementById("cSellType1");
                     if (ele != null)
@@ -740,14 +740,14 @@ namespace NetShop.OperateUtil
 
             foreach (DataRow dr in dtSellProperty.Rows)
             {
-                string[] temp = Renrafen.CommonUtil.DataConvert.ToString(dr["sellProInfos"]).Split('|');
+                string[] rowSellProInfos = Renrafen.CommonUtil.DataConvert.ToString(dr["sellProInfos"]).Split('|');
                 bool isMatch = true;
-                if (temp.Length != arr.Length)
+                if (rowSellProInfos.Length != arr.Length)
                 {
                     isMatch = false;
                     continue;
                 }
-                foreach (string str in temp)
+                foreach (string str in rowSellProInfos)
                 {
                     if (!dtChain.ContainsKey(str))
                     {

@@ -299,7 +299,7 @@ namespace NetShop.Synch
                 // discards it. Tick will then pick a task again.
                 if (this.GetTaskKey(theTask) == taskKey)
                 {
-                    bool flag = true;//默认表示要求ExcTask
+                    bool shouldExecute = true;//默认表示要求ExcTask
 
                     // The stored state is read again because the user may have deleted or stopped
                     // the task while the monitor was deciding.
@@ -308,7 +308,7 @@ namespace NetShop.Synch
                         UploadStateEnum state = this.controllerService.GetUploadTaskState(((IUploadTask)theTask).TaskId);
                         if (state == UploadStateEnum.DEL || state == UploadStateEnum.STOP_UPLOAD)
                         {
-                            flag = false;
+                            shouldExecute = false;
                         }
                     }
                     else if (theTask is IDownloadTask)
@@ -316,7 +316,7 @@ namespace NetShop.Synch
                         DownloadStateEnum state = this.controllerService.GetDownloadTaskState(((IDownloadTask)theTask).TaskId);
                         if (state == DownloadStateEnum.DEL || state == DownloadStateEnum.STOP_DOWNLOAD)
                         {
-                            flag = false;
+                            shouldExecute = false;
                         }
                     }
                     else if (theTask is IDownloadTaskDetail)
@@ -326,7 +326,7 @@ namespace NetShop.Synch
                         DownloadStateEnum state = this.controllerService.GetDownloadTaskState(((IDownloadTaskDetail)theTask).TaskId);
                         if (state == DownloadStateEnum.DEL || state == DownloadStateEnum.STOP_DOWNLOAD)
                         {
-                            flag = false;
+                            shouldExecute = false;
                         }
                         else
                         {
@@ -335,7 +335,7 @@ namespace NetShop.Synch
                                 state = this.controllerService.GetDownloadTaskDetailState(((IDownloadTaskDetail)theTask).TaskDetailId);
                                 if (state == DownloadStateEnum.DEL || state == DownloadStateEnum.STOP_DOWNLOAD)
                                 {
-                                    flag = false;
+                                    shouldExecute = false;
                                 }
                             }
                         }
@@ -343,7 +343,7 @@ namespace NetShop.Synch
 
                     // ExcTask is responsible for sending the end command later, so returning here
                     // skips the immediate one below.
-                    if (flag == true && this.CanExcTask(theTask) == true)
+                    if (shouldExecute == true && this.CanExcTask(theTask) == true)
                     {
                         ExcTask(theTask);
                         return;
@@ -502,7 +502,7 @@ namespace NetShop.Synch
                 this.controllerService.SaveSynchInfo(upload, SynchStateEnum.CONFIRM_UPLOAD);
                 // For shops with sysId 5, UPLOADING is written only when the stored state is
                 // waiting, uploading or stopped. Other shops are always set to UPLOADING.
-                if (upload.Shop.GetInt("sysId") == 5)
+                if (upload.Shop.GetInt("sysId") == (int)SysInfoEnum.Amazon)
                 {
                     int uploadState = upload.UploadTaskEntity.GetInt("uploadState");
                     UploadStateEnum state = UploadStateGetter.GetUploadState(uploadState);
@@ -1315,7 +1315,7 @@ namespace NetShop.Synch
         private ITask GetUploadTaskFirst()
         {
             IList<Entity> shopList = this.controllerService.GetShops();
-            string shopIds = DbUtil.ConnectValuesWithComma(shopList, "id", WrapCharType.NONE, true);
+            string shopIds = DbUtil.ConnectValuesWithComma(shopList, "id", WrapCharType.None, true);
             IList<EntityCustom> listUploadTask = this.controllerService.GetUploadTasksCanUpload(shopIds);
             int shopId = 0;
             Entity shopEnt = null;
@@ -1374,7 +1374,7 @@ namespace NetShop.Synch
         private ITask GetDownloadTaskFirst()
         {
             IList<Entity> shopList = this.controllerService.GetShops();
-            string shopIds = DbUtil.ConnectValuesWithComma(shopList, "id", WrapCharType.NONE, true);
+            string shopIds = DbUtil.ConnectValuesWithComma(shopList, "id", WrapCharType.None, true);
             // Shop id 0 is appended so platform-level tasks are included. For example, "4,9"
             // becomes "4,9,0", and an empty list becomes "0".
             if (string.IsNullOrEmpty(shopIds))

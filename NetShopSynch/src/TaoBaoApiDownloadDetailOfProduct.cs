@@ -553,7 +553,7 @@ namespace NetShop.Synch
             {
                 // Seller category ids are quoted for an SQL IN list. For example, "12,34," becomes
                 // '12','34'. Empty entries are dropped first.
-                string ls_InConditon = DbUtil.ConnectValuesWithChar(item.SellerCids.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries), ',', WrapCharType.SingleQuotation, true);
+                string ls_InConditon = DbUtil.ConnectValuesWithChar(item.SellerCids.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries), ',', WrapCharType.InvertedComma, true);
                 if (!string.IsNullOrEmpty(ls_InConditon))
                 {
                     lstEntSysShopSort = new Entity("sys_shopSort", dbhelper).FindByWhere("shopId={0} and isDelete=0 and keyInShop in(" + ls_InConditon + ")", this.DownloadTaskDetail.ShopId);
@@ -562,8 +562,8 @@ namespace NetShop.Synch
                 // are left unset rather than cleared.
                 if (lstEntSysShopSort.Count > 0)
                 {
-                    string Ints = DbUtil.ConnectValuesWithChar(lstEntSysShopSort, "id", ',', WrapCharType.UnCh, true);
-                    string StringS = DbUtil.ConnectValuesWithChar(lstEntSysShopSort, "sortName", ',', WrapCharType.UnCh, true);
+                    string Ints = DbUtil.ConnectValuesWithChar(lstEntSysShopSort, "id", ',', WrapCharType.None, true);
+                    string StringS = DbUtil.ConnectValuesWithChar(lstEntSysShopSort, "sortName", ',', WrapCharType.None, true);
                     // Each id is enclosed by commas, so ids 3 and 7 are stored as ",3,7,". This
                     // way an id can be found as a whole item in the list.
                     ent_sp_item["shopSortIds"] = "," + Ints + ",";
@@ -643,7 +643,7 @@ namespace NetShop.Synch
             /*获取属性实体*/
             List<Entity> lstEnty_Property = new List<Entity>();
             dicProValueAndSellProInfos = new Dictionary<string, string>();
-            int num = 0;
+            int colonIndex = 0;
             // The out map is created before this early return, so callers always get a non-null
             // map.
             if (item == null)
@@ -677,10 +677,10 @@ namespace NetShop.Synch
                 {
                     // The last colon splits the key from the alias, so an alias cannot contain a
                     // colon. An entry with no colon, or one that starts with a colon, is skipped.
-                    num = spvName.LastIndexOf(":");
-                    if (num > 0)
+                    colonIndex = spvName.LastIndexOf(":");
+                    if (colonIndex > 0)
                     {
-                        aliasProValue = spvName.Substring(0, num);
+                        aliasProValue = spvName.Substring(0, colonIndex);
                         if (dicPropertyAlias.ContainsKey(aliasProValue))//图片和自定义属性框
                         {
                             propertyAliasDTO = dicPropertyAlias[aliasProValue];
@@ -689,8 +689,8 @@ namespace NetShop.Synch
                         {
                             propertyAliasDTO = new PropertyAliasDTO();
                         }
-                        propertyAliasDTO.Value = spvName.Substring(0, num);
-                        propertyAliasDTO.Alias = spvName.Substring(num + 1);
+                        propertyAliasDTO.Value = spvName.Substring(0, colonIndex);
+                        propertyAliasDTO.Alias = spvName.Substring(colonIndex + 1);
                         dicPropertyAlias[propertyAliasDTO.Value] = propertyAliasDTO;
                     }
                 }
@@ -715,13 +715,13 @@ namespace NetShop.Synch
             }
             foreach (var item1 in lstPropsDTOs)
             {
-                num = item1.PropertyValue.IndexOf(":");
+                colonIndex = item1.PropertyValue.IndexOf(":");
                 // A leading colon means an empty pid, and such a property is skipped.
-                if (num == 0) //非法属性
+                if (colonIndex == 0) //非法属性
                 {
                     continue;
                 }
-                proValue = item1.PropertyValue.Remove(num);
+                proValue = item1.PropertyValue.Remove(colonIndex);
                 if (dicDataRow.ContainsKey(proValue))
                 {
                     entitem = new Entity("sp_property", dbhelper);

@@ -188,7 +188,7 @@ namespace NetShop.OperateUtil.CommonService
                 this.CopyProductShopCategory(dbHelper, newId, toShopSortIds);
 
                 //复制商品食品安全信息
-                if (sourceSysId == 1)
+                if (sourceSysId == (int)TypeLibrary.EShopType.RQEnum.TaoBao)
                 {
                     CopyProductFoodInfo(dbHelper, formProductId, newId, false, false);
                 }
@@ -229,7 +229,7 @@ namespace NetShop.OperateUtil.CommonService
                     TranslateProductProperty(dbHelper, frmProduct, newId, toShopId, false, null, out dicOtherProValueIdAndName);
                 }
 
-                if (sourceSysId == 5)
+                if (sourceSysId == (int)TypeLibrary.EShopType.RQEnum.Amazon)
                 {
                     //复制亚马逊扩展信息
                     CopyAmazonExtendInfo(dbHelper, formProductId, newId, toShopId);
@@ -249,7 +249,7 @@ namespace NetShop.OperateUtil.CommonService
                 string newImageName = string.Empty;
                 //商品基本信息
                 newId = this.TranslateProductBasicInfo(dbHelper, frmProduct, toShopId);
-                if (toSysId == 5)
+                if (toSysId == (int)TypeLibrary.EShopType.RQEnum.Amazon)
                 {
                     //复制亚马逊扩展信息
                     CopyAmazonExtendInfo(dbHelper, formProductId, newId, toShopId);
@@ -273,12 +273,12 @@ namespace NetShop.OperateUtil.CommonService
                     this.TranslateProductSort(dbHelper, frmProduct, newId, toShopId);
                 }
                 Dictionary<int, int> dicFromProIdAndToProId = null;
-                if (toSysId == 5 && transSellProToAmazonInfo != null)
+                if (toSysId == (int)TypeLibrary.EShopType.RQEnum.Amazon && transSellProToAmazonInfo != null)
                 {
                     SaveAmazonTheme(dbHelper, transSellProToAmazonInfo.ThemeId, newId, toShopId, toSysId);
                     // Every value of each theme-mapped source custom property is added as a sell
                     // property of its Amazon target.
-                    if (sourceSysId == 2 && transSellProToAmazonInfo.DicFromProIdAndToProId != null && transSellProToAmazonInfo.DicFromProIdAndToProId.Count > 0)
+                    if (sourceSysId == (int)TypeLibrary.EShopType.RQEnum.RalsaVel && transSellProToAmazonInfo.DicFromProIdAndToProId != null && transSellProToAmazonInfo.DicFromProIdAndToProId.Count > 0)
                     {
                        
                         IList<Entity> spSourceCusPropertys = null;
@@ -303,7 +303,7 @@ namespace NetShop.OperateUtil.CommonService
                 }
 
                 //添加商品的属性
-                if (toSysId == 5)
+                if (toSysId == (int)TypeLibrary.EShopType.RQEnum.Amazon)
                 {
                     //转移商品属性
                     this.TranslateProductProperty(dbHelper, frmProduct, newId, toShopId, false, dicFromProIdAndToProId, out dicOtherProValueIdAndName);                    
@@ -632,7 +632,7 @@ namespace NetShop.OperateUtil.CommonService
                         {
                             // A free-text sell property with no direct match falls back to a
                             // target property of the same purpose, matched by keyword.
-                            if (spPropertyEnt.GetInt("isSellPro") == 1 && sourceSysPro.GetInt("valueType") == 1)
+                            if (spPropertyEnt.GetInt("isSellPro") == (int)TypeLibrary.YesOrNoType.Yes && sourceSysPro.GetInt("valueType") == 1)
                             {
                                 foreach (Entity ent in spToSysProList)
                                 {
@@ -702,7 +702,7 @@ namespace NetShop.OperateUtil.CommonService
 
                                 sProValue = spPropertyEnt.GetString("name");
                                 //对应给定商品值
-                                if (spPropertyEnt.GetInt("issellpro") == 1 && sourceSysPro.GetInt("valuetype") == 1)
+                                if (spPropertyEnt.GetInt("issellpro") == (int)TypeLibrary.YesOrNoType.Yes && sourceSysPro.GetInt("valuetype") == 1)
                                 {
                                     foreach (Entity spProperty in spPropertyList)
                                     {
@@ -1235,42 +1235,42 @@ namespace NetShop.OperateUtil.CommonService
                 }
             }
 
-            List<Entity> lstRow1 = new List<Entity>();
-            List<Entity> lstRow2 = new List<Entity>();
-            List<Entity> lstRow3 = new List<Entity>();
-            List<Entity> lstRow4 = new List<Entity>();
+            List<Entity> targetContainsInput = new List<Entity>();
+            List<Entity> inputContainsTarget = new List<Entity>();
+            List<Entity> targetChineseContainsInput = new List<Entity>();
+            List<Entity> inputChineseContainsTarget = new List<Entity>();
             foreach (Entity sysProValue in targetSellProValueList)
             {
                 string[] proValues = sysProValue.GetString("name").Split(new char[] { '/', '(', ')', '（', '）', ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string str1 in proValues)
                 {
                     // GetChineseStr keeps only the first run of CJK characters. For example
-                    // "Red红色款" gives "红色款". lstRow3 and lstRow4 compare those runs between target
-                    // and input.
-                    string eng = GetChineseStr(str1);
+                    // "Red红色款" gives "红色款". The two ...ChineseContains... lists compare those runs
+                    // between target and input.
+                    string targetChinese = GetChineseStr(str1);
                     foreach (string str2 in cusValues)
                     {
                         //4.属性值都相包含
                         if (str1.ToLower().IndexOf(str2) >= 0)
                         {
-                            lstRow1.Add(sysProValue);
+                            targetContainsInput.Add(sysProValue);
                         }
                         if (str2.IndexOf(str1.ToLower()) >= 0)
                         {
-                            lstRow2.Add(sysProValue);
+                            inputContainsTarget.Add(sysProValue);
                         }
 
-                        string chin = GetChineseStr(str2);
-                        if (!string.IsNullOrEmpty(eng) && !string.IsNullOrEmpty(chin))
+                        string inputChinese = GetChineseStr(str2);
+                        if (!string.IsNullOrEmpty(targetChinese) && !string.IsNullOrEmpty(inputChinese))
                         {
-                            if (eng.ToLower().IndexOf(chin) >= 0)
+                            if (targetChinese.ToLower().IndexOf(inputChinese) >= 0)
                             {
-                                lstRow3.Add(sysProValue);
+                                targetChineseContainsInput.Add(sysProValue);
                             }
 
-                            if (chin.IndexOf(eng.ToLower()) >= 0)
+                            if (inputChinese.IndexOf(targetChinese.ToLower()) >= 0)
                             {
-                                lstRow4.Add(sysProValue);
+                                inputChineseContainsTarget.Add(sysProValue);
                             }
                         }
                     }
@@ -1281,7 +1281,7 @@ namespace NetShop.OperateUtil.CommonService
             // then, when not a colour, the shortest target containing the input; then the longest
             // target whose run lies inside the input's run; then, when not a colour, the longest
             // target contained in the input.
-            foreach (Entity row1 in lstRow3)
+            foreach (Entity row1 in targetChineseContainsInput)
             {
                 if (sysSysProEnt == null)
                 {
@@ -1301,7 +1301,7 @@ namespace NetShop.OperateUtil.CommonService
             //5.取独立颜色最短(是颜色)
             if (!isColor)
             {
-                foreach (Entity row1 in lstRow1)
+                foreach (Entity row1 in targetContainsInput)
                 {
                     if (sysSysProEnt == null)
                     {
@@ -1320,7 +1320,7 @@ namespace NetShop.OperateUtil.CommonService
             }
 
             //6.获取最长匹配(是颜色)
-            foreach (Entity row2 in lstRow4)
+            foreach (Entity row2 in inputChineseContainsTarget)
             {
                 if (sysSysProEnt == null)
                 {
@@ -1340,7 +1340,7 @@ namespace NetShop.OperateUtil.CommonService
             //7.取独立颜色最长(不是颜色)
             if (!isColor)
             {
-                foreach (Entity row2 in lstRow2)
+                foreach (Entity row2 in inputContainsTarget)
                 {
                     if (sysSysProEnt == null)
                     {
@@ -1602,19 +1602,19 @@ namespace NetShop.OperateUtil.CommonService
             Entity newWarnings = null;
             Entity newWarranty = null;
             Entity newItemcontent = null;
-            IList<Entity> lstrelet = null;
+            IList<Entity> childItems = null;
             
             if (!isTmp)
             {
-                lstrelet = new Entity("sp_item", dbHelper).FindByWhere("parentid={0} and del=0 and sysid=5 and sszgusername={1}", productId, LoginOnLine.CurLoginUser.UserName);
+                childItems = new Entity("sp_item", dbHelper).FindByWhere("parentid={0} and del=0 and sysid=5 and sszgusername={1}", productId, LoginOnLine.CurLoginUser.UserName);
             }
             else
             {
-                lstrelet = new Entity("mb_item", dbHelper).FindByWhere("parentid={0} and del=0 and sysid=5 and sszgusername={1}", productId, LoginOnLine.CurLoginUser.UserName);
+                childItems = new Entity("mb_item", dbHelper).FindByWhere("parentid={0} and del=0 and sysid=5 and sszgusername={1}", productId, LoginOnLine.CurLoginUser.UserName);
             }
-            if (lstrelet != null && lstrelet.Count > 0)
+            if (childItems != null && childItems.Count > 0)
             {
-                foreach (Entity rela in lstrelet)
+                foreach (Entity rela in childItems)
                 {
                     if (!isTmp)
                     {
@@ -1832,7 +1832,7 @@ namespace NetShop.OperateUtil.CommonService
                                 spPropertyEnt["value"] = DataConvert.ToString(drnewCID["picFile"]);
                                 spPropertyEnt["modifyTime"] = DateTime.Now;
                                 spPropertyEnt["propertyKeys"] = sysSysEnt.GetString("keys");
-                                spPropertyEnt["isSellPro"] = 1;
+                                spPropertyEnt["isSellPro"] = (int)TypeLibrary.YesOrNoType.Yes;
                                 spPropertyEnt.Insert();
                             }
                            
@@ -2588,7 +2588,7 @@ namespace NetShop.OperateUtil.CommonService
                     ent["value"] = Vid;
                     ent["modifyTime"] = DateTime.Now;
                     ent["propertyKeys"] = Pid;
-                    ent["isSellPro"] = 1;
+                    ent["isSellPro"] = (int)TypeLibrary.YesOrNoType.Yes;
                     ent["aliasName"] = aliasName;
                     ent.Insert();
                 }
@@ -2664,28 +2664,28 @@ namespace NetShop.OperateUtil.CommonService
                         }
 
                         //插入属性
-                        Entity ent1 = new Entity("sp_property");
-                        ent1["itemId"] = itemId;
-                        ent1["shopId"] = toShopId;
-                        ent1["sysId"] = toSysId;
-                        ent1["propertyId"] = propertyId;
-                        ent1["name"] = value;
-                        ent1["value"] = Vid;
-                        ent1["modifyTime"] = DateTime.Now;
-                        ent1["propertyKeys"] = desProEnt.GetString("keys");
-                        ent1["isSellPro"] = 1;
-                        ent1["aliasName"] = aliasName;
-                        ent1.Insert();
+                        Entity sellProperty = new Entity("sp_property");
+                        sellProperty["itemId"] = itemId;
+                        sellProperty["shopId"] = toShopId;
+                        sellProperty["sysId"] = toSysId;
+                        sellProperty["propertyId"] = propertyId;
+                        sellProperty["name"] = value;
+                        sellProperty["value"] = Vid;
+                        sellProperty["modifyTime"] = DateTime.Now;
+                        sellProperty["propertyKeys"] = desProEnt.GetString("keys");
+                        sellProperty["isSellPro"] = (int)TypeLibrary.YesOrNoType.Yes;
+                        sellProperty["aliasName"] = aliasName;
+                        sellProperty.Insert();
 
                     }
                     else
                     {
-                        Entity ent2 = new Entity("sys_sysProperty").GetFirstByWhere("sortId = {0} and isSellPro = 1 and valueType = 1 and name='自定义项'", sortId);
-                        if (ent2 != null)
+                        Entity customItemProperty = new Entity("sys_sysProperty").GetFirstByWhere("sortId = {0} and isSellPro = 1 and valueType = 1 and name='自定义项'", sortId);
+                        if (customItemProperty != null)
                         {
-                            Pid = ent2.GetString("keys");
-                            propertyId = ent2.GetString("id");
-                            proName = ent2.GetString("name");
+                            Pid = customItemProperty.GetString("keys");
+                            propertyId = customItemProperty.GetString("id");
+                            proName = customItemProperty.GetString("name");
                             strSql = "select * from  sys_sysPropertyValue where propertyId =" + propertyId;
 
                             dtTemp = DbUtil.FindDtBySql(strSql);
@@ -2702,18 +2702,18 @@ namespace NetShop.OperateUtil.CommonService
                                     }
                                 }
                             }
-                            Entity ent3 = new Entity("sp_property");
-                            ent3["itemId"] = itemId;
-                            ent3["shopId"] = toShopId;
-                            ent3["sysId"] = toSysId;
-                            ent3["propertyId"] = propertyId;
-                            ent3["name"] = value;
-                            ent3["value"] = Vid;
-                            ent3["modifyTime"] = DateTime.Now;
-                            ent3["propertyKeys"] = ent2.GetString("keys");
-                            ent3["isSellPro"] = 1;
-                            ent3["aliasName"] = aliasName;
-                            ent3.Insert();
+                            Entity customSellProperty = new Entity("sp_property");
+                            customSellProperty["itemId"] = itemId;
+                            customSellProperty["shopId"] = toShopId;
+                            customSellProperty["sysId"] = toSysId;
+                            customSellProperty["propertyId"] = propertyId;
+                            customSellProperty["name"] = value;
+                            customSellProperty["value"] = Vid;
+                            customSellProperty["modifyTime"] = DateTime.Now;
+                            customSellProperty["propertyKeys"] = customItemProperty.GetString("keys");
+                            customSellProperty["isSellPro"] = (int)TypeLibrary.YesOrNoType.Yes;
+                            customSellProperty["aliasName"] = aliasName;
+                            customSellProperty.Insert();
 
                         }
                     }
@@ -3059,12 +3059,12 @@ namespace NetShop.OperateUtil.CommonService
                 this.CopyProductProperty(dbHelper, productId, newId, toShopId, isTmp, isPasttoTmp);
                 //复制商品销售属性
                 this.CopyProductSellProperty(dbHelper, productId, newId, toShopId, isTmp, isPasttoTmp);
-                if (toSysId == 1)
+                if (toSysId == (int)TypeLibrary.EShopType.RQEnum.TaoBao)
                 {
                     //复制商品食品安全信息
                     CopyProductFoodInfo(dbHelper, productId, newId, isTmp, isPasttoTmp);
                 }
-                if (toSysId == 5)
+                if (toSysId == (int)TypeLibrary.EShopType.RQEnum.Amazon)
                 {
                     //复制亚马逊扩展信息
                     CopyAmazonExtendInfo(dbHelper, productId, newId, toShopId, isTmp, isPasttoTmp);
@@ -3140,7 +3140,7 @@ namespace NetShop.OperateUtil.CommonService
 
             // Photos are trimmed only when moving into Amazon from another system. All other moves
             // keep the photo string as it is.
-            if (sourceSysId != 5 && toSysId == 5)
+            if (sourceSysId != (int)TypeLibrary.EShopType.RQEnum.Amazon && toSysId == (int)TypeLibrary.EShopType.RQEnum.Amazon)
             {
                 string picStr = product.GetString("photo");
                 if (!string.IsNullOrEmpty(picStr))
@@ -3518,7 +3518,7 @@ namespace NetShop.OperateUtil.CommonService
                 for (int index = 0; index < ArrayPhotoName.Length; index++)
                 {
                     //除了亚马逊之外的平台，增加判断操作，只有前5张图片被传并在页面显示，5张之外的图片暂时不做显示
-                    if (toSysId != 5)
+                    if (toSysId != (int)TypeLibrary.EShopType.RQEnum.Amazon)
                     {
                         // For systems other than Amazon only the first five pictures (indexes 0 to
                         // 4) are copied, and the method returns at the sixth.
@@ -4302,16 +4302,16 @@ namespace NetShop.OperateUtil.CommonService
 
                     //取得所有第一级属性
                     string sqlPro = @"select id,valueType,name,isSellPro from sys_sysProperty where sortid={0} and parentid=0 and del=0";
-                    DataTable dt1 = DbUtil.FindDtBySql(dbHelper, sqlPro, toSortId);
-                    if (dt1.Rows.Count > 0)
+                    DataTable firstLevelProperties = DbUtil.FindDtBySql(dbHelper, sqlPro, toSortId);
+                    if (firstLevelProperties.Rows.Count > 0)
                     {
                         //找出匹配的行
-                        DataRow matchRow = GetMatchRow(dt1, "name", fromPropertyName, true, out isOther);
+                        DataRow matchRow = GetMatchRow(firstLevelProperties, "name", fromPropertyName, true, out isOther);
                         if (matchRow != null)
                         {
                             // The loop repeats the same matched row, so the first pass gives the
                             // result.
-                            for (int i = 0; i < dt1.Rows.Count; i++)
+                            for (int i = 0; i < firstLevelProperties.Rows.Count; i++)
                             {
                                 toProId = DataConvert.ToInt(matchRow["id"]);
                                 toValueType = DataConvert.ToInt(matchRow["valueType"]);
@@ -5017,7 +5017,7 @@ namespace NetShop.OperateUtil.CommonService
                     ent["modifyTime"] = DateTime.Now;
                     ent["childItemId"] = dr["childItemId"];
                     //复制亚马逊图片
-                    if (toSysId == 5)
+                    if (toSysId == (int)TypeLibrary.EShopType.RQEnum.Amazon)
                     {
                         String strpic = DataConvert.ToString(dr["pictures"]);
                         string pictures = string.Empty;
@@ -5229,7 +5229,7 @@ namespace NetShop.OperateUtil.CommonService
                     entity["productidtype"] = dr["productidtype"];
                     entity["modifyTime"] = DateTime.Now;
                     entity["childItemId"] = dr["childItemId"];
-                    if (toSysId == 5)
+                    if (toSysId == (int)TypeLibrary.EShopType.RQEnum.Amazon)
                     {
                         String strpic = DataConvert.ToString(dr["pictures"]);
                         string pictures = string.Empty;

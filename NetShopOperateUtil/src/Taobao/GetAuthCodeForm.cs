@@ -106,13 +106,13 @@ namespace NetShop.OperateUtil.Taobao
                 if (key != null)
                 {
                     //Get(Open command for default browser)
-                    object obj = key.GetValue(null, null);
-                    if (obj != null)
+                    object browserCommand = key.GetValue(null, null);
+                    if (browserCommand != null)
                     {
                         // A quoted command such as "\"C:\x\b.exe\" -- \"%1\"" splits to the exe
                         // path at index 1. An unquoted command gives fewer than two parts and
                         // falls through.
-                        string[] strs = obj.ToString().Split('\"');
+                        string[] strs = browserCommand.ToString().Split('\"');
                         string path = string.Empty;
                         //find out path of default browser exe
                         if (strs.Length >= 2)
@@ -144,19 +144,19 @@ namespace NetShop.OperateUtil.Taobao
         {
             // Cleared first so a failed paste never leaves an older code in the box.
             txtAuthCode.Text = "";
-            string s = null;
+            string clipboardText = null;
             try
             {
                 // Reading the clipboard can throw while another process holds it; that case is
                 // treated as an empty clipboard.
-                s = Clipboard.GetText();
+                clipboardText = Clipboard.GetText();
             }
             catch
             {
             }
-            if (!string.IsNullOrEmpty(s))
+            if (!string.IsNullOrEmpty(clipboardText))
             {
-                txtAuthCode.Text = s;
+                txtAuthCode.Text = clipboardText;
             }
             else
             {

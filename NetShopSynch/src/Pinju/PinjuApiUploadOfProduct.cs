@@ -170,7 +170,7 @@ namespace NetShop.Synch.Pinju
             if (!string.IsNullOrEmpty(shopsortIds))
             {
                 IList<Entity> lsShopSort = new Entity("sys_shopSort").FindByWhere(string.Format("shopId={0} and isDelete=0 and id in({1})", UploadTask.ShopId, shopsortIds));
-                skeyIdsInShop = DbUtil.ConnectValuesWithChar(lsShopSort, "keyInShop", ',', WrapCharType.NoneChar, true);
+                skeyIdsInShop = DbUtil.ConnectValuesWithChar(lsShopSort, "keyInShop", ',', WrapCharType.None, true);
             }
             req.StoreCategories = skeyIdsInShop;
             Entity entContent = new Entity("sp_itemContent").GetFirstByWhere("itemId={0}", UploadTask.UploadEntityId);
@@ -301,7 +301,7 @@ namespace NetShop.Synch.Pinju
             if (!string.IsNullOrEmpty(shopsortIds))
             {
                 IList<Entity> lsShopSort = new Entity("sys_shopSort").FindByWhere(string.Format("shopId={0} and isDelete=0 and id in({1})", UploadTask.ShopId, shopsortIds));
-                skeyIdsInShop = DbUtil.ConnectValuesWithChar(lsShopSort, "keyInShop", ',', WrapCharType.NoneChar, true);
+                skeyIdsInShop = DbUtil.ConnectValuesWithChar(lsShopSort, "keyInShop", ',', WrapCharType.None, true);
             }
             req.StoreCategories = skeyIdsInShop;
             //图片
@@ -475,7 +475,7 @@ namespace NetShop.Synch.Pinju
                 foreach (Entity entSell in lsSellPro)
                 {
                     List<string> valuelist = new List<string>();
-                    string temp = string.Empty;
+                    string skuText = string.Empty;
 
                     string sellproinfos = entSell.GetString("sellProInfos");
                     string price = entSell.GetString("price");
@@ -511,24 +511,24 @@ namespace NetShop.Synch.Pinju
                         // and trailing commas are trimmed.
                         for (int i = 1; i <= valuelist.Count; i++)
                         {
-                            temp = temp + "salePv" + i + "=" + valuelist[i - 1].ToString() + ",";
+                            skuText = skuText + "salePv" + i + "=" + valuelist[i - 1].ToString() + ",";
                         }
                     }
                     if (!string.IsNullOrEmpty(price))
                     {
-                        temp = temp + "skuPrice=" + price + ",";
+                        skuText = skuText + "skuPrice=" + price + ",";
                     }
                     if (!string.IsNullOrEmpty(nums))
                     {
-                        temp = temp + "oriStock=" + nums + ",";
+                        skuText = skuText + "oriStock=" + nums + ",";
                     }
                     if (!string.IsNullOrEmpty(code))
                     {
-                        temp = temp + "sellerCode=" + code;
+                        skuText = skuText + "sellerCode=" + code;
                     }
                     // A row with no usable fields still adds an empty string. That produces an
                     // empty segment between "@!@" separators.
-                    lsPros.Add(temp.Trim(','));
+                    lsPros.Add(skuText.Trim(','));
                 }
             }
             if (lsPros.Count > 0)

@@ -243,14 +243,14 @@ namespace NetShop.Amazon
         /// <summary>
         /// 转换为Order/OrderAcknowledgement
         /// </summary>
-        /// <param name="entUploadTaskDetail">上传订单实体</param>
-        private OrderAcknowledgement GetOrderAcknowledgment(AmazonApiUploadOfOrderDTO entUploadTaskDetail)
+        /// <param name="uploadOfOrderDTO">上传订单实体</param>
+        private OrderAcknowledgement GetOrderAcknowledgment(AmazonApiUploadOfOrderDTO uploadOfOrderDTO)
         {
             OrderAcknowledgement orderAcknowledgement = new OrderAcknowledgement();
-            orderAcknowledgement.AmazonOrderID = entUploadTaskDetail.OrderCode;
+            orderAcknowledgement.AmazonOrderID = uploadOfOrderDTO.OrderCode;
             orderAcknowledgement.StatusCode = OrderAcknowledgementStatusCode.Success;
             List<OrderAcknowledgementItem> orderAcknowledgementItemList = new List<OrderAcknowledgementItem>();
-            foreach (Entity orderProduct in entUploadTaskDetail.orderProductList)
+            foreach (Entity orderProduct in uploadOfOrderDTO.orderProductList)
             {
                 OrderAcknowledgementItem orderAcknowledgementItem = new OrderAcknowledgementItem();
                 orderAcknowledgementItem.AmazonOrderItemCode = orderProduct.GetString("productSellProperty");
@@ -964,10 +964,10 @@ namespace NetShop.Amazon
             }
             // When no translator exists for the category, ProductData is left off the product
             // entirely.
-            object obj = GetProductData(spSortKeys, keys, entUploadTaskDetail.GetInt("targetId"), dicSpProperty, null, dicSpSellProperty, dicAmazonSpItemWarranty, productDataDTO);
-            if (obj != null)
+            object categoryData = GetProductData(spSortKeys, keys, entUploadTaskDetail.GetInt("targetId"), dicSpProperty, null, dicSpSellProperty, dicAmazonSpItemWarranty, productDataDTO);
+            if (categoryData != null)
             {
-                ppd.Item = obj;
+                ppd.Item = categoryData;
                 product.ProductData = ppd;
             }
             return product;
@@ -1438,10 +1438,10 @@ namespace NetShop.Amazon
                     }
                 }
             }
-            object obj = GetProductData(spSortKeys, keys, entUploadTaskDetail.GetInt("targetId"), dicSpProperty, null, dicSpSellProperty, dicAmazonSpItemWarranty, productDataDTO);
-            if (obj != null)
+            object categoryData = GetProductData(spSortKeys, keys, entUploadTaskDetail.GetInt("targetId"), dicSpProperty, null, dicSpSellProperty, dicAmazonSpItemWarranty, productDataDTO);
+            if (categoryData != null)
             {
-                ppd.Item = obj;
+                ppd.Item = categoryData;
                 product.ProductData = ppd;
             }
             return product;
@@ -1948,10 +1948,10 @@ namespace NetShop.Amazon
             }
             // The parent's itemId and category are used together with this child row. No variation
             // dictionary is passed, so the translator works on the single child.
-            object obj = GetProductData(spSortKeys, keys, entSpSellProperty.GetInt("itemId"), dicSpProperty, entSpSellProperty, null, dicAmazonSpItemWarranty,productDataDTO);
-            if (obj != null)
+            object categoryData = GetProductData(spSortKeys, keys, entSpSellProperty.GetInt("itemId"), dicSpProperty, entSpSellProperty, null, dicAmazonSpItemWarranty,productDataDTO);
+            if (categoryData != null)
             {
-                ppd.Item = obj;
+                ppd.Item = categoryData;
                 product.ProductData = ppd;
             }
             return product;
@@ -2002,28 +2002,27 @@ namespace NetShop.Amazon
             {
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.Load(data);
-                XmlNode ParentNode = xmlDoc.SelectSingleNode("AmazonEnvelope/Messages");
-                if (ParentNode != null)
+                XmlNode messagesNode = xmlDoc.SelectSingleNode("AmazonEnvelope/Messages");
+                if (messagesNode != null)
                 {
-                    XmlNodeList childNodeList = ParentNode.SelectNodes("Message");
-                    if (ParentNode.ParentNode != null && childNodeList != null && childNodeList.Count > 0)
+                    XmlNodeList childNodeList = messagesNode.SelectNodes("Message");
+                    if (messagesNode.ParentNode != null && childNodeList != null && childNodeList.Count > 0)
                     {
-                        foreach (XmlNode temp in childNodeList)
+                        foreach (XmlNode messageNode in childNodeList)
                         {
                             // AppendChild moves the node rather than copying it, so each Message
                             // leaves the wrapper as it is appended to the root.
-                            ParentNode.ParentNode.AppendChild(temp);
+                            messagesNode.ParentNode.AppendChild(messageNode);
                         }
                         // Removed only after all Messages have been moved, so no message is
                         // dropped along with the wrapper.
-                        ParentNode.ParentNode.RemoveChild(ParentNode);
+                        messagesNode.ParentNode.RemoveChild(messagesNode);
                     }
                 }
                 // InnerXml is re-encoded here, so the returned stream does not depend on the
                 // encoding the serializer used above.
                 byte[] arr = Encoding.UTF8.GetBytes(xmlDoc.InnerXml);
-                Stream streamData = new MemoryStream(arr);
-                return streamData;
+                return new MemoryStream(arr);
             }
             return null;
         }
