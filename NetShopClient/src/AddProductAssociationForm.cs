@@ -7,6 +7,7 @@ using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.OperateUtil;
 using NetShop.Controls;
+using NetShopEngine;
 namespace NetShop.Client
 {
     /// <summary>
@@ -69,7 +70,7 @@ namespace NetShop.Client
             BindSearchList(DataConvert.ToInt(cmbShop.SelectedValue), txtProductName.Text.Trim(),txtCode.Text.Trim());
             // currentsysid is only set inside BindShop, so this check must run after BindShop. It
             // stays 0 when no listed shop matches shopId.
-            if (currentsysid == 5)
+            if (currentsysid == (int)SysInfoEnum.Amazon)
             {
                 lblCode.Text = "卖家SKU";
             }
@@ -95,19 +96,19 @@ namespace NetShop.Client
                     currentsysid = item.GetInt("sysid");
                 }
                 int sysid = item.GetInt("sysid");
-                if (sysid == 1)
+                if (sysid == (int)SysInfoEnum.Taobao)
                 {
                     imageList.Images.Add(Properties.Resources.taobao_14);
                 }
-                else if (sysid == 2)
+                else if (sysid == (int)SysInfoEnum.Ralsavel)
                 {
                     imageList.Images.Add(Properties.Resources.ralsavel_14);
                 }
-                else if (sysid == 5)
+                else if (sysid == (int)SysInfoEnum.Amazon)
                 {
                     imageList.Images.Add(Properties.Resources.amazon);
                 }
-                else if (sysid == 6)
+                else if (sysid == (int)SysInfoEnum.Pinju)
                 {
                     imageList.Images.Add(NetShop.Client.Properties.Resources.品聚ICO);
                 }
