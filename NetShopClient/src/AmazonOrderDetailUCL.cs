@@ -712,7 +712,7 @@ namespace NetShop.Client
                 // For sysid 5 the district text stored in the DTO is shown. For any other value,
                 // the name looked up from receiverDistrictID is shown, and the mobile number is
                 // added before the phone.
-                if (sysid == 5)
+                if (sysid == (int)SysInfoEnum.Amazon)
                 {
                     this.txtBuyerAddress.Text = deliveryPrdDTO.receiverDistrict + " " + deliveryPrdDTO.receiverAddress + "，" + deliveryPrdDTO.receiverZip + "，" + deliveryPrdDTO.receiverName + "，" + deliveryPrdDTO.receiverPhone;
                     this.txtBuyerAddress.Tag = deliveryPrdDTO.receiverDistrictID;
