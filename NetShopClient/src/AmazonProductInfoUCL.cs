@@ -870,7 +870,7 @@ namespace NetShop.Client
                 string haveCheck = "false";
                 // haveCheck is the string "true" only for sysId 1 with newOrOld "6" or "8". Every
                 // other case passes "false".
-                if (sysId == 1)
+                if (sysId == (int)SysInfoEnum.Taobao)
                 {
                     if (newOrOld == "6" || newOrOld == "8")
                     {
