@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using NetShop.OperateUtil;
 using NetShop.Common;
 using Renrafen.CommonUtil;
+using NetShopEngine;
 
 namespace NetShop.Client
 {
@@ -23,12 +24,12 @@ namespace NetShop.Client
             this.lbl1.Text = "您" + error + "，请重新编写";
             // 1 shows only the first help link and 5 only the second. Any other value leaves both
             // links as the designer set them.
-            if (sysId == 1)
+            if (sysId == (int)SysInfoEnum.Taobao)
             {
                 this.myLinkLabel1.Visible = true;
                 this.myLinkLabel2.Visible = false;
             }
-            else if (sysId == 5)
+            else if (sysId == (int)SysInfoEnum.Amazon)
             {
                 this.myLinkLabel1.Visible = false;
                 this.myLinkLabel2.Visible = true;
