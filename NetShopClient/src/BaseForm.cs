@@ -8,6 +8,7 @@ using Renrafen.CommonUtil;
 using Renrafen.CommonUtil;
 using System.Drawing.Imaging;
 using NetShop.Client.Controller;
+using NetShopEngine;
 
 namespace NetShop.Client
 {
@@ -92,23 +93,23 @@ namespace NetShop.Client
                 // The sysid picks the marketplace icon. Only 1, 2, 5, 6 and 8 add an image, so a
                 // shop with any other sysid still gets an entry but no icon.
                 int sysid = entity.GetInt("sysid");
-                if (sysid == 1)
+                if (sysid == (int)SysInfoEnum.Taobao)
                 {
                     listImage.Images.Add(global::NetShop.Client.Properties.Resources.taobao_14);
                 }
-                else if (sysid == 2)
+                else if (sysid == (int)SysInfoEnum.Ralsavel)
                 {
                     listImage.Images.Add(global::NetShop.Client.Properties.Resources.ralsavel_14);
                 }
-                else if (sysid == 5)
+                else if (sysid == (int)SysInfoEnum.Amazon)
                 {
                     listImage.Images.Add(global::NetShop.Client.Properties.Resources.amazon);
                 }
-                else if (sysid == 6)
+                else if (sysid == (int)SysInfoEnum.Pinju)
                 {
                     listImage.Images.Add(global::NetShop.Client.Properties.Resources.品聚ICO);
                 }
-                else if(sysid == 8)
+                else if(sysid == (int)SysInfoEnum.ObdeVio)
                 {
                     listImage.Images.Add(global::NetShop.Client.Properties.Resources.ObdeVio);
                 }
@@ -158,28 +159,28 @@ namespace NetShop.Client
                 // The icon step and the entry step are separate. A sysid of 8 adds an icon here
                 // but no entry below.
                 int sysid = entity.GetInt("sysid");
-                if (sysid == 1)
+                if (sysid == (int)SysInfoEnum.Taobao)
                 {
                     listImage.Images.Add(global::NetShop.Client.Properties.Resources.taobao_14);
                 }
-                else if (sysid == 2)
+                else if (sysid == (int)SysInfoEnum.Ralsavel)
                 {
                     listImage.Images.Add(global::NetShop.Client.Properties.Resources.ralsavel_14);
                 }
-                else if (sysid == 8)
+                else if (sysid == (int)SysInfoEnum.ObdeVio)
                 {
                     listImage.Images.Add(global::NetShop.Client.Properties.Resources.ObdeVio);
                 }
                 
                 // Only shops with sysid 1 or 2 get an entry. Every other shop from GetShopList is
                 // left out of dataSource.
-                if (sysid == 1)
+                if (sysid == (int)SysInfoEnum.Taobao)
                 {
                     listImage.ImageSize = new Size(14, 14);
                     Bean bean = new Bean(entity.GetString("name"), entity.GetString("id"));
                     dataSource.Add(bean);
                 }
-                else if (sysid == 2)
+                else if (sysid == (int)SysInfoEnum.Ralsavel)
                 {
                     listImage.ImageSize = new Size(14, 14);
                     Bean bean = new Bean(entity.GetString("name"), entity.GetString("id"));
