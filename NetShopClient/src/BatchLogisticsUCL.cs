@@ -10,6 +10,7 @@ using NetShop.Client.DTO;
 using NetShop.Controls;
 using NetShop.OperateUtil;
 using NetShop.OrderCommon;
+using NetShopEngine;
 
 namespace NetShop.Client
 {
@@ -331,7 +332,7 @@ namespace NetShop.Client
                     // For system 5 the text uses receiverDistrict and omits the mobile, and the
                     // Tag keeps the previous district id. Other systems use the looked-up district
                     // name and update the Tag.
-                    if (sysID == 5)
+                    if (sysID == (int)SysInfoEnum.Amazon)
                     {
                         txtReceiverInfo.Text = addrDto.receiverDistrict + " " + addrDto.receiverAddress + "，" + addrDto.receiverZip + "，" + addrDto.receiverName + "，" + addrDto.receiverPhone;
                     }
