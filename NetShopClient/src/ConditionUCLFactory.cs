@@ -23,16 +23,16 @@ namespace NetShop.Client
                     {
                         // Systems 1 and 2 share the generic product panel. Only 5 and 8 have
                         // panels of their own.
-                        case 2:
-                        case 1:
+                        case (int)SysInfoEnum.Ralsavel:
+                        case (int)SysInfoEnum.Taobao:
                             baseConditionUCL = new ProductConditionUCL(shopId, sysId);
                             baseConditionUCL.Name = "productConditionUc";
                             break;
-                        case 5:
+                        case (int)SysInfoEnum.Amazon:
                             baseConditionUCL = new AmazonProductConditionUCL(shopId, sysId);
                             baseConditionUCL.Name = "amazonProductConditionUc";
                             break;
-                        case 8:
+                        case (int)SysInfoEnum.ObdeVio:
                             baseConditionUCL = new QQProductConditionUCL(shopId, sysId);
                             baseConditionUCL.Name = "qqProductConditionUC";
                             break;
@@ -46,16 +46,16 @@ namespace NetShop.Client
                 case ContentTypeEnum.OrderLogistics://订单类型
                     // sysId 0 yields no order panel. Every other nonzero sysId, apart from 5 and
                     // 8, falls through to the generic order panel.
-                    if (sysId == 0)
+                    if (sysId == (int)SysInfoEnum.无)
                     {
                         break;
                     }
-                    if (sysId == 5)
+                    if (sysId == (int)SysInfoEnum.Amazon)
                     {
                         baseConditionUCL = new AmazonOrderConditionUCL(sysId);
                         baseConditionUCL.Name = "amazonOrderConditionUc";
                     }
-                    else if (sysId == 8)
+                    else if (sysId == (int)SysInfoEnum.ObdeVio)
                     {
                         baseConditionUCL = new QQOrderConditionUCL(sysId);
                         baseConditionUCL.Name = "qqOrderConditionUCLUc";
@@ -68,7 +68,7 @@ namespace NetShop.Client
                     break;
 
                 case ContentTypeEnum.Category://分类
-                    if (sysId == 0)
+                    if (sysId == (int)SysInfoEnum.无)
                     {
                         break;
                     }
@@ -77,7 +77,7 @@ namespace NetShop.Client
                     break;
 
                 case ContentTypeEnum.ShipTemplate://运费模板
-                    if (sysId == 0)
+                    if (sysId == (int)SysInfoEnum.无)
                     {
                         break;
                     }
@@ -86,7 +86,7 @@ namespace NetShop.Client
                     break;
 
                 case ContentTypeEnum.ShipAddress://发货地址
-                    if (sysId == 0)
+                    if (sysId == (int)SysInfoEnum.无)
                     {
                         break;
                     }
@@ -95,7 +95,7 @@ namespace NetShop.Client
                     break;
 
                 case ContentTypeEnum.AfterSale://售后地址
-                    if (sysId == 0)
+                    if (sysId == (int)SysInfoEnum.无)
                     {
                         break;
                     }
