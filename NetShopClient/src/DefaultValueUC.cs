@@ -462,7 +462,7 @@ namespace NetShop.Client
                 this.cobCity.DataSource = null;
                 // A zero sysId field means the control was set up through ShopId, so the platform
                 // is looked up from the shop.
-                int sysId = this.sysId == 0 ? ShopGetter.GetShopById(shopId).GetInt("sysId") : this.sysId;
+                int sysId = this.sysId == (int)SysInfoEnum.无 ? ShopGetter.GetShopById(shopId).GetInt("sysId") : this.sysId;
                 DataTable dt = shopController.GetAddrDt(cobProvince.Text, sysId);
                 cobCity.DisplayMember = "address";
                 cobCity.ValueMember = "addrCode";
