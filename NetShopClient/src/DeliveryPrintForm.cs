@@ -16,6 +16,7 @@ using NetShop.Client;
 using System.Linq;
 using AxgrdesLib;
 using NetShop.OrderCommon;
+using NetShopEngine;
 
 namespace NetShop.Client
 {
@@ -736,7 +737,7 @@ namespace NetShop.Client
             string reportPath = string.Empty;
             // System 5 uses its own template file. When the file is missing, whatever template the
             // report already holds is used.
-            if (SysId == 5)
+            if (SysId == (int)SysInfoEnum.Amazon)
             {
                 reportPath = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + "Report\\\\亚马逊发货单.grf";
             }
@@ -789,7 +790,7 @@ namespace NetShop.Client
         private void btnPrintPreview_Click(object sender, EventArgs e)
         {
             string reportPath = string.Empty;
-            if (SysId == 5)
+            if (SysId == (int)SysInfoEnum.Amazon)
             {
                 reportPath = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + "Report\\\\亚马逊发货单.grf";
             }
@@ -1033,7 +1034,7 @@ namespace NetShop.Client
         {
             //显示表格
             string reportPath = string.Empty;
-            if (SysId == 5)
+            if (SysId == (int)SysInfoEnum.Amazon)
             {
                 reportPath = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + "Report\\\\亚马逊发货单.grf";
             }
