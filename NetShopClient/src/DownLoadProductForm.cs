@@ -185,7 +185,7 @@ namespace NetShop.Client
             // moves one row up after an Up key press and one row down otherwise. Assigning
             // SelectedIndex raises this handler again, so a run of adjacent parents is stepped
             // over in the same direction.
-            if (isParent == true && sysId != 3)
+            if (isParent == true && sysId != (int)NetShopEngine.SysInfoEnum.Youa)
             {
                 if (isPressUp == true)
                 {
