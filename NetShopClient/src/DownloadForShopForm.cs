@@ -45,7 +45,7 @@ namespace NetShop.Client
 
             // Platform 5 hides the whole first panel and moves the second one up into its place.
             // Product download starts unchecked but can still be ticked.
-            if (sysId == 5)
+            if (sysId == (int)SysInfoEnum.Amazon)
             {
                 this.myPanel1.Visible = false;
                 this.Height = 219;
@@ -57,7 +57,7 @@ namespace NetShop.Client
                 this.chkDownProduct.Checked = true;
                 // Platform 6 swaps the address row for the shipping-template row and shrinks the
                 // form to fit.
-                if (sysId == 6)  //不同网店的选择下载项不一样
+                if (sysId == (int)SysInfoEnum.Pinju)  //不同网店的选择下载项不一样
                 {
                     this.myLabel3.Visible = true;
                     this.myLabel4.Visible = false;
@@ -79,7 +79,7 @@ namespace NetShop.Client
 
             // Platform 1 both hides and unchecks auto-download, because btnOk_Click still reads
             // Checked from the hidden box.
-            if (sysId == 1)
+            if (sysId == (int)SysInfoEnum.Taobao)
             {
                 this.chkAutoDownOrder.Visible = false;
                 this.chkAutoDownOrder.Checked = false;
