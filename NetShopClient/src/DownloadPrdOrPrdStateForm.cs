@@ -231,7 +231,7 @@ namespace NetShop.Client
             // one row in the direction of travel so that only a leaf can be picked. For sysId 3,
             // parents stay selectable. Setting SelectedIndex raises this handler again, so a run
             // of consecutive parents is stepped over, all in the same direction.
-            if (isParent && sysId != 3)
+            if (isParent && sysId != (int)SysInfoEnum.Youa)
             {
                 if (isPressUp == true)
                 {
@@ -353,8 +353,8 @@ namespace NetShop.Client
             {
                 // The end time is shown only for sysIds 1, 2, 6 and 5. For any other sysId it is
                 // left out of the name even when set.
-                if (taskDTO.DownloadShopSysID == 1 || taskDTO.DownloadShopSysID == 2 ||
-                    taskDTO.DownloadShopSysID == 6)
+                if (taskDTO.DownloadShopSysID == (int)SysInfoEnum.Taobao || taskDTO.DownloadShopSysID == (int)SysInfoEnum.Ralsavel ||
+                    taskDTO.DownloadShopSysID == (int)SysInfoEnum.Pinju)
                 {
                     if (string.IsNullOrEmpty(value))
                     {
@@ -365,7 +365,7 @@ namespace NetShop.Client
                         value = value + "， 结束时间：" + taskDTO.DownloadProductDTO.EndTime + " 23:59";
                     }
                 }
-                else if (taskDTO.DownloadShopSysID == 5)
+                else if (taskDTO.DownloadShopSysID == (int)SysInfoEnum.Amazon)
                 {
                     if (string.IsNullOrEmpty(value))
                     {
