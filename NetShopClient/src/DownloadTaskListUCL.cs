@@ -673,7 +673,7 @@ namespace NetShop.Client
         {
             // A sysId of 0, or one not listed below, gets a 1×1 blank bitmap instead of a null
             // image.
-            if (sysId == 0)
+            if (sysId == (int)SysInfoEnum.无)
             {
                 return new Bitmap(1, 1);
             }
@@ -1272,17 +1272,17 @@ namespace NetShop.Client
                     // sysId values other than 1, 2, 3 and 6 leave SysInfo at its default.
                     switch (sysId)
                     {
-                        case 1:
+                        case (int)SysInfoEnum.Taobao:
                             nodeDTO.SysInfo = SysInfoEnum.淘宝;
                             break;
 
-                        case 2:
+                        case (int)SysInfoEnum.Ralsavel:
                             nodeDTO.SysInfo = SysInfoEnum.拍拍;
                             break;
-                        case 3:
+                        case (int)SysInfoEnum.Youa:
                             nodeDTO.SysInfo = SysInfoEnum.有啊;
                             break;
-                        case 6:
+                        case (int)SysInfoEnum.Pinju:
                             nodeDTO.SysInfo = SysInfoEnum.品聚;
                             break;
                     }
