@@ -59,7 +59,7 @@ namespace NetShop.Client
             // For site 6, options whose name contains "定时" are dropped. The kept rows are copied
             // into a clone, because Clone copies the schema only and rows cannot be removed from
             // options while it is being enumerated.
-            if (sysId == 6)
+            if (sysId == (int)SysInfoEnum.Pinju)
             {
                 if (cbxOnSell.DataSource != null)
                 {
