@@ -131,7 +131,7 @@ namespace NetShop.Client
 				int sysId = ShopGetter.GetShopById(DataConvert.ToInt(shopId)).GetInt("sysId");
 				// When the CSV platform differs from the chosen shop's platform, the same entry is
 				// added a second time.
-				if (this.selectSysId != 0 && this.selectSysId != sysId)
+				if (this.selectSysId != (int)SysInfoEnum.无 && this.selectSysId != sysId)
 				{
 					//变更商品类型为新选择的网店类型的商品
 					lstBeans.Add(new Bean(shopId, chkUserDefualt.Checked.ToString()));
@@ -371,7 +371,7 @@ namespace NetShop.Client
 
 			// The warning shows only for a recognized CSV (selectSysId not 0) whose platform
 			// differs from the shop's.
-			if (this.selectSysId != 0 && this.selectSysId != sysId)
+			if (this.selectSysId != (int)SysInfoEnum.无 && this.selectSysId != sysId)
 			{
 				//给出提示信息
 				lblMsg.Visible = lblMsg2.Visible = true;
@@ -410,11 +410,11 @@ namespace NetShop.Client
 
 			// For a recognized CSV, the single-shop combo must have a value, and below both a file
 			// and a picture folder are required.
-			if (this.selectSysId != 0 && cobShop.SelectedValue != null)
+			if (this.selectSysId != (int)SysInfoEnum.无 && cobShop.SelectedValue != null)
 			{
 				enabled = true;
 			}
-			else if (this.selectSysId == 0)
+			else if (this.selectSysId == (int)SysInfoEnum.无)
 			{
 				// For a package or an unrecognized CSV, at least one enabled platform combo needs
 				// a real shop, and below only a file is required.
@@ -431,7 +431,7 @@ namespace NetShop.Client
 				enabled = enabled || cobAmazon.Enabled && !string.IsNullOrEmpty(shopId) && shopId != "不选择";
 			}
 
-			if (selectSysId == 0)
+			if (selectSysId == (int)SysInfoEnum.无)
 			{
 				enabled = enabled && hasSelectBakFile;
 			}
@@ -457,7 +457,7 @@ namespace NetShop.Client
 			{
 				return;
 			}
-			if (this.selectSysId != 0)
+			if (this.selectSysId != (int)SysInfoEnum.无)
 			//网店版
 			{
 				string filePath = this.txtCsvPath.Text;
@@ -777,7 +777,7 @@ namespace NetShop.Client
 					this.hasSelectBakFile = true;
 					// selectSysId was reset to 0 above and unpacking does not change it, so the
 					// picture button stays disabled for packages.
-					this.btnBrowserPic.Enabled = selectSysId == 0 ? false : true;
+					this.btnBrowserPic.Enabled = selectSysId == (int)SysInfoEnum.无 ? false : true;
 				}
 				else
 				{
