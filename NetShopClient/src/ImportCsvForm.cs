@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using NetShop.Common;
 using Renrafen.CommonUtil;
+using NetShopEngine;
 
 namespace NetShop.Client
 {
@@ -102,7 +103,7 @@ namespace NetShop.Client
             {
                 operate = OperateRecordOpt.UserOperateEnum.ImportTaobao5Csv;
             }
-            else if (firstStep.selectSysId == 2)
+            else if (firstStep.selectSysId == (int)SysInfoEnum.Ralsavel)
             {
                 operate = OperateRecordOpt.UserOperateEnum.ImportRalsavelCsv;
             }
