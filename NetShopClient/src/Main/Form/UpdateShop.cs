@@ -40,7 +40,7 @@ namespace NetShop.Client.Main.Form
                 foreach (DataRow drShop in dtShop.Rows)
                 {
                     getUserCreditDTO = new GetUserCreditDTO();
-                    if (Convert.ToInt32(drShop["sysId"]) == 1)
+                    if (Convert.ToInt32(drShop["sysId"]) == (int)SysInfoEnum.Taobao)
                     {
                         if (Convert.ToInt32(drShop["useApi"]) == 1)
                         {
@@ -183,7 +183,7 @@ namespace NetShop.Client.Main.Form
                     // The item count is read for every shop before the platform branch, so even
                     // unsupported platforms upload it.
                     getUserCreditDTO.Sp_itemCount = leftSpineController.GetItemCount(getUserCreditDTO.ShopId);
-                    if (getUserCreditDTO.SysId == 1)
+                    if (getUserCreditDTO.SysId == (int)SysInfoEnum.Taobao)
                     {
                         long score = 0;
                         long total_num = 0;
@@ -197,7 +197,7 @@ namespace NetShop.Client.Main.Form
                         getUserCreditDTO.isOk = isOk;
                         getUserCreditDTO.message = message;
                     }
-                    else if (getUserCreditDTO.SysId == 2)
+                    else if (getUserCreditDTO.SysId == (int)SysInfoEnum.Ralsavel)
                     {
                         long score = 0;
                         long total_num = 0;
