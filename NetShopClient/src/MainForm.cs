@@ -458,7 +458,7 @@ namespace NetShop.Client
                     string shopName = null;
                     for (int i = 0; i < shops.Count; i++)
                     {
-                        if (shops[i].GetInt("sysId") == 1 && shops[i].GetInt("useApi") == 0)
+                        if (shops[i].GetInt("sysId") == (int)SysInfoEnum.Taobao && shops[i].GetInt("useApi") == 0)
                         {
                             if (string.IsNullOrEmpty(shopName))
                             {
@@ -1349,7 +1349,7 @@ namespace NetShop.Client
                 int sysId = form.NewPrdSysId;
                 // Navigation happens only when both ids are non-zero. The upload hint is shown
                 // either way.
-                if (shopId != 0 && sysId != 0)
+                if (shopId != 0 && sysId != (int)SysInfoEnum.无)
                 {
                     NodeInfoDTO dto = new NodeInfoDTO();
                     dto.ShopId = shopId;
@@ -1418,7 +1418,7 @@ namespace NetShop.Client
                 // sysIds only serves as a non-empty test. Any shop whose sysId is not 8 allows
                 // templates. With shops of sysId 1 and 8 it becomes "1". With no shops, or only
                 // sysId 8 shops, the message is shown.
-                if (shop.GetInt("sysId") != 8)
+                if (shop.GetInt("sysId") != (int)SysInfoEnum.ObdeVio)
                 {
                     sysIds = sysIds + shop.GetInt("sysId");
                 }
