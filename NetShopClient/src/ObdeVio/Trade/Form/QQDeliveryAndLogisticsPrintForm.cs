@@ -11,6 +11,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using NetShop.OrderCommon;
+using NetShopEngine;
 
 namespace NetShop.Client.ObdeVio.Trade.Form
 {
@@ -601,7 +602,7 @@ namespace NetShop.Client.ObdeVio.Trade.Form
             string path = string.Empty;
             // A _sysId of 5 selects a separate delivery-note template file. Every other value uses
             // the default file.
-            if (_sysId == 5)
+            if (_sysId == (int)SysInfoEnum.Amazon)
             {
                  path = AppConfig.CurrentDomainDirectory + "Report\\" + "\\亚马逊发货单.grf";
             }
@@ -847,7 +848,7 @@ namespace NetShop.Client.ObdeVio.Trade.Form
         private void btnDeliveryPre_Click(object sender, EventArgs e)
         {
             string path = string.Empty;
-            if (_sysId == 5)
+            if (_sysId == (int)SysInfoEnum.Amazon)
             {
                 path = AppConfig.CurrentDomainDirectory + "Report\\" + "\\亚马逊发货单.grf";
             }
