@@ -730,7 +730,7 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
                 // When sysid is 5, the district text from the dialog is shown as it is and the
                 // mobile is left out. Otherwise the looked-up district name is shown and written
                 // back into the DTO. The Tag keeps the new district ID for the next edit.
-                if (sysid == 5)
+                if (sysid == (int)SysInfoEnum.Amazon)
                 {
                     this.txtBuyerAddress.Text = deliveryPrdDTO.receiverDistrict + " " + deliveryPrdDTO.receiverAddress + "，" + deliveryPrdDTO.receiverZip + "，" + deliveryPrdDTO.receiverName + "，" + deliveryPrdDTO.receiverPhone;
                 }
