@@ -12,6 +12,7 @@ using NetShop.OperateUtil;
 using NetShop.Client.DTO;
 using NetShop.Controls;
 using NetShop.OrderCommon;
+using NetShopEngine;
 namespace NetShop.Client
 {
     /// <summary>
@@ -58,7 +59,7 @@ namespace NetShop.Client
                 }
                 // sysId stays 0 when no shop entity is found, so the "其他" handling and the
                 // free-text column apply only when the shop record gives 5.
-                if (this.sysId == 5)
+                if (this.sysId == (int)SysInfoEnum.Amazon)
                 {
                     this.dgvOrderList.Columns["otherCompany"].Visible = true;
                 }
@@ -116,7 +117,7 @@ namespace NetShop.Client
                             }
                             else
                             {
-                                if (this.sysId == 5)
+                                if (this.sysId == (int)SysInfoEnum.Amazon)
                                 {
                                     // A "其他" entry matches only when the saved name also contains
                                     // "其他". The saved text goes into otherCompany, which is
@@ -169,7 +170,7 @@ namespace NetShop.Client
                             // 5, the saved name is still shown as free text.
                             if (id == DataConvert.ToInt(oDr["logisticsCompanyId"]))
                             {
-                                if (this.sysId == 5 && sName.Contains("其他"))
+                                if (this.sysId == (int)SysInfoEnum.Amazon && sName.Contains("其他"))
                                 {
                                     row.Cells["otherCompany"].Value = DataConvert.ToString(oDr["logisticsCompany"]);
                                     row.Cells["otherCompany"].ReadOnly = false;
@@ -433,7 +434,7 @@ namespace NetShop.Client
                         // The free text replaces the carrier name only on sysId 5 and only when
                         // the chosen entry is a "其他" one. In every other case the display name of
                         // the selected entry is sent.
-                        if (!string.IsNullOrEmpty(DataConvert.ToString(row.Cells["otherCompany"].Value)) && this.sysId == 5)
+                        if (!string.IsNullOrEmpty(DataConvert.ToString(row.Cells["otherCompany"].Value)) && this.sysId == (int)SysInfoEnum.Amazon)
                         {
                             if (DataConvert.ToString(row.Cells["logistics"].FormattedValue).Contains("其他"))
                             {
@@ -475,7 +476,7 @@ namespace NetShop.Client
             }
             // The address is checked only after all rows pass. sysId 5 may ship with no sender
             // address.
-            if (deliveryAddressId <= 0 && this.sysId != 5)
+            if (deliveryAddressId <= 0 && this.sysId != (int)SysInfoEnum.Amazon)
             {
                 MessageBox.Show("请选择发货人信息", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
