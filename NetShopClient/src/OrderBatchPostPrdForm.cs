@@ -533,7 +533,7 @@ namespace NetShop.Client
                 BatchLogisticsUclDTO source = batchLus.GetValue();
                 // Only the delivery address is required here, and that requirement is waived when
                 // SysId converts to 5. Checking stops at the first incomplete group.
-                if (source.DeliveryAddressId == 0 && DataConvert.ToInt(SysId) != 5)
+                if (source.DeliveryAddressId == 0 && DataConvert.ToInt(SysId) != (int)SysInfoEnum.Amazon)
                 {
                     isComplete = false;
                     break;
@@ -623,7 +623,7 @@ namespace NetShop.Client
                     return;
                 }//为空提示  
                 // The address rule is skipped when SysId is 5, the same waiver CheckData applies.
-                if (DataConvert.ToInt(SysId) != 5)
+                if (DataConvert.ToInt(SysId) != (int)SysInfoEnum.Amazon)
                 {
                     if (adrNull)
                     {
