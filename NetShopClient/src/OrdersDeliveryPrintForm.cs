@@ -516,7 +516,7 @@ namespace NetShop.Client
                     e.Graphics.DrawString("买家姓名：" + buyerName, printFont, brush, boungdsRect);
                 }
                 // When SysId is 5, the buyer account is never printed, whatever the setting says.
-                if (SysId != 5 && dto.showBuyerAccount)
+                if (SysId != (int)SysInfoEnum.Amazon && dto.showBuyerAccount)
                 {
                     RectangleF boungdsRect = new RectangleF(middlePositionX, intStringX + ExpandHeight,
                         middlePositionX, printFont.Height);
@@ -535,7 +535,7 @@ namespace NetShop.Client
                     e.Graphics.DrawString("电话：" + receiverPhone, printFont, brush, boungdsRect);
                 }
                 // When SysId is 5, the buyer mobile is never printed, whatever the setting says.
-                if (SysId != 5 && dto.showBuyerMobile)
+                if (SysId != (int)SysInfoEnum.Amazon && dto.showBuyerMobile)
                 {
                     RectangleF boungdsRect = new RectangleF(middlePositionX, intStringX + ExpandHeight,
                         middlePositionX, printFont.Height);
