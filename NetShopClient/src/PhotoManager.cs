@@ -82,7 +82,7 @@ namespace NetShop.Client
            int baseCount =flpImg.Controls.Count;
             try
             {
-                if (sysId == 1 || sysId == 2||sysId==6)
+                if (sysId == (int)SysInfoEnum.Taobao || sysId == (int)SysInfoEnum.Ralsavel||sysId==(int)SysInfoEnum.Pinju)
                 {
                     if (flpImg.Controls.Count >= 5)
                     {
@@ -90,7 +90,7 @@ namespace NetShop.Client
                         return false;
                     }
                 }
-                else if (sysId == 5)
+                else if (sysId == (int)SysInfoEnum.Amazon)
                 {
                     if (flpImg.Controls.Count >= 9)
                     {
@@ -110,7 +110,7 @@ namespace NetShop.Client
                 // The first check only stops the dialog from opening when the list is full. This
                 // check catches a multi-select that would exceed the limit. System ids other than
                 // 1, 2, 5 and 6 have no limit.
-                if (sysId == 1 || sysId == 2||sysId==6)
+                if (sysId == (int)SysInfoEnum.Taobao || sysId == (int)SysInfoEnum.Ralsavel||sysId==(int)SysInfoEnum.Pinju)
                 {
                     // With 3 pictures already listed, selecting 3 more gives 6, which is over 5,
                     // so the entire selection is rejected and nothing is added.
@@ -120,7 +120,7 @@ namespace NetShop.Client
                         return false;
                     }
                 }
-                else if (sysId == 5)
+                else if (sysId == (int)SysInfoEnum.Amazon)
                 {
                     if (openFileDialog.FileNames.Length + baseCount > 9)
                     {
