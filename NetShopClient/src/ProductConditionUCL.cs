@@ -115,7 +115,7 @@ namespace NetShop.Client
             if (hasChildren)
             {
                 // When sysId is 3, a parent category may stay selected.
-                if (sysId != 3)
+                if (sysId != (int)SysInfoEnum.Youa)
                 {
                     if (isPressUp && cmbShopCategory.SelectedIndex > 0)
                     {
