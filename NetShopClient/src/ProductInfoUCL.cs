@@ -1598,7 +1598,7 @@ namespace NetShop.Client
                     int sysIdTemp = productProUC.SysId;
 
                     //如果是拍拍，并且是宝贝，并且无销售属性，走条形码的方式（拍拍就直接直接生成，不用上架）
-                    if (sysIdTemp == 2)
+                    if (sysIdTemp == (int)SysInfoEnum.Ralsavel)
                     {
                         IList<DataUtil.Entity> ents = new Entity("sp_customPropertyValue").FindByWhere("itemId=" + itemId + " and (customPropertyName like'%颜色%' or customPropertyName like '%尺码%' or customPropertyName like '%鞋码%' or customPropertyName like '%长度%' or customPropertyName like '%尺寸%' or customPropertyName like '大小')");
                         //当修改宝贝时，客户接入拍拍新属性进行保存;当修改商品时，客户接入旧属性拍拍属性修改保存，
