@@ -8,6 +8,7 @@ using System.Collections;
 using Renrafen.CommonUtil;
 using NetShop.OperateUtil;
 using NetShop.Client.Controller;
+using NetShopEngine;
 
 namespace NetShop.Client
 {
@@ -332,7 +333,7 @@ namespace NetShop.Client
             productInfoUCL.AddRelativeItems(FirstItemId);    
 
             // Platform 1 gets its extra info panel shown in non-edit mode.
-            if (newSysId == 1)
+            if (newSysId == (int)SysInfoEnum.Taobao)
             {
                 productInfoUCL.ShopId = shopId;
                 productInfoUCL.isEdit = false;
