@@ -658,7 +658,7 @@ namespace NetShop.Client
                 cobSort.Enabled = true;
                 // On platform 6, a stored item with an onlineKey other than empty or "0" and a
                 // chosen category has its category locked.
-                if (this.sysId == 6 && !isPrdTmp)
+                if (this.sysId == (int)SysInfoEnum.Pinju && !isPrdTmp)
                 {
                     Entity currentEnt = new Entity("sp_item").FindByKey(itemId);
                     if (currentEnt != null)
@@ -677,7 +677,7 @@ namespace NetShop.Client
                 // On platform 5, an item with a parentid above 0 cannot change category. For a
                 // non-template item without a parent, IsEnable keeps whatever value it already
                 // had.
-                if (this.sysId == 5)
+                if (this.sysId == (int)SysInfoEnum.Amazon)
                 {
                     if (!isPrdTmp)
                     {
@@ -782,7 +782,7 @@ namespace NetShop.Client
             }
             // For stored items on platform 5, the other control's category lock state is copied as
             // well.
-            if (sysId == 5 && this.IsTmp == false)
+            if (sysId == (int)SysInfoEnum.Amazon && this.IsTmp == false)
             {
                 this.btnSelect.Enabled = proUc.btnSelect.Enabled;
                 this.cobSort.Enabled = proUc.cobSort.Enabled;
