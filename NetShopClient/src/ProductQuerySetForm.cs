@@ -669,7 +669,7 @@ namespace NetShop.Client
         {
             // Only SysId 1 and 2 fill this box. For any other SysId it stays empty with
             // SelectedIndex -1, so Discount is never set.
-            if (SysId == 1)
+            if (SysId == (int)SysInfoEnum.Taobao)
             {
                 this.lb_text.Text = "会员打折";
                 IList<Bean> nItems = new List<Bean>();
@@ -682,7 +682,7 @@ namespace NetShop.Client
                 box.DisplayMember = "Name";
                 box.ValueMember = "Value";
             }
-            else if (SysId == 2)
+            else if (SysId == (int)SysInfoEnum.Ralsavel)
             {
                 this.lb_text.Text = "货到付款";
                 IList<Bean> nItems = new List<Bean>();
