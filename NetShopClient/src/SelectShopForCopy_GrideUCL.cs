@@ -116,7 +116,7 @@ namespace NetShop.Client
             }
             // flpShops was cleared at the start, so a nonzero count here means a TaoBao or Ralsavel
             // row was added. The warning goes after those rows and before the Amazon row.
-            if (flpShops.Controls.Count > 0 && sourceSysId == 5)
+            if (flpShops.Controls.Count > 0 && sourceSysId == (int)SysInfoEnum.Amazon)
             {
                 flpTaobaoRalsavel.Enabled = false;
                 flpRalsavel.Enabled = false;
@@ -130,7 +130,7 @@ namespace NetShop.Client
             {
                 this.flpShops.Controls.Add(flpAmazon);
                 // A disabled row stays visible, so its shops are listed but cannot be ticked.
-                if (sourceSysId == 1 || sourceSysId == 2)
+                if (sourceSysId == (int)SysInfoEnum.Taobao || sourceSysId == (int)SysInfoEnum.Ralsavel)
                 {
                     flpAmazon.Enabled = false;
                     MyLabel lblWarn1 = new MyLabel();
