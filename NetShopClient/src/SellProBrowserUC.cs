@@ -10,6 +10,7 @@ using System.IO;
 using System.Web;
 using Newtonsoft.Json;
 using NetShop.Controls;
+using NetShopEngine;
 
 namespace NetShop.Client
 {
@@ -181,15 +182,15 @@ namespace NetShop.Client
         {
             // Only sysId 1, 2 and 6 save anything; any other value writes nothing. sysSortId is
             // used only for sysId 2.
-            if (sysId == 1)
+            if (sysId == (int)SysInfoEnum.Taobao)
             {
                 SaveTaobaoSellProperties(dbHelper, isTmp, sysId, shopId, itemId);
             }
-            else if (sysId == 2)
+            else if (sysId == (int)SysInfoEnum.Ralsavel)
             {
                 SaveRalsavelSellProperties(dbHelper, isTmp, sysId, shopId, itemId,sysSortId);
             }
-            else if (sysId == 6)
+            else if (sysId == (int)SysInfoEnum.Pinju)
             {
                 SavePinjuSellProperties(dbHelper, isTmp, sysId, shopId, itemId);
             }
