@@ -155,11 +155,11 @@ namespace NetShop.Client
             // The pasted text is parsed before CheckData so that CheckData can validate the parsed
             // parts. For any other platform, or when parsing fails, the values stay empty, and
             // CheckData reports an empty authCode as a wrong code.
-            if (sysId == 1)
+            if (sysId == (int)SysInfoEnum.Taobao)
             {
                 TopContextFactory.GetParameters(rtxauthCode.Text, out authCode, out refresh_token, out visitor_nick, out expires_in, out r2_expires_in);
             }
-            else if (sysId == 2)
+            else if (sysId == (int)SysInfoEnum.Ralsavel)
             {
                 RalsaVelTokenFactory.GetParameters(rtxauthCode.Text, ref ralsavelToken, ref ralsavelUserName);
             }
@@ -183,7 +183,7 @@ namespace NetShop.Client
                 shopDTO.AutoLogin = false;
                 //保存网店时，记录app key和app secret，支持自动登录时使用
                 string  key, secret;
-                if (sysId == 1)
+                if (sysId == (int)SysInfoEnum.Taobao)
                 {
                     shopDTO.AuthCode = authCode;
                     // The saved key and secret come from configuration, not from txtAppKey or
@@ -199,7 +199,7 @@ namespace NetShop.Client
                     shopDTO.R2expiresDate = DateTime.Now.AddSeconds(DataConvert.ToDouble(r2_expires_in));
                     shopDTO.ExpiresIn = DataConvert.ToInt(expires_in);
                 }
-                else if (sysId == 5) //如果是亚马逊,保存卖家ID和AWS访问密钥
+                else if (sysId == (int)SysInfoEnum.Amazon) //如果是亚马逊,保存卖家ID和AWS访问密钥
                 {
                     // Amazon credentials are stored crossways to their field names: the seller
                     // number goes in AppKey, the encrypted AWS access key in AwsSecret and the
@@ -212,7 +212,7 @@ namespace NetShop.Client
                     shopDTO.AwsSecret = RijndaelCrypt.EncryptTo(txtAWSkey.Text.Trim());
                     shopDTO.AppSecret = RijndaelCrypt.EncryptTo(txtAWSerct.Text.Trim());
                 }
-                else if (sysId == 2)
+                else if (sysId == (int)SysInfoEnum.Ralsavel)
                 {
                     shopDTO.AuthCode = ralsavelToken;
                     shopDTO.UseApi = 0;
@@ -234,7 +234,7 @@ namespace NetShop.Client
                     // For sysId 8 the shop is saved first because GetCooperatorBaseInfo needs the
                     // new shopId. If the account turns out not to be authorised, the row is
                     // deleted again.
-                    if (sysId == 8)
+                    if (sysId == (int)SysInfoEnum.ObdeVio)
                     {
                         QQAPIService qqService = new QQAPIService();
                         GetCooperatorBaseInfoRequest request = new GetCooperatorBaseInfoRequest();
@@ -273,7 +273,7 @@ namespace NetShop.Client
                     // dialog is open.
                     if (isDownData)
                     {
-                        if (sysId == 8)
+                        if (sysId == (int)SysInfoEnum.ObdeVio)
                         {
                             DownloadForQQShopForm dlForm = new DownloadForQQShopForm(shopId, sysId);
                             dlForm.ShowDialog();
@@ -339,7 +339,7 @@ namespace NetShop.Client
             // This counts only the shops on the selected platform. The duplicate name and account
             // checks below are skipped when the count is zero.
             var shopCount = dtShops.Select("sysId=" + sysId).Length;
-            if (shopCount >= 2 && sysId == 1)
+            if (shopCount >= 2 && sysId == (int)SysInfoEnum.Taobao)
             {
                 var mess = "您已创建了两个淘宝店。创建更多淘宝店时，可能会使您电脑的运行速度变慢。" + Environment.NewLine + "" +
                            "您确定要创建更多淘宝店吗？";
@@ -387,7 +387,7 @@ namespace NetShop.Client
                 txtUsername.Focus();
                 return false;
             }
-            if (sysId == 8)
+            if (sysId == (int)SysInfoEnum.ObdeVio)
             {
                 // A QQ number must be 5 to 10 digits and nothing else. "12345" passes, while
                 // "1234" and "12345678901" fail.
