@@ -97,7 +97,7 @@ namespace NetShop.Client
         private void lbtnOnLineManage_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // Only system 1 has an online page here. Other systems do nothing.
-            if (this.sysId == 1)//淘宝
+            if (this.sysId == (int)SysInfoEnum.Taobao)//淘宝
             {
                 CommonMethod.OpenUrlUseDefaultBrowser("http://upload.taobao.com/auction/publish/listAfterSale.htm");
             }
@@ -297,11 +297,11 @@ namespace NetShop.Client
         private void lblAddressOnline_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // Only systems 2 and 1 open a page. Any other system ignores the click.
-            if (this.sysId == 2)//拍拍
+            if (this.sysId == (int)SysInfoEnum.Ralsavel)//拍拍
             {
                 CommonMethod.OpenUrlUseDefaultBrowser("http://wuliu.ralsavel.com/cgi-bin/wuliu/addressentry");
             }
-            else if (this.sysId == 1)//淘宝
+            else if (this.sysId == (int)SysInfoEnum.Taobao)//淘宝
             {
                 CommonMethod.OpenUrlUseDefaultBrowser("http://wuliu.taobao.com/user/logis_tools.htm");
             }
@@ -858,11 +858,11 @@ namespace NetShop.Client
 
         private void mlkAuthCode_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            if (this.sysId == 1) //淘宝
+            if (this.sysId == (int)SysInfoEnum.Taobao) //淘宝
             {
                 CommonMethod.OpenUrlUseDefaultBrowser("http://www.quarovo.example/Help.aspx?id=2449");
             }
-            else if (this.sysId == 2)//拍拍
+            else if (this.sysId == (int)SysInfoEnum.Ralsavel)//拍拍
             {
                 CommonMethod.OpenUrlUseDefaultBrowser("http://www.quarovo.example/Help.aspx?id=3620");
             }
@@ -894,11 +894,11 @@ namespace NetShop.Client
 
         private void lkshopshort_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            if (this.sysId == 2)//拍拍
+            if (this.sysId == (int)SysInfoEnum.Ralsavel)//拍拍
             {
                 CommonMethod.OpenUrlUseDefaultBrowser("http://my.ralsavel.com/cgi-bin/myshop/manage?link=11");
             }
-            else if (this.sysId == 1)//淘宝
+            else if (this.sysId == (int)SysInfoEnum.Taobao)//淘宝
             {
                 CommonMethod.OpenUrlUseDefaultBrowser("http://siteadmin.taobao.com/category/index.htm");
             }

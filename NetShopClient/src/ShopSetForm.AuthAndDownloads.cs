@@ -5,6 +5,7 @@ using NetShop.OperateUtil;
 using Renrafen.CommonUtil;
 using NetShop.Client.Controller;
 using NetShop.Common;
+using NetShopEngine;
 
 namespace NetShop.Client
 {
@@ -17,7 +18,7 @@ namespace NetShop.Client
         {
             // sysId 1 opens the Taobao authorisation page and sysId 2 the Ralsavel one. Any other
             // value does nothing.
-            if (sysId == 1)
+            if (sysId == (int)SysInfoEnum.Taobao)
             {
                 string url = "http://container.api.taobao.com/container?appkey=";
                 string appKey = SysConfig.GetSysConfig("AppConfig", "LoginOnLine", "TbAppKey");
@@ -32,7 +33,7 @@ namespace NetShop.Client
                 CommonMethod.OpenUrlUseDefaultBrowser(url);
                 return;
             }
-            if (sysId == 2)
+            if (sysId == (int)SysInfoEnum.Ralsavel)
             {
                 string url = "http://fuwu.ralsavel.com/my/app/authorizeGetAccessToken.xhtml?responseType=access_token";
                 string appOAuthId = SysConfig.GetSysConfig("AppConfig", "LoginOnLine", "AppOAuthID");

@@ -302,7 +302,7 @@ namespace NetShop.Client
                 return;
             }
             //QQ网购
-            if (sysId == 8)
+            if (sysId == (int)NetShopEngine.SysInfoEnum.ObdeVio)
             {
                 defaultValue2ObdeVioUC1.SaveData(shopId);
                 MessageBox.Show("保存成功",
@@ -376,7 +376,7 @@ namespace NetShop.Client
         {
             DataUtil.Entity shop= NetShopEngine.ShopGetter.GetShopById(shopId);
             if (shop == null) return;
-            if (shop.GetInt("sysId") == 2) return;//拍拍：隐藏
+            if (shop.GetInt("sysId") == (int)NetShopEngine.SysInfoEnum.Ralsavel) return;//拍拍：隐藏
             txtAppSere.Enabled = chIsAPI.Checked;
             txtAppKey.Enabled = chIsAPI.Checked;
         }
@@ -622,7 +622,7 @@ namespace NetShop.Client
         private void btnDownLoadShopSort_Click(object sender, EventArgs e)
         {
             //QQ网购
-            if (sysId == 8)
+            if (sysId == (int)NetShopEngine.SysInfoEnum.ObdeVio)
             {
                 DataUtil.Entity shop = shopController.GetShopEntityByShopId(shopId);
                 try
@@ -692,7 +692,7 @@ namespace NetShop.Client
 
         private void lblShopSortOnLine_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {         
-            if (sysId == 6)
+            if (sysId == (int)NetShopEngine.SysInfoEnum.Pinju)
             {         
                 string url = null;
                 url = OperateUtil.SysConfig.GetSysConfig("Url", "Pinju", "ShopSortView");
@@ -794,17 +794,17 @@ namespace NetShop.Client
         /// </summary>
         private void lblFtemplateOnLine_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            if(sysId==6)
+            if(sysId==(int)NetShopEngine.SysInfoEnum.Pinju)
             {
                 string url = null;
                 url = OperateUtil.SysConfig.GetSysConfig("Url", "Pinju", "ShipTemplate");
                 Common.CommonMethod.OpenUrlUseDefaultBrowser(url);
             }
-            else if(sysId==2)
+            else if(sysId==(int)NetShopEngine.SysInfoEnum.Ralsavel)
             {
                 Common.CommonMethod.OpenUrlUseDefaultBrowser("http://my.ralsavel.com/cgi-bin/sfmgr_list?total=13&page=1");
             }
-            else if(sysId==1)
+            else if(sysId==(int)NetShopEngine.SysInfoEnum.Taobao)
             {
                Common.CommonMethod.OpenUrlUseDefaultBrowser("http://wuliu.taobao.com/user/logis_tools.htm");
             }

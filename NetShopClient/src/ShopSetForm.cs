@@ -109,19 +109,19 @@ namespace NetShop.Client
                     // The platform id picks the icon from imageList1: 1 gives 0, 2 gives 1, 8
                     // gives 2 and 5 gives 3. Any other id keeps the default image index.
                     int sysId = Renrafen.CommonUtil.DataConvert.ToInt(dataRow["sysId"]);
-                    if (sysId == 1)
+                    if (sysId == (int)SysInfoEnum.Taobao)
                     {
                         item.ImageIndex = 0;
                     }
-                    else if (sysId == 2)
+                    else if (sysId == (int)SysInfoEnum.Ralsavel)
                     {
                         item.ImageIndex = 1;
                     }
-                    else if (sysId == 5)
+                    else if (sysId == (int)SysInfoEnum.Amazon)
                     {
                         item.ImageIndex = 3;
                     }
-                    else if (sysId == 8)
+                    else if (sysId == (int)SysInfoEnum.ObdeVio)
                     {
                         item.ImageIndex = 2;
                     }
@@ -227,7 +227,7 @@ namespace NetShop.Client
                 // The auth code is set here for sysId 1 and set again below only when it is
                 // non-empty. An empty stored code for sysId 1 therefore still overwrites the text
                 // box with an empty string.
-                if (shopDTO.SysId == 1)
+                if (shopDTO.SysId == (int)SysInfoEnum.Taobao)
                 {
                     this.rtxAuthCode.Text = shopDTO.AuthCode;
                     this.chIsAPI.Enabled = true;
@@ -244,14 +244,14 @@ namespace NetShop.Client
                 this.txtUsername.ReadOnly = true;
                 this.chkDefaultShop.Checked = shopDTO.IsDefault;
                 this.txtRemark.Text = shopDTO.Remark;
-                if (shopDTO.SysId == 1)
+                if (shopDTO.SysId == (int)SysInfoEnum.Taobao)
                 {
                     if (!String.IsNullOrEmpty(shopDTO.AuthCode))
                     {
                         this.rtxAuthCode.Text = shopDTO.AuthCode;
                     }
                 }
-                else if (shopDTO.SysId == 2)
+                else if (shopDTO.SysId == (int)SysInfoEnum.Ralsavel)
                 {
                     if (!String.IsNullOrEmpty(shopDTO.AuthCode))
                     {
@@ -274,7 +274,7 @@ namespace NetShop.Client
                     this.txtAppSere.Enabled = false;
                 }
 
-                if (shopDTO.SysId == 5)
+                if (shopDTO.SysId == (int)SysInfoEnum.Amazon)
                 {
                     this.txtSellerNum.Text = shopDTO.AppKey;
                     if (!string.IsNullOrEmpty(shopDTO.AwsSecret))
@@ -316,7 +316,7 @@ namespace NetShop.Client
                 // TabPages.Remove on a page that is not present does nothing, and each Add is
                 // guarded by Contains so a page is never added twice. Re-added pages go to the
                 // end, so the tab order depends on the sequence of Adds.
-                if (shopDTO.SysId == 5)
+                if (shopDTO.SysId == (int)SysInfoEnum.Amazon)
                 {
                     // This platform removes the listed pages and adds none back. Any page still
                     // present from an earlier selection, such as tabAddress, stays.
@@ -374,7 +374,7 @@ namespace NetShop.Client
                     {
                         this.tabControl1.TabPages.Add(this.tabAddress);
                     }
-                    if (shopDTO.SysId == 1)
+                    if (shopDTO.SysId == (int)SysInfoEnum.Taobao)
                     {
                         if (!this.tabControl1.TabPages.Contains(this.tabAfterSaleTemplate))
                         {
@@ -485,7 +485,7 @@ namespace NetShop.Client
                 TopContextFactory.GetParameters(this.rtxAuthCode.Text, out code, out accessToken, out refreshToken
                     , out expiresIn, out w2_expiresIn);
             }
-            else if (this.sysId == 2)//拍拍
+            else if (this.sysId == (int)SysInfoEnum.Ralsavel)//拍拍
             {
                 RalsaVelTokenFactory.GetParameters(this.rtxAuthCode.Text, ref strJsonRalsaVel, ref strJsonYiHaoDian);
             }
@@ -523,7 +523,7 @@ namespace NetShop.Client
                     shopDTO.R2expiresDate = DateTime.Now.AddSeconds(Renrafen.CommonUtil.DataConvert.ToDouble(w2_expiresIn));
                     shopDTO.ExpiresIn = Renrafen.CommonUtil.DataConvert.ToInt(expiresIn);
                 }
-                else if (this.sysId == 5)//亚马逊
+                else if (this.sysId == (int)SysInfoEnum.Amazon)//亚马逊
                 {
                     shopDTO.AppKey = Renrafen.CommonUtil.DataConvert.ToString(this.txtSellerNum.Text.Trim());//工号
                     shopDTO.ShopShowUrl = "http://www.amazon.cn/shops/" + Renrafen.CommonUtil.DataConvert.ToString(this.txtSellerNum.Text.Trim());//工号
@@ -532,7 +532,7 @@ namespace NetShop.Client
                     shopDTO.AwsSecret = RijndaelCrypt.EncryptTo(this.txtAWSkey.Text.Trim());
                     shopDTO.AppSecret = RijndaelCrypt.EncryptTo(this.txtAWSerct.Text.Trim());
                 }
-                else if (this.sysId == 2)
+                else if (this.sysId == (int)SysInfoEnum.Ralsavel)
                 {
                     shopDTO.AuthCode = strJsonRalsaVel;
                     shopDTO.UseApi = 0;
