@@ -8,6 +8,7 @@ using NetShop.Client.Controller;
 using NetShop.Common;
 using NetShop.Engine;
 using NetShop.Client.DTO;
+using NetShopEngine;
 
 namespace NetShop.Client
 {
@@ -106,15 +107,15 @@ namespace NetShop.Client
                 // Shops with sysid 5 or 6 are left out of both the image list and the combo data
                 // source, so they can never be chosen here.
                 int sysId = ShopEntity.GetInt("sysid");
-                if (sysId == 1)
+                if (sysId == (int)SysInfoEnum.Taobao)
                 {
                     listImage.Images.Add(Properties.Resources.taobao_14);
                 }
-                else if (sysId == 2)
+                else if (sysId == (int)SysInfoEnum.Ralsavel)
                 {
                     listImage.Images.Add(Properties.Resources.ralsavel_14);
                 }
-                else if (sysId == 5 || sysId == 6)
+                else if (sysId == (int)SysInfoEnum.Amazon || sysId == (int)SysInfoEnum.Pinju)
                 {
                     continue;
                 }
