@@ -146,7 +146,7 @@ namespace NetShop.Client
                         }
                     }
                     // Shops with sysId 5 hide the remark and rating boxes.
-                    if (sysId == 5)
+                    if (sysId == (int)SysInfoEnum.Amazon)
                     {
                         this.chkOrderRemain.Enabled = false;
                         this.chkOrderRemain.Visible = false;
@@ -643,10 +643,10 @@ namespace NetShop.Client
                         // A sysId not listed here leaves SysInfo at its default.
                         switch (sysId)
                         {
-                            case 1:
+                            case (int)SysInfoEnum.Taobao:
                                 nodeInfo.SysInfo = SysInfoEnum.Taobao;
                                 break;
-                            case 2:
+                            case (int)SysInfoEnum.Ralsavel:
                                 nodeInfo.SysInfo = SysInfoEnum.Ralsavel;
                                 break;
                             case 3:
@@ -784,12 +784,12 @@ namespace NetShop.Client
                     int proid = waUploadDr.UploadEntityId;
                     // Add and edit rows of a shop whose sysId is none of 1, 2, 5 or 6, or whose
                     // shop is missing from the list, go into neither list and are dropped below.
-                    if (sysId == 1 || sysId == 2 || sysId == 6)
+                    if (sysId == (int)SysInfoEnum.Taobao || sysId == (int)SysInfoEnum.Ralsavel || sysId == (int)SysInfoEnum.Pinju)
                     {
                         lstProdId.Add(proid);
 
                     }
-                    else if (sysId == 5)
+                    else if (sysId == (int)SysInfoEnum.Amazon)
                     {
                         lstOtherProdId.Add(proid);
                         string dataPart = waUploadDr.DataPart;
