@@ -1024,7 +1024,7 @@ namespace NetShop.Client
                     dvr.Cells["editOnline"].Value = "";
                 }
                 int currSysId = DataConvert.ToInt(row["sysId"].ToString());
-                if (currSysId == 5)
+                if (currSysId == (int)SysInfoEnum.Amazon)
                 {
                     dvr.Cells["forward"].Value = "";
                 }
@@ -1501,7 +1501,7 @@ namespace NetShop.Client
                 if (dgvSelectRow.Cells["sysId"].Value != null)
                 {
                     Int32 sysId = DataConvert.ToInt(dgvSelectRow.Cells["sysId"].Value);
-                    if (sysId == 5)
+                    if (sysId == (int)SysInfoEnum.Amazon)
                     {
                         tsBatchEdit.Enabled = false;
                         tssBtnMovePhoto.Enabled = false;
@@ -1579,13 +1579,13 @@ namespace NetShop.Client
                     // A sysId not listed here leaves nodeInfoDTO.SysInfo unchanged.
                     switch (shopSysId)
                     {
-                        case 1:
+                        case (int)SysInfoEnum.Taobao:
                             nodeInfoDTO.SysInfo = SysInfoEnum.Taobao;
                             break;
-                        case 2:
+                        case (int)SysInfoEnum.Ralsavel:
                             nodeInfoDTO.SysInfo = SysInfoEnum.Ralsavel;
                             break;
-                        case 5:
+                        case (int)SysInfoEnum.Amazon:
                             nodeInfoDTO.SysInfo = SysInfoEnum.Amazon;
                             break;
                         case 6:
@@ -1988,10 +1988,10 @@ namespace NetShop.Client
             SysInfoEnum ret = SysInfoEnum.Taobao;
             switch (sysInfo)
             {
-                case 1:
+                case (int)SysInfoEnum.Taobao:
                     ret = SysInfoEnum.Taobao;
                     break;
-                case 2:
+                case (int)SysInfoEnum.Ralsavel:
                     ret = SysInfoEnum.Ralsavel;
                     break;
                 case 4:
