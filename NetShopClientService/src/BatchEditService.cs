@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using NetShop.OperateUtil;
 using DataUtil;
 using NetShop.Client.DTO;
+using NetShopEngine;
 
 namespace NetShop.Client.Service
 {
@@ -225,7 +226,7 @@ namespace NetShop.Client.Service
                 #endregion
             }
 
-            if (sysId == 5)//Amazon平台，批量编辑时，必须通过子类型的变动来确认是否是平台原来没有的项
+            if (sysId == (int)SysInfoEnum.Amazon)//Amazon平台，批量编辑时，必须通过子类型的变动来确认是否是平台原来没有的项
             {
                 switch (batchEditType)
                 {
@@ -775,7 +776,7 @@ namespace NetShop.Client.Service
             }
             Entity enItem = new Entity("sp_item", dbHelper);
             enItem["modifyDate"] = DateTime.Now;
-            if (en != null && en.GetInt("sysid") == 5)//Amazon平台
+            if (en != null && en.GetInt("sysid") == (int)SysInfoEnum.Amazon)//Amazon平台
             {
                 string op = string.Empty;
                 op = SaveOperation(en.GetInt("sysid"), BatchEditTypeEnum.CustomSort);
@@ -907,7 +908,7 @@ namespace NetShop.Client.Service
                 }
                 #endregion
 
-                if (sysId == 5)
+                if (sysId == (int)SysInfoEnum.Amazon)
                 {
                     #region  Amazon专用批量编辑
                     switch (batchEditType)
@@ -1068,7 +1069,7 @@ namespace NetShop.Client.Service
                     #endregion
                 }
 
-                if (sysId == 5)//Amazon操作项记录
+                if (sysId == (int)SysInfoEnum.Amazon)//Amazon操作项记录
                 {
                     string op = string.Empty;
                     op = SaveOperation(sysId, batchEditType);
@@ -1100,7 +1101,7 @@ namespace NetShop.Client.Service
         private string SaveOperation(int sysId, BatchEditTypeEnum batchEditType)
         {
             int retult = 0;
-            if (sysId == 5)
+            if (sysId == (int)SysInfoEnum.Amazon)
             {
                 switch (batchEditType)
                 {
