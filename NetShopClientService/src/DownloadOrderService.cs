@@ -3,6 +3,7 @@ using System.Data;
 using System.Collections.Generic;
 using DataUtil;
 using System.Collections;
+using NetShopEngine;
 
 namespace NetShop.Client.Service
 {
@@ -10,7 +11,7 @@ namespace NetShop.Client.Service
     {
         public DataTable GetOrderStateDate(int sysId)
         {
-            if (sysId == 6)
+            if (sysId == (int)SysInfoEnum.Pinju)
             {
                 Entity en = new Entity(" sys_sysEnumItem");
                 return en.FindDtByWhere("enumTypeCode= 'ddzt' and sysid = " + sysId);
