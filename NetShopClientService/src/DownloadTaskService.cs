@@ -682,7 +682,7 @@ namespace NetShop.Client.Service
             // and partially shipped orders, and the "partiallyshipped" entry is dropped. The match
             // is made after trimming and lower-casing the value. The stored value keeps its
             // original case.
-            if (sysId == 5)
+            if (sysId == (int)SysInfoEnum.Amazon)
             {
                 //5改成了未发货和部分发货
                 foreach (Entity entitySysEnumType in listOrderState)
