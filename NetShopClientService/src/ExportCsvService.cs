@@ -55,7 +55,7 @@ namespace NetShop.Client.Service
         {
             // A zero platform id or an empty id list returns null rather than an empty table, so
             // callers must check for null.
-            if (sysId == 0 || string.IsNullOrEmpty(prdIds))
+            if (sysId == (int)SysInfoEnum.无 || string.IsNullOrEmpty(prdIds))
             {
                 return null;
             }
@@ -100,7 +100,7 @@ namespace NetShop.Client.Service
         /// </summary>
         public DataTable GetProductDtBySysAndShopId(int sysId, string shopIds)
         {
-            if (sysId == 0 || string.IsNullOrEmpty(shopIds))
+            if (sysId == (int)SysInfoEnum.无 || string.IsNullOrEmpty(shopIds))
             {
                 return null;
             }
