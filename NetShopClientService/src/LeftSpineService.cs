@@ -135,31 +135,31 @@ namespace NetShop.Client.Service
                 DbUtil.GetObjectBySql(dbHelper, "delete from cp_item where shopId={0}", shopId);
                 DbUtil.GetObjectBySql(dbHelper, "delete from cp_Brand where shopId={0}", shopId);
 
-                if (sysId != 0)
+                if (sysId != (int)SysInfoEnum.无)
                 {
                     // Any sysId not listed below falls back to the "taobao" setting.
                     string sysName = "taobao";
                     //淘宝
-                    if (sysId == 1)
+                    if (sysId == (int)SysInfoEnum.Taobao)
                     {
                         sysName = "taobao";
                     }
                     //QQ
-                    else if (sysId == 8)
+                    else if (sysId == (int)SysInfoEnum.ObdeVio)
                     {
                         sysName = "obdevio";
                     }
                     //拍拍
-                    else if (sysId == 2)
+                    else if (sysId == (int)SysInfoEnum.Ralsavel)
                     {
                         sysName = "ralsavel";
                     }
                     //亚马逊
-                    else if (sysId == 5)
+                    else if (sysId == (int)SysInfoEnum.Amazon)
                     {
                         sysName = "amazon";
                     }
-                    else if (sysId == 6)
+                    else if (sysId == (int)SysInfoEnum.Pinju)
                     {
                         sysName = "pinju";
                     }
