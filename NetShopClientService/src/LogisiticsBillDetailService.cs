@@ -8,6 +8,7 @@ using Renrafen.CommonUtil;
 using DataUtil;
 using NetShop.Client.DTO;
 using NetShop.OperateUtil;
+using NetShopEngine;
 
 #endregion
 
@@ -184,7 +185,7 @@ namespace NetShop.Client.Service
         /// <returns></returns>
         public DataTable GetGoodsByBillId(string orderCode, int sysId)
         {
-            if (sysId == 5)
+            if (sysId == (int)SysInfoEnum.Amazon)
             {
                 var table = new DataTable();
                 string sql = @"select op.productName as 商品名称,  op.nums as 数量,
@@ -210,7 +211,7 @@ namespace NetShop.Client.Service
         {
             IList<EntityCustom> list = new List<EntityCustom>();
             var loginsiticsBillProDtol = new List<LoginsiticsBillProDTO>();
-            if (sysId == 5)
+            if (sysId == (int)SysInfoEnum.Amazon)
             {
                 string sql = @"select op.productName,op.nums ,op.adjustFee,op.price,op.outerCode,op.skuOuterCode,
             op.totalPrice  from bill_orderProduct op where
