@@ -717,7 +717,7 @@ namespace NetShop.Client.Service
             Dictionary<int, UploadStateEnum> dic = new Dictionary<int, UploadStateEnum>();
             // Platform 5 reads a different detail table and keys the result by uploadtaskid. Other
             // platforms key it by the detail's id.
-            if (sysid == 5)
+            if (sysid == (int)SysInfoEnum.Amazon)
             {
                 foreach (WaitUploadDataDTO dto in waitDtoList)
                 {
