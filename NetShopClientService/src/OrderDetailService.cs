@@ -174,7 +174,7 @@ namespace NetShop.Client.Service
             // A sysId of 6 fills the {onlineKey} placeholder in the template, and every other
             // system fills {tradeId}. A template without the expected placeholder is returned
             // unchanged.
-            if (sysId == 6)
+            if (sysId == (int)SysInfoEnum.Pinju)
             {
                 strUrl = new Entity("sys_sysInfo").FindByKey(sysId).GetString("orderProductUrl");
                 strUrl = strUrl.Replace("{onlineKey}", productGUID);
