@@ -89,7 +89,7 @@ namespace NetShop.Client.Service
                 {
                     // For sysId 5 and 8 only the state column is read. Other platforms also get
                     // appraiseState and receiptDays.
-                    if (sysId == 5)
+                    if (sysId == (int)SysInfoEnum.Amazon)
                     {
                         sql = string.Format("select state from bill_order with(nolock) where shopId={0}", shopId);
                         dt = DbUtil.FindDtBySql(sql);
@@ -134,7 +134,7 @@ namespace NetShop.Client.Service
                 int sysId = DataConvert.ToInt(shop["sysId"]);
                 try
                 {
-                    if (sysId == 5)
+                    if (sysId == (int)SysInfoEnum.Amazon)
                     {
                         return dt;
                     }
