@@ -25,7 +25,7 @@ namespace NetShop.Client.Service
         {
             // sysId 8 reads qq_item, limited to the current user and to rows that have a state.
             // Every other platform reads sp_item for the whole shop.
-            if (sysId == 8)
+            if (sysId == (int)SysInfoEnum.ObdeVio)
                 return DbUtil.FindDtBySql("select state from qq_item where shopId={0} and del=0 and renrafenUserName={1} and state is not null", shopId,LoginOnLine.CurLoginUser.UserName.Trim());
             return DbUtil.FindDtBySql("select state from sp_item with(nolock) where shopId={0} and del=0 ", shopId);
         }
@@ -407,7 +407,7 @@ namespace NetShop.Client.Service
             {
                 // Which column the Discount filter reads depends on the platform: discount for
                 // sysId 1, payType for sysId 2. Other sysIds ignore the filter.
-                if (productListQuery.SysId == 1)
+                if (productListQuery.SysId == (int)SysInfoEnum.Taobao)
                 {
                     // A "false" choice also matches rows whose value is empty.
                     if (productListQuery.Discount.Trim().ToLower() == "false")
@@ -419,7 +419,7 @@ namespace NetShop.Client.Service
                         sbFilterCondition.Append(" and sp_item.discount='" + SqlText(productListQuery.Discount) + "'");
                     }
                 }
-                else if (productListQuery.SysId == 2)
+                else if (productListQuery.SysId == (int)SysInfoEnum.Ralsavel)
                 {
                     if (productListQuery.Discount.Trim().ToLower() == "false")
                     {
