@@ -52,7 +52,7 @@ namespace NetShop.Client.Service
                 // gets publishable categories and warehouses.
                 int sysId = enShop.GetInt("sysId");
                 //淘宝、阿里、拍拍
-                if (sysId == 1 || sysId==2 || sysId==6)
+                if (sysId == (int)SysInfoEnum.Taobao || sysId==(int)SysInfoEnum.Ralsavel || sysId==6)
                 {
                     //1、创建类目下载任务,按淘宝类目ID与淘宝分类，优先级标记为1（最高）
                     enDlTask["shopId"] = enShop.GetInt("id");
@@ -81,7 +81,7 @@ namespace NetShop.Client.Service
 
                     // This branch sits inside the 1/2/6 block, so sysId 6 never gets an address
                     // task.
-                    if (sysId == 1 || sysId==2)
+                    if (sysId == (int)SysInfoEnum.Taobao || sysId==(int)SysInfoEnum.Ralsavel)
                     {
                         //地址库
                         enDlTask["contentType"] = ContentTypeEnum.Address;
@@ -92,7 +92,7 @@ namespace NetShop.Client.Service
                     }
 
                     //淘宝的额外功能--售后模板
-                    if (sysId == 1)
+                    if (sysId == (int)SysInfoEnum.Taobao)
                     {
                         enDlTask["contentType"] = ContentTypeEnum.ReturnedGoodTemslate;
                         enDlTask["taskName"] = "(新建网店)下载售后服务模板库中的所有模板";
@@ -171,7 +171,7 @@ namespace NetShop.Client.Service
                     // Other platforms get only the date part with a trailing space. Run at 15:30,
                     // sysId 6 starts at 15:30 seven days earlier, while the others start at that
                     // day's date.
-                    if (sysId==6)
+                    if (sysId==(int)SysInfoEnum.Pinju)
 	                {
                         //创建两个任务下载筛选条件
                         InsertDownloadTaskCondition(dlTaskId, "beginAccomplishedTime", DateTime.Now.AddDays(-7).ToString("yyyy-MM-dd HH:mm:ss"), dbHelper);
@@ -263,7 +263,7 @@ namespace NetShop.Client.Service
                 entity.SetValue("autoLogin", shopDTO.AutoLogin);
                 // sysId 5 stores ShopShowUrl. Every other platform stores ShopAddress in the same
                 // column.
-                if (shopDTO.SysId == 5)
+                if (shopDTO.SysId == (int)SysInfoEnum.Amazon)
                 {
                     entity.SetValue("shopShowUrl", shopDTO.ShopShowUrl); 
                 }
@@ -298,7 +298,7 @@ namespace NetShop.Client.Service
                 {
                     // sysId 5 gets only the detail-sync row. Other platforms get a status-only row
                     // (remark 22) and a detail row (remark 1).
-                    if (shopDTO.SysId == 5)
+                    if (shopDTO.SysId == (int)SysInfoEnum.Amazon)
                     {
                         //京东同步商品详情
                         Entity shopSynch = new Entity("sys_ShopSynch", dbHelper);
@@ -378,7 +378,7 @@ namespace NetShop.Client.Service
                 // The branch below is chosen by the sysId stored in the database, not the one in
                 // the DTO.
                 int sysId = ShopGetter.GetShopById(shopDTO.ShopId).GetInt("sysId");
-                if (sysId == 1)
+                if (sysId == (int)SysInfoEnum.Taobao)
                 {
                     // isTmall is read before the DTO value is applied, so the checks below compare
                     // the old flag with the requested one.
@@ -810,7 +810,7 @@ namespace NetShop.Client.Service
                 entShop["isDelete"] = false;
                 entShop["crtDate"] = DateTime.Now;
                 // Platform 1 rows get no owner name, in line with UpdateShopInfo.
-                if (shopDto.SysId != 1)
+                if (shopDto.SysId != (int)SysInfoEnum.Taobao)
                 {
                     entShop["renrafenUserName"] = shopDto.UserName;
                 }
