@@ -104,7 +104,7 @@ namespace NetShop.Client.Service
                         }
                     }
                     //修改销售属性
-                    if (isCheckedSellProperty && sysId != 5)
+                    if (isCheckedSellProperty && sysId != (int)SysInfoEnum.Amazon)
                     {
                         //先删除被修改产品的 销售属性（包括自定义属性与自定义属性值)
                         IList<Entity> eiList = new Entity("sp_sellProperty", dbHelper).FindByWhere("itemId=" + spId);
@@ -358,7 +358,7 @@ namespace NetShop.Client.Service
                     {
                         dicFieldNameSysIdAndValue = new Dictionary<string, object>();
 
-                            if (sysId == 5)
+                            if (sysId == (int)SysInfoEnum.Amazon)
                             {
                                 foreach (KeyValuePair<string, object> kvFieldNameAndValue in dicFieldNameAndValue)
                                 {
@@ -509,7 +509,7 @@ namespace NetShop.Client.Service
             {
                 foreach (int prdId in dicPrdIdAndSysId.Keys)
                 {
-                    if (dicPrdIdAndSysId[prdId] != 5)
+                    if (dicPrdIdAndSysId[prdId] != (int)SysInfoEnum.Amazon)
                     {
                         eiItemContent = new Entity("sp_itemContent", dbHelper);
                         eiItemContent["content"] = dicFieldNameAndValue["content"];
