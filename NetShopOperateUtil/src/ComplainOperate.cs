@@ -140,7 +140,7 @@ namespace NetShop.OperateUtil
         private void SaveUploadRsForComplainMessage(IDbHelper dbHelper, Entity complainEntiy, Entity orderEntity)
         {
             int sysId = complainEntiy.GetInt("sysId");
-            if (sysId == 1)
+            if (sysId == (int)SysInfoEnum.Taobao)
             {
                 int status = 0;
                 status = complainEntiy.GetInt("status");
@@ -160,15 +160,15 @@ namespace NetShop.OperateUtil
         {
             complainEntiy["closed"] = true;
             int sysId = complainEntiy.GetInt("sysId");
-            if (sysId == 1)
+            if (sysId == (int)SysInfoEnum.Taobao)
             {
                 complainEntiy["status"] = (int)ComplainStatusEnum.ConSumerCancel;
             }
-            else if (sysId == 2)
+            else if (sysId == (int)SysInfoEnum.Ralsavel)
             {
                 complainEntiy["status"] = (int)ComplainStatusEnum.DisputeClosed;
             }
-            else if (sysId == 3)
+            else if (sysId == (int)SysInfoEnum.Youa)
             {
                 complainEntiy["status"] = (int)ComplainStatusEnum.BuyerClosed;
             }
