@@ -448,8 +448,8 @@ namespace NetShop.OperateUtil
                 }
 
                 //处理网站商品状态
-                if (sp_item.GetInt("sysId") == 1 ||
-                    sp_item.GetInt("sysId") == 2 ||
+                if (sp_item.GetInt("sysId") == (int)SysInfoEnum.Taobao ||
+                    sp_item.GetInt("sysId") == (int)SysInfoEnum.Ralsavel ||
                     sp_item.GetInt("sysId") == 6
                     )//表示为淘宝、拍拍和百度
                 {
@@ -617,7 +617,7 @@ namespace NetShop.OperateUtil
                     }
                     #endregion
                 }
-                else if (sp_item.GetInt("sysId") == 5)//识别改图是否需要搬家功能
+                else if (sp_item.GetInt("sysId") == (int)SysInfoEnum.Amazon)//识别改图是否需要搬家功能
                 {
                     // For sysId 5 the item is marked as on sale, and its key and pending operation
                     // types are cleared.
