@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using DataUtil;
 using Renrafen.CommonUtil;
+using NetShopEngine;
 
 namespace NetShop.OperateUtil
 {
@@ -55,7 +56,7 @@ namespace NetShop.OperateUtil
                         // The suffix is appended once per parent; the Contains check stops a
                         // second child from appending it again. Shops with sysid 3 never get the
                         // suffix.
-                        if (parIndex >= 0 && shop.GetInt("sysid") != 3 && !DataConvert.ToString(ndt.Rows[parIndex]["sortName"]).Contains("请选子分类"))
+                        if (parIndex >= 0 && shop.GetInt("sysid") != (int)SysInfoEnum.Youa && !DataConvert.ToString(ndt.Rows[parIndex]["sortName"]).Contains("请选子分类"))
                         {
                             ndt.Rows[parIndex]["sortName"] = DataConvert.ToString(ndt.Rows[parIndex]["sortName"]) + "（请选子分类）";
                         }
@@ -81,11 +82,11 @@ namespace NetShop.OperateUtil
             row["SortName"] = "未分类";
             // KeyInShop for the unclassified row is set only for sysid 1 and 2. For any other
             // sysid it stays at its default.
-            if (shop.GetInt("sysid") == 1)
+            if (shop.GetInt("sysid") == (int)SysInfoEnum.Taobao)
             {
                 row["KeyInShop"] = "0";
             }
-            else if (shop.GetInt("sysid") == 2)
+            else if (shop.GetInt("sysid") == (int)SysInfoEnum.Ralsavel)
             {
                 row["KeyInShop"] = "NONE";
             }
@@ -256,7 +257,7 @@ namespace NetShop.OperateUtil
             nProduct["priceRise"] = product["priceRise"];
             nProduct["nums"] = product["nums"];
             // limitNums is kept only when the target sysId is 3; every other target gets 0.
-            nProduct["limitNums"] = toSysId == 3 ? product["limitNums"] : 0;
+            nProduct["limitNums"] = toSysId == (int)SysInfoEnum.Youa ? product["limitNums"] : 0;
             nProduct["validDate"] = TranslateSysEnumItem(fromSysId, "yxq", product.GetString("validDate"), toSysId);
             nProduct["shipWay"] = TranslateSysEnumItem(fromSysId, "yflx", product.GetString("shipWay"), toSysId);
             nProduct["shipWayName"] = product["shipWayName"];
@@ -270,13 +271,13 @@ namespace NetShop.OperateUtil
             nProduct["onSell"] = TranslateSysEnumItem(fromSysId, "sjsj", product.GetString("onSell"), toSysId);
             // For target sysId 3 the on-sale date and time are blank. Otherwise the date is today
             // as yyyy-MM-dd, while the hour and minute are mapped from the source.
-            nProduct["onSellDate"] = toSysId == 3 ? "" : System.DateTime.Now.ToString("yyyy-MM-dd");
-            nProduct["onSellHour"] = toSysId == 3 ? "" : TranslateSysEnumItem(fromSysId, "xs", product.GetString("onSellHour"), toSysId);
-            nProduct["onSellMin"] = toSysId == 3 ? "" : TranslateSysEnumItem(fromSysId, "fz", product.GetString("onSellMin"), toSysId);
+            nProduct["onSellDate"] = toSysId == (int)SysInfoEnum.Youa ? "" : System.DateTime.Now.ToString("yyyy-MM-dd");
+            nProduct["onSellHour"] = toSysId == (int)SysInfoEnum.Youa ? "" : TranslateSysEnumItem(fromSysId, "xs", product.GetString("onSellHour"), toSysId);
+            nProduct["onSellMin"] = toSysId == (int)SysInfoEnum.Youa ? "" : TranslateSysEnumItem(fromSysId, "fz", product.GetString("onSellMin"), toSysId);
             nProduct["payType"] = "";
             nProduct["isRmd"] = product["isRmd"];
             // isReturn is blank for target sysId 3 and copied for every other target.
-            nProduct["isReturn"] = toSysId != 3 ? product["isReturn"] : "";
+            nProduct["isReturn"] = toSysId != (int)SysInfoEnum.Youa ? product["isReturn"] : "";
             nProduct["isTicket"] = TranslateSysEnumItem(fromSysId, "ywfp", product.GetString("isTicket"), toSysId);
             nProduct["ticketName"] = product["ticketName"];
             nProduct["isRepair"] = TranslateSysEnumItem(fromSysId, "ywbx", product.GetString("isRepair"), toSysId);
