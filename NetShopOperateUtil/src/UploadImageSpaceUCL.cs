@@ -6,6 +6,7 @@ using DataUtil;
 using NetShop.OperateUtil.Zenlelia;
 using Open.Zenlelia;
 using Renrafen.CommonUtil;
+using NetShopEngine;
 
 namespace NetShop.OperateUtil
 {
@@ -47,11 +48,11 @@ namespace NetShop.OperateUtil
             spaces.Add(new Bean("甩手掌柜图片空间", "1"));
             Entity shop = new Entity("sys_shop").FindByKey(shopId);
             int sysId = shop == null ? 0 : shop.GetInt("sysId");
-            if (sysId == 1)
+            if (sysId == (int)SysInfoEnum.Taobao)
             {
                 spaces.Add(new Bean("淘宝图片空间", "2"));
             }
-            else if (sysId == 2)
+            else if (sysId == (int)SysInfoEnum.Ralsavel)
             {
                 spaces.Add(new Bean("拍拍图片空间", "3"));
             }
