@@ -5,6 +5,7 @@ using System.Data;
 using DataUtil;
 using NetShop.Client.Controller;
 using NetShop.Client.DTO;
+using NetShopEngine;
 
 namespace NetShop.OrderCommon
 {
@@ -140,7 +141,7 @@ namespace NetShop.OrderCommon
                         IList<string> reasons = this.GetSelectedBadReason();
                         // One or two reasons are allowed. For sysId 1 the reason panel is hidden, so
                         // no reason is required there.
-                        if (sysId != 1 && reasons.Count <= 0)
+                        if (sysId != (int)SysInfoEnum.Taobao && reasons.Count <= 0)
                         {
                             MessageBox.Show("请选择差评原因！", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             return false;
@@ -236,12 +237,12 @@ namespace NetShop.OrderCommon
                 case "差评":
                     // Reason checkboxes are shown only when sysId is 2. For sysId 1 they stay
                     // hidden, and other values leave them as they were.
-                    if (sysId == 1)
+                    if (sysId == (int)SysInfoEnum.Taobao)
                     {
                         lbAppraiseReason.Visible = false;
                         panelBadReason.Visible = false;
                     }
-                    else if (sysId == 2)
+                    else if (sysId == (int)SysInfoEnum.Ralsavel)
                     {
                         lb2.Visible = true;
                         lbAppraiseReason.Visible = true;
