@@ -10,6 +10,7 @@ using NetShop.Common;
 using Renrafen.CommonUtil;
 using NetShop.Controls;
 using NetShop.OperateUtil;
+using NetShopEngine;
 
 namespace NetShop.OrderCommon
 {
@@ -85,7 +86,7 @@ namespace NetShop.OrderCommon
 
             // System 5 gets no image or property columns. Databind and the click handler test the
             // same sysId, so they never touch cells that do not exist.
-            if (DataConvert.ToInt(sysId) == 5)
+            if (DataConvert.ToInt(sysId) == (int)SysInfoEnum.Amazon)
             {
                 dgvOrder.Columns.Add(productNameLink);
                 dgvOrder.Columns.Add(priceColumn);
@@ -118,7 +119,7 @@ namespace NetShop.OrderCommon
                 // code becomes an empty string.
                 string sql = string.Format("select * from bill_orderProduct where orderCode = '{0}'", (ordercode ?? string.Empty).Replace("'", "''"));
                 DataTable dt = DbUtil.FindDtBySql(sql);
-                if (DataConvert.ToInt(sysId) != 5)
+                if (DataConvert.ToInt(sysId) != (int)SysInfoEnum.Amazon)
                 {
                     FillProductImage(dt);
                 }
@@ -129,14 +130,14 @@ namespace NetShop.OrderCommon
                 {
                     int index = dgvOrder.Rows.Add();
                     DataGridViewRow row = this.dgvOrder.Rows[index];
-                    if (DataConvert.ToInt(sysId) != 5)
+                    if (DataConvert.ToInt(sysId) != (int)SysInfoEnum.Amazon)
                     {
                         row.Cells["ColumnproductImage"].Value = dr["firstImg"];
                     }
 
                     row.Cells["ColumnProductName"].Value = dr["productName"].ToString();
 
-                    if (DataConvert.ToInt(sysId) != 5)
+                    if (DataConvert.ToInt(sysId) != (int)SysInfoEnum.Amazon)
                     {
                         row.Cells["ColumnProductProprety"].Value = dr["productSellProperty"].ToString();
                     }
@@ -254,7 +255,7 @@ namespace NetShop.OrderCommon
             // The column is matched by its header text, so renaming "商品名称" turns off the links.
             if (this.dgvOrder.Columns[e.ColumnIndex].HeaderText == "商品名称")
             {
-                if (Renrafen.CommonUtil.DataConvert.ToInt(sysid) == 5)
+                if (Renrafen.CommonUtil.DataConvert.ToInt(sysid) == (int)SysInfoEnum.Amazon)
                 {
                     string productId = this.dgvOrder.Rows[e.RowIndex].Cells["ColumnProductGUID"].Value.ToString();
                     // For system 5 the configured URL is a string.Format pattern with {0} for the
