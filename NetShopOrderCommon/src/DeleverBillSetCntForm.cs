@@ -13,6 +13,7 @@ using NetShop.Common;
 using DataUtil;
 using Renrafen.CommonUtil;
 using grproLib;
+using NetShopEngine;
 
 namespace NetShop.OrderCommon
 {
@@ -43,7 +44,7 @@ namespace NetShop.OrderCommon
         /// 客户端各发货单打印窗体按平台打开：平台 5 用亚马逊发货单模板，其余用发货单模板
         /// </summary>
         public DeleverBillSetCntForm(int sysId)
-            : this(AppConfig.CurrentDomainDirectory + "Report\\" + (sysId == 5 ? "亚马逊发货单.grf" : "发货单.grf"))
+            : this(AppConfig.CurrentDomainDirectory + "Report\\" + (sysId == (int)SysInfoEnum.Amazon ? "亚马逊发货单.grf" : "发货单.grf"))
         {
             this.sysid = sysId;
         }
@@ -71,7 +72,7 @@ namespace NetShop.OrderCommon
             dtCntFontSizes = new System.Data.DataTable();
             InitialComBox();
             // lblInfo keeps its text only when sysid is 5.
-            if (sysid != 5) {
+            if (sysid != (int)SysInfoEnum.Amazon) {
                 lblInfo.Text = "";
             }
             LogisiticsBillPrintSettingDTO dto = new LogisiticsBillPrintSettingDTO();
