@@ -10,6 +10,7 @@ using NetShop.Client.DTO;
 using NetShop.Common;
 using NetShop.Controls;
 using NetShop.OperateUtil;
+using NetShopEngine;
 
 namespace NetShop.OrderCommon
 {
@@ -579,7 +580,7 @@ namespace NetShop.OrderCommon
         {
             string filePath = string.Empty;
             // _sysId 5 uses a separate template file.
-            if (_sysId == 5)
+            if (_sysId == (int)SysInfoEnum.Amazon)
             {
                 filePath = AppConfig.CurrentDomainDirectory + "Report\\\\亚马逊发货单.grf";
             }
