@@ -363,7 +363,7 @@ namespace NetShop.OrderCommon
         {
             Databind();
             // SysId values 5, 6 and 8 hide the download button and its status label.
-            if (DataConvert.ToInt(SysId)==5 || DataConvert.ToInt(SysId) == 6 || DataConvert.ToInt(SysId) == 8)
+            if (DataConvert.ToInt(SysId)==(int)SysInfoEnum.Amazon || DataConvert.ToInt(SysId) == (int)SysInfoEnum.Pinju || DataConvert.ToInt(SysId) == (int)SysInfoEnum.ObdeVio)
             {
                 btnDownload.Visible = false;
                 lblMessage.Visible = false;
