@@ -11,6 +11,7 @@ using NetShop.Controls;
 using NetShop.OperateUtil;
 using System.Linq;
 using NetShop.OrderCommon.Properties;
+using NetShopEngine;
 namespace NetShop.OrderCommon
 {
     public partial class OrderBatchAppraiseForm : Form
@@ -61,11 +62,11 @@ namespace NetShop.OrderCommon
 
             // Only sysId 2 uses bad-appraise reasons. Any other value leaves the designer default,
             // which is visible, until AfterOnLoad hides it.
-            if (sysId == 1)
+            if (sysId == (int)SysInfoEnum.Taobao)
             {
                 this.palBadAppraiseReason.Visible = false;
             }
-            else if (sysId == 2)
+            else if (sysId == (int)SysInfoEnum.Ralsavel)
             {
                 this.palBadAppraiseReason.Visible = true;
             }
@@ -189,7 +190,7 @@ namespace NetShop.OrderCommon
 
                     // The reason panel is shown only for sysId 2, even when bad is chosen.
                     if (!this.palBadAppraiseReason.Visible 
-                        && sysId==2)
+                        && sysId==(int)SysInfoEnum.Ralsavel)
                     {
                         this.palBadAppraiseReason.Visible = true;
                     }
@@ -264,7 +265,7 @@ namespace NetShop.OrderCommon
                         }
                     }
 
-                    if (sysId == 2)
+                    if (sysId == (int)SysInfoEnum.Ralsavel)
                     {
                         if (selCount == 0)
                         {
