@@ -124,19 +124,19 @@ namespace NetShop.OrderCommon
             foreach (Entity dr in dtList)
             {
                 int sysId = dr.GetInt("sysid");
-                if (sysId == 1)
+                if (sysId == (int)SysInfoEnum.Taobao)
                 {
                     imageList.Images.Add(Properties.Resources.taobao_14);
                 }
-                else if (sysId == 2)
+                else if (sysId == (int)SysInfoEnum.Ralsavel)
                 {
                     imageList.Images.Add(Properties.Resources.ralsavel_14);
                 }
-                else if (sysId == 8)
+                else if (sysId == (int)SysInfoEnum.ObdeVio)
                 {
                     imageList.Images.Add(Properties.Resources.ObdeVio);
                 }
-                else if (sysId == 5)
+                else if (sysId == (int)SysInfoEnum.Amazon)
                 {
                     imageList.Images.Add(Properties.Resources.amazon);
                 }
