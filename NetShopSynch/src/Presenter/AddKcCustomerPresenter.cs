@@ -54,11 +54,11 @@ namespace NetShop.Synch.Presenter
             string sysName = "select name from sys_sysinfo where id={0} and del=0";
             sysName = DbUtil.GetStringBySql(sysName, sysId);
 
-            if (sysId == 1)//淘宝
+            if (sysId == (int)SysInfoEnum.Taobao)//淘宝
             {
                 //不做处理
             }
-            else if (sysId == 2)//拍拍
+            else if (sysId == (int)SysInfoEnum.Ralsavel)//拍拍
             {
                 // For sysId 2 the email is always rebuilt from the buyer account, overriding any
                 // email on the order; an empty account gives just the suffix.
