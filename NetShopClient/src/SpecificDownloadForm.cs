@@ -172,10 +172,10 @@ namespace NetShop.Client
         {
             // A zero value opens no default-value form. Once the form closes, the label is
             // refreshed because the defaults may have changed.
-            int sysId = Renrafen.CommonUtil.DataConvert.ToInt(this.coblDownloadShop.SelectedValue);
-            if (sysId != 0)
+            int shopId = Renrafen.CommonUtil.DataConvert.ToInt(this.coblDownloadShop.SelectedValue);
+            if (shopId != 0)
             {
-                DefaultValueForm defaultValueForm = new DefaultValueForm(sysId);
+                DefaultValueForm defaultValueForm = new DefaultValueForm(shopId);
                 defaultValueForm.ShowDialog();
                 InitSetValue();
             }
@@ -209,7 +209,7 @@ namespace NetShop.Client
             bool result = false;
             List<DownloadTaskDetailDTO> lstDownLoadTaskDetail = new List<DownloadTaskDetailDTO>();
             DownloadTaskDetailDTO itemTaskDetail = null;
-            int sysId = int.Parse(this.coblDownloadShop.SelectedValue.ToString());
+            int shopId = int.Parse(this.coblDownloadShop.SelectedValue.ToString());
             foreach (DataGridViewRow row in this.dgvDownloadData.Rows)
             {
                 itemTaskDetail = new DownloadTaskDetailDTO();
@@ -220,7 +220,7 @@ namespace NetShop.Client
             }
             // The first id is the shop picked in the combo and the second is the sysId passed to
             // the constructor; downLoadAll is always false from this dialog.
-            result = controller.OnSaveClose(lstDownLoadTaskDetail, sysId, this.sysId, downLoadAll);
+            result = controller.OnSaveClose(lstDownLoadTaskDetail, shopId, this.sysId, downLoadAll);
 
             if (result)
             {
@@ -254,14 +254,14 @@ namespace NetShop.Client
         /// </summary>
         private void InitSetValue()
         {
-            int sysId = 0;
+            int shopId = 0;
             // With no shop selected, 0 is still passed to the lookup.
             if (coblDownloadShop.SelectedValue != null)
             {
-                sysId = Renrafen.CommonUtil.DataConvert.ToInt(this.coblDownloadShop.SelectedValue.ToString());
+                shopId = Renrafen.CommonUtil.DataConvert.ToInt(this.coblDownloadShop.SelectedValue.ToString());
             }
 
-            ShopDefaultValueDTO dto = this.shopController.OnLoadShopDefaultValue(sysId);
+            ShopDefaultValueDTO dto = this.shopController.OnLoadShopDefaultValue(shopId);
             // A null result means no defaults are stored for this shop, shown as red "未设置".
             if (dto == null)
             {
