@@ -1608,7 +1608,7 @@ namespace NetShop.Client
                 isChecked = true;
                 System.Data.DataRow row = dgBillList.SelectedRows[i].Tag as System.Data.DataRow;
                 //判断订单是否为己完成且appraiseState字段是否为未评价
-                canAppraise = controller.GetAppraiseDate(row["id"].ToString());
+                canAppraise = controller.CanAppraise(row["id"].ToString());
                 if (DataConvert.ToInt(row["state"]) == (int)OrderStatusEnum.交易成功)
                 {
                     if (canAppraise)

@@ -1498,7 +1498,7 @@ namespace NetShop.Client.Service
         /// 返回true为有近期订单未评价，返回false为无近期订单未评价
         /// </summary>
         /// <returns>返回是否近期有订单尚未评价给买家</returns>
-        public bool GetAppraiseDate(string id)
+        public bool CanAppraise(string id)
         {
             // True when the order is finished, not yet appraised, and inside the appraise window:
             // 15 days for RalsaVel, 30 for Dangdang, 90 otherwise. The window runs from receiptTime,

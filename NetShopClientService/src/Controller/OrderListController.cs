@@ -107,9 +107,9 @@ namespace NetShop.Client.Controller
             service.ModifyIsDeliveryPrint(orderCodes);
         }
 
-        public bool GetAppraiseDate(string id)
+        public bool CanAppraise(string id)
         {
-            return service.GetAppraiseDate(id);
+            return service.CanAppraise(id);
         }
     
 
