@@ -386,7 +386,7 @@ namespace DataUtil
                         {
                             return DBNull.Value;
                         }
-                        return DateTime.TryParse(trimmedText, out date) ? (object)date : value;
+                        return DateTime.TryParse(trimmedText, out date) ? date : value;
                     }
                     return value;
                 default:

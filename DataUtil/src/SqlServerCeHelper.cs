@@ -264,12 +264,12 @@ namespace DataUtil
 
         public DataTable GetDataTable(string sql)
         {
-            return this.GetDataTable(sql, CommandType.Text, (IList<DbParameter>)null);
+            return this.GetDataTable(sql, CommandType.Text, null);
         }
 
         public DataTable GetDataTable(string sql, CommandType cmdType)
         {
-            return this.GetDataTable(sql, cmdType, (IList<DbParameter>)null);
+            return this.GetDataTable(sql, cmdType, null);
         }
 
         public DataTable GetDataTable(string sql, IList<DbParameter> listParameter)
