@@ -178,7 +178,7 @@ namespace NetShop.Client
             for (int i = 0; i < drs.Length; i++)
             {
                 DataRow dr = dt.NewRow();
-                dr.ItemArray = (object[])drs[i].ItemArray;
+                dr.ItemArray = drs[i].ItemArray;
                 dt.Rows.Add(dr);
             }
             return dt;
@@ -215,7 +215,7 @@ namespace NetShop.Client
             for (int i = 0; i < drs.Length; i++)
             {
                 DataRow dr = dt.NewRow();
-                dr.ItemArray = (object[])drs[i].ItemArray;
+                dr.ItemArray = drs[i].ItemArray;
                 dt.Rows.Add(dr);
             }
             return dt;

@@ -607,8 +607,8 @@ namespace NetShop.Client
         private void pDoc_BeginPrint(object sender, PrintEventArgs e)
         {
             PageSettings defaultPageSettings = new PageSettings();
-            this.marginLeft = MillimetersToPixelsWidth((double)Convert.ToInt32(string.IsNullOrEmpty(this.txtRightOffset.Text) ? "0" : this.txtRightOffset.Text));
-            this.marginTop = MillimetersToPixelsWidth((double)Convert.ToInt32(string.IsNullOrEmpty(this.txtDownOffset.Text) ? "0" : this.txtDownOffset.Text));
+            this.marginLeft = MillimetersToPixelsWidth(Convert.ToInt32(string.IsNullOrEmpty(this.txtRightOffset.Text) ? "0" : this.txtRightOffset.Text));
+            this.marginTop = MillimetersToPixelsWidth(Convert.ToInt32(string.IsNullOrEmpty(this.txtDownOffset.Text) ? "0" : this.txtDownOffset.Text));
             defaultPageSettings.Landscape = this.isTransverse;
             this.pDoc.DefaultPageSettings = defaultPageSettings;
         }

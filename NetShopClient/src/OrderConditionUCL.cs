@@ -350,30 +350,30 @@ namespace NetShop.Client
             if (!string.IsNullOrEmpty(dto.OrderState))
             {
 
-                AppUtil.SelectCobItem((this.cmbOrderState as ComboBox), dto.OrderState);
+                AppUtil.SelectCobItem(cmbOrderState, dto.OrderState);
             }
             else
             {
-                AppUtil.SelectCobItem((this.cmbOrderState as ComboBox), "-1");
+                AppUtil.SelectCobItem(cmbOrderState, "-1");
             }
 
             if (!string.IsNullOrEmpty(dto.SalesServiceState))
             {
 
-                AppUtil.SelectCobItem((this.cmbSalesServiceState as ComboBox), dto.SalesServiceState);
+                AppUtil.SelectCobItem(cmbSalesServiceState, dto.SalesServiceState);
             }
             else
             {
-                AppUtil.SelectCobItem((this.cmbSalesServiceState as ComboBox), "0");
+                AppUtil.SelectCobItem(cmbSalesServiceState, "0");
             }
 
             if (!string.IsNullOrEmpty(dto.ComplainState))
             {
-                AppUtil.SelectCobItem((this.cmbComplainState as ComboBox), dto.ComplainState);
+                AppUtil.SelectCobItem(cmbComplainState, dto.ComplainState);
             }
             else
             {
-                AppUtil.SelectCobItem((this.cmbComplainState as ComboBox), "-1");
+                AppUtil.SelectCobItem(cmbComplainState, "-1");
             }
 
             if (!string.IsNullOrEmpty(dto.StarTime))

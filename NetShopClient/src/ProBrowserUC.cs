@@ -239,7 +239,7 @@ namespace NetShop.Client
                             {
                                 mel = myEl.GetElementsByTagName("option")[selectIndex];
                             }
-                            IHTMLElement outHtml = (IHTMLElement)myEl.HE;
+                            IHTMLElement outHtml = myEl.HE;
                             DataTable dt = productBaseController.GetbrandByShopId(shopId);
                             string optionsHtml = string.Empty;
                             string selectHtml = string.Empty;

@@ -1097,7 +1097,7 @@ namespace NetShop.Client
                     {
                         e.Handled = true;
                     }
-                    else if (e.KeyChar == (char)'.')
+                    else if (e.KeyChar == '.')
                     {
                         // Only one decimal point is allowed.
                         if (control.Text.IndexOf(".") != -1)

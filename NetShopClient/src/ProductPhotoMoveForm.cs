@@ -785,7 +785,7 @@ namespace NetShop.Client
                 {
                     this.Close();
                 });
-                this.Invoke((Delegate)closeHandler);
+                this.Invoke(closeHandler);
             }
             else
             { 

@@ -475,7 +475,7 @@ namespace NetShop.Client
                     this.batchEditController.CurOpereateInfo = "正在保存批量修改结果，请稍候";
                     //等待并执行
                     WaitExcFinishForm waitExcFinishForm = new WaitExcFinishForm();
-                    waitExcFinishForm.BeginExc((IWaitExcFinish)this.batchEditController, curBatchEditInfo);
+                    waitExcFinishForm.BeginExc(batchEditController, curBatchEditInfo);
                     // The outcome is read from the wait form's Tag once BeginExc returns. A null
                     // result ends the method without a message or an event.
                     ExcResult result = waitExcFinishForm.Tag as ExcResult;
@@ -524,7 +524,7 @@ namespace NetShop.Client
                 WaitExcFinishForm waitExcFinishForm = new WaitExcFinishForm();
                 // The selected ids and the edit type are passed to the controller as execution
                 // arguments.
-                waitExcFinishForm.BeginExc((IWaitExcFinish)this.batchEditController, lstPrdIds, batchEditType);
+                waitExcFinishForm.BeginExc(batchEditController, lstPrdIds, batchEditType);
 
                 ExcResult result = waitExcFinishForm.Tag as ExcResult;
 

@@ -373,7 +373,7 @@ namespace NetShop.Client
             object[] param = new object[] { orderlistDTO };
             // The result is read from excForm.Tag only after BeginExc returns, so the run has
             // finished by then.
-            excForm.BeginExc((IWaitExcFinish)controller, param);
+            excForm.BeginExc(controller, param);
             DataTable dt = new DataTable();
             ExcResult result = excForm.Tag as ExcResult;
             // When no ExcResult comes back, the grid is not touched.

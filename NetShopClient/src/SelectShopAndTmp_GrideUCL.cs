@@ -266,7 +266,7 @@ namespace NetShop.Client
             // is shown.
             if (shopId == 0)
             {
-                this.tooltip.SetToolTip((Control)this.cmbShop, "请选择网店");
+                this.tooltip.SetToolTip(cmbShop, "请选择网店");
                 return;
             }
             DataTable allLocalTmp = productBaseController.GetTmpByShopId(shopId);

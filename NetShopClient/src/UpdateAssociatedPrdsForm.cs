@@ -338,7 +338,7 @@ namespace NetShop.Client
                 this.chkAuctionPoint.Enabled = false;
             }
             // The stored rebate is in tenths of a percent. For example, 55 is shown as "5.5%".
-            this.lblAuctionPoint.Text = (DataConvert.ToDecimal(this.entPrd.GetString("auctionPoint")) / (decimal)10).ToString() + "%";
+            this.lblAuctionPoint.Text = (DataConvert.ToDecimal(this.entPrd.GetString("auctionPoint")) / 10).ToString() + "%";
             this.lblShipWay.Text = shipWay;
 
             // With a freight template the ship option can't be copied, so its remembered tick is
@@ -387,7 +387,7 @@ namespace NetShop.Client
                 this.chkAuctionPoint.Checked = false;
                 this.chkAuctionPoint.Enabled = false;
             }
-            this.lblAuctionPoint.Text = (DataConvert.ToDecimal(this.entPrd.GetString("auctionPoint")) / (decimal)10).ToString() + "%";
+            this.lblAuctionPoint.Text = (DataConvert.ToDecimal(this.entPrd.GetString("auctionPoint")) / 10).ToString() + "%";
             this.lblShipWay.Text = shipWay;
 
             if (shipWay.IndexOf("运费模板") >= 0)
