@@ -324,7 +324,7 @@ namespace NetShop.Client.Service
                     break;
 
                 case OrderTypeEnum.Sort:
-                    OrderQueryDTO queryDto = orderlistdto.OrderQueryDTO as OrderQueryDTO;
+                    OrderQueryDTO queryDto = orderlistdto.OrderQueryDTO;
                     if (queryDto == null)
                     {
                         // Without a query DTO there is nothing to filter on, so the list call
@@ -755,7 +755,7 @@ namespace NetShop.Client.Service
                     break;
 
                 case OrderTypeEnum.Sort:
-                    OrderQueryDTO queryDto = orderlistdto.OrderQueryDTO as OrderQueryDTO;
+                    OrderQueryDTO queryDto = orderlistdto.OrderQueryDTO;
                     if (queryDto == null)
                     {
                         return 0;

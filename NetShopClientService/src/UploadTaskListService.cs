@@ -294,7 +294,7 @@ namespace NetShop.Client.Service
                         if (uploadState != UploadStateEnum.UploadCompleted)
                         {
                             UploadTaskService pb = new UploadTaskService();
-                            switch ((ContentTypeEnum)ContentTypeGetter.GetContentType(row["contentType"]))
+                            switch (ContentTypeGetter.GetContentType(row["contentType"]))
                             {
                                 case ContentTypeEnum.ProductContent:
                                     // Product operations are undone only when the task did not
