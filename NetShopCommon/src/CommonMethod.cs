@@ -100,7 +100,7 @@ namespace NetShop.Common
 
         public static void OpenFlowUseRenrafenBrowser(int shopId, ContentTypeEnum contentType, int dataOpeValue, string aimUrl, string title)
         {
-             CommonMethod.OpenFlowUseRenrafenBrowser(shopId, contentType, dataOpeValue, aimUrl, title, (Dictionary<string, string>)null);
+             CommonMethod.OpenFlowUseRenrafenBrowser(shopId, contentType, dataOpeValue, aimUrl, title, null);
         }
 
         public static void OpenUrlUseRenrafenBrowser(string url, string title, int shopId)

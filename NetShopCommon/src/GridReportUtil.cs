@@ -225,7 +225,7 @@ namespace NetShop.Common
             // This reverses RGBToOleColor and returns "r,g,b", e.g. 16711680 gives "0,0,255".
             // Inputs are expected up to 16777215; higher bits are not masked off and end up in b.
             int b = (int)oleColor / (256 * 256);
-            int g = (int)((long)oleColor - b * 256 * 256) / 256;
+            int g = (int)(oleColor - b * 256 * 256) / 256;
             int r = (int)(oleColor - b * 256 * 256 - g * 256);
 
             string strRGB = string.Join(",", new String[] { r.ToString(),g.ToString(),b.ToString()});

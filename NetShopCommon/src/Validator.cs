@@ -143,7 +143,7 @@ namespace NetShop.Common
             {
                 // 65281–65374 is U+FF01–U+FF5E, the full-width forms of ASCII; an empty string
                 // returns true.
-                if ((int)var > 65280 && (int)var < 65375)
+                if (var > 65280 && var < 65375)
                 {
                     b = false;
                     break;
