@@ -1182,7 +1182,7 @@ namespace NetShop.OperateUtil
             else
             {
                 IfacesEnumsStructsClasses.IHTMLElement2 ihtmlelement3 = (IfacesEnumsStructsClasses.IHTMLElement2)dataloading.DomElement;
-                IfacesEnumsStructsClasses.IHTMLCurrentStyle ihtmlelment4 = ihtmlelement3.currentStyle as IfacesEnumsStructsClasses.IHTMLCurrentStyle;
+                IfacesEnumsStructsClasses.IHTMLCurrentStyle ihtmlelment4 = ihtmlelement3.currentStyle;
                 string displayC = ihtmlelment4.display;
                 if (displayC == "none")
                 {

@@ -130,7 +130,7 @@ namespace NetShop.OperateUtil
                 if (div.InnerText != null && div.InnerText.IndexOf("加载中") == 0)
                 {
                     IfacesEnumsStructsClasses.IHTMLElement2 tmpele = div.DomElement as IfacesEnumsStructsClasses.IHTMLElement2;
-                    IfacesEnumsStructsClasses.IHTMLCurrentStyle style = tmpele.currentStyle as IfacesEnumsStructsClasses.IHTMLCurrentStyle;
+                    IfacesEnumsStructsClasses.IHTMLCurrentStyle style = tmpele.currentStyle;
                     if (style.visibility == "hidden")
                     {
                         isLoading = false;
@@ -1577,7 +1577,7 @@ namespace NetShop.OperateUtil
             for (int i = 0; i < mecolors.Count; i++)
             {
                 IfacesEnumsStructsClasses.IHTMLElement2 tempEle = mecolors[i].DomElement as IfacesEnumsStructsClasses.IHTMLElement2;
-                IfacesEnumsStructsClasses.IHTMLCurrentStyle style = tempEle.currentStyle as IfacesEnumsStructsClasses.IHTMLCurrentStyle;
+                IfacesEnumsStructsClasses.IHTMLCurrentStyle style = tempEle.currentStyle;
                 // Hidden colour rows are skipped, but a row with fewer than two cells stops the
                 // whole scan, including the custom-size part below.
                 if (style.display == "none")

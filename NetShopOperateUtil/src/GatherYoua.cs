@@ -1177,7 +1177,7 @@ namespace NetShop.OperateUtil
                 {
                     newUrl = newUrl + (newUrl.IndexOf("?") >= 0 ? "&pn=" : "?pn=") + zeroBasedPage;
                 }
-                ((cEXWB)WB).Navigate(newUrl);
+                WB.Navigate(newUrl);
 
                 return true;
             }
@@ -1202,7 +1202,7 @@ namespace NetShop.OperateUtil
                     url = url + "?pn=" + zeroBasedPage;
                 }
 
-                ((cEXWB)WB).Navigate(url);
+                WB.Navigate(url);
 
                 return true;
             }
@@ -1215,7 +1215,7 @@ namespace NetShop.OperateUtil
                 // "&pn=" is appended to the current URL as is, which assumes the URL has no pn yet
                 // and already has a query string.
                 string newUrl = WB.MyDocument.Url + "&pn=" + zeroBasedPage;
-                ((cEXWB)WB).Navigate(newUrl);
+                WB.Navigate(newUrl);
 
                 return true;
             }

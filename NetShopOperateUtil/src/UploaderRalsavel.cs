@@ -69,7 +69,7 @@ namespace NetShop.OperateUtil
             else
             {
                 IHTMLElement2 ele2 = ele.DomElement as IHTMLElement2;
-                IHTMLCurrentStyle style = ele2.currentStyle as IHTMLCurrentStyle;
+                IHTMLCurrentStyle style = ele2.currentStyle;
                 string disPlay = style.display;
                 if (disPlay == "none")
                 {

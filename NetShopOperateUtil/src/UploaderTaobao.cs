@@ -27,7 +27,7 @@ namespace NetShop.OperateUtil
                 if (div.InnerText != null && div.InnerText.IndexOf("加载中") == 0)
                 {
                     IHTMLElement2 iDiv = (IHTMLElement2)div.DomElement;
-                    IHTMLCurrentStyle iCss = iDiv.currentStyle as IHTMLCurrentStyle;
+                    IHTMLCurrentStyle iCss = iDiv.currentStyle;
                     if (iCss.visibility == "hidden")
                     {
                         isLoading = false;

@@ -382,7 +382,7 @@ namespace NetShop.OperateUtil
                 if (pnIndex >= 0)
                     curUrl = curUrl.Substring(0, pnIndex);
                 curUrl = curUrl + (curUrl.IndexOf("?") >= 0 ? "&pn=" : "?pn=") + newPage;
-                ((cEXWB)WB).Navigate(curUrl);
+                WB.Navigate(curUrl);
                 return true;
             }
             else if (CurContentType == ContentTypeEnum.PrdList)
@@ -402,7 +402,7 @@ namespace NetShop.OperateUtil
                 {
                     curUrl = curUrl + "?pn=" + newPage;
                 }
-                ((cEXWB)WB).Navigate(curUrl);
+                WB.Navigate(curUrl);
                 return true;
             }
             else if (CurContentType == ContentTypeEnum.PrdListJuMu)
@@ -410,7 +410,7 @@ namespace NetShop.OperateUtil
                 int newPage = pageNum - 1;
                 // Appends pn every time; an existing pn stays in the URL alongside the new one.
                 string curUrl = WB.MyDocument.Url + "&pn=" + newPage;
-                ((cEXWB)WB).Navigate(curUrl);
+                WB.Navigate(curUrl);
                 return true;
             }
 

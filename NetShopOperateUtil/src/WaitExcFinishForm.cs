@@ -95,7 +95,7 @@ namespace NetShop.OperateUtil
             allArgs[0] = arg1;
             allArgs[1] = arg2;
             args.CopyTo(allArgs, 2);
-            BeginExc(waitExc, (object)allArgs);
+            BeginExc(waitExc, allArgs);
         }
 
         private void timer_Tick(object sender, EventArgs e)

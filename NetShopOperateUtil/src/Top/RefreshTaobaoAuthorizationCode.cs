@@ -68,7 +68,7 @@ namespace NetShop.OperateUtil.Top
                     using (StringReader sr = new StringReader(rs))
                     {
                         JsonTextReader jstReader = new JsonTextReader(sr);
-                        result = (RefreshResult)jsSerializer.Deserialize<RefreshResult>(jstReader);
+                        result = jsSerializer.Deserialize<RefreshResult>(jstReader);
                     }
                 }
                 // An empty response and JSON that deserializes to null are both reported as

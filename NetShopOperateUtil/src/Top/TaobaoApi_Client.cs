@@ -44,7 +44,7 @@ namespace NetShop.OperateUtil.Top
 
             // A null response, or a failed call that ExecuteWithRetry returns as null, would throw
             // on the IsError check below.
-            SellercatsListGetResponse sellCatListGetResponse = (SellercatsListGetResponse)bll_taobaoApi.ExecuteWithRetry(req);
+            SellercatsListGetResponse sellCatListGetResponse = bll_taobaoApi.ExecuteWithRetry(req);
 
 
             if (!sellCatListGetResponse.IsError)
