@@ -440,7 +440,7 @@ namespace NetShop.OrderCommon
                         labelName = this.axGRDesigner1.GetObjectName(i);
                         if (this.name2LabelControl.ContainsKey(labelName))
                         {
-                            this.name2LabelControl[labelName].Font.Charset = (short)fontDialog.Font.GdiCharSet;
+                            this.name2LabelControl[labelName].Font.Charset = fontDialog.Font.GdiCharSet;
                             this.name2LabelControl[labelName].Font.Bold = fontDialog.Font.Bold;
                             this.name2LabelControl[labelName].Font.Italic = fontDialog.Font.Italic;
                             this.name2LabelControl[labelName].Font.Name = fontDialog.Font.Name;

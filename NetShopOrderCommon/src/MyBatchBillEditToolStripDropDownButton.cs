@@ -332,7 +332,7 @@ namespace NetShop.OrderCommon
             {
                 return;
             }
-            var batchEditInfo = GetBatchEditInfo(lstBillIds, batchEditType) as IList<EntityCustom>;
+            var batchEditInfo = GetBatchEditInfo(lstBillIds, batchEditType);
             foreach (var item in batchEditInfo) {
                 foreach (var fileName in dicFiledNameAndValue.Keys) {
                     // Each key is an entity field name, and its value overwrites that field on
