@@ -1694,7 +1694,7 @@ namespace NetShop.Synch
             BaseGather gather = GatherFactory.GetGather(sysInfo);
             if (gather != null)
             {
-                ((BaseOperater)gather).CustomParams = localCategory;
+                gather.CustomParams = localCategory;
             }
             return gather;
         }
@@ -2149,7 +2149,7 @@ namespace NetShop.Synch
                 }
                 else
                 {
-                    return ((BaseEngine)BusyDownloadTaskDic[taskId].EngineCanUse).WB;
+                    return BusyDownloadTaskDic[taskId].EngineCanUse.WB;
                 }
             }
             return null;
@@ -2163,7 +2163,7 @@ namespace NetShop.Synch
                 {
                     return null;
                 }
-                return ((BaseEngine)BusyDownloadTaskDetailDic[taskDetailId].EngineCanUse).WB;
+                return BusyDownloadTaskDetailDic[taskDetailId].EngineCanUse.WB;
             }
             return null;
         }
@@ -2372,7 +2372,7 @@ namespace NetShop.Synch
                 }
                 else
                 {
-                    return ((BaseEngine)BusyUploadTaskDic[taskId].EngineCanUse).WB;
+                    return BusyUploadTaskDic[taskId].EngineCanUse.WB;
                 }
             }
             return null;

@@ -54,7 +54,7 @@ namespace NetShop.Synch
             {
                 // The same request object is reused, so Page keeps the last value from the
                 // previous status pass when the next first call is made.
-                request.Type = (long)itemStatus;
+                request.Type = itemStatus;
                 var pinjuClient = OperateUtil.Pinju.PinjuClientFactory.GetPinjuClient();
                 ItemsListGetResponse rsp = null;
                 try
@@ -79,7 +79,7 @@ namespace NetShop.Synch
                     long totalPages = DataConvert.ToLong(System.Math.Ceiling((decimal)DataConvert.ToLong(rsp.TotalResults) / (decimal)request.ItemsPerPage.Value));
                     for (int page = 1; page <= totalPages; page++)
                     {
-                        request.Page = (long)page;
+                        request.Page = page;
                         try
                         {
                             rsp = pinjuClient.Execute<ItemsListGetResponse>(request, PinjuClientFactory.GetShopToken(DownloadTask.Shop.GetString("username")));

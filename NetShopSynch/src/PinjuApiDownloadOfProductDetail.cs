@@ -222,7 +222,7 @@ namespace NetShop.Synch
 
             // Only the degrees 1, 2 and 3 are copied to newOrOld. Any other value, or null, leaves
             // the column unset on the entity, so an update keeps whatever the row already holds.
-            switch ((int?)item.ItemDegree)
+            switch (item.ItemDegree)
             {                
                 case 1:
                     ent["newOrOld"] = 1;
@@ -313,7 +313,7 @@ namespace NetShop.Synch
             // Marketplace status maps to a local state and onSell pair. 0 and 1 mean on sale
             // (state 1, onSell 1). -6 gives state 9. -1, -3 and every other value, including null,
             // fall to state 0, onSell 3.
-            switch ((int?)item.Status)
+            switch (item.Status)
             {
 
                 case 1:

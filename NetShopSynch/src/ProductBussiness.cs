@@ -250,8 +250,8 @@ namespace NetShop.Synch
             {
                 ItemsInventoryGetRequest inventoryRequest = new ItemsInventoryGetRequest();
                 inventoryRequest.Fields = "num_iid,title,delist_time,list_time";
-                inventoryRequest.PageNo = (long?) taoBaoItemListDTO.PageIndex;
-                inventoryRequest.PageSize = (long?) taoBaoItemListDTO.PageSize;
+                inventoryRequest.PageNo = taoBaoItemListDTO.PageIndex;
+                inventoryRequest.PageSize = taoBaoItemListDTO.PageSize;
                 if (!string.IsNullOrEmpty(taoBaoItemListDTO.CategoryId))
                 {
                     inventoryRequest.SellerCids = taoBaoItemListDTO.CategoryId;
@@ -354,8 +354,8 @@ namespace NetShop.Synch
             {
                 request = new ItemsOnsaleGetRequest();
                 request.Fields = "num_iid,title,delist_time,list_time";
-                request.PageNo = (long?) taoBaoItemListDTO.PageIndex;
-                request.PageSize = (long?) taoBaoItemListDTO.PageSize;
+                request.PageNo = taoBaoItemListDTO.PageIndex;
+                request.PageSize = taoBaoItemListDTO.PageSize;
                 if (!string.IsNullOrEmpty(taoBaoItemListDTO.CategoryId))
                 {
                     request.SellerCids = taoBaoItemListDTO.CategoryId;

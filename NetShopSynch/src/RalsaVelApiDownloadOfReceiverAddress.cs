@@ -97,7 +97,7 @@ namespace NetShop.Synch
                 }
                 else//判断响应是否有错误
                 {
-                    throw new Exception((receiverAddressResponse as Open.Ralsavel.Response.RalsaVelResponse).ErrMsg);
+                    throw new Exception(receiverAddressResponse.ErrMsg);
                 }
             }
             else

@@ -83,7 +83,7 @@ namespace NetShop.Synch
                     ent_sp_item["modifyDate"] = System.DateTime.Now;
                     // Insert returns the saved row. Its id is the parent key for every child row
                     // written below.
-                    ItemId = (int)ent_sp_item.Insert().GetInt("id");
+                    ItemId = ent_sp_item.Insert().GetInt("id");
 
                 }
                 else //update prdbase

@@ -109,8 +109,8 @@ namespace NetShop.Synch
                     string errMsg = SUAresponse.ErrMsg;
                     // The sub-error message is more specific, so it replaces the general one
                     // whenever present.
-                    if (!string.IsNullOrEmpty(((TopResponse)SUAresponse).SubErrMsg))
-                        errMsg = ((TopResponse)SUAresponse).SubErrMsg;
+                    if (!string.IsNullOrEmpty(SUAresponse.SubErrMsg))
+                        errMsg = SUAresponse.SubErrMsg;
 
                     ExceptionLog.WriteLog(errMsg);
                     throw new Exception(errMsg);

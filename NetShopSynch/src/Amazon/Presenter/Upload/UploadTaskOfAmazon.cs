@@ -104,7 +104,7 @@ namespace NetShop.Synch.Amazon.Presenter.Upload
         /// </summary>
         public void Stop()
         {
-            (EngineCanUse as BaseEngine).Stop();
+            EngineCanUse.Stop();
             // This assumes the upload engine is a BaseEngine. Otherwise the cast gives null and
             // Stop throws before InExc is cleared.
             InExc = false;
