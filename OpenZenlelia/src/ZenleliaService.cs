@@ -117,7 +117,7 @@ namespace Open.Zenlelia
         private static Service GetService()
         {
             Service service = new Service();
-            service.Url = "http://hz.files.example/Service.asmx";
+            service.Url = "https://hz.files.example/Service.asmx";
             return service;
         }
         

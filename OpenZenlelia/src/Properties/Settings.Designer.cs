@@ -15,7 +15,7 @@ namespace Open.Zenlelia.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://hz.files.example/Service.asmx")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://hz.files.example/Service.asmx")]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
         public string ZenleliaSDK_com_myzcm_hz_Service {
             get {
