@@ -260,8 +260,8 @@ namespace NetShop.Client.Service
                 // CloseSynchDownload splits this same format to delete the tasks again.
                 downloadTaskIds = downloadTaskIds.TrimEnd(',');
 
-                // The id list is formatted into the statement unquoted, so the column receives
-                // whatever the ids spell out.
+                // DbUtil passes the id list as one parameter, so the column receives the text
+                // "12,13,14" itself.
                 DbUtil.GetObjectBySql(dbHelper, "update sys_shopSynch set downloadTaskIds = {0}, state = 2 where id = {1}", downloadTaskIds, dataId);
 
                 dbHelper.Commit();//提交事务
