@@ -156,10 +156,11 @@ namespace NetShop.Watch
                     Boolean distribute;
                     Process process = controller.GetProcessByShopId(shopId, out distribute);
                     // When no live process is found but the shop row can be assigned, a new sync
-                    // process is started for the shop.
+                    // process is started for the shop, and the command goes to it.
                     if (distribute && process == null)
                     {
-                        controller.DistributeShopToProcess(shopId, process);
+                        process = NetShop.Common.AppUtil.StartProcess(Application.StartupPath, @"NetShopSynch.exe", Process.GetCurrentProcess().ProcessName);
+                        if (process != null) controller.DistributeShopToProcess(shopId, process);
                     }
                     // The command is sent only if the process is still running at this point.
                     if (process != null && NetShop.Common.AppUtil.IsProcessExist(process.Id))

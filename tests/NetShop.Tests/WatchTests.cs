@@ -161,5 +161,49 @@ namespace NetShop.Tests
             Thread.Sleep(2000);
             return new Entity("sys_cmd").GetCountByWhere(where, self, "%ALLOW_EXC_TASK%");
         }
+
+        [Fact]
+        public void AnOpenCommandForAShopWithoutAWorkerGoesToTheWorkerStartedForIt()
+        {
+            int shop = NewShop("c");
+            // the worker's stand-in, started from the current folder as in the test above
+            string dir = Path.Combine(Path.GetTempPath(), "watchtest-open-" + self);
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "NetShopSynch.exe"), "#!/bin/sh\nexec sleep 60\n");
+            Process.Start("chmod", "+x " + Path.Combine(dir, "NetShopSynch.exe")).WaitForExit();
+            // a page opened for the shop in the client (CommonMethod.OpenUrlUseRenrafenBrowser), as the Watch takes it
+            ProcessSycnCmd cmd = new ProcessSycnCmd();
+            cmd.CmdEnum = ProcessSycnCmdEnum.SZGBROWER_CMD;
+            cmd.CmdParms.Add("OPEN_WITH_URL", "");
+            cmd.CmdParms.Add("SHOPID", shop.ToString());
+            cmd.CmdParms.Add("URL", "http://127.0.0.1/");
+            cmd.CmdParms.Add("INFO", "page");
+            string folder = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                typeof(ProcessSycnCmdOperater).GetMethod("OperateFact", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(new ProcessSycnCmdOperater(null), new object[] { cmd });
+            }
+            finally
+            {
+                Environment.CurrentDirectory = folder;
+            }
+
+            int worker = new Entity("sys_shop").FindByKey(shop).GetInt("processId");
+            try
+            {
+                Assert.NotEqual(0, worker);
+                Assert.Equal(1, new Entity("sys_cmd").GetCountByWhere("acceptProcessId={0} and commandText like {1} and senderProcessId={2}",
+                    worker, "%OPEN_WITH_URL%", self));
+            }
+            finally
+            {
+                if (worker > 0)
+                {
+                    Process.GetProcessById(worker).Kill();
+                }
+            }
+        }
     }
 }
