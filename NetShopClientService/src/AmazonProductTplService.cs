@@ -73,8 +73,8 @@ namespace NetShop.Client.Service
                     if (ent_ItemTmp != null && ent_ItemTmp.GetInt("parentid") <= 0)
                     {//如果当前是一个母版,则根据当前母版查询商品,删除商品,父版为0
                         // Only children owned by the current login user and not flagged del are
-                        // removed. Other users' products that share the template survive.
-                        lstEnts_Item = new Entity("sp_item", db).FindByWhere("parentid={0} and del=0 and sszgusername={1}", id, LoginOnLine.CurLoginUser.UserName);
+                        // removed. Other users' child templates survive.
+                        lstEnts_Item = new Entity("mb_item", db).FindByWhere("parentid={0} and del=0 and sszgusername={1}", id, LoginOnLine.CurLoginUser.UserName);
                         if (lstEnts_Item != null && lstEnts_Item.Count > 0)
                         {
                             foreach (Entity entprd in lstEnts_Item)

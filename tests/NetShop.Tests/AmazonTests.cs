@@ -145,5 +145,33 @@ namespace NetShop.Tests
             Assert.Equal(new[] { "050-1111111-1111111", "050-2222222-2222222" }, feed.Descendants("AmazonOrderID").Select(e => (string)e));
             Assert.Equal(new[] { "11111111111111", "22222222222222", "33333333333333" }, feed.Descendants("AmazonOrderItemCode").Select(e => (string)e));
         }
+
+        [Fact]
+        public void DeletingAMasterTemplateDeletesItsVariantTemplatesAndNoOtherTemplate()
+        {
+            // the template list's 删除 on the programs' database
+            TestDatabase.Build();
+            LoginOnLine.CurLoginUser = new NetShopEngine.LoginUser("test", "", "", "", "");
+            Func<string, int, int> insert = (table, parentId) =>
+            {
+                Entity item = new Entity(table);
+                item["parentid"] = parentId;
+                item["del"] = 0;
+                item["sszgusername"] = "test";
+                return item.Insert().GetInt("id");
+            };
+            int master = insert("mb_item", 0);
+            int other = insert("mb_item", 0);
+            int variant = insert("mb_item", master);
+            // a product and its variant, numbered as the templates are
+            int productVariant = insert("sp_item", insert("sp_item", 0));
+
+            new NetShop.Client.Service.AmazonProductTplService().DelTmp(master.ToString());
+
+            Assert.Null(new Entity("mb_item").FindByKey(master));
+            Assert.Null(new Entity("mb_item").FindByKey(variant));
+            Assert.NotNull(new Entity("mb_item").FindByKey(other));
+            Assert.NotNull(new Entity("sp_item").FindByKey(productVariant));
+        }
     }
 }
