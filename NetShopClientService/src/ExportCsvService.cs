@@ -374,9 +374,9 @@ namespace NetShop.Client.Service
                         // "100", which is 4. A key of 0 or less makes PadRight throw, and a key
                         // above 32 makes the conversion overflow; both are caught and that key is
                         // skipped.
-                        string binStr = "1" + "".PadRight(DataConvert.ToInt(lastSortKey) - 1, '0');
                         try
                         {
+                            string binStr = "1" + "".PadRight(DataConvert.ToInt(lastSortKey) - 1, '0');
                             int cur = Convert.ToInt32(binStr, 2);
                             total = total + cur;
                         }

@@ -106,5 +106,24 @@ namespace NetShop.Tests
                 }
             }
         }
+
+        [Fact]
+        public void AShopSortKeyedZeroIsSkippedInThePlatform2SortMask()
+        {
+            // a product in two shop sorts, keyed 3 and 0
+            string sortIds = ",";
+            foreach (string key in new[] { "3", "0" })
+            {
+                Entity sort = new Entity("sys_shopSort");
+                sort["keyInShop"] = key;
+                sortIds += sort.Insert().GetInt("id") + ",";
+            }
+            Entity item = new Entity("sp_item");
+            item["shopSortIds"] = sortIds;
+            int itemId = item.Insert().GetInt("id");
+
+            // key 3 is bit 2 (4); key 0 is left out
+            Assert.Equal("4", new NetShop.Client.Service.ExportCsvService().GetKeyInshopByPrdId(itemId.ToString(), 2));
+        }
     }
 }
