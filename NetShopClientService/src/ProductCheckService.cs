@@ -653,14 +653,14 @@ namespace NetShop.Client.Service
                 // data. Every delete is limited to the current user and runs in one transaction.
                 if (type == 3)//删除同名商品检测数据
                 {
-                    // Immediate-check data deletes every row of the user, which covers both del=0
-                    // and del=1. Saved-check data deletes only rows with del=1.
+                    // Immediate-check data deletes only the user's rows with del=0, saved-check
+                    // data only those with del=1.
                     if (checkType == 0)//删除立即检测的同名商品数据(表中del=0)
                     {
                         Entity redEn = new Entity("chk_sameNameProduct", db);
-                        redEn.DeleteByWhere(filter);
+                        redEn.DeleteByWhere(filter+" and del=0");
                         Entity sameEn = new Entity("chk_redundancyProduct", db);
-                        sameEn.DeleteByWhere(filter);
+                        sameEn.DeleteByWhere(filter+" and del=0");
                     }
                     else//删除保存的同名商品检测数据(表中del=1)
                     {

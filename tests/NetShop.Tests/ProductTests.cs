@@ -599,5 +599,23 @@ namespace NetShop.Tests
             values.Sort();
             Assert.Equal(new[] { "801", "802" }, values);
         }
+
+        [Fact]
+        public void ClearingTheImmediateSameNameCheckKeepsTheSavedResults()
+        {
+            foreach (int del in new[] { 0, 1 })
+            {
+                Entity same = new Entity("chk_sameNameProduct");
+                same["productName"] = "真丝睡衣";
+                same["renrafenUserName"] = "tester";
+                same["del"] = del;
+                same.Insert();
+            }
+
+            new NetShop.Client.Service.ProductCheckService().DelProductCheckData(3, 0);
+
+            Assert.Equal(0, new Entity("chk_sameNameProduct").GetCountByWhere("del=0"));
+            Assert.Equal(1, new Entity("chk_sameNameProduct").GetCountByWhere("del=1"));
+        }
     }
 }
