@@ -49,6 +49,7 @@ namespace NetShop.Client.Service
             // parent rows still exist.
             string itemIdsBetweenShop = "select id from sp_item where shopId=" + shopId;
             string mb_itemIdsBetweenShop = "select id from mb_item where shopId=" + shopId;
+            string qq_itemIdsBetweenShop = "select id from qq_item where shopId=" + shopId;
             string taskIdsBetweenShop = "select id from sys_downloadTask where shopId=" + shopId;
             string orderIdsBetweenShop = "select id from bill_order where shopId=" + shopId;
             // Send-goods operations are found through the link table joined to the shop's orders,
@@ -78,14 +79,13 @@ namespace NetShop.Client.Service
                 DbUtil.GetObjectBySql(dbHelper, "delete from chk_redundancyProduct where shopId={0}", shopId);
                 DbUtil.GetObjectBySql(dbHelper, "delete from chk_shopProduct where shopId={0}", shopId);
 
-                // The qq_ child tables are keyed by itemId but the ids come from sp_item, which
-                // was already deleted above, so these subqueries match no rows at this point.
-                DbUtil.GetObjectBySql(dbHelper, "delete from qq_itemDetail where itemId in(" + itemIdsBetweenShop + ")", null);
-                DbUtil.GetObjectBySql(dbHelper, "delete from qq_itemPic where itemId in(" + itemIdsBetweenShop + ")", null);
-                DbUtil.GetObjectBySql(dbHelper, "delete from qq_itemProperty where itemId in(" + itemIdsBetweenShop + ")", null);
-                DbUtil.GetObjectBySql(dbHelper, "delete from qq_itemSellerSort where itemId in(" + itemIdsBetweenShop + ")", null);
-                DbUtil.GetObjectBySql(dbHelper, "delete from qq_itemStock where itemId in(" + itemIdsBetweenShop + ")", null);
-                DbUtil.GetObjectBySql(dbHelper, "delete from qq_sellProperty where itemId in(" + itemIdsBetweenShop + ")", null);
+                // The qq_ child tables are keyed by qq_item id, so they go before qq_item.
+                DbUtil.GetObjectBySql(dbHelper, "delete from qq_itemDetail where itemId in(" + qq_itemIdsBetweenShop + ")", null);
+                DbUtil.GetObjectBySql(dbHelper, "delete from qq_itemPic where itemId in(" + qq_itemIdsBetweenShop + ")", null);
+                DbUtil.GetObjectBySql(dbHelper, "delete from qq_itemProperty where itemId in(" + qq_itemIdsBetweenShop + ")", null);
+                DbUtil.GetObjectBySql(dbHelper, "delete from qq_itemSellerSort where itemId in(" + qq_itemIdsBetweenShop + ")", null);
+                DbUtil.GetObjectBySql(dbHelper, "delete from qq_itemStock where itemId in(" + qq_itemIdsBetweenShop + ")", null);
+                DbUtil.GetObjectBySql(dbHelper, "delete from qq_sellProperty where itemId in(" + qq_itemIdsBetweenShop + ")", null);
                 DbUtil.GetObjectBySql(dbHelper, "delete from qq_item where shopId={0}", shopId);
                 DbUtil.GetObjectBySql(dbHelper, "delete from qq_precedence where shopId={0}", shopId);
                 DbUtil.GetObjectBySql(dbHelper, "delete from qq_stockInfo where shopId={0}", shopId);

@@ -82,5 +82,25 @@ namespace NetShop.Tests
             shop["isDelete"] = isDelete;
             shop.Insert();
         }
+
+        [Fact]
+        public void DeletingAShopRemovesItsQQItemsDetails()
+        {
+            LoginOnLine.CurLoginUser = new LoginUser("tester", "", "", "", "");
+            NewShop("tester", "拍拍店", 0, 0);
+            int shopId = new Entity("sys_shop").GetFirstByWhere("name={0}", "拍拍店").GetInt("id");
+            Entity item = new Entity("qq_item");
+            item["shopId"] = shopId;
+            item["skuTitle"] = "棉袜";
+            int itemId = item.Insert().GetInt("id");
+            Entity detail = new Entity("qq_itemDetail");
+            detail["itemId"] = itemId;
+            detail["skuDetail"] = "纯棉";
+            detail.Insert();
+
+            Assert.True(new NetShop.Client.Service.LeftSpineService().DeleteShop(shopId));
+
+            Assert.Equal(0, new Entity("qq_itemDetail").GetCountByWhere("itemId={0}", itemId));
+        }
     }
 }
