@@ -250,14 +250,14 @@ namespace NetShop.Client.Service
             {
                 helper = DbHelperFactory.GetDbHelper();
                 helper.BeginTransaction();
-                Entity en = new Entity("sp_customProperty");
+                Entity en = new Entity("sp_customProperty", helper);
                 en["itemId"] = cpDTO.itemId;
                 en["sysId"] = cpDTO.sysId;
                 en["customPropertyName"] = cpDTO.customPropertyName;
                 int newId = en.Insert().GetInt("id");
                 newPropId = newId;
 
-                Entity valueEntity = new Entity("sp_customPropertyValue");
+                Entity valueEntity = new Entity("sp_customPropertyValue", helper);
                 valueEntity["itemId"] = cpValueDTO.itemId;
                 valueEntity["sysId"] = cpValueDTO.sysId;
                 valueEntity["customPropertyId"] = newId;
@@ -270,6 +270,7 @@ namespace NetShop.Client.Service
             catch (Exception ex)
             {
                 helper.Rollback();
+                newPropId = 0;
                 ExceptionLog.WriteLog(ex);
             }
         }
