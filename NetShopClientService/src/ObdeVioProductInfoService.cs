@@ -462,7 +462,11 @@ namespace NetShop.Client.Service
             {
                 ids = ids.TrimEnd(',');
             }
-            // When the list is empty, ids stays empty and the query becomes "id in()".
+            else
+            {
+                // An empty list selects no sort; "id in()" would not be valid SQL.
+                return new List<int>();
+            }
             return new Entity("sys_shopSort").FindIdsByWhere(string.Format("shopid={0} and id in({1}) and isdelete=0", shopId, ids));
         }
 
