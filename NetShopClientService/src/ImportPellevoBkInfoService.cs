@@ -168,7 +168,7 @@ namespace NetShop.Client.Service
         {
             int rslt = 0;
             string sql = @"SELECT SUM(p.nums) AS Waitnums FROM bill_orderProduct AS p INNER JOIN bill_order AS o ON p.bill_order_id = o.id and o.state={0} and (p.outerCode ={1} or  p.skuOuterCode={1})";
-            rslt = DataConvert.ToInt(DbUtil.GetIntBySql(sql, (int)OperateUtil.OrderStateEnum.卖家已发货, code));
+            rslt = DataConvert.ToInt(DbUtil.GetIntBySql(sql, (int)OperateUtil.OrderStateEnum.WAIT_SEND, code));
             return rslt;
         }
     }

@@ -41,5 +41,25 @@ namespace NetShop.Tests
             Assert.False(new OrderDetailService().AddNewOrder(DbHelperFactory.GetDbHelper(), new List<OrderPropertyDTO> { order }));
             Assert.Equal(0, new Entity("bill_order").GetCountByWhere("orderCode={0} and shopId={1}", "O-3", shopId));
         }
+
+        [Fact]
+        public void WaitingToSendCountTakesTheOrdersNotYetShipped()
+        {
+            int waiting = NewOrder("O-4", "赵六");
+            int shipped = NewOrder("O-5", "钱七");
+            Entity order = new Entity("bill_order").FindByKey(shipped);
+            order["state"] = (int)NetShop.OperateUtil.OrderStatusEnum.WaitReceiving;
+            order.UpdateByKey();
+            foreach (int[] line in new[] { new[] { waiting, 3 }, new[] { shipped, 5 } })
+            {
+                Entity product = new Entity("bill_orderProduct");
+                product["bill_order_id"] = line[0];
+                product["outerCode"] = "BK-1";
+                product["nums"] = line[1];
+                product.Insert();
+            }
+
+            Assert.Equal(3, new ImportPellevoBkInfoService().GetWaitSendNums("BK-1"));
+        }
     }
 }
