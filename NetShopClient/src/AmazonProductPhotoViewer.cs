@@ -770,9 +770,8 @@ namespace NetShop.Client
                                      outputFilePath,//要添加水印的图片
                                      true,
                                      out errMsg);//输出文件路径(存在于原始路径时为源文件，不额外备份)
-            // On success the Tag is rebuilt from the sort panel's slots named "pic"+i. If the sort
-            // panel was never built, no slot is found, and the Tag becomes an empty string, which
-            // is still non-null, so closing reports OK.
+            // On success each picture takes the path of its sort panel slot named "pic"+i, if the
+            // panel was built, and the Tag is rebuilt from the list, so closing reports OK.
             if (isSuccess)
             {
                 //添加水印成功后记录信息，以便在关闭页面时返回信息给上一级窗体用来修改商品图片信息
@@ -787,9 +786,9 @@ namespace NetShop.Client
                     if (conArr.Length > 0)
                     {
                         outputFilePath = (conArr[0] as MyPictureBox).ImageLocation;
-                        listPhotoPath.Add(outputFilePath);
-                        imgPath += outputFilePath.Replace(Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory, "") + "|";
+                        listPhotoPath[i] = outputFilePath;
                     }
+                    imgPath += listPhotoPath[i].Replace(Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory, "") + "|";
                 }
                 imgPath = imgPath.TrimEnd('|');
                 this.Tag = imgPath;

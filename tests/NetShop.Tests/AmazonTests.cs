@@ -173,5 +173,50 @@ namespace NetShop.Tests
             Assert.NotNull(new Entity("mb_item").FindByKey(other));
             Assert.NotNull(new Entity("sp_item").FindByKey(productVariant));
         }
+
+        [Fact]
+        public void PhotoViewerKeepsItsPictureListWhenAWatermarkIsSaved()
+        {
+            // two pictures of a product in the program's folder, as AmazonPhotoManager.LargePhoto hands them over
+            string dir = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory;
+            foreach (string name in new[] { "wm-a.jpg", "wm-b.jpg" })
+            {
+                using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(60, 40))
+                using (MemoryStream jpeg = new MemoryStream())
+                {
+                    picture.Save(jpeg, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    File.WriteAllBytes(dir + name, jpeg.ToArray());
+                }
+            }
+            // the viewer's 添加成功 box is closed as a user would
+            System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 200 };
+            ok.Tick += delegate
+            {
+                foreach (System.Windows.Forms.Form box in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    box.Close();
+                }
+            };
+            ok.Start();
+            using (NetShop.Client.AmazonProductPhotoViewer viewer = new NetShop.Client.AmazonProductPhotoViewer("wm-a.jpg|wm-b.jpg", dir + "wm-a.jpg", 0))
+            {
+                viewer.Show();
+                System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                Action<string> click = name => typeof(NetShop.Client.AmazonProductPhotoViewer).GetMethod(name, own).Invoke(viewer, new object[] { null, null });
+                ((System.Windows.Forms.Control)typeof(NetShop.Client.AmazonProductPhotoViewer).GetField("txtText", own).GetValue(viewer)).Text = "水印";
+
+                // a watermark without sorting hands back both pictures
+                click("btnSaveWR_Click");
+                Assert.Equal("wm-a.jpg|wm-b.jpg", viewer.Tag);
+
+                // 排序 → 确定, then a watermark: the viewer still has two pictures
+                click("lnkPhotoSort_LinkClicked");
+                click("btnSortOk_Click");
+                click("btnSaveWR_Click");
+                Assert.Equal(2, ((IList<string>)typeof(NetShop.Client.AmazonProductPhotoViewer).GetField("listPhotoPath", own).GetValue(viewer)).Count);
+                Assert.Equal("wm-a.jpg|wm-b.jpg", viewer.Tag);
+            }
+            ok.Dispose();
+        }
     }
 }
