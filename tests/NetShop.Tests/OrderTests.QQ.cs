@@ -94,5 +94,21 @@ namespace NetShop.Tests
                 Assert.Equal(DBNull.Value, row["totalFee"]);
             }
         }
+
+        [Fact]
+        public void QQOrderStockTabsShowTheOrderGridOnTheChosenTab()
+        {
+            NewQQOrder("QQ-4");
+            using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
+            {
+                QQOrderStockTabUCL tabs = new QQOrderStockTabUCL();
+                form.Controls.Add(tabs);
+                form.Show();
+                System.Windows.Forms.TabControl tabControl = (System.Windows.Forms.TabControl)tabs.Controls[0];
+
+                tabControl.SelectedIndex = 1; // 已发货
+                Assert.Same(tabControl.TabPages[1], tabs.orderListGridUCL.Parent);
+            }
+        }
     }
 }

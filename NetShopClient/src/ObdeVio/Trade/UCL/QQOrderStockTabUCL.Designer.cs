@@ -85,6 +85,7 @@ namespace NetShop.Client.ObdeVio.Trade.UCL
             this.myTabControl1.SelectedIndex = 0;
             this.myTabControl1.Size = new System.Drawing.Size(792, 317);
             this.myTabControl1.TabIndex = 3;
+            this.myTabControl1.SelectedIndexChanged += new System.EventHandler(this.myTabControl1_SelectedIndexChanged);
             // 
             // tabSendgoods
             // 
