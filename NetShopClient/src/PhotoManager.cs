@@ -214,9 +214,9 @@ namespace NetShop.Client
 
 
         /// <summary>
-        /// The compressor is given the same path as both source and target. The method always
-        /// returns the original path, so callers add that path whether or not compression happened
-        /// or failed.
+        /// A picture over the size is compressed into a copy of the same name in its own folder
+        /// under temp, and the copy's path is returned; the chosen file stays as it is. A picture
+        /// within the size, or one whose compression failed, is added by its original path.
         /// </summary>
         private string CheckPicSizeAndcompressPic(string fullPath, long maxlength)
         {
@@ -225,8 +225,12 @@ namespace NetShop.Client
             {
                 if (file.Length > maxlength)
                 {
-                    //压缩
-                    ImageCompress.ChangeImage(fullPath, maxlength, fullPath, true);
+                    //压缩到临时文件夹的副本
+                    string compressPath = AppConfig.CurrentDomainDirectory + "temp\\" + FileUtil.GetNewFileName() + "\\";
+                    FileUtil.CreatDir(compressPath);
+                    compressPath += file.Name;
+                    ImageCompress.ChangeImage(fullPath, maxlength, compressPath, true);
+                    return compressPath;
                 }
             }
             catch (Exception ex)

@@ -617,5 +617,30 @@ namespace NetShop.Tests
             Assert.Equal(0, new Entity("chk_sameNameProduct").GetCountByWhere("del=0"));
             Assert.Equal(1, new Entity("chk_sameNameProduct").GetCountByWhere("del=1"));
         }
+
+        [Fact]
+        public void PictureOverTheSizeLimitIsAddedAsACompressedCopyAndTheChosenFileStays()
+        {
+            // a 500 x 500 bitmap, over the 512000 bytes that the Taobao editor allows its first picture
+            string chosen = csvFile + ".bmp";
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(500, 500))
+            {
+                bitmap.Save(chosen, System.Drawing.Imaging.ImageFormat.Bmp);
+            }
+            byte[] original = File.ReadAllBytes(chosen);
+            Assert.True(original.Length > 512000);
+
+            // the size check of PhotoManager.AddPhoto; it reads none of the manager's fields
+            object manager = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(NetShop.Client.PhotoManager));
+            string added = (string)typeof(NetShop.Client.PhotoManager).GetMethod("CheckPicSizeAndcompressPic", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(manager, new object[] { chosen, 512000L });
+            byte[] left = File.ReadAllBytes(chosen);
+            long addedLength = new FileInfo(added).Length;
+            File.Delete(chosen);
+            File.Delete(added);
+
+            Assert.Equal(original, left);
+            Assert.True(addedLength <= 512000);
+        }
     }
 }
