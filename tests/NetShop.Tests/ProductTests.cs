@@ -642,5 +642,32 @@ namespace NetShop.Tests
             Assert.Equal(original, left);
             Assert.True(addedLength <= 512000);
         }
+
+        [Fact]
+        public void QQDescriptionBatchEditShowsAndEditsTheFieldOfTheChosenType()
+        {
+            // a QQ product's detail fields as QQBatchEditService.GetBatchEditInfo reads them
+            EntityCustom product = new EntityCustom();
+            product["id"] = 1;
+            product["skuTitle"] = "龙井";
+            product["skuDetail"] = "<p>详情</p>";
+            product["skuPerformance"] = "<p>规格</p>";
+            List<EntityCustom> products = new List<EntityCustom> { product };
+            using (NetShop.Client.QQEditDescriptionUCL edit = new NetShop.Client.QQEditDescriptionUCL(products, SysInfoEnum.ObdeVio, QQBatchEditTypeEnum.商品描述))
+            {
+                // what its Load does, less the browser
+                System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                typeof(NetShop.Client.QQEditDescriptionUCL).GetField("descriptionController", own).SetValue(edit, new EditDescriptionController(products));
+                typeof(NetShop.Client.QQEditDescriptionUCL).GetMethod("radioButton1_Click", own).Invoke(edit, new object[] { null, null });
+                edit.BindEditType();
+                System.Windows.Forms.ComboBox type = (System.Windows.Forms.ComboBox)typeof(NetShop.Client.QQEditDescriptionUCL).GetField("cmbEditType", own).GetValue(edit);
+
+                // the second type, which the save (EditType 1) writes to skuPerformance
+                type.SelectedIndex = 1;
+                Assert.Equal("规格参数", type.Text);
+                Assert.Equal(1, product.GetInt("EditType"));
+                Assert.Equal("<p>规格</p>", product.GetString("content"));
+            }
+        }
     }
 }
