@@ -545,15 +545,15 @@ namespace NetShop.Client
                     shopDTO.AppKey = null;
                     shopDTO.AppSecret = null;
                 }
-                // The shop is written through the controller and then through UpdateShop. The
-                // second write happens even when the controller returns an error message.
+                // The shop is written through the controller and, once that succeeded, through
+                // UpdateShop.
                 this.shopController.OnUpdateShop(shopDTO, out msg);
-                Main.Form.UpdateShop save = new Main.Form.UpdateShop();
-                save.AddOrUpdateUserShop(shopDTO);
-                // An empty message means the save succeeded. Only then does the saved DTO go into
-                // Tag for the caller and the brand download run.
+                // An empty message means the save succeeded. Only then is the shop written through
+                // UpdateShop, the saved DTO put into Tag for the caller and the brand download run.
                 if (String.IsNullOrEmpty(msg))
                 {
+                    Main.Form.UpdateShop save = new Main.Form.UpdateShop();
+                    save.AddOrUpdateUserShop(shopDTO);
                     //下载天猫店品牌
                     shopDTO.ShopId = this.shopId;
                     this.Tag = shopDTO;

@@ -669,5 +669,54 @@ namespace NetShop.Tests
                 Assert.Equal("<p>规格</p>", product.GetString("content"));
             }
         }
+
+        [Fact]
+        public void ShopEditThatTheShopSaveRefusesIsNotRegisteredWithTheVendor()
+        {
+            Assert.True(LoginOnLine.Login("test", "test123", 0));
+            // the platforms and settings that the shop dialog reads
+            TestDatabase.LoadBaseData();
+            string nick = "tm" + DateTime.Now.Ticks;
+            // two ordinary Taobao shops; the first is given the code of its seller, who is a Tmall seller
+            string sellerFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TopStore", nick + ".xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(sellerFile));
+            new System.Xml.Linq.XElement("shop", new System.Xml.Linq.XElement("session", "s" + nick),
+                new System.Xml.Linq.XElement("user", new System.Xml.Linq.XElement("user_id", 3001), new System.Xml.Linq.XElement("nick", nick), new System.Xml.Linq.XElement("type", "B"))).Save(sellerFile);
+            string error;
+            int shopId;
+            new ShopController().SaveShop(new ShopDTO { SysId = 1, Name = "普通店一", UserName = nick }, out error, out shopId);
+            NewShop("普通店二");
+
+            string message;
+            using (NetShop.Client.ShopSetForm form = new NetShop.Client.ShopSetForm(shopId, 1))
+            {
+                form.Initialize();
+                System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                ((System.Windows.Forms.Control)typeof(NetShop.Client.ShopSetForm).GetField("rtxAuthCode", own).GetValue(form)).Text = "top_session=s" + nick;
+                // 保存; the refusal's message box is closed as it shows
+                System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
+                closer.Tick += delegate
+                {
+                    foreach (System.Windows.Forms.Form open in System.Windows.Forms.Application.OpenForms)
+                    {
+                        if (open != form && open.Modal)
+                        {
+                            open.Close();
+                            break;
+                        }
+                    }
+                };
+                closer.Start();
+                message = (string)typeof(NetShop.Client.ShopSetForm).GetMethod("SaveShopInfo", own).Invoke(form, null);
+                closer.Stop();
+            }
+            File.Delete(sellerFile);
+
+            Assert.Equal("您已经有了多个淘宝普通网店，不能再修改为淘宝商城网店", message);
+            foreach (Renrafen.ApiClient.Service.UserShop shop in Renrafen.ApiClient.Service.UserService.GetUserShopList(LoginOnLine.CurLoginUser.Sequence).UserShopList)
+            {
+                Assert.NotEqual(nick, shop.ShopCode);
+            }
+        }
     }
 }
