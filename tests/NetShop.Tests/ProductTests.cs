@@ -599,5 +599,124 @@ namespace NetShop.Tests
             values.Sort();
             Assert.Equal(new[] { "801", "802" }, values);
         }
+
+        [Fact]
+        public void ClearingTheImmediateSameNameCheckKeepsTheSavedResults()
+        {
+            foreach (int del in new[] { 0, 1 })
+            {
+                Entity same = new Entity("chk_sameNameProduct");
+                same["productName"] = "真丝睡衣";
+                same["renrafenUserName"] = "tester";
+                same["del"] = del;
+                same.Insert();
+            }
+
+            new NetShop.Client.Service.ProductCheckService().DelProductCheckData(3, 0);
+
+            Assert.Equal(0, new Entity("chk_sameNameProduct").GetCountByWhere("del=0"));
+            Assert.Equal(1, new Entity("chk_sameNameProduct").GetCountByWhere("del=1"));
+        }
+
+        [Fact]
+        public void PictureOverTheSizeLimitIsAddedAsACompressedCopyAndTheChosenFileStays()
+        {
+            // a 500 x 500 bitmap, over the 512000 bytes that the Taobao editor allows its first picture
+            string chosen = csvFile + ".bmp";
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(500, 500))
+            {
+                bitmap.Save(chosen, System.Drawing.Imaging.ImageFormat.Bmp);
+            }
+            byte[] original = File.ReadAllBytes(chosen);
+            Assert.True(original.Length > 512000);
+
+            // the size check of PhotoManager.AddPhoto; it reads none of the manager's fields
+            object manager = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(NetShop.Client.PhotoManager));
+            string added = (string)typeof(NetShop.Client.PhotoManager).GetMethod("CheckPicSizeAndcompressPic", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(manager, new object[] { chosen, 512000L });
+            byte[] left = File.ReadAllBytes(chosen);
+            long addedLength = new FileInfo(added).Length;
+            File.Delete(chosen);
+            File.Delete(added);
+
+            Assert.Equal(original, left);
+            Assert.True(addedLength <= 512000);
+        }
+
+        [Fact]
+        public void QQDescriptionBatchEditShowsAndEditsTheFieldOfTheChosenType()
+        {
+            // a QQ product's detail fields as QQBatchEditService.GetBatchEditInfo reads them
+            EntityCustom product = new EntityCustom();
+            product["id"] = 1;
+            product["skuTitle"] = "龙井";
+            product["skuDetail"] = "<p>详情</p>";
+            product["skuPerformance"] = "<p>规格</p>";
+            List<EntityCustom> products = new List<EntityCustom> { product };
+            using (NetShop.Client.QQEditDescriptionUCL edit = new NetShop.Client.QQEditDescriptionUCL(products, SysInfoEnum.ObdeVio, QQBatchEditTypeEnum.商品描述))
+            {
+                // what its Load does, less the browser
+                System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                typeof(NetShop.Client.QQEditDescriptionUCL).GetField("descriptionController", own).SetValue(edit, new EditDescriptionController(products));
+                typeof(NetShop.Client.QQEditDescriptionUCL).GetMethod("radioButton1_Click", own).Invoke(edit, new object[] { null, null });
+                edit.BindEditType();
+                System.Windows.Forms.ComboBox type = (System.Windows.Forms.ComboBox)typeof(NetShop.Client.QQEditDescriptionUCL).GetField("cmbEditType", own).GetValue(edit);
+
+                // the second type, which the save (EditType 1) writes to skuPerformance
+                type.SelectedIndex = 1;
+                Assert.Equal("规格参数", type.Text);
+                Assert.Equal(1, product.GetInt("EditType"));
+                Assert.Equal("<p>规格</p>", product.GetString("content"));
+            }
+        }
+
+        [Fact]
+        public void ShopEditThatTheShopSaveRefusesIsNotRegisteredWithTheVendor()
+        {
+            Assert.True(LoginOnLine.Login("test", "test123", 0));
+            // the platforms and settings that the shop dialog reads
+            TestDatabase.LoadBaseData();
+            string nick = "tm" + DateTime.Now.Ticks;
+            // two ordinary Taobao shops; the first is given the code of its seller, who is a Tmall seller
+            string sellerFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TopStore", nick + ".xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(sellerFile));
+            new System.Xml.Linq.XElement("shop", new System.Xml.Linq.XElement("session", "s" + nick),
+                new System.Xml.Linq.XElement("user", new System.Xml.Linq.XElement("user_id", 3001), new System.Xml.Linq.XElement("nick", nick), new System.Xml.Linq.XElement("type", "B"))).Save(sellerFile);
+            string error;
+            int shopId;
+            new ShopController().SaveShop(new ShopDTO { SysId = 1, Name = "普通店一", UserName = nick }, out error, out shopId);
+            NewShop("普通店二");
+
+            string message;
+            using (NetShop.Client.ShopSetForm form = new NetShop.Client.ShopSetForm(shopId, 1))
+            {
+                form.Initialize();
+                System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                ((System.Windows.Forms.Control)typeof(NetShop.Client.ShopSetForm).GetField("rtxAuthCode", own).GetValue(form)).Text = "top_session=s" + nick;
+                // 保存; the refusal's message box is closed as it shows
+                System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
+                closer.Tick += delegate
+                {
+                    foreach (System.Windows.Forms.Form open in System.Windows.Forms.Application.OpenForms)
+                    {
+                        if (open != form && open.Modal)
+                        {
+                            open.Close();
+                            break;
+                        }
+                    }
+                };
+                closer.Start();
+                message = (string)typeof(NetShop.Client.ShopSetForm).GetMethod("SaveShopInfo", own).Invoke(form, null);
+                closer.Stop();
+            }
+            File.Delete(sellerFile);
+
+            Assert.Equal("您已经有了多个淘宝普通网店，不能再修改为淘宝商城网店", message);
+            foreach (Renrafen.ApiClient.Service.UserShop shop in Renrafen.ApiClient.Service.UserService.GetUserShopList(LoginOnLine.CurLoginUser.Sequence).UserShopList)
+            {
+                Assert.NotEqual(nick, shop.ShopCode);
+            }
+        }
     }
 }
