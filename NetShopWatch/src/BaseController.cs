@@ -126,7 +126,8 @@ namespace NetShop.Watch
         /// </summary>
         /// <param name="shopId">店铺Id</param>
         /// <param name="process">进程</param>
-        public void DistributeShopToProcess(int shopId, Process process)
+        /// <returns>分配到的进程（未能启动时为 null）</returns>
+        public Process DistributeShopToProcess(int shopId, Process process)
         {
             if (process == null)
             {
@@ -142,6 +143,7 @@ namespace NetShop.Watch
                 // deleted shop can then still find the process.
                 dicProcess[shopId] = process;
             }
+            return process;
         }
 
         /// <summary>

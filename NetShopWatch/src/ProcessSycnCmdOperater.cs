@@ -159,8 +159,7 @@ namespace NetShop.Watch
                     // process is started for the shop, and the command goes to it.
                     if (distribute && process == null)
                     {
-                        process = NetShop.Common.AppUtil.StartProcess(Application.StartupPath, @"NetShopSynch.exe", Process.GetCurrentProcess().ProcessName);
-                        if (process != null) controller.DistributeShopToProcess(shopId, process);
+                        process = controller.DistributeShopToProcess(shopId, process);
                     }
                     // The command is sent only if the process is still running at this point.
                     if (process != null && NetShop.Common.AppUtil.IsProcessExist(process.Id))
