@@ -480,7 +480,7 @@ namespace NetShop.Synch
         {
             IDbHelper dbhelper = DbHelperFactory.GetDbHelper();
             int saleCheckId = SCheckSaveOrUpdate(dbhelper, saleCheckDTO);
-            SaveOrUpdateSCheckItemAndItemSku(dbhelper, saleCheckItemDTOList, dicItemIdAndItemSku, saleCheckId, saleCheckDTO, saleCheckDTO.CustomerId);
+            SaveOrUpdateSCheckItemAndItemSku(dbhelper, saleCheckItemDTOList, dicItemIdAndItemSku, saleCheckId, saleCheckDTO, new Entity("kc_saleCheck", dbhelper).FindByKey(saleCheckId).GetInt("customerId"));
             return true;
         }
 
@@ -836,7 +836,7 @@ namespace NetShop.Synch
                                     entCustomerBuyRecord["orderNo"] = saleCheckDTO.SourceCode;
                                     entCustomerBuyRecord["sourceCode"] = saleCheckId;
                                     entCustomerBuyRecord["itemId"] = key;
-                                    entCustomerBuyRecord["itemSkuId"] = saleCheckItemSkuDTO.Id;
+                                    entCustomerBuyRecord["itemSkuId"] = saleCheckItemSkuDTO.ItemSkuId;
                                     entCustomerBuyRecord["nums"] = saleCheckItemSkuDTO.Nums;
                                     entCustomerBuyRecord["price"] = saleCheckItemSkuDTO.Price;
                                     entCustomerBuyRecord["amount"] = saleCheckItemSkuDTO.Nums * saleCheckItemSkuDTO.Price;

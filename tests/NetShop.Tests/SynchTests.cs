@@ -250,6 +250,62 @@ namespace NetShop.Tests
                 .Single(i => (string)i.Element("itemCode") == "S" + seller);
             Assert.Contains("\"price\":1999,", (string)uploaded.Element("stockJsonList"));
         }
+
+        [Fact]
+        public void PaidOrderTakenFromStock_CountsTheSaleToTheBuyersCustomer()
+        {
+            UserConfig.SetUserConfig("NetShopStock", "Basic", "autoUpdateStockCount", "true");
+            UserConfig.SetUserConfig("NetShopStock", "Basic", "updateOrderStockDays", "30");
+            Entity shop = new Entity("sys_shop");
+            shop["name"] = "淘宝店";
+            shop["sysId"] = (int)SysInfoEnum.Taobao;
+            shop["renrafenUserName"] = "synch";
+            shop["isDelete"] = 0;
+            int shopId = shop.Insert().GetInt("id");
+            Entity row = new Entity("kc_item2");
+            row["code"] = "K1";
+            row["renrafenUserName"] = "synch";
+            row["del"] = 0;
+            int itemId = row.Insert().GetInt("id");
+            row = new Entity("kc_itemSku");
+            row["itemId"] = itemId;
+            row["code"] = "K1";
+            row["del"] = 0;
+            int skuId = row.Insert().GetInt("id");
+            row = new Entity("kc_warehouse");
+            row["name"] = "仓库";
+            int warehouseId = row.Insert().GetInt("id");
+            row = new Entity("kc_warehouseItem");
+            row["warehouseId"] = warehouseId;
+            row["itemId"] = itemId;
+            row["itemSkuId"] = skuId;
+            row["nums"] = 5;
+            row["availabeNums"] = 5;
+            row.Insert();
+            row = new Entity("kc_customer");
+            row["name"] = "买家甲";
+            int customerId = row.Insert().GetInt("id");
+            Entity order = new Entity("bill_order");
+            order["shopId"] = shopId;
+            order["orderCode"] = "T1";
+            order["state"] = (int)OrderStateEnum.PAID;
+            order["payTime"] = DateTime.Now;
+            order["buyerAccount"] = "买家甲";
+            order["totalFee"] = 12.5;
+            order = order.Insert();
+            row = new Entity("bill_orderProduct");
+            row["bill_order_id"] = order.GetInt("id");
+            row["skuOuterCode"] = "K1";
+            row["nums"] = 1;
+            row["price"] = 12.5;
+            row.Insert();
+
+            CheckStockPresenter.CheckStockAvailabeNums(order);
+
+            Assert.Equal(1, new Entity("kc_customer").FindByKey(customerId).GetInt("totalbuyTimes"));
+            Entity buy = new Entity("kc_customerBuyRecord").FindByWhere("orderNo={0}", "T1").Single();
+            Assert.Equal(customerId + "/" + skuId, buy.GetInt("customerId") + "/" + buy.GetInt("itemSkuId"));
+        }
     }
 
     /// <summary>
