@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using DataUtil;
 using NetShop.OperateUtil.ObdeVio;
@@ -374,14 +375,13 @@ namespace NetShop.Synch
                 orderMain.SetValue("logisticsType", OrderShipWayConvert(detailDealInfo.TransportType));//物流类型:""
             }
 
-            // For split-package deals that have packages, the value set comes from a new
-            // PackageInfo rather than from PackageList, so it does not reflect the response's own
-            // package fees.
+            // For split-package deals that have packages, the postage is the sum of the
+            // packages' own fees.
             if (detailDealInfo.SubPackFlag == 1)
             {
                 if (detailDealInfo.PackageList.Count > 0)
                 {
-                    orderMain.SetValue("postFee", new PackageInfo().ShippingFee / 100d); //产生邮费
+                    orderMain.SetValue("postFee", detailDealInfo.PackageList.Sum(p => p.ShippingFee) / 100d); //产生邮费
                 }
                 else
                 {

@@ -422,5 +422,25 @@ namespace NetShop.Tests
                 .Select(l => l.GetString("productId") + ":" + l.GetInt("nums")).OrderBy(l => l).ToList();
             Assert.Equal(new[] { "9101:1", "9102:2" }, lines);
         }
+
+        [Fact]
+        public void QQOrderSplitIntoPackages_IsDownloadedWithThePackagesPostage()
+        {
+            long cooperator = nick % 1000000000 + 14;
+            PlatformTests.Store("qq", "deals",
+                new XElement("dealInfo", new XElement("dealId", "P" + cooperator), new XElement("cooperatorId", cooperator), new XElement("dealState", "STATE_WAIT_SHIPPING"),
+                    new XElement("dealGenTime", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss")), new XElement("recvName", "赵六"), new XElement("recvAddress", "浙江省 杭州市 文四路4号"),
+                    new XElement("dealShippingFee", 1000), new XElement("subPackFlag", 1),
+                    new XElement("packageList", new XElement("packageInfo", new XElement("shippingFee", 800)), new XElement("packageInfo", new XElement("shippingFee", 400))),
+                    new XElement("tradeList", new XElement("tradeInfo", new XElement("tradeId", 9201), new XElement("skuId", 3001), new XElement("itemTitle", "红茶"),
+                        new XElement("itemSoldPrice", "1250"), new XElement("buyNum", 2), new XElement("totalFee", 2500), new XElement("tradePayType", "PAY_ONLINE")))));
+            UseQQCooperator(cooperator);
+            int shopId;
+            int taskId = NewDownload(SysInfoEnum.QQ, cooperator.ToString(), RijndaelCrypt.EncryptTo("qq-token"), ContentTypeEnum.Order, out shopId);
+
+            Assert.Equal((int)DownloadStateEnum.Completed, RunTask(shopId, taskId).GetInt("downloadState"));
+
+            Assert.Equal(12, new Entity("bill_order").GetFirstByWhere("shopId={0} and orderCode={1}", shopId, "P" + cooperator).GetDouble("postFee"));
+        }
     }
 }
