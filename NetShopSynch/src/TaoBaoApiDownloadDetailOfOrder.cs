@@ -70,15 +70,6 @@ namespace NetShop.Synch
                         billOrderId = billOrder.GetInt("id");
                     }
 
-                    //先删除退货单子
-                    if (billOrderId != 0)
-                    {
-                        Entity refund = new Entity("bill_refundment", dbHelper);
-                        // Refunds are always inserted, never updated. Deleting the order's old
-                        // refunds and their child rows first keeps a repeated download from
-                        // duplicating them.
-                        refund.DeleteByWhereContainChild("orderCode={0}", trade.Tid.ToString());
-                    }
                     if (trade != null)
                     {
                         foreach (Top.Api.Domain.Order order in trade.Orders)
@@ -148,6 +139,15 @@ namespace NetShop.Synch
                         }
                     }
 
+                    //先删除退货单子
+                    if (billOrderId != 0)
+                    {
+                        Entity refund = new Entity("bill_refundment", dbHelper);
+                        // Refunds are always inserted, never updated. Deleting the order's old
+                        // refunds and their child rows first keeps a repeated download from
+                        // duplicating them.
+                        refund.DeleteByWhereContainChild("orderCode={0}", trade.Tid.ToString());
+                    }
                     try
                     {
                         int oprProductId = 0;

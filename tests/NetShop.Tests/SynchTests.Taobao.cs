@@ -168,5 +168,27 @@ namespace NetShop.Tests
             Assert.Equal(1003, product.GetInt("sysSortId"));
             Assert.Equal(1, product.GetInt("state"));
         }
+
+        [Fact]
+        public void OrderDownloadedAgain_WhoseRefundCannotBeFetched_KeepsTheStoredRefund()
+        {
+            long tid = nick % 1000000000;
+            int shopId = NewTaobaoShop(tid);
+            // the trade's item names a refund that taobao.refund.get does not find
+            XElement seller = XElement.Load(sellerFile);
+            seller.Element("trades").Element("trade").Element("orders").Element("order").Add(new XElement("refund_id", 77));
+            seller.Save(sellerFile);
+            Entity order = new Entity("bill_order");
+            order["shopId"] = shopId;
+            order["orderCode"] = tid.ToString();
+            Entity refund = new Entity("bill_refundment");
+            refund["bill_order_id"] = order.Insert().GetInt("id");
+            refund["orderCode"] = tid.ToString();
+            refund["refundCode"] = "77";
+            refund.Insert();
+
+            Assert.Equal((int)DownloadStateEnum.AllFail, RunTask(shopId, NewOrderDownload(shopId, null)).GetInt("downloadState"));
+            Assert.Equal(1, new Entity("bill_refundment").GetCountByWhere("orderCode={0}", tid.ToString()));
+        }
     }
 }
