@@ -47,7 +47,7 @@ namespace NetShop.Synch
             // Every field that GetPrdBaseInfoEntity, GetLstEntSpProperty and
             // GetLstEntSpSellProperty read must be listed here. A field left out comes back unset,
             // and its mapping is silently skipped or stored empty.
-            req.Fields = "cid,desc,title,stuff_status,location.state,location.city,item_img.id,item_img.url,type,price,increment,num,valid_thru,freight_payer,postage_id,post_fee,express_fee,ems_fee,approve_status,violation,is_timing,list_time,has_showcase,sell_promise,has_invoice,has_warranty,outer_id,num_iid,delist_time,detail_url,seller_cids,input_pids,props,sku,input_str,property_alias,prop_img.url,prop_img.properties,property_alias,prop_img,has_discount,props_name";
+            req.Fields = "cid,desc,title,stuff_status,location.state,location.city,item_img.id,item_img.url,item_img.position,type,price,increment,num,valid_thru,freight_payer,postage_id,post_fee,express_fee,ems_fee,approve_status,violation,is_timing,list_time,has_showcase,sell_promise,has_invoice,has_warranty,outer_id,num_iid,delist_time,detail_url,seller_cids,input_pids,props,sku,input_str,property_alias,prop_img.url,prop_img.properties,property_alias,prop_img,has_discount,props_name";
             long apiKey = this.DownloadTaskDetail.DownloadTaskDetailEntity.GetLong("apiKey");
 
             req.NumIid = apiKey;

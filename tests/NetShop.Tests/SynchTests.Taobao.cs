@@ -190,5 +190,38 @@ namespace NetShop.Tests
             Assert.Equal((int)DownloadStateEnum.AllFail, RunTask(shopId, NewOrderDownload(shopId, null)).GetInt("downloadState"));
             Assert.Equal(1, new Entity("bill_refundment").GetCountByWhere("orderCode={0}", tid.ToString()));
         }
+
+        [Fact]
+        public void SnatchedItemWithTwoMainPictures_KeepsEachPicturesPosition()
+        {
+            global::PlatformServer.PlatformServer.Start();
+            string folder = Path.Combine(global::PlatformServer.PlatformServer.StoreFolder, "taobao", "pictures", "snatch" + nick);
+            Directory.CreateDirectory(folder);
+            XElement pictures = new XElement("item_imgs");
+            foreach (int position in new[] { 1, 0 })
+            {
+                new Bitmap(8, 8).Save(Path.Combine(folder, position + ".jpg"), ImageFormat.Jpeg);
+                pictures.Add(new XElement("item_img", new XElement("id", 10 + position), new XElement("position", position),
+                    new XElement("url", "http://127.0.0.1:8766/files/taobao/pictures/snatch" + nick + "/" + position + ".jpg")));
+            }
+            int shopId = NewTaobaoShop(nick % 1000000000, new XElement("items", new XElement("item",
+                new XElement("num_iid", 1001), new XElement("title", "西湖龙井"), new XElement("approve_status", "onsale"), pictures)));
+            // 抓取商品's task as SpecificProductDownloadService saves it: its detail made, naming the item
+            Entity task = new Entity("sys_downloadTask").FindByKey(NewOrderDownload(shopId, null, ContentTypeEnum.SpecificPrd));
+            task["detailCreated"] = 1;
+            task.UpdateByKey();
+            Entity detail = new Entity("sys_downloadTaskDetail");
+            foreach (object[] field in new[] { new object[] { "shopId", shopId }, new object[] { "sysId", (int)SysInfoEnum.Taobao },
+                new object[] { "contentType", (int)ContentTypeEnum.SpecificPrd }, new object[] { "downloadTaskId", task.GetInt("id") },
+                new object[] { "dataName", "西湖龙井" }, new object[] { "downloadState", 0 }, new object[] { "del", 0 }, new object[] { "apikey", "1001" } })
+            {
+                detail[(string)field[0]] = field[1];
+            }
+            detail.Insert();
+
+            Assert.Equal((int)DownloadStateEnum.Completed, RunTask(shopId, task.GetInt("id")).GetInt("downloadState"));
+            Entity item = new Entity("sp_item").GetFirstByWhere("shopId={0} and name={1}", shopId, "西湖龙井");
+            Assert.Equal(new[] { 0, 1 }, new Entity("sp_pictures").FindByWhere("itemId={0}", item.GetInt("id")).Select(p => p.GetInt("picIndex")).OrderBy(i => i).ToArray());
+        }
     }
 }
