@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
@@ -111,6 +112,13 @@ namespace NetShop.Tests
 
             Assert.True(new ObdeVioXmlParser<GetCooperatorBaseInfoResponse>().Parse("<r><errorCode>1427</errorCode></r>").IsError);
             Assert.Throws<ObdeVioException>(() => new ObdeVioXmlParser<GetCooperatorBaseInfoResponse>().Parse("Service Unavailable"));
+        }
+
+        [Fact]
+        public void QQ_Requests_PostToTheAddressOfTheirName()
+        {
+            // OpenApiOauth posts to the path of GetApiName: <business>/<request name>.xhtml, as the sister requests do.
+            Assert.Equal("/afterservice/addService.xhtml", new Uri(new AddServiceRequest().GetApiName()).AbsolutePath);
         }
     }
 }

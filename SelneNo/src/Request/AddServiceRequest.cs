@@ -14,7 +14,7 @@ namespace SelneNo.Request
         /// </summary>
         public override string GetApiName()
         {
-            return "http://api.buy.qq.com/afterservice/queryServiceList.xhtml";
+            return "http://api.buy.qq.com/afterservice/addService.xhtml";
         }
 
 
