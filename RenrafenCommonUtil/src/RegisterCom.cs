@@ -107,7 +107,8 @@ namespace Renrafen.CommonUtil
                 cmdProcess.StartInfo.Arguments = @"/s """ + dllFullName + "\"";
                 cmdProcess.StartInfo.UseShellExecute = true;
                 cmdProcess.Start();
-                return true;
+                cmdProcess.WaitForExit();
+                return cmdProcess.ExitCode == 0;
             }
             catch (Exception e) 
             {

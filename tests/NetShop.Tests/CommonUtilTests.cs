@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using Renrafen.CommonUtil;
 using Xunit;
 
@@ -50,6 +52,28 @@ namespace NetShop.Tests
             Assert.Equal("http://localhost:8765/auth?a=1&appkey=K", UrlUtil.AddParmToUrl(url, "appkey", "K"));
             url = UrlUtil.RemoveParmFromUrl("http://localhost:8765/auth?appkey=", "appkey");
             Assert.Equal("http://localhost:8765/auth?secId=S", UrlUtil.AddParmToUrl(url, "secId", "S"));
+        }
+
+        [Fact]
+        public void RegisterCom_ToolFails_ReportsFailure()
+        {
+            // A regsvr32 that refuses the component (exit code 3), found first on the PATH.
+            string dir = Path.Combine(Path.GetTempPath(), "regcom" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "regsvr32.exe"), "#!/bin/sh\nexit 3\n");
+            Process.Start("chmod", "+x " + Path.Combine(dir, "regsvr32.exe")).WaitForExit();
+            File.WriteAllText(Path.Combine(dir, "bad.dll"), "");
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", dir + Path.PathSeparator + path);
+            try
+            {
+                Assert.False(RegisterCom.Register(Path.Combine(dir, "bad.dll"), "Test", "app", "http://localhost"));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(dir, true);
+            }
         }
     }
 }
