@@ -119,6 +119,7 @@ namespace NetShop.Tests
         {
             // OpenApiOauth posts to the path of GetApiName: <business>/<request name>.xhtml, as the sister requests do.
             Assert.Equal("/afterservice/addService.xhtml", new Uri(new AddServiceRequest().GetApiName()).AbsolutePath);
+            Assert.Equal("/promotion/queryCollocationStoreList.xhtml", new Uri(new QueryCollocationStoreListRequest().GetApiName()).AbsolutePath);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace SelneNo.Request
         /// </summary>
         public override string GetApiName()
         {
-            return "http://api.buy.qq.com/promotion/queryCollocationStoreList.xhtm";
+            return "http://api.buy.qq.com/promotion/queryCollocationStoreList.xhtml";
         }
 
 
