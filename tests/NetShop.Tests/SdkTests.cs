@@ -120,6 +120,7 @@ namespace NetShop.Tests
             // OpenApiOauth posts to the path of GetApiName: <business>/<request name>.xhtml, as the sister requests do.
             Assert.Equal("/afterservice/addService.xhtml", new Uri(new AddServiceRequest().GetApiName()).AbsolutePath);
             Assert.Equal("/promotion/queryCollocationStoreList.xhtml", new Uri(new QueryCollocationStoreListRequest().GetApiName()).AbsolutePath);
+            Assert.Equal("/deal/signCheckResultV2.xhtml", new Uri(new SignCheckResultV2Request().GetApiName()).AbsolutePath);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace SelneNo.Request
     {
         public override string GetApiName()
         {
-            return "http://api.buy.qq.com/item/modifySKUStock.xhtml";
+            return "http://api.buy.qq.com/deal/signCheckResultV2.xhtml";
         }
 
         public override IDictionary<string, string> GetParameters()
