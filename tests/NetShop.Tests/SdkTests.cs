@@ -121,6 +121,7 @@ namespace NetShop.Tests
             Assert.Equal("/afterservice/addService.xhtml", new Uri(new AddServiceRequest().GetApiName()).AbsolutePath);
             Assert.Equal("/promotion/queryCollocationStoreList.xhtml", new Uri(new QueryCollocationStoreListRequest().GetApiName()).AbsolutePath);
             Assert.Equal("/deal/signCheckResultV2.xhtml", new Uri(new SignCheckResultV2Request().GetApiName()).AbsolutePath);
+            Assert.Equal("/deal/signRecvStateV2.xhtml", new Uri(new SignRecvStateV2Request().GetApiName()).AbsolutePath);
         }
     }
 }

@@ -9,7 +9,7 @@ using SelneNo.Domain;
 namespace SelneNo.Request
 {
     /// <summary>
-    /// ObdeVio API: http://api.buy.qq.com/item/modifySKUStock.xhtml
+    /// ObdeVio API: http://api.buy.qq.com/deal/signRecvStateV2.xhtml
     /// </summary>
     public class SignRecvStateV2Request : ObdeVioRequest<SignRecvStateV2Response>
     {
@@ -20,7 +20,7 @@ namespace SelneNo.Request
         {
             // This request and its response are paired through the generic argument, so changing
             // the address does not change which response type is read.
-            return "http://api.buy.qq.com/item/modifySKUStock.xhtml";
+            return "http://api.buy.qq.com/deal/signRecvStateV2.xhtml";
         }
     
         /// <summary>

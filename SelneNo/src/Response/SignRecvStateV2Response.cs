@@ -4,7 +4,7 @@ using SelneNo.Domain;
 namespace SelneNo.Response
 {
     ///<summary>
-    ///ObdeVio API: obdevio.item.modifySKUStock response.
+    ///ObdeVio API: obdevio.deal.signRecvStateV2 response.
     /// 
     ///<see cref="SelneNo.Request.SignRecvStateV2Request" />
     ///</summary>
