@@ -398,8 +398,8 @@ namespace NetShop.Client
         }
         
         /// <summary>
-        /// Maps every grid row's product id to its platform id, whether or not the row's box is
-        /// ticked. Each id must be unique, because Dictionary.Add throws on a repeated key.
+        /// Maps the product id of each grid row whose box is ticked to its platform id. Each id
+        /// must be unique, because Dictionary.Add throws on a repeated key.
         /// </summary>
         private Dictionary<int, int> GetDicPrdIdAndSysId()
         {
@@ -408,6 +408,10 @@ namespace NetShop.Client
             int sysId = 0;
             foreach (DataGridViewRow dr in this.dgvAssociatedPrds.Rows)
             {
+                if (!DataConvert.ToBoolean(dr.Cells["checkBox"].Value))
+                {
+                    continue;
+                }
                 id = DataConvert.ToInt(dr.Cells["id"].Value);
                 sysId = DataConvert.ToInt(dr.Cells["sysId"].Value);
                 dic.Add(id, sysId);

@@ -718,5 +718,29 @@ namespace NetShop.Tests
                 Assert.NotEqual(nick, shop.ShopCode);
             }
         }
+
+        [Fact]
+        public void UpdatingLinkedProductsUpdatesOnlyTheTickedOnes()
+        {
+            int source = SaveNewProduct(NewShop("源店"), "新名字", "L-0", 10m, "源");
+            int ticked = SaveNewProduct(NewShop("勾选店"), "旧名字", "L-1", 10m, "勾选");
+            int unticked = SaveNewProduct(NewShop("未勾选店"), "旧名字", "L-2", 10m, "未勾选");
+            IList<Entity> linked = new List<Entity> { new Entity("sp_item").FindByKey(ticked), new Entity("sp_item").FindByKey(unticked) };
+
+            // 修改 of the source product, then in the linked products dialog: 名称 and the first row ticked, 确定
+            using (NetShop.Client.UpdateAssociatedPrdsForm form = new NetShop.Client.UpdateAssociatedPrdsForm(source, linked, new Entity("sp_item").FindByKey(source), "源"))
+            {
+                form.FillTabByPrdInfo("全新", "一口价", "买家承担运费");
+                System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                Func<string, object> field = name => typeof(NetShop.Client.UpdateAssociatedPrdsForm).GetField(name, own).GetValue(form);
+                ((System.Windows.Forms.CheckBox)field("chkPrdName")).Checked = true;
+                ((System.Windows.Forms.DataGridView)field("dgvAssociatedPrds")).Rows[0].Selected = true;
+                typeof(NetShop.Client.UpdateAssociatedPrdsForm).GetMethod("btnOK_Click", own).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
+            }
+
+            Assert.Equal("新名字", new Entity("sp_item").FindByKey(ticked).GetString("name"));
+            Assert.Equal("旧名字", new Entity("sp_item").FindByKey(unticked).GetString("name"));
+        }
     }
 }
