@@ -178,7 +178,7 @@ namespace NetShop.Client
             Entity entity = combox.Tag as Entity;
             // The Tag entity is the same object held in OldColorList, so this value is what
             // GetOldColorEntityList returns to callers.
-            entity["customPropertyValueId"] = productBaseController.GetColorValueId(itemId, entity.GetString("customPropertyValue"));
+            entity["customPropertyValueId"] = productBaseController.GetColorValueId(itemId, (combox.SelectedItem as Bean).Name);
             combox.Tag = entity;
         }
         // 验证颜色是否全部转换

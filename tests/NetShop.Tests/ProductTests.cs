@@ -742,5 +742,26 @@ namespace NetShop.Tests
             Assert.Equal("新名字", new Entity("sp_item").FindByKey(ticked).GetString("name"));
             Assert.Equal("旧名字", new Entity("sp_item").FindByKey(unticked).GetString("name"));
         }
+
+        [Fact]
+        public void ColourFamilyPickedForAnOldPaipaiColourGivesThatFamilysValue()
+        {
+            // an old Paipai product coloured 深黑, in a category whose colour property has the families 黑色系 and 红色系
+            Insert("sp_sysSort", "itemId", 40, "sysId", 2, "sysSortId", 77);
+            Insert("sys_sysProperty", "id", 900, "sysId", 2, "sortId", 77, "name", "颜色", "valueType", 1);
+            Insert("sys_sysPropertyValue", "id", 901, "sysId", 2, "sortId", 77, "propertyId", 900, "name", "黑色系", "value", "101");
+            Insert("sys_sysPropertyValue", "id", 902, "sysId", 2, "sortId", 77, "propertyId", 900, "name", "红色系", "value", "105");
+            Insert("sp_customPropertyValue", "itemId", 40, "sysId", 2, "customPropertyName", "颜色", "customPropertyValue", "深黑");
+
+            // the colour page of the sell property conversion: the user picks 红色系 for 深黑
+            using (NetShop.Client.TransColorUCL colours = new NetShop.Client.TransColorUCL(40))
+            {
+                System.Windows.Forms.ComboBox family = (System.Windows.Forms.ComboBox)colours.Controls.Find("cmbColorSystem2", true)[0];
+                Assert.Equal("黑色系", family.Text);
+                family.SelectedIndex = 5;
+                Assert.Equal("红色系", family.Text);
+                Assert.Equal(105, colours.GetOldColorEntityList()[0].GetInt("customPropertyValueId"));
+            }
+        }
     }
 }
