@@ -181,7 +181,12 @@ namespace NetShop.Client
         public void SaveSellProperties(DataUtil.IDbHelper dbHelper, bool isTmp, int sysId, int shopId, int itemId,int sysSortId)
         {
             // Only sysId 1, 2 and 6 save anything; any other value writes nothing. sysSortId is
-            // used only for sysId 2.
+            // used only for sysId 2. Without a page document nothing can be read from the page,
+            // so the stored rows are kept rather than replaced by an empty selection.
+            if (wbSellProperty.Document == null)
+            {
+                return;
+            }
             if (sysId == (int)SysInfoEnum.Taobao)
             {
                 SaveTaobaoSellProperties(dbHelper, isTmp, sysId, shopId, itemId);

@@ -763,5 +763,26 @@ namespace NetShop.Tests
                 Assert.Equal(105, colours.GetOldColorEntityList()[0].GetInt("customPropertyValueId"));
             }
         }
+
+        [Fact]
+        public void SavingAProductWhoseSellPropertyPageHasNoDocumentKeepsItsSkus()
+        {
+            int shopId = NewShop("规格店");
+            int itemId = SaveNewProduct(shopId, "长裙", "K-1", 80m, "<p>长裙</p>");
+            Insert("sp_property", "itemId", itemId, "shopId", shopId, "sysId", 1, "propertyId", 1627207, "name", "红色", "value", "28326", "isSellPro", 1);
+            Insert("sp_sellProperty", "itemId", itemId, "shopId", shopId, "sysId", 1, "sellProInfos", "1627207:28326:红色", "price", 80m, "nums", "3");
+
+            // 保存 in the product editor, its sell property page not loaded (under mono there is never one)
+            using (NetShop.Client.SellProBrowserUC page = new NetShop.Client.SellProBrowserUC())
+            {
+                IDbHelper helper = DbHelperFactory.GetDbHelper();
+                helper.BeginTransaction();
+                page.SaveSellProperties(helper, false, 1, shopId, itemId, 0);
+                helper.Commit();
+            }
+
+            Assert.Equal(1, new Entity("sp_sellProperty").GetCountByWhere("itemId=" + itemId));
+            Assert.Equal(1, new Entity("sp_property").GetCountByWhere("isSellPro=1 and itemId=" + itemId));
+        }
     }
 }
