@@ -188,9 +188,9 @@ namespace NetShop.Client
         private void AddNewLogisticsBills()
         {
             OrderBatchPostPrdForm OrderPost = (OrderBatchPostPrdForm)this.Owner;
-            // This loop indexes the owner's controls by group count, so the owner must hold at
-            // least combinedBills batchLogisticsUcl controls.
-            for (int i = 0; i < combinedBills; i++)
+            // This loop takes each of the owner's batchLogisticsUcl controls in turn, whatever the
+            // number of groups.
+            for (int i = 0; i < OrderPost.Controls.Find("batchLogisticsUcl", true).Length; i++)
             {
                 string lctName = "batchLogisticsUcl";
                 Control[] LgsUcls = OrderPost.Controls.Find(lctName, true);
@@ -233,15 +233,18 @@ namespace NetShop.Client
                         billdDetailDTO.receiverCompanyName = "";
                         billdDetailDTO.receiverCity = "";
                         billdDetailDTO.buyerAccount = "";
-                        billdDetailDTO.senderName = DeliveryAddress[0];
-                        billdDetailDTO.senderPhone = DeliveryAddress[2];
-                        billdDetailDTO.senderMobile = DeliveryAddress[1];
-                        billdDetailDTO.senderCompanyName = "";
-                        billdDetailDTO.senderAddress = DeliveryAddress[3];
-                        billdDetailDTO.senderZip = DeliveryAddress[4];
-                        billdDetailDTO.startCity = "";
-                        billdDetailDTO.sendDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                        billdDetailDTO.senderSingner = DeliveryAddress[0];
+                        if (valueDTO.DeliveryAddressId != 0 && !string.IsNullOrEmpty(valueDTO.DeliveryAddress))
+                        {
+                            billdDetailDTO.senderName = DeliveryAddress[0];
+                            billdDetailDTO.senderPhone = DeliveryAddress[2];
+                            billdDetailDTO.senderMobile = DeliveryAddress[1];
+                            billdDetailDTO.senderCompanyName = "";
+                            billdDetailDTO.senderAddress = DeliveryAddress[3];
+                            billdDetailDTO.senderZip = DeliveryAddress[4];
+                            billdDetailDTO.startCity = "";
+                            billdDetailDTO.sendDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                            billdDetailDTO.senderSingner = DeliveryAddress[0];
+                        }
                         List<LogisticsBillOrderDTO> lstBillOrders = new List<LogisticsBillOrderDTO>();
                         BatchOrderUCL orderUcl = newLgsUcl.Controls.Find("batchOrderUcl", true)[k] as BatchOrderUCL;
                         int tempOrderId = orderUcl.GetOrderId();

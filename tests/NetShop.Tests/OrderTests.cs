@@ -327,5 +327,25 @@ namespace NetShop.Tests
             Assert.Equal((int)RefundStateEnum.RefundSuccess, new Entity("bill_refundment").FindByKey(refundId).GetInt("refundState"));
             Assert.Equal(1, new Entity("bill_refundOperation").FindByKey(operationId).GetInt("isUpload"));
         }
+
+        [Fact]
+        public void AdvancedPrintSeparatesARowOfTwoOrdersWithoutSender()
+        {
+            // two orders to one street without a receiver name share one row of 批量发货 (OrderBatchPostPrdForm),
+            // and the shop has no sender address
+            System.Collections.ArrayList codes = new System.Collections.ArrayList { "A-1", "A-2" };
+            foreach (string code in codes)
+            {
+                NewOrder(code, "");
+            }
+            NetShop.Client.LogisticsBillAdvancedPrintForm print = new NetShop.Client.LogisticsBillAdvancedPrintForm(codes, 0);
+            print.Owner = new NetShop.Client.OrderBatchPostPrdForm(codes, shopId);
+            Func<string, System.Reflection.FieldInfo> field = name => typeof(NetShop.Client.LogisticsBillAdvancedPrintForm)
+                .GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            // 分开打印, then the waybills that 打印 builds first (beginPrintingPage)
+            ((System.Windows.Forms.RadioButton)field("robPrintSeparate").GetValue(print)).Checked = true;
+            typeof(NetShop.Client.LogisticsBillAdvancedPrintForm).GetMethod("AddNewLogisticsBills", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(print, null);
+        }
     }
 }
