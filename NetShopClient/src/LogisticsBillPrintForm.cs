@@ -151,7 +151,7 @@ namespace NetShop.Client
             {
                 this.cobTmpList.DataSource = lgstTmpDTO;
                 this.cobTmpList.DisplayMember = "logisticsCode";
-                this.cobTmpList.ValueMember = "shipCompanyId";
+                this.cobTmpList.ValueMember = "ShipCompanyId";
                 this.loadComplete = true;
             }
             else
@@ -235,11 +235,12 @@ namespace NetShop.Client
             this.deliveryCity = ent.GetString("startCity");
             this.senderSingner = ent.GetString("senderSingner");
             this.txtLgstNum.Text = ent.GetString("logisticsNo");
-            // Preselects the carrier saved on the bill, if there is one. Otherwise the first
-            // listed template stays selected.
+            // Preselects the carrier saved on the bill, if there is one, and loads its template.
+            // Otherwise the first listed template stays selected.
             if (!string.IsNullOrEmpty(ent.GetString("shipCompanyId")))
             {
                 FormUtil.SelectCobItem(this.cobTmpList, ent.GetString("shipCompanyId"));
+                this.cobTmpList_SelectedIndexChanged(this.cobTmpList, EventArgs.Empty);
             }
         }
 

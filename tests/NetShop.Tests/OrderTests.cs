@@ -347,5 +347,41 @@ namespace NetShop.Tests
             typeof(NetShop.Client.LogisticsBillAdvancedPrintForm).GetMethod("AddNewLogisticsBills", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(print, null);
         }
+
+        [Fact]
+        public void LogisticsBillPrintLoadsTheTemplateOfItsSavedCarrier()
+        {
+            // two shown courier templates of the user's own, each with a field, and a waybill saved with the second carrier
+            string[] carriers = { "申通", "圆通" };
+            for (int i = 0; i < carriers.Length; i++)
+            {
+                Entity template = new Entity("sys_shipTemplate");
+                template["id"] = 10 + i;
+                template["shipCompanyName"] = carriers[i];
+                template["shipCompanyId"] = 100 + i;
+                template["width"] = "200";
+                template["height"] = "100";
+                template["isBase"] = 0;
+                template["show"] = true;
+                template.Insert();
+                Entity lable = new Entity("sys_shipTemplateLable");
+                lable["id"] = 10 + i;
+                lable["sys_shipTemplate_id"] = 10 + i;
+                lable["name"] = "收件人姓名";
+                lable.Insert();
+            }
+            Entity bill = new Entity("bill_logistics");
+            bill["receiverName"] = "张三";
+            bill["shipCompanyId"] = 101;
+            bill["shipCompanyName"] = "圆通";
+            int billId = bill.Insert().GetInt("id");
+
+            // 打印快递单 of the waybill, as it opens
+            NetShop.Client.LogisticsBillPrintForm print = new NetShop.Client.LogisticsBillPrintForm(billId, 101, "圆通");
+            typeof(NetShop.Client.LogisticsBillPrintForm).GetMethod("LogisticsBillPrintForm_Load", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(print, new object[] { null, EventArgs.Empty });
+
+            Assert.Equal(11, typeof(NetShop.Client.LogisticsBillPrintForm).GetField("tmpId", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(print));
+        }
     }
 }
