@@ -128,8 +128,8 @@ namespace NetShop.Common
 
             if (entAmazonItemWarranty != null)
             {
-                 // sellerWarranty is checked here and again under the manufacturer warranty
-                 // section below. If it is too long, two messages appear with different labels.
+                 // The manufacturer's labour and parts descriptions are checked in their own
+                 // section below.
                  childResult = CheckSpDataCharNum(entAmazonItemWarranty.GetString("sellerWarranty"), 1000, "卖家保修");
                 result = Check(result, childResult,chars);//卖家保修
             }
@@ -194,7 +194,7 @@ namespace NetShop.Common
             //============制造商保修描述=============
             if (entAmazonItemWarranty != null)
             {
-                childResult = CheckSpDataCharNum(entAmazonItemWarranty.GetString("sellerWarranty"), 1000, "制造商保修描述");
+                childResult = CheckSpDataCharNum(entAmazonItemWarranty.GetString("mfrWarrantyLabor"), 1000, "制造商保修描述");
                 result = Check(result, childResult,chars);
                 childResult = CheckSpDataCharNum(entAmazonItemWarranty.GetString("mfrWarrantyParts"), 1000, "零部件更换描述");
                 result = Check(result, childResult,chars);

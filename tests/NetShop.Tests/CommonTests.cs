@@ -203,5 +203,18 @@ namespace NetShop.Tests
             Assert.Equal("加价幅度必须为大于0的整数", check.CheckSpPriceRise("五元"));
             Assert.Equal("", check.CheckSpPriceRise("5"));
         }
+
+        [Fact]
+        public void AmazonCheck_ALongManufacturerWarrantyDescriptionIsReported()
+        {
+            Entity warranty = new Entity("amazon_sp_ItemWarranty");
+            warranty["sellerWarranty"] = "一年";
+            warranty["mfrWarrantyLabor"] = new string('a', 1001);
+            string result = string.Empty;
+
+            new CheckProductOfAmazon().OnlyCheckBase(new Entity("sp_item"), null, warranty, null, null, "描述", ";", ref result);
+
+            Assert.Contains("[制造商保修描述]不能超过1000个字节", result);
+        }
     }
 }
