@@ -440,7 +440,7 @@ namespace NetShop.OrderCommon
         }
         /// <summary>
         /// Sets isDefault to 1 on the given address, then to 0 on every row the where clause "id
-        /// &lt;&gt; deliveryId" returns. That clause filters on id alone.
+        /// &lt;&gt; deliveryId and shopId = shopID" returns, so only this shop's other addresses.
         /// </summary>
         private void Save(int deliveryId)
         {
