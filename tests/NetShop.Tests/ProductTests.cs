@@ -718,5 +718,71 @@ namespace NetShop.Tests
                 Assert.NotEqual(nick, shop.ShopCode);
             }
         }
+
+        [Fact]
+        public void UpdatingLinkedProductsUpdatesOnlyTheTickedOnes()
+        {
+            int source = SaveNewProduct(NewShop("源店"), "新名字", "L-0", 10m, "源");
+            int ticked = SaveNewProduct(NewShop("勾选店"), "旧名字", "L-1", 10m, "勾选");
+            int unticked = SaveNewProduct(NewShop("未勾选店"), "旧名字", "L-2", 10m, "未勾选");
+            IList<Entity> linked = new List<Entity> { new Entity("sp_item").FindByKey(ticked), new Entity("sp_item").FindByKey(unticked) };
+
+            // 修改 of the source product, then in the linked products dialog: 名称 and the first row ticked, 确定
+            using (NetShop.Client.UpdateAssociatedPrdsForm form = new NetShop.Client.UpdateAssociatedPrdsForm(source, linked, new Entity("sp_item").FindByKey(source), "源"))
+            {
+                form.FillTabByPrdInfo("全新", "一口价", "买家承担运费");
+                System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                Func<string, object> field = name => typeof(NetShop.Client.UpdateAssociatedPrdsForm).GetField(name, own).GetValue(form);
+                ((System.Windows.Forms.CheckBox)field("chkPrdName")).Checked = true;
+                ((System.Windows.Forms.DataGridView)field("dgvAssociatedPrds")).Rows[0].Selected = true;
+                typeof(NetShop.Client.UpdateAssociatedPrdsForm).GetMethod("btnOK_Click", own).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
+            }
+
+            Assert.Equal("新名字", new Entity("sp_item").FindByKey(ticked).GetString("name"));
+            Assert.Equal("旧名字", new Entity("sp_item").FindByKey(unticked).GetString("name"));
+        }
+
+        [Fact]
+        public void ColourFamilyPickedForAnOldPaipaiColourGivesThatFamilysValue()
+        {
+            // an old Paipai product coloured 深黑, in a category whose colour property has the families 黑色系 and 红色系
+            Insert("sp_sysSort", "itemId", 40, "sysId", 2, "sysSortId", 77);
+            Insert("sys_sysProperty", "id", 900, "sysId", 2, "sortId", 77, "name", "颜色", "valueType", 1);
+            Insert("sys_sysPropertyValue", "id", 901, "sysId", 2, "sortId", 77, "propertyId", 900, "name", "黑色系", "value", "101");
+            Insert("sys_sysPropertyValue", "id", 902, "sysId", 2, "sortId", 77, "propertyId", 900, "name", "红色系", "value", "105");
+            Insert("sp_customPropertyValue", "itemId", 40, "sysId", 2, "customPropertyName", "颜色", "customPropertyValue", "深黑");
+
+            // the colour page of the sell property conversion: the user picks 红色系 for 深黑
+            using (NetShop.Client.TransColorUCL colours = new NetShop.Client.TransColorUCL(40))
+            {
+                System.Windows.Forms.ComboBox family = (System.Windows.Forms.ComboBox)colours.Controls.Find("cmbColorSystem2", true)[0];
+                Assert.Equal("黑色系", family.Text);
+                family.SelectedIndex = 5;
+                Assert.Equal("红色系", family.Text);
+                Assert.Equal(105, colours.GetOldColorEntityList()[0].GetInt("customPropertyValueId"));
+            }
+        }
+
+        [Fact]
+        public void SavingAProductWhoseSellPropertyPageHasNoDocumentKeepsItsSkus()
+        {
+            int shopId = NewShop("规格店");
+            int itemId = SaveNewProduct(shopId, "长裙", "K-1", 80m, "<p>长裙</p>");
+            Insert("sp_property", "itemId", itemId, "shopId", shopId, "sysId", 1, "propertyId", 1627207, "name", "红色", "value", "28326", "isSellPro", 1);
+            Insert("sp_sellProperty", "itemId", itemId, "shopId", shopId, "sysId", 1, "sellProInfos", "1627207:28326:红色", "price", 80m, "nums", "3");
+
+            // 保存 in the product editor, its sell property page not loaded (under mono there is never one)
+            using (NetShop.Client.SellProBrowserUC page = new NetShop.Client.SellProBrowserUC())
+            {
+                IDbHelper helper = DbHelperFactory.GetDbHelper();
+                helper.BeginTransaction();
+                page.SaveSellProperties(helper, false, 1, shopId, itemId, 0);
+                helper.Commit();
+            }
+
+            Assert.Equal(1, new Entity("sp_sellProperty").GetCountByWhere("itemId=" + itemId));
+            Assert.Equal(1, new Entity("sp_property").GetCountByWhere("isSellPro=1 and itemId=" + itemId));
+        }
     }
 }
