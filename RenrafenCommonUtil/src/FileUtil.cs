@@ -247,7 +247,7 @@ namespace Renrafen.CommonUtil
             }
             try
             {
-                fs = System.IO.File.OpenWrite(newFileName);
+                fs = System.IO.File.Open(newFileName, FileMode.Create, FileAccess.Write);
                 fs.Write(bytes, 0, bytes.Length);
                 fs.Flush();
                 fs.Close();

@@ -75,5 +75,21 @@ namespace NetShop.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void FileUtil_WriteToFile_ShorterBytesOverALongerFile_LeavesOnlyTheNewBytes()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "writefile" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                FileUtil.WriteToFile(dir, "a.txt", new byte[] { 1, 2, 3, 4, 5, 6 });
+                FileUtil.WriteToFile(dir, "a.txt", new byte[] { 7, 8 });
+                Assert.Equal(new byte[] { 7, 8 }, File.ReadAllBytes(Path.Combine(dir, "a.txt")));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }
