@@ -336,11 +336,13 @@ namespace NetShop.OperateUtil.Top
             try
             {
                 //如果目录已经存在则先删除再建立
+                // A source picture stored in this folder (TransPicture with ImageType.StockItemPic)
+                // keeps the folder as it is, so the picture is not deleted.
                 if (!System.IO.Directory.Exists(newPath))
                 {
                     System.IO.Directory.CreateDirectory(newPath);
                 }
-                else
+                else if (!Path.GetFullPath(filePath).StartsWith(Path.GetFullPath(newPath), StringComparison.OrdinalIgnoreCase))
                 {
                     string[] fs = System.IO.Directory.GetFiles(newPath);
                     if (fs != null)
