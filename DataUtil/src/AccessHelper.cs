@@ -979,15 +979,17 @@ namespace DataUtil
                 if (this.useTrans == false)
                 {
                     //需要等待异步线程执行完毕才能开启事务，否则报错Collection was modified; enumeration operation may not execute.
-                    while (oleTransList.Count > 0)
+                    while (oleTransList.Count > 0 && !oleTransList.Values.Contains(Thread.CurrentThread.ManagedThreadId))
                     {
                         // oleTransList is static and shared by every instance and thread. A
                         // BeginTransaction that is not nested waits here, in 50 ms steps with no
-                        // time limit, until every other instance has committed or rolled back.
+                        // time limit, until every other instance has committed or rolled back;
+                        // a thread that has begun one of the open transactions itself does not
+                        // wait, since that transaction cannot end while it waits.
                         Thread.Sleep(50);
                     }
                     this.oleTrans = oleConn.BeginTransaction(level);
-                    oleTransList.Add(this.oleTrans);
+                    oleTransList.Add(this.oleTrans, Thread.CurrentThread.ManagedThreadId);
                     this.useTrans = true;
                 }
                 else
@@ -1815,8 +1817,8 @@ namespace DataUtil
         /// </summary>
         private static Hashtable tableForeign_Keys = new Hashtable();
         /// <summary>
-        /// 静态Conn集合
+        /// 静态Conn集合（值为开启事务的线程）
         /// </summary>
-        private static IList<OleDbTransaction> oleTransList = new List<OleDbTransaction>();
+        private static IDictionary<OleDbTransaction, int> oleTransList = new Dictionary<OleDbTransaction, int>();
     }
 }
