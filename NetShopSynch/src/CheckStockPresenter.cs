@@ -906,9 +906,9 @@ namespace NetShop.Synch
         /// <returns></returns>
         private static Entity GetShop(int shopId)
         {
-            // The shop list is loaded once and kept for the life of the process, so shops added
-            // later are not seen.
-            if (_shops == null)
+            // The shop list is loaded on first use and kept for the life of the process; it is
+            // loaded again when the shop is not in it, so shops added later are seen.
+            if (_shops == null || !_shops.Any(s => s.GetInt("id") == shopId))
             {
                 _shops = _baseService.GetShopList();
             }

@@ -306,6 +306,62 @@ namespace NetShop.Tests
             Entity buy = new Entity("kc_customerBuyRecord").FindByWhere("orderNo={0}", "T1").Single();
             Assert.Equal(customerId + "/" + skuId, buy.GetInt("customerId") + "/" + buy.GetInt("itemSkuId"));
         }
+
+        [Fact]
+        public void PaidOrderOfAShopAddedWhileTheWorkerRuns_IsTakenFromStockUnderItsShopName()
+        {
+            UserConfig.SetUserConfig("NetShopStock", "Basic", "autoUpdateStockCount", "true");
+            UserConfig.SetUserConfig("NetShopStock", "Basic", "updateOrderStockDays", "30");
+            Entity row = new Entity("kc_item2");
+            row["code"] = "K1";
+            row["renrafenUserName"] = "synch";
+            row["del"] = 0;
+            int itemId = row.Insert().GetInt("id");
+            row = new Entity("kc_itemSku");
+            row["itemId"] = itemId;
+            row["code"] = "K1";
+            row["del"] = 0;
+            row["availabeNums"] = 5;
+            int skuId = row.Insert().GetInt("id");
+            row = new Entity("kc_warehouse");
+            row["name"] = "仓库";
+            int warehouseId = row.Insert().GetInt("id");
+            row = new Entity("kc_warehouseItem");
+            row["warehouseId"] = warehouseId;
+            row["itemId"] = itemId;
+            row["itemSkuId"] = skuId;
+            row["nums"] = 5;
+            row["availabeNums"] = 5;
+            row.Insert();
+            // a paid order of the first shop, then a shop made in 网店设置 while the worker runs and an order of it
+            foreach (string name in new[] { "淘宝店", "新开淘宝店" })
+            {
+                Entity shop = new Entity("sys_shop");
+                shop["name"] = name;
+                shop["sysId"] = (int)SysInfoEnum.Taobao;
+                shop["renrafenUserName"] = "synch";
+                shop["isDelete"] = 0;
+                int shopId = shop.Insert().GetInt("id");
+                Entity order = new Entity("bill_order");
+                order["shopId"] = shopId;
+                order["orderCode"] = "T-" + shopId;
+                order["state"] = (int)OrderStateEnum.PAID;
+                order["payTime"] = DateTime.Now;
+                order["totalFee"] = 12.5;
+                order = order.Insert();
+                row = new Entity("bill_orderProduct");
+                row["bill_order_id"] = order.GetInt("id");
+                row["skuOuterCode"] = "K1";
+                row["nums"] = 1;
+                row["price"] = 12.5;
+                row.Insert();
+
+                CheckStockPresenter.CheckStockAvailabeNums(order);
+
+                Assert.Equal(name, new Entity("kc_stockReduceByOrder").GetFirstByWhere("orderNo={0}", "T-" + shopId).GetString("shopName"));
+            }
+            Assert.Equal(3, new Entity("kc_itemSku").FindByKey(skuId).GetInt("availabeNums"));
+        }
     }
 
     /// <summary>
