@@ -446,6 +446,10 @@ namespace NetShop.Client.Service
 
                 DbUtil.GetObjectBySql(dbHelper, batchDeleteSql);
                 DbUtil.GetObjectBySql(dbHelper, batchDeleteMbSql);
+                foreach (int sysShopSortId in lstSysShopSortId)
+                {
+                    DbUtil.GetObjectBySql(dbHelper, "delete from sys_shopsort where id = {0}", sysShopSortId);
+                }
                 if (lstEntNeedUpdate.Count > 0)
                 {
                     foreach (Entity ent in lstEntNeedUpdate)

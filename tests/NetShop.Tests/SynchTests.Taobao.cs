@@ -97,6 +97,42 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void ExpiredShopSortConfirmedForDeletion_IsGoneAndNoLongerOffered()
+        {
+            Entity shop = new Entity("sys_shop");
+            shop["name"] = "淘宝店";
+            shop["sysId"] = (int)SysInfoEnum.Taobao;
+            int shopId = shop.Insert().GetInt("id");
+            // as a shop-sort sync leaves them: 春装 came back from the platform, 冬装 did not
+            int[] sortIds = new int[2];
+            foreach (object[] local in new[] { new object[] { 0, "春装", 1 }, new object[] { 1, "冬装", 0 } })
+            {
+                Entity sort = new Entity("sys_shopSort");
+                sort["shopId"] = shopId;
+                sort["sortName"] = local[1];
+                sort["synchState"] = local[2];
+                sortIds[(int)local[0]] = sort.Insert().GetInt("id");
+            }
+            Entity item = new Entity("sp_item");
+            item["shopId"] = shopId;
+            item["name"] = "风衣";
+            item["shopSortIds"] = "," + sortIds[0] + "," + sortIds[1] + ",";
+            item["shopSortNames"] = "春装,冬装";
+            int itemId = item.Insert().GetInt("id");
+            SynchDataController controller = new SynchDataController();
+            SynchDataService service = new SynchDataService();
+            System.Data.DataTable offered = service.GetSynchDeleteData(shopId, (int)ContentTypeEnum.ShopSort);
+            Assert.Equal("冬装", offered.Rows.Cast<System.Data.DataRow>().Single()["Content"]);
+
+            // 数据同步 ▸ 同步删除: the listed sort ticked and 删除
+            controller.DeleteExpiredData(offered.Rows.Cast<System.Data.DataRow>().Select(r => (int)r["Id"]).ToList(), shopId, (int)ContentTypeEnum.ShopSort);
+
+            Assert.Equal(0, service.GetSynchDeleteData(shopId, (int)ContentTypeEnum.ShopSort).Rows.Count);
+            Assert.Null(new Entity("sys_shopSort").FindByKey(sortIds[1]));
+            Assert.Equal("春装", new Entity("sp_item").FindByKey(itemId).GetString("shopSortNames"));
+        }
+
+        [Fact]
         public void ProductUploadOfADistributedShop_StoresTheItemOnThePlatform()
         {
             int shopId = NewTaobaoShop(nick % 1000000000);
