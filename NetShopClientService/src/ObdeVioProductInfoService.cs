@@ -141,11 +141,16 @@ namespace NetShop.Client.Service
             UpdateItemSellerSortList(dbHelper, qqItemTables.ItemSellerSortList, qqItemId);
             UpdateItemStockList(dbHelper, qqItemTables.ItemStockList, qqItemId);
             // For each new sale-property combination, this creates new children under the parent
-            // of the item being saved. The parent is read from that item's parentid.
+            // of the item being saved. The parent is read from that item's parentid; a parent item
+            // (parentid 0) is itself the parent of the new children.
             if (qqItemTables.DicItemStockList != null && qqItemTables.DicItemStockList.Count > 0)
             {
                 Entity parentqqItem = new Entity("qq_item", dbHelper).FindByKey(qqItemId);
                 int parentId = parentqqItem.GetInt("parentid");
+                if (parentId <= 0)
+                {
+                    parentId = qqItemId;
+                }
                 int sortid = parentqqItem.GetInt("syssortid");
                 int shopid = parentqqItem.GetInt("shopid");
                 string skutitle = new Entity("qq_item", dbHelper).FindByKey(parentId).GetString("skutitle");

@@ -226,6 +226,30 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void QQParentSavedWithANewSaleCombination_GetsItAsItsChild()
+        {
+            Entity parent = new Entity("qq_item");
+            parent["isParent"] = 1;
+            parent["parentid"] = 0;
+            parent["skuTitle"] = "龙井";
+            parent["shopId"] = 7;
+            int parentId = parent.Insert().GetInt("id");
+
+            ObdeVioProductInfoController controller = new ObdeVioProductInfoController();
+            NetShop.Client.DTO.ObdeVio.ObdeVioItemEntityDTO view = controller.GetEditItemViewEntity(parentId);
+            view.DicStockInfoList = new Dictionary<ObdeVioItemSellPropertyDTO, IList<NetShop.Client.DTO.ObdeVio.StockInfoDTO>>
+            {
+                { new ObdeVioItemSellPropertyDTO { SkuSaleAttr = "3:302", SkuSaleInfo = "规格:250克", State = 2 },
+                  new[] { new NetShop.Client.DTO.ObdeVio.StockInfoDTO { StockHouseId = 1012, SaleState = "STOCK_STATE_SELLING", Count = 6, Price = 9500, EstimateDispatch = "2-3" } } }
+            };
+            Assert.True(controller.SaveChildItem(controller.GetQQItemTables(view)));
+
+            Entity child = new Entity("qq_item").GetFirstByWhere("parentid={0}", parentId);
+            Assert.Equal("龙井(规格:250克)", child.GetString("skuTitle"));
+            Assert.Equal(6, new Entity("qq_itemStock").GetFirstByWhere("itemId={0}", child.GetInt("id")).GetInt("stockCount"));
+        }
+
+        [Fact]
         public void DownloadedQQSpusOnlySkuDeletedIsDeletedWithItsParent()
         {
             // as the QQ download writes a spu and its sku
