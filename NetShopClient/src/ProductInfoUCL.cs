@@ -1443,6 +1443,12 @@ namespace NetShop.Client
         {
             itemId = 0;
             #region check
+            // In the two edit modes the base tab is loaded first if it was never opened, so the
+            // item row is inserted and the other parts are saved under its id.
+            if (IsEditPrdOrTmp())
+            {
+                LoadTabPage(tabPrdBase);
+            }
             if (!CheckData())
             {
                 return false;

@@ -784,5 +784,48 @@ namespace NetShop.Tests
             Assert.Equal(1, new Entity("sp_sellProperty").GetCountByWhere("itemId=" + itemId));
             Assert.Equal(1, new Entity("sp_property").GetCountByWhere("isSellPro=1 and itemId=" + itemId));
         }
+        [Fact]
+        public void ProductSavedAsNewFromTheEditListBeforeItsBaseTabIsOpenedIsCheckedAndNothingIsSavedUnderIdZero()
+        {
+            TestDatabase.LoadBaseData();
+            int shopId = NewShop("另存店");
+            int itemId = SaveNewProduct(shopId, "羊毛衫", "W-1", 120m, "<p>羊毛</p>");
+            int items = new Entity("sp_item").GetCountByWhere("1=1");
+
+            // the edit list's product editor, left on the description tab, saves the product (it has no picture) as a new one
+            bool saved;
+            int newId;
+            using (NetShop.Client.ProductInfoUCL editor = new NetShop.Client.ProductInfoUCL(false))
+            {
+                System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                System.Windows.Forms.TabControl tabs = (System.Windows.Forms.TabControl)typeof(NetShop.Client.ProductInfoUCL).GetField("tabBase", own).GetValue(editor);
+                tabs.SelectedTab = (System.Windows.Forms.TabPage)typeof(NetShop.Client.ProductInfoUCL).GetField("tabPrdDesc", own).GetValue(editor);
+                editor.ProductAndTmpType = ProductAndTmpTypeEnum.ItemList;
+                editor.ShopId = shopId;
+                editor.InitializeBySysIdAndItemId(1, itemId);
+                // the check's message box is closed as it shows
+                System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
+                closer.Tick += delegate
+                {
+                    foreach (System.Windows.Forms.Form open in System.Windows.Forms.Application.OpenForms)
+                    {
+                        if (open.Modal)
+                        {
+                            open.Close();
+                            break;
+                        }
+                    }
+                };
+                closer.Start();
+                saved = editor.Insert(null, out newId);
+                closer.Stop();
+            }
+
+            // the base data is checked as on the opened base tab, and the product without a picture is refused
+            Assert.False(saved);
+            Assert.Equal(items, new Entity("sp_item").GetCountByWhere("1=1"));
+            Assert.Equal(0, new Entity("sp_itemContent").GetCountByWhere("itemId=0"));
+            Assert.Equal(0, new Entity("sp_listOperation").GetCountByWhere("itemId=0"));
+        }
     }
 }
