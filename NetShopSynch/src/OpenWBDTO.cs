@@ -440,9 +440,12 @@ namespace NetShop.Synch
 
                                                        }
                                                        Renrafen.CommonUtil.Log.WriteLog(results.ResultDescription);
-                                                       // This throw comes before the invoice step at the
-                                                       // end. Orders that shipped in a partial failure get
-                                                       // no invoice task from this run.
+                                                       // The orders that shipped get their invoice task
+                                                       // here, as the invoice step at the end is not reached.
+                                                       if (!isInvoice && ids.Count > 0 && UserConfig.GetUserConfig("NetShopClient", "PostAndCheckInvoice", UploadTask.ShopId.ToString(), "true") == "true")
+                                                       {
+                                                           UpdateInvoice(ids);
+                                                       }
                                                        throw new Exception("订单发货部分失败");
                                                    }
                                                    else

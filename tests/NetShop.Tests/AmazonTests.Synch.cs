@@ -258,6 +258,42 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void Shipping_WhereTheMarketplaceRefusesOneOrder_QueuesTheInvoiceConfirmationOfTheOrderThatShipped()
+        {
+            Insert("sys_dataOpeType", "id", 2, "code", "order_consign", "contentType", (int)ContentTypeEnum.Order, "opeType", (int)OpeTypeEnum.OPE, "name", "发货", "value", 2, "del", 0);
+            string shippedCode = "C02-" + seller.Substring(seller.Length - 7) + "-04";
+            MwsLocalStore.AddOrder(seller, new Order { AmazonOrderId = shippedCode, PurchaseDate = DateTime.UtcNow.AddHours(-3), LastUpdateDate = DateTime.UtcNow.AddHours(-2), OrderStatus = OrderStatusEnum.Unshipped },
+                new List<OrderItem> { new OrderItem { ASIN = "B00000TEA1", SellerSKU = "TEA-1", OrderItemId = "41236", QuantityOrdered = 1, QuantityShipped = 0 } });
+            int shippedId = Insert("bill_order", "shopId", shopId, "orderCode", shippedCode, "state", 2, "del", 0, "renrafenUserName", "test");
+            Insert("bill_orderProduct", "bill_order_id", shippedId, "productSellProperty", "41236", "nums", 1, "invoiceRequirement", "个人发票");
+            // an order the marketplace does not hold: its message is refused
+            int refusedId = Insert("bill_order", "shopId", shopId, "orderCode", "C02-0000000-99", "state", 2, "del", 0, "renrafenUserName", "test");
+            Insert("bill_orderProduct", "bill_order_id", refusedId, "productSellProperty", "41237", "nums", 1, "invoiceRequirement", "个人发票");
+            Dictionary<int, UploadStateEnum> started;
+            List<WaitUploadDataDTO> waiting = new OrderBatchPostPrdController().SaveDelivery(new List<OrderSaveMessageDTO> {
+                new OrderSaveMessageDTO { id = shippedId.ToString(), logisticsCompanyId = 49, logisticsCompany = "顺丰速运", logisticsNo = "SF1000004" },
+                new OrderSaveMessageDTO { id = refusedId.ToString(), logisticsCompanyId = 49, logisticsCompany = "顺丰速运", logisticsNo = "SF1000005" } }, "亚马逊店", 5, out started);
+            new UploadTaskController { ExcCode = "save" }.BeginExc(new object[] { waiting });
+            int taskId = new Entity("sys_uploadTaskDetail").GetFirstByWhere("shopId={0} and contentType={1}", shopId, (int)ContentTypeEnum.Order).GetInt("id");
+
+            // the report's handling passes through both states before the worker records the failure
+            RunTask("sys_uploadTaskDetail", "uploadState", taskId, (int)UploadStateEnum.UPLOADED, (int)UploadStateEnum.CONNECT_FAIL);
+            DateTime until = DateTime.Now.AddSeconds(30);
+            while (DateTime.Now < until && !new Entity("sys_uploadTaskDetail").FindByKey(taskId).GetString("uploadFailMsg").Contains("订单发货部分失败"))
+            {
+                System.Threading.Thread.Sleep(50);
+            }
+
+            Assert.Contains("订单发货部分失败", new Entity("sys_uploadTaskDetail").FindByKey(taskId).GetString("uploadFailMsg"));
+            Assert.Equal((int)NetShop.OperateUtil.OrderStatusEnum.Shipped, new Entity("bill_order").FindByKey(shippedId).GetInt("state"));
+            Entity invoice = new Entity("sys_uploadTaskDetail").GetFirstByWhere("shopId={0} and dataOperateCode={1}", shopId, "order_invoice");
+            Assert.NotNull(invoice);
+            IList<Entity> invoiced = new Entity("sys_uploadTaskDetailList").FindByWhere("uploadTaskId={0}", invoice.GetInt("id"));
+            Assert.Equal(shippedCode, invoiced.Single().GetString("dataName"));
+            Assert.Equal(shippedId, invoiced.Single().GetInt("targetId"));
+        }
+
+        [Fact]
         public void ExpressBill_WritesTheAmazonCompanyAndWaybillToTheOrder_OnlyOncePaid()
         {
             // the base data (shipping companies, the white list), as every start loads it
