@@ -1351,6 +1351,11 @@ namespace NetShop.OrderCommon
                     System.Windows.Forms.MessageBox.Show("请选择快递单打印机");
                     return;
                 }
+                else if (this.cobRude.Visible && this.cobRude.SelectedItem == null && !string.IsNullOrEmpty(this.txtLgstNum.Text) && this._orderEntities.Count > 1)
+                {
+                    System.Windows.Forms.MessageBox.Show("请选择运单号规则");
+                    return;
+                }
                 else
                 {
                     string strMerge = "false";

@@ -383,5 +383,65 @@ namespace NetShop.Tests
 
             Assert.Equal(11, typeof(NetShop.Client.LogisticsBillPrintForm).GetField("tmpId", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(print));
         }
+
+        [Fact]
+        public void ExpressAndDeliveryPrintAsksForTheNumberStepBeforeItPrints()
+        {
+            // two orders to different receivers, a shown 申通 template of the user's own (新建 keeps it as Report/申通.grf)
+            int first = NewOrder("W-1", "张三");
+            int second = NewOrder("W-2", "李四");
+            Entity template = new Entity("sys_shipTemplate");
+            template["id"] = 30;
+            template["shipCompanyName"] = "申通";
+            template["isBase"] = 0;
+            template["show"] = true;
+            template["del"] = 0;
+            template.Insert();
+            string report = AppConfig.CurrentDomainDirectory + "Report";
+            Directory.CreateDirectory(report);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Report", "快递单.grf"), Path.Combine(report, "申通.grf"), true);
+            // the form's message boxes are closed as a user would
+            int boxes = 0;
+            System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 200 };
+            ok.Tick += delegate
+            {
+                foreach (System.Windows.Forms.Form box in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    boxes++;
+                    box.Close();
+                }
+            };
+            ok.Start();
+            try
+            {
+                // 套打 (OrderListUCL.tsPrintLogisticsAndDelivery_Click): a printer and the first waybill number, no 运单号规则 chosen
+                NetShop.OrderCommon.DeliveryAndLogisticsPrintForm print = new NetShop.OrderCommon.DeliveryAndLogisticsPrintForm(1, shopId, new List<int> { first, second });
+                System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                Func<string, object> field = name => print.GetType().GetField(name, own).GetValue(print);
+                Action<string> click = name => print.GetType().GetMethod(name, own).Invoke(print, new object[] { null, EventArgs.Empty });
+                print.Show();
+                ((System.Windows.Forms.Control)field("txtLogisticsPrinter")).Text = "快递打印机";
+                ((System.Windows.Forms.Control)field("txtLgstNum")).Text = "3300001";
+                click("btnPrintLogistics_Click");
+
+                // the waybills wait for the step, which the second number needs
+                Assert.Equal(1, boxes);
+                Assert.False(((System.Windows.Forms.Control)field("btnPrintDelivery")).Enabled);
+
+                // step 1, 打印快递单, then the numbers 打印发货单 writes (SaveOrderInfo)
+                ((System.Windows.Forms.ComboBox)field("cobRude")).SelectedItem = "1";
+                click("btnPrintLogistics_Click");
+                Assert.True(((System.Windows.Forms.Control)field("btnPrintDelivery")).Enabled);
+                print.GetType().GetMethod("SaveOrderInfo", own).Invoke(print, null);
+                Assert.Equal("3300001", new Entity("bill_order").FindByKey(first).GetString("logisticsNo"));
+                Assert.Equal("3300002", new Entity("bill_order").FindByKey(second).GetString("logisticsNo"));
+                print.Dispose();
+            }
+            finally
+            {
+                ok.Stop();
+                File.Delete(Path.Combine(report, "申通.grf"));
+            }
+        }
     }
 }
