@@ -288,10 +288,15 @@ namespace NetShop.OrderCommon
                     lgstNumList[ i ] = this.txtLgstNum.Text;
                 }
             }
-            // When the number count does not match the group count, nothing is written and no
-            // error is reported.
+            // When the number count does not match the group count, nothing is written and every
+            // order is reported as failed.
             if( lgstNumList == null || lgstNumList.Length != this.dicCombineEntList.Count )
             {
+                checkResult = "请正确填写运单编号";
+                foreach( EntityCustom entity in lstNewBatchEditInfo )
+                {
+                    lstCheckFailIds.Add( entity.GetInt( "id" ) );
+                }
                 return;
             }
             int logisticsCompanyId = DataConvert.ToInt( this.cobTmpList.SelectedValue );

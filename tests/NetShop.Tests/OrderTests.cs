@@ -443,5 +443,37 @@ namespace NetShop.Tests
                 File.Delete(Path.Combine(report, "申通.grf"));
             }
         }
+
+        [Fact]
+        public void BatchWaybillEditWithoutANumberReportsEveryOrderAsFailed()
+        {
+            // BatchEditBillForm for 快递单号 with a courier template of the user's own on two orders to different
+            // buyers, 预览 without a waybill number
+            Entity template = new Entity("sys_shipTemplate");
+            template["shipCompanyName"] = "测试快递";
+            template["isBase"] = 0;
+            template["show"] = true;
+            template["del"] = 0;
+            template.Insert();
+            List<EntityCustom> rows = new List<EntityCustom>();
+            foreach (string buyer in new[] { "张三", "李四" })
+            {
+                EntityCustom row = new EntityCustom();
+                row["id"] = NewOrder("B-" + buyer, buyer);
+                row["orderCode"] = "B-" + buyer;
+                row["buyernick"] = buyer;
+                row["receivername"] = buyer;
+                row["buyeraddress"] = "人民路1号";
+                rows.Add(row);
+            }
+            NetShop.OrderCommon.BatchEditBillForm edit = new NetShop.OrderCommon.BatchEditBillForm(rows, BatchBillEditTypeEnum.LogisticsNo);
+            object[] args = { null, null };
+            typeof(NetShop.OrderCommon.BatchEditBillForm).GetMethod("TrySave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(edit, args);
+
+            // nothing is left to save, and the form says why
+            Assert.Equal(rows.Select(r => r.GetInt("id")), (List<int>)args[1]);
+            Assert.False(string.IsNullOrEmpty((string)args[0]));
+        }
     }
 }
