@@ -1154,6 +1154,7 @@ namespace NetShop.Client
                     delegate(LogisticsTemplateDTO dto1) { return dto1.LogisticsId == DataConvert.ToInt(this.cobTmpList.SelectedValue); });
                 if (dto != null)
                 {
+                    shipTemlateId = dto.LogisticsId;
                     strImagePath = Renrafen.CommonUtil.AppConfig.CurrentDomainDirectory + dto.BackgroundImage;
                     imgWidth = DataConvert.ToInt(dto.Width);
                     imgHeight = DataConvert.ToInt(dto.Height);

@@ -475,5 +475,40 @@ namespace NetShop.Tests
             Assert.Equal(rows.Select(r => r.GetInt("id")), (List<int>)args[1]);
             Assert.False(string.IsNullOrEmpty((string)args[0]));
         }
+
+        [Fact]
+        public void OrdersLogisticsPrintTakesTheStaticTextOfTheChosenTemplate()
+        {
+            // two shown courier templates of the user's own, the second with its 直接打印1 text, and an order
+            int orderId = NewOrder("P-1", "张三");
+            string[] carriers = { "圆通", "申通" };
+            for (int i = 0; i < carriers.Length; i++)
+            {
+                Entity template = new Entity("sys_shipTemplate");
+                template["id"] = 40 + i;
+                template["shipCompanyName"] = carriers[i];
+                template["isBase"] = 0;
+                template["show"] = true;
+                template["del"] = 0;
+                template.Insert();
+            }
+            Entity lable = new Entity("sys_shipTemplateLable");
+            lable["id"] = 41;
+            lable["sys_shipTemplate_id"] = 41;
+            lable["name"] = "直接打印1";
+            lable["remark"] = "易碎品";
+            lable.Insert();
+
+            // the form opens on the order (BindGrid's orderIds), 申通 is chosen, then the rows 打印 and 预览 print
+            NetShop.Client.OrdersLogisticsPrintForm print = new NetShop.Client.OrdersLogisticsPrintForm(SysInfoEnum.Taobao);
+            System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(NetShop.Client.OrdersLogisticsPrintForm).GetField("orderIds", own).SetValue(print, orderId.ToString());
+            typeof(NetShop.Client.OrdersLogisticsPrintForm).GetMethod("OrdersLogisticsPrintForm_Load", own).Invoke(print, new object[] { null, EventArgs.Empty });
+            ((System.Windows.Forms.ComboBox)typeof(NetShop.Client.OrdersLogisticsPrintForm).GetField("cobTmpList", own).GetValue(print)).SelectedValue = 41;
+            typeof(NetShop.Client.OrdersLogisticsPrintForm).GetMethod("SaveDataToTempDataTable", own).Invoke(print, null);
+
+            DataTable rows = (DataTable)typeof(NetShop.Client.OrdersLogisticsPrintForm).GetField("billDetaiDt", own).GetValue(print);
+            Assert.Equal("易碎品", rows.Rows[0]["staticInfo1"]);
+        }
     }
 }
