@@ -249,7 +249,7 @@ namespace NetShop.Synch
             if ((taoBaoItemListDTO.ItemState == 2) || (taoBaoItemListDTO.ItemState == 3) || (taoBaoItemListDTO.ItemState == 4))
             {
                 ItemsInventoryGetRequest inventoryRequest = new ItemsInventoryGetRequest();
-                inventoryRequest.Fields = "num_iid,title,delist_time,list_time";
+                inventoryRequest.Fields = "num_iid,title,delist_time,list_time,has_showcase";
                 inventoryRequest.PageNo = taoBaoItemListDTO.PageIndex;
                 inventoryRequest.PageSize = taoBaoItemListDTO.PageSize;
                 if (!string.IsNullOrEmpty(taoBaoItemListDTO.CategoryId))
@@ -327,8 +327,8 @@ namespace NetShop.Synch
                                 continue;
                             }
                             // The inventory request carries no showcase filter, so the
-                            // recommendation choice is applied here per item. A null IsRmd keeps
-                            // every item.
+                            // recommendation choice is applied here per item, on the has_showcase
+                            // field it asks for. A null IsRmd keeps every item.
                             if (!taoBaoItemListDTO.IsRmd.HasValue || (item.HasShowcase == DataConvert.ToBoolean(taoBaoItemListDTO.IsRmd)))
                             {
                                 downloadTaskDetailDTO = new DownloadTaskDetailDTO();

@@ -42,6 +42,27 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void InventoryDownloadOfShowcaseItems_BringsTheSellersShowcaseItem()
+        {
+            int shopId = NewTaobaoShop(nick % 1000000000, new XElement("items", new XElement("item",
+                new XElement("num_iid", 1001), new XElement("title", "西湖龙井"), new XElement("approve_status", "instock"),
+                new XElement("num", 5), new XElement("has_showcase", true))));
+            int taskId = NewOrderDownload(shopId, null, ContentTypeEnum.Product);
+            // 下载 ▸ 新建's 仓库中 and 橱窗推荐 choices
+            foreach (string[] choice in new[] { new[] { "productState", "0" }, new[] { "productRecommended", "1" } })
+            {
+                Entity condition = new Entity("sys_downloadTaskCondition");
+                condition["downloadTaskId"] = taskId;
+                condition["conditionCode"] = choice[0];
+                condition["conditionValue"] = choice[1];
+                condition.Insert();
+            }
+
+            Assert.Equal((int)DownloadStateEnum.Completed, RunTask(shopId, taskId).GetInt("downloadState"));
+            Assert.NotNull(new Entity("sp_item").GetFirstByWhere("shopId={0} and onlineKey={1}", shopId, "1001"));
+        }
+
+        [Fact]
         public void AddressDownloadRunAgain_KeepsTheShopsAddress()
         {
             int shopId = NewTaobaoShop(nick % 1000000000, new XElement("addresses", new XElement("address_result",
