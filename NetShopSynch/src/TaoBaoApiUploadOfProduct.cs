@@ -1165,8 +1165,8 @@ namespace NetShop.Synch
             //删除该商品会使用的销售属性
             RemoveSellProperties(topClient, numIid, lstPropsInSkus);
             // Property images are uploaded only after the item update has succeeded and the SKUs
-            // have been removed.
-            UpdateSellProImages(topClient, numIid, dicProValueAndUrl, item.PropImgs);
+            // have been removed. An item with none on the platform yet comes back without the list.
+            UpdateSellProImages(topClient, numIid, dicProValueAndUrl, item.PropImgs ?? new List<PropImg>());
 
             //图片上传
             if (entPrd.GetInt("photoModified") == 1)

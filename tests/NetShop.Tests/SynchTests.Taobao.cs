@@ -208,6 +208,67 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void ProductUpdateWithAColourPicture_OfAnItemWithoutPropertyPicturesOnThePlatform_UploadsThePicture()
+        {
+            int shopId = NewTaobaoShop(nick % 1000000000, new XElement("items", new XElement("item",
+                new XElement("num_iid", 1001), new XElement("title", "百褶半身裙"), new XElement("cid", 1003), new XElement("approve_status", "onsale"))));
+            Entity sort = new Entity("sys_sysSort");
+            sort["id"] = 3;
+            sort["keys"] = "1003";
+            sort["name"] = "半身裙";
+            sort["sysId"] = (int)SysInfoEnum.Taobao;
+            sort.Insert();
+            Entity item = new Entity("sp_item");
+            foreach (string[] field in new[] { new[] { "name", "百褶半身裙" }, new[] { "newOrOld", "5" }, new[] { "price", "88.00" },
+                new[] { "province", "浙江" }, new[] { "city", "杭州" }, new[] { "sellType", "b" }, new[] { "nums", "5" },
+                new[] { "validDate", "7" }, new[] { "shipWay", "2" }, new[] { "onSell", "0" }, new[] { "code", "BQ-1" }, new[] { "onlineKey", "1001" } })
+            {
+                item[field[0]] = field[1];
+            }
+            item["shopId"] = shopId;
+            item["sysId"] = (int)SysInfoEnum.Taobao;
+            int itemId = item.Insert().GetInt("id");
+            Entity itemSort = new Entity("sp_sysSort");
+            itemSort["itemId"] = itemId;
+            itemSort["sysId"] = (int)SysInfoEnum.Taobao;
+            itemSort["sysSortId"] = 3;
+            itemSort.Insert();
+            Entity content = new Entity("sp_itemContent");
+            content["itemId"] = itemId;
+            content["content"] = "春款";
+            content.Insert();
+            // the item's picture and the picture of its colour 红色 (1627207:28341), a picture property of the category, in
+            // the program's folder
+            new Bitmap(8, 8).Save("synch-colour.jpg", ImageFormat.Jpeg);
+            File.Copy("synch-colour.jpg", AppConfig.CurrentDomainDirectory + "synch-colour.jpg", true);
+            File.Delete("synch-colour.jpg");
+            Entity picture = new Entity("sp_pictures");
+            picture["itemId"] = itemId;
+            picture["picIndex"] = 0;
+            picture["localPath"] = "synch-colour.jpg";
+            picture.Insert();
+            Entity pictureProperty = new Entity("sys_sysProperty");
+            pictureProperty["id"] = 31;
+            pictureProperty["name"] = "红色图片";
+            pictureProperty["sortId"] = 3;
+            pictureProperty["sysId"] = (int)SysInfoEnum.Taobao;
+            pictureProperty["valueType"] = 3;
+            pictureProperty["parentPropertyValue"] = "1627207:28341";
+            pictureProperty.Insert();
+            Entity property = new Entity("sp_property");
+            property["itemId"] = itemId;
+            property["propertyId"] = 31;
+            property["value"] = "synch-colour.jpg";
+            property.Insert();
+
+            Entity task = RunTask(shopId, NewProductUpload(shopId, itemId, "product_update"), true);
+
+            Assert.Equal((int)UploadStateEnum.UPLOADED, task.GetInt("uploadState"));
+            XElement stored = XElement.Load(sellerFile).Element("items").Elements("item").Single();
+            Assert.Equal("1627207:28341", (string)stored.Element("prop_imgs").Element("prop_img").Element("properties"));
+        }
+
+        [Fact]
         public void SellersProductsDownloadedByTheShopController_AreInCpItem()
         {
             int shopId = NewTaobaoShop(nick % 1000000000, new XElement("products", new XElement("product",
