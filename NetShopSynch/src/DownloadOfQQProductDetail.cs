@@ -87,8 +87,9 @@ namespace NetShop.Synch
                     DataTable dtProperty = new Entity("sys_sysProperty").FindDtByWhere("sortId={0} and del=0", sortId);
                     string skuSellAttr = GetSKUInfo(spuIdAndKeys, dtProperty, dtPropertyValue);//获取销售属属性
                     // Parent lookup order: first by SPU id, then by the key-attribute text built
-                    // from the SPU. Matching on the text lets a parent saved with a different SPU
-                    // id be reused, and that parent's spuId is then overwritten.
+                    // from the SPU, when it gives one. Matching on the text lets a parent saved
+                    // with a different SPU id be reused, and that parent's spuId is then
+                    // overwritten.
                     if (!spuidAndItemId.ContainsKey(getSKUInfoResponse.SpuId))
                     {
                         Entity parentItem = new Entity("qq_item").GetFirstByWhere("spuId = {0} and renrafenUserName ={1} and isParent=1", getSKUInfoResponse.SpuId, LoginOnLine.CurLoginUser.UserName.Trim());
@@ -98,7 +99,10 @@ namespace NetShop.Synch
                             // the readable "name:value|..." text and overwrites spuInfo with the
                             // raw key-attribute string.
                             IList<Entity> parentQQItemPropertyEntityList = GetItemProperty(getSKUInfoResponse, ref strQQItemSpuName, dtProperty, dtPropertyValue, ref spuInfo);//主商品属性实体
-                            parentItem = new Entity("qq_item").GetFirstByWhere("spuInfo = {0} and renrafenUserName ={1} and isParent=1", strQQItemSpuName, LoginOnLine.CurLoginUser.UserName.Trim());
+                            if (!string.IsNullOrEmpty(strQQItemSpuName))
+                            {
+                                parentItem = new Entity("qq_item").GetFirstByWhere("spuInfo = {0} and renrafenUserName ={1} and isParent=1", strQQItemSpuName, LoginOnLine.CurLoginUser.UserName.Trim());
+                            }
                             if (parentItem == null)
                             {
                                 parentItem = new Entity("qq_item");

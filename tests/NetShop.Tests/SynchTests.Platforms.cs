@@ -223,6 +223,31 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void QQProductDownloadOfTwoSpusWithoutKnownKeyProperties_KeepsEachSkuUnderItsOwnSpusParent()
+        {
+            long cooperator = nick % 1000000000 + 8;
+            long skuId = cooperator % 100000;
+            // key attributes of no category the base data has, so neither spu gives a key-property text
+            PlatformTests.Store("qq", "spus", new XElement("spu", new XElement("spuId", 5007), new XElement("cooperatorId", cooperator), new XElement("spuKeyAttr", "2:茶")),
+                new XElement("spu", new XElement("spuId", 5008), new XElement("cooperatorId", cooperator), new XElement("spuKeyAttr", "2:咖啡")));
+            PlatformTests.Store("qq", "skus",
+                new XElement("sku", new XElement("skuId", skuId), new XElement("cooperatorId", cooperator), new XElement("skuTitle", "红茶"), new XElement("spuId", 5007), new XElement("skuSaleAttr", "1:红"),
+                    new XElement("lastUpdateTime", "2014-05-02 10:00:00")),
+                new XElement("sku", new XElement("skuId", skuId + 1), new XElement("cooperatorId", cooperator), new XElement("skuTitle", "咖啡"), new XElement("spuId", 5008), new XElement("skuSaleAttr", "1:黑"),
+                    new XElement("lastUpdateTime", "2014-05-02 10:00:00")));
+            UseQQCooperator(cooperator);
+            int shopId;
+            int taskId = NewDownload(SysInfoEnum.QQ, cooperator.ToString(), RijndaelCrypt.EncryptTo("qq-token"), ContentTypeEnum.Product, out shopId);
+
+            Assert.Equal((int)DownloadStateEnum.Completed, RunTask(shopId, taskId).GetInt("downloadState"));
+            foreach (long sku in new[] { skuId, skuId + 1 })
+            {
+                Entity child = new Entity("qq_item").GetFirstByWhere("shopId={0} and skuId={1}", shopId, sku);
+                Assert.Equal(child.GetLong("spuId"), new Entity("qq_item").FindByKey(child.GetInt("parentId")).GetLong("spuId"));
+            }
+        }
+
+        [Fact]
         public void QQSkuPicturesDownloadedAsMainPictures_PassTheUploadsPictureCheck()
         {
             long cooperator = nick % 1000000000 + 7;
