@@ -157,8 +157,8 @@ namespace NetShop.Synch
                     ControllerService.SaveSynchInfo(this, SynchStateEnum.Intialize);
                     // Only the first operation starts here; the rest are chained from
                     // EngineCanUse_ExcFinish.
-                    EngineCanUse.Gather(Shop, ContentType, listNeedToInitialize[0], TaskId, false);
                     SaveSynchInfoByCode(listNeedToInitialize[0].Code);
+                    EngineCanUse.Gather(Shop, ContentType, listNeedToInitialize[0], TaskId, false);
                 }
                 else
                 {
@@ -292,11 +292,12 @@ namespace NetShop.Synch
                 listNeedToInitialize.Remove(geEngine.DataOpeType);//将已经成功完成的数据操作从初始化的类表中删除
                 if (listNeedToInitialize.Count > 0)
                 {
-                    EngineCanUse.Gather(Shop, ContentType, listNeedToInitialize[0], TaskId, false);
-                    SaveSynchInfoByCode(listNeedToInitialize[0].Code);
                     // Kept true while chaining so a Begin call between gathers still returns
-                    // early.
+                    // early; set, with the info line, before the gather, whose finish may come
+                    // before it returns.
                     InExc = true;
+                    SaveSynchInfoByCode(listNeedToInitialize[0].Code);
+                    EngineCanUse.Gather(Shop, ContentType, listNeedToInitialize[0], TaskId, false);
                 }
                 else
                 {
