@@ -42,6 +42,27 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void InventoryDownloadOfShowcaseItems_BringsTheSellersShowcaseItem()
+        {
+            int shopId = NewTaobaoShop(nick % 1000000000, new XElement("items", new XElement("item",
+                new XElement("num_iid", 1001), new XElement("title", "西湖龙井"), new XElement("approve_status", "instock"),
+                new XElement("num", 5), new XElement("has_showcase", true))));
+            int taskId = NewOrderDownload(shopId, null, ContentTypeEnum.Product);
+            // 下载 ▸ 新建's 仓库中 and 橱窗推荐 choices
+            foreach (string[] choice in new[] { new[] { "productState", "0" }, new[] { "productRecommended", "1" } })
+            {
+                Entity condition = new Entity("sys_downloadTaskCondition");
+                condition["downloadTaskId"] = taskId;
+                condition["conditionCode"] = choice[0];
+                condition["conditionValue"] = choice[1];
+                condition.Insert();
+            }
+
+            Assert.Equal((int)DownloadStateEnum.Completed, RunTask(shopId, taskId).GetInt("downloadState"));
+            Assert.NotNull(new Entity("sp_item").GetFirstByWhere("shopId={0} and onlineKey={1}", shopId, "1001"));
+        }
+
+        [Fact]
         public void AddressDownloadRunAgain_KeepsTheShopsAddress()
         {
             int shopId = NewTaobaoShop(nick % 1000000000, new XElement("addresses", new XElement("address_result",
@@ -97,6 +118,42 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void ExpiredShopSortConfirmedForDeletion_IsGoneAndNoLongerOffered()
+        {
+            Entity shop = new Entity("sys_shop");
+            shop["name"] = "淘宝店";
+            shop["sysId"] = (int)SysInfoEnum.Taobao;
+            int shopId = shop.Insert().GetInt("id");
+            // as a shop-sort sync leaves them: 春装 came back from the platform, 冬装 did not
+            int[] sortIds = new int[2];
+            foreach (object[] local in new[] { new object[] { 0, "春装", 1 }, new object[] { 1, "冬装", 0 } })
+            {
+                Entity sort = new Entity("sys_shopSort");
+                sort["shopId"] = shopId;
+                sort["sortName"] = local[1];
+                sort["synchState"] = local[2];
+                sortIds[(int)local[0]] = sort.Insert().GetInt("id");
+            }
+            Entity item = new Entity("sp_item");
+            item["shopId"] = shopId;
+            item["name"] = "风衣";
+            item["shopSortIds"] = "," + sortIds[0] + "," + sortIds[1] + ",";
+            item["shopSortNames"] = "春装,冬装";
+            int itemId = item.Insert().GetInt("id");
+            SynchDataController controller = new SynchDataController();
+            SynchDataService service = new SynchDataService();
+            System.Data.DataTable offered = service.GetSynchDeleteData(shopId, (int)ContentTypeEnum.ShopSort);
+            Assert.Equal("冬装", offered.Rows.Cast<System.Data.DataRow>().Single()["Content"]);
+
+            // 数据同步 ▸ 同步删除: the listed sort ticked and 删除
+            controller.DeleteExpiredData(offered.Rows.Cast<System.Data.DataRow>().Select(r => (int)r["Id"]).ToList(), shopId, (int)ContentTypeEnum.ShopSort);
+
+            Assert.Equal(0, service.GetSynchDeleteData(shopId, (int)ContentTypeEnum.ShopSort).Rows.Count);
+            Assert.Null(new Entity("sys_shopSort").FindByKey(sortIds[1]));
+            Assert.Equal("春装", new Entity("sp_item").FindByKey(itemId).GetString("shopSortNames"));
+        }
+
+        [Fact]
         public void ProductUploadOfADistributedShop_StoresTheItemOnThePlatform()
         {
             int shopId = NewTaobaoShop(nick % 1000000000);
@@ -148,6 +205,67 @@ namespace NetShop.Tests
             global::PlatformServer.PlatformServer.Start();
             Assert.Equal((int)DownloadStateEnum.Completed, RunTask(shopId, NewOrderDownload(shopId, null, ContentTypeEnum.Product)).GetInt("downloadState"));
             Assert.Equal(1, new Entity("sp_pictures").GetCountByWhere("itemId={0}", itemId));
+        }
+
+        [Fact]
+        public void ProductUpdateWithAColourPicture_OfAnItemWithoutPropertyPicturesOnThePlatform_UploadsThePicture()
+        {
+            int shopId = NewTaobaoShop(nick % 1000000000, new XElement("items", new XElement("item",
+                new XElement("num_iid", 1001), new XElement("title", "百褶半身裙"), new XElement("cid", 1003), new XElement("approve_status", "onsale"))));
+            Entity sort = new Entity("sys_sysSort");
+            sort["id"] = 3;
+            sort["keys"] = "1003";
+            sort["name"] = "半身裙";
+            sort["sysId"] = (int)SysInfoEnum.Taobao;
+            sort.Insert();
+            Entity item = new Entity("sp_item");
+            foreach (string[] field in new[] { new[] { "name", "百褶半身裙" }, new[] { "newOrOld", "5" }, new[] { "price", "88.00" },
+                new[] { "province", "浙江" }, new[] { "city", "杭州" }, new[] { "sellType", "b" }, new[] { "nums", "5" },
+                new[] { "validDate", "7" }, new[] { "shipWay", "2" }, new[] { "onSell", "0" }, new[] { "code", "BQ-1" }, new[] { "onlineKey", "1001" } })
+            {
+                item[field[0]] = field[1];
+            }
+            item["shopId"] = shopId;
+            item["sysId"] = (int)SysInfoEnum.Taobao;
+            int itemId = item.Insert().GetInt("id");
+            Entity itemSort = new Entity("sp_sysSort");
+            itemSort["itemId"] = itemId;
+            itemSort["sysId"] = (int)SysInfoEnum.Taobao;
+            itemSort["sysSortId"] = 3;
+            itemSort.Insert();
+            Entity content = new Entity("sp_itemContent");
+            content["itemId"] = itemId;
+            content["content"] = "春款";
+            content.Insert();
+            // the item's picture and the picture of its colour 红色 (1627207:28341), a picture property of the category, in
+            // the program's folder
+            new Bitmap(8, 8).Save("synch-colour.jpg", ImageFormat.Jpeg);
+            File.Copy("synch-colour.jpg", AppConfig.CurrentDomainDirectory + "synch-colour.jpg", true);
+            File.Delete("synch-colour.jpg");
+            Entity picture = new Entity("sp_pictures");
+            picture["itemId"] = itemId;
+            picture["picIndex"] = 0;
+            picture["localPath"] = "synch-colour.jpg";
+            picture.Insert();
+            Entity pictureProperty = new Entity("sys_sysProperty");
+            pictureProperty["id"] = 31;
+            pictureProperty["name"] = "红色图片";
+            pictureProperty["sortId"] = 3;
+            pictureProperty["sysId"] = (int)SysInfoEnum.Taobao;
+            pictureProperty["valueType"] = 3;
+            pictureProperty["parentPropertyValue"] = "1627207:28341";
+            pictureProperty.Insert();
+            Entity property = new Entity("sp_property");
+            property["itemId"] = itemId;
+            property["propertyId"] = 31;
+            property["value"] = "synch-colour.jpg";
+            property.Insert();
+
+            Entity task = RunTask(shopId, NewProductUpload(shopId, itemId, "product_update"), true);
+
+            Assert.Equal((int)UploadStateEnum.UPLOADED, task.GetInt("uploadState"));
+            XElement stored = XElement.Load(sellerFile).Element("items").Elements("item").Single();
+            Assert.Equal("1627207:28341", (string)stored.Element("prop_imgs").Element("prop_img").Element("properties"));
         }
 
         [Fact]
