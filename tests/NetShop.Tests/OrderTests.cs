@@ -329,6 +329,30 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void FailedComplaintCancelLeavesTheComplaintOpen()
+        {
+            // a Taobao complaint being answered, whose 撤销投诉 upload comes back with a failure message
+            Entity complain = new Entity("bill_complain");
+            complain["shopId"] = shopId;
+            complain["sysId"] = 1;
+            complain["status"] = (int)ComplainStatusEnum.ReplayComplain;
+            complain["closed"] = false;
+            complain["renrafenUserName"] = "tester";
+            int complainId = complain.Insert().GetInt("id");
+            Entity operation = new Entity("bill_complainOperation");
+            operation["isUpload"] = 0;
+            int operationId = operation.Insert().GetInt("id");
+
+            Assert.Throws<Exception>(() => new ComplainOperate().SaveUploadRs(new Entity("bill_complain").FindByKey(complainId), operationId, shopId, "订单店",
+                new DataOpeType { Code = "complain_cancel" }, "投诉已处理，不能撤销", "C-1", new EntityCustom()));
+
+            Entity saved = new Entity("bill_complain").FindByKey(complainId);
+            Assert.False(saved.GetBoolean("closed"));
+            Assert.Equal((int)ComplainStatusEnum.ReplayComplain, saved.GetInt("status"));
+            Assert.Equal(-1, new Entity("bill_complainOperation").FindByKey(operationId).GetInt("isUpload"));
+        }
+
+        [Fact]
         public void AdvancedPrintSeparatesARowOfTwoOrdersWithoutSender()
         {
             // two orders to one street without a receiver name share one row of 批量发货 (OrderBatchPostPrdForm),
