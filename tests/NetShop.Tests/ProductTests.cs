@@ -601,6 +601,28 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void ProductCopiedToAnotherCategoryOfTheSamePlatformKeepsItsSkus()
+        {
+            // a Taobao item in category 连衣裙 with one SKU, copied to another Taobao shop with the target category T恤 (复制到, 目标类目)
+            Insert("sys_sysSort", "id", 50010850, "sysId", 1, "name", "连衣裙", "path", "女装");
+            Insert("sys_sysSort", "id", 50000671, "sysId", 1, "name", "T恤", "path", "女装");
+            int fromShopId = NewShop("淘宝源店");
+            int toShopId = NewShop("淘宝目标店");
+            int itemId = SaveNewProduct(fromShopId, "连衣裙", "Q-1", 99m, "<p>连衣裙</p>");
+            Insert("sp_sysSort", "itemId", itemId, "shopId", fromShopId, "sysId", 1, "sysSortId", 50010850, "sysSortName", "连衣裙");
+            Insert("sp_sellProperty", "itemId", itemId, "sysId", 1, "sellProInfos", "1627207:28326:红色", "price", 99m, "nums", "3");
+
+            IDbHelper helper = DbHelperFactory.GetDbHelper();
+            helper.BeginTransaction();
+            int newId = new NetShop.OperateUtil.CommonService.MoveProductService().MoveProduct(helper, itemId, toShopId, "", "", 50000671, null);
+            helper.Commit();
+
+            Entity sku = new Entity("sp_sellProperty").GetFirstByWhere("itemId={0}", new object[] { newId });
+            Assert.NotNull(sku);
+            Assert.Equal("3", sku.GetString("nums"));
+        }
+
+        [Fact]
         public void ClearingTheImmediateSameNameCheckKeepsTheSavedResults()
         {
             foreach (int del in new[] { 0, 1 })

@@ -215,7 +215,7 @@ namespace NetShop.OperateUtil.CommonService
                 }
                 
                 // Properties are copied directly only when the category is unchanged. Otherwise
-                // they are translated against the new category.
+                // they are translated against the new category. The SKU rows are copied either way.
                 if (prdSortId == toSortId)
                 {
                     //复制商品属性
@@ -227,6 +227,7 @@ namespace NetShop.OperateUtil.CommonService
                 else
                 {
                     TranslateProductProperty(dbHelper, frmProduct, newId, toShopId, false, null, out dicOtherProValueIdAndName);
+                    CopyProductSellProperty(dbHelper, formProductId, sourceSysId, newId, toSysId, toShopId);
                 }
 
                 if (sourceSysId == (int)TypeLibrary.EShopType.RQEnum.Amazon)
