@@ -82,12 +82,12 @@ namespace NetShop.OperateUtil
                 // order with the same code is never touched.
                 Entity orderEntity = new Entity("bill_order", helper).GetFirstByWhere("orderCode={0} and renrafenUserName={1}", orderCode, LoginOnLine.CurLoginUser.UserName.Trim());
                 Entity optEntity = new Entity("bill_complainOperation", helper).FindByKey(optId);
-                // A failed cancel leaves the complaint and the order as they were.
+                // A failed cancel or message leaves the complaint and the order as they were.
                 if (dataOpeType.Code == "complain_cancel" && failRs == null)
                 {
                     SaveUploadRsForComplainCancel(helper, refEntity, orderEntity);
                 }
-                else if (dataOpeType.Code == "complain_message")
+                else if (dataOpeType.Code == "complain_message" && failRs == null)
                 {
                     SaveUploadRsForComplainMessage(helper, refEntity, orderEntity);
                 }

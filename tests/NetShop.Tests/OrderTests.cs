@@ -329,7 +329,7 @@ namespace NetShop.Tests
         }
 
         [Fact]
-        public void FailedComplaintCancelLeavesTheComplaintOpen()
+        public void FailedComplaintCancelOrMessageLeavesTheComplaintAsItWas()
         {
             // a Taobao complaint being answered, whose 撤销投诉 upload comes back with a failure message
             Entity complain = new Entity("bill_complain");
@@ -343,13 +343,17 @@ namespace NetShop.Tests
             operation["isUpload"] = 0;
             int operationId = operation.Insert().GetInt("id");
 
-            Assert.Throws<Exception>(() => new ComplainOperate().SaveUploadRs(new Entity("bill_complain").FindByKey(complainId), operationId, shopId, "订单店",
-                new DataOpeType { Code = "complain_cancel" }, "投诉已处理，不能撤销", "C-1", new EntityCustom()));
+            // and so does its 留言 upload
+            foreach (string code in new[] { "complain_cancel", "complain_message" })
+            {
+                Assert.Throws<Exception>(() => new ComplainOperate().SaveUploadRs(new Entity("bill_complain").FindByKey(complainId), operationId, shopId, "订单店",
+                    new DataOpeType { Code = code }, "投诉已处理", "C-1", new EntityCustom()));
 
-            Entity saved = new Entity("bill_complain").FindByKey(complainId);
-            Assert.False(saved.GetBoolean("closed"));
-            Assert.Equal((int)ComplainStatusEnum.ReplayComplain, saved.GetInt("status"));
-            Assert.Equal(-1, new Entity("bill_complainOperation").FindByKey(operationId).GetInt("isUpload"));
+                Entity saved = new Entity("bill_complain").FindByKey(complainId);
+                Assert.False(saved.GetBoolean("closed"));
+                Assert.Equal((int)ComplainStatusEnum.ReplayComplain, saved.GetInt("status"));
+                Assert.Equal(-1, new Entity("bill_complainOperation").FindByKey(operationId).GetInt("isUpload"));
+            }
         }
 
         [Fact]
