@@ -1856,8 +1856,8 @@ namespace NetShop.Synch
         }
 
         /// <summary>
-        /// After an error with a SubErrMsg it returns without throwing, so only errors that have no
-        /// sub-message reach the retry and failure branches below. attemptCount is raised only on errors,
+        /// An error's SubErrMsg, when given, replaces ErrMsg as the text that the retry and failure
+        /// branches below test and throw. attemptCount is raised only on errors,
         /// so the first retry runs with 1 and at most three attempts are made.
         /// </summary>
         private void UpdateSellProImagesRequest(DefaultTopClientExtend topClient, ItemPropimgUploadRequest itemPropimgUploadRequest, int attemptCount)
@@ -1877,7 +1877,6 @@ namespace NetShop.Synch
                 if (!string.IsNullOrEmpty(itemPropimgUploadResponse.SubErrMsg))
                 {
                     errorMsg = itemPropimgUploadResponse.SubErrMsg;
-                    return;
                 }
                 if (errorMsg.Contains("主图大于500K，其他图大于1M") || errorMsg.Contains("isv.picture-service-error"))
                 {

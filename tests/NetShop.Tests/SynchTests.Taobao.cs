@@ -269,6 +269,23 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void PropertyPictureUploadThePlatformRefuses_FailsWithThePlatformsMessage()
+        {
+            int shopId = NewTaobaoShop(nick % 1000000000, new XElement("items", new XElement("item",
+                new XElement("num_iid", 1001), new XElement("title", "百褶半身裙"), new XElement("cid", 1003), new XElement("approve_status", "onsale"))));
+            // a new property picture without its file: the platform answers with a sub-message (图片不存在)
+            Top.Api.Request.ItemPropimgUploadRequest request = new Top.Api.Request.ItemPropimgUploadRequest();
+            request.NumIid = 1001;
+            request.Properties = "1627207:28341";
+            System.Reflection.MethodInfo send = typeof(NetShop.Synch.TaoBaoApiUploadOfProduct).GetMethod("UpdateSellProImagesRequest",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+
+            Exception failure = Assert.Throws<System.Reflection.TargetInvocationException>(() => send.Invoke(new NetShop.Synch.TaoBaoApiUploadOfProduct(),
+                new object[] { NetShop.OperateUtil.Top.DefaultTopClientExtendFactory.GetTopClient(shopId, false, false), request, 0 })).InnerException;
+            Assert.Equal("图片不存在", failure.Message);
+        }
+
+        [Fact]
         public void SellersProductsDownloadedByTheShopController_AreInCpItem()
         {
             int shopId = NewTaobaoShop(nick % 1000000000, new XElement("products", new XElement("product",
