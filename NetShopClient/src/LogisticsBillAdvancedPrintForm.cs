@@ -717,7 +717,7 @@ namespace NetShop.Client
                         resultCode = Convert.ToInt64(lastNum.Substring(0, numLastPos + 1));
                         for (int i = 1; i <= actualBills; i++)
                         {
-                            this.txtCodePrev.Text += resultCode.ToString() + lastNum.Substring(numLastPos + 1) + "\r\n";
+                            this.txtCodePrev.Text += resultCode.ToString().PadLeft(numLastPos + 1, '0') + lastNum.Substring(numLastPos + 1) + "\r\n";
                             resultCode += increment;
                         }
                     }
@@ -726,7 +726,7 @@ namespace NetShop.Client
                         resultCode = Convert.ToInt64(lastNum.Substring(1, numLastPos));
                         for (int i = 1; i <= actualBills; i++)
                         {
-                            this.txtCodePrev.Text += lastNum.Substring(0, 1) + resultCode.ToString() + lastNum.Substring(numLastPos + 1) + "\r\n";
+                            this.txtCodePrev.Text += lastNum.Substring(0, 1) + resultCode.ToString().PadLeft(numLastPos, '0') + lastNum.Substring(numLastPos + 1) + "\r\n";
                             resultCode += increment;
                         }
                     }
@@ -739,7 +739,7 @@ namespace NetShop.Client
                     resultCode = Convert.ToInt64(lastNum.Substring(numFirstPos + 1, numLastPos - numFirstPos));
                     for (int i = 1; i <= actualBills; i++)
                     {
-                        this.txtCodePrev.Text += lastNum.Substring(0, numFirstPos + 1) + resultCode.ToString() + lastNum.Substring(numLastPos + 1) + "\r\n";
+                        this.txtCodePrev.Text += lastNum.Substring(0, numFirstPos + 1) + resultCode.ToString().PadLeft(numLastPos - numFirstPos, '0') + lastNum.Substring(numLastPos + 1) + "\r\n";
                         resultCode += increment;
                     }
                 }

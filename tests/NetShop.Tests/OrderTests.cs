@@ -377,6 +377,25 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void AdvancedPrintWaybillNumbersKeepTheLeadingZeros()
+        {
+            // two orders printed apart, step 1 and a first waybill number that starts with zeros
+            System.Collections.ArrayList codes = new System.Collections.ArrayList { "Z-1", "Z-2" };
+            foreach (string code in codes)
+            {
+                NewOrder(code, "张三");
+            }
+            NetShop.Client.LogisticsBillAdvancedPrintForm print = new NetShop.Client.LogisticsBillAdvancedPrintForm(codes, 0);
+            Func<string, object> field = name => typeof(NetShop.Client.LogisticsBillAdvancedPrintForm)
+                .GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(print);
+            ((System.Windows.Forms.RadioButton)field("robPrintSeparate")).Checked = true;
+            ((System.Windows.Forms.ComboBox)field("cobRude")).SelectedItem = "1";
+            ((System.Windows.Forms.Control)field("txtLgstNum")).Text = "SF00120";
+
+            Assert.Equal(new[] { "SF00120", "SF00121" }, ((System.Windows.Forms.TextBox)field("txtCodePrev")).Lines.Take(2));
+        }
+
+        [Fact]
         public void LogisticsBillPrintLoadsTheTemplateOfItsSavedCarrier()
         {
             // two shown courier templates of the user's own, each with a field, and a waybill saved with the second carrier
