@@ -340,6 +340,10 @@ namespace NetShop.Client
             // shown printer. The data is rebuilt next, and only then does printing start.
             SaveDataToUserConfig();
             SaveDataToTempDataTable();
+            if (this.billDetaiDt.Rows.Count == 0)
+            {
+                return;
+            }
             // false means print without showing the printer dialog.
             this.Report.Print(false);
         }
@@ -347,6 +351,10 @@ namespace NetShop.Client
         {
             // Preview neither checks the sender nor saves the settings.
             SaveDataToTempDataTable();
+            if (this.billDetaiDt.Rows.Count == 0)
+            {
+                return;
+            }
             ReportPrintViewer viewer = new ReportPrintViewer();
             viewer.AttachReport(this.Report);
             viewer.ShowDialog();
@@ -1014,8 +1022,9 @@ namespace NetShop.Client
             }
             catch (Exception ex)
             {
-                // On any failure the rows built so far remain, and both callers still go on to
-                // print or preview with them.
+                // On any failure the rows built so far are dropped, so both callers stop before
+                // they print or preview.
+                this.billDetaiDt.Rows.Clear();
                 MessageBox.Show(ex.Message, "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }

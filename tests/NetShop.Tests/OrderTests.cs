@@ -524,6 +524,46 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void OrdersLogisticsPrintStopsWhenItsBillCannotBeBuilt()
+        {
+            // two orders to one receiver (one combined bill) and a shown courier template of the user's own
+            int first = NewOrder("G-1", "张三");
+            int second = NewOrder("G-2", "张三");
+            Entity template = new Entity("sys_shipTemplate");
+            template["id"] = 40;
+            template["shipCompanyName"] = "圆通";
+            template["isBase"] = 0;
+            template["show"] = true;
+            template["del"] = 0;
+            template.Insert();
+            NetShop.Client.OrdersLogisticsPrintForm print = new NetShop.Client.OrdersLogisticsPrintForm(SysInfoEnum.Taobao);
+            System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(NetShop.Client.OrdersLogisticsPrintForm).GetField("orderIds", own).SetValue(print, first + "," + second);
+            typeof(NetShop.Client.OrdersLogisticsPrintForm).GetMethod("OrdersLogisticsPrintForm_Load", own).Invoke(print, new object[] { null, EventArgs.Empty });
+            ((System.Windows.Forms.Control)typeof(NetShop.Client.OrdersLogisticsPrintForm).GetField("tbBatchPost", own).GetValue(print)).Text = "李四";
+            // the second order is gone (its rows deleted) before 打印, so the bill's rows fail; the message is closed as a user would
+            new Entity("bill_order").DeleteByKey(second);
+            int boxes = 0;
+            System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 200 };
+            ok.Tick += delegate
+            {
+                foreach (System.Windows.Forms.Form box in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    boxes++;
+                    box.Close();
+                }
+            };
+            string printOut = Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrintOut")).FullName;
+            int printed = Directory.GetFiles(printOut).Length;
+            ok.Start();
+            typeof(NetShop.Client.OrdersLogisticsPrintForm).GetMethod("btnPrint_Click", own).Invoke(print, new object[] { null, EventArgs.Empty });
+            ok.Stop();
+
+            Assert.Equal(1, boxes);
+            Assert.Equal(printed, Directory.GetFiles(printOut).Length);
+        }
+
+        [Fact]
         public void OrdersLogisticsPrintTakesTheStaticTextOfTheChosenTemplate()
         {
             // two shown courier templates of the user's own, the second with its 直接打印1 text, and an order
