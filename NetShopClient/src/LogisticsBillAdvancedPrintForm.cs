@@ -581,6 +581,8 @@ namespace NetShop.Client
             }
             catch (Exception ex)
             {
+                // A failed build leaves no rows, so neither caller prints or previews a partial set.
+                billDetaiDt.Rows.Clear();
                 MessageBox.Show(ex.Message, "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
 
@@ -1183,6 +1185,10 @@ namespace NetShop.Client
             // Rows and product lists must be rebuilt from the current mode and orders before
             // paging starts.
             this.SaveDataToTempDataTable();
+            if (billDetaiDt.Rows.Count == 0)
+            {
+                return;
+            }
             this.beginPrintingPage(); 
         }
 
@@ -1201,6 +1207,10 @@ namespace NetShop.Client
             }
 
             SaveDataToTempDataTable();
+            if (billDetaiDt.Rows.Count == 0)
+            {
+                return;
+            }
             if (dt.Rows.Count == 0)
             {
                 MessageBox.Show("系统中不存在该快递公司的模板信息", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
