@@ -32,6 +32,7 @@ namespace NetShop.Client
             dto = new DeliveryAddressDTO();
             InitializeComponent();
             this.Icon = LoginOnLine.GetIcon();
+            this.Report.FetchRecord += new grproLib.GRFetchRecordEventHandler(this.Report_FetchRecord);
         }
         DataTable dt = new DataTable();
         DataTable billDetaiDt = new DataTable();
@@ -117,11 +118,11 @@ namespace NetShop.Client
         {
             if (robTransverse.Checked)
             {
-                Report.Printer.PaperOrientation = grproLib.GRPaperOrientation.grpoPortrait;
+                Report.Printer.PaperOrientation = grproLib.GRPaperOrientation.grpoLandscape;
             }
             else
             {
-                Report.Printer.PaperOrientation = grproLib.GRPaperOrientation.grpoLandscape;
+                Report.Printer.PaperOrientation = grproLib.GRPaperOrientation.grpoPortrait;
             }
             // Copies the rebuilt billDetaiDt rows into the report.
             GridReportUtil.FillRecordToReport(

@@ -524,6 +524,44 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void OrdersLogisticsPrintPrintsTheReceiverOfEachBill()
+        {
+            // orders to two receivers and a shown courier template of the user's own, whose report shows the receiver
+            int first = NewOrder("H-1", "张三");
+            int second = NewOrder("H-2", "李四");
+            Entity template = new Entity("sys_shipTemplate");
+            template["id"] = 40;
+            template["shipCompanyName"] = "圆通";
+            template["isBase"] = 0;
+            template["show"] = true;
+            template["del"] = 0;
+            template.Insert();
+            NetShop.Client.OrdersLogisticsPrintForm print = new NetShop.Client.OrdersLogisticsPrintForm(SysInfoEnum.Taobao);
+            System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(NetShop.Client.OrdersLogisticsPrintForm).GetField("orderIds", own).SetValue(print, first + "," + second);
+            typeof(NetShop.Client.OrdersLogisticsPrintForm).GetMethod("OrdersLogisticsPrintForm_Load", own).Invoke(print, new object[] { null, EventArgs.Empty });
+            grproLib.GridppReport report = (grproLib.GridppReport)typeof(NetShop.Client.OrdersLogisticsPrintForm).GetField("Report", own).GetValue(print);
+            report.DetailGrid.Recordset.AddField("receiverName", grproLib.GRFieldType.grftString);
+            foreach (grproLib.IGRGroup group in report.DetailGrid.Groups)
+            {
+                grproLib.IGRFieldBox box = group.Header.Controls.Add(grproLib.GRControlType.grctFieldBox).AsFieldBox;
+                box.Name = "收货人";
+                box.DataField = "receiverName";
+            }
+            ((System.Windows.Forms.Control)typeof(NetShop.Client.OrdersLogisticsPrintForm).GetField("tbBatchPost", own).GetValue(print)).Text = "王五";
+            // 打印, 横向打印 as the form opens
+            string printOut = Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrintOut")).FullName;
+            DateTime before = DateTime.Now.AddSeconds(-1);
+            typeof(NetShop.Client.OrdersLogisticsPrintForm).GetMethod("btnPrint_Click", own).Invoke(print, new object[] { null, EventArgs.Empty });
+
+            string printed = File.ReadAllText(Directory.GetFiles(printOut).Select(f => new FileInfo(f))
+                .Where(f => f.LastWriteTime >= before).OrderBy(f => f.LastWriteTime).Last().FullName);
+            Assert.Contains("Landscape", printed);
+            Assert.Contains("收货人 (0,0): 张三", printed);
+            Assert.Contains("收货人 (0,0): 李四", printed);
+        }
+
+        [Fact]
         public void OrdersLogisticsPrintStopsWhenItsBillCannotBeBuilt()
         {
             // two orders to one receiver (one combined bill) and a shown courier template of the user's own
