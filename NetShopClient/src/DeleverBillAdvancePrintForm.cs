@@ -36,6 +36,12 @@ namespace NetShop.Client
         /// Index of the billDetaiDt row printed on the next page.
         /// </summary>
         private int curIndex;
+        /// <summary>
+        /// Goods row and column the slip at curIndex goes on from on the next page; 0 when the
+        /// next page starts a slip.
+        /// </summary>
+        private int goodsBeginRow;
+        private int goodsBeginColumn;
         private bool isCombine;//是否合并订单打印
         private int combinedBills;//合并订单打印后的订单数
         private int totalBills;//订单总数
@@ -309,6 +315,8 @@ namespace NetShop.Client
             pDoc.DefaultPageSettings = pageSettings;
             DefaultPageSettingsBound = pDoc.DefaultPageSettings.Bounds;
             curIndex = 0;
+            goodsBeginRow = 0;
+            goodsBeginColumn = 0;
         }
 
         private int length;
@@ -341,9 +349,9 @@ namespace NetShop.Client
         void pDoc_PrintPage(object sender, PrintPageEventArgs e)
         {
             //rowConunt控制 单页面打印条目
-            int rowCount = 0;//控制行打印
+            int rowCount = goodsBeginRow;//控制行打印
             int rowCount2 = 0;//记录异常行
-            int columnCount = 0;// 控制打印页数
+            int columnCount = goodsBeginColumn;// 控制打印页数
             int columnCount2 = 0;//记录页数
             int x = 40;// 单个项目起始坐标
             int y = 40;//上边界
@@ -355,7 +363,8 @@ namespace NetShop.Client
             int ye = DefaultPageSettingsBound.Bottom;//下边界
             int xe = DefaultPageSettingsBound.Right;//右边界
             #region 准备数据
-            // Each page prints the row at curIndex, one slip per row.
+            // Each page prints the row at curIndex, one slip per row; a slip whose goods do not fit
+            // goes on on the next pages.
             orderCode = billDetaiDt.Rows[curIndex]["orderCode"].ToString();
             deliveryTime = billDetaiDt.Rows[curIndex]["deliveryTime"].ToString();
             buyerName = billDetaiDt.Rows[curIndex]["buyerName"].ToString();
@@ -600,7 +609,7 @@ namespace NetShop.Client
             if (y > ye - printFont.Height - 30)//空出打印空间
             {
                 columnCount2++;
-                if (rowCount2 != 0)
+                if (!e.HasMorePages)
                 {
                     rowCount = i + 1;
                 }
@@ -709,8 +718,16 @@ namespace NetShop.Client
                                       DefaultPageSettingsBound.Height - 50);
                 
             }
-            // Whatever HasMorePages was set to earlier in this handler, this final assignment
-            // decides it, so exactly one page is produced per row of billDetaiDt.
+            // A slip with goods rows or columns left keeps its place for the next page; otherwise
+            // the next row of billDetaiDt is printed there, if any.
+            if (e.HasMorePages && rowCount < printedTable.Rows.Count)
+            {
+                goodsBeginRow = rowCount;
+                goodsBeginColumn = columnCount;
+                return;
+            }
+            goodsBeginRow = 0;
+            goodsBeginColumn = 0;
             curIndex++;
             if (curIndex >= billDetaiDt.Rows.Count)
             {
@@ -772,7 +789,8 @@ namespace NetShop.Client
                 return;
             }
             // Slip data is rebuilt from the owner form on every preview, so a change between
-            // combine and separate takes effect; one page per row.
+            // combine and separate takes effect; one page per row, and more for a slip whose goods
+            // do not fit on one.
             ReadLogisticsInfor();
             //此处预览从第一页开始，打印至最后一页
             int pageCount = billDetaiDt.Rows.Count;

@@ -396,6 +396,46 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void DeliveryBillPrintsTheGoodsThatDoNotFitOnOnePage()
+        {
+            // 打印发货单 of 批量发货 (OrderBatchPostPrdForm.btnPrintSendList_Click) for one order of 40 goods
+            System.Collections.ArrayList codes = new System.Collections.ArrayList { "G-1" };
+            int orderId = NewOrder("G-1", "张三");
+            for (int i = 0; i < 40; i++)
+            {
+                Entity product = new Entity("bill_orderProduct");
+                product["bill_order_id"] = orderId;
+                product["productName"] = "商品" + i;
+                product["nums"] = 1;
+                product["totalPrice"] = 10;
+                product.Insert();
+            }
+            NetShop.Client.DeleverBillAdvancePrintForm print = new NetShop.Client.DeleverBillAdvancePrintForm(codes, 1);
+            print.Owner = new NetShop.Client.OrderBatchPostPrdForm(codes, shopId);
+            System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(NetShop.Client.DeleverBillAdvancePrintForm).GetMethod("DeleverBillAdvancePrintForm_Load", own).Invoke(print, new object[] { null, EventArgs.Empty });
+            typeof(NetShop.Client.DeleverBillAdvancePrintForm).GetMethod("ReadLogisticsInfor", own).Invoke(print, null);
+            // the pages of an A4 sheet, drawn as the document asks for them (no printer here)
+            System.Drawing.Rectangle a4 = new System.Drawing.Rectangle(0, 0, 827, 1169);
+            typeof(NetShop.Client.DeleverBillAdvancePrintForm).GetProperty("DefaultPageSettingsBound", own).SetValue(print, a4);
+            System.Reflection.MethodInfo printPage = typeof(NetShop.Client.DeleverBillAdvancePrintForm).GetMethod("pDoc_PrintPage", own);
+            int pages = 0;
+            using (System.Drawing.Bitmap sheet = new System.Drawing.Bitmap(a4.Width, a4.Height))
+            using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(sheet))
+            {
+                System.Drawing.Printing.PrintPageEventArgs page;
+                do
+                {
+                    page = new System.Drawing.Printing.PrintPageEventArgs(graphics, a4, a4, null);
+                    printPage.Invoke(print, new object[] { null, page });
+                    pages++;
+                } while (page.HasMorePages && pages < 10);
+            }
+
+            Assert.InRange(pages, 2, 3); // about 19 rows of goods a page, and the print ends
+        }
+
+        [Fact]
         public void LogisticsBillPrintLoadsTheTemplateOfItsSavedCarrier()
         {
             // two shown courier templates of the user's own, each with a field, and a waybill saved with the second carrier
