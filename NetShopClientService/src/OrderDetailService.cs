@@ -195,8 +195,8 @@ namespace NetShop.Client.Service
             shopId = new Entity("bill_order").FindByKey(bill_order_id).GetInt("shopId");
             int sysId = new Entity("sys_shop").FindByKey(shopId).GetInt("sysId");
             strUrl = new Entity("sys_sysInfo").FindByKey(sysId).GetString("orderProductUrl");
-            // Only {tradeId} is replaced here, with no special case for sysId 6 as in Geturl.
-            strUrl = strUrl.Replace("{tradeId}", productGUID);
+            // As in Geturl, a sysId of 6 fills {onlineKey} and every other system fills {tradeId}.
+            strUrl = strUrl.Replace(sysId == (int)SysInfoEnum.Pinju ? "{onlineKey}" : "{tradeId}", productGUID);
             return strUrl;
         }
 

@@ -61,5 +61,22 @@ namespace NetShop.Tests
 
             Assert.Equal(3, new ImportPellevoBkInfoService().GetWaitSendNums("BK-1"));
         }
+
+        [Fact]
+        public void PinjuOrderProductUrlTakesTheOnlineKey()
+        {
+            Entity shop = new Entity("sys_shop").FindByKey(shopId);
+            shop["sysId"] = 6; // a Pinju shop, whose product link has the {onlineKey} place
+            shop.UpdateByKey();
+            Entity sys = new Entity("sys_sysInfo");
+            sys["id"] = 6;
+            sys["orderProductUrl"] = "http://item.example/{onlineKey}.html";
+            sys["del"] = 0;
+            sys.Insert();
+
+            int orderShopId;
+            Assert.Equal("http://item.example/K-1.html", new OrderDetailService().GetProducturl(NewOrder("P-1", "孙八"), "K-1", out orderShopId));
+            Assert.Equal(shopId, orderShopId);
+        }
     }
 }
