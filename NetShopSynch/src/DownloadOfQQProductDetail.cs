@@ -109,7 +109,9 @@ namespace NetShop.Synch
                                 parentItem["parentId"] = 0;
                                 parentItem["isParent"] = 1;
                                 parentItem["spuInfo"] = strQQItemSpuName;
-                                parentItem["skuInfo"] = "";
+                                // The raw key-attribute string, read back into spuInfo when a
+                                // later download reuses this parent.
+                                parentItem["skuInfo"] = spuInfo;
                                 parentItem["spuId"] = getSKUInfoResponse.SpuId;
                                 parentItem["sysSortId"] = sortId;
                                 parentItem["shopid"] = DownloadTaskDetail.ShopId;
@@ -148,9 +150,8 @@ namespace NetShop.Synch
                         }
                         spuidAndItemId.Add(getSKUInfoResponse.SpuId, spuParentItemId);
                     }
-                    // This lookup is not restricted to isParent, so it may return the parent or
-                    // any child sharing the SPU. Only its skuInfo is read.
-                    Entity item = new Entity("qq_item").GetFirstByWhere("spuId = {0} and renrafenUserName ={1} and del=0", getSKUInfoResponse.SpuId, LoginOnLine.CurLoginUser.UserName.Trim());
+                    // The SPU's parent; only its skuInfo, the raw key-attribute string, is read.
+                    Entity item = new Entity("qq_item").GetFirstByWhere("spuId = {0} and renrafenUserName ={1} and del=0 and isParent=1", getSKUInfoResponse.SpuId, LoginOnLine.CurLoginUser.UserName.Trim());
                     string skuInfo = string.Empty;
                     if (item != null)
                     {
@@ -553,13 +554,17 @@ namespace NetShop.Synch
             if (!string.IsNullOrEmpty(getSKUInfoResponse.Attr))
             {
                 string attr = getSKUInfoResponse.Attr;
-                // The two strings are stripped from Attr only when both are present in it. If
-                // either is missing, the full Attr is parsed, including sale pairs.
-                if (!string.IsNullOrEmpty(skuSellAttr) && !string.IsNullOrEmpty(spuIdAndKeys) && getSKUInfoResponse.Attr.IndexOf(skuSellAttr) >= 0 && getSKUInfoResponse.Attr.IndexOf(spuIdAndKeys) >= 0)
+                // Each of the two strings is stripped from Attr when it is given and present in
+                // it; one that is missing leaves its pairs to be parsed.
+                if (!string.IsNullOrEmpty(skuSellAttr) && getSKUInfoResponse.Attr.IndexOf(skuSellAttr) >= 0)
+                {
+                    attr = attr.Replace(skuSellAttr, "");
+                }
+                if (!string.IsNullOrEmpty(spuIdAndKeys) && getSKUInfoResponse.Attr.IndexOf(spuIdAndKeys) >= 0)
                 {
                     // Replace removes every occurrence, which can leave empty segments such as
                     // "a||b". RemoveEmptyEntries in the split below skips those.
-                    attr = attr.Replace(skuSellAttr, "").Replace(spuIdAndKeys, "").Trim('|');
+                    attr = attr.Replace(spuIdAndKeys, "").Trim('|');
                 }
 
                 string[] attrList = attr.Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);

@@ -295,6 +295,29 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void QQSkusDownloadedUnderOneSpu_KeepTheSpusKeyAndTheirSaleAttributesOutOfTheirOwnProperties()
+        {
+            long cooperator = nick % 1000000000 + 15;
+            long skuId = cooperator % 100000;
+            TestDatabase.LoadBaseData();
+            PlatformTests.Store("qq", "spus", new XElement("spu", new XElement("spuId", 5009), new XElement("cooperatorId", cooperator), new XElement("classId", 20002), new XElement("spuKeyAttr", "1:102|2:龙坞")));
+            // the second sku reuses the parent the first one made
+            PlatformTests.Store("qq", "skus", new[] { "3:301", "3:302" }.Select((sale, i) => new XElement("sku", new XElement("skuId", skuId + i), new XElement("cooperatorId", cooperator),
+                new XElement("skuTitle", "龙井"), new XElement("classId", 20002), new XElement("spuId", 5009), new XElement("attr", "1:102|2:龙坞|" + sale), new XElement("skuSaleAttr", sale),
+                new XElement("lastUpdateTime", "2014-05-02 10:00:00"))).ToArray());
+            UseQQCooperator(cooperator);
+            int shopId;
+            int taskId = NewDownload(SysInfoEnum.QQ, cooperator.ToString(), RijndaelCrypt.EncryptTo("qq-token"), ContentTypeEnum.Product, out shopId);
+            Assert.Equal((int)DownloadStateEnum.Completed, RunTask(shopId, taskId).GetInt("downloadState"));
+
+            // the key pairs are the parent's key properties, the sale pair the sku's sell property; nothing is left for the sku itself
+            foreach (long sku in new[] { skuId, skuId + 1 })
+            {
+                Assert.Equal(0, new Entity("qq_itemProperty").GetCountByWhere("itemId={0}", new Entity("qq_item").GetFirstByWhere("shopId={0} and skuId={1}", shopId, sku).GetInt("id")));
+            }
+        }
+
+        [Fact]
         public void QQSkuAddedUnderADownloadedSpuAndUploaded_KeepsItsStockThroughDownloads_WithOneDetailAndSellPropertyRowPerSku()
         {
             long cooperator = nick % 1000000000 + 6;
