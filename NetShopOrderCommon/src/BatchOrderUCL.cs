@@ -280,7 +280,8 @@ namespace NetShop.OrderCommon
 
         /// <summary>
         /// Looks up the shop's sysId, then that system's "orderProductUrl", and puts the key in
-        /// place of "{tradeId}". For example, "item?id={tradeId}" with key "A1" gives "item?id=A1".
+        /// place of "{onlineKey}" for a sysId of 6 and of "{tradeId}" for the others. For example,
+        /// "item?id={tradeId}" with key "A1" gives "item?id=A1".
         /// </summary>
         public string Geturl(int shopId, string productGUID)
         {
@@ -289,7 +290,7 @@ namespace NetShop.OrderCommon
             int sysId = shopEntity.GetInt("sysId");
             Entity sysEntity = new Entity("sys_sysInfo").FindByKey(sysId);
             url = sysEntity.GetString("orderProductUrl");
-            url = url.Replace("{tradeId}", productGUID);
+            url = url.Replace(sysId == (int)SysInfoEnum.Pinju ? "{onlineKey}" : "{tradeId}", productGUID);
             return url;
         }
 

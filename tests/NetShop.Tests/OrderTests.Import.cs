@@ -77,6 +77,8 @@ namespace NetShop.Tests
             int orderShopId;
             Assert.Equal("http://item.example/K-1.html", new OrderDetailService().GetProducturl(NewOrder("P-1", "孙八"), "K-1", out orderShopId));
             Assert.Equal(shopId, orderShopId);
+            // the order screen's product link (双击 a product of the order)
+            Assert.Equal("http://item.example/K-1.html", new NetShop.OrderCommon.BatchOrderUCL("P-1", "6").Geturl(shopId, "K-1"));
         }
     }
 }
