@@ -581,6 +581,8 @@ namespace NetShop.Client
             }
             catch (Exception ex)
             {
+                // A failed build leaves no rows, so neither caller prints or previews a partial set.
+                billDetaiDt.Rows.Clear();
                 MessageBox.Show(ex.Message, "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
 
@@ -717,7 +719,7 @@ namespace NetShop.Client
                         resultCode = Convert.ToInt64(lastNum.Substring(0, numLastPos + 1));
                         for (int i = 1; i <= actualBills; i++)
                         {
-                            this.txtCodePrev.Text += resultCode.ToString() + lastNum.Substring(numLastPos + 1) + "\r\n";
+                            this.txtCodePrev.Text += resultCode.ToString().PadLeft(numLastPos + 1, '0') + lastNum.Substring(numLastPos + 1) + "\r\n";
                             resultCode += increment;
                         }
                     }
@@ -726,7 +728,7 @@ namespace NetShop.Client
                         resultCode = Convert.ToInt64(lastNum.Substring(1, numLastPos));
                         for (int i = 1; i <= actualBills; i++)
                         {
-                            this.txtCodePrev.Text += lastNum.Substring(0, 1) + resultCode.ToString() + lastNum.Substring(numLastPos + 1) + "\r\n";
+                            this.txtCodePrev.Text += lastNum.Substring(0, 1) + resultCode.ToString().PadLeft(numLastPos, '0') + lastNum.Substring(numLastPos + 1) + "\r\n";
                             resultCode += increment;
                         }
                     }
@@ -739,7 +741,7 @@ namespace NetShop.Client
                     resultCode = Convert.ToInt64(lastNum.Substring(numFirstPos + 1, numLastPos - numFirstPos));
                     for (int i = 1; i <= actualBills; i++)
                     {
-                        this.txtCodePrev.Text += lastNum.Substring(0, numFirstPos + 1) + resultCode.ToString() + lastNum.Substring(numLastPos + 1) + "\r\n";
+                        this.txtCodePrev.Text += lastNum.Substring(0, numFirstPos + 1) + resultCode.ToString().PadLeft(numLastPos - numFirstPos, '0') + lastNum.Substring(numLastPos + 1) + "\r\n";
                         resultCode += increment;
                     }
                 }
@@ -1183,6 +1185,10 @@ namespace NetShop.Client
             // Rows and product lists must be rebuilt from the current mode and orders before
             // paging starts.
             this.SaveDataToTempDataTable();
+            if (billDetaiDt.Rows.Count == 0)
+            {
+                return;
+            }
             this.beginPrintingPage(); 
         }
 
@@ -1201,6 +1207,10 @@ namespace NetShop.Client
             }
 
             SaveDataToTempDataTable();
+            if (billDetaiDt.Rows.Count == 0)
+            {
+                return;
+            }
             if (dt.Rows.Count == 0)
             {
                 MessageBox.Show("系统中不存在该快递公司的模板信息", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -329,6 +329,34 @@ namespace NetShop.Tests
         }
 
         [Fact]
+        public void FailedComplaintCancelOrMessageLeavesTheComplaintAsItWas()
+        {
+            // a Taobao complaint being answered, whose 撤销投诉 upload comes back with a failure message
+            Entity complain = new Entity("bill_complain");
+            complain["shopId"] = shopId;
+            complain["sysId"] = 1;
+            complain["status"] = (int)ComplainStatusEnum.ReplayComplain;
+            complain["closed"] = false;
+            complain["renrafenUserName"] = "tester";
+            int complainId = complain.Insert().GetInt("id");
+            Entity operation = new Entity("bill_complainOperation");
+            operation["isUpload"] = 0;
+            int operationId = operation.Insert().GetInt("id");
+
+            // and so does its 留言 upload
+            foreach (string code in new[] { "complain_cancel", "complain_message" })
+            {
+                Assert.Throws<Exception>(() => new ComplainOperate().SaveUploadRs(new Entity("bill_complain").FindByKey(complainId), operationId, shopId, "订单店",
+                    new DataOpeType { Code = code }, "投诉已处理", "C-1", new EntityCustom()));
+
+                Entity saved = new Entity("bill_complain").FindByKey(complainId);
+                Assert.False(saved.GetBoolean("closed"));
+                Assert.Equal((int)ComplainStatusEnum.ReplayComplain, saved.GetInt("status"));
+                Assert.Equal(-1, new Entity("bill_complainOperation").FindByKey(operationId).GetInt("isUpload"));
+            }
+        }
+
+        [Fact]
         public void AdvancedPrintSeparatesARowOfTwoOrdersWithoutSender()
         {
             // two orders to one street without a receiver name share one row of 批量发货 (OrderBatchPostPrdForm),
@@ -346,6 +374,65 @@ namespace NetShop.Tests
             ((System.Windows.Forms.RadioButton)field("robPrintSeparate").GetValue(print)).Checked = true;
             typeof(NetShop.Client.LogisticsBillAdvancedPrintForm).GetMethod("AddNewLogisticsBills", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(print, null);
+        }
+
+        [Fact]
+        public void AdvancedPrintWaybillNumbersKeepTheLeadingZeros()
+        {
+            // two orders printed apart, step 1 and a first waybill number that starts with zeros
+            System.Collections.ArrayList codes = new System.Collections.ArrayList { "Z-1", "Z-2" };
+            foreach (string code in codes)
+            {
+                NewOrder(code, "张三");
+            }
+            NetShop.Client.LogisticsBillAdvancedPrintForm print = new NetShop.Client.LogisticsBillAdvancedPrintForm(codes, 0);
+            Func<string, object> field = name => typeof(NetShop.Client.LogisticsBillAdvancedPrintForm)
+                .GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(print);
+            ((System.Windows.Forms.RadioButton)field("robPrintSeparate")).Checked = true;
+            ((System.Windows.Forms.ComboBox)field("cobRude")).SelectedItem = "1";
+            ((System.Windows.Forms.Control)field("txtLgstNum")).Text = "SF00120";
+
+            Assert.Equal(new[] { "SF00120", "SF00121" }, ((System.Windows.Forms.TextBox)field("txtCodePrev")).Lines.Take(2));
+        }
+
+        [Fact]
+        public void DeliveryBillPrintsTheGoodsThatDoNotFitOnOnePage()
+        {
+            // 打印发货单 of 批量发货 (OrderBatchPostPrdForm.btnPrintSendList_Click) for one order of 40 goods
+            System.Collections.ArrayList codes = new System.Collections.ArrayList { "G-1" };
+            int orderId = NewOrder("G-1", "张三");
+            for (int i = 0; i < 40; i++)
+            {
+                Entity product = new Entity("bill_orderProduct");
+                product["bill_order_id"] = orderId;
+                product["productName"] = "商品" + i;
+                product["nums"] = 1;
+                product["totalPrice"] = 10;
+                product.Insert();
+            }
+            NetShop.Client.DeleverBillAdvancePrintForm print = new NetShop.Client.DeleverBillAdvancePrintForm(codes, 1);
+            print.Owner = new NetShop.Client.OrderBatchPostPrdForm(codes, shopId);
+            System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(NetShop.Client.DeleverBillAdvancePrintForm).GetMethod("DeleverBillAdvancePrintForm_Load", own).Invoke(print, new object[] { null, EventArgs.Empty });
+            typeof(NetShop.Client.DeleverBillAdvancePrintForm).GetMethod("ReadLogisticsInfor", own).Invoke(print, null);
+            // the pages of an A4 sheet, drawn as the document asks for them (no printer here)
+            System.Drawing.Rectangle a4 = new System.Drawing.Rectangle(0, 0, 827, 1169);
+            typeof(NetShop.Client.DeleverBillAdvancePrintForm).GetProperty("DefaultPageSettingsBound", own).SetValue(print, a4);
+            System.Reflection.MethodInfo printPage = typeof(NetShop.Client.DeleverBillAdvancePrintForm).GetMethod("pDoc_PrintPage", own);
+            int pages = 0;
+            using (System.Drawing.Bitmap sheet = new System.Drawing.Bitmap(a4.Width, a4.Height))
+            using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(sheet))
+            {
+                System.Drawing.Printing.PrintPageEventArgs page;
+                do
+                {
+                    page = new System.Drawing.Printing.PrintPageEventArgs(graphics, a4, a4, null);
+                    printPage.Invoke(print, new object[] { null, page });
+                    pages++;
+                } while (page.HasMorePages && pages < 10);
+            }
+
+            Assert.InRange(pages, 2, 3); // about 19 rows of goods a page, and the print ends
         }
 
         [Fact]
@@ -474,6 +561,84 @@ namespace NetShop.Tests
             // nothing is left to save, and the form says why
             Assert.Equal(rows.Select(r => r.GetInt("id")), (List<int>)args[1]);
             Assert.False(string.IsNullOrEmpty((string)args[0]));
+        }
+
+        [Fact]
+        public void OrdersLogisticsPrintPrintsTheReceiverOfEachBill()
+        {
+            // orders to two receivers and a shown courier template of the user's own, whose report shows the receiver
+            int first = NewOrder("H-1", "张三");
+            int second = NewOrder("H-2", "李四");
+            Entity template = new Entity("sys_shipTemplate");
+            template["id"] = 40;
+            template["shipCompanyName"] = "圆通";
+            template["isBase"] = 0;
+            template["show"] = true;
+            template["del"] = 0;
+            template.Insert();
+            NetShop.Client.OrdersLogisticsPrintForm print = new NetShop.Client.OrdersLogisticsPrintForm(SysInfoEnum.Taobao);
+            System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(NetShop.Client.OrdersLogisticsPrintForm).GetField("orderIds", own).SetValue(print, first + "," + second);
+            typeof(NetShop.Client.OrdersLogisticsPrintForm).GetMethod("OrdersLogisticsPrintForm_Load", own).Invoke(print, new object[] { null, EventArgs.Empty });
+            grproLib.GridppReport report = (grproLib.GridppReport)typeof(NetShop.Client.OrdersLogisticsPrintForm).GetField("Report", own).GetValue(print);
+            report.DetailGrid.Recordset.AddField("receiverName", grproLib.GRFieldType.grftString);
+            foreach (grproLib.IGRGroup group in report.DetailGrid.Groups)
+            {
+                grproLib.IGRFieldBox box = group.Header.Controls.Add(grproLib.GRControlType.grctFieldBox).AsFieldBox;
+                box.Name = "收货人";
+                box.DataField = "receiverName";
+            }
+            ((System.Windows.Forms.Control)typeof(NetShop.Client.OrdersLogisticsPrintForm).GetField("tbBatchPost", own).GetValue(print)).Text = "王五";
+            // 打印, 横向打印 as the form opens
+            string printOut = Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrintOut")).FullName;
+            DateTime before = DateTime.Now.AddSeconds(-1);
+            typeof(NetShop.Client.OrdersLogisticsPrintForm).GetMethod("btnPrint_Click", own).Invoke(print, new object[] { null, EventArgs.Empty });
+
+            string printed = File.ReadAllText(Directory.GetFiles(printOut).Select(f => new FileInfo(f))
+                .Where(f => f.LastWriteTime >= before).OrderBy(f => f.LastWriteTime).Last().FullName);
+            Assert.Contains("Landscape", printed);
+            Assert.Contains("收货人 (0,0): 张三", printed);
+            Assert.Contains("收货人 (0,0): 李四", printed);
+        }
+
+        [Fact]
+        public void OrdersLogisticsPrintStopsWhenItsBillCannotBeBuilt()
+        {
+            // two orders to one receiver (one combined bill) and a shown courier template of the user's own
+            int first = NewOrder("G-1", "张三");
+            int second = NewOrder("G-2", "张三");
+            Entity template = new Entity("sys_shipTemplate");
+            template["id"] = 40;
+            template["shipCompanyName"] = "圆通";
+            template["isBase"] = 0;
+            template["show"] = true;
+            template["del"] = 0;
+            template.Insert();
+            NetShop.Client.OrdersLogisticsPrintForm print = new NetShop.Client.OrdersLogisticsPrintForm(SysInfoEnum.Taobao);
+            System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(NetShop.Client.OrdersLogisticsPrintForm).GetField("orderIds", own).SetValue(print, first + "," + second);
+            typeof(NetShop.Client.OrdersLogisticsPrintForm).GetMethod("OrdersLogisticsPrintForm_Load", own).Invoke(print, new object[] { null, EventArgs.Empty });
+            ((System.Windows.Forms.Control)typeof(NetShop.Client.OrdersLogisticsPrintForm).GetField("tbBatchPost", own).GetValue(print)).Text = "李四";
+            // the second order is gone (its rows deleted) before 打印, so the bill's rows fail; the message is closed as a user would
+            new Entity("bill_order").DeleteByKey(second);
+            int boxes = 0;
+            System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 200 };
+            ok.Tick += delegate
+            {
+                foreach (System.Windows.Forms.Form box in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    boxes++;
+                    box.Close();
+                }
+            };
+            string printOut = Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrintOut")).FullName;
+            int printed = Directory.GetFiles(printOut).Length;
+            ok.Start();
+            typeof(NetShop.Client.OrdersLogisticsPrintForm).GetMethod("btnPrint_Click", own).Invoke(print, new object[] { null, EventArgs.Empty });
+            ok.Stop();
+
+            Assert.Equal(1, boxes);
+            Assert.Equal(printed, Directory.GetFiles(printOut).Length);
         }
 
         [Fact]
