@@ -612,9 +612,6 @@ namespace NetShop.Client
                 if (!e.HasMorePages)
                 {
                     rowCount = i + 1;
-                }
-                if (!e.HasMorePages)
-                {
                     columnCount = 0;
                 }
                 e.HasMorePages = true;
